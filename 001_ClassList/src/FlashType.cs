@@ -1,0 +1,13 @@
+namespace ClassList
+{
+    /// <summary>
+    /// NoFlash = 0 makes "no flashing" the default.
+    /// </summary>
+    public enum FlashType
+    {
+        NoFlash = 0,
+        SlowFlash,
+        MediumFlash,
+        FastFlash
+    };
+}
