@@ -72,7 +72,7 @@ namespace ClassList
 				switch( ( (Shape)pGroup._shapesInGroup[i] )._shapeID )
 				{
 					case DrawingObjects.RECTANGLE:
-						_tmpShape = new Rectangle( (Rectangle)pGroup._shapesInGroup[i] );
+						_tmpShape = new RectangleShape( (RectangleShape)pGroup._shapesInGroup[i] );
 						break;
 					case DrawingObjects.ELLIPSE:
 						_tmpShape = new Ellipse( (Ellipse)pGroup._shapesInGroup[i] );
@@ -285,7 +285,7 @@ namespace ClassList
 				switch( ( (Shape)pGroup._shapesInGroup[i] )._shapeID )
 				{
 					case DrawingObjects.RECTANGLE:
-						_tmpShape = new Rectangle( (Rectangle)pGroup._shapesInGroup[i] );
+						_tmpShape = new RectangleShape( (RectangleShape)pGroup._shapesInGroup[i] );
 						break;
 					case DrawingObjects.ELLIPSE:
 						_tmpShape = new Ellipse( (Ellipse)pGroup._shapesInGroup[i] );

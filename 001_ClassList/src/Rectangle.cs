@@ -8,7 +8,7 @@ namespace ClassList
     /// Represents a rectangle and holds its properties.
     /// </summary>
     [Serializable]
-    public class Rectangle : Rectangular
+    public class RectangleShape : Rectangular
     {
         #region Private Attributes
 
@@ -64,7 +64,7 @@ namespace ClassList
 
         #region Constructor
 
-        public Rectangle()
+        public RectangleShape()
         {
             _shapeTempData = new byte[6];
 
@@ -114,7 +114,7 @@ namespace ClassList
         /// Builds a rectangle from two corners given in the order in which they were placed. The
         /// width and height can come out negative here, and Draw later normalises them.
         /// </summary>
-        public Rectangle(int pStartX, int pStartY, int pEndX, int pEndY)
+        public RectangleShape(int pStartX, int pStartY, int pEndX, int pEndY)
         {
             _shapeTempData = new byte[6];
 
@@ -157,7 +157,7 @@ namespace ClassList
         /// Copies every property from pR except the object count, which gets a new number. The
         /// corner colours, frame settings, animation and transparency are copied too.
         /// </summary>
-        public Rectangle(Rectangle pR)
+        public RectangleShape(RectangleShape pR)
         {
             _shapeTL.X = pR._shapeTL.X;
             _shapeTL.Y = pR._shapeTL.Y;

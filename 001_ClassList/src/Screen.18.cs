@@ -922,7 +922,7 @@ namespace ClassList
                 if ((piProductId == (int)(ProductID.ID_1253_P3_Compact)) || (piProductId == (int)(ProductID.ID_1241_Prizm3_CP)) || (piProductId == (int)(ProductID.ID_4018_DIGITALALLINONE)) 
                     || (piProductId == (int)(ProductID.ID_1250_Prizm3)) || (piProductId == (int)(ProductID.ID_1230_SmartHandHeldAPI)))
                 {
-                    Rectangle rectangle = new Rectangle();
+                    RectangleShape rectangle = new RectangleShape();
                     _screenShapes.Add(rectangle);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
 

@@ -245,7 +245,7 @@ namespace ClassList
                 pBitButton1.LanguageIndex = 0;
                 pBitButton1._shapeZLevel = 4;
                 pBitButton1.Draw(oBmp);
-                ClassList.Rectangle objRectangle = new ClassList.Rectangle();
+                ClassList.RectangleShape objRectangle = new ClassList.RectangleShape();
                 this._screenShapes.Add(objRectangle);
                 ((Shape)this._screenShapes[this._screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
                 if ((piProductId == 0x1650) || (piProductId == 0x164e))

@@ -734,7 +734,7 @@ namespace ClassList
             #region 1st rectangle on the screen
             // New rectangle in Ethernet settings screen
 
-            Rectangle l_r_Rectangle = new Rectangle();
+            RectangleShape l_r_Rectangle = new RectangleShape();
             _screenShapes.Add(l_r_Rectangle);
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
 
@@ -776,7 +776,7 @@ namespace ClassList
             #region 2nd rectangle on the screen
             // New rectangle in Ethernet settings screen
 
-            Rectangle l_r_Rectangle1 = new Rectangle();
+            RectangleShape l_r_Rectangle1 = new RectangleShape();
             _screenShapes.Add(l_r_Rectangle1);
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
@@ -814,7 +814,7 @@ namespace ClassList
             #region 3rd rectangle on the screen
             // New rectangle in Ethernet settings screen
 
-            Rectangle l_r_Rectangle2 = new Rectangle();
+            RectangleShape l_r_Rectangle2 = new RectangleShape();
             _screenShapes.Add(l_r_Rectangle2);
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||

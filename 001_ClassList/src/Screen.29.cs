@@ -815,7 +815,7 @@ namespace ClassList
                                                                   Prizm3ScreenStructure._BottomRightY);
             // Adds a rectangle whose values depend on both the product and the screen number
             // passed in.
-            Rectangle ObjectRectangleScreen = new Rectangle();
+            RectangleShape ObjectRectangleScreen = new RectangleShape();
             _screenShapes.Add(ObjectRectangleScreen);
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
             ObjectRectangleScreen.SetBottomRight(iBtmRghtX, iBtmRghtY);

@@ -192,7 +192,7 @@ namespace ClassList
                             // Inside namespace ClassList, this name resolves to the project's
                             // Rectangle type ahead of System.Drawing.Rectangle, which has no
                             // SetBottomRight.
-                            Rectangle oShape = new Rectangle();
+                            RectangleShape oShape = new RectangleShape();
                             // The shape is added before it is configured. The list holds the same
                             // object, so the settings below still apply to the stored entry.
                             _screenShapes.Add(oShape);

@@ -814,7 +814,7 @@ namespace ClassList
                 System.Data.DataRow[] fhwtProducts = fhwtDataTable.Select();
                 foreach (System.Data.DataRow fhwtRow in fhwtProducts)
                 {
-                    Rectangle objRect = new Rectangle();
+                    RectangleShape objRect = new RectangleShape();
                     TextWizard lblText;
                     string strText = fhwtRow["Text"].ToString();
                     // Every numeric column must parse as an integer. A missing or non-numeric

@@ -355,7 +355,7 @@ namespace ClassList
                         }
                         else if (((Shape)_screenShapes[countLoop])._shapeID == DrawingObjects.RECTANGLE)
                         {
-                            if (((Rectangle)_screenShapes[countLoop]).Transparency)
+                            if (((RectangleShape)_screenShapes[countLoop]).Transparency)
                             {
                                 byteDrawObject[20] = Convert.ToByte(128 | byteDrawObject[20]);
                             }

@@ -21,7 +21,7 @@ namespace ClassList
             // throws InvalidCastException.
             if (CommonConstants.DRAWOBJECT == DrawingObjects.RECTANGLE)
             {
-                _screenShapes.Add(new Rectangle((Rectangle)Tempobject));
+                _screenShapes.Add(new RectangleShape((RectangleShape)Tempobject));
             }
             else if (CommonConstants.DRAWOBJECT == DrawingObjects.ELLIPSE)
             {

@@ -64,7 +64,7 @@ namespace ClassList
                 foreach (DataRow drObject in objectsToDraw)
                 {
                     {
-                        Rectangle i = new Rectangle();
+                        RectangleShape i = new RectangleShape();
                         // Text Wizard.
                         string fsBuffer = drObject["Text"].ToString();
                         // Every numeric column is parsed whether or not this row's object type
@@ -319,7 +319,7 @@ namespace ClassList
                 foreach (DataRow drObject in objectsToDraw)
                 {
                     {
-                        Rectangle i = new Rectangle();
+                        RectangleShape i = new RectangleShape();
                         // Text Wizard.
                         string fsBuffer = drObject["Text"].ToString();
                         int fsFont = Convert.ToInt32(drObject["Font"].ToString());

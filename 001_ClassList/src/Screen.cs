@@ -505,10 +505,10 @@ namespace ClassList
                 }
                 else if ((_screenShapes[i] as Shape)._shapeID == DrawingObjects.RECTANGLE)
                 {
-                    if ((((Rectangle)_screenShapes[i]).ev3ScreenObject._ZLevel & 128) > 0)
-                        ((Rectangle)_screenShapes[i]).Transparency = true;
+                    if ((((RectangleShape)_screenShapes[i]).ev3ScreenObject._ZLevel & 128) > 0)
+                        ((RectangleShape)_screenShapes[i]).Transparency = true;
                     else
-                        ((Rectangle)_screenShapes[i]).Transparency = false;
+                        ((RectangleShape)_screenShapes[i]).Transparency = false;
                 }
                 else if ((_screenShapes[i] as Shape)._shapeID == DrawingObjects.ROUNDRECT)
                 {

@@ -215,9 +215,9 @@ namespace ClassList
                             // Other IDs get only the common Rectangular fields.
                             if (pShapeID == 14)
                             {
-                                ((Rectangle)_screenShapes[newlyAddedShapeIndex]).TopLeftColor = ((Rectangle)_screenShapes[AddedShapeIndex]).TopLeftColor;
-                                ((Rectangle)_screenShapes[newlyAddedShapeIndex]).BottomRightColor = ((Rectangle)_screenShapes[AddedShapeIndex]).BottomRightColor;
-                                ((Rectangle)_screenShapes[newlyAddedShapeIndex]).FrameWidth = ((Rectangle)_screenShapes[AddedShapeIndex]).FrameWidth;
+                                ((RectangleShape)_screenShapes[newlyAddedShapeIndex]).TopLeftColor = ((RectangleShape)_screenShapes[AddedShapeIndex]).TopLeftColor;
+                                ((RectangleShape)_screenShapes[newlyAddedShapeIndex]).BottomRightColor = ((RectangleShape)_screenShapes[AddedShapeIndex]).BottomRightColor;
+                                ((RectangleShape)_screenShapes[newlyAddedShapeIndex]).FrameWidth = ((RectangleShape)_screenShapes[AddedShapeIndex]).FrameWidth;
                             }
                         }
                     }
@@ -342,7 +342,7 @@ namespace ClassList
             {
                 // Object types 10 to 13 map to Rectangle, Ellipse, RoundRect and Line. Any other
                 // type adds no shape and reads nothing from the stream.
-                Rectangle lRectangle = new Rectangle((int)pEV3ScreenObject._TopLeftX, (int)pEV3ScreenObject._TopLeftY, (int)pEV3ScreenObject._BottomRightX, (int)pEV3ScreenObject._BottomRightY);
+                RectangleShape lRectangle = new RectangleShape((int)pEV3ScreenObject._TopLeftX, (int)pEV3ScreenObject._TopLeftY, (int)pEV3ScreenObject._BottomRightX, (int)pEV3ScreenObject._BottomRightY);
                 lRectangle.ev3ScreenObject = pEV3ScreenObject;
                 // Read consumes this shape's data from the current stream position, so calls must
                 // follow the order of objects in the file.

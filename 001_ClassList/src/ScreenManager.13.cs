@@ -547,7 +547,7 @@ namespace ClassList
                             // A shape id with no case leaves objshape null, and that null is still
                             // added so the copied list keeps the source count and order.
                             case DrawingObjects.RECTANGLE:
-                                objshape = new Rectangle(((Rectangle)_scrManagerScreens[lstScreenIndex].ScreenShapes[liCount]));
+                                objshape = new RectangleShape(((RectangleShape)_scrManagerScreens[lstScreenIndex].ScreenShapes[liCount]));
                                 break;
 
                             case DrawingObjects.ELLIPSE:

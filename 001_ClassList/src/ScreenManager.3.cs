@@ -70,7 +70,7 @@ namespace ClassList
                 {
 
                     case DrawingObjects.RECTANGLE:
-                        shObj = new Rectangle((Rectangle)pScreen.ScreenShapes[cntshape]);
+                        shObj = new RectangleShape((RectangleShape)pScreen.ScreenShapes[cntshape]);
                         break;
 
                     case DrawingObjects.ELLIPSE:

@@ -35,7 +35,7 @@ namespace ClassList
             switch (objShape._shapeID)
             {
                 case DrawingObjects.RECTANGLE:
-                    ImportedShape = new Rectangle((Rectangle)objShape);
+                    ImportedShape = new RectangleShape((RectangleShape)objShape);
                     ImportedShape.ShowHideAnimation = objShape.ShowHideAnimation;
                     ImportedShape.ShowHideWithinOutSide = objShape.ShowHideOnOff;
                     ImportedShape.FlashAnimation = objShape.FlashAnimation;

@@ -101,7 +101,7 @@ namespace ClassList
             #region "ADD_ETHERNET_METER_RECTANGLE_TO_SCREEN"
             // This rectangle frames the instruction text. On 1242/1243 it spans 14..360 by
             // 59..146, which covers the three instruction lines placed at y 67..139.
-            Rectangle _eth_meter_rectangle = new Rectangle();
+            RectangleShape _eth_meter_rectangle = new RectangleShape();
             this._screenShapes.Add(_eth_meter_rectangle);
             ((Shape)(this._screenShapes[this._screenShapes.Count - 1]))._shapeID = DrawingObjects.RECTANGLE;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) || CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -140,7 +140,7 @@ namespace ClassList
             #region "ADD_ETHERNET_FLOW_METER_BOX_ON_SCREEN"
             // This second rectangle sits behind the IP address row. On 1242/1243 it spans x
             // 219..431, enclosing the four fields at x 223..424.
-            Rectangle _eth_flow_meter_box = new Rectangle();
+            RectangleShape _eth_flow_meter_box = new RectangleShape();
             this._screenShapes.Add(_eth_flow_meter_box);
             ((Shape)(this._screenShapes[this._screenShapes.Count - 1]))._shapeID = DrawingObjects.RECTANGLE;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) || CommonConstants.IsProductCompatibleWith4057(piProductId))

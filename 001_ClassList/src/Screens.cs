@@ -427,7 +427,7 @@ namespace ClassList
 	            foreach (System.Data.DataRow r in dr)
 	            {
 
-	                Rectangle rtArea = new Rectangle();
+	                RectangleShape rtArea = new RectangleShape();
                     string str = r["Text"].ToString();
 	                int font = Convert.ToInt32(r["Font"].ToString());
 	                int type = Convert.ToInt32(r["Type"].ToString());

@@ -1,11 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IOWizardGUI;
-using UDT;
 using System.Collections;
 using System.Management;
-using ECS_Expansion_Module_Management;
 using System.Xml.Serialization;
 
 namespace ExpansionConfiguration

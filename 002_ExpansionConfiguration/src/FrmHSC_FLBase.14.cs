@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using PluginInterface;
-using Types;
-using MForms;
 
 namespace ExpansionConfiguration
 {

@@ -80,7 +80,6 @@ namespace ExpansionConfiguration
 
         bool Secondform = false;
 
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Read-only alias of DirtyFlag. It never holds separate state.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using ioManager.Helper;
-using ioManager.IOModules;
 
 namespace ExpansionConfiguration
 {

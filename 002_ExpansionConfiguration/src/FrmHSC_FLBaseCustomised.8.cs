@@ -174,10 +174,9 @@ namespace ExpansionConfiguration
 
             else if (cmb_ConfigurationModeX4.Text == "Quadrature")
             {
-                // High-frequency quadrature is rejected on every product except the listed PLSV2
-                // models and ARM_7. The form-open check only matters when the high-frequency radio
-                // button is checked.
-                if ((ProductID != (int)UserProfile.enumDeviceProductID.PLSV2_22MR && ProductID != (int)UserProfile.enumDeviceProductID.PLSV2_22MT && ProductID != (int)UserProfile.enumDeviceProductID.PLSV2_22MT_D && ProductID != (int)UserProfile.enumDeviceProductID.PLSV2_14MR_D && ProductID != (int)UserProfile.enumDeviceProductID.PLSV2_20MT_D) && ProductID != (int)UserProfile.enumDeviceProductID.ARM_7)
+                // High-frequency quadrature is rejected on every product except IDs 993 to 998. The
+                // form-open check only matters when the high-frequency radio button is checked.
+                if ((ProductID != 996 && ProductID != 995 && ProductID != 994 && ProductID != 993 && ProductID != 997) && ProductID != 998)
                 {
                     if (this.rbtn_HighFreqMode4.Checked && this.IsFormOpen)
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using ML1500_Programmer;
 
 namespace ExpansionConfiguration
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using IMServer;
-using IOLib;
 using System.Collections;
-using IMDb;
-using IMTypes;
 namespace ExpansionConfiguration
 {
     public partial class FrmHSC_FL_V2BaseCustom : Form

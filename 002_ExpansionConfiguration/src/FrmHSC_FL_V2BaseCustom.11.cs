@@ -3,8 +3,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Collections;
 
-using ExpansionConfiguration.ExpansionSlots;
-using ExpansionConfiguration.NetworkExpansions;
 
 namespace ExpansionConfiguration
 {

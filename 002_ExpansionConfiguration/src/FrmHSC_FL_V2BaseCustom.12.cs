@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using PageBuilder;
 using System.IO.Ports;
 using System.Timers;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
-using ExpansionConfiguration.Add_On;
-using ExpansionConfiguration.Add_On.COM_Pro;
 
 namespace ExpansionConfiguration
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using ExpansionResourceMngr;
 
 namespace ExpansionConfiguration
 {

@@ -1,5 +1,3 @@
-using ExpansionConfiguration.CommonClasses;
-using ExpansionConfiguration.Module_Related;
 using System;
 using System.Collections;
 using System.Windows.Forms;

@@ -633,13 +633,5 @@ namespace ExpansionConfiguration
         private Label label9;
         private Label label10;
 
-        /// <summary>
-        /// InitializeComponent creates and lays out every control declared above. Any code that
-        /// reads or writes those controls has to run after this call.
-        /// </summary>
-        public FrmHSC_FL_V2BaseCustom()
-        {
-            InitializeComponent();
-        }
     }
 }

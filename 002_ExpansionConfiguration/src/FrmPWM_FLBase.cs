@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
-using ConfigurationSettingLib;
 
 namespace ExpansionConfiguration
 {
@@ -240,8 +239,8 @@ namespace ExpansionConfiguration
         /// </summary>
         DataSet dsDigitalOutputBaseInfo = new DataSet();
 
-        public IOConfigurationSetting IOConfig = null;
-        public IOConfigurationSetting IOWiz_PWMFLBase = null;
+        public IOConfigurationSetting IOConfig;
+        public IOConfigurationSetting IOWiz_PWMFLBase;
 
         private bool settingPreviewOpen = false;
 

@@ -7,25 +7,6 @@ namespace ExpansionConfiguration
 {
     public partial class FrmPWM_FLBaseCustomised : Form
     {
-        int ProductID = 0;
-        bool blConfirmFlag;
-        uint ui_NormMode_DutyCycleRunTimeY6;
-        int i_CCW_FreqRunTimeY6;
-
-        /// <summary>
-        /// This property returns the value loaded from IOWiz_PWMFLBase.
-        /// </summary>
-        public uint NormMode_DutyCycleRunTimeY6
-        {
-            get { return ui_NormMode_DutyCycleRunTimeY6; }
-            set { ui_NormMode_DutyCycleRunTimeY6 = value; }
-        }
-
-        public int CCW_FreqRunTimeY6
-        {
-            get { return i_CCW_FreqRunTimeY6; }
-            set { i_CCW_FreqRunTimeY6 = value; }
-        }
         private void FrmPWM_FLBaseCustomised_Load(object sender, EventArgs e)
         {
             IsFormOpen = true;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Firmware_Expansion.Common;
-using Firmware_Expansion.Revision_3._0.Handler;
 
 namespace ExpansionConfiguration
 {
