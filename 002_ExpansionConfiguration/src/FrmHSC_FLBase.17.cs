@@ -698,6 +698,7 @@ namespace ExpansionConfiguration
             this.TBC_ChannelNo.Size = new Size(522, 0x24d);
             this.TBC_ChannelNo.TabIndex = 0x11;
             this.TBC_ChannelNo.SelectedIndexChanged += new EventHandler(this.TBC_ChannelNo_SelectedIndexChanged);
+            this.TBC_ChannelNo.Selecting += new TabControlCancelEventHandler(this.TBC_ChannelNo_Selecting);
             this.tabPage_X1.Controls.Add(this.grpBx_ConfigureX1);
             this.tabPage_X1.Location = new Point(4, 0x16);
             this.tabPage_X1.Name = "tabPage_X1";
