@@ -35,7 +35,7 @@ namespace ClassList
                 shEndAngle = 0;
                 shStartAngle = _amCommonInfo._sStartAngle;
 
-                BackgColor = Color.FromArgb((int)_meterBgTrueCol);
+                BgColor = Color.FromArgb((int)_meterBgTrueCol);
                 BaseArcStart = Convert.ToInt16(shStartAngle);
                 // Sweep wraps through 360 when the end angle is not past the start. For example,
                 // start 135 and end 45 give 45 + 360 - 135 = 270, and equal angles give a full 360
@@ -45,8 +45,8 @@ namespace ClassList
                 else
                     BaseArcSweep = (_amCommonInfo._sEndAngle + 360) - _amCommonInfo._sStartAngle;
                 Font tfont = new Font(MappedFont.FontFamily, (float)(MappedFont.Size), MappedFont.Style);
-                mFont = tfont;
-                GaugeAutoSize = true;
+                mfont = tfont;
+                AutoSize = true;
                 ScaleLinesInterColor = Color.FromArgb((int)MinorDivisionColour);
 
                 ScaleLinesInterWidth = 4;
@@ -117,7 +117,7 @@ namespace ClassList
                         {
                             g.SmoothingMode = SmoothingMode.HighQuality;
                             g.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                            using (SolidBrush backgrndbrush = new SolidBrush(BackgColor))
+                            using (SolidBrush backgrndbrush = new SolidBrush(BgColor))
                             {
                                 
                                 // A picture background also skips the tick loop below, so only
@@ -147,8 +147,8 @@ namespace ClassList
                                         {
                                             Rectangle lRect = new Rectangle((int)(tx1), (int)(ty1), (int)(_shapeWidth), (int)(_shapeHeight));
                                             // An angle of 270 runs the blend vertically between
-                                            // BackgColor and the gradient fill color.
-                                            LinearGradientBrush linearGradientBrush = new LinearGradientBrush(lRect, BackgColor, _shapeGradientFillTrueColor, 270 /*FlowDirection*/, true);
+                                            // BgColor and the gradient fill color.
+                                            LinearGradientBrush linearGradientBrush = new LinearGradientBrush(lRect, BgColor, _shapeGradientFillTrueColor, 270 /*FlowDirection*/, true);
                                             g.FillRectangle(linearGradientBrush, lRect);
                                             //Fetch Border
                                             if (System.Convert.ToBoolean(_amCommonInfo._btMeterBorder) == true)
@@ -178,7 +178,7 @@ namespace ClassList
                             string str = maxvalue_length > minvalue_length ? _amCommonInfo._sMaxDispRange.ToString() : _amCommonInfo._sMinDispRange.ToString();
                             str += Convert.ToString(0);
                             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-                            SizeF gy = g.MeasureString(str, mFont, -1, StringFormat.GenericTypographic);
+                            SizeF gy = g.MeasureString(str, mfont, -1, StringFormat.GenericTypographic);
                             font_height = (int)Math.Round(gy.Height);
                             font_width = (int)Math.Round(gy.Width);
                             // The drawable area is inset so that range numbers at the arc's ends
@@ -219,7 +219,7 @@ namespace ClassList
                             str = maxvalue_length1 > minvalue_length1 ? _amCommonInfo._sEndValue.ToString() : _amCommonInfo._sStartValue.ToString();
                             str += Convert.ToString(0);
                             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-                            gy = g.MeasureString(str, mFont, -1, StringFormat.GenericTypographic);
+                            gy = g.MeasureString(str, mfont, -1, StringFormat.GenericTypographic);
                             font_height = (int)Math.Round(gy.Height);
                             font_width = (int)Math.Round(gy.Width);
                             // Arcs held in one half of the circle get a bounding area shortened
@@ -309,7 +309,7 @@ namespace ClassList
                                             // Transforms from the previous number would otherwise
                                             // stack onto this one.
                                             g.ResetTransform();
-                                            strSize = g.MeasureString(numstr, mFont, -1, StringFormat.GenericTypographic);
+                                            strSize = g.MeasureString(numstr, mfont, -1, StringFormat.GenericTypographic);
 
                                             //First Outer Radius Limit
                                             path.Reset();
@@ -424,7 +424,7 @@ namespace ClassList
                                                         // vertically on the glyph bounds found by
                                                         // FindFontBounds, not on the line box.
                                                         PointF ptCenter1 = new PointF(-strSize.Width/2.0f, -fontBoundY1 - (fontBoundY2 - fontBoundY1+1)/2.0f);
-                                                        g.DrawString(numstr, mFont, brush, ptCenter1.X,ptCenter1.Y, drawFormat1);
+                                                        g.DrawString(numstr, mfont, brush, ptCenter1.X,ptCenter1.Y, drawFormat1);
 
                                                     }
                                                 }
@@ -446,7 +446,7 @@ namespace ClassList
                                     numstr = (m_MinValue + rotation).ToString(m_ScaleNumbersFormat);
 
                                     g.ResetTransform();
-                                    strSize = g.MeasureString(numstr, mFont, -1, StringFormat.GenericTypographic);
+                                    strSize = g.MeasureString(numstr, mfont, -1, StringFormat.GenericTypographic);
                                     g.SetClip(pRect);
                                     if (m_ScaleNumbersRotation != 0)
                                     {
@@ -462,7 +462,7 @@ namespace ClassList
                                         if(loop >= ScaleNumbersStartScaleLine - 1)
                                         {
                                             PointF ptCenter1 = new PointF(-strSize.Width / 2.0f, -fontBoundY1 - (fontBoundY2 - fontBoundY1 + 1) / 2.0f);
-                                            g.DrawString(numstr, mFont, brush, ptCenter1.X, ptCenter1.Y, drawFormat1);
+                                            g.DrawString(numstr, mfont, brush, ptCenter1.X, ptCenter1.Y, drawFormat1);
 
                                         }
 
@@ -492,6 +492,108 @@ namespace ClassList
                 pG.PixelOffsetMode = PixelOffsetMode.HighQuality;
             }
             catch (Exception ex) { ex.ToString(); }
+        }
+
+        /// <summary>
+        /// Style 1 (digital): the simulation value as text, centred in the shape on the meter
+        /// background, with the border when it is set. Each character is one symbol.
+        /// </summary>
+        private void DrawDigitalMeter(Graphics pG)
+        {
+            Rectangle rect = new Rectangle(Math.Min(_shapeTL.X, _shapeBR.X), Math.Min(_shapeTL.Y, _shapeBR.Y),
+                Math.Abs(_shapeBR.X - _shapeTL.X), Math.Abs(_shapeBR.Y - _shapeTL.Y));
+            if (!Transparency)
+                using (SolidBrush backBrush = new SolidBrush(Color.FromArgb((int)_meterBgTrueCol)))
+                    pG.FillRectangle(backBrush, rect);
+            if (Convert.ToBoolean(_amCommonInfo._btMeterBorder))
+                pG.DrawRectangle(Pens.Black, rect);
+            string valueText = _amSimulationValue.ToString();
+            symbolCount = valueText.Length;
+            using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            using (SolidBrush textBrush = new SolidBrush(ShowValueTextTrueColor))
+                pG.DrawString(valueText, MappedFont, textBrush, rect, format);
+        }
+
+        /// <summary>
+        /// Sets fontBoundY1 and fontBoundY2 to the first and last pixel rows that the digits
+        /// 0-9 cover when drawn in mfont at the origin, so numbers can be centred on their glyphs.
+        /// </summary>
+        private void FindFontBounds()
+        {
+            const string digits = "0123456789";
+            SizeF size;
+            using (Bitmap probe = new Bitmap(1, 1))
+            using (Graphics probeGraphics = Graphics.FromImage(probe))
+                size = probeGraphics.MeasureString(digits, mfont, -1, StringFormat.GenericTypographic);
+            using (Bitmap bitmap = new Bitmap(Math.Max(1, (int)Math.Ceiling(size.Width)), Math.Max(1, (int)Math.Ceiling(size.Height))))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString(digits, mfont, Brushes.Black, 0, 0, StringFormat.GenericTypographic);
+                }
+                fontBoundY1 = 0;
+                fontBoundY2 = bitmap.Height - 1;
+                bool found = false;
+                for (int y = 0; y < bitmap.Height && !found; y++)
+                    for (int x = 0; x < bitmap.Width && !found; x++)
+                        if (bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) { fontBoundY1 = y; found = true; }
+                found = false;
+                for (int y = bitmap.Height - 1; y >= 0 && !found; y--)
+                    for (int x = 0; x < bitmap.Width && !found; x++)
+                        if (bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) { fontBoundY2 = y; found = true; }
+            }
+        }
+
+        /// <summary>
+        /// Sets _amMeterRectangle to the dial circle for the current angles inside the area
+        /// tx1, ty1 to tx2, ty2.
+        /// </summary>
+        private void setShapeQuadrant()
+        {
+            _amMeterRectangle = getShapeQuadrant();
+        }
+
+        /// <summary>
+        /// The dial circle for the current angles inside the area tx1, ty1 to tx2, ty2 (see
+        /// AnalogMeter.GetArcQuadrant).
+        /// </summary>
+        private Rectangle getShapeQuadrant()
+        {
+            return AnalogMeter.GetArcQuadrant(tx1, ty1, tx2, ty2, _amCommonInfo._sStartAngle, _amCommonInfo._sEndAngle);
+        }
+
+        /// <summary>
+        /// Draws each label of _GaugeLabels at its position in the 340-unit reference space,
+        /// scaled about pCenter.
+        /// </summary>
+        private void DrawGaugeLabels(Graphics pG, Point pCenter, float pScale)
+        {
+            foreach (AGaugeLabel label in _GaugeLabels)
+            {
+                using (SolidBrush brush = new SolidBrush(label.Color))
+                using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                    pG.DrawString(label.Text, label.Font ?? mfont, brush,
+                        pCenter.X + (label.Position.X - m_Center.X) * pScale, pCenter.Y + (label.Position.Y - m_Center.Y) * pScale, format);
+            }
+        }
+
+        /// <summary>
+        /// Draws the needle from pCenter at the angle of the value within MinValue..MaxValue on
+        /// the base arc, in the needle colour, with a hub over its root.
+        /// </summary>
+        private void DrawNeedle(Graphics pG, Point pCenter, float pScale)
+        {
+            float value = Math.Min(Math.Max(m_value, Math.Min(m_MinValue, m_MaxValue)), Math.Max(m_MinValue, m_MaxValue));
+            double angle = m_BaseArcStart + (m_MaxValue == m_MinValue ? 0 : (value - m_MinValue) * m_BaseArcSweep / (m_MaxValue - m_MinValue));
+            float radius = m_NeedleRadius * pScale;
+            float hubRadius = Math.Max(2f, m_NeedleWidth * 2 * pScale);
+            Color needleColor = Color.FromArgb((int)_meterNeedleTrueColor);
+            using (Pen pen = new Pen(needleColor, Math.Max(1f, m_NeedleWidth * pScale)))
+                pG.DrawLine(pen, pCenter.X, pCenter.Y,
+                    (float)(pCenter.X + radius * Math.Cos(angle * Math.PI / 180)), (float)(pCenter.Y + radius * Math.Sin(angle * Math.PI / 180)));
+            using (SolidBrush brush = new SolidBrush(needleColor))
+                pG.FillEllipse(brush, pCenter.X - hubRadius, pCenter.Y - hubRadius, 2 * hubRadius, 2 * hubRadius);
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace ClassList
                 // This is the log-font height convention: a negative height in pixels, equal to
                 // points × dpi / 72. Example: 10 pt at 96 dpi gives -13.33. The HDC must be
                 // released before any other call on pG.
-                _amLabelFontInfo._fFontHeight = -(_amLabelFontInfo._fPtSzForFont * GetDeviceCaps(hDc, (int)LOGPIXELSY)) / (float)72;
+                _amLabelFontInfo._fFontHeight = (int)(-(_amLabelFontInfo._fPtSzForFont * GetDeviceCaps(hDc, 90)) / (float)72);
                 pG.ReleaseHdc();
                 _amLabelTextMappedFont = CommonConstants.ConvertLogFontToFont(_amLabelTextLogFont, ref _amLabelFontInfo, _amLabelCharOfFaceName);
                 // Cleared so the conversion runs only on the first draw after the font changes.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Drawing;
-using FuncLib;
 using System.Runtime.InteropServices;
 
 namespace ClassList
@@ -12,8 +11,7 @@ namespace ClassList
     /// Analog gauge element saved as rows in the ObjInfo, PatchInfo, LblInfo and LblLangInfo
     /// tables. When it sits inside a combined gauge, its rows are told apart by PObjID and sObjID.
     /// </summary>
-    [System.Serializable]
-    public class AdvancedAnalogMeter : Rectangular
+    public partial class AdvancedAnalogMeter : Rectangular
     {
         #region Common Structures
         /// <summary>
@@ -54,76 +52,7 @@ namespace ClassList
         #endregion
 
         #region Private Members
-        private int[] _amPictAddr;
         private static uint _amObjectID = 0; //Initialised to 0;
-        private CommonInformation _amCommonInfo;
-        private double[] _amColorRanges; // Length [_amCommonInfo._btNoOfColorPatches + 1] (Including End Points) 
-        private byte[] _amIndexOfColorPatch;
-        private CommonConstants.FontInfo _amLabelFontInfo;
-        private CommonConstants.LOGFONT _amLabelTextLogFont;
-        private Int16[] _amLabelCharOfFaceName;
-        private byte[] _amLengthOfLabelText;
-        private bool _amConvertToLogFont;
-        private UInt32 _meterNeedleTrueColor;
-        private UInt32 _meterBgTrueCol;
-        private UInt32 _meterFillTrueCol;
-
-        private UInt32[] _TrueColorPatch;
-        private byte _dMeterDivision;
-        private byte _NeedleStyle;
-        private byte _Opacity;
-        private System.UInt32 _MajorDivisionColour;
-        private System.UInt32 _MinorDivisionColour;
-        private string _Label;
-        private byte _GlowEffect;
-        private byte _showValueonMeter;
-        private int _meter4ArcPersentageLower;
-        private int _meter4ArcPersentageMiddle;
-        private int _meter4ArcPersentageUpper;
-        public byte _SPMeterArcColor;
-        public byte _spMeterTextColor;
-        public byte _spCenterMeterRangeColor;
-        public byte _spCenterMeterMajDivColor;
-        public byte _spCenterMeterMinorDivColor;
-        private bool _aMeterTransparency;
-
-
-        #endregion
-
-        #region Public Members
-        /// <summary>
-        /// Auto-property with its own storage, separate from _TrueColorPatch. WriteXML reads the
-        /// field, while the sub-meter read and write use this property.
-        /// </summary>
-        public UInt32[] TrueColorPatch { get; set; }
-        public Picture Pict { get; set; }
-        public Color DisplayRangeTrueColor { get; set; }
-        public AdvancedPicture AdPict { get; set; }
-        public Font MappedFont { get; set; }
-        public Color ShowValueTextTrueColor { get; set; }
-        public Color LabelTextTrueColor { get; set; }
-        public string Label { get { return _Label; } set { _Label = value; } }
-        public byte GlowEffect { get { return _GlowEffect; } set { _GlowEffect = value; } }
-        public byte ShowValueonMeter { get { return _showValueonMeter; } set { _showValueonMeter = value; } }
-        public Int16 NoOfLanguage { get; set; }
-        /// <summary>
-        /// The struct is returned by value, so CommonInfo._btStyle = x changes only a copy. Assign
-        /// a whole struct, or change _amCommonInfo inside the class.
-        /// </summary>
-        public CommonInformation CommonInfo { get { return _amCommonInfo; } set { _amCommonInfo = value; } }
-        public Double[] ColorRanges { get { return _amColorRanges; } set { _amColorRanges = value; } }
-        public int Meter4ArcPersentageLower { get { return _meter4ArcPersentageLower; } set { _meter4ArcPersentageLower = value; } }
-        public int Meter4ArcPersentageMiddle { get { return _meter4ArcPersentageMiddle; } set { _meter4ArcPersentageMiddle = value; } }
-        public int Meter4ArcPersentageUpper { get { return _meter4ArcPersentageUpper; } set { _meter4ArcPersentageUpper = value; } }
-        public byte IndexOfLabelColor { get; set; }
-        public byte IndexOfLabelBgColor { get; set; }
-        public CommonConstants.FontInfo LabelFontInfo { get; set; }
-        public Font LabelMappedFont { get; set; }
-
-        public byte[] LabelTextLength { get; set; }
-        public ushort[][] LabelTextChar { get; set; }
-        public AdvancedAnalogMeter[] ListOfMeters { get; set; }      
-
         #endregion
 
         #region Public Methods
@@ -363,6 +292,141 @@ namespace ClassList
             _objInfo.AcceptChanges();
             // Writes every table in the set, including rows loaded from the existing file.
             dsDataSet.WriteXml(SavePath);
+        }
+
+        /// <summary>
+        /// Loads this meter from the rows WriteXML saved for pObjID in the "107" file of the save
+        /// folder. A missing file or a missing ObjInfo row leaves every field as it was.
+        /// </summary>
+        public override void ReadXML(FileStream pFileStream, string pFilePath, int pObjID)
+        {
+            DataSet dsDataSet = new DataSet();
+            string sDataFileName = pFilePath + "\\" + Convert.ToString(107) + CommonConstants.objectXMLFileExtension;
+            if (!File.Exists(sDataFileName))
+                return;
+            ObjectID = Convert.ToUInt32(pObjID);
+            dsDataSet.ReadXml(sDataFileName);
+            string filter = "ObjID='" + ObjectID.ToString() + "'";
+            if (dsDataSet.Tables.Contains("Animation"))
+            {
+                DataRow[] rowAnimation = dsDataSet.Tables["Animation"].Select(filter);
+                if (rowAnimation.Length > 0)
+                    ReadAnimationXML(pFileStream, rowAnimation[0]);
+            }
+            DataRow[] rowObjInfo = dsDataSet.Tables["ObjInfo"].Select(filter);
+            if (rowObjInfo.Length == 0)
+                return;
+            DataRow row = rowObjInfo[0];
+            ShapeDirectAddressTagID = Convert.ToInt32(row["DTgID"]);
+            ShapeIdirectAddressTagID = Convert.ToInt32(row["IDTgID"]);
+            NoOfLanguage = Convert.ToInt16(row["NoOfLang"]);
+            _amPictAddr = new int[NoOfLanguage];
+            _amCommonInfo._btMeterDataTytpe = Convert.ToByte(row["MtrDTytpe"]);
+            _amCommonInfo._sEndAngle = Convert.ToInt16(row["EndAngle"]);
+            _amCommonInfo._sStartAngle = Convert.ToInt16(row["StrtAngle"]);
+            _amCommonInfo._sMinDispRange = Convert.ToDouble(row["MinDispRnge"]);
+            _amCommonInfo._sMaxDispRange = Convert.ToDouble(row["MaxDispRnge"]);
+            _amCommonInfo._sStartValue = Convert.ToDouble(row["StrtVal"]);
+            _amCommonInfo._sEndValue = Convert.ToDouble(row["EndVal"]);
+            _amCommonInfo._sNeedleLength = Convert.ToInt16(row["NdlLen"]);
+            _amCommonInfo._sNeedleStartX = Convert.ToInt16(row["NdlStrtX"]);
+            _amCommonInfo._sNeedleStartY = Convert.ToInt16(row["NdlStrtY"]);
+            // Same product test as WriteXML, so the colour columns are read in the form written.
+            if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
+            {
+                _meterNeedleTrueColor = Convert.ToUInt32(row["NdlColr"]);
+                _meterBgTrueCol = Convert.ToUInt32(row["IndxOfBgColr"]);
+                _meterFillTrueCol = Convert.ToUInt32(row["MtrColr"]);
+            }
+            else
+            {
+                _amCommonInfo._btNeedleColor = Convert.ToByte(row["NdlColr"]);
+                _amCommonInfo._btIndexOfBgColor = Convert.ToByte(row["IndxOfBgColr"]);
+                _amCommonInfo._btMeterColor = Convert.ToByte(row["MtrColr"]);
+            }
+            ShapeGradient = Convert.ToByte(row["Gradient"]);
+            ShapeGradientFillTrueColor = Color.FromArgb((int)Convert.ToUInt32(row["GradientCol"]));
+            _amCommonInfo._btMinorDivision = Convert.ToByte(row["MinorDiv"]);
+            _amCommonInfo._btMajorDivision = Convert.ToByte(row["MajorDiv"]);
+            if (dsDataSet.Tables["ObjInfo"].Columns.Contains("Label"))
+                _Label = Convert.ToString(row["Label"]);
+            _GlowEffect = Convert.ToByte(row["GlowEffect"]);
+            _showValueonMeter = Convert.ToByte(row["ShowValueonMeter"]);
+            _MinorDivisionColour = Convert.ToUInt32(row["MinorDivColor"]);
+            _MajorDivisionColour = Convert.ToUInt32(row["MajorDivColor"]);
+            _NeedleStyle = Convert.ToByte(row["NdleStyl"]);
+            _Opacity = Convert.ToByte(row["Opcty"]);
+            if (dsDataSet.Tables["ObjInfo"].Columns.Contains("Trans"))
+                _aMeterTransparency = Convert.ToBoolean(row["Trans"]);
+            LabelTextTrueColor = Color.FromArgb((int)Convert.ToUInt32(row["LblTxtClr"]));
+            ShowValueTextTrueColor = Color.FromArgb((int)Convert.ToUInt32(row["ShwMtrTxtValClr"]));
+            DisplayRangeTrueColor = Color.FromArgb((int)Convert.ToUInt32(row["DsplyRngClr"]));
+            _dMeterDivision = Convert.ToByte(row["Dvsn"]);
+            MappedFont = new Font(Convert.ToString(row["ChrOfFaceNm"]), Convert.ToSingle(row["FntSz"]), (FontStyle)Convert.ToInt32(row["FntStyle"]));
+            // WriteXML keeps only the image file name; it is found in the save folder.
+            string imageName = Convert.ToString(row["ImgNm"]);
+            if (imageName != "" && !imageName.Contains("\\"))
+                imageName = pFilePath + "\\" + imageName;
+            if (imageName != "")
+            {
+                _bwFileName = imageName;
+                if (CommonConstants.IsProductSupports2Color(CommonConstants.ProductDataInfo.iProductID))
+                {
+                    if (_bwPict == null)
+                        _bwPict = new Picture();
+                    _bwPict.ImageName = imageName;
+                    _bwPict.ImageNameXML = imageName;
+                }
+                else
+                {
+                    if (_bwAdPict == null)
+                        _bwAdPict = new AdvancedPicture();
+                    _bwAdPict.ImageName = imageName;
+                    _bwAdPict.ImageNameXML = imageName;
+                }
+            }
+            _amCommonInfo._btNoOfColorPatches = Convert.ToByte(row["NoOfColrPatches"]);
+            _amCommonInfo._btSimulateLanguage = Convert.ToByte(row["SimLang"]);
+            _amCommonInfo._btAdjustingByte = Convert.ToByte(row["AdjByte"]);
+            _amCommonInfo._btStyle = Convert.ToByte(row["btStyle"]);
+            _amCommonInfo._btLabelCheck = Convert.ToByte(row["LblChk"]);
+            _amCommonInfo._btLabelPosition = Convert.ToByte(row["LblPos"]);
+            _amCommonInfo._btMeterBgCheck = Convert.ToByte(row["MtrBgChk"]);
+            _amCommonInfo._btMeterBorder = Convert.ToByte(row["MtrBrdr"]);
+            _amCommonInfo._btDispRangeCheck = Convert.ToByte(row["DispRngeChk"]);
+            _amCommonInfo._btColorRangeheck = Convert.ToByte(row["ColrRngchk"]);
+
+            // N patches were saved as N + 1 rows; the last one holds the end value, read above.
+            DataRow[] rowPatchInfo = dsDataSet.Tables["PatchInfo"].Select(filter);
+            _amColorRanges = new double[_amCommonInfo._btNoOfColorPatches];
+            _TrueColorPatch = new uint[_amCommonInfo._btNoOfColorPatches];
+            if (_amIndexOfColorPatch == null || _amIndexOfColorPatch.Length < _amCommonInfo._btNoOfColorPatches)
+                Array.Resize(ref _amIndexOfColorPatch, _amCommonInfo._btNoOfColorPatches);
+            for (int Index = 0; Index < _amCommonInfo._btNoOfColorPatches && Index < rowPatchInfo.Length; Index++)
+            {
+                _amColorRanges[Index] = Convert.ToDouble(rowPatchInfo[Index]["RngeIndx"]);
+                _TrueColorPatch[Index] = Convert.ToUInt32(rowPatchInfo[Index]["ColrID"]);
+            }
+
+            DataRow[] rowLblLngInfo = dsDataSet.Tables["LblLangInfo"].Select(filter);
+            for (int Index = 0; Index < NoOfLanguage && Index < rowLblLngInfo.Length; Index++)
+            {
+                string labelText = Convert.ToString(rowLblLngInfo[Index]["LblTxt"]);
+                _amLabelTextChar[Index] = new ushort[labelText.Length];
+                CommonConstants.StringToUShortArray(labelText, _amLabelTextChar[Index]);
+                _amLengthOfLabelText[Index] = Convert.ToByte(labelText.Length);
+            }
+            DataRow[] rowLblInfo = dsDataSet.Tables["LblInfo"].Select(filter);
+            if (rowLblInfo.Length > 0)
+            {
+                IndexOfLabelColor = Convert.ToByte(rowLblInfo[0]["LblColr"]);
+                IndexOfLabelBgColor = Convert.ToByte(rowLblInfo[0]["LblBGColr"]);
+                LabelMappedFont = new Font(Convert.ToString(rowLblInfo[0]["LblFntFaceNm"]), Convert.ToSingle(rowLblInfo[0]["LblFntSz"]), (FontStyle)Convert.ToInt32(rowLblInfo[0]["LblFntStyle"]));
+                CommonConstants.ConvertFontToLogFont(LabelMappedFont, _amLabelTextLogFont, ref _amLabelFontInfo);
+                _amLabelCharOfFaceName = new short[_amLabelFontInfo._fLenOfFaceName];
+                CommonConstants.StringToShortArray(LabelMappedFont.Name, _amLabelCharOfFaceName);
+            }
+            _amConvertToLogFont = false;
         }
 
         /// <summary>

@@ -220,6 +220,25 @@ namespace ClassList
         public string Label { get { return _Label; } set { _Label = value; } }
         public byte GlowEffect { get { return _GlowEffect; } set { _GlowEffect = value; } }
         public byte ShowValueonMeter { get { return _showValueonMeter; } set { _showValueonMeter = value; } }
+
+        // Gauge drawing values over the m_* fields. Each set marks the cached gauge bitmap for
+        // redrawing, so the next Draw rebuilds it from the current values.
+        public Point Center { get { return m_Center; } set { m_Center = value; drawGaugeBackground = true; } }
+        public double MinValue { get { return m_MinValue; } set { m_MinValue = (float)value; drawGaugeBackground = true; } }
+        public double MaxValue { get { return m_MaxValue; } set { m_MaxValue = (float)value; drawGaugeBackground = true; } }
+        public float Value { get { return m_value; } set { m_value = value; drawGaugeBackground = true; } }
+        public int BaseArcStart { get { return m_BaseArcStart; } set { m_BaseArcStart = value; drawGaugeBackground = true; } }
+        public int BaseArcSweep { get { return m_BaseArcSweep; } set { m_BaseArcSweep = value; drawGaugeBackground = true; } }
+        public Color ScaleLinesInterColor { get { return m_ScaleLinesInterColor; } set { m_ScaleLinesInterColor = value; drawGaugeBackground = true; } }
+        public int ScaleLinesInterWidth { get { return m_ScaleLinesInterWidth; } set { m_ScaleLinesInterWidth = value; drawGaugeBackground = true; } }
+        public Color ScaleLinesMinorColor { get { return m_ScaleLinesMinorColor; } set { m_ScaleLinesMinorColor = value; drawGaugeBackground = true; } }
+        public int ScaleLinesMinorWidth { get { return m_ScaleLinesMinorWidth; } set { m_ScaleLinesMinorWidth = value; drawGaugeBackground = true; } }
+        public int ScaleLinesMinorTicks { get { return m_ScaleLinesMinorTicks; } set { m_ScaleLinesMinorTicks = value; drawGaugeBackground = true; } }
+        public Color ScaleLinesMajorColor { get { return m_ScaleLinesMajorColor; } set { m_ScaleLinesMajorColor = value; drawGaugeBackground = true; } }
+        public int ScaleLinesMajorWidth { get { return m_ScaleLinesMajorWidth; } set { m_ScaleLinesMajorWidth = value; drawGaugeBackground = true; } }
+        public float ScaleLinesMajorStepValue { get { return m_ScaleLinesMajorStepValue; } set { m_ScaleLinesMajorStepValue = value; drawGaugeBackground = true; } }
+        public Color ScaleNumbersColor { get { return m_ScaleNumbersColor; } set { m_ScaleNumbersColor = value; drawGaugeBackground = true; } }
+        public int ScaleNumbersStartScaleLine { get { return m_ScaleNumbersStartScaleLine; } set { m_ScaleNumbersStartScaleLine = value; drawGaugeBackground = true; } }
         #endregion
 
         #region Constructors

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 
-using ClassList;
 
 
 namespace ClassList

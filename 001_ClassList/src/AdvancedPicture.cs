@@ -7,8 +7,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using TestVCDLL;
-using ClassList.Logger;
 
 //--------------------------------------------------------------------------
 //Creation Date: 17/04/2012

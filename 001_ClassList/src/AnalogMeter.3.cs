@@ -338,6 +338,203 @@ namespace ClassList
 			}
 		}
 		/// <summary>
+		/// Reads a sub meter record as WriteSubMeter writes it: the indirect tag, the common
+		/// information (ranges as 4-byte integers or, for float meters, two-float blocks), the colour
+		/// patches, the trailing maximum, the label block when the label is on, and the extra bytes of
+		/// styles 3, 4 and 5. The angles are turned back the half turn that WriteSubMeter applied.
+		/// </summary>
+		/// <param name="pFileStream">The p file stream.</param>
+		public void ReadSubMeter(FileStream pFileStream)
+		{
+			byte[] btCommonInfo = new byte[Marshal.SizeOf(CommonInfo)];
+			byte[] cOrdinate = new byte[2];
+			byte[] sValue = new byte[4];
+			byte[] DispRangeData1 = new byte[4];
+			byte[] DispRangeData2 = new byte[4];
+			byte[] Data1 = new byte[4];
+			byte[] Data2 = new byte[4];
+			FloatDataMultipleBarGraph fStructData1 = new FloatDataMultipleBarGraph();
+			FloatDataMultipleBarGraph fStructData2 = new FloatDataMultipleBarGraph();
+			FloatColorPatch fColorpatchstruct = new FloatColorPatch();
+			byte[] btFloatData = new byte[Marshal.SizeOf(fStructData1)];
+			byte[] btColorPatch = new byte[Marshal.SizeOf(fColorpatchstruct)];
+
+			pFileStream.Read(ShapeIndirectAddressTag, 0, ShapeIndirectAddressTag.Length);
+
+			pFileStream.Read(btCommonInfo, 0, 6);
+			bool isFloat = btCommonInfo[0] == Convert.ToByte(DataType.FLOAT);
+			if (!isFloat)
+			{
+				pFileStream.Read(btCommonInfo, 6, 4);
+				pFileStream.Read(btCommonInfo, 14, 4);
+			}
+			else
+			{
+				pFileStream.Read(btFloatData, 0, btFloatData.Length);
+				fStructData1 = (FloatDataMultipleBarGraph)CommonConstants.RawDeserialize(btFloatData, fStructData1.GetType());
+			}
+			btCommonInfo[22] = Convert.ToByte(pFileStream.ReadByte());
+			btCommonInfo[23] = Convert.ToByte(pFileStream.ReadByte());
+			if (CommonConstants.ProductDataInfo.IsColorReverse)
+			{
+				btCommonInfo[22] = CommonConstants.ReverseByte(btCommonInfo[22]);
+				btCommonInfo[23] = CommonConstants.ReverseByte(btCommonInfo[23]);
+			}
+			pFileStream.Read(btCommonInfo, 24, 7);
+			pFileStream.Read(btCommonInfo, 31, 7);
+			if (!isFloat)
+			{
+				pFileStream.Read(btCommonInfo, 38, 4);
+				pFileStream.Read(btCommonInfo, 46, 4);
+			}
+			else
+			{
+				pFileStream.Read(btFloatData, 0, btFloatData.Length);
+				fStructData2 = (FloatDataMultipleBarGraph)CommonConstants.RawDeserialize(btFloatData, fStructData2.GetType());
+			}
+			pFileStream.Read(btCommonInfo, 54, 2);
+			btCommonInfo[56] = Convert.ToByte(pFileStream.ReadByte());
+			if (CommonConstants.ProductDataInfo.IsColorReverse)
+				btCommonInfo[56] = CommonConstants.ReverseByte(btCommonInfo[56]);
+			btCommonInfo[57] = Convert.ToByte(pFileStream.ReadByte());
+
+			ReadCommonInfoValues(DispRangeData1, btCommonInfo, 6);
+			ReadCommonInfoValues(DispRangeData2, btCommonInfo, 14);
+			ReadCommonInfoValues(Data1, btCommonInfo, 38);
+			ReadCommonInfoValues(Data2, btCommonInfo, 46);
+			CommonInfo = (AnalogMeter.CommonInformation)CommonConstants.RawDeserialize(btCommonInfo, CommonInfo.GetType());
+			if (isFloat)
+			{
+				_amCommonInfo._sMinDispRange = Math.Round(fStructData1.fData1, 2);
+				_amCommonInfo._sMaxDispRange = Math.Round(fStructData1.fData2, 2);
+				_amCommonInfo._sStartValue = fStructData2.fData1;
+				_amCommonInfo._sEndValue = fStructData2.fData2;
+			}
+			else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.SIGNED))
+			{
+				_amCommonInfo._sMinDispRange = CommonConstants.MAKEINT(DispRangeData1);
+				_amCommonInfo._sMaxDispRange = CommonConstants.MAKEINT(DispRangeData2);
+				_amCommonInfo._sStartValue = CommonConstants.MAKEINT(Data1);
+				_amCommonInfo._sEndValue = CommonConstants.MAKEINT(Data2);
+			}
+			else
+			{
+				_amCommonInfo._sMinDispRange = CommonConstants.MAKEUINT(DispRangeData1);
+				_amCommonInfo._sMaxDispRange = CommonConstants.MAKEUINT(DispRangeData2);
+				_amCommonInfo._sStartValue = CommonConstants.MAKEUINT(Data1);
+				_amCommonInfo._sEndValue = CommonConstants.MAKEUINT(Data2);
+			}
+
+			// Colour patches, each followed by its colour index and a reserved byte.
+			_amColorRanges = new double[CommonInfo._btNoOfColorPatches];
+			_amIndexOfColorPatch = new byte[CommonInfo._btNoOfColorPatches];
+			for (int iIndex = 0; iIndex < CommonInfo._btNoOfColorPatches; iIndex++)
+			{
+				if (isFloat)
+				{
+					pFileStream.Read(btColorPatch, 0, btColorPatch.Length);
+					fColorpatchstruct = (FloatColorPatch)CommonConstants.RawDeserialize(btColorPatch, fColorpatchstruct.GetType());
+					_amColorRanges[iIndex] = Math.Round(fColorpatchstruct.fData1, 2);
+				}
+				else
+				{
+					pFileStream.Read(sValue, 0, 4);
+					if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.SIGNED))
+						_amColorRanges[iIndex] = CommonConstants.MAKEINT(sValue);
+					else
+						_amColorRanges[iIndex] = CommonConstants.MAKEUINT(sValue);
+				}
+				_amIndexOfColorPatch[iIndex] = Convert.ToByte(pFileStream.ReadByte());
+				if (CommonConstants.ProductDataInfo.IsColorReverse)
+					_amIndexOfColorPatch[iIndex] = CommonConstants.ReverseByte(_amIndexOfColorPatch[iIndex]);
+				pFileStream.ReadByte();
+			}
+
+			// Needle maximum (the maximum display range already read) and two reserved bytes.
+			pFileStream.Read(sValue, 0, 4);
+			pFileStream.ReadByte();
+			pFileStream.ReadByte();
+
+			if (Convert.ToBoolean(CommonInfo._btLabelCheck))
+			{
+				IndexOfLabelColor = Convert.ToByte(pFileStream.ReadByte());
+				IndexOfLabelBgColor = Convert.ToByte(pFileStream.ReadByte());
+				if (CommonConstants.ProductDataInfo.IsColorReverse)
+				{
+					IndexOfLabelColor = CommonConstants.ReverseByte(IndexOfLabelColor);
+					IndexOfLabelBgColor = CommonConstants.ReverseByte(IndexOfLabelBgColor);
+				}
+				byte[] byteFontInfo = new byte[Marshal.SizeOf(LabelFontInfo)];
+				pFileStream.Read(byteFontInfo, 0, byteFontInfo.Length);
+				LabelFontInfo = (CommonConstants.FontInfo)CommonConstants.RawDeserialize(byteFontInfo, LabelFontInfo.GetType());
+				LabelCharOfFaceName = new short[LabelFontInfo._fLenOfFaceName];
+				for (int i = 0; i < LabelFontInfo._fLenOfFaceName; i++)
+				{
+					pFileStream.Read(cOrdinate, 0, 2);
+					LabelCharOfFaceName[i] = CommonConstants.MAKEWORD(cOrdinate[0], cOrdinate[1]);
+				}
+				for (int iLang = 0; iLang < NoOfLanguage; iLang++)
+				{
+					LabelTextLength[iLang] = Convert.ToByte(pFileStream.ReadByte());
+					pFileStream.ReadByte();
+					LabelTextChar[iLang] = new ushort[LabelTextLength[iLang]];
+					for (int i = 0; i < LabelTextLength[iLang]; i++)
+					{
+						pFileStream.Read(cOrdinate, 0, 2);
+						LabelTextChar[iLang][i] = CommonConstants.MAKEUWORD(cOrdinate[0], cOrdinate[1]);
+					}
+				}
+			}
+
+			// The half turn back, as WriteSubMeter leaves the angles in memory after writing.
+			if (_amCommonInfo._sEndAngle > 360)
+				_amCommonInfo._sEndAngle = Convert.ToInt16(_amCommonInfo._sEndAngle - 360);
+			_amCommonInfo._sEndAngle = Convert.ToInt16(
+					_amCommonInfo._sEndAngle <= 180 ? _amCommonInfo._sEndAngle + 180 : _amCommonInfo._sEndAngle - 180);
+			_amCommonInfo._sStartAngle = Convert.ToInt16(
+					_amCommonInfo._sStartAngle <= 180 ? _amCommonInfo._sStartAngle + 180 : _amCommonInfo._sStartAngle - 180);
+			if (!(_amCommonInfo._btAdjustingByte == 1))
+			{
+				if (_amCommonInfo._sStartAngle == 360) _amCommonInfo._sStartAngle = 0;
+			}
+
+			if (CommonInfo._btStyle == 4)
+			{
+				pFileStream.Read(sValue, 0, 2);
+				symbolCount = sValue[0];
+				pFileStream.ReadByte();
+				pFileStream.Read(sValue, 0, 4);
+			}
+
+			if (CommonInfo._btStyle == 3)
+			{
+				pFileStream.Read(cOrdinate, 0, 2);
+				meterInnerCircleRadius = CommonConstants.MAKEWORD(cOrdinate[0], cOrdinate[1]) - 1;
+				pFileStream.ReadByte();
+			}
+
+			if (CommonInfo._btStyle == 5)
+			{
+				pFileStream.ReadByte();
+				_amIndexOfColorPatch[0] = Convert.ToByte(pFileStream.ReadByte());
+				pFileStream.ReadByte();
+				_meter4ArcPersentageLower = pFileStream.ReadByte();
+				_amIndexOfColorPatch[1] = Convert.ToByte(pFileStream.ReadByte());
+				pFileStream.ReadByte();
+				_meter4ArcPersentageMiddle = pFileStream.ReadByte();
+				_amIndexOfColorPatch[2] = Convert.ToByte(pFileStream.ReadByte());
+				pFileStream.ReadByte();
+				_meter4ArcPersentageUpper = pFileStream.ReadByte();
+				pFileStream.Read(sValue, 0, 4);
+				_spMeterTextColor = Convert.ToByte(pFileStream.ReadByte());
+				_spCenterMeterRangeColor = Convert.ToByte(pFileStream.ReadByte());
+				_spCenterMeterMajDivColor = Convert.ToByte(pFileStream.ReadByte());
+				_spCenterMeterMinorDivColor = Convert.ToByte(pFileStream.ReadByte());
+				pFileStream.ReadByte();
+				_SPMeterArcColor = Convert.ToByte(pFileStream.ReadByte());
+			}
+		}
+		/// <summary>
 		/// Gets the downloadable.
 		/// </summary>
 		/// <param name="pf">The pf.</param>

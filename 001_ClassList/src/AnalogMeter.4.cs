@@ -995,6 +995,42 @@ namespace ClassList
                 }
             }
         }
+
+        /// <summary>
+        /// Sets _amMeterRectangle to the dial circle for the current angles inside the area
+        /// tx1, ty1 to tx2, ty2.
+        /// </summary>
+        private void setShapeQuadrant()
+        {
+            _amMeterRectangle = GetArcQuadrant(tx1, ty1, tx2, ty2, _amCommonInfo._sStartAngle, _amCommonInfo._sEndAngle);
+        }
+
+        /// <summary>
+        /// Bounding square of the largest circle whose arc from pStartAngle to pEndAngle (degrees,
+        /// clockwise as DrawArc measures them; equal angles mean a full turn) fits, together with
+        /// its centre, inside the area pX1, pY1 to pX2, pY2, centred there. The upper half dial
+        /// (180 to 360) in a 200 x 100 area gives the square (0, 0, 200, 200) offset by the area.
+        /// </summary>
+        internal static Rectangle GetArcQuadrant(int pX1, int pY1, int pX2, int pY2, int pStartAngle, int pEndAngle)
+        {
+            int sweep = pEndAngle > pStartAngle ? pEndAngle - pStartAngle : pEndAngle + 360 - pStartAngle;
+            System.Collections.Generic.List<int> angles = new System.Collections.Generic.List<int> { pStartAngle, pStartAngle + sweep };
+            for (int a = (int)Math.Floor(pStartAngle / 90.0 + 1) * 90; a < pStartAngle + sweep; a += 90)
+                angles.Add(a);
+            double minX = 0, maxX = 0, minY = 0, maxY = 0;
+            foreach (int a in angles)
+            {
+                minX = Math.Min(minX, Math.Cos(a * Math.PI / 180));
+                maxX = Math.Max(maxX, Math.Cos(a * Math.PI / 180));
+                minY = Math.Min(minY, Math.Sin(a * Math.PI / 180));
+                maxY = Math.Max(maxY, Math.Sin(a * Math.PI / 180));
+            }
+            double width = pX2 - pX1, height = pY2 - pY1;
+            double radius = Math.Min(width / Math.Max(maxX - minX, 0.001), height / Math.Max(maxY - minY, 0.001));
+            double centreX = pX1 + (width - radius * (maxX - minX)) / 2 - radius * minX;
+            double centreY = pY1 + (height - radius * (maxY - minY)) / 2 - radius * minY;
+            return new Rectangle((int)Math.Round(centreX - radius), (int)Math.Round(centreY - radius), (int)Math.Round(2 * radius), (int)Math.Round(2 * radius));
+        }
         #endregion Public Methods
     }
 }

@@ -111,7 +111,7 @@ namespace ClassList
                     // Index 90 is LOGPIXELSY. The negative height is the GDI way of asking for a
                     // character height rather than a cell height. For example, 10 pt at 96 dpi
                     // gives -13.33.
-                    _amLabelFontInfo._fFontHeight = -((float)_amLabelFontInfo._fPtSzForFont * (float)AnalogMeter.GetDeviceCaps(tempHDC, 90)) / 72;
+                    _amLabelFontInfo._fFontHeight = (int)(-((float)_amLabelFontInfo._fPtSzForFont * (float)AnalogMeter.GetDeviceCaps(tempHDC, 90)) / 72);
                     pG.ReleaseHdc();
                     _amLabelTextMappedFont = CommonConstants.ConvertLogFontToFont(_amLabelTextLogFont, ref _amLabelFontInfo, _amLabelCharOfFaceName);
                     _amConvertToLogFont = false;
@@ -153,7 +153,7 @@ namespace ClassList
                 // to show.
                 if ((CommonInfo._btStyle == 3) && meterNumberString == null)
                 {
-                    if (ShapeGradient == (byte)Gradient.NONE)
+                    if (ShapeGradient == 0)
                     {
                         pG.FillRectangle(new SolidBrush(shapeColor), tx1 - 1, ty1 - 1, (_shapeWidth + 2), (_shapeHeight + 2));
                     }

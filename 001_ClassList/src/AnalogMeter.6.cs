@@ -851,7 +851,7 @@ namespace ClassList
 
                                 // GDI wants a COLORREF laid out as 0x00BBGGRR, so the channels are
                                 // packed in reverse order.
-                                SetPixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
+                                SetSurfacePixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
                                 Point pt = new Point(Convert.ToInt32(y), Convert.ToInt32(x));
                                 // data records each distinct painted pixel with non-negative
                                 // coordinates.
@@ -922,7 +922,7 @@ namespace ClassList
                                     {
                                         continue;
                                     }
-                                    SetPixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
+                                    SetSurfacePixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
                                     Point pt = new Point(Convert.ToInt32(y), Convert.ToInt32(x));
                                     if (!data.ContainsKey(pt) && pt.X >= 0 && pt.Y >= 0)
                                         data.Add(pt, pt);
@@ -990,7 +990,7 @@ namespace ClassList
                                         continue;
                                     }
 
-                                    SetPixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
+                                    SetSurfacePixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
                                     Point pt = new Point(Convert.ToInt32(y), Convert.ToInt32(x));
                                     if (!data.ContainsKey(pt) && pt.X >= 0 && pt.Y >= 0)
                                         data.Add(pt, pt);
@@ -1091,7 +1091,7 @@ namespace ClassList
                             // plus a twentieth of its width.
                             if ((y + meterRelativeStartX + meterParentTL.X - big) * (y + meterRelativeStartX + meterParentTL.X - big) + (x + meterRelativeStartY + meterParentTL.Y - big1) * (x + meterRelativeStartY + meterParentTL.Y - big1) > b2 * b2)
                             {
-                                SetPixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
+                                SetSurfacePixel(hdc, Convert.ToInt32(y), Convert.ToInt32(x), Convert.ToUInt32((color.B << 16) | (color.G << 8) | color.R));
                                 Point pt = new Point(Convert.ToInt32(y), Convert.ToInt32(x));
                                 if (!data.ContainsKey(pt) && pt.X >= 0 && pt.Y >= 0)
                                     data.Add(pt, pt);

@@ -260,13 +260,15 @@ namespace ClassList
            newObjInfoDtlsRow["ArcColr"]                 = _SPMeterArcColor;
 
            // The M4 colours and arc percentages are taken from ListOfMeters[3], not from this
-           // object's own patch arrays. That entry must exist or the save throws.
-           newObjInfoDtlsRow["M4LowerColor"]             = ListOfMeters[3].IndexOfColorPatch[0];
-           newObjInfoDtlsRow["M4MiddleColor"]            = ListOfMeters[3].IndexOfColorPatch[1];
-           newObjInfoDtlsRow["M4UpperColor"]             = ListOfMeters[3].IndexOfColorPatch[2];
-           newObjInfoDtlsRow["M4ArcPerLower"]            = ListOfMeters[3].Meter4ArcPersentageLower;
-           newObjInfoDtlsRow["M4ArcPerMiddle"]           = ListOfMeters[3].Meter4ArcPersentageMiddle;
-           newObjInfoDtlsRow["M4ArcPerUpper"]            = ListOfMeters[3].Meter4ArcPersentageUpper;
+           // object's own patch arrays. A meter outside a speedometer has no ListOfMeters[3] and
+           // gives its own.
+           AnalogMeter arcMeter = ListOfMeters[3] ?? this;
+           newObjInfoDtlsRow["M4LowerColor"]             = arcMeter.IndexOfColorPatch[0];
+           newObjInfoDtlsRow["M4MiddleColor"]            = arcMeter.IndexOfColorPatch[1];
+           newObjInfoDtlsRow["M4UpperColor"]             = arcMeter.IndexOfColorPatch[2];
+           newObjInfoDtlsRow["M4ArcPerLower"]            = arcMeter.Meter4ArcPersentageLower;
+           newObjInfoDtlsRow["M4ArcPerMiddle"]           = arcMeter.Meter4ArcPersentageMiddle;
+           newObjInfoDtlsRow["M4ArcPerUpper"]            = arcMeter.Meter4ArcPersentageUpper;
 
            for (int i = 0; i <= CommonInfo._btNoOfColorPatches; i++)
            {
@@ -324,6 +326,63 @@ namespace ClassList
 
            ObjInfo.Rows.Add(newObjInfoDtlsRow);
            ObjInfo.AcceptChanges();
+       }
+
+       /// <summary>
+       /// Saves this meter to the "65" file of the save folder as sub-meter 0 of its own rows
+       /// (PObjID = ObjectID), in the tables of the sub-meter rows, plus its animation row.
+       /// </summary>
+       public override void WriteXML(FileStream pFileStream, string SavePath)
+       {
+           DataSet dsDataSet = new DataSet();
+           DataSet dsAnimation = new DataSet();
+           string sXMLTemplateName = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + Convert.ToString(65) + CommonConstants.objectXMLFileExtension;
+           string sAnimationXMLName = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + CommonConstants.ObjectAnimationXMLFile;
+           SavePath = SavePath + "\\" + Convert.ToString(65) + CommonConstants.objectXMLFileExtension;
+           if (File.Exists(SavePath))
+               dsDataSet.ReadXml(SavePath);
+           else
+           {
+               // The template gives the schema only.
+               dsDataSet.ReadXml(sXMLTemplateName);
+               foreach (DataTable table in dsDataSet.Tables)
+                   table.Rows.Clear();
+           }
+           if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3)
+           {
+               if (!dsDataSet.Tables.Contains("Animation"))
+               {
+                   dsAnimation.ReadXml(sAnimationXMLName);
+                   DataTable dtAnimation = dsAnimation.Tables["Animation"].Copy();
+                   dtAnimation.Rows.Clear();
+                   dsDataSet.Tables.Add(dtAnimation);
+               }
+               WriteAnimationXML(pFileStream, dsDataSet.Tables["Animation"]);
+           }
+           WriteSubMeterXML(ObjectID, 0, dsDataSet, pFileStream, SavePath);
+           dsDataSet.WriteXml(SavePath);
+       }
+
+       /// <summary>
+       /// Loads this meter from the rows WriteXML saved for pObjID in the "65" file. A missing file
+       /// or row leaves every field as it was.
+       /// </summary>
+       public override void ReadXML(FileStream pFileStream, string pFilePath, int pObjID)
+       {
+           DataSet dsDataSet = new DataSet();
+           string sDataFileName = pFilePath + "\\" + Convert.ToString(65) + CommonConstants.objectXMLFileExtension;
+           if (!File.Exists(sDataFileName))
+               return;
+           dsDataSet.ReadXml(sDataFileName);
+           ObjectID = Convert.ToUInt32(pObjID);
+           if (dsDataSet.Tables.Contains("Animation"))
+           {
+               DataRow[] rowAnimation = dsDataSet.Tables["Animation"].Select("ObjID='" + ObjectID.ToString() + "'");
+               if (rowAnimation.Length > 0)
+                   ReadAnimationXML(pFileStream, rowAnimation[0]);
+           }
+           if (dsDataSet.Tables["ObjInfo"].Select("PObjID='" + ObjectID.ToString() + "' and sObjID='0'").Length > 0)
+               ReadSubMeterXML(dsDataSet, 0, pFileStream, pFilePath, pObjID);
        }
 
        public override int convertApplication(CommonConstants.ProductConversionParameters prodConvrtPreferences, System.Collections.Generic.List<int> lstConvertAppTagId)

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ExpansionConfiguration;
 
 namespace ClassList
 {
@@ -100,6 +99,18 @@ namespace ClassList
 
         [DllImport("gdi32.dll", EntryPoint = "SetPixel")]
         private static extern uint SetPixel(IntPtr hdc, int X, int Y, uint crColor);
+
+        /// <summary>
+        /// SetPixel of gdi32 for the drawing code: paints one pixel of the COLORREF crColor
+        /// (0x00BBGGRR) through System.Drawing on the surface of the device context, since gdi32
+        /// has no counterpart under Mono.
+        /// </summary>
+        private static void SetSurfacePixel(IntPtr hdc, int X, int Y, uint crColor)
+        {
+            using (Graphics g = Graphics.FromHdc(hdc))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb((int)(crColor & 0xFF), (int)((crColor >> 8) & 0xFF), (int)((crColor >> 16) & 0xFF))))
+                g.FillRectangle(brush, X, Y, 1, 1);
+        }
 
         [DllImport("gdi32.dll", EntryPoint = "SelectObject")]
         private static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);

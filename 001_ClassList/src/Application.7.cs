@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using CommonConstants;
-using CommonConstants.Log;
+using static ClassList.CommonConstants;
 using System;
 using System.IO;
 using System.Linq;

@@ -1,13 +1,9 @@
 using System;
 using System.IO;
 using System.Data;
-using System.Linq;
 using System.Drawing;
 using System.Xml.Linq;
-using System.Xml.XPath;
 using System.Runtime.InteropServices;
-using ClassList.ValueObjects;
-using ClassList.ScreenTask;
 
 namespace ClassList
 {
@@ -1922,8 +1918,8 @@ namespace ClassList
                 LabelLangInfo = ds.Tables["LblLangInfo"];
                 if (animationTable == null)
                 {
-                    if (_shapeEV3Shape._Animation == (byte)AnimationType.FEEDBACK || _shapeEV3Shape._Animation == (byte)AnimationType.BLINKING ||
-                        _shapeEV3Shape._Animation == (byte)AnimationType.NORMAL)
+                    if (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation || _shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation ||
+                        _shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation)
                     {
                         DataSet dsAnim = new DataSet();
                         dsAnim.ReadXml(filePath1);
@@ -1952,9 +1948,9 @@ namespace ClassList
                 LabelLangInfo.Rows.Clear();
                 ds.Tables.Add(animationTable);
             }
-            if (_shapeEV3Shape._Animation == (byte)AnimationType.FEEDBACK ||
-                _shapeEV3Shape._Animation == (byte)AnimationType.BLINKING ||
-                _shapeEV3Shape._Animation == (byte)AnimationType.NORMAL)
+            if (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation ||
+                _shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation ||
+                _shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation)
                 WriteAnimationXML(pFileStream, animationTable);
             DataRow Obj = ObjInfo.NewRow();
             DataRow Key = KeyInfo.NewRow();
@@ -2131,7 +2127,6 @@ namespace ClassList
         public override void ReadTaskInfoXML(FileStream pFileStream, DataSet pobjShapeTask, string screenSpecificDir, uint ShapeObjectId)
         {
             DataSet ds = new DataSet();
-            string filePath = System.IO.Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + System.Convert.ToString((int)DrawingObjects.CUSTOM_SHAPE) + CommonConstants.objectXMLFileExtension;
             string pFilePath = screenSpecificDir.Substring(0, screenSpecificDir.Length - CommonConstants.objectTaskFile.Length);
             string SavePath = pFilePath + System.Convert.ToString((int)DrawingObjects.ASCIIKEYPAD) + CommonConstants.objectXMLFileExtension;
             pFilePath = pFilePath + CommonConstants.objectTaskFile; 

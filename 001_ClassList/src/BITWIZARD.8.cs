@@ -1,7 +1,5 @@
 using System;
-using System.Data.SQLite;
 using System.Windows.Forms;
-using JalbeFen_VisualDebug;
 
 namespace ClassList
 {
@@ -55,7 +53,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -79,7 +77,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId,Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId,Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -114,7 +112,7 @@ namespace ClassList
                     if (pstrScreenName == "Mode Selection Menu " || pstrScreenName == "SystemSetupMenu-1")
                     {
                         _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte((int)NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte((int)NumberType.HEXADECIMAL), tempValue);
                     }
                     else if (pstrScreenName == "FHWT-2" || pstrScreenName == "Display Result2")
                     {
@@ -143,7 +141,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                 }
             }
 
@@ -167,7 +165,7 @@ namespace ClassList
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))
                         _bitwizardPressTaskID[i] = TaskManager.AddTask
-                        (TaskCode.WriteValueToTag, piTagId,Convert.ToByte(NumberType.HEX), tempValue);
+                        (TaskCode.WriteValueToTag, piTagId,Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -189,7 +187,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -225,7 +223,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -293,7 +291,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -352,7 +350,7 @@ namespace ClassList
                 {
                     if (piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON))
                         _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -481,7 +479,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.GoToScreen,
                         ScreenNumber, StartingAddress, StartingAddress);
@@ -575,7 +573,7 @@ namespace ClassList
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId,Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId,Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     i++;
                     _bitwizardPressTaskID[i] = TaskManager.AddTask
                             (TaskCode.GoToScreen, ScreenNumber, StartingAddress, StartingAddress);
@@ -779,7 +777,7 @@ namespace ClassList
                 {
 
                     _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                 }
             }
 
@@ -798,7 +796,7 @@ namespace ClassList
                 {
 
                     _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
 
                 }
             }
@@ -1039,7 +1037,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte((int)NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte((int)NumberType.HEXADECIMAL), tempValue);
 
                     }
                 }
@@ -1243,7 +1241,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte((int)NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte((int)NumberType.HEXADECIMAL), tempValue);
                     }
                 }
                 //To Write the Value to the tag to save the result
@@ -1270,7 +1268,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte((int)NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte((int)NumberType.HEXADECIMAL), tempValue);
                     }
                 }
                 //To Go to the Display Result Screen
@@ -1341,7 +1339,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         if(piObjId==Convert.ToInt16(DrawingObjects.BITBUTTON))_bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
 
@@ -1354,7 +1352,7 @@ namespace ClassList
                     {
                         if (piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON)) 
                             _bitwizardPressTaskID[i] = TaskManager.AddTask
-                            (TaskCode.WriteValueToTag, piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            (TaskCode.WriteValueToTag, piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
 
@@ -1366,7 +1364,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         if (piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON)) _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
 
@@ -1378,7 +1376,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         if (piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON)) _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
 
@@ -1390,7 +1388,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         if (piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON)) _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
                 else if (pstrScreenName == "Ethernet_Test")
@@ -1401,7 +1399,7 @@ namespace ClassList
                     for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                     {
                         if (piObjId == Convert.ToInt16(DrawingObjects.BITBUTTON)) _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                            piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+                            piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
             }
@@ -1442,7 +1440,7 @@ namespace ClassList
                     else
                     {
                         _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-piTagId, Convert.ToByte(NumberType.HEX), tempValue);
+piTagId, Convert.ToByte(NumberType.HEXADECIMAL), tempValue);
                     }
                 }
 
@@ -1630,7 +1628,7 @@ piTagId, Convert.ToByte(NumberType.HEX), tempValue);
                 for (int i = 0; i < _bitwizardPressTaskID.Length; i++)
                 {
                     _bitwizardPressTaskID[i] = TaskManager.AddTask(TaskCode.WriteValueToTag,
-                        piTagId, Convert.ToByte((int)NumberType.HEX), tempValue);
+                        piTagId, Convert.ToByte((int)NumberType.HEXADECIMAL), tempValue);
                 }
 
             }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using EV3_Expansion;
 
 namespace ClassList
 {
@@ -374,6 +373,99 @@ namespace ClassList
                 xleftpoint += _bargraphBarWidth + _bargraphBargapWidth;
             }
         }
+        /// <summary>
+        /// Draws the object label in its band at the top or bottom of the box, in the label
+        /// colours and font, and takes that band off the area left for the graph (ty1 or ty2).
+        /// </summary>
+        private void LabelCheck(Graphics pG)
+        {
+            if (!Convert.ToBoolean(_bargraphObjLabelCheck) || _bargraphLblMappedFont == null)
+                return;
+            string labelText = CommonConstants.UShortArrayToString(LabelTextChar[SimulationIndex]);
+            Font labelFont = new Font(_bargraphLblMappedFont.FontFamily, _bargraphLblMappedFont.Size * pG.PageScale, _bargraphLblMappedFont.Style, _bargraphLblMappedFont.Unit);
+            _bargraphLabelHeight = (int)_bargraphLblMappedFont.GetHeight() + 4;
+            Rectangle labelRect;
+            if (_bargraphLblPosition == (byte)ClassList.LabelPosition.BOTTOM)
+            {
+                labelRect = new Rectangle(tx1 + 1, ty2 - _bargraphLabelHeight, tx2 - tx1 - 1, _bargraphLabelHeight);
+                ty2 -= _bargraphLabelHeight;
+            }
+            else
+            {
+                labelRect = new Rectangle(tx1 + 1, ty1 + 1, tx2 - tx1 - 1, _bargraphLabelHeight);
+                ty1 += _bargraphLabelHeight;
+            }
+            pG.FillRectangle(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_bargraphLabelBackColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[_bargraphLabelBackColor, 1], CommonConstants.ProductDataInfo.ColorArray[_bargraphLabelBackColor, 2])), labelRect);
+            StringFormat format = new StringFormat();
+            format.Alignment = StringAlignment.Center;
+            pG.DrawString(labelText, labelFont, new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_bargraphLabelColorIndex, 0],
+                CommonConstants.ProductDataInfo.ColorArray[_bargraphLabelColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[_bargraphLabelColorIndex, 2])), labelRect, format);
+        }
+
+        /// <summary>
+        /// Draws the value axis along which the bars grow, with its major and minor division
+        /// ticks and the range numbers at the major ticks: at the left for bars drawn up or down
+        /// (styles 0 and 1), along the bottom for bars drawn sideways (styles 2 and 3). The axis
+        /// spans the same pixels as the bars of the Draw routine of the style.
+        /// </summary>
+        private void DrawAxis(Graphics pG)
+        {
+            if (_bargraphAxis != 1)
+                return;
+            bool vertical = _bargraphStyle == 0 || _bargraphStyle == 1;
+            string longest = (_bargraphMaxValY.ToString().Length >= _bargraphMinValY.ToString().Length) ? Convert.ToString(Math.Truncate(_bargraphMaxValY)) : Convert.ToString(Math.Truncate(_bargraphMinValY));
+            int numberGap = longest.Length * 2 + (longest.Length > 7 ? 15 : 0);
+            // Pixel of the minimum and of the maximum on the axis, and the axis position across.
+            float minPixel, maxPixel, across;
+            if (vertical)
+            {
+                minPixel = _bargraphStyle == 0 ? ty2 - SideGap : ty1 + SideGap;
+                maxPixel = _bargraphStyle == 0 ? ty1 + SideGap : ty2 - SideGap;
+                across = tx1 + SideGap + numberGap - 2;
+            }
+            else
+            {
+                minPixel = _bargraphStyle == 2 ? tx1 + tempYSideGap : tx2 - tempYSideGap;
+                maxPixel = _bargraphStyle == 2 ? tx2 - tempXSideGap : tx1 + SideGap + tempXSideGap;
+                across = ty2 - SideGap + 2;
+            }
+            Color axisColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_bargraphYaxisColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[_bargraphYaxisColor, 1], CommonConstants.ProductDataInfo.ColorArray[_bargraphYaxisColor, 2]);
+            Color textColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_bargraphYaxisLblTextColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[_bargraphYaxisLblTextColor, 1], CommonConstants.ProductDataInfo.ColorArray[_bargraphYaxisLblTextColor, 2]);
+            Pen axisPen = new Pen(axisColor, _shapeLineWidth);
+            Font numberFont = new Font("Arial", 7 * pG.PageScale);
+            if (vertical)
+                pG.DrawLine(axisPen, across, minPixel, across, maxPixel);
+            else
+                pG.DrawLine(axisPen, minPixel, across, maxPixel, across);
+            int majorCount = Math.Max(1, (int)_bargraphMajorDivY);
+            int stepCount = majorCount * (_bargraphMinorDivY + 1);
+            for (int step = 0; step <= stepCount; step++)
+            {
+                float along = minPixel + (maxPixel - minPixel) * step / stepCount;
+                bool major = step % (_bargraphMinorDivY + 1) == 0;
+                int tick = major ? 6 : 3;
+                if (_bargraphYaxisDivisionCheck == 1 || major)
+                {
+                    if (vertical)
+                        pG.DrawLine(axisPen, across - tick, along, across, along);
+                    else
+                        pG.DrawLine(axisPen, along, across, along, across + tick);
+                }
+                if (major && _bargraphYaxisDisplayCheck == 1)
+                {
+                    string number = Convert.ToString(Math.Truncate(_bargraphMinValY + (double)(_bargraphMaxValY - _bargraphMinValY) * step / stepCount));
+                    SizeF size = pG.MeasureString(number, numberFont);
+                    if (vertical)
+                        pG.DrawString(number, numberFont, new SolidBrush(textColor), across - tick - size.Width, along - size.Height / 2);
+                    else
+                        pG.DrawString(number, numberFont, new SolidBrush(textColor), along - size.Width / 2, across + tick);
+                }
+            }
+        }
+
         public void Draw_MonoGraphics_Display(Graphics pG)
         {
             // Draw.
@@ -386,7 +478,7 @@ namespace ClassList
                 // selects by character height, scaled by vertical dots per inch over 72 points per
                 // inch. Example: 12 pt at 96 DPI gives -16.
                 _bargraphLblFontInfo._fFontHeight = (-1 * (_bargraphLblFontInfo._fPtSzForFont *
-                GetDeviceCaps((hDCforFont), (int)DeviceCap.LOGPIXELSY)) /
+                GetDeviceCaps((hDCforFont), 90)) /
                 72);
                 // The device context must be released before the Graphics object is used again for
                 // drawing.
@@ -475,7 +567,7 @@ namespace ClassList
             _shapeWidth = tx2 - tx1;
 
 
-            DrawAxis_Mono(pG);
+            DrawAxis(pG);
 
             if (PicturByteFlag)
             {
@@ -485,13 +577,13 @@ namespace ClassList
             {
                 // Style 0 to 3 picks the bar direction; any other value draws axes but no bars.
                 if (_bargraphStyle == 0)
-                    DrawBottomToTop_Mono(pG);
+                    DrawBottomToTop(pG);
                 else if (_bargraphStyle == 1)
-                    DrawTopToBottom_Mono(pG);
+                    DrawTopToBottom(pG);
                 else if (_bargraphStyle == 2)
-                    DrawLeftToRight_Mono(pG);
+                    DrawLeftToRight(pG);
                 else if (_bargraphStyle == 3)
-                    DrawRightToLeft_Mono(pG);
+                    DrawRightToLeft(pG);
 
 
 

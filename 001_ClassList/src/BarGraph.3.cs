@@ -3,7 +3,6 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
-using Microsoft.VisualBasic;
 
 namespace ClassList
 {
@@ -635,7 +634,7 @@ namespace ClassList
                     IntPtr hdc = pG.GetHdc();
                     // The font height comes from the point size at the device DPI as a negative
                     // logical height: 10 pt at 96 DPI gives −13.
-                    _bargraphLblFontInfo._fFontHeight = -(_bargraphLblFontInfo._fPtSzForFont * Rectangular.GetDeviceCaps(hdc, LOGPIXELSY)) / 72;
+                    _bargraphLblFontInfo._fFontHeight = -(_bargraphLblFontInfo._fPtSzForFont * Rectangular.GetDeviceCaps(hdc, 90)) / 72;
                     pG.ReleaseHdc(); // now release it
                     if (Convert.ToBoolean(_bargraphObjLabelCheck))
                         _bargraphLblMappedFont = CommonConstants.ConvertLogFontToFont(_bargraphLblLogFont, ref _bargraphLblFontInfo, LabelCharOfFaceName);

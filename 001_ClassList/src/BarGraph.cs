@@ -398,6 +398,83 @@ namespace ClassList
 			SetAnimation(pB);
 		}
 
+		/// <summary>
+		/// Resets every setting to its default and rebuilds every per-bar array. The arrays are
+		/// sized for any bar count the byte NoofBar can hold, so Read, ReadXML and a later change of
+		/// NoofBars can fill every bar; the bar count itself is left as the caller set it.
+		/// </summary>
+		public void SetDefaultProperties()
+		{
+			int capacity = byte.MaxValue;
+			int colorCount = CommonConstants.ProductDataInfo.ColorArray.GetLength(0);
+			_bargraphNoofLang = Convert.ToInt16(CommonConstants.LanguageIdList.Count);
+			_bargraphIndirectTagAddress = new byte[capacity, 6];
+			_bargraphNodePort = new int[capacity];
+			_bargraphSizeCode = new int[capacity];
+			_bargraphActAdd = new int[capacity];
+			_bargraphBitNo = new int[capacity];
+			_bargraphreserved = new int[capacity];
+			_bargraphMinTagValue = new float[capacity];
+			_bargraphMaxTagValue = new float[capacity];
+			_bargraphTagid = new int[capacity];
+			_bargraphFillColorIndex = new int[capacity];
+			_bargraphBarLineColorIndex = new int[capacity];
+			_bargraphTopLeftX = new short[capacity];
+			_bargraphTopLeftY = new short[capacity];
+			_bargraphBottomRightX = new short[capacity];
+			_bargraphBottomRightY = new short[capacity];
+			_bargraphTextX = new string[capacity][];
+			_bargraphLabelXTextIndex = new int[capacity];
+			_bargraphXaxisLblCheck = new byte[capacity];
+			_bargraphBarLabelBackColor = new byte[capacity];
+			_bargraphSimulation = new double[capacity];
+			for (int i = 0; i < capacity; i++)
+			{
+				_bargraphMaxTagValue[i] = 100;
+				_bargraphSimulation[i] = 50;
+				_bargraphTagid[i] = CommonConstants.DefaultRegTagId;
+				_bargraphFillColorIndex[i] = CommonConstants.GetInitializationColorIndex(colorCount, 57);
+				_bargraphBarLineColorIndex[i] = CommonConstants.GetInitializationColorIndex(colorCount, 0);
+				_bargraphLabelXTextIndex[i] = CommonConstants.GetInitializationColorIndex(colorCount, 0);
+				_bargraphBarLabelBackColor[i] = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 26));
+				_bargraphTextX[i] = new string[9];
+				for (int k = 0; k < 9; k++)
+				{
+					_bargraphTextX[i][k] = "Bar" + (i + 1);
+				}
+			}
+			_bargraphMinValY = 0;
+			_bargraphMaxValY = 100;
+			_bargraphMajorDivY = 5;
+			_bargraphMinorDivY = 1;
+			_bargraphBarWidth = 20;
+			_bargraphBargapWidth = 10;
+			_bargraphBorder = 1;
+			_bargraphYaxisDisplayCheck = 1;
+			_bargraphYaxisDivisionCheck = 1;
+			_bargraphBGColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 26));
+			_bargraphYaxisColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 0));
+			_bargraphYaxisLblTextColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 0));
+			_bargraphYaxisLblTextbgColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 26));
+			_bargraphLabelColorIndex = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 0));
+			_bargraphLabelBackColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(colorCount, 26));
+			_bargraphLableText = "Label";
+			_bargraphYaxisLabelText = new string[9];
+			_bargraphLabelTextLength = new byte[9];
+			_bargraphLabelTextChar = new ushort[9][];
+			for (int k = 0; k < 9; k++)
+			{
+				_bargraphYaxisLabelText[k] = "Axis";
+				_bargraphLabelTextLength[k] = Convert.ToByte("Label".Length);
+				_bargraphLabelTextChar[k] = new ushort[_bargraphLabelTextLength[k]];
+				CommonConstants.StringToUShortArray("Label", _bargraphLabelTextChar[k]);
+			}
+			CommonConstants.SetTTFFontInfo(ref _bargraphLblFontInfo);
+			_bargraphLblCharOfFaceName = new short[_bargraphLblFontInfo._fLenOfFaceName];
+			CommonConstants.StringToShortArray("Arial", _bargraphLblCharOfFaceName);
+			_bargraphLblMappedFont = new Font("Arial", 12);
+		}
+
 		public override void Read(FileStream pfilestream)
 		{
 			long num = 0L;

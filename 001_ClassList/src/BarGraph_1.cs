@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Data;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Runtime.CompilerServices;
 using System.Drawing;
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using System.Windows.Forms;
 using System.Data;
 
 namespace ClassList
@@ -305,9 +304,8 @@ namespace ClassList
                 // placeholder itself.
                 CommonConstants.BitMapObjectAddress.Add(pFilestream.Position);
                 pFilestream.Write(_bitAlarmPictAddress, 0, 4);
-                // Checked against the global product identifier, not pProductID. The reader checks
-                // the passed product ID.
-                if ((CommonConstants.IsProductCompatibleWith4020(CommonConstants.ProductIdentifier) == false) && (CommonConstants.IsProductCompatibleWith4030(CommonConstants.ProductIdentifier) == false))
+                // Checked against the passed product ID, as the reader checks it.
+                if ((CommonConstants.IsProductCompatibleWith4020(pProductID) == false) && (CommonConstants.IsProductCompatibleWith4030(pProductID) == false))
                 {
                     CommonConstants.BitMapObjectAddress.Add(pFilestream.Position);
                     pFilestream.Write(_bitAlarmPictAddress, 0, 4);

@@ -151,13 +151,17 @@ namespace ClassList
             Point p1, p2, p3, p5, p6;
             Pen pen = null;
             int cellWidth = 0, cellHeight = 0;
-            int screen_width = Screen.PrimaryScreen.Bounds.Width;
+            int screen_width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             int CellSize = 12, AddressTextFont_Width = 0;
             int AddressTextFont_Height = 0;
             string WriteString = "";
             string strValue = "";
             string rStr = "B00000";
             string strName = "";
+            // Used by both switches below (the symbol and the operand text).
+            SizeF sizef;
+            Rectangle rectAddress;
+            StringFormat strfmt;
 
             p1 = new Point();
             p2 = new Point();
@@ -460,12 +464,12 @@ namespace ClassList
                     p3.Y = p2.Y;
                     pGraphics.DrawLine(pen, p2, p3);
                     WriteString = "End";
-                    SizeF sizef = pGraphics.MeasureString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width));
+                    sizef = pGraphics.MeasureString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width));
                     // Text is centred vertically on the element's rectangle, using the measured
                     // string height.
                     int txtTop = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sizef.Height) / 2;
-                    Rectangle rectAddress = new Rectangle(_shapeTL.X + 1, txtTop, this.Rectangle().Width, System.Convert.ToInt32(sizef.Height));
-                    StringFormat strfmt = new StringFormat();
+                    rectAddress = new Rectangle(_shapeTL.X + 1, txtTop, this.Rectangle().Width, System.Convert.ToInt32(sizef.Height));
+                    strfmt = new StringFormat();
                     strfmt.Alignment = StringAlignment.Center;
                     strfmt.LineAlignment = StringAlignment.Center;
                     pGraphics.DrawString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), rectAddress, strfmt);
@@ -803,7 +807,7 @@ namespace ClassList
                         int font_height1;
                         font_height1 = 5;
                         if (screen_width > 1024)
-                            font_height1 = (Screen.PrimaryScreen.Bounds.Height) / 100 - 1;
+                            font_height1 = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height) / 100 - 1;
                         _rectAddress.X = (int)iAddressStrX;
                         _rectAddress.Y = _shapeTL.Y + (this.Rectangle().Height) / 2 - (int)sizef.Height - font_height1;
                         _rectAddress.Width = (int)sizef.Width;

@@ -29,47 +29,47 @@ namespace ClassList
 		/// Inverse of GetButtonStyleByte. Any byte outside 0 to 6 becomes None, so an unknown value
 		/// read back is saved again as 0.
 		/// </summary>
-		private RectangleStyle.RectBorderStyle GetButtonStyle(byte pbtButtonStyle)
+		private RectBorderStyle GetButtonStyle(byte pbtButtonStyle)
 		{
 			switch (pbtButtonStyle) {
 				case 0:
-					return RectangleStyle.RectBorderStyle.None;
+					return RectBorderStyle.None;
 				case 1:
-					return RectangleStyle.RectBorderStyle.Raised;
+					return RectBorderStyle.Raised;
 				case 2:
-					return RectangleStyle.RectBorderStyle.Etched;
+					return RectBorderStyle.Etched;
 				case 3:
-					return RectangleStyle.RectBorderStyle.Bump;
+					return RectBorderStyle.Bump;
 				case 4:
-					return RectangleStyle.RectBorderStyle.Sunken;
+					return RectBorderStyle.Sunken;
 				case 5:
-					return RectangleStyle.RectBorderStyle.Frame;
+					return RectBorderStyle.Frame;
 				case 6:
-					return RectangleStyle.RectBorderStyle.Flat;
+					return RectBorderStyle.Flat;
 				default:
-					return RectangleStyle.RectBorderStyle.None;
+					return RectBorderStyle.None;
 			}
 		}
 
 		/// <summary>
 		/// Styles not listed map to 0, the same value as None.
 		/// </summary>
-		private byte GetButtonStyleByte(RectangleStyle.RectBorderStyle pobjRectBorderStyle)
+		private byte GetButtonStyleByte(RectBorderStyle pobjRectBorderStyle)
 		{
 			switch (pobjRectBorderStyle) {
-				case RectangleStyle.RectBorderStyle.None:
+				case RectBorderStyle.None:
 					return 0;
-				case RectangleStyle.RectBorderStyle.Raised:
+				case RectBorderStyle.Raised:
 					return 1;
-				case RectangleStyle.RectBorderStyle.Etched:
+				case RectBorderStyle.Etched:
 					return 2;
-				case RectangleStyle.RectBorderStyle.Bump:
+				case RectBorderStyle.Bump:
 					return 3;
-				case RectangleStyle.RectBorderStyle.Sunken:
+				case RectBorderStyle.Sunken:
 					return 4;
-				case RectangleStyle.RectBorderStyle.Frame:
+				case RectBorderStyle.Frame:
 					return 5;
-				case RectangleStyle.RectBorderStyle.Flat:
+				case RectBorderStyle.Flat:
 					return 6;
 				default:
 					return 0;
@@ -380,7 +380,7 @@ namespace ClassList
 							// This overwrites the object's off border style, not just the preview.
 							// The change stays after drawing.
 							_shapeFillColor = Color.FromArgb(_Transparency_Key, (int)_shapeFillColor.R, (int)_shapeFillColor.G, (int)_shapeFillColor.B);
-							OffTextBorderStyle = RectangleStyle.RectBorderStyle.None;
+							OffTextBorderStyle = RectBorderStyle.None;
 						}
 					} else {
 						_shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[OffTextInfo._txtinfoLblTxtBgColIndex, 0], CommonConstants.ProductDataInfo.ColorArray[OffTextInfo._txtinfoLblTxtBgColIndex, 1], CommonConstants.ProductDataInfo.ColorArray[OffTextInfo._txtinfoLblTxtBgColIndex, 2]);
@@ -476,7 +476,7 @@ namespace ClassList
 						_shapeFillColor = Color.Transparent;
 						// This changes the stored off border style on the object. The change
 						// persists after the draw.
-						OffTextBorderStyle = RectangleStyle.RectBorderStyle.None;
+						OffTextBorderStyle = RectBorderStyle.None;
 					}
 				} else {
 					_shapeTextColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[OffTextInfo._txtinfoTxtColIndex, 0], CommonConstants.ProductDataInfo.ColorArray[OffTextInfo._txtinfoTxtColIndex, 1], CommonConstants.ProductDataInfo.ColorArray[OffTextInfo._txtinfoTxtColIndex, 2]);

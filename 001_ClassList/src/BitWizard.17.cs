@@ -8,11 +8,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using ExpansionConfiguration;
-using ClassList.Misc;
 using System.Security.AccessControl;
-using PencilTool;
 using TreeNode = System.Windows.Forms.TreeNode;
-using ClassList.Compiler;
 
 #endregion
 
@@ -28,100 +25,11 @@ namespace ClassList
 
         #region Bitwizard Specific
 
-        private ScreenType _bwScreenType;
-        private Point _bwPopupScreenTL = new Point(0, 0);
-        private Point _bwPopupScreenBR = new Point(0, 0);
-        private short _bwPopUpTop;
-        private short _bwPopUpRight;
-        public uint _bwObjectCount;
-        private byte _bwShapeID;
-        private string _bitwizardSimulation;
-        private bool _bitwizardFBTag;
-        public string _bitwizardScreenName;
-        private ushort _bitwizardScreenNo;
-        private byte _bitwizardButtonStyle;
-        private string _bitwizardOnClickAction;
-        private string _bitwizardTask;
-        private bool _bitwizardTransparency;
-        private TextInfo _bitwizardOnTextInfo;
-        private TextInfo _bitwizardOffTextInfo;
-        private TextInfo _bitwizardLblTextInfo;
-        private byte[] _bitwizardLenOfOnTxt;
-        private byte[] _bitwizardOnTxtFontAdjByte;
-        private byte[] _bitwizardLenOfOffTxt;
-        private byte[] _bitwizardOffTxtFontAdjByte;
-        private byte _bitwizardLblPosition;
-        private byte _bitwizardLblAdjByte;
-        private byte[] _bitwizardLenOfLblTxt;
-        private byte[] _bitwizardLblTxtFontAdjByte;
-        private short _bitwizardNoOfLang;
-        private int[] _bitwizardOnPictAddr;
-        public int[] _bitwizardOffPictAddr;
-        private ObjProperty _bitwizardObjProp;
-        private CommonConstants.FontInfo _bitwizardLblFontInfo;
-        private CommonConstants.FontInfo _bitwizardOnTextFontInfo;
-        private CommonConstants.FontInfo _bitwizardOffTextFontInfo;
-        private short[] _bitwizardLblCharOfFaceName;
-        private short[] _bitwizardOnTextCharOfFaceName;
-        private short[] _bitwizardOffTextCharOfFaceName;
-        private int _bitwizardTouchKeyByte;
-        private short _bitwizardPtTopLeftX;
-        private short _bitwizardPtTopLeftY;
-        private short _bitwizardPtBottomRtX;
-        private short _bitwizardPtBottomRtY;
-        // 17.10.2012
-        private short _bitwizardNoOfPressTasks;
-        private short _bitwizardNoOfPressedTasks;
-        private short _bitwizardNoOfReleaseTasks;
-        private short _bitwizardTotalPressTasks;
-        private short _bitwizardTotalPressedTasks;
-        private short _bitwizardTotalReleaseTasks;
-
-        private ushort[][] _bitwizardLblTxtChar;
-        private ushort[][] _bitwizardOffTxtChar;
-        private ushort[][] _bitwizardOnTxtChar;
-        private byte _bitwizardIndexSimLang;
-        private byte _bitwizardAdjByte;
-
         object lock1;
-        private Font _bwOnTextMappedFont;
-        private Font _bwOffTextMappedFont;
-        private Font _bwLabelTextMappedFont;
-        private int _bwTagID;
-        private int _bwTagID2;
-        private int _bwTagID1;
-
-        /// <summary>
-        /// Press, pressed and release task ID arrays each start with 20 slots; the setters can
-        /// replace them with arrays of any length.
-        /// </summary>
-        private int[] _bitwizardPressTaskID = new int[20];
-
-        private int[] _bitwizardPressedTaskID = new int[20];
-
-        private int[] _bitwizardReleaseTaskID = new int[20];
 
         #endregion
 
         #region Array Data For PZE file
-
-        private RectBorderStyle _bwOffTextBorder3DStyle;
-        private RectBorderStyle _bwOnTextBorder3DStyle;
-        private bool _bwFlag;
-        private Color _bwOnTextTopLeftColor;
-        private Color _bwOnTextBottomRightColor;
-        private Color _bwOnTextTopRightColor;
-        private Color _bwOnTextBottomLeftColor;
-        private byte _bwOnTextFrameWidth;
-        private FrameAlignment _bwOnTextFrameAlignment;
-        private Color _bwOffTextTopLeftColor;
-        private Color _bwOffTextBottomRightColor;
-        private Color _bwOffTextTopRightColor;
-        private Color _bwOffTextBottomLeftColor;
-        private byte _bwOffTextFrameWidth;
-        private FrameAlignment _bwOffTextFrameAlignment;
-        private short _bwBlockSize;
-        private short _bwBlockSizeU;
 
         private int _bw_OnTxtFontLength;
 
@@ -129,18 +37,7 @@ namespace ClassList
 
         private int _bw_LblTextFontLength;
 
-        private string _strwNumber;
-
-        private byte _bwDataType;
-        private string _bwFileName;
-        private Picture _bwPict;
-        private Picture _bwPictOff;
-        private AdvancedPicture _bwAdPict;
-        private AdvancedPicture _bwAdPictOff;
-
         private int _bw2filestreampos;
-
-        private string _bwOffFileName;
 
         #endregion
 
@@ -152,7 +49,6 @@ namespace ClassList
 
         private int _bwBitmapObjectID;
 
-        private byte _bwBitButtonObjectID;
 
         private static byte _nBitWizardCount;
 
@@ -1149,7 +1045,6 @@ namespace ClassList
         }
         #endregion
 
-        private ArrayList _bwScreenNotDefinedList;
         public ArrayList ScreenNotDefinedList
         {
             get
@@ -1467,7 +1362,6 @@ namespace ClassList
             }
         }
 
-        private string _strTagName;
         public string strTagName
         {
             get
@@ -1724,12 +1618,6 @@ namespace ClassList
 
         #region Multi State Rule Result
 
-        private uint _onTxtBgTrueCol;
-        private uint _oFFTxtBgTrueCol;
-        private uint _onTxtTrueCol;
-        private uint _oFFTxtTrueCol;
-        private uint _onTxtPatternTrueCol;
-        private uint _oFFTxtPatternTrueCol;
 
         public uint OnTxtBgTrueCol
         {
@@ -1904,7 +1792,6 @@ namespace ClassList
         // Extending Rule
         // Gradient
 
-        private uint _gradientTrueCol;
 
         public uint GradientTrueCol
         {
@@ -1912,7 +1799,6 @@ namespace ClassList
             set { _gradientTrueCol = value; }
         }
 	
-        private uint _onClickActionTrueCol;
 
         public uint OnClickActionTrueCol
         {
@@ -1920,7 +1806,6 @@ namespace ClassList
             set { _onClickActionTrueCol = value; }
         }
 
-        private uint _MouseHoverTrueCol;
 
         public uint MouseHoverTrueCol
         {
@@ -1929,27 +1814,23 @@ namespace ClassList
         }
 
         // for Extending New Property
-        private string _bwValueMinLimit;
         public string ValueMinLimit
         {
             get { return _bwValueMinLimit; }
             set { _bwValueMinLimit = value; }
         }
 
-        private string _bwValueMaxLimit;
         public string ValueMaxLimit
         {
             get { return _bwValueMaxLimit; }
             set { _bwValueMaxLimit = value; }
         }
 
-        byte m_Text_Alignmnet;
         public byte Text_Alignmnet
         {
             get { return m_Text_Alignmnet; }
             set { m_Text_Alignmnet = value; }
         }
-        byte _ObjGradient;
 
         public byte Gradient
         {
@@ -1958,7 +1839,6 @@ namespace ClassList
         }
 
 
-        byte _ObjMouseHover;
         public byte MouseHover
         {
             get { return _ObjMouseHover; }

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.IO;
-using ClosedXML.Excel;
 using System.Data;
-using _16PointLinearization;
-using _202040_TEST;
 namespace ClassList
 {
     public partial class BitWizard : Rectangular

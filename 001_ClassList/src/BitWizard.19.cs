@@ -534,12 +534,12 @@ namespace ClassList
                 {
 
                     // Caches the task's parameters into editor fields according to the shape kind.
-                    if ((_shapeID == (byte)DrawingObjects.GOTO) || (_shapeID == (byte)DrawingObjects.GOTOPOPUPSCREEN))
+                    if ((_shapeID == DrawingObjects.GOTO) || (_shapeID == DrawingObjects.GOTOPOPUPSCREEN))
                     {
                         lTmpPressID = TaskManager.GetTaskIDIndex(_bitwizardPressTaskID[j]);
                         ScreenNumber = TaskManager.TaskManagerTasks[lTmpPressID].ScreenNumber;
                     }
-                    else if ((_shapeID == (byte)DrawingObjects.WRITEVALUETOTAG) || (_shapeID == (byte)DrawingObjects.ADDVALUETOTAG) || (_shapeID == (byte)DrawingObjects.SUBTRACTVALUEFROMTAG))
+                    else if ((_shapeID == DrawingObjects.WRITEVALUETOTAG) || (_shapeID == DrawingObjects.ADDVALUETOTAG) || (_shapeID == DrawingObjects.SUBTRACTVALUEFROMTAG))
                     {
                         lTmpPressID = TaskManager.GetTaskIDIndex(_bitwizardPressTaskID[j]);
                         _bwDataType = TaskManager.TaskManagerTasks[lTmpPressID].NumberType;
@@ -572,7 +572,7 @@ namespace ClassList
 
                         // The same stored limit field feeds the maximum for add and the minimum
                         // for subtract.
-                        if (_shapeID == (byte)DrawingObjects.ADDVALUETOTAG)
+                        if (_shapeID == DrawingObjects.ADDVALUETOTAG)
                         {
                             if (_bwDataType == Convert.ToByte(NumberType.UNSIGNED))
                             {
@@ -599,7 +599,7 @@ namespace ClassList
                                 _bwValueMaxLimit = TaskManager.TaskManagerTasks[lTmpPressID].ValLimitSignedNumber.ToString();
                             }
                         }
-                        else if (_shapeID == (byte)DrawingObjects.SUBTRACTVALUEFROMTAG)
+                        else if (_shapeID == DrawingObjects.SUBTRACTVALUEFROMTAG)
                         {
                             if (_bwDataType == Convert.ToByte(NumberType.UNSIGNED))
                             {
@@ -628,12 +628,12 @@ namespace ClassList
                         }
 
                     }
-                    else if ((_shapeID == (byte)DrawingObjects.NEXT_ALARM) || (_shapeID == (byte)DrawingObjects.PREV_ALARM) ||
-                     (_shapeID == (byte)DrawingObjects.ACKNOWLEDGE_ALARM) || (_shapeID == (byte)DrawingObjects.ACKNOWLEDGE_ALL_ALARMS))
+                    else if ((_shapeID == DrawingObjects.NEXT_ALARM) || (_shapeID == DrawingObjects.PREV_ALARM) ||
+                     (_shapeID == DrawingObjects.ACKNOWLEDGE_ALARM) || (_shapeID == DrawingObjects.ACKNOWLEDGE_ALL_ALARMS))
                     {
                         lTmpPressID = TaskManager.GetTaskIDIndex(_bitwizardPressTaskID[j]);
                     }
-                    else if (_shapeID == (byte)DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK)
+                    else if (_shapeID == DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK)
                     {
                         lTmpPressID = TaskManager.GetTaskIDIndex(_bitwizardPressTaskID[j]);
                         // Block copy tasks keep source tag, destination tag and block count.
@@ -641,7 +641,7 @@ namespace ClassList
                         _bwTagID2 = TaskManager.TaskManagerTasks[lTmpPressID].Tag2;
                         _bwBlockSize = TaskManager.TaskManagerTasks[lTmpPressID].NumberOfBlocks;
                     }
-                    else if (_shapeID == (byte)DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK)
+                    else if (_shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK)
                     {
                         lTmpPressID = TaskManager.GetTaskIDIndex(_bitwizardPressTaskID[j]);
                         _bwTagID1 = TaskManager.TaskManagerTasks[lTmpPressID].Tag1;

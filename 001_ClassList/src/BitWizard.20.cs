@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using TestVCDLL;
 using ExpansionConfiguration;
 using System.Globalization;
 using System.Resources;
@@ -79,55 +78,55 @@ namespace ClassList
             public byte _txtinfoLblTxtPatternColIndex;
         };
 
-        /// <summary>
-        /// Pack = 1 keeps this at the 14-byte on-disk size (2+4+2+2+4). With default packing,
-        /// bfSize would be padded to offset 4 and the struct would grow to 16 bytes.
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        [Serializable]
-        struct tagBITMAPFILEHEADER
-        {
-            Int16 bfType;          // "BM"
-            public UInt32 bfSize;
-            Int16 bfReserved1;
-            Int16 bfReserved2;
-            UInt32 bfOffBits;
-        };
-
-        /// <summary>
-        /// The fields total 40 bytes (4+4+4+2+2+4+4+4+4+4+4), which matches the size a bitmap info
-        /// header takes on disk. Field order and types must stay as they are.
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        [Serializable]
-        struct tagBITMAPINFOHEADER
-        {
-            UInt32 biSize;
-            public Int32 biWidth;
-            public Int32 biHeight;
-            Int16 biPlanes;
-            public Int16 biBitCount;
-            UInt32 biCompression;
-            UInt32 biSizeImage;
-            Int32 biXPelsPerMeter;
-            Int32 biYPelsPerMeter;
-            UInt32 biClrUsed;
-            UInt32 biClrImportant;
-        };
-
-        /// <summary>
-        /// Bytes are stored blue, green, red, reserved, so they must stay in this order to match
-        /// bitmap palette entries.
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        [Serializable]
-        struct tagRGBQUAD
-        {
-            public byte  rgbBlue;
-            public byte rgbGreen;
-            public byte rgbRed;
-            public byte rgbReserved;
-        };
-
 	}
+
+    /// <summary>
+    /// Pack = 1 keeps this at the 14-byte on-disk size (2+4+2+2+4). With default packing,
+    /// bfSize would be padded to offset 4 and the struct would grow to 16 bytes.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct tagBITMAPFILEHEADER
+    {
+        Int16 bfType;          // "BM"
+        public UInt32 bfSize;
+        Int16 bfReserved1;
+        Int16 bfReserved2;
+        UInt32 bfOffBits;
+    };
+
+    /// <summary>
+    /// The fields total 40 bytes (4+4+4+2+2+4+4+4+4+4+4), which matches the size a bitmap info
+    /// header takes on disk. Field order and types must stay as they are.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct tagBITMAPINFOHEADER
+    {
+        UInt32 biSize;
+        public Int32 biWidth;
+        public Int32 biHeight;
+        Int16 biPlanes;
+        public Int16 biBitCount;
+        UInt32 biCompression;
+        UInt32 biSizeImage;
+        Int32 biXPelsPerMeter;
+        Int32 biYPelsPerMeter;
+        UInt32 biClrUsed;
+        UInt32 biClrImportant;
+    };
+
+    /// <summary>
+    /// Bytes are stored blue, green, red, reserved, so they must stay in this order to match
+    /// bitmap palette entries.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct tagRGBQUAD
+    {
+        public byte  rgbBlue;
+        public byte rgbGreen;
+        public byte rgbRed;
+        public byte rgbReserved;
+    };
 }

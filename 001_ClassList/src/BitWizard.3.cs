@@ -8,42 +8,8 @@ namespace ClassList
     /// Designer object for a push button. The Set...DefaultProperties methods fill its caption,
     /// description and press or release tasks according to _shapeID.
     /// </summary>
-    [Serializable()]
-    public class BitWizard : Rectangular
+    public partial class BitWizard : Rectangular
     {
-        #region
-
-        /// <summary>
-        /// Taken from the count of CommonConstants.LanguageIdList each time defaults are applied.
-        /// The caption loops below do not use it as their bound.
-        /// </summary>
-        private short _bitwizardNoOfLang;
-        /// <summary>
-        /// Caption length per language, one byte each. Convert.ToByte throws OverflowException for
-        /// a caption longer than 255 characters.
-        /// </summary>
-        private byte[] _bitwizardLenOfOnTxt;
-        /// <summary>
-        /// Caption characters per language. Each inner array is sized exactly to the caption length
-        /// stored at the same index of _bitwizardLenOfOnTxt.
-        /// </summary>
-        private UInt16[][] _bitwizardOnTxtChar;
-        private short _bitwizardNoOfPressTasks;
-        private short _bitwizardNoOfReleaseTasks;
-        private UInt16 _bitwizardScreenNo;
-        /// <summary>
-        /// Holds IDs returned by TaskManager.AddTask, not positions in TaskManagerTasks. Use
-        /// TaskManager.GetTaskIDIndex to reach the task itself.
-        /// </summary>
-        private int[] _bitwizardPressTaskID;
-        private int[] _bitwizardReleaseTaskID;
-        private string _bitwizardTask;
-        private int _bwTagID1;
-        private int _bwTagID2;
-        public byte ShapeID { get; set; }
-        public UInt16 ScreenNumber { get; set; }
-        public byte IndexSimLang { get; set; }
-        #endregion
 
 
         /// <summary>

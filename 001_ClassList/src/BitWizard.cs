@@ -141,8 +141,8 @@ namespace ClassList
             private int _bwTagID2 = 0;
             private Int16 _bwBlockSize = 1;
             private Int16 _bwBlockSizeU = 1;
-            private BitWizard.tagBITMAPFILEHEADER BITMAPFILEHEADER = new BitWizard.tagBITMAPFILEHEADER();
-            private BitWizard.tagBITMAPINFOHEADER BITMAPINFOHEADER = new BitWizard.tagBITMAPINFOHEADER();
+            private tagBITMAPFILEHEADER BITMAPFILEHEADER = new tagBITMAPFILEHEADER();
+            private tagBITMAPINFOHEADER BITMAPINFOHEADER = new tagBITMAPINFOHEADER();
             private string _bwstrNodeName = "";
             private string _bwstrRegCoilType = "";
             private string _bwstrNewTagAddress = "";

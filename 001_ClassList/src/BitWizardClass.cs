@@ -11,6 +11,8 @@ namespace ClassList
 
     public partial class BitWizard : Rectangular
     {
+        private const int VALUE_ZERO = 0;
+
         /************************************************************************
 Function Name       : SetOffTextDefaultProperties							            
 Return Type         : void

@@ -3970,7 +3970,7 @@ namespace ClassList
             {
                 if (((Tag)_blockTags[piTagIndex]).TagID == piTagId)
                 {
-                    if (((Tag)_blockTags[piTagIndex])._TagStructure._TagType == (byte)DrawingObjects.DOUBLEWORD)
+                    if (((Tag)_blockTags[piTagIndex])._TagStructure._TagType == (byte)TagType.DoubleWord)
                     {
                         if (((Tag)_blockTags[piTagIndex])._TagStructure._ReadWrite == (byte)SIMULATORREADWRITE.READ)
                         {

@@ -264,7 +264,7 @@ namespace ClassList
             // This first value of sx is always overwritten by the resolution branch just below.
             // Only the 7 or 8 times PageScale result is used as the font size.
             sx = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
-            int nHRes = Screen.PrimaryScreen.Bounds.Width;
+            int nHRes = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             // Screens 800 pixels wide or less get a smaller operand font, 7 instead of 8 times
             // PageScale. dx set here is later reused as a centre coordinate, so its value from
             // this branch is never read.

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Text;
-using System.Diagnostics;
 
 
 namespace ClassList
@@ -76,7 +75,7 @@ namespace ClassList
 			_shapeBR.X = 10;
 			_shapeBR.Y = 10;
 			_shapeZLevel = 0;
-            _shapeEV3Shape._ObjectType = Convert.ToByte(TypeOfObject.DATAENTRYCOIL);
+            _shapeEV3Shape._ObjectType = Convert.ToByte(DrawingObjects.DATAENTRYCOIL);
             _shapeID = DrawingObjects.DATAENTRYCOIL;
             // The static counter is shared by every instance. Each new object takes the next
             // number, so numbers are never reused within a run.
@@ -133,7 +132,7 @@ namespace ClassList
 
             //Set Font for Web Preview Screen
             if (CommonConstants.IsProductSupportsWebScreens(CommonConstants.ProductDataInfo.iProductID) && CommonConstants.IsWebScreen(CommonConstants.iActiveScreenNumber))
-                ShapeFont = Convert.ToByte(PrizmFont.SIXTEENxFORTY);//Set Web_Font
+                ShapeFont = Convert.ToByte(4);//Set Web_Font
 
             //For checking not defined screen numbers from current screen
             _cdeScreenNotDefinedList = new ArrayList();
@@ -161,7 +160,7 @@ namespace ClassList
 			_shapeBR.X = pEndX;
 			_shapeBR.Y = pEndY;
 			_shapeZLevel = 0;
-            _shapeEV3Shape._ObjectType = Convert.ToByte(TypeOfObject.DATAENTRYCOIL);
+            _shapeEV3Shape._ObjectType = Convert.ToByte(DrawingObjects.DATAENTRYCOIL);
             _shapeID = DrawingObjects.DATAENTRYCOIL;
             ShapeName = CommonConstants.StrDataEntryCoil;
             _cdeObjectCount = _cdeObjectID = ++_cdeObjectID;
@@ -202,7 +201,7 @@ namespace ClassList
             _shapeFgTrueCol = pCoilDataEntry._shapeFgTrueCol;
             _shapeBgTrueCol = pCoilDataEntry._shapeBgTrueCol;
             _cdeTextAlignment = pCoilDataEntry._cdeTextAlignment;
-            _shapeEV3Shape._ObjectType = Convert.ToByte(TypeOfObject.DATAENTRYCOIL);
+            _shapeEV3Shape._ObjectType = Convert.ToByte(DrawingObjects.DATAENTRYCOIL);
             _shapeEV3Shape._BGColor = pCoilDataEntry._shapeEV3Shape._BGColor;
             _shapeEV3Shape._FGColor = pCoilDataEntry._shapeEV3Shape._FGColor;
             _shapeEV3Shape._Thickness = pCoilDataEntry._shapeEV3Shape._Thickness;
@@ -951,11 +950,11 @@ namespace ClassList
                     startAddrss = 12;
                     HeightOfChar = 16;
                     break;
-                case (int)PrizmFont.FIFTYxSIXTYFOUR:
+                case (int)PrizmFont.TWENTYxTWENTYFOUR:
                     startAddrss = 24;
                     HeightOfChar = 32;
                     break;
-                case (int)PrizmFont.FOURxSIXTEEN:
+                case (int)PrizmFont.SEVENxFOURTEEN:
                     startAddrss = 8;
                     HeightOfChar = 16;
                     break;
@@ -1062,10 +1061,10 @@ namespace ClassList
                         case (int)PrizmFont.TENxFOURTEEN:
                             FontDataSelect = (1024 + 512) + 24 * t;
                             break;
-                        case (int)PrizmFont.FIFTYxSIXTYFOUR:
+                        case (int)PrizmFont.TWENTYxTWENTYFOUR:
                             FontDataSelect = (4096 + 2048 + 1024 + 512) + 96 * t;
                             break;
-                        case (int)PrizmFont.FOURxSIXTEEN:
+                        case (int)PrizmFont.SEVENxFOURTEEN:
                             FontDataSelect = 31744 + 512 + 16 * t;
                             break;
                     }
@@ -1922,7 +1921,7 @@ namespace ClassList
                 // existing file.
                 if (animationTable == null)
                 {
-                    if (_shapeEV3Shape._Animation == (int)Animation.TOGGLE || _shapeEV3Shape._Animation == (int)Animation.SLIDER || _shapeEV3Shape._Animation == (int)Animation.BOUNCING)
+                    if (_shapeEV3Shape._Animation == (int)AnimationType.Visibility_Animation || _shapeEV3Shape._Animation == (int)AnimationType.Flash_Animation || _shapeEV3Shape._Animation == (int)AnimationType.Visibility_And_Flash_Animation)
                     {
                         xmlWAnimDataSet.ReadXml(animationFile);
                         animationTable = xmlWAnimDataSet.Tables["Animation"].Copy();
@@ -1947,7 +1946,7 @@ namespace ClassList
                 xmlWDataSet.Tables.Add(animationTable);
             }
 
-            if (_shapeEV3Shape._Animation == (int)Animation.TOGGLE || _shapeEV3Shape._Animation == (int)Animation.SLIDER || _shapeEV3Shape._Animation == (int)Animation.BOUNCING)
+            if (_shapeEV3Shape._Animation == (int)AnimationType.Visibility_Animation || _shapeEV3Shape._Animation == (int)AnimationType.Flash_Animation || _shapeEV3Shape._Animation == (int)AnimationType.Visibility_And_Flash_Animation)
                 WriteAnimationXML(pFileStream, animationTable);
 
             strOnText = sb.GetString(this.OnText);

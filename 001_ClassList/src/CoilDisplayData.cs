@@ -4,9 +4,7 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Windows.Forms;
 using System.Data;
-using TestVCDLL;
 using System.Runtime.InteropServices;
 
 namespace ClassList

@@ -98,7 +98,7 @@ namespace ClassList
         /// Creates a new element with default operand addresses and comments. A tag ID of -1 means
         /// no tag is bound.
         /// </summary>
-        public Compare(Int32 DrawMode, Point ptTL, Point ptBR, LadderInstruction.InstructionType Type)
+        public Compare(Int32 DrawMode, Point ptTL, Point ptBR, InstructionType Type)
             : base(DrawMode, Type)
         {
             ShapeTL = ptTL;
@@ -207,7 +207,7 @@ namespace ClassList
         /// or name.
         /// </summary>
         public Compare(Int32 DrawMode, Point ptTL, Point ptBR, CommonConstants.LadderUploadInfo s_obj)
-            : base(DrawMode, (LadderInstruction.InstructionType)s_obj.InstrType)
+            : base(DrawMode, (InstructionType)s_obj.InstrType)
         {
             ShapeTL = ptTL;
             ShapeBR = ptBR;
@@ -334,7 +334,7 @@ namespace ClassList
             // at scale 1.0 it is 7 on screens up to 800 pixels wide and 8 on wider screens.
             FontSize = (Int32)(pGraphics.PageScale * 10) - (Int32)(0.2 * 10 * pGraphics.PageScale);
             Int32 Scrwidth;
-            Scrwidth = Screen.PrimaryScreen.Bounds.Width;
+            Scrwidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             {
                 if (Scrwidth <= 800)
                 {

@@ -1,21 +1,3 @@
-using Microsoft.VisualBasic;
-using System.Data;
-using System.Data.OleDb;
-using System.Data.SqlClient;
-using System.Data.SQLite;
-using System.Diagnostics;
-using System.Diagnostics.Eventing.Reader;
-using System.IO.Ports;
-using System.Linq.Expressions;
-using System.Management;
-using System.Management.Instrumentation;
-using System.Media;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Text;
-using System.Windows.Forms;
-
-
 namespace ClassList
 {
     [System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]

@@ -414,7 +414,7 @@ namespace ClassList
             cnt = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
 
 
-            int screenWidth = Screen.PrimaryScreen.Bounds.Width;
+            int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 
             // Small screens (800 px wide or less) use a smaller font. For example, at PageScale 1
             // the font is 7 pt on such a screen and 8 pt otherwise.

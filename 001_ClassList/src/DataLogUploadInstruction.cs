@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
-using MotionBoard;
 
 namespace ClassList
 {

@@ -5,10 +5,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using ClassList;
 using System.Data;
-using ClassList.Properties;
 
 using System.Text;
-using Common;
 namespace ClassList
 {
     public partial class DataLogger
@@ -561,20 +559,19 @@ namespace ClassList
 
             for (int iCount = 0; iCount < _dataLoggerTotalGroups; iCount++)
             {
-                // This converts LoggerMode in the stored group itself, not in a copy. After Write,
-                // the in-memory mode holds the remapped index until the next Read.
+                // LoggerMode is converted in a copy, so the stored group keeps its in-memory mode
+                // and a second Write converts from the same value.
+                loggerGroupInfo = _dataLoggerGroups[iCount].LoggerGroupInfo;
                 if (CommonConstants.IsProductMXSpecialCase_OldModel(CommonConstants.ProductDataInfo.iProductID) || 970 == CommonConstants.ProductIdentifier
                         || 920 == CommonConstants.ProductIdentifier || 1016 == CommonConstants.ProductIdentifier)
                 {
-                    loggerGroupInfo = _dataLoggerGroups[iCount].LoggerGroupInfo;
                     loggerGroupInfo.LoggerMode = Convert.ToByte(WriteFL100Index(_dataLoggerGroups[iCount].LoggerGroupInfo.LoggerMode));
-                    _dataLoggerGroups[iCount].LoggerGroupInfo = loggerGroupInfo;
                 }
                 // The key-task check uses the remapped mode, so the branch taken matches the
                 // layout that Read will detect from the first byte.
-                if (_dataLoggerGroups[iCount].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
+                if (loggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
-                    pFileStream.WriteByte(_dataLoggerGroups[iCount].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(loggerGroupInfo.LoggerMode);
                     WriteArrayIndexData(pFileStream, _taskArrayIndexBitTag[iCount]);
                     LogWriter.WriteLog("Bit Information Group: " + iCount + " Array info : " + _taskArrayIndexBitTag[iCount]);
                     for (int lbBitcount = 0; lbBitcount < 6; lbBitcount++)
@@ -597,8 +594,8 @@ namespace ClassList
                 }
                 else
                 {
-                    pFileStream.WriteByte(_dataLoggerGroups[iCount].LoggerGroupInfo.LoggerMode);
-                    if (_dataLoggerGroups[iCount].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASE)//point at which datalogger variable is needned for datalogger on time
+                    pFileStream.WriteByte(loggerGroupInfo.LoggerMode);
+                    if (loggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASE)//point at which datalogger variable is needned for datalogger on time
                     {
                         WriteArrayIndexData(pFileStream, TaskArrayIndexFreqTag);
                         LogWriter.WriteLog("Frequency tag info...: " + TaskArrayIndexFreqTag);
@@ -1162,20 +1159,15 @@ namespace ClassList
             byte[] btWriteBytes = new byte[Marshal.SizeOf(typeof(CommonConstants.LoggerGroupInfo))];
             int ii, iTgCnt;
             int iTotalCount = 0;
-            // This 14 is a fixed extra added before the 4 header bytes, and it is not matched by
-            // anything Write emits in this method.
-            iTotalCount += 14;//iReadLength;
             iTotalCount += 4;//_dataLoggerTotalGroups+//_dataLoggerMemorySize+//_dataLoggerMemoryFullAction + //_dataLoggingType +
 
             for (ii = 0; ii < _dataLoggerTotalGroups; ii++)
             {
-                // On PLC products a time-based group is counted with the 20-byte key-task size
-                // instead of the 14-byte time layout that Write emits.
-                if (_dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK ||
-                    (_dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASE && CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID)))
+                // The same two layouts as Write: 20 bytes plus array info for a key-task group,
+                // 14 bytes (plus the frequency array info when time-based) for any other.
+                if (_dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
-                    if (_dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
-                        iTotalCount += GetArrayBitTagSize(ii);
+                    iTotalCount += GetArrayBitTagSize(ii);
                     iTotalCount += 8;//not suppored array index, into the original group info structure count
                     iTotalCount += 6;
                     iTotalCount += 6;
@@ -2104,6 +2096,125 @@ namespace ClassList
                         pFileStream.Write(temp1, 0, temp1.Length);
                     }
                 }
+            }
+            /*************************************************************
+            Function Name : ReadPrintPropInfo
+            Purpose       : Read Print properties info from the filestream, the mirror of
+                            WritePrintPropInfo: each print tag is its 7 field bytes, its array
+                            info and its 12 address bytes.
+            Parameters    : Filestream object
+            Return Value  : None
+            **************************************************************/
+            public void ReadPrintPropInfo(FileStream pFileStream)
+            {
+                _LoggerGroupPrintingStatus = Convert.ToByte(pFileStream.ReadByte());
+                if (_LoggerGroupPrintingStatus == 1)
+                {
+                    byte[] btPrintPropRdBytes = new byte[Marshal.SizeOf(typeof(PrintPropInfo))];
+                    byte[] btPrintTagsRdBytes = new byte[Marshal.SizeOf(typeof(PrintingTags))];
+                    pFileStream.Read(btPrintPropRdBytes, 0, btPrintPropRdBytes.Length);
+                    _printPropInfo = (PrintPropInfo)CommonConstants.RawDeserialize(btPrintPropRdBytes, typeof(PrintPropInfo));
+                    _headerLine1 = ReadPrintText(pFileStream);
+                    _headerLine2 = ReadPrintText(pFileStream);
+                    _headerLine3 = ReadPrintText(pFileStream);
+                    _headerLine4 = ReadPrintText(pFileStream);
+                    _footerLine1 = ReadPrintText(pFileStream);
+                    _footerLine2 = ReadPrintText(pFileStream);
+                    _footerLine3 = ReadPrintText(pFileStream);
+                    _footerLine4 = ReadPrintText(pFileStream);
+                    _powerFailure = ReadPrintText(pFileStream);
+                    _communicationBreak = ReadPrintText(pFileStream);
+                    _powerUp = ReadPrintText(pFileStream);
+
+                    _LoggergroupTagTypeForPageLines = Convert.ToByte(pFileStream.ReadByte());
+                    if (_LoggergroupTagTypeForPageLines == 1)
+                    {
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesDirectTagAddr, 0, _LoggerGroupTagTypePageLinesDirectTagAddr.Length);
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesIndirectTagAddr, 0, _LoggerGroupTagTypePageLinesIndirectTagAddr.Length);
+                    }
+                    else
+                        _LoggerGroupPageLines = Convert.ToByte(pFileStream.ReadByte());
+
+                    _noofTagsToPrint = Convert.ToByte(pFileStream.ReadByte());
+                    pFileStream.ReadByte();//reserved byte
+
+                    if (_headerName.Length < _noofTagsToPrint)
+                        _headerName = new string[_noofTagsToPrint];
+                    _lstPrintingTags.Clear();
+                    for (int prCount = 0; prCount < _noofTagsToPrint; prCount++)
+                    {
+                        _headerName[prCount] = ReadPrintText(pFileStream);
+                        byte[] temp = new byte[7];
+                        byte[] temp1 = new byte[12];
+                        pFileStream.Read(temp, 0, temp.Length);
+                        TaskArrayIndex taskArrayIndex = new TaskArrayIndex();
+                        ReadArrayIndexData(pFileStream, ref taskArrayIndex);
+                        _printPropTagsArrayInfo.Add(taskArrayIndex);
+                        pFileStream.Read(temp1, 0, temp1.Length);
+                        Array.Copy(temp, 0, btPrintTagsRdBytes, 0, 7);
+                        Array.Copy(temp1, 0, btPrintTagsRdBytes, 7, 12);
+                        _lstPrintingTags.Add((PrintingTags)CommonConstants.RawDeserialize(btPrintTagsRdBytes, typeof(PrintingTags)));
+                    }
+                }
+            }
+            /// <summary>
+            /// Reads the print properties of the older layout (Read_Prizm), which has no array info: each print tag is its whole 19-byte record. The array info of these tags is added when their tag ids are set.
+            /// </summary>
+            public void ReadPrintPropInfo_Prizm(FileStream pFileStream)
+            {
+                _LoggerGroupPrintingStatus = Convert.ToByte(pFileStream.ReadByte());
+                if (_LoggerGroupPrintingStatus == 1)
+                {
+                    byte[] btPrintPropRdBytes = new byte[Marshal.SizeOf(typeof(PrintPropInfo))];
+                    byte[] btPrintTagsRdBytes = new byte[Marshal.SizeOf(typeof(PrintingTags))];
+                    pFileStream.Read(btPrintPropRdBytes, 0, btPrintPropRdBytes.Length);
+                    _printPropInfo = (PrintPropInfo)CommonConstants.RawDeserialize(btPrintPropRdBytes, typeof(PrintPropInfo));
+                    _headerLine1 = ReadPrintText(pFileStream);
+                    _headerLine2 = ReadPrintText(pFileStream);
+                    _headerLine3 = ReadPrintText(pFileStream);
+                    _headerLine4 = ReadPrintText(pFileStream);
+                    _footerLine1 = ReadPrintText(pFileStream);
+                    _footerLine2 = ReadPrintText(pFileStream);
+                    _footerLine3 = ReadPrintText(pFileStream);
+                    _footerLine4 = ReadPrintText(pFileStream);
+                    _powerFailure = ReadPrintText(pFileStream);
+                    _communicationBreak = ReadPrintText(pFileStream);
+                    _powerUp = ReadPrintText(pFileStream);
+
+                    _LoggergroupTagTypeForPageLines = Convert.ToByte(pFileStream.ReadByte());
+                    if (_LoggergroupTagTypeForPageLines == 1)
+                    {
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesDirectTagAddr, 0, _LoggerGroupTagTypePageLinesDirectTagAddr.Length);
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesIndirectTagAddr, 0, _LoggerGroupTagTypePageLinesIndirectTagAddr.Length);
+                    }
+                    else
+                        _LoggerGroupPageLines = Convert.ToByte(pFileStream.ReadByte());
+
+                    _noofTagsToPrint = Convert.ToByte(pFileStream.ReadByte());
+                    pFileStream.ReadByte();//reserved byte
+
+                    if (_headerName.Length < _noofTagsToPrint)
+                        _headerName = new string[_noofTagsToPrint];
+                    _lstPrintingTags.Clear();
+                    for (int prCount = 0; prCount < _noofTagsToPrint; prCount++)
+                    {
+                        _headerName[prCount] = ReadPrintText(pFileStream);
+                        pFileStream.Read(btPrintTagsRdBytes, 0, btPrintTagsRdBytes.Length);
+                        _lstPrintingTags.Add((PrintingTags)CommonConstants.RawDeserialize(btPrintTagsRdBytes, typeof(PrintingTags)));
+                    }
+                }
+            }
+            /// <summary>
+            /// Reads one text as WritePrintPropInfo writes it: a length byte and one byte per
+            /// character.
+            /// </summary>
+            private string ReadPrintText(FileStream pFileStream)
+            {
+                int iLength = pFileStream.ReadByte();
+                StringBuilder sbText = new StringBuilder();
+                for (int kk = 0; kk < iLength; kk++)
+                    sbText.Append((char)pFileStream.ReadByte());
+                return sbText.ToString();
             }
             public void WriteArrayIndexData(FileStream pFileStream, TaskArrayIndex taskArrayIndexTagA)
             {

@@ -244,10 +244,10 @@ namespace ClassList
                 pFileStream.Read(btOneByte, 0, btOneByte.Length);
                 CommonConstants.LoggerGroupInfoExternal LoggerGrpInfo;
 
-                // The mode-5 layout: array-index data, 6 + 6 address bytes, Reserved3,
+                // The key-task layout: array-index data, 6 + 6 address bytes, Reserved3,
                 // LoggingMode, two skipped bytes, DataType, the tag count and one spare byte. It
                 // mirrors the KEY_TASK branch of Write.
-                if (btOneByte[0] == 5)
+                if (btOneByte[0] == (byte)LoggingMode.KEY_TASK)
                 {
                     LoggerGrpInfo = new CommonConstants.LoggerGroupInfoExternal();
                     LoggerGrpInfo.LoggerMode = btOneByte[0];
@@ -707,21 +707,20 @@ namespace ClassList
             
             for (int i = 0; i < _dataLoggerTotalGroups; i++)
             {                
-                // The converted mode is stored back into the group, so the in-memory LoggerMode is
-                // in file numbering after this call. The mode comparisons below see the converted
-                // value.
+                // The mode is converted in a copy, so the stored group keeps its in-memory mode and
+                // a second Write converts from the same value. The mode comparisons below see the
+                // converted value.
+                Loggergrpinfo = _dataLoggerGroups[i].LoggerGroupInfo;
                 if (CommonConstants.IsProductMXSpecialCase_OldModel(CommonConstants.ProductDataInfo.iProductID) || 970 == CommonConstants.ProductIdentifier || 920 == CommonConstants.ProductIdentifier || 1016 == CommonConstants.ProductIdentifier)
                 {
-                    Loggergrpinfo = _dataLoggerGroups[i].LoggerGroupInfo;
                     Loggergrpinfo.LoggerMode = Convert.ToByte(WriteFL100Index(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode));
-                    _dataLoggerGroups[i].LoggerGroupInfo = Loggergrpinfo;
                 }
-                if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
+                if (Loggergrpinfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
                     // The KEY_TASK layout: mode, array-index data, 6 + 6 logging-bit addresses,
                     // Reserved3, LoggingMode, two zero bytes, DataType, tag count and one spare
                     // byte, 20 bytes plus array data.
-                    pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(Loggergrpinfo.LoggerMode);
 
                     WriteArrayIndexData(pFileStream, _taskArrayIndexBitTag[i]);
                     LogWriter.WriteLog("Bit Information Group: " + i.ToString() + " Array info : " + _taskArrayIndexBitTag[i].ToString());
@@ -741,12 +740,12 @@ namespace ClassList
                     pFileStream.WriteByte(0);//added for future use
 
                 }
-                else if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.BITTASK)
+                else if (Loggergrpinfo.LoggerMode == (byte)LoggingMode.BITTASK)
                 {
                     // The BITTASK layout: mode, array-index data, 6 + 6 control-bit addresses,
                     // frequency hour, minute and second, DataType, tag count and one spare byte,
                     // 19 bytes plus array data.
-                    pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(Loggergrpinfo.LoggerMode);
 
                     WriteArrayIndexData(pFileStream, _taskArrayIndexBitTaskTag[i]);
                     LogWriter.WriteLog("BitTask Group: " + i.ToString() + " Array info : " + _taskArrayIndexBitTaskTag[i].ToString());
@@ -769,9 +768,9 @@ namespace ClassList
                 {
                     // The timed layout: mode, frequency-tag array data for DURATION only, then 13
                     // bytes of frequency, start time, stop time, type, count and Reserved3.
-                    pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(Loggergrpinfo.LoggerMode);
 
-                    if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.DURATION)
+                    if (Loggergrpinfo.LoggerMode == (byte)LoggingMode.DURATION)
                     {
                         WriteArrayIndexData(pFileStream, TaskArrayIndexFreqTag);
                         LogWriter.WriteLog("Frequency tag info...: " + TaskArrayIndexFreqTag.ToString());
@@ -2636,6 +2635,65 @@ namespace ClassList
                         pFileStream.Write(PrintTagsInformation, 0, PrintTagsInformation.Length);
                     }
                 }
+            }
+            /// <summary>
+            /// Reads back what WritePrintPropInfo writes (the layout of Prizm files): the status byte and, when printing is on, the print properties, the eleven texts, the page lines and the print tags.
+            /// </summary>
+            public void ReadPrintPropInfo_Prizm(FileStream pFileStream)
+            {
+                _LoggerGroupPrintingStatus = Convert.ToByte(pFileStream.ReadByte());
+                if (_LoggerGroupPrintingStatus == 1)
+                {
+                    byte[] btPrintPropRdBytes = new byte[Marshal.SizeOf(typeof(PrintPropInfo))];
+                    byte[] btPrintTagsRdBytes = new byte[Marshal.SizeOf(typeof(PrintingTags))];
+                    pFileStream.Read(btPrintPropRdBytes, 0, btPrintPropRdBytes.Length);
+                    _printPropInfo = (PrintPropInfo)CommonConstants.RawDeserialize(btPrintPropRdBytes, typeof(PrintPropInfo));
+                    _headerLine1 = ReadPrintText(pFileStream);
+                    _headerLine2 = ReadPrintText(pFileStream);
+                    _headerLine3 = ReadPrintText(pFileStream);
+                    _headerLine4 = ReadPrintText(pFileStream);
+                    _footerLine1 = ReadPrintText(pFileStream);
+                    _footerLine2 = ReadPrintText(pFileStream);
+                    _footerLine3 = ReadPrintText(pFileStream);
+                    _footerLine4 = ReadPrintText(pFileStream);
+                    _powerFailure = ReadPrintText(pFileStream);
+                    _communicationBreak = ReadPrintText(pFileStream);
+                    _powerUp = ReadPrintText(pFileStream);
+
+                    _LoggergroupTagTypeForPageLines = Convert.ToByte(pFileStream.ReadByte());
+                    if (_LoggergroupTagTypeForPageLines == 1)
+                    {
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesDirectTagAddr, 0, _LoggerGroupTagTypePageLinesDirectTagAddr.Length);
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesIndirectTagAddr, 0, _LoggerGroupTagTypePageLinesIndirectTagAddr.Length);
+                    }
+                    else
+                        _LoggerGroupPageLines = Convert.ToByte(pFileStream.ReadByte());
+
+                    _noofTagsToPrint = Convert.ToByte(pFileStream.ReadByte());
+                    pFileStream.ReadByte();//reserved byte
+
+                    if (_headerName.Length < _noofTagsToPrint)
+                        _headerName = new string[_noofTagsToPrint];
+                    _lstPrintingTags.Clear();
+                    for (int prCount = 0; prCount < _noofTagsToPrint; prCount++)
+                    {
+                        _headerName[prCount] = ReadPrintText(pFileStream);
+                        pFileStream.Read(btPrintTagsRdBytes, 0, btPrintTagsRdBytes.Length);
+                        _lstPrintingTags.Add((PrintingTags)CommonConstants.RawDeserialize(btPrintTagsRdBytes, typeof(PrintingTags)));
+                    }
+                }
+            }
+            /// <summary>
+            /// Reads one text as WritePrintPropInfo writes it: a length byte and one byte per
+            /// character.
+            /// </summary>
+            private string ReadPrintText(FileStream pFileStream)
+            {
+                int iLength = pFileStream.ReadByte();
+                StringBuilder sbText = new StringBuilder();
+                for (int kk = 0; kk < iLength; kk++)
+                    sbText.Append((char)pFileStream.ReadByte());
+                return sbText.ToString();
             }
             /// <summary>
             /// To get the Print Property Information in datarow format

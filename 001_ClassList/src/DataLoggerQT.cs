@@ -279,6 +279,65 @@ namespace ClassList
                     }
                 }
             }
+            /// <summary>
+            /// Reads back what WritePrintPropInfo writes (the layout of Prizm files): the status byte and, when printing is on, the print properties, the eleven texts, the page lines and the print tags.
+            /// </summary>
+            public void ReadPrintPropInfo_Prizm(FileStream pFileStream)
+            {
+                _LoggerGroupPrintingStatus = Convert.ToByte(pFileStream.ReadByte());
+                if (_LoggerGroupPrintingStatus == 1)
+                {
+                    byte[] btPrintPropRdBytes = new byte[Marshal.SizeOf(typeof(PrintPropInfo))];
+                    byte[] btPrintTagsRdBytes = new byte[Marshal.SizeOf(typeof(PrintingTags))];
+                    pFileStream.Read(btPrintPropRdBytes, 0, btPrintPropRdBytes.Length);
+                    _printPropInfo = (PrintPropInfo)CommonConstants.RawDeserialize(btPrintPropRdBytes, typeof(PrintPropInfo));
+                    _headerLine1 = ReadPrintText(pFileStream);
+                    _headerLine2 = ReadPrintText(pFileStream);
+                    _headerLine3 = ReadPrintText(pFileStream);
+                    _headerLine4 = ReadPrintText(pFileStream);
+                    _footerLine1 = ReadPrintText(pFileStream);
+                    _footerLine2 = ReadPrintText(pFileStream);
+                    _footerLine3 = ReadPrintText(pFileStream);
+                    _footerLine4 = ReadPrintText(pFileStream);
+                    _powerFailure = ReadPrintText(pFileStream);
+                    _communicationBreak = ReadPrintText(pFileStream);
+                    _powerUp = ReadPrintText(pFileStream);
+
+                    _LoggergroupTagTypeForPageLines = Convert.ToByte(pFileStream.ReadByte());
+                    if (_LoggergroupTagTypeForPageLines == 1)
+                    {
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesDirectTagAddr, 0, _LoggerGroupTagTypePageLinesDirectTagAddr.Length);
+                        pFileStream.Read(_LoggerGroupTagTypePageLinesIndirectTagAddr, 0, _LoggerGroupTagTypePageLinesIndirectTagAddr.Length);
+                    }
+                    else
+                        _LoggerGroupPageLines = Convert.ToByte(pFileStream.ReadByte());
+
+                    _noofTagsToPrint = Convert.ToByte(pFileStream.ReadByte());
+                    pFileStream.ReadByte();//reserved byte
+
+                    if (_headerName.Length < _noofTagsToPrint)
+                        _headerName = new string[_noofTagsToPrint];
+                    _lstPrintingTags.Clear();
+                    for (int prCount = 0; prCount < _noofTagsToPrint; prCount++)
+                    {
+                        _headerName[prCount] = ReadPrintText(pFileStream);
+                        pFileStream.Read(btPrintTagsRdBytes, 0, btPrintTagsRdBytes.Length);
+                        _lstPrintingTags.Add((PrintingTags)CommonConstants.RawDeserialize(btPrintTagsRdBytes, typeof(PrintingTags)));
+                    }
+                }
+            }
+            /// <summary>
+            /// Reads one text as WritePrintPropInfo writes it: a length byte and one byte per
+            /// character.
+            /// </summary>
+            private string ReadPrintText(FileStream pFileStream)
+            {
+                int iLength = pFileStream.ReadByte();
+                StringBuilder sbText = new StringBuilder();
+                for (int kk = 0; kk < iLength; kk++)
+                    sbText.Append((char)pFileStream.ReadByte());
+                return sbText.ToString();
+            }
             public void GetPrintPropInfoinDatarow(ref DataRow pdrPrinting)
             {
                 pdrPrinting["GrpBytes"] = _printPropInfo.GroupBytes;
@@ -1239,23 +1298,22 @@ namespace ClassList
             for (int i = 0; i < _dataLoggerTotalGroups; i++)
             {
                 #region "Fl100 and V120 special case"
-                // The remapped mode is stored back into the group. For these products the
-                // in-memory mode changes after every Write.
+                // The mode is remapped in a copy, so the stored group keeps its in-memory mode and
+                // a second Write remaps from the same value.
+                typeLoggerGroup = _dataLoggerGroups[i].LoggerGroupInfo;
                 if (CommonConstants.IsProductMXSpecialCase_OldModel(CommonConstants.ProductDataInfo.iProductID)
                     || (CommonConstants.ProductIdentifier == 970)
                     || (CommonConstants.ProductIdentifier == 920)
                     || (CommonConstants.ProductIdentifier == 1016))
                 {
-                    typeLoggerGroup = _dataLoggerGroups[i].LoggerGroupInfo;
                     typeLoggerGroup.LoggerMode = Convert.ToByte(WriteFL100Index(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode));
-                    _dataLoggerGroups[i].LoggerGroupInfo = typeLoggerGroup;
                 }
                 #endregion
                 // A key group record is 20 bytes: mode, 6 + 6 address bytes, Reserved3,
                 // LoggingMode, two zero bytes, DataType, LoggedTags and a zero.
-                if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
+                if (typeLoggerGroup.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
-                    pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(typeLoggerGroup.LoggerMode);
                     for (j = 0; j < 6; j++)
                         pFileStream.WriteByte(_dataLoggerLoggingBitDirectTagAdd[i, j]);
                     for (j = 0; j < 6; j++)
@@ -1268,9 +1326,9 @@ namespace ClassList
                     pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggedTags);                                       
                     pFileStream.WriteByte(Convert.ToByte(0)); //reserved
                 }              
-                else if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.GROUP_CONTROL)
+                else if (typeLoggerGroup.LoggerMode == (byte)LoggingMode.GROUP_CONTROL)
                 {
-                    pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(typeLoggerGroup.LoggerMode);
                     for (j = 0; j < 6; j++)
                         pFileStream.WriteByte(_dataLoggergroupControlBitDirectTagAdd[i, j]);
                     for (j = 0; j < 6; j++)
@@ -1284,7 +1342,7 @@ namespace ClassList
                 }
                 else
                 {
-                    pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode);
+                    pFileStream.WriteByte(typeLoggerGroup.LoggerMode);
                     pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerFrequencyHour);
                     pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerFrequencyMinute);
                     pFileStream.WriteByte(_dataLoggerGroups[i].LoggerGroupInfo.LoggerFrequencySecond);

@@ -386,7 +386,7 @@ namespace ClassList
             // 1.0 gives 7 on a screen up to 800 pixels wide and 8 above it.
             nFontSize = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
 
-             int theScreenWidth = Screen.PrimaryScreen.Bounds.Width;
+             int theScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
              if (theScreenWidth <= 800)
             {
                 nFontSize = (int)(pGraphics.PageScale * 7);

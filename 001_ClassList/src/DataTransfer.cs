@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections;
-using SendReceiveMesg;
-using HMI_LIBRARY;
 using System.Diagnostics;
 
 namespace ClassList

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using VersionManager;
 using System.Data;
 using System.Windows.Forms;
 

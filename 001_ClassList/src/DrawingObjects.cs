@@ -103,9 +103,10 @@ namespace ClassList
         ADVANGMETER,
         ADVBARGRAPH,
         /// <summary>
-        /// SCALE is the last member, so a new member added after it takes the next free value
-        /// without renumbering the others.
+        /// New members go after SCALE, so each takes the next free value without renumbering
+        /// the others.
         /// </summary>
-        SCALE
+        SCALE,
+        RESETTAGTODEFAULTVALUES
     }
 }

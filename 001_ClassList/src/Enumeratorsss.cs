@@ -32,7 +32,9 @@ namespace ClassList
         /// <summary>
         /// Members count up from 0 in declaration order, so a new screen type belongs at the end.
         /// </summary>
-        Base, Popup, Ladder, Template, Factory, GSM, WebScreen,EmailScreen
+        Base, Popup, Ladder, Template, Factory, GSM, WebScreen,EmailScreen,
+        // Other names the screen code uses for Popup and Ladder.
+        PopUp = Popup, LadderScreen = Ladder
     }
 
     public enum TotalizerFlowType

@@ -1,4 +1,3 @@
-using Automation;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections;
@@ -201,7 +200,7 @@ namespace ClassList
                 // With a page scale of 1 this gives 10 - 2 = 8.
                 txtHeight = (int)(pGraphics.PageScale * 10.0f) - (int)(2.0f * pGraphics.PageScale);
             }
-            int Mainx = Screen.PrimaryScreen.Bounds.Width;
+            int Mainx = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             // Screens wider than 800 pixels get an 8-point font, others 7 points; the earlier
             // value is always replaced by one of these.
             if (Mainx > 800)

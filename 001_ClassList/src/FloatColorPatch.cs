@@ -1,5 +1,3 @@
-using TestVCDLL;
-
 namespace ClassList
 {
     //used only at for getting colorpatch for ladder

@@ -224,7 +224,7 @@ namespace ClassList
 
 			//Compute and get the height and width of ladder standard font size
 			FontSize = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
-			int ScreenW = Screen.PrimaryScreen.Bounds.Width;
+			int ScreenW = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 			if (ScreenW <= 800)
 			{
 				FontSize = (int)(pGraphics.PageScale * 7);

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
 
 namespace ClassList
 {
@@ -614,7 +613,7 @@ namespace ClassList
 
 			istatus = (int)(pGraphics.PageScale*10) - (int)(2*pGraphics.PageScale);
 
-            int textwidth = Screen.PrimaryScreen.Bounds.Width;
+            int textwidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 
             // On screens 800 pixels wide or less, text uses PageScale*7 with 35-pixel rows; wider
             // screens use PageScale*8 with 40-pixel rows. For example, PageScale 1.5 gives
@@ -1476,12 +1475,10 @@ namespace ClassList
             _strCommentRegA = ReadStringFromFile(pFilestream);
             _intAddressTypeRegA = ReadWord(pFilestream);
 			_intIndexTypeA = ReadWord(pFilestream);
-            // The float-or-DWord choice uses _intDataType as it stands before the data type is
-            // read at the end of this method.
-            if (_intDataType == (int)DataTypes.FLOAT_DATA)
-                _floatConstantA = ReadFloat(pFilestream);
-            else
-                _intConstantA = ReadDWord(pFilestream);
+            // Constant A is a float only for FLOAT_DATA, which is read at the end of the record;
+            // its position is kept so that it can be read again as a float then.
+            long lPosConstantA = pFilestream.Position;
+            _intConstantA = ReadDWord(pFilestream);
 
 			_intTagIDRegB = GetTagIDFromDirectAddress(pFilestream, objNodeManager,objTagManager);
 			_strAddressRegB = ReadStringFromFile(pFilestream);
@@ -1541,6 +1538,14 @@ namespace ClassList
                 _intDataType = ReadWord(pFilestream);
             else
                 _intDataType = (int)DataTypes.VINT_DATA;
+
+            if (_intDataType == (int)DataTypes.FLOAT_DATA)
+            {
+                long lPosEnd = pFilestream.Position;
+                pFilestream.Seek(lPosConstantA, SeekOrigin.Begin);
+                _floatConstantA = ReadFloat(pFilestream);
+                pFilestream.Seek(lPosEnd, SeekOrigin.Begin);
+            }
 		}
         #endregion
 

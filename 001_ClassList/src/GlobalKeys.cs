@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.IO;
 using System.Data;
-using System.Windows.Forms;
 
 namespace ClassList
 {
@@ -181,19 +179,19 @@ namespace ClassList
             SecondKeyNumber = Convert.ToByte(pFileStream.ReadByte());
             HighestPriority = Convert.ToByte(pFileStream.ReadByte());
             pFileStream.Read(uiTemp, 0, 2);
-            KeyPassWord = CommonConstants.MAKEWORD(uiTemp);
+            KeyPassWord = (ushort)CommonConstants.MAKEWORD(uiTemp);
             pFileStream.Read(uiTemp, 0, 2);
-            NoOfPressTasks = CommonConstants.MAKEWORD(uiTemp);
+            NoOfPressTasks = (ushort)CommonConstants.MAKEWORD(uiTemp);
             pFileStream.Read(uiTemp, 0, 2);
-            NoOfPressedTasks = CommonConstants.MAKEWORD(uiTemp);
+            NoOfPressedTasks = (ushort)CommonConstants.MAKEWORD(uiTemp);
             pFileStream.Read(uiTemp, 0, 2);
-            NoOfReleasedTasks = CommonConstants.MAKEWORD(uiTemp);
+            NoOfReleasedTasks = (ushort)CommonConstants.MAKEWORD(uiTemp);
             pFileStream.Read(uiTemp, 0, 2);
-            BytesForPressTasks = CommonConstants.MAKEWORD(uiTemp);
+            BytesForPressTasks = (ushort)CommonConstants.MAKEWORD(uiTemp);
             pFileStream.Read(uiTemp, 0, 2);
-            BytesForPressedTasks = CommonConstants.MAKEWORD(uiTemp);
+            BytesForPressedTasks = (ushort)CommonConstants.MAKEWORD(uiTemp);
             pFileStream.Read(uiTemp, 0, 2);
-            BytesForReleasedTasks = CommonConstants.MAKEWORD(uiTemp);
+            BytesForReleasedTasks = (ushort)CommonConstants.MAKEWORD(uiTemp);
            
             // The tasks follow the header in group order: all press tasks, then pressed, then
             // released. Each count read above sets how many tasks are read for its group, so a

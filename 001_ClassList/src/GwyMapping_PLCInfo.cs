@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Data;
 using System.IO;
 
-using System.Xml.Xsl;
-using System.Xml.XPath;
 using Microsoft.VisualBasic;
 
 namespace ClassList

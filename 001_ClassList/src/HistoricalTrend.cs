@@ -1,6 +1,5 @@
 namespace ClassList
 {
-    using ClosedXML.Excel;
     using System;
     using System.Collections;
     using System.Collections.Generic;

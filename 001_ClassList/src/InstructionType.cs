@@ -3,8 +3,9 @@ using System;
 namespace ClassList
 {
     /// <summary>
-    /// Every value is explicit and the list runs without gaps from 0 to 123. Reordering lines keeps
-    /// the numbers, but each new value must be unique.
+    /// Every value is explicit and the list runs without gaps from 0 to 135. Reordering lines keeps
+    /// the numbers, but each new value must be unique; only the cell markers at the end are
+    /// aliases.
     /// </summary>
     [Serializable]
     public enum InstructionType
@@ -146,6 +147,36 @@ namespace ClassList
         /// <summary>
         /// The highest value is 123. A new instruction would take 124.
         /// </summary>
-        Block_Copy = 123
+        Block_Copy = 123,
+        /// <summary>
+        /// Single-cell instructions the compile helpers of LadderScreen.16.cs know (compare
+        /// contacts, timer, blink, IO refresh, moving average, off-delay). No shape of this editor
+        /// has these types; they take the numbers after Block_Copy.
+        /// </summary>
+        EQ = 124,
+        NE = 125,
+        GT = 126,
+        GE = 127,
+        LT = 128,
+        LE = 129,
+        T = 130,
+        BLINK = 131,
+        IOREFRESH = 132,
+        MOVINGAVG = 133,
+        TOF = 134,
+        /// <summary>
+        /// A compile grid cell that closes a backward link on the cell to its left. No shape of
+        /// this editor makes it.
+        /// </summary>
+        CONNECTION_CLOSE = 135,
+        /// <summary>
+        /// Cell markers, aliases of other values: CLOSE_SYMBOL is an empty cell of the compile
+        /// grid (type -1, which a vertical link passes by), None clears a cell of the upload
+        /// grid back to free (-1), and MultiRun is the horizontal link the upload decoder fills
+        /// in (HLine).
+        /// </summary>
+        CLOSE_SYMBOL = -1,
+        None = -1,
+        MultiRun = HLine
     };
 }

@@ -2,22 +2,10 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
-using System.Text;
 using System.Data;
-using ClosedXML.Excel;
 
 namespace ClassList
 {
-    // Enumeration for Graphical Library Keypad's style
-    public enum KeyStyle
-    {
-        ONE = 1,			// One key
-        TWO_IN_ONE,			// Two keys
-        THREE_IN_ONE,		// Three keys
-        FOUR_IN_ONE			// Four Keys
-    };
-
     // Main Class for Keypad Keys
     [Serializable]
     public class KeypadKeys : Rectangular
@@ -784,10 +772,11 @@ namespace ClassList
             // Write Code to Write the Task ID and Task code for the object
             for (int i = 0; i < NoOfPressTasks; i++)
                 TaskManager.WriteNumericTask(pFileStream, _keypadKeysPressTaskID[i]);
-            for (int i = 0; i < NoOfReleaseTasks; i++)
-                TaskManager.WriteNumericTask(pFileStream, _keypadKeysReleaseTaskID[i]);
+            // Press, pressed, released: the order of the counts above, as ReadTaskListInfo reads.
             for (int i = 0; i < NoOfPressedTasks; i++)
                 TaskManager.WriteNumericTask(pFileStream, _keypadKeysPressedTaskID[i]);
+            for (int i = 0; i < NoOfReleaseTasks; i++)
+                TaskManager.WriteNumericTask(pFileStream, _keypadKeysReleaseTaskID[i]);
         }
 
         /// <summary>
@@ -990,7 +979,7 @@ namespace ClassList
                 KeyStyleForEachKey = Convert.ToByte(CommonConstants.KeysDefaultStyles[pKeypadStyle - 1, pKeyNumber]);
 
             // Set the Key Task Code by Default
-            if (_keypadKeysKeyTextChar.Length > 0 && (pKeypadStyle != 10 ||
+            if (_keypadKeysKeyTextChar.Length > 0 && (pKeypadStyle != 10 &&
                 pKeypadStyle != 11) && pNumberOfLanguages > 0)
                 KeysTaskCode = GetKeyTaskCode(KeyLabel);
 

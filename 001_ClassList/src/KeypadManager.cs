@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Data;
 using System.IO;
-using System.Data.SqlClient;
 namespace ClassList
 {
     /// <summary>
@@ -28,7 +25,12 @@ namespace ClassList
             HexKeypadInfo = new LXKeypadInfo();
             BinKeypadInfo = new LXKeypadInfo();
             BitKeypadInfo = new LXKeypadInfo();
-
+            // Each object carries its own type, so the rows written before LoadDefaultKeypads has
+            // run for every type still have distinct IDs.
+            decKeypadInfo.KeypadID = (int)CoreConstEnum.LXKeypadType.DEC;
+            HexKeypadInfo.KeypadID = (int)CoreConstEnum.LXKeypadType.HEX;
+            BinKeypadInfo.KeypadID = (int)CoreConstEnum.LXKeypadType.BIN;
+            BitKeypadInfo.KeypadID = (int)CoreConstEnum.LXKeypadType.BITS;
         }
         /// <summary>
         /// Replaces the stored object for the type named by KeypadID. An ID outside the five types
@@ -71,9 +73,7 @@ namespace ClassList
             // Strips the extension to get the project folder path; for example, C:\P\a.prj becomes
             // C:\P\a. The last occurrence is used so that dots earlier in the path are left alone.
             string ProjectPath = pFileStream.Name.Remove(pFileStream.Name.LastIndexOf(FileinFo.Extension));
-            // The folder name is a literal here, while ReadXML uses CommonConstants.XProjectData;
-            // both must name the same folder.
-            string XProjectDataFolder = ProjectPath + "\\XProjectData\\";
+            string XProjectDataFolder = ProjectPath + "\\" + CommonConstants.XProjectData + "\\";
             string filename = XProjectDataFolder + CommonConstants.LXKYDBXMLFile;
           
             try

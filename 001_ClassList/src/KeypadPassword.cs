@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using System.Drawing;
-using System.Xml.Linq;
 using System.IO;
 using System.Data;
 
@@ -1118,9 +1116,9 @@ namespace ClassList
                 // animation styles. Otherwise the table stays null and is not written.
                 if (dataAnimation == null)// for backward Compatibility
                 {
-                    if (_shapeEV3Shape._Animation == (int)AnimationStyle.ANIMATION_STYLE_OPEN_DISC ||
-                    _shapeEV3Shape._Animation == (int)AnimationStyle.ANIMATION_STYLE_BIT_SLIDING_DISK ||
-                    _shapeEV3Shape._Animation == (int)AnimationStyle.ANIMATION_STYLE_SLIDING_DISK)
+                    if (_shapeEV3Shape._Animation == (int)AnimationType.Visibility_Animation ||
+                    _shapeEV3Shape._Animation == (int)AnimationType.Flash_Animation ||
+                    _shapeEV3Shape._Animation == (int)AnimationType.Visibility_And_Flash_Animation)
                     {
                         animDs.ReadXml(objectAnimationXMLPath);
                         dataAnimation = animDs.Tables["Animation"].Copy();
@@ -1150,9 +1148,9 @@ namespace ClassList
                 ds.Tables.Add(dataAnimation);
             }
 
-            if (_shapeEV3Shape._Animation == (int)AnimationStyle.ANIMATION_STYLE_OPEN_DISC ||
-               _shapeEV3Shape._Animation == (int)AnimationStyle.ANIMATION_STYLE_BIT_SLIDING_DISK ||
-               _shapeEV3Shape._Animation == (int)AnimationStyle.ANIMATION_STYLE_SLIDING_DISK)
+            if (_shapeEV3Shape._Animation == (int)AnimationType.Visibility_Animation ||
+               _shapeEV3Shape._Animation == (int)AnimationType.Flash_Animation ||
+               _shapeEV3Shape._Animation == (int)AnimationType.Visibility_And_Flash_Animation)
             {
                 // Animation rows are written only for the three disc styles, matching the
                 // condition under which the table was guaranteed to exist.

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Data.SqlClient;
 
 namespace ClassList
 {

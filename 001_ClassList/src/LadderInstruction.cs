@@ -9,8 +9,6 @@ using System.Data;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Globalization;
-using LANVARIA_LDP;
-using ExpansionBrd;
 
 
 namespace ClassList

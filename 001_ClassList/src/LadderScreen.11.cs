@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using System.Data.SQLite;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -44,12 +43,12 @@ namespace ClassList
                 if (CommonConstants.IsProductSupported_FL004(CommonConstants.ProductDataInfo.iProductID) ||
                     CommonConstants.IsProductSupported_FL055(CommonConstants.ProductDataInfo.iProductID))
                 {
-                    if (CommonConstants.ProductDataInfo.iProductID == (int)ProductIDFL004.FC4A_T40RM04 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductIDFL004.FC4A_T40RM04_Expand ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductIDFL004.FC4AD32PN4 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductID.FC6A_D16R1 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductID.FC6A_D16P1 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductID.FC6A_D32K3)
+                    if (CommonConstants.ProductDataInfo.iProductID == 1311 ||
+                        CommonConstants.ProductDataInfo.iProductID == 1872 ||
+                        CommonConstants.ProductDataInfo.iProductID == 969 ||
+                        CommonConstants.ProductDataInfo.iProductID == 990 ||
+                        CommonConstants.ProductDataInfo.iProductID == 989 ||
+                        CommonConstants.ProductDataInfo.iProductID == 992)
                         obj_Filestream = new FileStream(strTableName, FileMode.Open);
                     else
                         obj_Filestream = new FileStream(strTableName_FL004, FileMode.Open);
@@ -515,12 +514,12 @@ namespace ClassList
                 if (CommonConstants.IsProductSupported_FL004(CommonConstants.ProductDataInfo.iProductID) ||
                  CommonConstants.IsProductSupported_FL055(CommonConstants.ProductDataInfo.iProductID))
                 {
-                    if (CommonConstants.ProductDataInfo.iProductID == (int)ProductIDFL004.FC4A_T40RM04 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductIDFL004.FC4A_T40RM04_Expand ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductIDFL004.FC4AD32PN4 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductID.FC6A_D16R1 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductID.FC6A_D16P1 ||
-                        CommonConstants.ProductDataInfo.iProductID == (int)ProductID.FC6A_D32K3)
+                    if (CommonConstants.ProductDataInfo.iProductID == 1311 ||
+                        CommonConstants.ProductDataInfo.iProductID == 1872 ||
+                        CommonConstants.ProductDataInfo.iProductID == 969 ||
+                        CommonConstants.ProductDataInfo.iProductID == 990 ||
+                        CommonConstants.ProductDataInfo.iProductID == 989 ||
+                        CommonConstants.ProductDataInfo.iProductID == 992)
                     {
                         T_TimerRegister_Start_Addr = 5314;
                         C_CounterRegister_Start_Addr = 5826;

@@ -3,12 +3,8 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using TestVC_DLLClassLibrary;
 using System.Data;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Runtime.InteropServices;
-using LinearisationConversion;
-using PLC_Network_Diagnostic;
 namespace ClassList
 {
     /// <summary>

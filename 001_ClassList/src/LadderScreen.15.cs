@@ -9,10 +9,8 @@ using System.Collections;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Management;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Resources;
 using System.Xml.Linq;
-using ClosedXML.Excel;
 using System.Linq;
 
 
@@ -24,83 +22,8 @@ namespace ClassList
     /// instruction's grid cell, in one fixed order. Reader and writer must keep that order byte for
     /// byte.
     /// </summary>
-    [global::System.Serializable]
-    public class LadderScreen : Screen
+    public partial class LadderScreen : Screen
     {
-        #region Variables
-
-        public RungManager objRungManager { set; get; }
-        private int m_i_BlockType;
-        private string m_str_BlockName;
-        private int m_i_Commenttextcolor;
-        private int m_i_CommentBackcolor;
-        private int m_i_Rung1Backcolor;
-        private int m_i_Rung2Backcolor;
-        private System.Drawing.Font m_fnt_CommentFont;
-        private bool m_bCompileLadder;
-        public int m_GrpNumber;
-        public ArrayList m_ListChannelInfo;
-        public string m_strPassword;
-       
-        #endregion
-
-        public string BlockName
-        {
-            get;
-            set;
-        }
-
-        public int BlockType
-        {
-            get;
-            set;
-        }
-
-        public int IECBlockType
-        {
-            get;
-            set;
-        }
-
-        #region Constants
-        private const int INVERTERCOIL = 10;
-        private const int INVERTER = 11;
-        private const int POSITIVEPULSECONTACT = 12;
-        private const int NEGATIVEPULSECONTACT = 13;
-        private const int POSITIVEPULSECOIL = 14;
-        private const int NEGATIVEPULSECOIL = 15;
-        private const int COUNTER = 16;
-        private const int UPDNCOUNTER = 17;
-        private const int OFFTIMER = 18;
-        private const int ONTIMER = 19;
-
-        private const int GREATERTHANOREQUALSIGNEDDOUBLEWORD = 25;
-        private const int NOTEQUALSIGNEDWORD = 30;
-        private const int SUBROUTINERET = 40;
-        private const int TABLEINVERTTRANSFER = 50;
-        private const int OR = 54;
-        private const int SHIFTNBITRIGHT = 59;
-        private const int ROTATEBITLEFT = 60;
-        private const int ROTATEBITRIGHT = 62;
-        private const int ROTATENBITRIGHT = 63;
-        private const int ADDSIGNEDWORD = 64;
-        private const int ADDCARRYSIGNEDWORD = 65;
-        private const int ADDSIGNEDDOUBLEWORD = 66;
-        private const int SUBSIGNEDWORD = 67;
-        private const int SUBCARRYSIGNEDWORD = 68;
-        private const int SUBSIGNEDDOUBLEWORD = 69;
-        private const int MULSIGNEDWORD = 70;
-        private const int MULUNSIGNEDWORD = 71;
-        private const int DIVSIGNEDWORD = 72;
-        private const int DIVUNSIGNEDWORD = 73;
-        private const int DIVUNSIGNEDDOUBLEWORD = 74;
-        private const int DECREMENT = 76;
-        private const int HEX_ASCII = 77;
-        private const int ASCII_HEX = 78;
-        private const int BINARYCONVERSION = 84;
-        private const int EXPONENTIAL = 144;
-        #endregion
-
         #region Methods
 
         /// <summary>
@@ -114,79 +37,79 @@ namespace ClassList
             switch (objDrawingObject)
             {
                 case DrawingObjects.BIT_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.BIT;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.BACBIT;
                     break;
 
                 case DrawingObjects.COUNTER_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.COUNTER;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.COUNTER;
                     break;
 
                 case DrawingObjects.TIMER_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.TIMER;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.TIMERS;
                     break;
 
                 case DrawingObjects.DATA_TRANSFER:
-                    iInstructionID = (int)InstructionCodes.DATATRANSFER;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.DATATRANS;
                     break;
 
                 case DrawingObjects.MULTIPLEXER:
-                    iInstructionID = (int)InstructionCodes.MULTIPLEXER;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.MULTPLEXR;
                     break;
 
                 case DrawingObjects.MATH:
-                    iInstructionID = (int)InstructionCodes.MATH;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.MATHMTIC;
                     break;
 
                 case DrawingObjects.SHIFT_BIT:
-                    iInstructionID = (int)InstructionCodes.SHIFTBIT;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.SFTBIT;
                     break;
 
                 case DrawingObjects.SHIFT_MBITS:
-                    iInstructionID = (int)InstructionCodes.SHIFTMBITS;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.SFTMBIT;
                     break;
 
                 case DrawingObjects.SHIFT_REG:
-                    iInstructionID = (int)InstructionCodes.SHIFTREGISTER;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.SFTREG;
                     break;
 
                 case DrawingObjects.COMPARE_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.COMPARE;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.CMPINST;
                     break;
 
                 case DrawingObjects.PROGRAMCONTROL_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.PROGRAMCONTROL;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.PRGCTL;
                     break;
 
                 case DrawingObjects.DATA_CONVERSION:
-                    iInstructionID = (int)InstructionCodes.DATACONVERSION;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.DATACNVSN;
                     break;
 
                 case DrawingObjects.DATA_PROCESSING:
-                    iInstructionID = (int)InstructionCodes.DATAPROCESSING;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.DATAPRCS;
                     break;
 
                 case DrawingObjects.FUNCTIONS:
-                    iInstructionID = (int)InstructionCodes.FUNCTIONS;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.FUNCTIONS;
                     break;
 
                 case DrawingObjects.FLIP_FLOP_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.FLIPFLOPS;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.FLIPFLOP;
                     break;
 
                 case DrawingObjects.UPLOADLOGGEDDATA_INSTRUCTION:
-                    iInstructionID = (int)InstructionCodes.UPLOADLOGGEDDATA;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.UPLOADLOGGEDDATA;
                     break;
 
                 case DrawingObjects.FLOAT_DATA_CONVERSION:
-                    iInstructionID = (int)InstructionCodes.FLOATDATACONVERSION;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.FLOAT_DATACNVSN;
                     break;
 
                 case DrawingObjects.LOGANTILOG:
-                    iInstructionID = (int)InstructionCodes.LOGANTILOG;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.LOGICALCNVSN;
                     break;
 
                 case DrawingObjects.BLOCK_COPY:
-                    iInstructionID = (int)InstructionCodes.BLOCKCOPY;
+                    iInstructionID = (int)CommonConstants.InstructionCategory.BLOCK_COPY;
                     break;
             }
 

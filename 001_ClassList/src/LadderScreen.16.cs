@@ -1,71 +1,14 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
 
 namespace ClassList
 {
-    [Serializable]
-    public class LadderScreen : Screen
+    public partial class LadderScreen : Screen
     {
-        #region Members
-        //
-        private const string TDevice_Prefix = "T.", CDevice_Prefix = "C.";
-        private const string XW_Prefix = "XW", YW_Prefix = "YW", RW_Prefix = "BW", SW_Prefix = "SW", MW_Prefix = "MW";
-        private const int INVERTERCOIL = 10, COUNTER = 16, MOVINGAVG = 100;        
-        private const int PACK = 150, UNPACK = 151;
-        private const int END = 45;
-        private const string strTR = "TR", strLDTR = "LDTR ", strEND = "END ";
-        private CommonConstants.PlcModuleHeaderInfo _ObjModuleHeaderInfo;
-        private static int[] m_i_Instructions_Rung;
-        private int m_i_BlockNumber;
-        public RungManager objRungManager { get; set; }        
-        public string BlockName { get; set; }
-        public int BlockType { get; set; }
-        private int[] Arr_FOR_TotalInstruction, Arr_FOR_TotalInstructionAll;
-        private string[,] STEPINPUT_OPRAND;
-        private int[] STEPINPUT_CNT;
-        public static int[,] TotalInstruction;
-        public static int m_i_leading_trailing_Count;
-        public static StreamWriter file_obj;
-        public static FileStream m_file_ladderdownload;
-        private ArrayList m_listCompilationRungInfo = new ArrayList();
-        private ArrayList _listOfSlotsIoAllocation = new ArrayList();
-        private ArrayList m_ListStepInfo = new ArrayList();
-        private int m_i_ProgramSize;
-        private int m_i_TotalInstruction;
-        private bool m_b_parallelop;
-        private int ForwardLinkCount;
-        private int m_ROW;
-        private int m_COL;
-        private int END_OF_RUNG;
-        private bool b_recursionflag;
-        private int Pop_FW_Row, Pop_FW_Col;
-        private int rc, cc;
-        private bool b_compilation_flag;
-        private string m_str_opcode;
-        private int m_i_SourceTagIndex;
-        private int m_i_DestinationTagIndex;
-        private int m_i_ThirdOprandTagIndex;
-        private string strOperand1, strOperand2;
-        private int m_i_TableSize;
-        private int m_i_ByteOrderValue;
-        private int m_i_DataTypeCompare;
-        private int m_i_ByteFormatCompare;
-        private int FOR_SkipRung;
-        private int[] Arr_NEXTINFO_SkipBytes, Arr_NEXTINFO_SkipRung;
-        private int NEXT_CNT, JCS_CNT;
-        private int m_i_For_ProgramSize, m_i_For_TotalInstruction, m_i_For_TotalInstructionAll;
-        private int FOR_CNT, STIN_INSTR_CNT;
-        //
-        public int m_GrpNumber;
-        public int m_Block_ExecuatableCode_Bytes;
-        public ArrayList m_ListChannelInfo;
-        //
-        public static int m_tempBlockNum = 0;
-        //
-        #endregion
         #region Private Functions
 
         public void SetAddressConstIndex_Compare<T>(int registerTypeA, int registerTypeB, String opr1, String opr2, T constntA, T constantB, int srcIndex, int destIndex)
@@ -330,6 +273,384 @@ namespace ClassList
             s_objLAdderCompilationRungInfo.ObjLAdderCompilationRungInfo[s_row + 1, s_col].Operand = "SHIFT";
             s_objLAdderCompilationRungInfo.ObjLAdderCompilationRungInfo[s_row + 2, s_col].Operand = "SHIFT";
             m_listCompilationRungInfo[s_ObjectRungNumber] = s_objLAdderCompilationRungInfo;
+        }
+
+        /// <summary>
+        /// Builds the compile grid of the block, m_listCompilationRungInfo, from its shapes: one
+        /// CompilationRungInfo per rung that holds a shape, in rung order, with a grid of the
+        /// rung's lines plus one spare row (Check_FWBK_Link reads the row below the last line) by
+        /// objRungManager.TotalColumns. Every cell starts empty (CLOSE_SYMBOL, no operand). Each
+        /// instruction fills the cells that Cell_Decode and the CreateLadderDownloadInfo_* methods
+        /// read for its type: its type at its top-left cell, its operands in binary order from
+        /// that cell rightwards (a constant as its value, with tag index 4) and its end marker, by
+        /// the LadderInfo_* helpers. A vertical line sets VLinkVariable on the cell left of it.
+        /// Edge instructions and counters each take the next edge count
+        /// (m_i_leading_trailing_Count). The link stacks start empty for the pass that follows.
+        /// </summary>
+        public void InitCompilationRungInfo()
+        {
+            int iCellWidth = objRungManager.CellWidth;
+            int iCellHeight = objRungManager.CellHeight;
+            int iTotalColumns = objRungManager.TotalColumns;
+            int iRung = 0, iRungIndex = 0, iLines = 0, iRow = 0, iCol = 0, iType = 0;
+            ArrayList listRungNumbers = new ArrayList();
+            CommonConstants.LadderCompilationRungInfo[,] objGrid = null;
+            LadderInstruction objInstruction = null;
+
+            m_listCompilationRungInfo = new ArrayList();
+            // PreCompilationRungInfo pushes the 255,255 end markers on the bottom of the stacks.
+            TopofStack_CFRF = 0;
+            TopofStack_CBRB = 0;
+            ForwardLinkCount = 0;
+
+            // The rungs that hold a shape, in rung order.
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                iRung = objRungManager.GetRungNo(new Point(((Shape)_screenShapes[i]).ShapeTL.X + 1, ((Shape)_screenShapes[i]).ShapeTL.Y + 1));
+                if ((iRung >= 0) && (!listRungNumbers.Contains(iRung)))
+                    listRungNumbers.Add(iRung);
+            }
+            listRungNumbers.Sort();
+            for (int i = 0; i < listRungNumbers.Count; i++)
+            {
+                iRung = (int)listRungNumbers[i];
+                iLines = objRungManager.GetRungLineCount(iRung);
+                objGrid = new CommonConstants.LadderCompilationRungInfo[iLines + 1, iTotalColumns];
+                for (int r = 0; r <= iLines; r++)
+                {
+                    for (int c = 0; c < iTotalColumns; c++)
+                    {
+                        objGrid[r, c].InstructuonType = (int)InstructionType.CLOSE_SYMBOL;
+                        objGrid[r, c].Operand = string.Empty;
+                        objGrid[r, c].Constant_String = string.Empty;
+                    }
+                }
+                if (!IsCompilationRungExist(iRung))
+                    m_listCompilationRungInfo.Add(new CompilationRungInfo(iRung, iLines, objGrid));
+            }
+
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                objInstruction = (LadderInstruction)_screenShapes[i];
+                iRung = objRungManager.GetRungNo(new Point(objInstruction.ShapeTL.X + 1, objInstruction.ShapeTL.Y + 1));
+                if (iRung < 0)
+                    continue;
+                iRungIndex = listRungNumbers.IndexOf(iRung);
+                objGrid = ((CompilationRungInfo)m_listCompilationRungInfo[iRungIndex]).ObjLAdderCompilationRungInfo;
+                iRow = (objInstruction.ShapeTL.Y - ((RungInfo)objRungManager.ListRungInfo[iRung]).m_rect_RungArea.Top) / iCellHeight;
+                iType = (int)objInstruction.InstType;
+
+                if (objInstruction.InstType == InstructionType.VLine)
+                {
+                    // A vertical line stands on the right edge of its cell and links its row to
+                    // the row below.
+                    iCol = (objInstruction.ShapeTL.X - objRungManager.LeftMargin + iCellWidth / 2) / iCellWidth - 1;
+                    if ((iCol >= 0) && (iCol < iTotalColumns))
+                        objGrid[iRow, iCol].VLinkVariable = (int)CellVariable.TRUE;
+                    continue;
+                }
+                iCol = (objInstruction.ShapeTL.X - objRungManager.LeftMargin) / iCellWidth;
+                if ((iCol < 0) || (iCol >= iTotalColumns))
+                    continue;
+
+                strOperand1 = string.Empty;
+                strOperand2 = string.Empty;
+                m_i_SourceTagIndex = 0;
+                m_i_DestinationTagIndex = 0;
+                m_i_ThirdOprandTagIndex = 0;
+                m_i_TableSize = 0;
+                m_i_DataTypeCompare = 0;
+                m_i_ByteFormatCompare = 0;
+                m_i_ByteOrderValue = 0;
+
+                if (objInstruction is BitInstruction)
+                {
+                    LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, ((BitInstruction)objInstruction).TagAddress);
+                    switch (objInstruction.InstType)
+                    {
+                        case InstructionType.RisingEdge:
+                        case InstructionType.FallingEdge:
+                        case InstructionType.PositivePulseContact:
+                        case InstructionType.NegativePulseContact:
+                        case InstructionType.PositivePulseCoil:
+                        case InstructionType.NegativePulseCoil:
+                            objGrid[iRow, iCol].Leading_Trailing_Count = ++m_i_leading_trailing_Count;
+                            break;
+                    }
+                }
+                else if (objInstruction is TimerInstruction)
+                {
+                    // Preset (register or constant) first, then the timer register.
+                    TimerInstruction objTimer = (TimerInstruction)objInstruction;
+                    SetAddressConstIndex_DataTransfer(objTimer.intAddressTypePresetReg, objTimer.strTagAddressPresetReg, objTimer.intPresetConstant, objTimer.intIndexType);
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, objTimer.strTagAddressTimerReg);
+                }
+                else if (objInstruction is CounterInstruction)
+                {
+                    // Counter register first, then the preset; the up counter keeps an edge count
+                    // after its preset.
+                    CounterInstruction objCounter = (CounterInstruction)objInstruction;
+                    SetAddressConstIndex_DataTransfer(objCounter.AddressTypePresetReg, objCounter.TagAddressPresetReg, objCounter.PresetConstant, objCounter.intIndexType);
+                    if (objInstruction.InstType == InstructionType.Counter)
+                        ++m_i_leading_trailing_Count;
+                    LadderInfo_Counter(iRow, iCol, iType, iRungIndex, objCounter.TagAddressCounterReg, strOperand1);
+                }
+                else if (objInstruction is Compare)
+                {
+                    Compare objCompare = (Compare)objInstruction;
+                    if (objCompare.intDataType == (int)ProjectDatatypeName.FLOAT)
+                        SetAddressConstIndex_Compare(objCompare.intAddressTypeRegA, objCompare.intAddressTypeRegB, objCompare.strAddressRegA, objCompare.strAddressRegB, objCompare.floatConstantA, objCompare.floatConstantB, objCompare.intIndexTypeA, objCompare.intIndexTypeB);
+                    else
+                        SetAddressConstIndex_Compare(objCompare.intAddressTypeRegA, objCompare.intAddressTypeRegB, objCompare.strAddressRegA, objCompare.strAddressRegB, objCompare.intConstantA, objCompare.intConstantB, objCompare.intIndexTypeA, objCompare.intIndexTypeB);
+                    m_i_DataTypeCompare = objCompare.intDataType;
+                    m_i_ByteFormatCompare = objCompare.intDataSize;
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, strOperand2);
+                }
+                else if (objInstruction is DataTransfer)
+                {
+                    DataTransfer objTransfer = (DataTransfer)objInstruction;
+                    SetAddressConstIndex_DataTransfer(objTransfer.intAddressTypeRegA, objTransfer.strAddressRegA, objTransfer.intConstantA, objTransfer.intIndexTypeA);
+                    m_i_DestinationTagIndex = objTransfer.intIndexTypeB;
+                    m_i_TableSize = objTransfer.intTableSize;
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, objTransfer.strAddressRegB);
+                }
+                else if (objInstruction is BlockCopy)
+                {
+                    BlockCopy objBlockCopy = (BlockCopy)objInstruction;
+                    m_i_TableSize = objBlockCopy.intTableSize;
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, objBlockCopy.strAddressRegA, objBlockCopy.strAddressRegB,
+                                         objBlockCopy.byteBuffDirectAddressRegA, objBlockCopy.byteBuffIndirectAddressRegA,
+                                         objBlockCopy.byteBuffDirectAddressRegB, objBlockCopy.byteBuffIndirectAddressRegB);
+                }
+                else if (objInstruction is MathOperation)
+                {
+                    MathOperation objMath = (MathOperation)objInstruction;
+                    if (objMath.intDataType == (int)ProjectDatatypeName.FLOAT)
+                        SetAddressConstIndex_Compare(objMath.intAddressTypeRegA, objMath.intAddressTypeRegB, objMath.strAddressRegA, objMath.strAddressRegB, objMath.floatConstantA, objMath.floatConstantB, objMath.intIndexTypeA, objMath.intIndexTypeB);
+                    else
+                        SetAddressConstIndex_Compare(objMath.intAddressTypeRegA, objMath.intAddressTypeRegB, objMath.strAddressRegA, objMath.strAddressRegB, objMath.intConstantA, objMath.intConstantB, objMath.intIndexTypeA, objMath.intIndexTypeB);
+                    m_i_ThirdOprandTagIndex = objMath.intIndexTypeC;
+                    m_i_DataTypeCompare = objMath.intDataType;
+                    m_i_ByteFormatCompare = objMath.intDataSize;
+                    LadderInfo_FourCell(iRow, iCol, iType, iRungIndex, strOperand1, strOperand2, objMath.strAddressRegC);
+                }
+                else if (objInstruction is Multiplexer)
+                {
+                    Multiplexer objMultiplexer = (Multiplexer)objInstruction;
+                    m_i_TableSize = objMultiplexer.intTableSize;
+                    if (objInstruction.InstType == InstructionType.Multiplexer)
+                    {
+                        // MUX: the selector register, then B, whose tag index goes with the first
+                        // cell, and C, whose tag index goes with the third.
+                        SetAddressConstIndex_Compare(objMultiplexer.intAddressTypeRegB, objMultiplexer.intAddressTypeRegC, objMultiplexer.strAddressRegB, objMultiplexer.strAddressRegC, objMultiplexer.intConstantB, objMultiplexer.intConstantC, objMultiplexer.intIndexTypeB, objMultiplexer.intIndexTypeC);
+                        LadderInfo_FourCell(iRow, iCol, iType, iRungIndex, objMultiplexer.strAddressRegA, strOperand1, strOperand2);
+                        objGrid[iRow, iCol + 2].DestinationTagIndex = m_i_DestinationTagIndex;
+                    }
+                    else
+                    {
+                        SetAddressConstIndex_Compare(objMultiplexer.intAddressTypeRegA, objMultiplexer.intAddressTypeRegB, objMultiplexer.strAddressRegA, objMultiplexer.strAddressRegB, objMultiplexer.intConstantA, objMultiplexer.intConstantB, objMultiplexer.intIndexTypeA, objMultiplexer.intIndexTypeB);
+                        LadderInfo_FourCell(iRow, iCol, iType, iRungIndex, strOperand1, strOperand2, objMultiplexer.strAddressRegC);
+                    }
+                }
+                else if (objInstruction is ShiftBit)
+                {
+                    // Increment, decrement and the one-bit shifts and rotates: one operand.
+                    ShiftBit objShiftBit = (ShiftBit)objInstruction;
+                    SetAddressConstIndex_DataTransfer(objShiftBit.intAddressTypeRegA, objShiftBit.strAddressRegA, objShiftBit.intConstantA, objShiftBit.intIndexTypeA);
+                    LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, strOperand1);
+                    objGrid[iRow, iCol].SourceTagIndex = m_i_SourceTagIndex;
+                }
+                else if (objInstruction is ShiftMBits)
+                {
+                    ShiftMBits objShiftMBits = (ShiftMBits)objInstruction;
+                    SetAddressConstIndex_Compare(objShiftMBits.intAddressTypeRegA, objShiftMBits.intAddressTypeRegB, objShiftMBits.strAddressRegA, objShiftMBits.strAddressRegB, objShiftMBits.intConstantA, objShiftMBits.intConstantB, objShiftMBits.intIndexTypeA, objShiftMBits.intIndexTypeB);
+                    m_i_TableSize = objShiftMBits.intBits;
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, strOperand2);
+                }
+                else if (objInstruction is ShiftRegister)
+                {
+                    // Only the first cell carries the operand; the two after it repeat the type
+                    // without one, so they add no code.
+                    ShiftRegister objShiftRegister = (ShiftRegister)objInstruction;
+                    m_i_TableSize = objShiftRegister.intDeviceSize;
+                    LadderInfo_ShiftRegister(iRow, iCol, iType, iRungIndex, objShiftRegister.strAddressRegA, string.Empty);
+                }
+                else if (objInstruction is DataConversion)
+                {
+                    DataConversion objConversion = (DataConversion)objInstruction;
+                    m_i_DestinationTagIndex = objConversion.intIndexTypeB;
+                    m_i_TableSize = objConversion.intDataSize;
+                    m_i_ByteOrderValue = objConversion.Value;
+                    if (objInstruction.InstType == InstructionType.ASCII_Conversion)
+                        LadderInfo_ThreeCell_ConstantString(iRow, iCol, iType, iRungIndex, objConversion.strConstantRegA, objConversion.strAddressRegB);
+                    else
+                    {
+                        // The constant of a binary conversion is hexadecimal text ("H" and its
+                        // digits); it goes out as its value.
+                        if (objInstruction.InstType == InstructionType.Binary_Conversion)
+                            SetAddressConstIndex_DataTransfer(objConversion.intAddressTypeRegA, objConversion.strAddressRegA, (objConversion.intAddressTypeRegA == (int)RegisterType.CONSTANT) ? Convert.ToInt32(objConversion.strConstantRegA.Substring(1), 16) : 0, objConversion.intIndexTypeA);
+                        else
+                            SetAddressConstIndex_DataTransfer(objConversion.intAddressTypeRegA, objConversion.strAddressRegA, objConversion.intConstantA, objConversion.intIndexTypeA);
+                        LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, objConversion.strAddressRegB);
+                    }
+                }
+                else if (objInstruction is FloatDataConversion)
+                {
+                    // The constant of an integer-to-float conversion is an integer, of the other
+                    // conversion a float.
+                    FloatDataConversion objFloatConversion = (FloatDataConversion)objInstruction;
+                    if (objInstruction.InstType == InstructionType.INTEGER_TO_FLOAT)
+                        SetAddressConstIndex_DataTransfer(objFloatConversion.intAddressTypeRegA, objFloatConversion.strAddressRegA, objFloatConversion.intConstantA, objFloatConversion.intIndexTypeA);
+                    else
+                        SetAddressConstIndex_DataTransfer(objFloatConversion.intAddressTypeRegA, objFloatConversion.strAddressRegA, objFloatConversion.floatConstantA, objFloatConversion.intIndexTypeA);
+                    m_i_DestinationTagIndex = objFloatConversion.intIndexTypeB;
+                    m_i_TableSize = objFloatConversion.intDataSize;
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, objFloatConversion.strAddressRegB);
+                }
+                else if (objInstruction is LogAntiLog)
+                {
+                    LogAntiLog objLogAntiLog = (LogAntiLog)objInstruction;
+                    SetAddressConstIndex_DataTransfer(objLogAntiLog.intAddressTypeRegA, objLogAntiLog.strAddressRegA, objLogAntiLog.floatConstantA, objLogAntiLog.intIndexTypeA);
+                    m_i_DestinationTagIndex = objLogAntiLog.intIndexTypeB;
+                    LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, objLogAntiLog.strAddressRegB);
+                }
+                else if (objInstruction is DataProcessing)
+                {
+                    DataProcessing objProcessing = (DataProcessing)objInstruction;
+                    SetAddressConstIndex_DataTransfer(objProcessing.intAddressTypeRegA, objProcessing.strAddressRegA, objProcessing.intConstantA, objProcessing.intIndexTypeA);
+                    m_i_DestinationTagIndex = objProcessing.intIndexTypeB;
+                    m_i_TableSize = objProcessing.intTableSize;
+                    switch (objInstruction.InstType)
+                    {
+                        case InstructionType.Encode:
+                        case InstructionType.Decode:
+                        case InstructionType.Bit_Count:
+                        case InstructionType.Calendar_Operation:
+                            LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, strOperand1, objProcessing.strAddressRegB);
+                            break;
+                        default:
+                            // Carry, device, register and calendar set/reset: one operand.
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, strOperand1);
+                            objGrid[iRow, iCol].SourceTagIndex = m_i_SourceTagIndex;
+                            break;
+                    }
+                }
+                else if (objInstruction is FlipFlopInstruction)
+                {
+                    LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, ((FlipFlopInstruction)objInstruction).strAddressRegA);
+                }
+                else if (objInstruction is ProgramControl)
+                {
+                    ProgramControl objControl = (ProgramControl)objInstruction;
+                    switch (objInstruction.InstType)
+                    {
+                        case InstructionType.For:
+                            SetAddressConstIndex_DataTransfer(objControl.intAddressTypeRegA, objControl.strAddressRegA, objControl.intConstantA, objControl.intIndexTypeA);
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, strOperand1);
+                            objGrid[iRow, iCol].SourceTagIndex = m_i_SourceTagIndex;
+                            break;
+                        case InstructionType.SubroutineCall:
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, string.Empty);
+                            objGrid[iRow, iCol].Constant = objControl.intSubroutineNo;
+                            break;
+                        case InstructionType.WatchDogTimerReset:
+                            // The extension goes out in hundreds; the upload divides it back by
+                            // 100 (LadderScreen.24.cs).
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, string.Empty);
+                            objGrid[iRow, iCol].TableSize = objControl.intExtendTime * 100;
+                            break;
+                        case InstructionType.StepSequenceInitialize:
+                            // Guess: the word before the step count is the edge count of the
+                            // instruction (the upload skips it).
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, objControl.strAddressRegA);
+                            objGrid[iRow, iCol].TableSize = objControl.intDataSize;
+                            objGrid[iRow, iCol].Leading_Trailing_Count = ++m_i_leading_trailing_Count;
+                            break;
+                        case InstructionType.StepSequenceInput:
+                        case InstructionType.StepSequenceOutput:
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, objControl.strAddressRegA);
+                            break;
+                        default:
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, string.Empty);
+                            break;
+                    }
+                }
+                else if (objInstruction is DataLogUploadInstruction)
+                {
+                    DataLogUploadInstruction objLogUpload = (DataLogUploadInstruction)objInstruction;
+                    LadderInfo_FiveCell(iRow, iCol, iType, iRungIndex, objLogUpload.strAddressRegA, objLogUpload.strAddressRegB, objLogUpload.strAddressRegC, objLogUpload.strAddressRegD);
+                }
+                else if (objInstruction is Functions)
+                {
+                    Functions objFunction = (Functions)objInstruction;
+                    switch (objInstruction.InstType)
+                    {
+                        case InstructionType.DIRECT_IO:
+                            LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, objFunction.strAddressRegA);
+                            break;
+                        case InstructionType.MAX_VAL:
+                        case InstructionType.MIN_VAL:
+                        case InstructionType.AVG_VAL:
+                            m_i_TableSize = objFunction.intDataSize;
+                            LadderInfo_ThreeCell(iRow, iCol, iType, iRungIndex, objFunction.strAddressRegA, objFunction.strAddressRegB);
+                            break;
+                        default:
+                            if (objFunction.intDataType == (int)ProjectDatatypeName.FLOAT)
+                                SetAddressConstIndex_Compare<float>(objFunction.intAddressTypeRegA, objFunction.intAddressTypeRegB, objFunction.strAddressRegA, objFunction.strAddressRegB, objFunction.floatConstantA, objFunction.intConstantB, objFunction.intIndexTypeA, objFunction.intIndexTypeB);
+                            else
+                                SetAddressConstIndex_Compare(objFunction.intAddressTypeRegA, objFunction.intAddressTypeRegB, objFunction.strAddressRegA, objFunction.strAddressRegB, objFunction.intConstantA, objFunction.intConstantB, objFunction.intIndexTypeA, objFunction.intIndexTypeB);
+                            m_i_ThirdOprandTagIndex = objFunction.intIndexTypeC;
+                            m_i_TableSize = objFunction.intDataSize;
+                            m_i_DataTypeCompare = objFunction.intDataType;
+                            LadderInfo_FourCell(iRow, iCol, iType, iRungIndex, strOperand1, strOperand2, objFunction.strAddressRegC);
+                            break;
+                    }
+                }
+                else
+                {
+                    LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, string.Empty);
+                }
+
+                // The inputs below the first row of a counter, flip-flop or shift register come
+                // in on the rows below. A link on the cell left of the block joins each of those
+                // rows to the row above, so the branch logic loads them before the block; the
+                // cell right of that link holds the block's type or "CNT"/"SHIFT", so no ORLD
+                // merges them.
+                if ((iCol > 0) && IsMultiLineInstruction(objInstruction.InstType))
+                {
+                    for (int r = iRow; r < iRow + (objInstruction.ShapeBR.Y - objInstruction.ShapeTL.Y) / iCellHeight - 1; r++)
+                        objGrid[r, iCol - 1].VLinkVariable = (int)CellVariable.TRUE;
+                }
+            }
+
+            // The rungs after a master control set, up to its reset, run under it: each contact
+            // (or step input) that starts a line in column 0 is marked "MCS", which adds the
+            // dummy contact after its load (Cell_Decode).
+            b_i_MCSMCR = false;
+            for (int i = 0; i < m_listCompilationRungInfo.Count; i++)
+            {
+                CompilationRungInfo objRungInfo = (CompilationRungInfo)m_listCompilationRungInfo[i];
+                bool bSet = false, bReset = false;
+                objGrid = objRungInfo.ObjLAdderCompilationRungInfo;
+                for (int r = 0; r < objRungInfo.RungLineCount; r++)
+                {
+                    for (int c = 0; c < iTotalColumns; c++)
+                    {
+                        if (objGrid[r, c].InstructuonType == (int)InstructionType.MasterControlSet)
+                            bSet = true;
+                        else if (objGrid[r, c].InstructuonType == (int)InstructionType.MasterControlReset)
+                            bReset = true;
+                    }
+                    if (b_i_MCSMCR && ((objGrid[r, 0].InstructuonType == (int)InstructionType.NO) ||
+                        (objGrid[r, 0].InstructuonType == (int)InstructionType.NC) ||
+                        (objGrid[r, 0].InstructuonType == (int)InstructionType.StepSequenceInput)))
+                        objGrid[r, 0].Constant_String = "MCS";
+                }
+                if (bSet)
+                    b_i_MCSMCR = true;
+                if (bReset)
+                    b_i_MCSMCR = false;
+            }
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml.Linq;
 using System.Runtime.InteropServices;
-using System.Data.SQLite;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 

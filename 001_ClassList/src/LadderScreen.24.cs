@@ -1604,11 +1604,11 @@ namespace ClassList
                         // keeps the cell's existing value.
                         if (Deconvert[i] == strFUNCGENRATOR)
                         {
-                            strUploadMatrix[r, c].DataType = ((int)(DataType.SInt));
+                            strUploadMatrix[r, c].DataType = ((int)(DataType.SIGNED));
                         }
                         else if (Deconvert[i] == strFGUNSIGNEDWORD)
                         {
-                            strUploadMatrix[r, c].DataType = ((int)(DataType.UInt));
+                            strUploadMatrix[r, c].DataType = ((int)(DataType.UNSIGNED));
                         }
                         strUploadMatrix[r, c].IndexType1 = Convert.ToInt16(strSplit2[1]);
                         IsRegisterorConstant_RegisterA(strUploadMatrix[r, c].IndexType1, strSplit2[0], strUploadMatrix, r, c);
@@ -1625,7 +1625,7 @@ namespace ClassList
                         Push_Coordinate(Pop_X_Row, Pop_Y_Col);
                         strSplit2 = DecodeWithoutTab[i].Split(',');
                         strUploadMatrix[r, c].InstrType = ((int)(CellFunctionList.SETREGISTER));
-                        strUploadMatrix[r, c].DataType = ((int)(DataType.Float));
+                        strUploadMatrix[r, c].DataType = ((int)(DataType.FLOAT));
                         strUploadMatrix[r, c].IndexType1 = Convert.ToInt16(strSplit2[1]);
                         if (strUploadMatrix[r, c].IndexType1 == ((int)(AddressMode.FXX)))
                             IsRegisterorConstantFloat_RegisterA(strUploadMatrix[r, c].IndexType1, strSplit2[0], strUploadMatrix, r, c);

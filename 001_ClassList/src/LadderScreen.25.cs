@@ -171,7 +171,7 @@ namespace ClassList
         {
             // AddressTypeOprand1 is 1 for a constant and 0 for a register name. The A, B and C
             // helpers fill operands 1, 2 and 3 the same way.
-            if (iIndexType == (int)IndexType.CONSTANT)
+            if (iIndexType == CONSTANT_INDEX)
             {
                 // Convert.ToInt64 throws on text that is not an integer or does not fit in a long,
                 // so the cell is left partly unchanged.
@@ -188,7 +188,7 @@ namespace ClassList
         }
         public void IsRegisterorConstant_RegisterB(int iIndexType, string StrOpr, CommonConstants.LadderUploadInfo[,] s_obj, int r, int c)
         {
-            if (iIndexType == (int)IndexType.CONSTANT)
+            if (iIndexType == CONSTANT_INDEX)
             {
 
                 s_obj[r, c].Constant2 = System.Convert.ToInt64(StrOpr);
@@ -203,7 +203,7 @@ namespace ClassList
         }
         public void IsRegisterorConstant_RegisterC(int iIndexType, string StrOpr, CommonConstants.LadderUploadInfo[,] s_obj, int r, int c)
         {
-            if (iIndexType == (int)IndexType.CONSTANT)
+            if (iIndexType == CONSTANT_INDEX)
             {
 
                 s_obj[r, c].Constant3 = System.Convert.ToInt64(StrOpr);
@@ -218,7 +218,7 @@ namespace ClassList
         }
         public void IsRegisterorConstantFloat_RegisterA(int iIndexType, string StrOpr, CommonConstants.LadderUploadInfo[,] s_obj, int r, int c)
         {
-            if (iIndexType == (int)IndexType.CONSTANT)
+            if (iIndexType == CONSTANT_INDEX)
             {
                 // float.Parse follows the current culture, so a decimal point may be read
                 // differently on machines with a comma decimal separator.
@@ -233,7 +233,7 @@ namespace ClassList
         }
         public void IsRegisterorConstantFloat_RegisterB(int iIndexType, string StrOpr, CommonConstants.LadderUploadInfo[,] s_obj, int r, int c)
         {
-            if (iIndexType == (int)IndexType.CONSTANT)
+            if (iIndexType == CONSTANT_INDEX)
             {
 
                 s_obj[r, c].floatConstant2 = float.Parse(StrOpr);
@@ -248,7 +248,7 @@ namespace ClassList
         }
         public void IsRegisterorConstantFloat_RegisterC(int iIndexType, string StrOpr, CommonConstants.LadderUploadInfo[,] s_obj, int r, int c)
         {
-            if (iIndexType == (int)IndexType.CONSTANT)
+            if (iIndexType == CONSTANT_INDEX)
             {
 
                 s_obj[r, c].floatConstant3 = float.Parse(StrOpr);

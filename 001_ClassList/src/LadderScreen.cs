@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using CommonUI;
 namespace ClassList
 {
     [Serializable()]
@@ -464,6 +463,21 @@ namespace ClassList
 		#endregion
         #endregion
 
+        /// <summary>
+        /// Program types of a block as BlockType holds them: 1 main, 2 subroutine, 3 timer
+        /// (fixed scan) interrupt, 4 fast logic (IO) interrupt (ScreenManager.18.cs/.20.cs; 0 is
+        /// power-up, 5 the second IO interrupt, 7 the hardware interrupt). HSTimer takes 6, the
+        /// number those leave free (a guess).
+        /// </summary>
+        public enum enumProgramType
+        {
+            MainProgram = 1,
+            Subroutine = 2,
+            InterruptProgram = 3,
+            FastLogicInterrupt = 4,
+            HSTimer = 6
+        }
+
         #endregion
         #region "Global Variables"
         #region "Constants"
@@ -739,15 +753,12 @@ namespace ClassList
         {
             int i = 0;
 
-            // The shared CommonConstants fields are set before the null check, so a null rung
-            // manager fails here, before the guard below is reached.
-            CommonConstants.objRungManager = objRungManager;
-            CommonConstants.LadderAreaRect = objRungManager.LadderBoundingRect;
-
             // Ladder info is drawn before base.DrawShapes, so rung graphics sit underneath the
             // shapes painted over them.
             if (objRungManager != null)
             {
+                CommonConstants.objRungManager = objRungManager;
+                CommonConstants.LadderAreaRect = objRungManager.LadderBoundingRect;
                 DrawLadderInfo(pG);
                 //Draw shapes here.
                 base.DrawShapes(pG, pFormObject, pblDrawTracker);

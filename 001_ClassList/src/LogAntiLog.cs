@@ -259,7 +259,7 @@ namespace ClassList
             // and the primary screen width, e.g. scale 1.5 on a wider screen gives
             // (int)(1.5*8)=12.
             FontSize = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
-            int ScreenResolution = Screen.PrimaryScreen.Bounds.Width;
+            int ScreenResolution = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             if (ScreenResolution <= 800)
             {
                 FontSize = (int)(pGraphics.PageScale * 7);

@@ -10,7 +10,20 @@ namespace ClassList
         KEY_TASK,
         LOGGING_WITH_RUNTIME_FREQUENCY,
         BIT_TASK,
-        EVENT_BASED
+        EVENT_BASED,
+
+        // Names the loggers use for the same stored bytes: the time-based mode that carries the
+        // frequency tag is LOGGING_WITH_RUNTIME_FREQUENCY and the group-control mode is BIT_TASK.
+        TIME_BASE = LOGGING_WITH_RUNTIME_FREQUENCY,
+        TIME_BASED = LOGGING_WITH_RUNTIME_FREQUENCY,
+        DURATION = LOGGING_WITH_RUNTIME_FREQUENCY,
+        BITTASK = BIT_TASK,
+        GROUP_CONTROL = BIT_TASK,
+        /// <summary>
+        /// The PLC products' group-control mode of the external logger. Its byte is a guess: the
+        /// next free value.
+        /// </summary>
+        LOG_DURATION_BITTASK = 6
     }
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Resources;
-using System.Data.SQLite;
 using Microsoft.VisualBasic;
 using System.IO;
 using System.Windows.Forms;
@@ -449,7 +448,7 @@ namespace ClassList
             // The font size and base offset depend on the primary screen width. Widths over 800
             // pixels take the larger size. The intSize computed just above is always overwritten
             // here.
-            int screenRes = Screen.PrimaryScreen.Bounds.Width;
+            int screenRes = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             if (screenRes > 800)
             {
                 //1024 screen res

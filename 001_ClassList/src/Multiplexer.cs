@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Collections.Generic;
-using System.Windows;
 using System.Windows.Forms;
 using System.IO;
 
@@ -573,7 +572,7 @@ namespace ClassList
 
             // Screens 800 pixels wide or narrower get a smaller font. For example, at PageScale
             // 1.0 the size is 7 instead of 8.
-            int iScreenWidth = Screen.PrimaryScreen.Bounds.Width;
+            int iScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             if (iScreenWidth <= 800)
             {
                 i_FontSize = (int)(pGraphics.PageScale * 7);

@@ -357,7 +357,7 @@ namespace ClassList
 			// The text is sized from the primary screen width, not the drawing surface. Above 800
 			// px it uses 8 pt scaled by PageScale and a 40 px operand hit-box; otherwise 7 pt and
 			// 35 px.
-			int iScreensizeX = Screen.PrimaryScreen.Bounds.Width;
+			int iScreensizeX = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 			if (iScreensizeX > 800)
 			{
 				fontsize = (int)(8 * pGraphics.PageScale);

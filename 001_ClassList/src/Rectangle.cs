@@ -329,7 +329,7 @@ namespace ClassList
                                                 outerRect.Width - (2 * (int)(FrameWidth > 0 ? FrameWidth - 1 : FrameWidth)),
                                                 outerRect.Height - (2 * (int)(FrameWidth > 0 ? FrameWidth - 1 : FrameWidth)));
             LinearGradientBrush backGroundGradient;
-            if (ShapeGradient == (int)Color_Gradient.None)
+            if (ShapeGradient == 0)
             {
                 // A Hatch brush with no value, or with value 0, falls back to a plain solid fill
                 // in the fill colour.
@@ -624,5 +624,19 @@ namespace ClassList
             }
         }
         #endregion
+    }
+
+    /// <summary>
+    /// Palette rows for the default colours of a rectangle (used as ColorArray rows and given to
+    /// GetInitializationColorIndex). Standard foreground 0 and status background 26 are the
+    /// indexes Ellipse and RoundRect use for the same defaults; the control background (19, the
+    /// light grey of the bit buttons) and the error foreground (1) are a guess.
+    /// </summary>
+    public static class ElementIndex
+    {
+        public const int exUIfore_Standard = 0;
+        public const int exUIfore_Error = 1;
+        public const int exUIbackd_Control = 19;
+        public const int exUIbackd_Status = 26;
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using MELVIRIX_Ladder_Panel;
 using System.Resources;
-using IctPrograming;
 
 namespace ClassList
 {

@@ -15,10 +15,9 @@ namespace ClassList
     /// and MultiState objects.  This is an abstract base class.
     /// </summary>
     [Serializable]
-    abstract public class Rectangular : Shape
+    abstract public partial class Rectangular : Shape
     {
         protected System.Drawing.Size _shapeSize;
-        public byte[] _rectanglePixelArray;
 
         /// <summary>
         /// Purpose to use the CreateCompatibleDC method defined in the win32 GDI library. 
@@ -31,11 +30,51 @@ namespace ClassList
         private static extern bool DeleteObject(IntPtr hObject);
         [DllImport("gdi32.dll", EntryPoint = "GetPixel")]
         public static extern int GetPixel(IntPtr hdc, int x, int y);
-        protected bool m_BitmapDraw = false;
-        public byte[] PrizmPixelArray
+
+        /// <summary>
+        /// Index of GetDeviceCaps: vertical pixels per logical inch.
+        /// </summary>
+        public enum DeviceCaps
         {
-            set;
-            get;
+            LOGPIXELSY = 90
+        }
+        public enum GetDeviceCaps_nIndex
+        {
+            LOGPIXELSY = 90
+        }
+
+        /// <summary>
+        /// GetDeviceCaps of gdi32 for the one index the objects ask for, LOGPIXELSY (90): the
+        /// vertical resolution of the device context, read through System.Drawing (gdi32 has no
+        /// counterpart under Mono).
+        /// </summary>
+        public static int GetDeviceCaps(IntPtr hdc, int nIndex)
+        {
+            using (Graphics g = Graphics.FromHdc(hdc))
+            {
+                return (int)g.DpiY;
+            }
+        }
+
+        /// <summary>
+        /// GetTextMetrics of gdi32: fills lptm with the height, ascent, descent and internal
+        /// leading, in pixels of the device context, of the font a device context starts with
+        /// (no font is selected into the contexts the objects ask), read through System.Drawing.
+        /// </summary>
+        public static bool GetTextMetrics(IntPtr hdc, CommonConstants.TEXTMETRIC lptm)
+        {
+            using (Graphics g = Graphics.FromHdc(hdc))
+            {
+                Font font = SystemFonts.DefaultFont;
+                FontFamily family = font.FontFamily;
+                float emPixels = font.SizeInPoints * g.DpiY / 72f;
+                float unitPixels = emPixels / family.GetEmHeight(font.Style);
+                lptm.tmAscent = (int)Math.Round(family.GetCellAscent(font.Style) * unitPixels);
+                lptm.tmDescent = (int)Math.Round(family.GetCellDescent(font.Style) * unitPixels);
+                lptm.tmHeight = lptm.tmAscent + lptm.tmDescent;
+                lptm.tmInternalLeading = lptm.tmHeight - (int)Math.Round(emPixels);
+            }
+            return true;
         }
         /// <summary>
         /// Operation to perform on mouse release.
@@ -257,20 +296,11 @@ namespace ClassList
 
 
             pGLocal = pG;
-            IntPtr opHdc;
-            IntPtr memHdc;
-            IntPtr bitmapHbitmap;
-            IntPtr oldBitmapHbitmap;
             /* Turn off all selection tracking, dialog visualization, etc. */
             this.ShapeDrawFlag = false;
-            opHdc = pGLocal.GetHdc();
-            memHdc = CreateCompatibleDC(opHdc);
-            bitmapHbitmap = objGfxOut.GetHbitmap();
-            oldBitmapHbitmap = SelectObject(memHdc, bitmapHbitmap);
-            gfx = Graphics.FromHdc(memHdc);
-            // The screen DC is only needed to create the compatible memory DC, so it is released
-            // before drawing.
-            pGLocal.ReleaseHdc(opHdc);
+            // The shape draws straight into the off-screen bitmap and its pixels are read back
+            // from the bitmap (gdi32 memory DCs and GetPixel have no counterpart under Mono).
+            gfx = Graphics.FromImage(objGfxOut);
 
             /* Draw it. */
             this.Draw(gfx);
@@ -309,14 +339,13 @@ namespace ClassList
             }
 
             targetColor = new Color();
-            IntPtr hDC = gfx.GetHdc();
             iCount = 0;
             //Loop thru the pixel and convert the color to Prizm pixel.
             for (int a = iTop; a < iBottom; a++)
             {
                 for (int j = iLeft; j < iRight; j++)
                 {
-                    int pixel = GetPixel(hDC, j, a);
+                    int pixel = ColorTranslator.ToWin32(objGfxOut.GetPixel(j, a));
                     targetColor = System.Drawing.Color.FromArgb(pixel);
                     // GetPixel returns a COLORREF laid out as 0x00BBGGRR. Color.FromArgb(int)
                     // reads that as ARGB, so its R holds blue and its B holds red, and alpha is 0.
@@ -350,7 +379,6 @@ namespace ClassList
                         dImage.SetPixel(j - iLeft, a - iTop, targetColor);
                 }
             }
-            gfx.ReleaseHdc(hDC);
 
             if (_shapeID == DrawingObjects.BITMAP)
             {
@@ -385,11 +413,8 @@ namespace ClassList
             // capture.
             _shapeTL = new System.Drawing.Point(RegionTopLeft.X, RegionTopLeft.Y);
             _shapeBR = new System.Drawing.Point(RegionBottomRight.X, RegionBottomRight.Y);
-            // The original bitmap must be selected back into the DC before DeleteObject, because
-            // GDI does not delete a bitmap that is still selected into a DC.
-            SelectObject(memHdc, oldBitmapHbitmap);
-            DeleteObject(bitmapHbitmap);
-            DeleteObject(memHdc);
+            gfx.Dispose();
+            objGfxOut.Dispose();
             objGfxOut = null;
         }
 
@@ -420,16 +445,11 @@ namespace ClassList
                 int iTop = _shapeTL.Y;
                 int iRight = _shapeBR.X;
                 int iBottom = _shapeBR.Y;
-                IntPtr memHdc;
                 Bitmap objGfxOut = new Bitmap((1 + iRight - iLeft + 1),
                 (iBottom - iTop + 1));
-                // A null HDC makes the memory DC compatible with the screen.
-                memHdc = CreateCompatibleDC(IntPtr.Zero);
-                IntPtr bitmapHbitmap;
-                IntPtr oldBitmapHbitmap;
-                bitmapHbitmap = objGfxOut.GetHbitmap();
-                oldBitmapHbitmap = SelectObject(memHdc, bitmapHbitmap);
-                gfx = Graphics.FromHdc(memHdc);
+                // The shape draws straight into the off-screen bitmap and its pixels are read back from
+                // the bitmap (gdi32 memory DCs and GetPixel have no counterpart under Mono).
+                gfx = Graphics.FromImage(objGfxOut);
                 // These flags are set before Draw so the subclasses render their bitmap forms
                 // during the capture.
                 if (_shapeID == DrawingObjects.ADVANCEDPICTURE)
@@ -522,14 +542,13 @@ namespace ClassList
                 }
 
                 targetColor = new Color();
-                IntPtr hDC = gfx.GetHdc();
                 iCount = 0;
                 byte[] RGB = new byte[4];
                 for (int a = iTop; a < iBottom; a++)
                 {
                     for (int j = iLeft; j < iRight; j++)
                     {
-                        int pixel = GetPixel(hDC, j, a);
+                        int pixel = ColorTranslator.ToWin32(objGfxOut.GetPixel(j, a));
                         targetColor = System.Drawing.Color.FromArgb(pixel);
                         targetColor = System.Drawing.Color.FromArgb(targetColor.B, targetColor.G, targetColor.R);
 
@@ -559,7 +578,6 @@ namespace ClassList
                         }
                     }
                 }
-                gfx.ReleaseHdc(hDC);
                 if (_shapeID == DrawingObjects.BITMAP)
                 {
                     //Saves the pixel information of the bitmap.
@@ -582,12 +600,11 @@ namespace ClassList
                 _shapeEV3Shape._TopLeftY = Convert.ToInt16(_shapeTL.Y);
                 _shapeEV3Shape._BottomRightX = Convert.ToInt16(_shapeBR.X);
                 _shapeEV3Shape._BottomRightY = Convert.ToInt16(_shapeBR.Y);
-                // Draws once more with the restored coordinates, still into the memory DC.
+                // Draws once more with the restored coordinates, still into the off-screen bitmap.
                 this.Draw(gfx);
 
-                SelectObject(memHdc, oldBitmapHbitmap);
-                DeleteObject(bitmapHbitmap);
-                DeleteObject(memHdc);
+                gfx.Dispose();
+                objGfxOut.Dispose();
                 objGfxOut = null;
             }
         }
@@ -623,12 +640,9 @@ namespace ClassList
                 Bitmap objGfxOut = new Bitmap(
                     (1 + iRight - iLeft + 1),
                     (iBottom - iTop + 1));
-                IntPtr memHdc;
-                memHdc = CreateCompatibleDC(IntPtr.Zero);
-                IntPtr bitmapHbitmap;
-                bitmapHbitmap = objGfxOut.GetHbitmap();
-                SelectObject(memHdc, bitmapHbitmap);
-                gfx = Graphics.FromHdc(memHdc);
+                // The shape draws straight into the off-screen bitmap and its pixels are read back from
+                // the bitmap (gdi32 memory DCs and GetPixel have no counterpart under Mono).
+                gfx = Graphics.FromImage(objGfxOut);
                 /* Draw it. */
                 this.Draw(gfx);
 
@@ -660,7 +674,6 @@ namespace ClassList
                 }
 
                 targetColor = new Color();
-                IntPtr hDC = gfx.GetHdc();
                 iCount = 0;
 
                 // Extract the pixel data column-wise, from the bottom of each column upwards.
@@ -670,7 +683,7 @@ namespace ClassList
                     // bottom pixel upward. Each column adds one byte per row in that order.
                     for (int j = iBottom - 1; j >= iTop; j--)
                     {
-                        int pixel = GetPixel(hDC, a, j);
+                        int pixel = ColorTranslator.ToWin32(objGfxOut.GetPixel(a, j));
                         targetColor = System.Drawing.Color.FromArgb(pixel);
                         targetColor = System.Drawing.Color.FromArgb(targetColor.B, targetColor.G, targetColor.R);
 
@@ -682,7 +695,6 @@ namespace ClassList
                     }
 
                 }
-                gfx.ReleaseHdc(hDC);
                 if (_shapeID == DrawingObjects.BITMAP)
                 {
                     //Saves the pixel information of the bitmap.
@@ -739,15 +751,9 @@ namespace ClassList
                     (1 + iRight - iLeft + 1),
                     (iBottom - iTop + 1));
 
-                IntPtr opHdc;
-                IntPtr memHdc;
-                IntPtr bitmapHbitmap;
-                IntPtr oldBitmapHbitmap;
-                opHdc = IntPtr.Zero;
-                memHdc = CreateCompatibleDC(opHdc);
-                bitmapHbitmap = objGfxOut.GetHbitmap();
-                oldBitmapHbitmap = SelectObject(memHdc, bitmapHbitmap);
-                gfx = Graphics.FromHdc(memHdc);
+                // The shape draws straight into the off-screen bitmap and its pixels are read back from
+                // the bitmap (gdi32 memory DCs and GetPixel have no counterpart under Mono).
+                gfx = Graphics.FromImage(objGfxOut);
                 /* Set the flag to use BMP. */
                 if (_shapeID == DrawingObjects.HIDEPOPUPSCREEN)
                 {
@@ -784,14 +790,13 @@ namespace ClassList
                 }
 
                 targetColor = new Color();
-                IntPtr hDC = gfx.GetHdc();
                 iCount = 0;
 
                 for (int a = iTop; a < iBottom; a++)
                 {
                     for (int j = iLeft; j < iRight; j++)
                     {
-                        int pixel = GetPixel(hDC, j, a);
+                        int pixel = ColorTranslator.ToWin32(objGfxOut.GetPixel(j, a));
                         targetColor = System.Drawing.Color.FromArgb(pixel);
                         targetColor = System.Drawing.Color.FromArgb(targetColor.B, targetColor.G, targetColor.R);
 
@@ -815,8 +820,6 @@ namespace ClassList
                             dImage.SetPixel(j - iLeft, a - iTop, targetColor);
                     }
                 }
-                gfx.ReleaseHdc(hDC);
-                objGfxOut.Dispose();
                 _shapeTL = new System.Drawing.Point(RegionTopLeft.X, RegionTopLeft.Y);
                 _shapeBR = new System.Drawing.Point(RegionBottomRight.X, RegionBottomRight.Y);
                 _shapeEV3Shape._TopLeftX = Convert.ToInt16(_shapeTL.X);
@@ -824,11 +827,8 @@ namespace ClassList
                 _shapeEV3Shape._BottomRightX = Convert.ToInt16(_shapeBR.X);
                 _shapeEV3Shape._BottomRightY = Convert.ToInt16(_shapeBR.Y);
                 this.Draw(gfx);
-                SelectObject(memHdc, oldBitmapHbitmap);
-                // GetHbitmap made a separate GDI bitmap, so it stays valid after the GDI+ bitmap
-                // was disposed above. It is deleted only after being deselected.
-                DeleteObject(bitmapHbitmap); 
-                DeleteObject(memHdc);
+                gfx.Dispose();
+                objGfxOut.Dispose();
             }
         }
     }

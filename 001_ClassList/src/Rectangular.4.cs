@@ -1,35 +1,17 @@
-using Microsoft.Win32;
 using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.InteropServices;
 
 namespace ClassList
 {
-    [Serializable]
-    public abstract class Rectangular : Shape
+    public abstract partial class Rectangular : Shape
     {
-        [DllImport("gdi32.dll")]
-        private static extern IntPtr CreateCompatibleDC(IntPtr hdc);
-
-        [DllImport("gdi32.dll")]
-        private static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
-
-        [DllImport("gdi32.dll")]
-        private static extern Boolean DeleteObject(IntPtr hObject);
-
-        [DllImport("gdi32.dll")]
-        public static extern int GetPixel(IntPtr hdc, int x, int y);
-
         public unsafe void getMonochromPictureData(System.IO.FileStream pFileStream)
         {
             Color myPixel = new Color();
             Graphics pGraph;
-            IntPtr pGrafic;
-            IntPtr hdcScreenCompatible;
-            IntPtr pSteckerGrafik;
             Bitmap pBitmap;
             Bitmap pBitmap1 = new Bitmap(10, 10);
             Point pTL, pBR;
@@ -132,24 +114,20 @@ namespace ClassList
                 // The bitmap is sized to the end bounds, so the extra pixel added above for most
                 // element types is actually drawn and written.
                 pBitmap = new Bitmap(BxE - BxS, ByE - ByS);
-                // A memory DC compatible with the screen is used so GetPixel can read what Draw
-                // produced.
-                hdcScreenCompatible = CreateCompatibleDC(IntPtr.Zero);
-                pSteckerGrafik = pBitmap.GetHbitmap();
-                pGrafic = SelectObject(hdcScreenCompatible, pSteckerGrafik);
-
-                pGraph = Graphics.FromHdc(hdcScreenCompatible);
+                // Draw paints straight into the bitmap and the pixels are read back from it
+                // (gdi32 memory DCs and GetPixel have no counterpart under Mono); the pixels come
+                // back as COLORREF values, as GetPixel gave them.
+                pGraph = Graphics.FromImage(pBitmap);
                 pGraph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
 
                 Draw(pGraph);
                 myPixel = new Color();
-                IntPtr hdc = pGraph.GetHdc();
                 pZeichenBit = 0;
                 for (Y = ByS; Y < ByE; Y++)
                 {
                     for (X = BxS; X < BxE; X++)
                     {
-                        pZeichenBit = GetPixel(hdc, X, Y);
+                        pZeichenBit = ColorTranslator.ToWin32(pBitmap.GetPixel(X, Y));
                         myPixel = Color.FromArgb(pZeichenBit);
                         if (X == BxE - 1)
                             myPixel = Color.FromArgb(pZeichenBit);
@@ -187,11 +165,9 @@ namespace ClassList
 
                             if (number < ByE)
                             {
-                                pZeichenBit = GetPixel(hdc, y, number);
-                                // GetPixel returns -1 (CLR_INVALID) for a point outside the
-                                // selected bitmap; the method then stops after showing a message,
-                                // with the partial column already written, the handles still held
-                                // and the shape coordinates still moved to the origin.
+                                pZeichenBit = ColorTranslator.ToWin32(pBitmap.GetPixel(y, number));
+                                // -1 (CLR_INVALID) was gdi32's answer for a point outside the
+                                // bitmap; the loops stay inside it, so this stop is not reached.
                                 if (pZeichenBit == -1)
                                 {
                                     MessageBox.Show("Invalid index");
@@ -226,9 +202,6 @@ namespace ClassList
                         pFileStream.WriteByte(bData);
                     }
                 }
-                pGraph.ReleaseHdc(hdc);
-                pBitmap.Dispose();
-
                 // The original corners are restored and copied into the device shape as 16-bit
                 // values; Convert.ToInt16 throws if a coordinate is outside the Int16 range.
                 _shapeTL = new Point(pTL.X, pTL.Y);
@@ -239,11 +212,8 @@ namespace ClassList
                 _shapeEV3Shape._BottomRightY = Convert.ToInt16(_shapeBR.Y);
                 Draw(pGraph);
 
-                // The previous bitmap is selected back into the DC before the GDI bitmap is
-                // deleted.
-                SelectObject(hdcScreenCompatible, pGrafic);
-                DeleteObject(pSteckerGrafik);
-                DeleteObject(hdcScreenCompatible);
+                pGraph.Dispose();
+                pBitmap.Dispose();
                 // The bytes written for this element are added to the running picture total.
                 long adr = pFileStream.Position - lBegin;
                 Shape._shapeObjectPictureBytes += (int)adr;

@@ -5,23 +5,12 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 namespace ClassList
 {
-    [Serializable()]
-
-    public abstract class Rectangular : Shape
+    public abstract partial class Rectangular : Shape
     {
-        [DllImport("gdi32.dll")]
-        extern private static IntPtr CreateCompatibleDC(IntPtr hdc);
-        [DllImport("gdi32.dll")]
-        extern static IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
-
         protected byte _rectangleFillPattern;
-        protected byte _rectanglePatternColor;
         protected byte _rectangleFiller;
-        protected byte _rectangleIsPercentFill;
-        public byte[] PrizmPixelArray { get; set; }
 
         public void GetDownloadable(FileStream pf, int pLangIndex)
         {

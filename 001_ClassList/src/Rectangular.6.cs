@@ -9,8 +9,7 @@ using Microsoft.VisualBasic;
 namespace ClassList
 {
 #region Base class Rectangular
-    [Serializable()]
-    public abstract class Rectangular : Shape
+    public abstract partial class Rectangular : Shape
     {
 
         /// <summary>

@@ -3,23 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Data;
-using System.Runtime.InteropServices;
 
 namespace ClassList
 {
-	[Serializable()]
-	public abstract class Rectangular: Shape
+	public abstract partial class Rectangular: Shape
 	{
 
         #region Variable
-
-        protected System.Drawing.Size _shapeSize;
-        protected byte _rectangleFillPattern;
-        protected byte _rectanglePatternColor;
-        protected byte _rectangleFiller;
-        public byte[] _rectanglePixelArray;
-        protected bool _rectangleTransparency;
-        protected byte _rectangleIsPercentFill;
 
         private static DataSet xmlWDataSet = new DataSet();
         private static DataSet xmlWAnimDataSet = new DataSet();
@@ -28,18 +18,11 @@ namespace ClassList
 
         #region Variable Access
 
-        public bool Transparency { get; set; }
-
-        #endregion
-
-        #region GDI-API
-
-        [DllImport("gdi32.dll")]
-        private static extern IntPtr CreateCompatibleDC(IntPtr hdc);
-        [DllImport("gdi32.dll")]
-        private static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
+        public bool Transparency
+        {
+            get { return _rectangleTransparency; }
+            set { _rectangleTransparency = value; }
+        }
 
         #endregion
 
@@ -168,6 +151,89 @@ namespace ClassList
             return rect.Contains(X, Y);
         }
         /// <summary>
+        /// Returns the resize handle under the point, numbered as M_Resize_IsPoint_OnTracker
+        /// numbers it (1 to 8, 12 to 15 for the arc and pie control points), or -1.
+        /// </summary>
+        public override int IsPointOnTracker(int X, int Y)
+        {
+            return M_Resize_IsPoint_OnTracker(X, Y);
+        }
+        /// <summary>
+        /// A rectangular shape counts as inside the rectangle only when both corners are inside it.
+        /// </summary>
+        public override bool IsShapeInRect(System.Drawing.Rectangle rect)
+        {
+            if (rect.Contains(_shapeTL))
+                if (rect.Contains(_shapeBR))
+                    return true;
+
+            return false;
+        }
+        /// <summary>
+        /// Draws the eight resize handles just outside the corners and edge midpoints, where
+        /// M_Resize_IsPoint_OnTracker finds them, and the two control points of an arc or a pie.
+        /// </summary>
+        public override void DrawTracker(Graphics pG)
+        {
+            int iTrackerSize = CommonConstants.SHAPE_TRACKER_SIZE;
+            int iMidX = _shapeTL.X + (_shapeBR.X - _shapeTL.X) / 2 - iTrackerSize / 2;
+            int iMidY = _shapeTL.Y + (_shapeBR.Y - _shapeTL.Y) / 2 - iTrackerSize / 2;
+            System.Drawing.Rectangle[] trackerRects = new System.Drawing.Rectangle[]
+            {
+                new System.Drawing.Rectangle(_shapeTL.X - iTrackerSize, _shapeTL.Y - iTrackerSize, iTrackerSize, iTrackerSize), //Top Left
+                new System.Drawing.Rectangle(_shapeBR.X, _shapeBR.Y, iTrackerSize, iTrackerSize),                                 //Bottom Right
+                new System.Drawing.Rectangle(_shapeBR.X, _shapeTL.Y - iTrackerSize, iTrackerSize, iTrackerSize),                  //Top right
+                new System.Drawing.Rectangle(_shapeTL.X - iTrackerSize, _shapeBR.Y, iTrackerSize, iTrackerSize),                  //Bottom left
+                new System.Drawing.Rectangle(_shapeBR.X, iMidY, iTrackerSize, iTrackerSize),                                      //Middle Right
+                new System.Drawing.Rectangle(_shapeTL.X - iTrackerSize, iMidY, iTrackerSize, iTrackerSize),                       //Middle left
+                new System.Drawing.Rectangle(iMidX, _shapeTL.Y - iTrackerSize, iTrackerSize, iTrackerSize),                       //Middle Top
+                new System.Drawing.Rectangle(iMidX, _shapeBR.Y, iTrackerSize, iTrackerSize)                                       //Middle bottom
+            };
+            foreach (System.Drawing.Rectangle trackerRect in trackerRects)
+            {
+                pG.FillRectangle(Brushes.White, trackerRect);
+                pG.DrawRectangle(Pens.Black, trackerRect);
+            }
+
+            //Arc and Pie Control Points, drawn over the 5x5 boxes M_Resize_IsPoint_OnTracker tests
+            if (_shapeID == DrawingObjects.ARC)
+            {
+                pG.FillRectangle(Brushes.Blue, ((Arc)this).ControlX1 - 2, ((Arc)this).ControlY1 - 2, 5, 5);
+                pG.FillRectangle(Brushes.Blue, ((Arc)this).ControlX2 - 2, ((Arc)this).ControlY2 - 2, 5, 5);
+            }
+            else if (_shapeID == DrawingObjects.PIE)
+            {
+                pG.FillRectangle(Brushes.Blue, ((Pie)this).ControlX1 - 2, ((Pie)this).ControlY1 - 2, 5, 5);
+                pG.FillRectangle(Brushes.Blue, ((Pie)this).ControlX2 - 2, ((Pie)this).ControlY2 - 2, 5, 5);
+            }
+        }
+        /// <summary>
+        /// The conversion common to all rectangular objects: references to tags in the given list
+        /// are reset to the default tags and logged; the indirect tag is cleared to -1 without a
+        /// log entry. Subclasses call this first and then convert their own tags and fonts.
+        /// </summary>
+        public override int convertApplication(CommonConstants.ProductConversionParameters prodConvrtPreferences, System.Collections.Generic.List<int> lstConvertAppTagId)
+        {
+            if (lstConvertAppTagId.Contains(ShapeIdirectAddressTagID))
+                ShapeIdirectAddressTagID = -1;
+            if (lstConvertAppTagId.Contains(ShowHideAnimationTagID))
+            {
+                ShowHideAnimationTagID = CommonConstants.DefaultRegTagId;
+                CommonConstants.ConversionLog("On " + ConversionScreenName + ", " + _shapeID.ToString() + " object's Show Hide animation tag is set to " + CommonConstants.DefaultRegTagName);
+            }
+            if (lstConvertAppTagId.Contains(FlashAnimationTagID))
+            {
+                FlashAnimationTagID = CommonConstants.DefaultRegTagId;
+                CommonConstants.ConversionLog("On " + ConversionScreenName + ", " + _shapeID.ToString() + " object's Flash animation tag is set to " + CommonConstants.DefaultRegTagName);
+            }
+            if (lstConvertAppTagId.Contains(ShapeTouchActionTagID))
+            {
+                ShapeTouchActionTagID = CommonConstants.DefaultBitTagId;
+                CommonConstants.ConversionLog("On " + ConversionScreenName + ", " + _shapeID.ToString() + " object's Enable control bit tag is set to " + CommonConstants.DefaultBitTagName);
+            }
+            return 0;
+        }
+        /// <summary>
         /// Draws the shape once at the origin into an offscreen GDI bitmap, then restores the real
         /// corners and draws again. A zero or negative width or height returns early and leaves the
         /// corners untouched.
@@ -178,7 +244,6 @@ namespace ClassList
             System.Drawing.Graphics g;
             IntPtr dc;
             int k = 0;
-            IntPtr ptr, oldptr, bmptr;
             Bitmap myRgnBitmap, myBitmap = new Bitmap(10, 10);
             System.Drawing.Point OldTL = new System.Drawing.Point(_shapeTL.X, _shapeTL.Y);
             System.Drawing.Point OldBR = new System.Drawing.Point(_shapeBR.X, _shapeBR.Y);
@@ -202,12 +267,9 @@ namespace ClassList
             int right = _shapeBR.X;
             int bottom = _shapeBR.Y;
             myRgnBitmap = new Bitmap(1 + right - left + 1, bottom - top + 1);
-            // A memory DC with no reference device is compatible with the screen. The HBITMAP must
-            // be selected into it before Graphics.FromHdc, or there is nothing to draw on.
-            ptr = CreateCompatibleDC(IntPtr.Zero);       // get DC for rgn that is in same format as the display
-            oldptr = myRgnBitmap.GetHbitmap();
-            bmptr = SelectObject(ptr, oldptr);
-            g = Graphics.FromHdc(ptr);
+            // The shape draws straight into the off-screen bitmap (a gdi32 memory DC has no
+            // counterpart under Mono).
+            g = Graphics.FromImage(myRgnBitmap);
             if (_shapeID == DrawingObjects.HIDEPOPUPSCREEN)
             {
                 ((ClassList.BitWizard)(this)).BitWizardPicturByteFlag = true;
@@ -241,7 +303,6 @@ namespace ClassList
             k = 0;
 
             g.ReleaseHdc(dc);
-            myRgnBitmap.Dispose();
             _shapeTL = new System.Drawing.Point(OldTL.X, OldTL.Y);
             _shapeBR = new System.Drawing.Point(OldBR.X, OldBR.Y);
             // Convert.ToInt16 throws OverflowException for coordinates outside -32768 to 32767.
@@ -251,12 +312,8 @@ namespace ClassList
             _shapeEV3Shape._BottomRightY = Convert.ToInt16(_shapeBR.Y);
             Draw(g);
 
-            // The original bitmap is selected back into the DC before the HBITMAP is deleted,
-            // because GDI does not free an object while it is still selected. The DC is deleted
-            // last.
-            SelectObject(ptr, bmptr);
-            DeleteObject(oldptr);
-            DeleteObject(ptr);
+            g.Dispose();
+            myRgnBitmap.Dispose();
         }
         #endregion
 

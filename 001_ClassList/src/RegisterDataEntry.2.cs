@@ -1,10 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Text;
-using System.Drawing.Drawing2D;
-using ExpansionConfiguration;
-using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace ClassList
 {
@@ -834,7 +829,7 @@ namespace ClassList
                 {
                     // Bitmap fonts have no scalable cell, so the character sizes are zeroed for
                     // callers.
-                    DisplayPrizmFontText(ev3ScreenObject._Thickness, ev3ScreenObject._Border, textColorValue, bkColorValue, pG);
+                    DisplayPrizmFontTextForResizing(ev3ScreenObject._Thickness, ev3ScreenObject._Border, textColorValue, bkColorValue, pG);
                     HeightOfChar = 0;
                     WidthOfChar = 0;
                 }

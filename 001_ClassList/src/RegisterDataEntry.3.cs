@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 
 namespace ClassList
 {
@@ -779,7 +778,7 @@ namespace ClassList
             // ShapeBorder is raised by one only for the text inset. Each unit insets the text by 2
             // per side, so the +1 always leaves at least 2 pixels of margin. It is put back right
             // after, so the stored value is unchanged, unless DrawString throws.
-            this.ShapeBorder = this.ShapeBorder + 1;
+            this.ShapeBorder = (byte)(this.ShapeBorder + 1);
             
             // Text is drawn only if the inset box is taller than one character, so a frame that is
             // too small shows only its background and border.
@@ -791,7 +790,7 @@ namespace ClassList
                                     this._shapeBR.X - this._shapeTL.X - (this.ShapeBorder * 4),
                                     this._shapeBR.Y - this._shapeTL.Y - (this.ShapeBorder * 4)),
                                     stringFormat);
-             this.ShapeBorder = this.ShapeBorder - 1;
+             this.ShapeBorder = (byte)(this.ShapeBorder - 1);
             // The border is drawn after the text, so glyphs that overflow cannot cover the
             // outline.
             if (border >= 1)
@@ -961,7 +960,7 @@ namespace ClassList
 
             
            
-            this.ShapeBorder = this.ShapeBorder + 1;
+            this.ShapeBorder = (byte)(this.ShapeBorder + 1);
             
             if (this._shapeBR.Y - this._shapeTL.Y - (this.ShapeBorder * 4) > this.HeightOfChar)
                     pG.DrawString(_rdestring, f,
@@ -971,7 +970,7 @@ namespace ClassList
                                         this._shapeBR.X - this._shapeTL.X - (this.ShapeBorder * 4),
                                         this._shapeBR.Y - this._shapeTL.Y - (this.ShapeBorder * 4)),
                                         stringFormat);
-            this.ShapeBorder = this.ShapeBorder - 1;
+            this.ShapeBorder = (byte)(this.ShapeBorder - 1);
 
 
             if (border >= 1)

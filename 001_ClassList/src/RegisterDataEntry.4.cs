@@ -3,86 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
-
-using System.Windows.Forms;
 using System.Drawing;
-using System.Data.OleDb;
 using System.Data;
 
 namespace ClassList
 {
-    [Serializable]
-    public class RegisterDataEntry : Rectangular
+    public partial class RegisterDataEntry : Rectangular
     {
-
-        private byte _rdeShapeID;
-        private int _rdeTouchKeyByte;
-
-        private short _rdePtTopLeftX;
-        private short _rdePtTopLeftY;
-        private short _rdePtBottomRtX;
-        private short _rdePtBottomRtY;
-
-        private short _rdeNoOfPressTasks;
-        private short _rdeNoOfPressedTasks;
-        private short _rdeNoOfReleaseTasks;
-
-        private short _rdeTotalPressTasks;
-        private short _rdeTotalPressedTasks;
-        private short _rdeTotalReleaseTasks;
-        private UInt16 _rdePopUpScreenNo;
-
-        private int[] _rdePressTaskID;
-
-        private byte _rdeNumberOfCharDisplayed;
-        private byte _rdeDataType;
-        private byte _rdeTotalDigitsInNumber;
-        private byte _rdeDecimalPtLocFromRight;
-
-        private double _rdeLowLimit;
-        private double _rdeHighLimit;
-
-        private byte _rdeFirstOperation;
-        private double _rdeFirstOperand;
-        private byte _rdeSecondOperation;
-        private double _rdeSecondOperand;
-        private UInt16 _rdeScreenNumber;
-        private UInt16 _rdeObjectNumber;
-
-        private ArrayList _rdeScreenNotDefinedList;
-        private String _rdeScreenName;
-        private UInt16 _ttdeWidthOfChar;
-        private UInt16 _ttdeHeightOfChar;
-        private byte _rdeTextAlignment;
-        private uint _rdeTextTrueCol;
-        private uint _rdeTrueBgCol;
-        private byte _btDateTimePickerQT;
-
-        private Font _rdeMappedFont;
-
-        private UInt32 _rdeObjectCount;
-
-        private Boolean _rdeKeypad;
-
-        private Boolean _rdeTransparency;
-
-        private Byte _rdeLength;
-
-        private Boolean _rdeHidedataflag;
-
-        private Boolean _rdeByteOrder;
-
-        private Boolean _rdeDontClearAsciiBuff;
-
-        private Boolean _blDatatypechnge;
-        private Boolean m_barcodeEntry;
-        private int m_barcodeMode;
-        private int m_barcode_tagID_Keypad;
-        private int m_barcode_tagID_Trigger;
-        private int m_barcode_tagID_AutoMode;
-
-        static DataSet xmlWDataSet;
-        static DataSet xmlWAnimDataSet;
         //***************************************************
         // To Write the Register Data Entry Into the binary File
         //***************************************************
@@ -130,9 +57,8 @@ namespace ClassList
                 SecondOperand = base._shapeBR.Y;
             }
             // This undoes the +7 shift above, so the field keeps its plain value after the write.
-            // The check comes before the ASCII increment so that both steps mirror the ones before
-            // the write.
-            if (_rdeTotalDigitsInNumber >= 10)
+            // Only non-ASCII counts were shifted, so only they are shifted back.
+            if (_rdeDataType != Convert.ToByte(NumberType.ASCII) && _rdeTotalDigitsInNumber >= 10)
                 _rdeTotalDigitsInNumber -= 7;
             if (_rdeDataType == (Byte)NumberType.ASCII)
                 _rdeTotalDigitsInNumber++;
@@ -491,13 +417,11 @@ namespace ClassList
             {
                 case NumberType.UNSIGNED:
                     {
-                        // For WORD and BYTE this tests the high limit, not the low limit, before
-                        // resetting the low limit to 0.
                         if (tagDt == (byte)TagDataType.DWORD && (_rdeLowLimit > _rdeHighLimit || _rdeLowLimit < 0))
                             _rdeLowLimit = 0;
-                        else if (tagDt == (byte)TagDataType.WORD && (_rdeHighLimit < _rdeLowLimit || _rdeHighLimit > Convert.ToDouble(65535)))
+                        else if (tagDt == (byte)TagDataType.WORD && (_rdeLowLimit > _rdeHighLimit || _rdeLowLimit < 0))
                             _rdeLowLimit = 0;
-                        else if (tagDt == (byte)TagDataType.BYTE && (_rdeHighLimit < _rdeLowLimit || _rdeHighLimit > Convert.ToDouble(255)))
+                        else if (tagDt == (byte)TagDataType.BYTE && (_rdeLowLimit > _rdeHighLimit || _rdeLowLimit < 0))
                             _rdeLowLimit = 0;
                     }
                     break;
@@ -933,9 +857,9 @@ namespace ClassList
         public override void WriteXML(FileStream pFileStream, String SavePath)
         {
             string strOrgXMLFile;
-            strOrgXMLFile = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + Convert.ToString((int)ShapeTypes.REGISTER_DATAENTRY) + CommonConstants.objectXMLFileExtension;
+            strOrgXMLFile = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + Convert.ToString((int)DrawingObjects.DATAENTRYREGISTER) + CommonConstants.objectXMLFileExtension;
             string strObjectAnimation = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + CommonConstants.ObjectAnimationXMLFile;
-            SavePath = SavePath + "\\" + Convert.ToString((int)ShapeTypes.REGISTER_DATAENTRY) + CommonConstants.objectXMLFileExtension;
+            SavePath = SavePath + "\\" + Convert.ToString((int)DrawingObjects.DATAENTRYREGISTER) + CommonConstants.objectXMLFileExtension;
             DataTable objAnimationData = new DataTable();
             DataTable objectInformationData = new DataTable();
             if (File.Exists(SavePath))
@@ -947,9 +871,9 @@ namespace ClassList
                 // added only when this object animates.
                 if (objAnimationData == null)
                 {
-                    if ((_shapeEV3Shape._Animation == (byte)AnimationType.NumericValueAnimation) ||
-                   (_shapeEV3Shape._Animation == (byte)AnimationType.PushButton) ||
-                     (_shapeEV3Shape._Animation == (byte)AnimationType.NormalAnimation))
+                    if ((_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation) ||
+                   (_shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation) ||
+                     (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation))
                     {
                         xmlWAnimDataSet.ReadXml(strObjectAnimation);
                         objAnimationData = xmlWAnimDataSet.Tables["Animation"].Copy();
@@ -979,9 +903,9 @@ namespace ClassList
                 objectInformationData.Rows.Clear();
                 xmlWDataSet.Tables.Add(objAnimationData);
             }
-            if ((_shapeEV3Shape._Animation == (byte)AnimationType.NumericValueAnimation) ||
-                   (_shapeEV3Shape._Animation == (byte)AnimationType.PushButton) ||
-                     (_shapeEV3Shape._Animation == (byte)AnimationType.NormalAnimation))
+            if ((_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation) ||
+                   (_shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation) ||
+                     (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation))
                 WriteAnimationXML(pFileStream, objAnimationData);
             DataRow objectInformationRow = objectInformationData.NewRow();
             objectInformationRow["IsDTP"] = DateTimePickerQT;

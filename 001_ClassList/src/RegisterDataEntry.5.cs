@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Data;
-using System.Windows.Forms;
 namespace ClassList
 {
 	public partial class RegisterDataEntry : Rectangular

@@ -289,7 +289,16 @@ namespace ClassList
         /// caller.
         /// </summary>
         [DllImport("gdi32.dll", EntryPoint = "SetTextCharacterExtra", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        public static extern int SetTextCharacterExtra(System.IntPtr hdc, int nCharExtra);
+        private static extern int SetTextCharacterExtraGdi(System.IntPtr hdc, int nCharExtra);
+
+        /// <summary>
+        /// gdi32 is there only on Windows; elsewhere the spacing call is skipped (GDI+ text drawn
+        /// afterwards does not use it) and 0 is returned.
+        /// </summary>
+        public static int SetTextCharacterExtra(System.IntPtr hdc, int nCharExtra)
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT ? SetTextCharacterExtraGdi(hdc, nCharExtra) : 0;
+        }
 
         [DllImport("gdi32.dll")]
         private static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
@@ -438,7 +447,7 @@ namespace ClassList
         /// This maps a NumberType code to the single letter stored in the file. 'U' is also the
         /// result for any type not listed in the switch below.
         /// </summary>
-        private byte SetDataTypeAsciiValue(byte pDataType)
+        protected byte SetDataTypeAsciiValue(byte pDataType)
         {
             byte asciiVal = Convert.ToByte('U');
             switch ((NumberType)pDataType)
@@ -481,7 +490,7 @@ namespace ClassList
         }
 
 
-        private byte GetDataTypeAsciiValue(byte pDataType)
+        protected byte GetDataTypeAsciiValue(byte pDataType)
         {
             // This read has a side effect: any code of 128 or more turns on _rdeHidedataflag and
             // any code below 128 turns it off. Decoding a value therefore overwrites the flag that
@@ -520,7 +529,7 @@ namespace ClassList
         /// An ASCII digit code is mapped to its Numbers value. Any code not listed returns ZERO
         /// instead of failing.
         /// </summary>
-        private byte GetByteForAscii(byte pAsciiVal)
+        protected byte GetByteForAscii(byte pAsciiVal)
         {
             switch ((AsciiValueOfNumbers)pAsciiVal)
             {

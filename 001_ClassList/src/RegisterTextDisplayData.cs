@@ -1,13 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
-using System.Xml.Linq;
 using System.Data;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 
 namespace ClassList

@@ -259,27 +259,22 @@ namespace ClassList
 			{
 				float scale = pGraphics.PageScale;
 				int _tempWidth = (int) pGraphics.PageScale;
-				// Between GetHdc and ReleaseHdc the Graphics object must not be drawn on; every
-				// GDI call has to stay inside this pair.
-				IntPtr hdc = pGraphics.GetHdc();
-
-                IntPtr hpen = GDI32.CreatePen(0, _tempWidth, (uint) System.Drawing.ColorTranslator.ToWin32(this._shapeLineColor));
-                IntPtr hbrush = GDI32.CreateSolidBrush((uint) System.Drawing.ColorTranslator.ToWin32(this._shapeFillColor));
-                
-				IntPtr obj1 = GDI32.SelectObject(hdc, hpen);
-				IntPtr obj2 = GDI32.SelectObject(hdc, hbrush);
-                // GDI works in device pixels on the raw HDC, so each coordinate is scaled by
-                // PageScale and shifted by gtX/gtY. The last two arguments are the corner ellipse
-                // size, half the shape's extent: with width 40, height 20 and scale 1 they are 20
-                // and 10.
-                GDI32.RoundRect(hdc, Convert.ToInt32(gtX + x2 * scale),Convert.ToInt32(gtY + y2 * scale),Convert.ToInt32(gtX + width * scale),Convert.ToInt32(gtY + height * scale),   Convert.ToInt32(2 * scale * _shapeWidth / 4), Convert.ToInt32(2 * scale * _shapeHeight / 4)); 
-                // The previous pen and brush are selected back into the DC before our handles are
-                // deleted, so no handle is deleted while still selected.
-                GDI32.SelectObject(hdc, obj1);
-                GDI32.DeleteObject(hpen);
-                GDI32.SelectObject(hdc, obj2);
-                GDI32.DeleteObject(hbrush);
-				pGraphics.ReleaseHdc(hdc);
+                // The same round rectangle gdi32 RoundRect drew on the HDC (gdi32 has no
+                // counterpart under Mono): corner ellipses of half the shape's extent, filled with
+                // the fill colour and outlined with a pen of the line colour.
+                using (GraphicsPath roundRectPath = new GraphicsPath())
+                using (Pen roundRectPen = new Pen(this._shapeLineColor, _tempWidth))
+                {
+                    float ellipseWidth = this._shapeWidth / 2f;
+                    float ellipseHeight = this._shapeHeight / 2f;
+                    roundRectPath.AddArc(x2, y2, ellipseWidth, ellipseHeight, 180, 90);
+                    roundRectPath.AddArc(width - ellipseWidth, y2, ellipseWidth, ellipseHeight, 270, 90);
+                    roundRectPath.AddArc(width - ellipseWidth, height - ellipseHeight, ellipseWidth, ellipseHeight, 0, 90);
+                    roundRectPath.AddArc(x2, height - ellipseHeight, ellipseWidth, ellipseHeight, 90, 90);
+                    roundRectPath.CloseFigure();
+                    pGraphics.FillPath(b, roundRectPath);
+                    pGraphics.DrawPath(roundRectPen, roundRectPath);
+                }
 			}
             // These fields record the stored corners, not the swapped ones. Convert.ToInt16 throws
             // OverflowException outside -32768..32767.

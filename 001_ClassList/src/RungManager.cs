@@ -184,8 +184,8 @@ namespace ClassList
 
 			// Determine the available height and width within the 
 			// boundary of Primary screen
-			screen_width = Screen.PrimaryScreen.Bounds.Width;
-			int screen_height = Screen.PrimaryScreen.Bounds.Height;
+			screen_width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+			int screen_height = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
 
 			//cell height and width
 			if (screen_width <= 800)

@@ -319,7 +319,7 @@ namespace ClassList
                 {
                     // The 1243 OEM panel keeps the 12x24 font but moves the title right, to x
                     // 102–414.
-                    if (CommonConstants.ProductIdentifier == (int)CommonConstants.ProductID.ID_1243_P3_CompactOEM)
+                    if (CommonConstants.ProductIdentifier == (int)ProductID.ID_1243_P3_CompactOEM)
                     {
                         textobject.SetBottomRight(414, 27);
                         textobject.SetTopLeft(102, 3);
@@ -406,7 +406,7 @@ namespace ClassList
 
                         // The port label follows the same choice by selected product as the title
                         // above: OEM 1243, 4070, 4121, or else the default box at (5,21)–(69,45).
-                        if (CommonConstants.ProductIdentifier == (int)CommonConstants.ProductID.ID_1243_P3_CompactOEM)
+                        if (CommonConstants.ProductIdentifier == (int)ProductID.ID_1243_P3_CompactOEM)
                         {
                             textobject1.SetBottomRight(166, 45);
                             textobject1.SetTopLeft(102, 21);

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace ClassList
 {
 	[Serializable]
-	public class Screen
+	public partial class Screen
 	{
         #region Public Methods
 

@@ -5,8 +5,6 @@ namespace ClassList
 {
     public partial class Screen
     {
-        protected System.Collections.ArrayList _screenShapes;
-
         public void SetPropertiesOfRegTextDisplayData(byte bBorder, byte bBackClr, byte bFont, int iBtmRghtX, int iBtmRghtY, int iTopLftX, int iTopLftY, byte bToatalRange, int iZlevel)
         {
             // Each array pairs by index with the Text entries built below, so entry i's label maps

@@ -203,7 +203,7 @@ namespace ClassList
                 {
                     // Products with IsColorReverse keep the background index bit-reversed, so it
                     // is reversed here before any palette check below.
-                    prizm3ScreenHeader._ScreenBgColorIndex = Utility.CommonConstants.ReverseByte(prizm3ScreenHeader._ScreenBgColorIndex);
+                    prizm3ScreenHeader._ScreenBgColorIndex = CommonConstants.ReverseByte(prizm3ScreenHeader._ScreenBgColorIndex);
                 }
                 // On a two-entry palette, index 100 is mapped to 1 so the index stays inside the
                 // palette. This must run after the reversal above.
@@ -430,7 +430,7 @@ namespace ClassList
             System.IO.FileInfo fie = new System.IO.FileInfo(newFileStream.Name);
             string strFileName = newFileStream.Name.Remove(newFileStream.Name.LastIndexOf(fie.Extension));
             //screen folder location
-            string folderName = strFileName + "\\" + Utility.CommonConstants.XProjectData + "\\Screens\\" + Prizm3ScreenStructure.usScreenNumber;
+            string folderName = strFileName + "\\" + CommonConstants.XProjectData + "\\Screens\\" + Prizm3ScreenStructure.usScreenNumber;
             // ObjectHeader is rebuilt from scratch for each screen, so rows left from a previously
             // saved screen must not stay.
             DataTable objectTable = screenObjHeader.Tables["ObjectHeader"];
@@ -635,10 +635,10 @@ namespace ClassList
 
             // Leftover .obj and temp.obj files for this screen under the application path are
             // removed once the XML form has been written.
-            string label = Utility.CommonConstants.ApplicationPath + "\\" + Utility.CommonConstants.XProjectData + "\\Screens\\" + screenobjfilename + ScreenNumber + ".obj";
+            string label = CommonConstants.ApplicationPath + "\\" + CommonConstants.XProjectData + "\\Screens\\" + screenobjfilename + ScreenNumber + ".obj";
             if (File.Exists(label))
                 File.Delete(label);
-            label = Utility.CommonConstants.ApplicationPath + "\\" + Utility.CommonConstants.XProjectData + "\\Screens\\" + screenobjfilename + ScreenNumber + "temp.obj";
+            label = CommonConstants.ApplicationPath + "\\" + CommonConstants.XProjectData + "\\Screens\\" + screenobjfilename + ScreenNumber + "temp.obj";
 
             if (File.Exists(label))
                 File.Delete(label);
@@ -648,8 +648,8 @@ namespace ClassList
         {
             System.IO.FileInfo fie = new System.IO.FileInfo(newFileStream.Name);
             string strFileName = newFileStream.Name.Remove(newFileStream.Name.LastIndexOf(fie.Extension));
-            string folderName = strFileName + "\\" + Utility.CommonConstants.XProjectData + "\\Screens\\" + Prizm3ScreenStructure.usScreenNumber
-                + "\\" + Utility.CommonConstants.KeysXMLFile;
+            string folderName = strFileName + "\\" + CommonConstants.XProjectData + "\\Screens\\" + Prizm3ScreenStructure.usScreenNumber
+                + "\\" + CommonConstants.KeysXMLFile;
             // With no screen keys, the keys file is not rewritten at all, so any existing file on
             // disk stays as it is.
             if (_screenScreenKeys.Count > 0)

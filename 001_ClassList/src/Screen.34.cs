@@ -1,5 +1,4 @@
 using System;
-using CommonConstants;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;

@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 
 namespace ClassList{
-    [System.Serializable]
-    public class Screen{
+    public partial class Screen{
         /// <summary>
         /// Holds top-level shapes and groups. Every element must be a Shape, or the casts in each
         /// method throw.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.VisualBasic;
 using System.IO.Ports;
-using CommonConstants;
+using static ClassList.CommonConstants;
 using System.Runtime.InteropServices;
 using System.Management;
 using ClosedXML.Excel;

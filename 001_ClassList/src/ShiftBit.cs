@@ -382,7 +382,7 @@ namespace ClassList
             // otherwise.
             fs = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
             int ScreenWidth;
-            ScreenWidth = Screen.PrimaryScreen.Bounds.Width;
+            ScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             if (ScreenWidth > 800)
             {
                 fs = (int)(pGraphics.PageScale * 8);

@@ -6,7 +6,6 @@ namespace ClassList
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms; 
-    using TestVCDLL;
 
     /// <summary>
     /// One ladder block used for both the one-way and the two-way shift register. InstType picks
@@ -331,7 +330,7 @@ namespace ClassList
 
 
             i = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
-            Int32 m_width = Screen.PrimaryScreen.Bounds.Width;
+            Int32 m_width = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             // The font size depends on the primary screen width. With PageScale 1, a screen 800
             // pixels wide or less gives size 7, and a wider one gives size 8.
             if (m_width <= 800)

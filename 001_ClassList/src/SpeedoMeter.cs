@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Data;
 using System.Runtime.InteropServices;
-using EVEDataGeneration;
 
 namespace ClassList
 {
@@ -850,7 +849,7 @@ namespace ClassList
         
         /// <summary>
         /// Binary layout, in order: indirect tag, 2-byte language count, one 4-byte picture pointer
-        /// per language, five 2-byte fields, the shown sub-gauges, a 2-byte field, then two
+        /// per language, five 2-byte fields, the four sub-gauges, a 2-byte field, then two
         /// patch-colour bytes.
         /// </summary>
         public override void Write(FileStream pFileStream)
@@ -883,18 +882,16 @@ namespace ClassList
             pFileStream.Write(pbtBuffer, 0, 2); //Meter Label
             pFileStream.Write(pbtBuffer, 0, 2); //Font String
             
+            // All four sub-gauges are written, hidden ones too: records carry no gauge number,
+            // so Read takes them by position.
             //write first meter's properties to file //Meter 1
-            if (MeterM1Show)
-                ListOfMeters[0].WriteSubMeter(pFileStream);
+            ListOfMeters[0].WriteSubMeter(pFileStream);
             //write Second meter's properties to file //Meter 2
-            if (MeterM2Show)
-                ListOfMeters[1].WriteSubMeter(pFileStream);
+            ListOfMeters[1].WriteSubMeter(pFileStream);
             //write THird meter's properties to file //Meter 3
-            if (MeterM3Show)
-                ListOfMeters[2].WriteSubMeter(pFileStream);
+            ListOfMeters[2].WriteSubMeter(pFileStream);
             //write 4th meter's properties to file //Meter 4
-            if (MeterM4Show)
-                ListOfMeters[3].WriteSubMeter(pFileStream);
+            ListOfMeters[3].WriteSubMeter(pFileStream);
 
             pFileStream.Write(pbtBuffer, 0, 2);//Hour glass- no time
             pFileStream.WriteByte(_meterGreenPatch);
@@ -1093,8 +1090,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Computes the export size. It must match the byte count that Write produces for the same
-        /// shown/hidden state.
+        /// Computes the export size. It must match the byte count that Write produces.
         /// </summary>
         public override void SetTotalSize()
         {
@@ -1107,7 +1103,7 @@ namespace ClassList
             _shapeObjectSize = 0;
             _shapeObjectSize += 2;//No.Of Lang
             // For example, with one language the fixed part is 2 + 4 + 10 + 4 = 20 bytes, before
-            // the shown sub-gauges are added.
+            // the sub-gauges are added.
             for (int i = 0; i < NoOfLanguage; i++) //No Of BitMaps
             {
                 _shapeObjectSize += 4;
@@ -1120,11 +1116,11 @@ namespace ClassList
             _shapeObjectSize += 2;//length 
             _shapeObjectSize += 2;//length 
 
-            // Only shown sub-gauges are counted, just as Write only emits shown sub-gauges.
-            if (MeterM1Show) _shapeObjectSize += ListOfMeters[0].SetSubMeterTotalSize();
-            if (MeterM2Show) _shapeObjectSize += ListOfMeters[1].SetSubMeterTotalSize();
-            if (MeterM3Show) _shapeObjectSize += ListOfMeters[2].SetSubMeterTotalSize();
-            if (MeterM4Show) _shapeObjectSize += ListOfMeters[3].SetSubMeterTotalSize();
+            // All four sub-gauges are counted, just as Write emits all four.
+            _shapeObjectSize += ListOfMeters[0].SetSubMeterTotalSize();
+            _shapeObjectSize += ListOfMeters[1].SetSubMeterTotalSize();
+            _shapeObjectSize += ListOfMeters[2].SetSubMeterTotalSize();
+            _shapeObjectSize += ListOfMeters[3].SetSubMeterTotalSize();
             // The first 2 bytes match the trailing 2-byte field in Write. The second 2 bytes match
             // the two single patch-colour bytes.
             _shapeObjectSize += 2;

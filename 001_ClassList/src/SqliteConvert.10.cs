@@ -7,6 +7,8 @@ using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     /// <summary>

@@ -8,6 +8,8 @@ using System.Text;
 using ExpansionConfiguration;
 using TestVCDLL;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     /// <summary>

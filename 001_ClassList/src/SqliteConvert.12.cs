@@ -14,6 +14,8 @@ using System.Data.SQLite;
 using ClassList;
 using ExpansionConfiguration;
 using ICSharpCode.SharpZipLib.Zip;
+
+namespace ClassList;
 public partial class SqliteConvert
 {
 /// <summary>

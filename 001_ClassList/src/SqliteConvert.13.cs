@@ -7,7 +7,8 @@ using System.Windows.Forms;
 using System.Collections;
 using ClassList.Databasedll;
 using ClassList;
-using ClassList.CommonConstants;
+
+namespace ClassList;
 
 /// <summary>
 /// This class is for carrying out the database conversion

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using System.Data.SQLite;
 using ExpansionConfiguration;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     /// <summary>

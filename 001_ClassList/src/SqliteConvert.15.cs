@@ -5,11 +5,13 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 
+namespace ClassList;
+
 /// <summary>
 /// Holds record layouts and shared lookup tables for database conversion with SQLite. The tables
 /// are static, so their contents last for the life of the process unless they are cleared.
 /// </summary>
-public class SqliteConvert
+public partial class SqliteConvert
 {
 #region Structure decleretion
     /// <summary>

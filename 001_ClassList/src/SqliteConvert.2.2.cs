@@ -16,6 +16,8 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using ICSharpCode.SharpZipLib.Zip;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     /// <summary>

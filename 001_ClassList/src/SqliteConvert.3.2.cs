@@ -15,6 +15,8 @@ using Communication;
 using ICSharpCode.SharpZipLib.Zip;
 using _16PointLinearization;
 
+namespace ClassList;
+
 public partial class SqliteConvert 
  {
     private void Write_Font_Table()

@@ -9,6 +9,8 @@ using Microsoft.Win32;
 using Microsoft.CSharp;
 using ClassList;
 
+namespace ClassList;
+
 
 public partial class SqliteConvert
 {

@@ -9,6 +9,8 @@ using System.Data.SQLite;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     #region Efficiency Changes

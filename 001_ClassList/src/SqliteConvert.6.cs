@@ -11,6 +11,8 @@ using ICSharpCode.SharpZipLib.GZip;
 using ExpansionConfiguration;
 using ClassList;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     private void Screen_Press(DataTable Task_info, int TaskType, uint m_screenNo)

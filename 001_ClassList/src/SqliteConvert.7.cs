@@ -9,6 +9,8 @@ using System.Data.SQLite;
 using System.Resources;
 using ClassList;
 
+namespace ClassList;
+
 
 public partial class SqliteConvert
 {

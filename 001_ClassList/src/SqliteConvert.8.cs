@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     private void Write_Slider_Object(string path, uint Screen_no, uint ObjectID)

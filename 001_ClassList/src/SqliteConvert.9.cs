@@ -3,6 +3,8 @@ using System.Data;
 using System.Data.SQLite;
 using System.Drawing;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     /// <summary>

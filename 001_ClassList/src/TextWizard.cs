@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Text;
-using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -1203,10 +1202,10 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Function reads the object from the file stream
+        /// Function reads the object from a screen file of the older panel series (Prizm)
         /// </summary>
         /// <param name="pFileStream">File Stream</param>
-        public void Read_Galrovik(FileStream pFileStream)
+        public void Read_Prizm(FileStream pFileStream)
         {
             int langLoopCounter, pictureAddress;
             byte[] ui4buff = new byte[4];

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Data;
-using TestVCDLL;
 
 namespace ClassList
 {
@@ -882,9 +881,9 @@ namespace ClassList
             DataSet defaultDataSet = new DataSet();
             String path;
             String pathDefAnimation;
-            path = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + Convert.ToString(DrawingObjects.TIME) + CommonConstants.objectXMLFileExtension;
+            path = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + Convert.ToString((int)DrawingObjects.TIME) + CommonConstants.objectXMLFileExtension;
             pathDefAnimation = Directory.GetCurrentDirectory() + "\\" + CommonConstants.XMLTemplateFolder + "\\" + CommonConstants.ObjectAnimationXMLFile;
-            SavePath = SavePath + "\\" + Convert.ToString(DrawingObjects.TIME) + CommonConstants.objectXMLFileExtension;
+            SavePath = SavePath + "\\" + Convert.ToString((int)DrawingObjects.TIME) + CommonConstants.objectXMLFileExtension;
 
             DataTable objectInfoDT = new DataTable();
             DataTable objectAnimationDT = new DataTable();
@@ -953,7 +952,7 @@ namespace ClassList
         public override void ReadXML(FileStream pfilestream, String pFilePath, int pObjID)
         {
             DataSet shapeDataSet = new DataSet();
-            pFilePath = pFilePath + "\\" + Convert.ToString(DrawingObjects.TIME) + CommonConstants.objectXMLFileExtension;
+            pFilePath = pFilePath + "\\" + Convert.ToString((int)DrawingObjects.TIME) + CommonConstants.objectXMLFileExtension;
             DataTable objectAnimationDT = new DataTable();
             DataTable objectInfoDT = new DataTable();
             if (File.Exists(pFilePath))

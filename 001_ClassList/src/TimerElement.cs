@@ -111,7 +111,7 @@ namespace ClassList
 
         /// <summary>
         /// Method that gets the total bytes that will be written when the configuration is genrated
-        /// Selection state is 1 byte.If the selection state is present two bytes are reserved to store the entry count and 12 bytes are reserved for each Timer .
+        /// Selection state is 1 byte.If the selection state is present six bytes store the control tag address, two bytes the entry count and 12 bytes are reserved for each Timer .
         /// </summary>
         /// <returns></returns>
         public int GetTotalBytesForTimerElement()
@@ -149,12 +149,11 @@ namespace ClassList
                 bool IsFeatureSelected = this.IsFeatureSelected();
                 if (IsFeatureSelected)
                 {
-                    iTotalBytes = iTotalBytes + 2; //storing entry count
+                    iTotalBytes = iTotalBytes + 6 + 2; //storing control tag address and entry count
 
                     int TotalCount = this.TotalCountElement(); // to get the total no of counts
 
-                    // Example: 5 timers give 1 + 2 + 5 * 12 = 63 bytes. The 6-byte control tag
-                    // address that Write also emits is not counted here.
+                    // Example: 5 timers give 1 + 8 + 5 * 12 = 69 bytes, as Write emits them.
                     iTotalBytes = iTotalBytes + (TotalCount * 12);//storing entry Indirect Address & time Direct Address
                 }
             }

@@ -4,10 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using CommonFunctions;
 using System.Drawing.Drawing2D;
-using ProjectInformation;
-using TagGeneration;
 
 namespace ClassList
 {
@@ -355,7 +352,7 @@ namespace ClassList
 
             intFontSize1 = (int)(pGraphics.PageScale * 10) - (int)(2 * pGraphics.PageScale);
 
-            int iResWidth = Screen.PrimaryScreen.Bounds.Width;
+            int iResWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
 
             // The font size depends on the primary screen width and the page scale. Screens up to
             // 800 pixels wide use the smaller size 7 instead of 8.

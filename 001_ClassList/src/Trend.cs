@@ -2290,7 +2290,7 @@ namespace ClassList
                 LabelInfoTable = AnimationDataSet.Tables["LabelInfo"];
                 if (AnimationTable == null)
                 {
-                    if ((this._shapeEV3Shape._Animation == (byte)DrawingObjects.ePULSE) || (this._shapeEV3Shape._Animation == (byte)DrawingObjects.eROTATECW) || (this._shapeEV3Shape._Animation == (byte)DrawingObjects.eROTATECCW))
+                    if ((this._shapeEV3Shape._Animation == 1) || (this._shapeEV3Shape._Animation == 2) || (this._shapeEV3Shape._Animation == 3))
                     {
                         AnimationDefinationDataSet.ReadXml(strShpanimationDefinationXML);
                         AnimationTable = AnimationDefinationDataSet.Tables["Animation"].Copy();
@@ -2317,7 +2317,7 @@ namespace ClassList
                 AnimationDataSet.Tables.Add(AnimationTable);
             }
 
-            if ((this._shapeEV3Shape._Animation == (byte)DrawingObjects.ePULSE) || (this._shapeEV3Shape._Animation == (byte)DrawingObjects.eROTATECW) || (this._shapeEV3Shape._Animation == (byte)DrawingObjects.eROTATECCW))
+            if ((this._shapeEV3Shape._Animation == 1) || (this._shapeEV3Shape._Animation == 2) || (this._shapeEV3Shape._Animation == 3))
                 WriteAnimationXML(pfilestream, AnimationTable);
 
             DataRow ObjInfoDr = ObjInfoTable.NewRow();

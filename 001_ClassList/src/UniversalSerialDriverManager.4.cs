@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommonConstants;
+using static ClassList.CommonConstants;
 using System.Data;
-using ExceptionLogger;
 using System.IO;
 
 namespace ClassList
@@ -85,7 +84,7 @@ namespace ClassList
                             Exception ex = er;
                             // The log goes into the project's data folder, next to the file being
                             // written.
-                            ExceptionLogger.ExceptionLogger.log(ex, CoreConstStrings.ExWrUSDInfo, CoreConstStrings.ExWrUSDHdr, sXProjectDataPath);
+                            ExceptionLogger.log(ex, CoreConstStrings.ExWrUSDInfo, CoreConstStrings.ExWrUSDHdr, sXProjectDataPath);
                         }
                     }
                 }
@@ -120,7 +119,7 @@ namespace ClassList
                         catch (Exception er)
                         {
                             Exception ex = er;
-                            ExceptionLogger.ExceptionLogger.log(ex, CoreConstStrings.ExWrUSDInfo, CoreConstStrings.ExWrUSDHdr, sXProjectDataPath);
+                            ExceptionLogger.log(ex, CoreConstStrings.ExWrUSDInfo, CoreConstStrings.ExWrUSDHdr, sXProjectDataPath);
                         }
                     }
                 }
@@ -519,7 +518,7 @@ namespace ClassList
                 {
                     // The error is logged to the project's data folder rather than thrown, so the
                     // caller gets no signal that loading stopped early.
-                    ExceptionLogger.ExceptionLogger.Readlog(recerr, CoreConstStrings.ExRdUSDInfo, CoreConstStrings.ExRdUSDHdr, sXProjectDataPath);
+                    ExceptionLogger.Readlog(recerr, CoreConstStrings.ExRdUSDInfo, CoreConstStrings.ExRdUSDHdr, sXProjectDataPath);
                 }
             }
         }

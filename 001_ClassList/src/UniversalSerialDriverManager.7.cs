@@ -9,17 +9,8 @@ namespace ClassList
     /// Holds the text-protocol serial drivers for standard and IEC ladder projects, and the ports
     /// that have such a driver.
     /// </summary>
-    public class UniversalSerialDriverManager
+    public partial class UniversalSerialDriverManager
     {
-        //Global variables
-        CommonConstants.UniversalSerialDriver objSerialDriver = null;
-
-        List<CommonConstants.UniversalSerialDriver> _serialDriverMgrList = null;
-        ArrayList _serialDriverMgrPortList = null;
-
-        //For IEC Ladder
-        List<CommonConstants.UniversalSerialDriverIEC> _serialDriverMgrListIEC = null;
-       
         /// <summary>
         ///  TO Check whether for Given port handling function i.e. ASCII function are there or not
         /// </summary>
@@ -27,8 +18,7 @@ namespace ClassList
         /// <returns></returns>
         public bool IsASCIIDriverPresentOnPort(byte pbtPort)
         {
-            // Throws if _serialDriverMgrPortList is null, because nothing in this class assigns
-            // it. Each entry is unboxed as a byte, so an entry stored as any other type throws
+            // Each entry is unboxed as a byte, so an entry stored as any other type throws
             // InvalidCastException.
             for (int iCount = 0; iCount < (_serialDriverMgrPortList.Count); iCount++)
             {

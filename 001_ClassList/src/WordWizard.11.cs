@@ -1,17 +1,12 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using ApplicationExpansion;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Runtime.InteropServices;
-using ManageExpansionFunctions;
-using CS2JNet.JavaSupport.language;
-using CS2JNet.System.LangSupport;
-using CS2JNet.System.Runtime.CompilerServices;
 
 namespace ClassList
 {

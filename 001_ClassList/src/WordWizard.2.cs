@@ -11,6 +11,24 @@ namespace ClassList
     public partial class WordWizard : Rectangular
     {
         /// <summary>
+        /// The block copy tasks whose two tags are checked before a pasted task is added, the
+        /// codes BitWizard's copy constructor tests as 4096 and 4352.
+        /// </summary>
+        private static class TaskCodes
+        {
+            public const short READ_PROGRAM = (short)TaskCode.CopyPLCBlockToRecipe;
+            public const short WRITE_PROGRAM = (short)TaskCode.CopyRecipeToPLCBlock;
+        }
+
+        /// <summary>
+        /// The _TagBy value the pasted tags must have (BitWizard tests _TagBy == 1).
+        /// </summary>
+        private enum TaggingStatus
+        {
+            DefaultTagGroup = 1
+        }
+
+        /// <summary>
         /// Copy constructor for a word lamp or word button. It copies per-state limits, texts,
         /// colours, borders and label data from pWordWizard. When
         /// CommonConstants._isCopyPasteAnotherInstance is set, it also copies picture files into
@@ -35,9 +53,9 @@ namespace ClassList
             // A word lamp is stored with the PICTURE object type; every other shape ID is stored
             // as a WORDBUTTON.
             if (ShapeID == Convert.ToByte(DrawingObjects.WORDLAMP))
-                _shapeEV3Shape._ObjectType = Convert.ToByte(ObjectIDs.PICTURE);
+                _shapeEV3Shape._ObjectType = Convert.ToByte(64);
             else
-                _shapeEV3Shape._ObjectType = Convert.ToByte(ObjectIDs.WORDBUTTON);
+                _shapeEV3Shape._ObjectType = Convert.ToByte(63);
 
             /// Common Properties allocation
             _wwComProp.btNoOfStates = pWordWizard.ComProp.btNoOfStates;

@@ -6,9 +6,18 @@ using System.Collections.Generic;
 
 namespace ClassList
 {
-    [Serializable]
-    public class WordWizard : Rectangular
+    public partial class WordWizard : Rectangular
     {
+        /// <summary>
+        /// The table sizes the other WordWizard pieces write as literals: 128 states by 9
+        /// languages.
+        /// </summary>
+        private static class Constants
+        {
+            public const int MAX_LANG = 9;
+            public const int MAX_NO_OF_STATES = 128;
+        }
+
         #region Constructors
         /// <summary>
         /// Builds a new word button or word lamp from an existing one, copying per-state texts,

@@ -123,9 +123,9 @@ namespace ClassList
                     _wwPictStateButtonAddr[i, j] = regionTemp;
                 }
                 fp.Read(charArray, 0, charArray.Length);
-                _wwLowLimit[i] = CommonConstants.MAKEWORD(charArray);
+                _wwLowLimit[i] = (ushort)CommonConstants.MAKEWORD(charArray);
                 fp.Read(charArray, 0, charArray.Length);
-                _wwHighLimit[i] = CommonConstants.MAKEWORD(charArray);
+                _wwHighLimit[i] = (ushort)CommonConstants.MAKEWORD(charArray);
                 fp.Read(temp, 0, 4);
                 _wwPictAddr[i] = CommonConstants.MAKEINT(temp);
 

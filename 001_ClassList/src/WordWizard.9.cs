@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using TestVCDLL;
 using System.Runtime.Serialization.Formatters.Binary;
-using Settings;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

@@ -195,6 +195,16 @@ namespace ClassList
 			}
 		}
 
+		/// <summary>
+		/// Raises _getHistoricaltagId: the number the screen returns for the data logger setup
+		/// (0 when nothing is subscribed).
+		/// </summary>
+		private int hw()
+		{
+			IsDataLoggerPresent handler = _historicalTagIdHandler;
+			return handler == null ? 0 : handler();
+		}
+
 		private uint _wwLableBgTrueCol;
 
 		private uint _wwLableTxtTrueCol;

@@ -1,4 +1,3 @@
-using ARCONTROLSLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;

@@ -1,10 +1,5 @@
 using System;
-using System.Data.SQLite;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
-using Microsoft.Win32;
-using TestVCDLL;
-using ExpansionConfiguration;
 
 namespace ClassList
 {

@@ -6,15 +6,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using OPCClientTester;
-using TaskExecution;
-using ValueSelectionNew;
 using System.Runtime.InteropServices;
 
 namespace ClassList
 {
-    [Serializable]
-    public class XYTrend : Rectangular
+    public partial class XYTrend : Rectangular
     {
         #region Constructor
 

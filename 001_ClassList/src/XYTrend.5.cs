@@ -1,4 +1,3 @@
-using ClassList.Common;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -59,7 +59,7 @@ namespace ClassList
                         _tempstFloatData.fLimit = 10000000000f;
                     }
                 }
-                else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.INT)
+                else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.SIGNED)
                 {
                     // INT and every non-float type read a 4-byte field. Only the signed or
                     // unsigned assembly differs.
@@ -121,7 +121,7 @@ namespace ClassList
                         _tempstFloatData.fLimit = 10000000000f;
                     }
                 }
-                else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.INT)
+                else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.SIGNED)
                 {
                     pfilestream.Read(szTemp, 0, 4);
                     _xyPlotLowLimitValue_Y = CommonConstants.MAKEINT(szTemp);
@@ -177,7 +177,7 @@ namespace ClassList
                         _tempstFloatData.fLimit = 10000000000f;
                     }
                 }
-                else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.INT)
+                else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.SIGNED)
                 {
                     pfilestream.Read(szTemp, 0, 4);
                     _xyPlotHighLimitValue_X = CommonConstants.MAKEINT(szTemp);
@@ -233,7 +233,7 @@ namespace ClassList
                         _tempstFloatData.fLimit = 10000000000f;
                     }
                 }
-                else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.INT)
+                else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.SIGNED)
                 {
                     pfilestream.Read(szTemp, 0, 4);
                     _xyPlotLowLimitValue_X = CommonConstants.MAKEINT(szTemp);
@@ -411,7 +411,7 @@ namespace ClassList
                 // decimals.
                 MaxString += "000";
             }
-            if (DataType == (byte)ClassList.DataType.INT)
+            if (DataType == (byte)ClassList.DataType.SIGNED)
             {
                 if (Maximum == (byte)DataSource.Absolute && Minimum == (byte)DataSource.Absolute)
                 {
@@ -599,7 +599,7 @@ namespace ClassList
             }
             // The INT branch tests DataTypeY, but the range lookups below still pass
             // this.DataType.
-            if (DataTypeY == (byte)ClassList.DataType.INT)
+            if (DataTypeY == (byte)ClassList.DataType.SIGNED)
             {
                 if (Maximum == (byte)DataSource.Absolute && Minimum == (byte)DataSource.Absolute)
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using ColorManager;
 
 namespace ClassList
 {
@@ -305,9 +304,7 @@ namespace ClassList
 			ShapeName = CommonConstants.StrXYPlot;
 			_shapeEV3Shape._ScreenObjectSize = _shapeObjectSize =
 				Marshal.SizeOf(_shapeEV3Shape) + ShapeIndirectAddressTag.Length;
-			// This constructor writes a different object-type byte than the parameterless one.
-			// Keep each value with its own constructor.
-			_shapeEV3Shape._ObjectType = Convert.ToByte(68);
+			_shapeEV3Shape._ObjectType = Convert.ToByte(97);
 			_xyPlotLblConvertToLogFont=true;
 			_xyPlotLblLogFont=new CommonConstants.LOGFONT();
 			_Reference_Line_Label_LogFont=new CommonConstants.LOGFONT();

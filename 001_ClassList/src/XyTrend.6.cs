@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using PanelSQLite;
-using PanelBaseCommunication;
 
 namespace ClassList
 {

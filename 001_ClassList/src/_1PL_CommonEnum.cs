@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Data.SQLite;
-using TestVCDLL;
 
 namespace ClassList
 {
@@ -187,4 +185,107 @@ namespace ClassList
     }
 
     public enum CommunicationOperationType { DOWNLOAD, UPLOAD, NONE }
+
+    /// <summary>
+    /// A count from 0 to 39. Each member is its AsciiValueOfNumbers twin minus 0x30.
+    /// </summary>
+    public enum Numbers
+    {
+        ZERO, ONE, TWO, THREE, FOUR, FIVE, SIX, SEVEN, EIGHT, NINE, TEN, ELEVEN, TWELVE, THIRTEEN,
+        FOURTEEN, FIFTEEN, SIXTEEN, SEVENTEEN, EIGHTEEN, NINETEEN, TWENTY, TWENTYONE, TWENTYTWO,
+        TWENTYTHREE, TWENTYFOUR, TWENTYFIVE, TWENTYSIX, TWENTYSEVEN, TWENTYEIGHT, TWENTYNINE,
+        THIRTY, THIRTYONE, THIRTYTWO, THIRTYTHREE, THIRTYFOUR, THIRTYFIVE, THIRTYSIX, THIRTYSEVEN,
+        THIRTYEIGHT, THIRTYNINE
+    }
+
+    /// <summary>
+    /// Lengths in bytes of the read and write buffers.
+    /// </summary>
+    public enum DataLength { ZERO = 0, ONE = 1, TWO = 2, FOUR = 4 }
+
+    /// <summary>
+    /// Shape animation byte (_Animation) as the screen objects and the SQLite converter test it.
+    /// </summary>
+    public enum AnimationType
+    {
+        No_Animation = 0,
+        Visibility_Animation = 1,
+        Flash_Animation = 2,
+        Visibility_And_Flash_Animation = 3
+    }
+
+    /// <summary>
+    /// Data types of ladder operands and blocks. Draw labels 0 "UW", 1 "SW" and other values
+    /// "F"; the tag formatter shows 4 as float. WORD_SIZE is a byte count (a word is 2 bytes).
+    /// eFLOAT and ASCII are compared with the NumberType byte of register objects. FLOAT_DATA = 2
+    /// is a guess: the code only shows it is a float type other than DOUBLE_DATA.
+    /// </summary>
+    public enum DataTypes
+    {
+        WORD_DATA = 0,
+        VINT_DATA = 1,
+        FLOAT_DATA = 2,
+        DOUBLE_DATA = 4,
+        WORD_SIZE = 2,
+        eFLOAT = (int)NumberType.FLOAT,
+        ASCII = (int)NumberType.ASCII
+    }
+
+    /// <summary>
+    /// Operand kinds of ladder instructions; a tag operand is 1, as the sibling instructions write.
+    /// </summary>
+    public enum LadderOperandType { LADDEROPERANDTYPE_TAG = 1 }
+
+    /// <summary>
+    /// The Add argument of GetAddressList: 0 collects addresses without repeats, 1 collects matches.
+    /// </summary>
+    public enum FindORAdd { ADDRESSTYPE_ADD = 0, ADDRESSTYPE_FIND = 1 }
+
+    /// <summary>
+    /// Key layouts of the ASCII keypad, passed to KeypadKeys.SetDefaultPropertiesOfKeys as the
+    /// keypad style: 10 is the ASCII keypad and 11 the ASCII numeric keypad.
+    /// </summary>
+    public enum MinimumKeyWidth { Layout1 = 10, Layout_2 = 11 }
+
+    /// <summary>
+    /// 90 is the style byte of a key slot that has no partner key.
+    /// </summary>
+    public enum AsciiKeypad_DefaultKeys { NoOfKeypadStylesForAKey = 90 }
+
+    /// <summary>
+    /// Task codes of the ASCII keypad keys. A key's code is its key number plus 100, the rule
+    /// GetAsciiKeyTaskCode applies to keys above 46 (key 51 gives KeyTaskCode.BackSpaceKey, 151);
+    /// codes 100 to 146 are free in KeyTaskCode. The values are a guess from that rule.
+    /// </summary>
+    public enum AsciiKeyTaskCode
+    {
+        TildaKey = 100, NumericKeyOne, NumericKeyTwo, NumericKeyThree, NumericKeyFour, NumericKeyFive,
+        NumericKeySix, NumericKeySeven, NumericKeyEight, NumericKeyNine, NumericKeyZero, MinusKey,
+        EqualToKey, CommaKey, FullStopKey, SemiColonKey, NumericKeyA, NumericKeyB, NumericKeyC,
+        NumericKeyD, NumericKeyE, NumericKeyF, NumericKeyG, NumericKeyH, NumericKeyI, NumericKeyJ,
+        NumericKeyK, NumericKeyL, NumericKeyM, NumericKeyN, NumericKeyO, NumericKeyP, NumericKeyQ,
+        NumericKeyR, NumericKeyS, NumericKeyT, NumericKeyU, NumericKeyV, NumericKeyW, NumericKeyX,
+        NumericKeyY, NumericKeyZ, OpeningBrace, ClosingBrace, BackSlashKey, SlashKey, SingleQuote
+    }
+
+    /// <summary>
+    /// Task codes of the ASCII numeric keypad keys: a digit is 100 plus the digit (the "0" key is
+    /// given 100 in SetDefaultPropertiesOfKeys), then the full stop and Enter. A guess from that
+    /// literal.
+    /// </summary>
+    public enum AsciiNumericKeyTaskCode
+    {
+        NumericKeyZero = 100, NumericKeyOne, NumericKeyTwo, NumericKeyThree, NumericKeyFour,
+        NumericKeyFive, NumericKeySix, NumericKeySeven, NumericKeyEight, NumericKeyNine,
+        FullStopKey, EnterKey
+    }
+
+    public static class CoreConstEnum
+    {
+        /// <summary>
+        /// The five panel keypads whose range display flag is kept in the project. The values
+        /// follow the write order NUM to BITS and start at 1 like the other keypad enums (a guess).
+        /// </summary>
+        public enum LXKeypadType { NUM = 1, DEC, HEX, BIN, BITS }
+    }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
+namespace ClassList;
+
 public partial class SqliteConvert
 {
     ////////////////////////////////////////////////////////////////

@@ -7,7 +7,7 @@ using XProjectValuesManagement;
 using Microsoft.VisualBasic;
 
 
-namespace CommHandler
+namespace ClassList
 {
     public partial class SqliteConvert
     {

@@ -16,7 +16,7 @@ using System.Collections;
 using ClassList.MultiScreen;
 using System.Security.Cryptography;
 
-namespace ExpansionConfiguration
+namespace ClassList
 {
     public partial class SqliteConvert
     {

@@ -1,6 +1,6 @@
 using System.Data.SQLite;
 
-namespace Nave
+namespace ClassList
 {
     public partial class SqliteConvert
     {

@@ -16,7 +16,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using PointLinearization;
 using ProductivitySplit;
 
-namespace SQLite
+namespace ClassList
 {
     public partial class SqliteConvert
     {

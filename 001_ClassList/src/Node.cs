@@ -1,0 +1,11 @@
+namespace ClassList
+{
+    public class Node
+    {
+        public Node() { }
+        public Node(CommonConstants.NodeInfo p) { }
+    }
+    public class TagManager
+    {
+    }
+}
