@@ -919,11 +919,11 @@ namespace ClassList
             int Response = -1;
 
             // The product ID is narrowed to short for the USB constructor.
-            USB _deviceUSB = new USB((short)GetProductID(pProjectID));
+            USB2 _deviceUSB = new USB2((short)GetProductID(pProjectID));
             // A new USB object is made on every call, and the progress and status handlers are
             // attached to that instance only.
-            _deviceUSB._deviceDownloadUSBPercentage += new USB.DownloadPercentage(GetPercentage);
-            _deviceUSB._deviceDownloadUSBStatus += new USB.DownloadStatus(serial__deviceDownloadStatus);
+            _deviceUSB._deviceDownloadUSBPercentage += new USB2.DownloadPercentage(GetPercentage);
+            _deviceUSB._deviceDownloadUSBStatus += new USB2.DownloadStatus(serial__deviceDownloadStatus);
             if (_deviceUSB.Connect_ForFirstTime() == 0)
             {
                 // The DownloadData flags can be combined. When both are set, the Ladder transfer

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using ProjectDataBase;
 
 namespace ClassList
 {

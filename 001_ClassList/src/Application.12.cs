@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
-using ClosedXML.Excel;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace ClassList
 {

@@ -8,12 +8,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-using Communication;
-using Microsoft.VisualBasic.FileIO;
 using System.Runtime.InteropServices;
-using System.Data.SQLite;
 using System.Data;
-using FileService;
 
 namespace ClassList
 {

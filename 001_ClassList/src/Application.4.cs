@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Drawing;
 using System.Management;
-using ApplicationLayer;
 
 
 namespace ClassList
@@ -801,9 +800,9 @@ namespace ClassList
             int iSuccess = -1;
             // The product ID comes from the project, not from a parameter. Connect_ForFirstTime
             // must return 0 before any transfer is attempted.
-            USB myUSB = new USB((short)GetProductID(pProjectID));
+            USB2 myUSB = new USB2((short)GetProductID(pProjectID));
             myUSB._deviceDownloadUSBPercentage += GetPercentage;
-            myUSB._deviceDownloadUSBStatus += new USB.DownloadStatus(serial__deviceDownloadStatus);
+            myUSB._deviceDownloadUSBStatus += new USB2.DownloadStatus(serial__deviceDownloadStatus);
             if (myUSB.Connect_ForFirstTime() == 0)
             {
                 if ((pDownloadData & DownloadData.Application) == DownloadData.Application)

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.FileIO;   // Miscellaneous.FileSystem
 using System.Diagnostics;
 using System.Data;
 

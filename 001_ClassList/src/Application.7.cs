@@ -963,7 +963,7 @@ namespace ClassList
         public AddNode UpdateProtocol(string pstrProtocolName, string pstrModelName, string pstrPrevModel, int pProjectID, NodeInfo pNodeInfo)
         {
             // AddNode.None is returned when the project id is unknown.
-            AddNode pAddNode = AddNode.None;
+            AddNode pAddNode = ClassList.AddNode.None;
 
             int ProjectIndex = GetProjectIndex(pProjectID);
             if (ProjectIndex != -1)
@@ -1088,7 +1088,7 @@ namespace ClassList
             {
                 // An unknown project is reported as NodeAddressPresent, the same result as an
                 // address conflict.
-                pAddNode = AddNode.NodeAddressPresent;
+                pAddNode = ClassList.AddNode.NodeAddressPresent;
                 return pAddNode;
             }
         }

@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
-using HDSystem.Communication;
 using ExpansionConfiguration;
-using ProjectManager;
 
 #region NameSpace - ClassList
 
@@ -796,7 +794,7 @@ namespace ClassList
         public AddNode UpdateG9SPNode(string pstrNodeName, int pProjectID, CommonConstants.G9SPNodeInfo pNodeInfo)
         {
             // Stays AddNode.None when the project is not found.
-            AddNode _blfAddNode = AddNode.None;
+            AddNode _blfAddNode = ClassList.AddNode.None;
             int _iProjectID = GetProjectIndex(pProjectID);
             if (_iProjectID != -1)
                 _blfAddNode = ((Project)_appProjects[_iProjectID]).UpdateG9SPNode(pstrNodeName, pNodeInfo);

@@ -1,4 +1,3 @@
-using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -74,42 +73,74 @@ namespace ClassList
         ///<summary>
         /// Public Events
         ///</summary>
-        public delegate void DownloadPercentage(int percentage, int pindex);
         public event DownloadPercentage _applicationDownloadPercentage;
-        public delegate void DownloadStatus(short downloadSuccess);
         public event DownloadStatus _applicationDownloadStatus;
-        public delegate void DownloadStatusForQT(string filename, string message);
         public event DownloadStatusForQT _applicationDownloadStatusForQT;
-        public delegate void ActivateSimulationWindow();
         public event ActivateSimulationWindow _applicationactivateSimulationWindow;
-        public delegate void CloseSimulationWindow();
         public event CloseSimulationWindow _applicationcloseSimulationWindow;
-        public delegate void ImportProgressValue(int piProgressValue, int piTotalTags, bool pblImportFinished);
         public event ImportProgressValue _applicationImportProgressValue;
-        public delegate void ExportProgressValue(int piProgressValue, int piTotalTags, bool pblExportFinished);
         public event ExportProgressValue _applicationExportProgressValue;
-        public delegate void ExportObjectsProgressBar(int piObjCount, int piTotalObjects, string pstrScreenName);
         public event ExportObjectsProgressBar _applicationExportObjectsProgressBar;
-        public delegate void AddTagInStratonVMDB(int tagid, int pnClusterId, short pnChannel, string pstrAddress, string tagDescription, string tagname, int mask, string strlabel, int pnDestroy);
         public event AddTagInStratonVMDB _evntAddTagInStratonVMDB;
-        public delegate void AddNodeStatusTagOnImport(int nodeid, int mask, string tagname, string tagdes, string ipaddress);
         public event AddNodeStatusTagOnImport _evntAddNodeStatusTagOnImport;
-        public delegate int ImportSlaveTagAtCom1Com2(string port);
         public event ImportSlaveTagAtCom1Com2 _importSlaveTagAtCom1Com2;
-        public delegate int ImportSlaveTagAtEthernet(string port);
         public event ImportSlaveTagAtEthernet _importSlaveTagAtEthernet;
-        public delegate int ImportModbusSlaveTagAtCom1Com2(string port);
         public event ImportModbusSlaveTagAtCom1Com2 _importModbusSlaveTagAtCom1Com2;
-        public delegate int ImportModbusSlaveTagAtEthernet(string port);
         public event ImportModbusSlaveTagAtEthernet _importModbusSlaveTagAtEthernet;
-        public delegate string ImportNodeSelection(ArrayList arr);
         public event ImportNodeSelection _importNodeSelection;
-        public delegate void ShowImportTags(ArrayList _totalTagList);
         public event ShowImportTags _ShowImportTags;
-        public delegate void ModelImported(bool ImportStatus);
         public event ModelImported _ModelImported;
-        public delegate int ShowDeletedTags(ArrayList _totalDeletedTagList);
         public event ShowDeletedTags _ShowDeletedTags;
+
+        /// <summary>
+        /// The relays of the project events (GetPercentage, serial__deviceDownloadStatus,
+        /// StatusMsgQT__deviceDownloadStatusForQT, ProjectPrizm3__projectprizm3ImportProgressValue,
+        /// ProjectPrizm3__evntAddTagInStratonVMDB, ProjectPrizm3__evntAddNodeStatusTagOnImport)
+        /// raise the Application events of the same signature through these names; like the
+        /// other relays they raise them without a null check.
+        /// </summary>
+        private DownloadPercentage bx
+        {
+            get
+            {
+                return _applicationDownloadPercentage;
+            }
+        }
+        private DownloadStatus bz
+        {
+            get
+            {
+                return _applicationDownloadStatus;
+            }
+        }
+        private DownloadStatusForQT ca
+        {
+            get
+            {
+                return _applicationDownloadStatusForQT;
+            }
+        }
+        private ImportProgressValue ce
+        {
+            get
+            {
+                return _applicationImportProgressValue;
+            }
+        }
+        private AddTagInStratonVMDB ch
+        {
+            get
+            {
+                return _evntAddTagInStratonVMDB;
+            }
+        }
+        private AddNodeStatusTagOnImport ci
+        {
+            get
+            {
+                return _evntAddNodeStatusTagOnImport;
+            }
+        }
         #endregion
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
-using Microsoft.Win32;
 
 namespace ClassList
 {

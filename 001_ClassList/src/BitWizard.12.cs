@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Windows;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing;
-using System.Data;
-using ExpansionConfiguration;
 using System.IO;
 using System.Collections;
 namespace ClassList

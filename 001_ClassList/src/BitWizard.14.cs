@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 

@@ -1,7 +1,6 @@
 namespace ClassList
 {
     using System;
-    using System.Collections.Generic;
     using System.Runtime.InteropServices;
     using System.IO;
     using System.Drawing;

@@ -3,13 +3,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.IO;
-using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
-using ExpansionConfiguration;
-using System.Security.AccessControl;
-using TreeNode = System.Windows.Forms.TreeNode;
 
 #endregion
 

@@ -1,8 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Windows.Forms;
-using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.IO;
 using System.Data;

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Linq;
-using System.Drawing.Drawing2D;
-using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Drawing;
-using System.Xml.Linq;
 
 namespace ClassList
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Collections.Generic;
 using System.IO;
 
 namespace ClassList

@@ -1,11 +1,4 @@
 using System;
-using System.Data;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Drawing.Drawing2D;
-using System.Windows.Forms;
-using ExpansionConfiguration;
-using System.Globalization;
-using System.Resources;
 using System.Runtime.InteropServices;
 
 namespace ClassList

@@ -1,17 +1,11 @@
 using System;
-using System.Text;
 
-using Microsoft.VisualBasic;
 using System.Windows.Forms;
 
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Xml.Serialization;
-using System.Xml.Linq;
-using System.Management;
 
 
 namespace ClassList

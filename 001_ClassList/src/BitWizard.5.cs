@@ -1,9 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
-using System.Management;
-using System.Xml.XPath;
-using System.IO.Ports;
 using System.Drawing;
 
 namespace ClassList

@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace ClassList
 {
@@ -118,15 +116,15 @@ namespace ClassList
                     // The label, on and off backgrounds use three different palette indices so
                     // that the toggle states can be told apart. Pattern and text colour indices
                     // stay 0.
-                    _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_19;
+                    _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_19;
                     _bitwizardLblTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardLblTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardLblTextInfo._txtinfoTxtColIndex = 0;
-                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_ORANGE_INDEX_133;
+                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_ORANGE_INDEX_133;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
-                    _bitwizardOffTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_CYAN_INDEX_57;
+                    _bitwizardOffTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_CYAN_INDEX_57;
                     _bitwizardOffTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOffTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOffTextInfo._txtinfoTxtColIndex = 0;
@@ -172,7 +170,7 @@ namespace ClassList
                 if (strName == "TurnOn Beeper")
                 {
                     _bitwizardFBTag = true;
-                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_MAGENTA_INDEX_112;
+                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_MAGENTA_INDEX_112;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
@@ -180,7 +178,7 @@ namespace ClassList
                 if (strName == "TurnOff Beeper")
                 {
                     _bitwizardFBTag = true;
-                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_DARK_MAGENTA_INDEX_48;
+                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_DARK_MAGENTA_INDEX_48;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
@@ -190,15 +188,15 @@ namespace ClassList
                 if (strName == "OK")
                 {
                     _bitwizardFBTag = false;
-                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_YELLOW_INDEX_101;
+                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_YELLOW_INDEX_101;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
-                    _bitwizardOnTextInfo._txtinfoTxtColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_GREEN_INDEX_97;
+                    _bitwizardOnTextInfo._txtinfoTxtColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_GREEN_INDEX_97;
                 }
                 if (strName == "Exit")
                 {
                     _bitwizardFBTag = true;
-                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_19;
+                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_19;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
@@ -217,15 +215,15 @@ namespace ClassList
                     strInvertedButtonText = "Screen Saver Off";
                    
                     _bitwizardFBTag = true;
-                    _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                    _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                     _bitwizardLblTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardLblTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardLblTextInfo._txtinfoTxtColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
-                    _bitwizardOnTextInfo._txtinfoTxtColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
-                    _bitwizardOffTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                    _bitwizardOnTextInfo._txtinfoTxtColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                    _bitwizardOffTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                     _bitwizardOffTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOffTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOffTextInfo._txtinfoTxtColIndex = 0;
@@ -269,11 +267,11 @@ namespace ClassList
                     _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
-                    _bitwizardOnTextInfo._txtinfoTxtColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                    _bitwizardOnTextInfo._txtinfoTxtColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                 }
                 else
                 {
-                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                    _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                     _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
                     _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
@@ -478,11 +476,11 @@ namespace ClassList
                 || CommonConstants.IsProductCompatibleWith4043(piProductId)
                 || CommonConstants.IsProductCompatibleWith4070(piProductId))
             {
-                _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_240;
+                _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_240;
                 _bitwizardLblTextInfo._txtinfoLblTxtPatternColIndex = 0;
                 _bitwizardLblTextInfo._txtinfoLblTxtPatternIndex = 0;
-                _bitwizardLblTextInfo._txtinfoTxtColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_GREEN_INDEX_97;
-                _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_19;
+                _bitwizardLblTextInfo._txtinfoTxtColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_GREEN_INDEX_97;
+                _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_GREEN_INDEX_19;
                 _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                 _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
                 _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
@@ -499,14 +497,14 @@ namespace ClassList
             {
                 // On the 5706/3801/5710 group the on-text is white on background 0, matching the
                 // menu "OK" style for these products.
-                _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                _bitwizardLblTextInfo._txtinfoLblTxtBgColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                 _bitwizardLblTextInfo._txtinfoLblTxtPatternColIndex = 0;
                 _bitwizardLblTextInfo._txtinfoLblTxtPatternIndex = 0;
                 _bitwizardLblTextInfo._txtinfoTxtColIndex = 0;
                 _bitwizardOnTextInfo._txtinfoLblTxtBgColIndex = 0;
                 _bitwizardOnTextInfo._txtinfoLblTxtPatternColIndex = 0;
                 _bitwizardOnTextInfo._txtinfoLblTxtPatternIndex = 0;
-                _bitwizardOnTextInfo._txtinfoTxtColIndex = (Int32)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                _bitwizardOnTextInfo._txtinfoTxtColIndex = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                 _bwOnTextMappedFont = new System.Drawing.Font("Arial", 9, System.Drawing.FontStyle.Regular);
             }
         }

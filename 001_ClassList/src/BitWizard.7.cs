@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 namespace ClassList
 {
     public partial class BitWizard : Rectangular

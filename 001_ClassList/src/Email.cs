@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Collections.Generic;
-using TagUDTInfo;
 
 namespace ClassList
 {

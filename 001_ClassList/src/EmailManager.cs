@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Data;
 using System.Data.OleDb;
-using GoTalk.Simulator;
 using System.Windows.Forms;
 
 namespace ClassList

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 #region USING_DIRECTIVES
 #endregion
-using System.Security.Permissions;
 
 namespace ClassList
 {

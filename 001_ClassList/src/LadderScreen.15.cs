@@ -1,17 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Text;
 using System.IO;
-using ExpansionConfiguration;
-using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using System.Management;
-using System.Resources;
-using System.Xml.Linq;
-using System.Linq;
 
 
 namespace ClassList

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Linq;
 using System.IO;
-using System.Windows.Forms;
 
 namespace ClassList
 {

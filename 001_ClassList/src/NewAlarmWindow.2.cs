@@ -6,7 +6,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ClassList.TestClass;
 using System.Drawing.Imaging;
 
 namespace ClassList

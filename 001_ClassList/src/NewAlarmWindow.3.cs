@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
-using VBConversions;
-using VB = Microsoft.VisualBasic;
 namespace ClassList
 {
 	public partial class NewAlarmWindow : Rectangular

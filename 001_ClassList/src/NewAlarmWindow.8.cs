@@ -3,92 +3,11 @@ using System.IO;
 using System.Collections.Generic; //For using List Data structure
 using System.Data;
 using System.Runtime.InteropServices;
-using ClassList;
 
 namespace ClassList
 {
-    [Serializable]
-    public class NewAlarmWindow : Rectangular
+    public partial class NewAlarmWindow : Rectangular
     {
-        byte _alarmType;
-        string[] btnsizeData;
-
-        byte _NoOfAlarmToScroll;
-        byte _pixelShiftType;
-        ushort _pixelShiftValue;
-
-        private int _newAlarmWindowPixelShiftTagid;
-        private int _newAlarmWindowScrollSpeedTagid;
-        byte _scrollSpeedType;
-        ushort _scrollSpeedValue;
-        private int _newAlarmWindowHoldTimeTagid;
-        byte _holdTimeType;
-        ushort _holdTimeValue;
-    #region Following data is not required for wincml(appl dependednt)
-        NewAlarmWindowTagData _newAlarmWindowTagData;
-        public int PixelShiftTagid
-        {
-            get
-            {
-                return _newAlarmWindowPixelShiftTagid;
-            }
-            set
-            {
-                _newAlarmWindowPixelShiftTagid = value;
-            }
-        }
-        public int ScrollSpeedTagid
-        {
-            get
-            {
-                return _newAlarmWindowScrollSpeedTagid;
-            }
-            set
-            {
-                _newAlarmWindowScrollSpeedTagid = value;
-            }
-        }
-        public int HoldTimeTagid
-        {
-            get
-            {
-                return _newAlarmWindowHoldTimeTagid;
-            }
-            set
-            {
-                _newAlarmWindowHoldTimeTagid = value;
-            }
-        }
-
-        #endregion
-        byte _alarmInterColumnDistance;
-        byte _alarmTotalNoOfColumn;
-        byte[] _alarmSequenceID;
-        byte NoOfButtons;
-        byte[] _alarmHeadingSize;
-        short[][] _alarmHeadingTextChar;
-        byte[] _alarmLenghtOfColumn;
-        byte _alarmWindowSeverity;
-        byte _alarmWindowActiveAlarmColor;
-        byte _alarmwindowInActiveAlarmColor;
-        byte _alarmOrder;
-        byte _alarmFlashType;
-        byte _AckAlarmColor;
-
-        uint _aWActiveAndAckTrueColor;
-        uint _awInActiveAndUnAckTrueColor;
-        uint _awActiveAndUnAckTrueColor;
-
-        uint _AlarmFlashColour;    // for QT
-
-        byte _alarmShowHeadings;
-        byte[] _alarmSequenceIDScreenButton;
-
-        byte _alarmScrollBarStyle;
-
-        ushort _alarmusNoOfAlarmTextPixels;
-
-        string m_strGroupName;
         /// <summary>
         /// Packed sequential layout with one byte alignment; each field holds the direct or
         /// indirect address bytes of the pixel shift, scroll speed or hold time tag.

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using ExpansionConfiguration;
-using TestVCDLL;
 
 
 namespace ClassList

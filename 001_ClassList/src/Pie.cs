@@ -1,9 +1,5 @@
 using System;
-using System.IO;
-using System.Xml.Linq;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Windows.Forms;
 #pragma warning disable 1591
 
 namespace ClassList

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
 namespace ClassList

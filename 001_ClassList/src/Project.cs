@@ -6,9 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
-using Runtime;
 
-using Prizm;
 
 namespace ClassList
 {

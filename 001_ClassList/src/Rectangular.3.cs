@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Security;
 using Drawing = System.Drawing;
 
 namespace ClassList

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
-using System.Windows.Forms;
 namespace ClassList
 {
     public abstract partial class Rectangular : Shape

@@ -1,5 +1,4 @@
 using System;
-using Microsoft.VisualBasic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;

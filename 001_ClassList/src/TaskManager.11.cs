@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Data;
-using GFIDE;
 using ExpansionConfiguration;
-using GRINTER;
-using TestVCDLL;
 
 namespace ClassList
 {

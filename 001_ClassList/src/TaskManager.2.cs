@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 
 using System.IO;
 
-using Constants;
-using ClosedXML.Excel;
 
 namespace ClassList
 {

@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.Globalization;
 using System.Windows.Forms;
-using System.Data.SQLite;
 
 #endregion
 

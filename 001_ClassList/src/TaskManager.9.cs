@@ -4,12 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
-using ClassList;
-using ClassList.HID;
-using CommonClassLibrary;
-using Common_Class_Library_for_UPPI;
 
 
 

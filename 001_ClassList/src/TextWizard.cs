@@ -1,15 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace ClassList
 {

@@ -1,11 +1,7 @@
 using System;
 using System.IO;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using System.Xml.Serialization;
-using System.Xml.XPath;
 using System.Runtime.InteropServices;
 
 namespace ClassList

@@ -1,14 +1,8 @@
 using System;
-using System.CodeDom;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Runtime.InteropServices;
-using System.Text;
-using System.Xml.Linq;
-using System.Windows.Forms;
 
 namespace ClassList
 {

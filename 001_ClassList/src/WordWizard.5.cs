@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 namespace ClassList
 {

@@ -1,8 +1,5 @@
-using System.Drawing.Printing;
-using System.Drawing.Drawing2D;
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 using System.IO;
 
 namespace ClassList

@@ -1,7 +1,5 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
