@@ -28,6 +28,21 @@ namespace ClassList
         }
 
         /// <summary>
+        /// Number of languages the alarm text is given in: the slots of AlarmText filled from the
+        /// first one on (readers fill one slot per language, in language order).
+        /// </summary>
+        public byte NoOfLanguage
+        {
+            get
+            {
+                byte count = 0;
+                while (count < _alarmText.Length && _alarmText[count] != null)
+                    count++;
+                return count;
+            }
+        }
+
+        /// <summary>
         /// If History of alarm needs to be recorded
         /// </summary>
         /// <returns>True if history needs to be stored, false if not</returns>

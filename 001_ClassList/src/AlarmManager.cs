@@ -2116,12 +2116,14 @@ namespace ClassList
                 HdrError = 1;
             }
             int LangCnt = 0;
-            LangCnt = 8 + _lstLangInfo.Count;
+            // The languages of conditional alarms start two columns later (after the operator and
+            // the compare value), at column 10.
+            LangCnt = ((_StrHeader[4] == "Conditional Operator") ? 10 : 8) + _lstLangInfo.Count;
             // A non-empty cell just past the project's last language column means the file has
             // more languages than the project.
             if (_StrHeader.Length > LangCnt)
             {
-                  if (_StrHeader[8 + _lstLangInfo.Count]!= "")
+                  if (_StrHeader[LangCnt]!= "")
                   {
                     _importAlarmFileHErrWr.WriteLine(CommonConstants.strLangErrMsg);
                     HdrError = 1;
@@ -2855,6 +2857,95 @@ namespace ClassList
                 ExceptionLogger.Operationslog(ex);
             }
             return strTemp;
+        }
+        #endregion
+        #region Export
+
+        /// <summary>
+        /// Writes the alarm list in the layout Import_AlarmProperties reads back: a title, a blank
+        /// line, a second title, the alarm type, the buffer-full action (with its error message
+        /// when the action is 2) and the auto-acknowledge setting, a blank line, the property
+        /// title, the column heading and one line per alarm. A .csv file is written as text in
+        /// the code page the import reads; a .xls or .xlsx file goes through Excel.
+        /// </summary>
+        public void Export_AlarmProperties(string strFilePath)
+        {
+            CommonConstants.AlarmConfigInfo objAlarmConfigInfo = _evtGetAlarmConfigInfo();
+            List<CommonConstants.LanguageInformation> lstLanguageInfo = _evtGetLanguageNames();
+            bool blConditional = objAlarmConfigInfo.almType == 2;
+            string[] strConditionalOperator = { "<", ">", "<=", ">=", "'==", "!=" };
+            string[] strAttribute = { "No", "Yes_1", "Yes_2" };
+
+            string strAction = CommonConstants.strAlmActionTxt + "," + objAlarmConfigInfo.almActIfBufferFull;
+            if (objAlarmConfigInfo.almActIfBufferFull == 2)
+                strAction = strAction + "," + CommonConstants.strAlmErrMsg + "," + objAlarmConfigInfo.almErrText;
+            string[] strGlobalInfo = { "Alarms", "", "Global Properties",
+                                       CommonConstants.strAlmType + "," + objAlarmConfigInfo.almType,
+                                       strAction,
+                                       CommonConstants.strAutoAck + "," + objAlarmConfigInfo.almAutoAck,
+                                       "", CommonConstants.strAlmProp };
+
+            // Bit alarms: assign, number, tag_bit, address, log, severity, ack tag, print, texts.
+            // Conditional alarms put the operator and the compare value after the address.
+            List<string> lstLines = new List<string>();
+            string strHeading = CommonConstants.strIsAlmAssign + ",Alarm No.," + (blConditional ? "Tag" : "Tag_Bit") + ",Tag Address,"
+                + (blConditional ? "Conditional Operator,Conditional Tag/Value," : "") + "Log,Severity,AcknowledgeTag,Print";
+            for (int i = 0; i < lstLanguageInfo.Count; i++)
+                strHeading = strHeading + "," + lstLanguageInfo[i].LanguageName;
+            lstLines.Add(strHeading);
+
+            for (int i = 0; i < _alarmManagerAlarmList.Count; i++)
+            {
+                BitAlarm objAlarm = (BitAlarm)_alarmManagerAlarmList[i];
+                string strTagName = _evtGetTagName(objAlarm.TagId);
+                StringBuilder sbLine = new StringBuilder();
+                sbLine.Append(objAlarm.IsAlarmAssign == 1 ? "Yes" : "No");
+                sbLine.Append("," + objAlarm.AlarmNumber);
+                // The import drops what follows the last '_' of a bit alarm's tag.
+                sbLine.Append("," + (blConditional ? strTagName : strTagName + "_" + (objAlarm.AlarmNumber % 16)));
+                sbLine.Append("," + _evtGetTagAddress(objAlarm.TagId));
+                if (blConditional)
+                {
+                    sbLine.Append("," + strConditionalOperator[objAlarm.ConditionalOpretor]);
+                    if (objAlarm.CompareWith == 0)
+                        sbLine.Append("," + objAlarm.CompareWithConstantValue);
+                    else
+                    {
+                        // The compare tag is kept only as its direct address: port, node address,
+                        // tag address and bit, as the ladder instructions decode it.
+                        byte[] btAddress = objAlarm.CompareWithTag_DirectAddress;
+                        int iNodeId = _evtGetNodeID(CommonConstants.MAKEWORD(btAddress[1], btAddress[2]), btAddress[0]);
+                        int iCompareTagId = (iNodeId == -1) ? -1 : _evtGetDirectAddressTagID(iNodeId, CommonConstants.MAKEWORD(btAddress[3], btAddress[4]), btAddress[5]);
+                        sbLine.Append("," + _evtGetTagName(iCompareTagId) + "-" + _evtGetTagAddress(iCompareTagId));
+                    }
+                }
+                sbLine.Append("," + strAttribute[objAlarm.AlarmAttribute]);
+                sbLine.Append("," + objAlarm.Severity);
+                sbLine.Append("," + (objAlarm.AutoAck == 2 ? "No" : _evtGetTagName(objAlarm.AckTagId)));
+                sbLine.Append("," + objAlarm.Print);
+                for (int j = 0; j < lstLanguageInfo.Count; j++)
+                {
+                    string strText = (j < objAlarm.AlarmText.Length) ? objAlarm.AlarmText[j] : null;
+                    sbLine.Append("," + (strText ?? "Alarm Text" + objAlarm.AlarmNumber));
+                }
+                lstLines.Add(sbLine.ToString());
+            }
+
+            string strExpFileType = Path.GetExtension(strFilePath).ToLower();
+            if (strExpFileType == ".xls" || strExpFileType == ".xlsx")
+            {
+                ExportFiletoExcelusingDatatable(strFilePath, strGlobalInfo, ConvertListToDataTable(lstLines.ToArray()), new string[0]);
+            }
+            else
+            {
+                using (StreamWriter objWriter = new StreamWriter(strFilePath, false, Encoding.GetEncoding(1250)))
+                {
+                    foreach (string strLine in strGlobalInfo)
+                        objWriter.WriteLine(strLine);
+                    foreach (string strLine in lstLines)
+                        objWriter.WriteLine(strLine);
+                }
+            }
         }
         #endregion
         # region Import

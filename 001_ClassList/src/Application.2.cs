@@ -136,10 +136,8 @@ namespace ClassList
             {
                 ((ProjectPrizm3)(_appProjects[0])).RemoveTagSelectionInfoObject();
                 _appProjects.RemoveAt(0);
-                // Tag information is dropped under CommonConstants.SelectedProjectID, not under an
-                // ID taken from the failed project, so this clears whatever project that shared
-                // value names at the time.
-                ProjectTagInformation.RemoveProject(CommonConstants.SelectedProjectID);
+                // The tag information of the project that failed to open is dropped with it.
+                ProjectTagInformation.RemoveProject(ProjectPrizm3.ProjectID);
                 ProjectPrizm3 = null;
             }
             return liError;

@@ -863,8 +863,7 @@ namespace ClassList
 
         public int GetSelectedObjectCount(int pProjectIndex, int piScreenNumber)
         {
-            // This always returns 0, whatever the arguments.
-            return 0;
+            return GetSelectedObjectList(pProjectIndex, piScreenNumber).Count;
         }
 
         /// <summary>

@@ -1129,8 +1129,13 @@ namespace ClassList
         public byte ExecuteBatchFile(string pProjectName, int pProjectID)
         {
             int index = GetProjectIndex(pProjectID);
-            if (index != -1) return ((ProjectPrizm3)_appProjects[index]).ExecuteBatchFile(pProjectName, pProjectID);
-            else return Convert.ToByte(SimulationErrorType.BATCH_FILE_NOT_PRESENT);
+            if (index == -1) return Convert.ToByte(SimulationErrorType.BATCH_FILE_NOT_PRESENT);
+            byte btResult = ((ProjectPrizm3)_appProjects[index]).ExecuteBatchFile(pProjectName, pProjectID);
+            // The project has run the batch file to its end; the simulator starts as it does when
+            // the batch process exits.
+            if (btResult == Convert.ToByte(SimulationErrorType.NONE))
+                _appBatchProcess_Exited(_appBatchProcess, EventArgs.Empty);
+            return btResult;
         }
 
 

@@ -2934,7 +2934,9 @@ namespace ClassList
             {
                 ExceptionLogger.log(ex, CoreConstStrings.ExWrSELoggerInfo, CoreConstStrings.ExWrLoggerHdr, exceptionpath);
             }
-            xmlDataLoggerDataSet.WriteXml(XML);
+            // Written with its schema, so tables left empty (a group without logged tags) are kept
+            // for ReadXML and for the external and QT loggers, which write into the same file.
+            xmlDataLoggerDataSet.WriteXml(XML, XmlWriteMode.WriteSchema);
             xmlDataLoggerDataSet.Dispose();
         }
         /// <summary>

@@ -3368,8 +3368,8 @@ namespace ClassList
 
             }
             // The XML is always written to the project path, even when the data came from the
-            // template.
-            xmlDataLoggerDataSet.WriteXml(XDataLoggerFile);
+            // template, with its schema so that empty tables are kept.
+            xmlDataLoggerDataSet.WriteXml(XDataLoggerFile, XmlWriteMode.WriteSchema);
 
             xmlDataLoggerDataSet.Dispose();
         }

@@ -2718,8 +2718,8 @@ namespace ClassList
             }
             #endregion
             // Saving always goes to the project path, even when the tables were loaded from the
-            // template.
-            xmlDataLoggerDataSet.WriteXml(XMLFile);
+            // template, with the schema so that empty tables are kept.
+            xmlDataLoggerDataSet.WriteXml(XMLFile, XmlWriteMode.WriteSchema);
             xmlDataLoggerDataSet.Dispose();
         }
         /// <summary>

@@ -888,21 +888,22 @@ namespace ClassList
         }
         /// <summary>
         /// Returns the rows of the LH7A400PLC table in the model information file whose PLCCode
-        /// equals the byte value of FLEXILOGICS.
+        /// equals the byte value of the given code.
         /// </summary>
         public DataRow[] GetProtocolNameFromPLCCode(PLCCode PLCCode, ref DataRow[] dr)
         {
-            DataRow[] drReturn = dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + Convert.ToByte(PLCCode.FLEXILOGICS) + "'");
+            DataRow[] drReturn = dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + Convert.ToByte(PLCCode) + "'");
             return drReturn;
         }
 
         /// <summary>
-        /// Looks up the rows of the LH7A400PLC table whose PLCCode is "09".
+        /// Looks up the rows of the LH7A400PLC table whose PLCCode is the given code written with
+        /// two digits ("09" for the Modbus master).
         /// </summary>
         public DataRow[] GetProtocolNameFromPLCCodeModbus(PLCCode PLCCode, ref DataRow[] dr)
         {
             DataRow[] drReturn;
-            string _PlcCode = "09";
+            string _PlcCode = Convert.ToByte(PLCCode).ToString("00");
             drReturn = dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + _PlcCode + "'");
 
             return drReturn;

@@ -161,7 +161,7 @@ namespace ClassList
             {
                 // QT products keep a true ARGB colour. Other products index a palette by _BGColor,
                 // so _BGColor must be a valid row of ColorArray.
-                _shapeFillColor = System.Drawing.Color.FromArgb(_shapeBgTrueCol);
+                _shapeFillColor = System.Drawing.Color.FromArgb((int)_shapeBgTrueCol);
             }
             else
             {
@@ -1037,7 +1037,7 @@ namespace ClassList
 
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
             {
-                _shapeTextColor = System.Drawing.Color.FromArgb(_shapeFgTrueCol);
+                _shapeTextColor = System.Drawing.Color.FromArgb((int)_shapeFgTrueCol);
             }
             else
             {

@@ -367,7 +367,7 @@ namespace ClassList
                 if (_pixelShiftType == 0)
                 {
                     pfilestream.Read(btupword, 0, 2);
-                    _pixelShiftValue = CommonConstants.MAKEWORD(btupword);
+                    _pixelShiftValue = (ushort)CommonConstants.MAKEWORD(btupword);
                 }
                 else if (_pixelShiftType == 1)
                 {
@@ -390,7 +390,7 @@ namespace ClassList
                 if (_scrollSpeedType == 0)
                 {
                     pfilestream.Read(btupword, 0, 2);
-                    _scrollSpeedValue = CommonConstants.MAKEWORD(btupword);
+                    _scrollSpeedValue = (ushort)CommonConstants.MAKEWORD(btupword);
                 }
                 else if (_scrollSpeedType == 1)
                 {
@@ -414,7 +414,7 @@ namespace ClassList
                 if (_holdTimeType == 0)
                 {
                     pfilestream.Read(btupword, 0, 2);
-                    _holdTimeValue = CommonConstants.MAKEWORD(btupword);
+                    _holdTimeValue = (ushort)CommonConstants.MAKEWORD(btupword);
                 }
                 else if (_holdTimeType == 1)
                 {

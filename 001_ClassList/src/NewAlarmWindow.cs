@@ -599,9 +599,15 @@ namespace ClassList
             PtBottomRtX = pAlarm.PtBottomRtX;        
             PtBottomRtY = pAlarm.PtBottomRtY;        
            
-            // Assignment does not clone the byte[] tag addresses, so both windows refer to the
-            // same address arrays.
+            // The tag address arrays are copied, so setting the addresses of one window leaves
+            // those of the other alone.
             _newAlarmWindowTagData = pAlarm._newAlarmWindowTagData;
+            _newAlarmWindowTagData._NewAlarmWindowpixelShiftTagDirectAddr = (byte[])pAlarm._newAlarmWindowTagData._NewAlarmWindowpixelShiftTagDirectAddr?.Clone();
+            _newAlarmWindowTagData._NewAlarmWindowpixelShiftTagIndirectAddr = (byte[])pAlarm._newAlarmWindowTagData._NewAlarmWindowpixelShiftTagIndirectAddr?.Clone();
+            _newAlarmWindowTagData._NewAlarmWindowScrollSpeedTagDirectAddr = (byte[])pAlarm._newAlarmWindowTagData._NewAlarmWindowScrollSpeedTagDirectAddr?.Clone();
+            _newAlarmWindowTagData._NewAlarmWindowScrollSpeedTagIndirectAddr = (byte[])pAlarm._newAlarmWindowTagData._NewAlarmWindowScrollSpeedTagIndirectAddr?.Clone();
+            _newAlarmWindowTagData._NewAlarmWindowHoldTimeTagDirectAddr = (byte[])pAlarm._newAlarmWindowTagData._NewAlarmWindowHoldTimeTagDirectAddr?.Clone();
+            _newAlarmWindowTagData._NewAlarmWindowHoldTimeTagIndirectAddr = (byte[])pAlarm._newAlarmWindowTagData._NewAlarmWindowHoldTimeTagIndirectAddr?.Clone();
             _newAlarmWindowScrollSpeedTagid = pAlarm._newAlarmWindowScrollSpeedTagid;
             _newAlarmWindowPixelShiftTagid = pAlarm._newAlarmWindowPixelShiftTagid;
             _NoOfAlarmToScroll = pAlarm._NoOfAlarmToScroll;

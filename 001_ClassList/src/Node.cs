@@ -891,11 +891,11 @@ namespace ClassList
         #region Download record
         /// <summary>
         /// Copies the node's settings into its download record. The size and the block count come
-        /// from SetTotalBlocks.
+        /// from SetTotalBlocks; before that the size is the record's own size.
         /// </summary>
         public void FillNodeStructure()
         {
-            _nodePrizm3NodeInfo._uiNodeSize = _nodeStructSize;
+            _nodePrizm3NodeInfo._uiNodeSize = _nodeStructSize != 0 ? _nodeStructSize : Convert.ToUInt32(GetRecordSize());
             _nodePrizm3NodeInfo._btNodeType = _nodeInfo._btType;
             _nodePrizm3NodeInfo._btNodePort = _nodeInfo._btPort;
             _nodePrizm3NodeInfo._usNodeAddress = _nodeInfo._usAddress;
@@ -906,6 +906,17 @@ namespace ClassList
             _nodePrizm3NodeInfo._btSpData2 = _nodeInfo._btSpecialData2;
             _nodePrizm3NodeInfo._btSpData3 = _nodeInfo._btSpecialData3;
             _nodePrizm3NodeInfo._usTotalBlocks = Convert.ToUInt16(_nodeTotalBlock);
+        }
+
+        /// <summary>
+        /// The byte size of the record Write emits, as NodeManager.FillNodeInformation counts it.
+        /// </summary>
+        private int GetRecordSize()
+        {
+            int iNameLength = (_nodeInfo._strName ?? "").Trim().Length;
+            if (_nodeInfo._btPort == 3)
+                return Marshal.SizeOf(typeof(Prizm3NodeInfo)) + 11 + 2 * iNameLength + 1 + 1 + 1;
+            return Marshal.SizeOf(typeof(Prizm3NodeInfo)) + 10 + 2 * iNameLength + 1 + 1;
         }
 
         public void SetTotalBlocks(ushort pusTotalBlocks, uint puiNodeStructSize)

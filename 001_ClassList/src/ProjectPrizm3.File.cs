@@ -42,6 +42,11 @@ namespace ClassList
 
         #region Paths
         /// <summary>
+        /// One section of a save or read (see RunSection).
+        /// </summary>
+        private delegate void ProjectSection();
+
+        /// <summary>
         /// The project folder: the project file name without its extension (the managers derive
         /// it the same way from the stream they are given).
         /// </summary>
@@ -93,7 +98,7 @@ namespace ClassList
         /// Runs one section of a save or read; a failing section is logged and the others still
         /// run (the managers log their own errors the same way).
         /// </summary>
-        private bool RunSection(string pstrSection, string pstrLogFolder, bool pblRead, Action pSection)
+        private bool RunSection(string pstrSection, string pstrLogFolder, bool pblRead, ProjectSection pSection)
         {
             try
             {
@@ -520,26 +525,39 @@ namespace ClassList
             int iScreenCount = 0;
             foreach (DataRow objRow in objScreenHeaders.Tables["ScreenInfo"].Rows)
             {
-                string strScreenFolder = pstrDataFolder + "Screens\\" + Convert.ToString(objRow["ScrnNo"]) + "\\";
-                DataSet objObjectHeader = new DataSet();
-                if (File.Exists(strScreenFolder + CommonConstants.objectHeader))
-                    objObjectHeader.ReadXml(strScreenFolder + CommonConstants.objectHeader);
-                DataSet objScreenTask = new DataSet();
-                if (File.Exists(strScreenFolder + CommonConstants.TaskXMLFile))
-                    objScreenTask.ReadXml(strScreenFolder + CommonConstants.TaskXMLFile);
-                DataSet objScreenKeys = new DataSet();
-                if (File.Exists(strScreenFolder + CommonConstants.KeysXMLFile))
-                    objScreenKeys.ReadXml(strScreenFolder + CommonConstants.KeysXMLFile);
-
-                Screen objScreen = new Screen();
-                objScreen.ProductID = pProductID;
-                DataTable objObjectTable = objObjectHeader.Tables.Contains("ObjectHeader") ? objObjectHeader.Tables["ObjectHeader"] : null;
-                if (objScreen.ReadScreenInfoXML(pFileStream, iScreenCount, pProductID, true, objRow, objAssociated, objObjectTable, objScreenTask, objScreenKeys))
+                // The top two bits of the screen type mark a logic block (type 2).
+                Screen objScreen;
+                if (objRow.Table.Columns.Contains("BasePopupType") && ((Convert.ToByte(objRow["BasePopupType"]) >> 6) == 2))
+                    objScreen = new LadderScreen();
+                else
+                    objScreen = new Screen();
+                if (ReadScreenXML(objScreen, pFileStream, pstrDataFolder, objRow, objAssociated, iScreenCount, pProductID))
                     lstScreens.Add(objScreen);
                 iScreenCount++;
             }
             if (lstScreens.Count > 0)
                 _projectScreenManager.CopyScreenAcrossProjects(lstScreens, new List<Screen>());
+        }
+
+        /// <summary>
+        /// Reads one screen of an XML project: its header row, and from its folder under Screens
+        /// the object header, the tasks and the keys.
+        /// </summary>
+        private static bool ReadScreenXML(Screen pobjScreen, FileStream pFileStream, string pstrDataFolder, DataRow pobjRow, DataTable pobjAssociated, int piScreenCount, short pProductID)
+        {
+            string strScreenFolder = pstrDataFolder + "Screens\\" + Convert.ToString(pobjRow["ScrnNo"]) + "\\";
+            DataSet objObjectHeader = new DataSet();
+            if (File.Exists(strScreenFolder + CommonConstants.objectHeader))
+                objObjectHeader.ReadXml(strScreenFolder + CommonConstants.objectHeader);
+            DataSet objScreenTask = new DataSet();
+            if (File.Exists(strScreenFolder + CommonConstants.TaskXMLFile))
+                objScreenTask.ReadXml(strScreenFolder + CommonConstants.TaskXMLFile);
+            DataSet objScreenKeys = new DataSet();
+            if (File.Exists(strScreenFolder + CommonConstants.KeysXMLFile))
+                objScreenKeys.ReadXml(strScreenFolder + CommonConstants.KeysXMLFile);
+            pobjScreen.ProductID = pProductID;
+            DataTable objObjectTable = objObjectHeader.Tables.Contains("ObjectHeader") ? objObjectHeader.Tables["ObjectHeader"] : null;
+            return pobjScreen.ReadScreenInfoXML(pFileStream, piScreenCount, pProductID, true, pobjRow, pobjAssociated, objObjectTable, objScreenTask, objScreenKeys);
         }
 
         private void ReadProjectTasksXML(FileStream pFileStream, string pstrDataFolder)
@@ -654,6 +672,13 @@ namespace ClassList
         private void WriteDownloadSections(FileStream pFileStream, string pstrLogFolder)
         {
             short shProductID = ProductIDForFiles;
+            // Logic blocks come first, so that a block import can read them right after the
+            // header (ReadLadderImport_Block).
+            ArrayList arrBlocks = new ArrayList();
+            _projectScreenManager.GetLadderScreenName(ref arrBlocks);
+            WriteWord(pFileStream, arrBlocks.Count);
+            _projectScreenManager.WriteLadder_Data(pFileStream, shProductID, _projectNodeManager, _projectTagManager);
+
             int iTotalNodes = _projectNodeManager.GetTotalNumberOfNodes();
             WriteWord(pFileStream, iTotalNodes);
             for (int i = 0; i < iTotalNodes; i++)
@@ -772,21 +797,25 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Deletes the pictures in the project's picture folder that no screen object uses any
-        /// more (a picture is in use when the SQLite image list or an XY plot names it).
+        /// Deletes the pictures in the project's picture folder that no screen object names any
+        /// more. The objects keep their picture names in the saved XML files, so a picture is in
+        /// use while a file under XProjectData mentions its name (callers save first).
         /// </summary>
         public void RemoveUnusedImagesFromProject(string pstrProjectPath)
         {
-            string strPictureFolder = GetProjectFolder(pstrProjectPath) + "\\" + CommonConstants.PictureFolder;
-            if (!Directory.Exists(strPictureFolder))
+            string strProjectFolder = GetProjectFolder(pstrProjectPath);
+            string strPictureFolder = strProjectFolder + "\\" + CommonConstants.PictureFolder;
+            string strDataFolder = strProjectFolder + "\\" + CommonConstants.XProjectData;
+            if (!Directory.Exists(strPictureFolder) || !Directory.Exists(strDataFolder))
                 return;
-            List<string> lstUsed = new List<string>();
-            foreach (object objImage in _projectScreenManager.GetAllImagesUsed())
-                lstUsed.Add(Path.GetFileName(Convert.ToString(objImage)).ToUpperInvariant());
+            StringBuilder objSavedText = new StringBuilder();
+            foreach (string strFile in Directory.GetFiles(strDataFolder, "*", SearchOption.AllDirectories))
+                objSavedText.Append(File.ReadAllText(strFile).ToUpperInvariant());
+            string strSaved = objSavedText.ToString();
             foreach (string strFile in Directory.GetFiles(strPictureFolder))
             {
-                string strName = Path.GetFileName(strFile);
-                if (lstUsed.Contains(strName.ToUpperInvariant()) || IsImageUsedIn_XYPlot(strName))
+                string strName = Path.GetFileNameWithoutExtension(strFile).ToUpperInvariant();
+                if (strName.Length == 0 || strSaved.Contains(strName) || IsImageUsedIn_XYPlot(Path.GetFileName(strFile)))
                     continue;
                 try
                 {

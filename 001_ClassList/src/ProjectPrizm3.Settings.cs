@@ -44,6 +44,7 @@ namespace ClassList
             public CommonConstants.RecipeConfigInfo RecipeConfigInfo = new CommonConstants.RecipeConfigInfo();
             public CommonConstants.CommnicationModuleInfo CommunicationModuleInfo = new CommonConstants.CommnicationModuleInfo();
             public List<CommonConstants.TotalizerInfo> TotalizerInfo = new List<CommonConstants.TotalizerInfo>();
+            public List<stTagGroup> TagGroups = new List<stTagGroup>();
             public List<CommonConstants.Retain_VMDBInfo> RetainVarList = new List<CommonConstants.Retain_VMDBInfo>();
 
             public CommonConstants.AlarmConfigInfo AlarmConfigInfo = new CommonConstants.AlarmConfigInfo();
@@ -92,9 +93,7 @@ namespace ClassList
             public ArrayList ModbusSlaveComData = new ArrayList();
             public Hashtable TimerLadderTags = new Hashtable();
             public ArrayList TimerLadderTagList = new ArrayList();
-            public TaskArrayIndex MemorySafeBitArrayInfo = new TaskArrayIndex();
-            public TaskArrayIndex DeviceSafeRemovalArrayInfo = new TaskArrayIndex();
-            public TaskArrayIndex MemoryUsedRegArrayInfo = new TaskArrayIndex();
+            public TaskArrayIndex GroupControlBitArrayInfo = new TaskArrayIndex();
 
             public List<CommonConstants.GwyBlockInfo> GwyBlockList = new List<CommonConstants.GwyBlockInfo>();
             public List<CommonConstants.GwyContolWordInfo> GwyCwList = new List<CommonConstants.GwyContolWordInfo>();

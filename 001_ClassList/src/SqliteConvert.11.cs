@@ -6,7 +6,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Text;
 using ExpansionConfiguration;
-using TestVCDLL;
 
 namespace ClassList;
 
@@ -378,14 +377,16 @@ public partial class SqliteConvert
                 LogicTagEntry(DrErrTag, 65535);                
             }            
             // Screen-change and trigger tasks always store TriggerTagID as their A tag, whatever
-            // the row holds; trigger_alarm always stores 40.
+            // the row holds; trigger_alarm always stores 40. The task codes are those Screen_Press
+            // tests as numbers: 256, 257, 258 and 3584 (trigger task), 5120 (trigger alarm), 4096
+            // and 4352 (block and text data transfer).
             switch (_TskCode)
             {
-                case (ushort)TaskCode.Next_Screen:
-                case (ushort)TaskCode.Previous_Screen:
-                case (ushort)TaskCode.call_up_a_selected_screen:
-                case (ushort)TaskCode.Trigger_task: _TgA = Convert.ToUInt32(TriggerTagID); break;
-                case (ushort)TaskCode.trigger_alarm: _TgA = Convert.ToUInt32(40); break;
+                case (ushort)TaskCode.GoToNextScreen:
+                case (ushort)TaskCode.GoToPreviousScreen:
+                case (ushort)TaskCode.GoToScreen:
+                case (ushort)TaskCode.KeySpecificTask: _TgA = Convert.ToUInt32(TriggerTagID); break;
+                case (ushort)TaskCode.GoToPopUpScreen: _TgA = Convert.ToUInt32(40); break;
             }
 
             // This must run after the A-tag override above, since the transfer branches look up
@@ -393,13 +394,13 @@ public partial class SqliteConvert
             // many tags are registered below.
             switch (_TskCode)
             {
-                case (ushort)TaskCode.call_up_a_selected_screen:
-                case (ushort)TaskCode.trigger_alarm:
-                case (ushort)TaskCode.Trigger_task:
+                case (ushort)TaskCode.GoToScreen:
+                case (ushort)TaskCode.GoToPopUpScreen:
+                case (ushort)TaskCode.KeySpecificTask:
                     _No = _ScrnNo;
                     break;
-                case (ushort)TaskCode.Block_Data_Transfer:
-                case (ushort)TaskCode.Text_Data_Transfer:
+                case (ushort)TaskCode.CopyPLCBlockToRecipe:
+                case (ushort)TaskCode.CopyRecipeToPLCBlock:
                     _No = Convert.ToDouble(D_row["NoOfBlks"]);
                     //assert - whether the _TgA tag is a blood ARRAY tag(SC020)
                     DataRow[] Drw_int = TagDataTable.Select("TagID = '" + _TgA + "'");
@@ -620,7 +621,7 @@ public partial class SqliteConvert
 
             // Next_Screen stores the screen after _ScrnNo in _ScrnnoList. On the last screen, or
             // when _ScrnNo is not in the list, _No keeps the value read from the row.
-            if (_TskCode == (ushort)TaskCode.Next_Screen)
+            if (_TskCode == (ushort)TaskCode.GoToNextScreen)
             {
                 int indexValue = _ScrnnoList.IndexOf(Convert.ToInt32(_ScrnNo));
                 if (indexValue != -1)
@@ -633,7 +634,7 @@ public partial class SqliteConvert
             }
             // Previous_Screen stores the screen before _ScrnNo. On the first screen, or when
             // _ScrnNo is not in the list, _No is left unchanged.
-            if (_TskCode == (ushort)TaskCode.Previous_Screen)
+            if (_TskCode == (ushort)TaskCode.GoToPreviousScreen)
             {
                 int indexValue = _ScrnnoList.IndexOf(Convert.ToInt32(_ScrnNo));
                 if (indexValue != -1)
@@ -708,11 +709,11 @@ public partial class SqliteConvert
                   
                     switch (PlcCode)
                     {
-                        case (byte)TagFormat.FLOAT32:
-                        case (byte)TagFormat.TIMER:
-                        case (byte)TagFormat.COUNTER:
-                        case (byte)TagFormat.FP_C14:
-                        case (byte)TagFormat.FP_TM90:
+                        case (byte)PLCCode.MODBUS_UNIT_AS_MASTER:
+                        case (byte)PLCCode.MODBUS_T1H:
+                        case (byte)PLCCode.MODBUS_TCP_CLIENT:
+                        case (byte)PLCCode.ML1400T:
+                        case (byte)PLCCode.ML1400B:
                             {
                                 // For these formats the byte count decides the type: 4 bytes gives
                                 // 18 and 1 byte gives 16; any other size falls back to TagDataType
@@ -766,11 +767,11 @@ public partial class SqliteConvert
                    
                     switch (PlcCode)
                     {
-                        case (byte)TagFormat.FLOAT32:
-                        case (byte)TagFormat.TIMER:
-                        case (byte)TagFormat.COUNTER:
-                        case (byte)TagFormat.FP_C14:
-                        case (byte)TagFormat.FP_TM90:
+                        case (byte)PLCCode.MODBUS_UNIT_AS_MASTER:
+                        case (byte)PLCCode.MODBUS_T1H:
+                        case (byte)PLCCode.MODBUS_TCP_CLIENT:
+                        case (byte)PLCCode.ML1400T:
+                        case (byte)PLCCode.ML1400B:
                             {
                                 if (RefTagBValue == 4)
                                 {

@@ -8,12 +8,8 @@ using System.Runtime.InteropServices;
 using System.Data.OleDb;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using ClosedXML;
-using ClosedXML.Excel;
 using System.Data.SQLite;
-using ClassList;
 using ExpansionConfiguration;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace ClassList;
 public partial class SqliteConvert

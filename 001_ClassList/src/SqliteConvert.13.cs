@@ -5,8 +5,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using System.Collections;
-using ClassList.Databasedll;
-using ClassList;
 
 namespace ClassList;
 

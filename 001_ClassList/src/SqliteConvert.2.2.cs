@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using Microsoft.Win32;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace ClassList;
 

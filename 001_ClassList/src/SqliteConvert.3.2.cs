@@ -9,11 +9,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
 using System.Data.SQLite;
-using ProjectDataset;
 using System.IO.Compression;
-using Communication;
-using ICSharpCode.SharpZipLib.Zip;
-using _16PointLinearization;
 
 namespace ClassList;
 

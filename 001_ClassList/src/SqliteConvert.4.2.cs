@@ -7,7 +7,6 @@ using System.Text;
 
 using Microsoft.Win32;
 using Microsoft.CSharp;
-using ClassList;
 
 namespace ClassList;
 

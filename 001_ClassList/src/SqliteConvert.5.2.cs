@@ -1,6 +1,3 @@
-using Configurator;
-using CustomControl;
-using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections;
 using System.Data;

@@ -5,11 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using System.Data.SQLite;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
-using ICSharpCode.SharpZipLib.GZip;
 using ExpansionConfiguration;
-using ClassList;
 
 namespace ClassList;
 

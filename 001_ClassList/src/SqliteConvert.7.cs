@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Resources;
-using ClassList;
 
 namespace ClassList;
 

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using ExpansionConfiguration;
-using Permission;
 
 namespace ClassList
 {

@@ -753,11 +753,11 @@ namespace ClassList
             // data-entry object number.
             byte[] bytes = new byte[2];
             pFileStream.Read(bytes, 0, bytes.Length);
-            pTask.ScreenNumber = CommonConstants.MAKEWORD(bytes);
+            pTask.ScreenNumber = (ushort)CommonConstants.MAKEWORD(bytes);
             pFileStream.Read(bytes, 0, bytes.Length);
-            pTask.ScreenNumberOfDataEntry = CommonConstants.MAKEWORD(bytes);
+            pTask.ScreenNumberOfDataEntry = (ushort)CommonConstants.MAKEWORD(bytes);
             pFileStream.Read(bytes, 0, bytes.Length);
-            pTask.ObjectNumberOfDataEntry = CommonConstants.MAKEWORD(bytes);
+            pTask.ObjectNumberOfDataEntry = (ushort)CommonConstants.MAKEWORD(bytes);
         }
 
         /// <summary>

@@ -453,7 +453,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Returns the code of the first task whose TaskID matches pTaskID.
+        /// Returns the code of the first task whose TaskID matches pTaskID, or -1 when none does.
         /// </summary>
         public static short GetTaskCode(int pTaskID)
         {
@@ -465,8 +465,38 @@ namespace ClassList
                     break;
                 }
             }
+            if (intTaskManagerTaskscnt == _taskManagerTasks.Count)
+                return -1;
             return _taskManagerTasks[intTaskManagerTaskscnt].TaskCode;
         }
+        /// <summary>
+        /// Returns one byte of the code of the task with this ID: piByteIndex 0 the high byte (the
+        /// task type, the byte WriteTask groups tasks by), 1 the low byte (the sub-type). Returns -1
+        /// when no task has this ID.
+        /// </summary>
+        public static int GetTaskType(int pTaskID, int piByteIndex)
+        {
+            int iTaskIndex = GetTaskIDIndex(pTaskID);
+            if (iTaskIndex == -1)
+                return -1;
+            byte[] btTaskCode = new byte[2];
+            CommonConstants.BREAKWORD(btTaskCode, _taskManagerTasks[iTaskIndex].TaskCode);
+            // BREAKWORD puts the low byte first.
+            return piByteIndex == 0 ? btTaskCode[1] : btTaskCode[0];
+        }
+
+        /// <summary>
+        /// Returns the group number the task with this ID works on (the logger group of a logging
+        /// task), or -1 when no task has this ID.
+        /// </summary>
+        public static int GetExtTaskNo(int pTaskID)
+        {
+            int iTaskIndex = GetTaskIDIndex(pTaskID);
+            if (iTaskIndex == -1)
+                return -1;
+            return _taskManagerTasks[iTaskIndex].GroupNumber;
+        }
+
         /// <summary>
         /// Returns NumberOfBlocks of the first task whose TaskID matches.
         /// </summary>

@@ -518,14 +518,14 @@ namespace ClassList
         {
             byte[] lpBytes = new byte[2];
             _projectprizm3filestream.Read(lpBytes, 0, lpBytes.Length);
-            return CommonConstants.MAKEWORD(lpBytes);
+            return (ushort)CommonConstants.MAKEWORD(lpBytes);
         }
         //readshowcursor
         private static ushort ReadCursorIdTask(FileStream _projectprizm3filestream)
         {
             byte[] lpBytes = new byte[2];
             _projectprizm3filestream.Read(lpBytes, 0, lpBytes.Length);
-            return CommonConstants.MAKEWORD(lpBytes);
+            return (ushort)CommonConstants.MAKEWORD(lpBytes);
         }
         //readgotonextscreen
         private static void ReadGotoNextScreenTask(FileStream _projectprizm3filestream)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using XProjectValuesManagement;
 using Microsoft.VisualBasic;
 
 

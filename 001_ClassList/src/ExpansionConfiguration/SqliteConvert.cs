@@ -6,14 +6,10 @@ using System.Linq;
 using System.IO;
 using System.Xml.Linq;
 using System.Drawing;
-using ClassList.RecipeParser;
 using System.Data;
-using ClassList;
-using ClassList.NodeAddress;
 using System.Xml.XPath;
 using System.Data.SQLite;
 using System.Collections;
-using ClassList.MultiScreen;
 using System.Security.Cryptography;
 
 namespace ClassList

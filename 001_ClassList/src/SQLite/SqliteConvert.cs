@@ -11,10 +11,6 @@ using System.Resources;
 using System.Reflection;
 using System.Net.Sockets;
 
-using ClosedXML.Excel;
-using ICSharpCode.SharpZipLib.Zip;
-using PointLinearization;
-using ProductivitySplit;
 
 namespace ClassList
 {
