@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using System.IO;
 using System.Data;
 using System.Data.SQLite;
-using TestVCDLL;
 
 namespace ClassList
 {

@@ -29,9 +29,9 @@ namespace ClassList
         private const string COMPLETE = "Complete";
         private const string NO = "NO";
         private const int ACKFRAMESIZE = 5;
-        private const int STARTFRAMESIZE = 40;
-        private const int FRAMEDIFFERENCE = 100;
-        private const int DATAFRAMESIZE = 1500;
+        protected const int STARTFRAMESIZE = 40;
+        protected const int FRAMEDIFFERENCE = 100;
+        protected const int DATAFRAMESIZE = 1500;
         private const int PLC_INFO_FRAMESIZE = 65;
         const int TOLERANCE_BYTE_1 = 1;
         const int TOLERANCE_BYTE_2 = 2;
@@ -52,7 +52,7 @@ namespace ClassList
         private const int SERIAL_FIRMWARE_DNLD = 0X99;
         private const int SERIAL_APPLICATION_DNLD = 0XEE;
 
-        private const int SERIAL_ETHER_SETTINGS_DNLD = 0X44;
+        protected const int SERIAL_ETHER_SETTINGS_DNLD = 0X44;
         private const int SERIAL_LOGGEDDATA_UPLD = 0XAA;
         private const int SERIAL_FHWT_DNLD = 0X33;
         private const int SERIAL_HIST_ALARM_DATA_UPLD = 0X22;
@@ -67,10 +67,10 @@ namespace ClassList
         #region "Variables"
 
         public int _EraseData;
-        private int _ftpPortNumber;
-        private byte[] _ethernetRecvBuff;
-        private byte[] _ethernetSendBuff;
-        private Thread _EthernetThread;
+        protected int _ftpPortNumber;
+        protected byte[] _ethernetRecvBuff;
+        protected byte[] _ethernetSendBuff;
+        protected Thread _EthernetThread;
         private bool _IsPLCModeSent;
         public int _serialFileID;
         public int _deviceFileCheckInfo;
@@ -87,8 +87,8 @@ namespace ClassList
         private int _ethernetFrameNum = 0;
         private CommunicationOperationType _ethernetOperationType;
         private bool _productMisMatch = false;
-        private Socket _ethernetServerSock = null;
-        private IPAddress _ethernetIpAdd = null;
+        protected Socket _ethernetServerSock = null;
+        protected IPAddress _ethernetIpAdd = null;
         private string m_pFileName = string.Empty;
         private byte m_pFileID = 0;
         private byte _unitHaltMode = 0;
@@ -164,7 +164,7 @@ namespace ClassList
 
         #region "Private Methods"
 
-        private int GetSetFrameIntoBuff(int pType)
+        protected int GetSetFrameIntoBuff(int pType)
         {
             int BuffCounter = 0;
             uint shiftByte = 0;
@@ -225,7 +225,7 @@ namespace ClassList
 
                 //First two bytes for product ID
                 _ethernetSendBuff.SetValue(((byte)_deviceProdID), BuffCounter++);
-                _ethernetSendBuff.SetValue((byte)(_deviceProdID / mask), BuffCounter++);
+                _ethernetSendBuff.SetValue((byte)(_deviceProdID >> shiftBy8Bits), BuffCounter++);
 
                 //reset device: since reset firmware is small in length delay is unpredictable
                 if (CommonConstants.IsProductSupportQTProduct(_deviceProdID) && CommonConstants.resetUnit)
@@ -237,7 +237,7 @@ namespace ClassList
                 {
                     //Two bytes for file ID
                     _ethernetSendBuff.SetValue(((byte)pType), BuffCounter++);
-                    _ethernetSendBuff.SetValue((byte)(pType / mask), BuffCounter++);
+                    _ethernetSendBuff.SetValue((byte)(pType >> shiftBy8Bits), BuffCounter++);
                 }
 
                 //4 bytes for file length
@@ -437,7 +437,7 @@ namespace ClassList
             }
         }
 
-        private int ReceiveFrame(int pType)
+        protected int ReceiveFrame(int pType)
         {
             ASCIIEncoding encoding = new ASCIIEncoding();
             try
@@ -811,14 +811,14 @@ namespace ClassList
             {
                 _ethernetServerSock = new Socket((_ethernetIpAdd).AddressFamily,
                                                 SocketType.Stream, ProtocolType.Tcp);
-                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut * 1000;
-                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut * 1000;
+                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut;
+                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut;
             }
             catch (Exception)
             {
                 _ethernetServerSock = new Socket((_ethernetIpAdd).AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut * 1000;
-                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut * 1000;
+                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut;
+                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut;
 
                 if (_ethernetIpAdd == null || _devicePortNo == 0)
                 {
@@ -915,14 +915,14 @@ namespace ClassList
             {
                 _ethernetServerSock = new Socket((_ethernetIpAdd).AddressFamily,
                                                 SocketType.Stream, ProtocolType.Tcp);
-                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut * 1000;
-                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut * 1000;
+                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut;
+                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut;
             }
             catch (Exception)
             {
                 _ethernetServerSock = new Socket((_ethernetIpAdd).AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut * 1000;
-                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut * 1000;
+                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut;
+                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut;
 
                 if (_ethernetIpAdd == null || _devicePortNo == 0)
                 {
@@ -1525,8 +1525,8 @@ namespace ClassList
             {
                 _ethernetServerSock = new Socket((_ethernetIpAdd).AddressFamily,
                                                 SocketType.Stream, ProtocolType.Tcp);
-                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut * 1000;
-                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut * 1000;
+                _ethernetServerSock.ReceiveTimeout = _ethernetResponseTimeOut;
+                _ethernetServerSock.SendTimeout = _ethernetResponseTimeOut;
             }
             catch (Exception)
             {
@@ -1660,6 +1660,9 @@ namespace ClassList
                         break;
                     } 
             }
+            // ReceiveBootupPageSettings waits for this flag, which a failed send or an unknown
+            // reply would otherwise leave unset.
+            CommonConstants.EthernetMainThreadExitForUploadPassword = true;
             Close();
         }      
 

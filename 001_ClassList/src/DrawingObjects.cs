@@ -107,6 +107,11 @@ namespace ClassList
         /// the others.
         /// </summary>
         SCALE,
-        RESETTAGTODEFAULTVALUES
+        RESETTAGTODEFAULTVALUES,
+        /// <summary>
+        /// Kind the SQLite converter gets for add/subtract-value buttons, which write to the
+        /// database (Screen.GetSqliteObjShapeList).
+        /// </summary>
+        SQLITEWRITE
     }
 }

@@ -42,8 +42,7 @@ namespace ClassList
         const int    SUCCESS                = 0;
         const int FAILURE                   = -1;
         /// <summary>
-        /// The upload always uses this port and ignores FTPPortNumber and the port passed to
-        /// sendFTPfiles.
+        /// The FTP port of the unit's server (the port the callers hand to sendFTPfiles).
         /// </summary>
         const int FTPPORTNUMBER             = 2121;
         public static bool FTPCompletedFlag = false;
@@ -123,10 +122,13 @@ namespace ClassList
 
         /// <summary>
         /// Starts the upload on a new thread and returns true right away. The result of the upload
-        /// is reported only through the events. Both arguments are ignored.
+        /// is reported only through the events. The files go to the FTP server at strIPAddress,
+        /// port intPortNumber.
         /// </summary>
         public bool sendFTPfiles(string strIPAddress, int intPortNumber)
         {
+            IPAddressTCPFTP = strIPAddress;
+            FTPPortNumber = intPortNumber;
             // Marks a transfer as running before the worker starts. Each worker sets a final value
             // when it ends.
             CommonConstants.communicationStatus = 1;
@@ -163,7 +165,7 @@ namespace ClassList
             String fileName         = "";
             String filename2        = "";
             String fileFTPName      = "";
-            String networkPath      = IPAddressTCPFTP + ":" + FTPPORTNUMBER;
+            String networkPath      = IPAddressTCPFTP + ":" + FTPPortNumber;
 
             for (int filecnt = 0; filecnt < 3; filecnt++)
             {
@@ -361,7 +363,7 @@ namespace ClassList
                         // thread through sendFTPfiles.
                         filecnt = 0;
                         FTPAbortProbelmFlag++;
-                        sendFTPfiles(this.IPAddressTCPFTP, FTPPORTNUMBER);
+                        sendFTPfiles(this.IPAddressTCPFTP, FTPPortNumber);
                         return;
                     }
                     else
@@ -407,7 +409,7 @@ namespace ClassList
             String fileName         = "";
             String filename2        = "";
             String fileFTPName      = "";
-            String networkPath      = IPAddressTCPFTP + ":" + FTPPORTNUMBER;
+            String networkPath      = IPAddressTCPFTP + ":" + FTPPortNumber;
 
             for (int filecnt = 0; filecnt < 2; filecnt++)
             {
@@ -547,7 +549,7 @@ namespace ClassList
                         LogWriter.WriteLogForUpload(" Inside FTP Exception : " + fe.StackTrace);
                         CommonConstants.communicationStatus = (int)Communication_Errors.ERROR_GENERAL;
                         FTPAbortProbelmFlag++;
-                        sendFTPfiles(this.IPAddressTCPFTP, FTPPORTNUMBER);
+                        sendFTPfiles(this.IPAddressTCPFTP, FTPPortNumber);
                         return;
                     }
                     else

@@ -442,7 +442,8 @@ namespace ClassList
                 RunSection("Header", strDataFolder, true, delegate { ReadHeaderXML(strDataFolder); });
 
                 short shProductID = ProductIDForFiles;
-                if (!RunSection("Tags", strDataFolder, true, delegate
+                // A project saved without tags has no tag file; one that is there must read.
+                if (File.Exists(strDataFolder + CommonConstants.TagDBXMLFile) && !RunSection("Tags", strDataFolder, true, delegate
                 {
                     if (!ProjectTagInformation.ReadTagXML(objFileStream))
                         throw new InvalidDataException("Tag database not read");
@@ -555,7 +556,7 @@ namespace ClassList
             DataSet objScreenKeys = new DataSet();
             if (File.Exists(strScreenFolder + CommonConstants.KeysXMLFile))
                 objScreenKeys.ReadXml(strScreenFolder + CommonConstants.KeysXMLFile);
-            pobjScreen.ProductID = pProductID;
+            pobjScreen.ProductID = (ProductID)pProductID;
             DataTable objObjectTable = objObjectHeader.Tables.Contains("ObjectHeader") ? objObjectHeader.Tables["ObjectHeader"] : null;
             return pobjScreen.ReadScreenInfoXML(pFileStream, piScreenCount, pProductID, true, pobjRow, pobjAssociated, objObjectTable, objScreenTask, objScreenKeys);
         }
@@ -619,17 +620,27 @@ namespace ClassList
             string strArchive = Path.Combine(Path.GetTempPath(), "Prizm3Project_" + _projectID + "_" + Guid.NewGuid().ToString("N"));
             try
             {
-                // The XML project that goes into the archive is saved in a scratch folder, so the
-                // project on disk is left as it is.
-                Directory.CreateDirectory(strArchive);
-                string strName = Path.GetFileNameWithoutExtension(string.IsNullOrEmpty(ProjectPath) ? pStrFileName : ProjectPath);
-                string strXMLFile = strArchive + "\\" + strName + CommonConstants.ProjectExtension;
-                string strSavedPath = ProjectPath;
-                bool blNewProject = IsNewProject;
-                if (WriteXML(strXMLFile) != 0)
-                    return -1;
-                ProjectPath = strSavedPath;
-                IsNewProject = blNewProject;
+                // The archive carries the saved XML project. A project that has a path is saved
+                // there first (the screens write only what changed since the last save, so the
+                // folder on disk must be the project's own); a project never saved is saved in a
+                // scratch folder, where its new screens are all written.
+                string strXMLFile;
+                if (!string.IsNullOrEmpty(ProjectPath))
+                {
+                    strXMLFile = ProjectPath;
+                    if (WriteXML(strXMLFile) != 0)
+                        return -1;
+                }
+                else
+                {
+                    string strSavedPath = ProjectPath;
+                    Directory.CreateDirectory(strArchive);
+                    strXMLFile = strArchive + "\\" + Path.GetFileNameWithoutExtension(pStrFileName) + CommonConstants.ProjectExtension;
+                    if (WriteXML(strXMLFile) != 0)
+                        return -1;
+                    ProjectPath = strSavedPath;
+                    IsNewProject = true;
+                }
                 string strZip = strArchive + ".zip";
                 ZipUtil.ZipBackupFolder(GetProjectFolder(strXMLFile), strZip, "");
 

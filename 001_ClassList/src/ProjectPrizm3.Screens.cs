@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,11 +16,6 @@ namespace ClassList
         public void AddBatchEntryScreen(int iProductID)
         {
             _projectScreenManager.AddBatchEntryScreen(iProductID);
-        }
-
-        public int ConvertApplication(CommonConstants.ProductConversionParameters prodConvrtPreferences, List<int> lstConvertAppTagId)
-        {
-            return _projectScreenManager.ConvertApplication(prodConvrtPreferences, lstConvertAppTagId);
         }
 
         public void ConvertColorValues(int Source, int Dest)
@@ -492,7 +486,24 @@ namespace ClassList
         /// </summary>
         public List<CommonConstants.ScreenInfo> GetImportedScreenInformation()
         {
-            return GetScreenInformation();
+            return base.GetScreenInformation();
+        }
+
+        /// <summary>
+        /// Number and name of every screen, for the printout. (Project.GetScreenInformation gives
+        /// the full screen records; callers holding a ProjectPrizm3 get this list.)
+        /// </summary>
+        public new List<CommonConstants.ScreenInformation> GetScreenInformation()
+        {
+            List<CommonConstants.ScreenInformation> lstScreens = new List<CommonConstants.ScreenInformation>();
+            foreach (CommonConstants.ScreenInfo objScreen in base.GetScreenInformation())
+            {
+                CommonConstants.ScreenInformation objInfo = new CommonConstants.ScreenInformation();
+                objInfo._ScreenNumber = objScreen.usScrNumber.ToString();
+                objInfo._ScreenName = objScreen.strScrName;
+                lstScreens.Add(objInfo);
+            }
+            return lstScreens;
         }
 
         /// <summary>
@@ -516,9 +527,11 @@ namespace ClassList
             }
             arrShapes.Clear();
             arrShapes.AddRange(arrImported);
-            pobjScreen.ScreenNumber = pusScreenNumber;
+            Screen.Prizm3ScreenHeader objHeader = pobjScreen.Prizm3ScreenStructure;
+            objHeader.usScreenNumber = pusScreenNumber;
+            pobjScreen.Prizm3ScreenStructure = objHeader;
             pobjScreen.ScreenName = pstrScreenName;
-            pobjScreen.ProductID = ProductIDForFiles;
+            pobjScreen.ProductID = (ProductID)ProductIDForFiles;
             List<Screen> lstScreens = new List<Screen>();
             lstScreens.Add(pobjScreen);
             List<Screen> lstExisting = new List<Screen>();

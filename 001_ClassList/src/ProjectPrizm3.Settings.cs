@@ -78,6 +78,11 @@ namespace ClassList
             public List<byte> HWSpecialPLCInfoCom4 = new List<byte>();
             public byte AccelerateScanTime = 0;
 
+            /// <summary>
+            /// Task IDs are valid only while the tasks are in the task table, so the task lists
+            /// and keys are saved with their tasks (task and key XML files, download file) and
+            /// not with the settings.
+            /// </summary>
             public ArrayList SystemMemoryData = new ArrayList();
             public ArrayList DataMonitorList = new ArrayList();
             public ArrayList DataMonitorInfo = new ArrayList();
@@ -86,8 +91,11 @@ namespace ClassList
             public Dictionary<int, CommonConstants.PlcModuleHeaderInfo> SerialIOHeaderInfo = new Dictionary<int, CommonConstants.PlcModuleHeaderInfo>();
             public Dictionary<int, ArrayList> SerialIOModuleInfo = new Dictionary<int, ArrayList>();
 
+            [NonSerialized]
             public List<int> PowerOnTaskIDList = new List<int>();
+            [NonSerialized]
             public List<int> GlobalTaskIDList = new List<int>();
+            [NonSerialized]
             public List<GlobalKeys> GlobalKeysList = new List<GlobalKeys>();
 
             public ArrayList ModbusSlaveComData = new ArrayList();
@@ -98,7 +106,9 @@ namespace ClassList
             public List<CommonConstants.GwyBlockInfo> GwyBlockList = new List<CommonConstants.GwyBlockInfo>();
             public List<CommonConstants.GwyContolWordInfo> GwyCwList = new List<CommonConstants.GwyContolWordInfo>();
             public CommonConstants.GwyErrorBitInfo GwyErrorBitInfo = new CommonConstants.GwyErrorBitInfo();
+            [NonSerialized]
             public List<int> GwyGlobalTaskIDList = new List<int>();
+            [NonSerialized]
             public List<int> GwyPowerOnTaskIDList = new List<int>();
 
             public CommonConstants.EmailConfigData EmailConfigData = new CommonConstants.EmailConfigData();

@@ -37,6 +37,15 @@ namespace ClassList
             return ProjectTagInformation.getTagInfoByTagName(_projectID, ptagnm);
         }
 
+        /// <summary>
+        /// The tag with the ID. (Project.GetTagInformation(int) gives the tags of a node;
+        /// callers holding a ProjectPrizm3 ask for one tag by its ID.)
+        /// </summary>
+        public new CommonConstants.Prizm3TagStructure GetTagInformation(int piTagID)
+        {
+            return ProjectTagInformation.GetTagInformation(_projectID, piTagID);
+        }
+
         public string GetTagName(int piTagID)
         {
             return ProjectTagInformation.GetTagName(_projectID, piTagID);

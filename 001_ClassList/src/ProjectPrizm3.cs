@@ -1,10 +1,5 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-
-using ExpansionConfiguration;
 
 namespace ClassList
 {
@@ -72,12 +67,64 @@ namespace ClassList
             _projectTotalizerManager = new TotalizerManager();
             _projectBluetoothConfigManager = new BluetoothConfigManager();
             _projectAlarmManager._evtGetAlarmConfigInfo += new AlarmManager.GetAlarmConfigInfo(_projectAlarmManager__evtGetAlarmConfigInfo);
+            // The screen manager asks the project for these; Project wires the tag queries.
+            _projectScreenManager._exportObjectsProgressBar += new ScreenManager.ExportObjectsProgressBar(OnExportObjectProgressBar);
+            _projectScreenManager._getTagTypeForObjects += new ScreenManager.GetTagTypeForObjects(_projectScreenManager__getTagTypeForObjects);
+            _projectScreenManager._getIsDataLoggerHasAllPLCTags += new ScreenManager.IsDataLoggerHasAllPLCTags(_projectScreenManager__getIsDataLoggerHasAllPLCTags);
+            _projectScreenManager._getHistoricaltagId += new ScreenManager.IsDataLoggerPresent(_projectScreenManager__getHistoricaltagId);
+            _projectScreenManager._getLoggedTagID += new ScreenManager.IsLoggedTagPresent(_projectScreenManager__getLoggedTagID);
+            _projectScreenManager._getAlarmParametersInfo += new ScreenManager.GeAlarmParametersInfo(_projectAlarmManager.GetAlarmParameters);
             _projectSettings = new ProjectSettings();
         }
 
         private CommonConstants.AlarmConfigInfo _projectAlarmManager__evtGetAlarmConfigInfo()
         {
             return _projectSettings.AlarmConfigInfo;
+        }
+
+        private DrawingObjects _projectScreenManager__getTagTypeForObjects(int piTagId)
+        {
+            return ProjectTagInformation.GetTagTypeForObjects(_projectID, piTagId);
+        }
+
+        /// <summary>
+        /// The logger of the product: the QT logger on QT units, the panel logger otherwise.
+        /// </summary>
+        private bool IsQTLogger
+        {
+            get
+            {
+                return CommonConstants.IsProductSupportQTProduct(_projectSettings.ProductID);
+            }
+        }
+
+        /// <summary>
+        /// The logged tags of the product's logger.
+        /// </summary>
+        private List<int> _projectScreenManager__getLoggedTagID()
+        {
+            return IsQTLogger ? _projectDataLoggerQT.GetLoggerTagIdList() : _projectDataLogger.GetLoggerTagIdList();
+        }
+
+        /// <summary>
+        /// true when every logged tag is a PLC tag (none is an internal tag of the unit).
+        /// </summary>
+        private bool _projectScreenManager__getIsDataLoggerHasAllPLCTags()
+        {
+            foreach (int iTagID in _projectScreenManager__getLoggedTagID())
+            {
+                if (ProjectTagInformation.GetNodeID(_projectID, iTagID) == 0)
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The logging type of the product's logger (0 when it logs nothing).
+        /// </summary>
+        private int _projectScreenManager__getHistoricaltagId()
+        {
+            return IsQTLogger ? _projectDataLoggerQT.GetLoggingTypeInfo() : _projectDataLogger.GetLoggingTypeInfo();
         }
         #endregion
 

@@ -32,9 +32,9 @@ namespace ClassList
         {
             try
             {
-                if (!Directory.Exists("QTRecipeFile"))    //CHECKING FOR DIRECTORY . IF NOT EXIST MAKE IT
+                if (!Directory.Exists(CommonConstants.INSTALLED_FLEXISOFT_LOCATION + "\\QTRecipeFile"))    //CHECKING FOR DIRECTORY . IF NOT EXIST MAKE IT
                 {
-                    Directory.CreateDirectory("QTRecipeFile");
+                    Directory.CreateDirectory(CommonConstants.INSTALLED_FLEXISOFT_LOCATION + "\\QTRecipeFile");
                 }
                 directory = CommonConstants.INSTALLED_FLEXISOFT_LOCATION;
                 strMemPath = directory + "\\QTRecipeFile\\recipememdb.db";

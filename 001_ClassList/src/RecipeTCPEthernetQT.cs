@@ -1246,7 +1246,7 @@ namespace ClassList
 
                     netstream.ReadTimeout = 3000;
 
-                    TimeoutException strErrorException;
+                    IOException strErrorException;
 
                     //ack 1
                     try
@@ -1254,7 +1254,7 @@ namespace ClassList
                         ackbuf = new byte[2];
                         iReadCount = netstream.Read(ackbuf, 0, ackbuf.Length);
                     }
-                    catch (TimeoutException e)
+                    catch (IOException e)
                     {
                         strErrorException = e;
                     }
@@ -1307,7 +1307,7 @@ namespace ClassList
                         {
                             iReadCount = netstream.Read(ackbuf, 0, ackbuf.Length);
                         }
-                        catch (TimeoutException e)
+                        catch (IOException e)
                         {
                             strErrorException = e;
                         }
@@ -1388,7 +1388,7 @@ namespace ClassList
                             {
                                 iReadCount = netstream.Read(ackbuf, 0, ackbuf.Length);
                             }
-                            catch (TimeoutException e)
+                            catch (IOException e)
                             {
                                 strErrorException = e;
                             }

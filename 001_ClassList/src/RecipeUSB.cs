@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.IO.Ports;
 using System.Management;
 using System.Linq;
-using ClosedXML.Excel;
 using Microsoft.Win32;
 namespace ClassList
 {

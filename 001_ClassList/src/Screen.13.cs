@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using UICAPIReference;
 using ClassList;
 using System.Drawing;
-using TouchScreenTest;
 using System.Data.OleDb;
 
 namespace ClassList

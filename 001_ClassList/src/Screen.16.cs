@@ -1,5 +1,4 @@
 namespace ClassList {
-	using CSCommonWrapper;
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using Drawing;
 using System;
 using System.Drawing;
 using System.Text;

@@ -104,7 +104,7 @@ namespace ClassList
                 ReadBitWizardObjectInfo_Prizm(pFilestream, _ev3shape);// read the bit wizard information
                 ReadWordWizardObjectInfo_Prizm(pFilestream, _ev3shape);// read the word wizard information
 
-                if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.BARGRAPH))
+                if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.SINGLEBARGRAPH))
                 {
                     SingleBargraph _singlebargraph = new SingleBargraph(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _singlebargraph.ev3ScreenObject = _ev3shape;
@@ -112,7 +112,7 @@ namespace ClassList
                     _singlebargraph.Read(pFilestream);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.ADVCHILDBARGRAPH))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.ADVBARGRAPH))
                 {
                     AdvancedSingleBargraph _advsinglebargraph = new AdvancedSingleBargraph(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _advsinglebargraph.ev3ScreenObject = _ev3shape;
@@ -167,7 +167,7 @@ namespace ClassList
                     _screenShapes.Add(_textobject);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.HORIZONTALBARGRAPH))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.MULTIPLEBARGRAPH))
                 {
                     BarGraph _bargraph = new BarGraph(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _bargraph.ev3ScreenObject = _ev3shape;
@@ -198,14 +198,14 @@ namespace ClassList
                     // 3 and record 5, it gives C:\P\Proj\Picture\bmp3Proj5_T.bmp. Remove(Length -
                     // 4, 4) assumes a three-letter extension.
                     string file_name = Folder + "\\" + MyName + "\\" + "Picture\\bmp" + (ScreenNumber) + MyName1.Remove(MyName1.Length - 4, 4) + p + "_T.bmp";
-                    _ev3shape._ObjectType = Convert.ToInt32(DrawingObjects.BITMAP);
+                    _ev3shape._ObjectType = Convert.ToByte(DrawingObjects.BITMAP);
                     AdvancedPicture _advancedpicture = new AdvancedPicture(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY, file_name, p);
                     _advancedpicture.ev3ScreenObject = _ev3shape;
                     _advancedpicture.Read_Prizm(pFilestream);
                     _screenShapes.Add(_advancedpicture);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.VARPOINT) || _ev3shape._ObjectType == 0)
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.CURSOR) || _ev3shape._ObjectType == 0)
                 {
                     string path = pFilestream.Name;
                     string pathonly = path.Substring(path.LastIndexOf("\\") + 1);
@@ -220,14 +220,14 @@ namespace ClassList
                     MyName1 = MyName1.Remove(0, 1);
                     string file_name = Folder + "\\" + MyName + "\\" + "Picture\\bmp" + (ScreenNumber) + MyName1.Remove(MyName1.Length - 4, 4) + p + "_T.bmp";
 
-                    _ev3shape._ObjectType = Convert.ToInt32(DrawingObjects.VARPOINT);
+                    _ev3shape._ObjectType = Convert.ToByte(DrawingObjects.CURSOR);
                     AdvancedCursor _advancedcursor = new AdvancedCursor(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY, file_name, p);
                     _advancedcursor.ev3ScreenObject = _ev3shape;
                     _advancedcursor.Read_Prizm(pFilestream);
                     _screenShapes.Add(_advancedcursor);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.METER))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.ANALOGMETER))
                 {
                     AnalogMeter _analogmeter = new AnalogMeter(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _analogmeter.ev3ScreenObject = _ev3shape;
@@ -235,7 +235,7 @@ namespace ClassList
                     _screenShapes.Add(_analogmeter);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.ADVANCEDANALOGMETER))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.ADVANGMETER))
                 {
                     AdvancedAnalogMeter _advancedanalogmeter = new AdvancedAnalogMeter(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _advancedanalogmeter.ev3ScreenObject = _ev3shape;
@@ -285,7 +285,7 @@ namespace ClassList
                     _screenShapes.Add(_alarm);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.CYCLEBUTTON))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.KEYPADPASSWORD))
                 {
                     KeypadPassword _KeypadPassword = new KeypadPassword(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _KeypadPassword.ev3ScreenObject = _ev3shape;
@@ -313,7 +313,7 @@ namespace ClassList
                     _CustomKeypad.Read(pFilestream);
                     _screenShapes.Add(_CustomKeypad);
                 }
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.TAGKEYPAD))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.KEYPADWITHTAG))
                 {
                     KeypadWithTag _KeypadWithTag = new KeypadWithTag(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _KeypadWithTag.ev3ScreenObject = _ev3shape;
@@ -321,7 +321,7 @@ namespace ClassList
                     _screenShapes.Add(_KeypadWithTag);
                 }
 
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.DRAWPOLYLINE))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.POLYLINE))
                 {
                     PolyLine pline = new PolyLine();
                     pline.ev3ScreenObject = _ev3shape;
@@ -335,7 +335,7 @@ namespace ClassList
                     Screen_DoubleClick();
                     _screenSelectedShapes.Clear();
                 }
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.DRAWPOLYGON))
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.POLYGON))
                 {
                     Polygon Polygon = new Polygon();
                     Polygon.ev3ScreenObject = _ev3shape;
@@ -349,14 +349,14 @@ namespace ClassList
                     _screenSelectedShapes.Clear();
 
                 }
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.CURVE)) //Arc
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.ARC)) //Arc
                 {
                     Arc _arc = new Arc(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _arc.ev3ScreenObject = _ev3shape;
                     _arc.Read(pFilestream);
                     _screenShapes.Add(_arc);
                 }
-                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.CIRCLE)) //Pie
+                else if (_ev3shape._ObjectType == Convert.ToInt32(DrawingObjects.PIE)) //Pie
                 {
                     Pie _pie = new Pie(_ev3shape._TopLeftX, _ev3shape._TopLeftY, _ev3shape._BottomRightX, _ev3shape._BottomRightY);
                     _pie.ev3ScreenObject = _ev3shape;

@@ -30,14 +30,14 @@ namespace ClassList
                 // Both application screen numbers share one layout and both firmware screen
                 // numbers share another. Any other screen number matches neither branch, so no
                 // text is placed, but _objZLevel is still incremented.
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN) //Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN) //Erase Application.
                 {
                     // The four numbers before the text look like right, bottom, left and top. For
                     // example, 436,106,40,90 gives a box 396 wide and 16 high. The firmware
                     // variant at 420,90,60,74 is narrower because its text is shorter.
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 436, 106, 40, 90, "Do you want to erase Application?", _objZLevel, true);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 420, 90, 60, 74, "Do you want to erase Firmware?", _objZLevel, true);
                 }
@@ -46,27 +46,27 @@ namespace ClassList
                 // leave gaps instead of shifting the shapes that follow.
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 410, 130, 38, 114, "This will erase the Application", _objZLevel, true);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 421, 115, 59, 99, "This will erase the Firmware", _objZLevel, true);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 222, 153, 42, 137, "Memory in Unit", _objZLevel, true);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 249, 139, 61, 123, "Memory in Unit", _objZLevel, true);
                 }
                 _objZLevel++;
                 //Erase Application & Firmware in unit screen - Four Line object
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     // The four lines form a frame around the three texts. The top edge is at y=74
                     // and the bottom edge at y=174. The vertical lines added later join these
@@ -74,7 +74,7 @@ namespace ClassList
                     // in the others.
                     SetPropertiesOfLineObject(448, 74, 33, 74, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     // The firmware frame is narrower: x runs from 53/54 to 426 and y from 60 to
                     // 160. This keeps the frame aligned with the firmware texts, which start
@@ -83,31 +83,31 @@ namespace ClassList
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfLineObject(449, 174, 33, 174, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(426, 160, 53, 160, _objZLevel, piProductId);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfLineObject(32, 174, 32, 74, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(53, 160, 53, 60, _objZLevel, piProductId);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfLineObject(449, 174, 449, 74, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(426, 159, 426, 60, _objZLevel, piProductId);
                 }
@@ -126,73 +126,73 @@ namespace ClassList
             {
                 // On the 4070 layout, both screen types use identical coordinates. Only the
                 // wording of the text differs.
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN) //Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN) //Erase Application.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 596, 191, 175, 167, "Do you want to erase Application?", _objZLevel, true);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 596, 191, 175, 167, "Do you want to erase Firmware?", _objZLevel, true);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 601, 217, 174, 193, "This will erase the Application", _objZLevel, true);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 601, 217, 174, 193, "This will erase the Firmware", _objZLevel, true);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 406, 244, 174, 220, "Memory in Unit", _objZLevel, true);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfTextObject4030(26, 0, 1, 0, 406, 244, 174, 220, "Memory in Unit", _objZLevel, true);
                 }
                 _objZLevel++;
                 //Erase Application & Firmware in unit screen - Four Line object
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     // The 4070 frame spans x 169–609 and y 149–258. The right edge at line 171
                     // starts at y=150, one pixel below the top edge.
                     SetPropertiesOfLineObject(609, 149, 170, 149, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(609, 149, 170, 149, _objZLevel, piProductId);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfLineObject(609, 258, 169, 258, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(609, 258, 169, 258, _objZLevel, piProductId);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfLineObject(169, 258, 169, 149, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(169, 258, 169, 149, _objZLevel, piProductId);
                 }
                 _objZLevel++;
 
-                if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                 {
                     SetPropertiesOfLineObject(609, 258, 609, 150, _objZLevel, piProductId);
                 }
-                else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                 {
                     SetPropertiesOfLineObject(609, 258, 609, 150, _objZLevel, piProductId);
                 }
@@ -374,11 +374,11 @@ namespace ClassList
                     textObject1.SetTopLeft(15, 83);
                     // On GRAPH95 the question is split across two text objects: "Do you want to
                     // erase" here and "Application?" or "Firmware?" in textObject2.
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject1.TextObjectText = "Do you want to erase";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject1.TextObjectText = "Do you want to erase";
                     }
@@ -387,11 +387,11 @@ namespace ClassList
                 {
                     textObject1.SetBottomRight(302, 87);
                     textObject1.SetTopLeft(22, 63);
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject1.TextObjectText = "Do you want to erase Application?";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject1.TextObjectText = "Do you want to erase Firmware?";
                     }
@@ -415,11 +415,11 @@ namespace ClassList
                         textObject1.SetBottomRight(304, 87);
                         textObject1.SetTopLeft(16, 63);
                     }
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject1.TextObjectText = "Do you want to erase Application?";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject1.TextObjectText = "Do you want to erase Firmware?";
                     }
@@ -429,11 +429,11 @@ namespace ClassList
                     textObject1.SetBottomRight(304, 87);
                     textObject1.SetTopLeft(16, 63);
 
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject1.TextObjectText = "Do you want to erase Application?";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject1.TextObjectText = "Do you want to erase Firmware?";
                     }
@@ -470,11 +470,11 @@ namespace ClassList
                     textObject2.ShapeFont = 3;
                     textObject2.SetBottomRight(119, 124);
                     textObject2.SetTopLeft(15, 100);
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject2.TextObjectText = "Application?";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject2.TextObjectText = "Firmware?";
                     }
@@ -501,11 +501,11 @@ namespace ClassList
                     textObject3.ShapeFont = 3;
                     textObject3.SetBottomRight(167, 158);
                     textObject3.SetTopLeft(15, 134);
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject3.TextObjectText = "Application Memory";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject3.TextObjectText = "Firmware Memory";
                     }
@@ -530,11 +530,11 @@ namespace ClassList
                     textObject4.ShapeFont = 3;
                     textObject4.SetBottomRight(79, 174);
                     textObject4.SetTopLeft(15, 150);
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject4.TextObjectText = "in Unit.";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject4.TextObjectText = "in Unit.";
                     }
@@ -566,11 +566,11 @@ namespace ClassList
                 {
                     textObject5.SetBottomRight(175, 141);
                     textObject5.SetTopLeft(15, 117);
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject5.TextObjectText = "This will erase the";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject5.TextObjectText = "This will erase the";
                     }
@@ -580,11 +580,11 @@ namespace ClassList
                     textObject5.SetBottomRight(278, 103);
                     textObject5.SetTopLeft(22, 79);
 
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject5.TextObjectText = "This will erase the Application";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject5.TextObjectText = "This will erase the Firmware";
                     }
@@ -608,11 +608,11 @@ namespace ClassList
                         textObject5.SetBottomRight(304, 103);
                         textObject5.SetTopLeft(16, 79);
                     }
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject5.TextObjectText = "This will erase the Application";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject5.TextObjectText = "This will erase the Firmware";
                     }
@@ -622,11 +622,11 @@ namespace ClassList
                     textObject5.SetBottomRight(304, 103);
                     textObject5.SetTopLeft(16, 79);
 
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN)//Erase Application.
                     {
                         textObject5.TextObjectText = "This will erase the Application";
                     }
-                    else if (piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
+                    else if (piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Firmware.
                     {
                         textObject5.TextObjectText = "This will erase the Firmware";
                     }
@@ -660,7 +660,7 @@ namespace ClassList
                     textObject6.ShapeFont = 3;
                     // This check matches all four erase screens. Any other screen number leaves
                     // textObject6 at its default corners while still giving it the text.
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Application & Firmware.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Application & Firmware.
                     {
                         textObject6.SetBottomRight(159, 119);
                         textObject6.SetTopLeft(23, 95);
@@ -687,7 +687,7 @@ namespace ClassList
                     textObject6.ShowHideAnimation = false;
                     textObject6.ShapeBorder = 0;
                     textObject6.ShapeFont = 3;
-                    if (piScreenNo == (int)ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ScreenNumber.ERASEAPPLICATION2SCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Application & Firmware.
+                    if (piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATIONSCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEAPPLICATION2SCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWARESCREEN || piScreenNo == (int)ClassList.ScreenNumber.ERASEFIRMWAREONLYSCREEN)//Erase Application & Firmware.
                     {
                         if(CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
                         {

@@ -268,7 +268,7 @@ namespace ClassList
                 _screenShapes.Add(_lineText);
                 ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                 _lineText.ShowHideAnimation = false;
-                _lineText.ShapeBorder = (int)RectBorderStyle.Normal;
+                _lineText.ShapeBorder = (int)BorderType.NONE;
                 _lineText.ShapeFont = (int)DisplayTextFont.Font13X22;
                 // The display is split three ways: PRIZM5712 and PRIZM5710, then the group of six
                 // other models, then anything else, which gets no position.
@@ -339,7 +339,7 @@ namespace ClassList
                     _screenShapes.Add(TextLine1);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     TextLine1.ShowHideAnimation = false;
-                    TextLine1.ShapeBorder = (int)RectBorderStyle.Normal;
+                    TextLine1.ShapeBorder = (int)BorderType.NONE;
                     TextLine1.ShapeFont = (int)DisplayTextFont.Font13X22;
                     TextLine1.SetBottomRight(224, 122);
                     TextLine1.SetTopLeft(15, 98);
@@ -363,7 +363,7 @@ namespace ClassList
                     _screenShapes.Add(TextLine2);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     TextLine2.ShowHideAnimation = false;
-                    TextLine2.ShapeBorder = (int)RectBorderStyle.Normal;
+                    TextLine2.ShapeBorder = (int)BorderType.NONE;
                     TextLine2.ShapeFont = (int)DisplayTextFont.Font13X22;
                     TextLine2.SetBottomRight(224, 154);
                     TextLine2.SetTopLeft(15, 130);
@@ -385,7 +385,7 @@ namespace ClassList
                     _screenShapes.Add(TextLine3);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     TextLine3.ShowHideAnimation = false;
-                    TextLine3.ShapeBorder = (int)RectBorderStyle.Normal;
+                    TextLine3.ShapeBorder = (int)BorderType.NONE;
                     TextLine3.ShapeFont = (int)DisplayTextFont.Font13X22;
                     TextLine3.SetBottomRight(224, 173);
                     TextLine3.SetTopLeft(15, 146);
@@ -407,7 +407,7 @@ namespace ClassList
                     _screenShapes.Add(TextLine4);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     TextLine4.ShowHideAnimation = false;
-                    TextLine4.ShapeBorder = (int)RectBorderStyle.Normal;
+                    TextLine4.ShapeBorder = (int)BorderType.NONE;
                     TextLine4.ShapeFont = (int)DisplayTextFont.Font13X22;
                     TextLine4.SetBottomRight(224, 188);
                     TextLine4.SetTopLeft(15, 161);
@@ -432,7 +432,7 @@ namespace ClassList
                 _screenShapes.Add(_textLine2);
                 ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                 _textLine2.ShowHideAnimation = false;
-                _textLine2.ShapeBorder = (int)RectBorderStyle.Normal;
+                _textLine2.ShapeBorder = (int)BorderType.NONE;
                 _textLine2.ShapeFont = (int)DisplayTextFont.Font13X22;
                 if (piProductId == ProductVersions.PRIZM5712 || piProductId == ProductVersions.PRIZM5710)
                 {
@@ -500,7 +500,7 @@ namespace ClassList
                     _screenShapes.Add(_textLine3);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     _textLine3.ShowHideAnimation = false;
-                    _textLine3.ShapeBorder = (int)RectBorderStyle.Normal;
+                    _textLine3.ShapeBorder = (int)BorderType.NONE;
                     _textLine3.ShapeFont = (int)DisplayTextFont.Font13X22;
                     _textLine3.SetBottomRight(305, 119);
                     _textLine3.SetTopLeft(16, 95);
@@ -527,7 +527,7 @@ namespace ClassList
                     _screenShapes.Add(_textLine4);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     _textLine4.ShowHideAnimation = false;
-                    _textLine4.ShapeBorder = (int)RectBorderStyle.Normal;
+                    _textLine4.ShapeBorder = (int)BorderType.NONE;
                     _textLine4.ShapeFont = (int)DisplayTextFont.Font13X22;
                     _textLine4.SetBottomRight(304, 128);
                     _textLine4.SetTopLeft(16, 111);
@@ -559,7 +559,7 @@ namespace ClassList
                     _screenShapes.Add(_textLine3);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     _textLine3.ShowHideAnimation = false;
-                    _textLine3.ShapeBorder = (int)RectBorderStyle.Normal;
+                    _textLine3.ShapeBorder = (int)BorderType.NONE;
                     _textLine3.ShapeFont = (int)DisplayTextFont.Font13X22;
 
                     // On 4070 the two lines span y 163 to 257. On 4121 they span y 143 to 231.
@@ -594,7 +594,7 @@ namespace ClassList
                     _screenShapes.Add(_textLine4);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     _textLine4.ShowHideAnimation = false;
-                    _textLine4.ShapeBorder = (int)RectBorderStyle.Normal;
+                    _textLine4.ShapeBorder = (int)BorderType.NONE;
                     _textLine4.ShapeFont = (int)DisplayTextFont.Font13X22;
                     if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
                     {
@@ -668,7 +668,7 @@ namespace ClassList
                 // configured through different calls.
                 _bitbutton.SetMenuScreenBitButtonValues("OK", piProductId);
                 _bitbutton.SetFillColor(Color.Black);
-                _bitbutton.LblPosition = (int)LabelPosition.OutsideRightTop;
+                _bitbutton.LblPosition = (int)eBitButtonLblPosition.OutsideRightTop;
                 _bitbutton.LanguageIndex = (int)LanguageIndex.English;
                 _bitbutton._shapeZLevel = 13;
                 _bitbutton.Draw(MemoryDC);
@@ -714,7 +714,7 @@ namespace ClassList
                 _bitbutton1.SetBitButtonValues("Prev", piProductId);
                 _bitbutton1.SetFillColor(Color.Black);
                 _bitbutton1._shapeZLevel = 14;
-                _bitbutton1.LblPosition = (int)LabelPosition.OutsideRightTop;
+                _bitbutton1.LblPosition = (int)eBitButtonLblPosition.OutsideRightTop;
                 _bitbutton1.LanguageIndex = (int)LanguageIndex.English;
                 _bitbutton1.Draw(MemoryDC);
 

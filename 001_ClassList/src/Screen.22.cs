@@ -57,20 +57,20 @@ namespace ClassList
                 {
                     // The heading box spans x 15..474 and y 7..41 on this layout. Its bottom edge
                     // sits on the first divider line at y 41.
-                    l_t_TextObject1_0.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_0.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_0.SetBottomRight(474, 41);
                     l_t_TextObject1_0.SetTopLeft(15, 7);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                          CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject1_0.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_0.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_0.SetBottomRight(633, 50);
                     l_t_TextObject1_0.SetTopLeft(169, 11);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject1_0.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_0.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_0.SetBottomRight(631, 56);
                     l_t_TextObject1_0.SetTopLeft(183, 15);
                 }
@@ -78,7 +78,7 @@ namespace ClassList
                 {
                     // This fallback layout is for the smallest screen. The heading sits above the
                     // first divider at y 24.
-                    l_t_TextObject1_0.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_t_TextObject1_0.ShapeFont = (byte)FontType.Font_6x8;
                     l_t_TextObject1_0.SetBottomRight(278, 22);
                     l_t_TextObject1_0.SetTopLeft(42, 5);
                 }
@@ -118,7 +118,7 @@ namespace ClassList
             l_t_TextObject1_1.ShowHideAnimation = false;
 
             // Setting the font size and position for DHCP value beside the bit button.
-            l_t_TextObject1_1.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject1_1.ShapeFont = (byte)FontType.Font_4x6;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                 CommonConstants.IsProductCompatibleWith4057(piProductId))
             {
@@ -127,18 +127,18 @@ namespace ClassList
                 {
                     l_t_TextObject1_1.SetBottomRight(76, 65);
                     l_t_TextObject1_1.SetTopLeft(21, 49);
-                    l_t_TextObject1_1.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_t_TextObject1_1.ShapeFont = (byte)FontType.Font_6x8;
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
                     l_t_TextObject1_1.SetBottomRight(128, 104);
                     l_t_TextObject1_1.SetTopLeft(24, 72);
-                    l_t_TextObject1_1.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_1.ShapeFont = (byte)FontType.Font_8x16;
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject1_1.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_1.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_1.SetBottomRight(153, 120);
                     l_t_TextObject1_1.SetTopLeft(23, 88);
                 }
@@ -179,7 +179,7 @@ namespace ClassList
 
             // The 4x6 font is a default. It survives only in the fallback layout, where no font is
             // set below.
-            l_t_TextObject1_2.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject1_2.ShapeFont = (byte)FontType.Font_4x6;
             // Setting the font size and position for IP Address value beside the 1st data entry object.
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -189,18 +189,18 @@ namespace ClassList
                 {
                     l_t_TextObject1_2.SetBottomRight(137, 96);
                     l_t_TextObject1_2.SetTopLeft(15, 78);
-                    l_t_TextObject1_2.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_t_TextObject1_2.ShapeFont = (byte)FontType.Font_6x8;
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
 					l_t_TextObject1_2.SetBottomRight(263, 160);
                     l_t_TextObject1_2.SetTopLeft(18, 127);
-                    l_t_TextObject1_2.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_2.ShapeFont = (byte)FontType.Font_8x16;
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject1_2.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_2.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_2.SetBottomRight(261, 204);
                     l_t_TextObject1_2.SetTopLeft(14,163);
                 }
@@ -240,7 +240,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject1_3.ShowHideAnimation = false;
 
-            l_t_TextObject1_3.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject1_3.ShapeFont = (byte)FontType.Font_4x6;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
             {
@@ -252,7 +252,7 @@ namespace ClassList
                     l_t_TextObject1_3.TextObjectText = "Subnet Mask";
                     l_t_TextObject1_3.SetBottomRight(148, 128);
                     l_t_TextObject1_3.SetTopLeft(13, 112);
-                    l_t_TextObject1_3.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_t_TextObject1_3.ShapeFont = (byte)FontType.Font_6x8;
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
@@ -260,11 +260,11 @@ namespace ClassList
                     l_t_TextObject1_3.TextObjectText = "Subnet Mask";
                     l_t_TextObject1_3.SetBottomRight(287, 218);
                     l_t_TextObject1_3.SetTopLeft(17, 183);
-                    l_t_TextObject1_3.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_3.ShapeFont = (byte)FontType.Font_8x16;
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject1_3.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_3.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_3.TextObjectText = "Subnet Mask";
                     l_t_TextObject1_3.SetBottomRight(280, 279);
                     l_t_TextObject1_3.SetTopLeft(10, 243);
@@ -307,7 +307,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject1_4.ShowHideAnimation = false;
 
-            l_t_TextObject1_4.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject1_4.ShapeFont = (byte)FontType.Font_4x6;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
             {
@@ -318,7 +318,7 @@ namespace ClassList
                     l_t_TextObject1_4.TextObjectText = "Default Gateway";
                     l_t_TextObject1_4.SetBottomRight(198, 160);
                     l_t_TextObject1_4.SetTopLeft(13, 144);
-                    l_t_TextObject1_4.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_t_TextObject1_4.ShapeFont = (byte)FontType.Font_6x8;
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
@@ -326,11 +326,11 @@ namespace ClassList
                     l_t_TextObject1_4.TextObjectText = "Default Gateway";
                     l_t_TextObject1_4.SetBottomRight(387, 274);
                     l_t_TextObject1_4.SetTopLeft(20, 239);
-                    l_t_TextObject1_4.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_4.ShapeFont = (byte)FontType.Font_8x16;
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject1_4.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_4.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_4.TextObjectText = "Default Gateway";
                     l_t_TextObject1_4.SetBottomRight(373, 359);
                     l_t_TextObject1_4.SetTopLeft(8, 317);
@@ -373,7 +373,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject1_5.ShowHideAnimation = false;
 
-            l_t_TextObject1_5.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject1_5.ShapeFont = (byte)FontType.Font_4x6;
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
             {
@@ -385,7 +385,7 @@ namespace ClassList
                     l_t_TextObject1_5.TextObjectText = "Download Port";
                     l_t_TextObject1_5.SetBottomRight(172, 197);
                     l_t_TextObject1_5.SetTopLeft(12, 178);
-                    l_t_TextObject1_5.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_t_TextObject1_5.ShapeFont = (byte)FontType.Font_6x8;
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
@@ -393,11 +393,11 @@ namespace ClassList
                     l_t_TextObject1_5.TextObjectText = "Download Port";
                     l_t_TextObject1_5.SetBottomRight(339, 328);
                     l_t_TextObject1_5.SetTopLeft(20, 289);
-                    l_t_TextObject1_5.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_5.ShapeFont = (byte)FontType.Font_8x16;
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject1_5.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject1_5.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject1_5.TextObjectText = "Download Port";
                     l_t_TextObject1_5.SetBottomRight(327, 424);
                     l_t_TextObject1_5.SetTopLeft(8, 389);
@@ -717,7 +717,7 @@ namespace ClassList
             l_b_BitWizard.OnTextBorderStyle = RectBorderStyle.Raised;
             // The maintained style is what lets this one button stand for the on or off DHCP
             // setting.
-            l_b_BitWizard.ButtonStyle = (short)BitButtonStyle.BIT_BUTTON_MAINTAINED;
+            l_b_BitWizard.ButtonStyle = (byte)BitButtonStyle.BIT_BUTTON_MAINTAINED;
            
             // This button is configured through the beeper variant of the value setter, unlike the
             // two buttons at the bottom of the screen.
@@ -884,14 +884,14 @@ namespace ClassList
                 {
                     // In this layout each IP field is 16 pixels wide (208..224). The neighbouring
                     // fields below are 36 pixels wide (264..300, 320..356, 377..413).
-                    l_r_TextObject2.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject2.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject2.SetBottomRight(224, 96);
                     l_r_TextObject2.SetTopLeft(208, 80);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject2.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject2.ShapeFont = (byte)FontType.Font_8x16;
                     // In the 1272/1273 and 1281 layouts every field is 72 by 32 pixels. The four
                     // columns are spaced about 100 pixels apart, with a dot label between each
                     // pair.
@@ -900,13 +900,13 @@ namespace ClassList
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject2.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject2.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject2.SetBottomRight(458, 204);
                     l_r_TextObject2.SetTopLeft(386, 172);
                 }
                 else
                 {
-                    l_r_TextObject2.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject2.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject2.SetBottomRight(142, 77);
                     l_r_TextObject2.SetTopLeft(106, 61);
                 }
@@ -952,26 +952,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject3.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject3.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject3.SetBottomRight(300, 96);
                     l_r_TextObject3.SetTopLeft(264, 80);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject3.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject3.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject3.SetBottomRight(584, 161);
                     l_r_TextObject3.SetTopLeft(512, 129);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject3.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject3.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject3.SetBottomRight(563, 204);
                     l_r_TextObject3.SetTopLeft(491, 172);
                 }
                 else
                 {
-                    l_r_TextObject3.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject3.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject3.SetBottomRight(198,77);
                     l_r_TextObject3.SetTopLeft(162, 61);
                 }
@@ -1013,26 +1013,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject4.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject4.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject4.SetBottomRight(356, 96);
                     l_r_TextObject4.SetTopLeft(320, 80);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject4.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject4.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject4.SetBottomRight(682, 161);
                     l_r_TextObject4.SetTopLeft(610, 129);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject4.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject4.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject4.SetBottomRight(671, 204);
                     l_r_TextObject4.SetTopLeft(599, 172);
                 }
                 else
                 {
-                    l_r_TextObject4.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject4.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject4.SetBottomRight(254, 77);
                     l_r_TextObject4.SetTopLeft(218, 61);
                 }
@@ -1074,26 +1074,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject5.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject5.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject5.SetBottomRight(413, 96);
                     l_r_TextObject5.SetTopLeft(377, 80);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject5.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject5.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject5.SetBottomRight(775, 161);
                     l_r_TextObject5.SetTopLeft(703, 129);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject5.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject5.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject5.SetBottomRight(782, 204);
                     l_r_TextObject5.SetTopLeft(710, 172);
                 }
                 else
                 {
-                    l_r_TextObject5.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject5.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject5.SetBottomRight(311, 77);
                     l_r_TextObject5.SetTopLeft(275, 61);
                 }
@@ -1116,7 +1116,7 @@ namespace ClassList
             l_t_TextObject6.ShapeBorder = 0;
             // The 4x6 default stays for the 1242/1243 and fallback layouts. Only the larger
             // layouts switch the dots to 8x16.
-            l_t_TextObject6.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject6.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1132,13 +1132,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject6.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject6.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject6.SetBottomRight(513, 158);
                     l_t_TextObject6.SetTopLeft(488, 126);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject6.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject6.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject6.SetBottomRight(490, 201);
                     l_t_TextObject6.SetTopLeft(466, 167);
                 }
@@ -1177,7 +1177,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject7.ShowHideAnimation = false;
             l_t_TextObject7.ShapeBorder = 0;
-            l_t_TextObject7.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject7.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1191,13 +1191,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject7.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject7.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject7.SetBottomRight(612, 156);
                     l_t_TextObject7.SetTopLeft(586, 123);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject7.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject7.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject7.SetBottomRight(598, 201);
                     l_t_TextObject7.SetTopLeft(571, 169);
                 }
@@ -1232,7 +1232,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject8.ShowHideAnimation = false;
             l_t_TextObject8.ShapeBorder = 0;
-            l_t_TextObject8.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject8.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1246,13 +1246,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject8.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject8.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject8.SetBottomRight(706, 158);
                     l_t_TextObject8.SetTopLeft(682, 125);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject8.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject8.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject8.SetBottomRight(701, 201);
                     l_t_TextObject8.SetTopLeft(677, 169);
                 }
@@ -1311,7 +1311,7 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject9.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject9.ShapeFont = (byte)FontType.Font_6x8;
                     // In this layout the mask fields are 36 pixels wide at y 112..128, one row
                     // below the IP fields.
                     l_r_TextObject9.SetBottomRight(243, 128);
@@ -1320,19 +1320,19 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject9.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject9.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject9.SetBottomRight(484, 219);
                     l_r_TextObject9.SetTopLeft(412, 187);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject9.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject9.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject9.SetBottomRight(457, 277);
                     l_r_TextObject9.SetTopLeft(385, 245);
                 }
                 else
                 {
-                    l_r_TextObject9.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject9.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject9.SetBottomRight(142, 109);
                     l_r_TextObject9.SetTopLeft(106, 93);
                 }
@@ -1369,27 +1369,27 @@ namespace ClassList
             l_r_TextObject10._shapeID = DrawingObjects.DATAENTRYREGISTER;
             // This font is set ahead of the layout branch. The fallback branch sets no font for
             // this field, so this value is what it keeps.
-            l_r_TextObject10.ShapeFont = (sbyte)FontType.Font_6x8;// keeping the correct font for the parent screen.
+            l_r_TextObject10.ShapeFont = (byte)FontType.Font_6x8;// keeping the correct font for the parent screen.
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
             {
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject10.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject10.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject10.SetBottomRight(300, 128);
                     l_r_TextObject10.SetTopLeft(264, 112);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject10.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject10.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject10.SetBottomRight(584, 219);
                     l_r_TextObject10.SetTopLeft(512, 187);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject10.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject10.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject10.SetBottomRight(563, 277);
                     l_r_TextObject10.SetTopLeft(491, 245);
                 }
@@ -1435,26 +1435,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject11.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject11.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject11.SetBottomRight(355, 128);
                     l_r_TextObject11.SetTopLeft(319, 112);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject11.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject11.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject11.SetBottomRight(682, 219);
                     l_r_TextObject11.SetTopLeft(610, 187);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject11.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject11.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject11.SetBottomRight(671, 277);
                     l_r_TextObject11.SetTopLeft(599, 245);
                 }
                 else
                 { 
-                    l_r_TextObject11.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject11.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject11.SetBottomRight(254, 109);
                     l_r_TextObject11.SetTopLeft(218, 93);
                 }
@@ -1496,26 +1496,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject12.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject12.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject12.SetBottomRight(411, 128);
                     l_r_TextObject12.SetTopLeft(375, 112);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject12.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject12.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject12.SetBottomRight(775, 219);
                     l_r_TextObject12.SetTopLeft(703, 187);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject12.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject12.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject12.SetBottomRight(782, 277);
                     l_r_TextObject12.SetTopLeft(710, 245);
                 }
                 else
                 {
-                    l_r_TextObject12.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject12.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject12.SetBottomRight(310, 109);
                     l_r_TextObject12.SetTopLeft(274, 93);
                 }
@@ -1536,7 +1536,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject13.ShowHideAnimation = false;
             l_t_TextObject13.ShapeBorder = 0;
-            l_t_TextObject13.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject13.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1552,13 +1552,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject13.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject13.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject13.SetBottomRight(512, 218);
                     l_t_TextObject13.SetTopLeft(487, 184);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject13.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject13.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject13.SetBottomRight(490, 273);
                     l_t_TextObject13.SetTopLeft(466, 239);
                 }
@@ -1593,7 +1593,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject14.ShowHideAnimation = false;
             l_t_TextObject14.ShapeBorder = 0;
-            l_t_TextObject14.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject14.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1607,13 +1607,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject14.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject14.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject14.SetBottomRight(610, 219);
                     l_t_TextObject14.SetTopLeft(586, 185);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject14.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject14.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject14.SetBottomRight(598, 273);
                     l_t_TextObject14.SetTopLeft(574, 241);
                 }
@@ -1649,7 +1649,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject15.ShowHideAnimation = false;
             l_t_TextObject15.ShapeBorder = 0;
-            l_t_TextObject15.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject15.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1663,13 +1663,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject15.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject15.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject15.SetBottomRight(706, 219);
                     l_t_TextObject15.SetTopLeft(682, 185);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject15.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject15.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject15.SetBottomRight(701, 273);
                     l_t_TextObject15.SetTopLeft(676, 239);
                 }
@@ -1727,7 +1727,7 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject16.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject16.ShapeFont = (byte)FontType.Font_6x8;
                     // In this layout the gateway fields sit at y 145..161, except the third, which
                     // sits one pixel lower at 146..162.
                     l_r_TextObject16.SetBottomRight(242, 161);
@@ -1736,19 +1736,19 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject16.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject16.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject16.SetBottomRight(484,273);
                     l_r_TextObject16.SetTopLeft(412, 241);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject16.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject16.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject16.SetBottomRight(458, 352);
                     l_r_TextObject16.SetTopLeft(386, 320);
                 }
                 else
                 {
-                    l_r_TextObject16.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject16.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject16.SetBottomRight(142, 142);
                     l_r_TextObject16.SetTopLeft(106, 126);
                 }
@@ -1785,7 +1785,7 @@ namespace ClassList
             l_r_TextObject17._shapeID = DrawingObjects.DATAENTRYREGISTER;
             // As with the second mask field, this font is what the fallback layout keeps, because
             // its branch sets no font.
-            l_r_TextObject17.ShapeFont = (sbyte)FontType.Font_6x8;
+            l_r_TextObject17.ShapeFont = (byte)FontType.Font_6x8;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1793,20 +1793,20 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject17.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject17.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject17.SetBottomRight(298, 161);
                     l_r_TextObject17.SetTopLeft(262, 145);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject17.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject17.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject17.SetBottomRight(584, 273);
                     l_r_TextObject17.SetTopLeft(512, 241);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject17.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject17.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject17.SetBottomRight(563, 352);
                     l_r_TextObject17.SetTopLeft(491, 320);
                 }
@@ -1853,26 +1853,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject18.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject18.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject18.SetBottomRight(352, 162);
                     l_r_TextObject18.SetTopLeft(316, 146);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject18.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject18.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject18.SetBottomRight(682, 273);
                     l_r_TextObject18.SetTopLeft(610, 241);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject18.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject18.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject18.SetBottomRight(671, 352);
                     l_r_TextObject18.SetTopLeft(599, 320);
                 }
                 else
                 {
-                    l_r_TextObject18.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject18.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject18.SetBottomRight(254, 142);
                     l_r_TextObject18.SetTopLeft(218, 126);
                 }
@@ -1914,26 +1914,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject19.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject19.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject19.SetBottomRight(410, 161);
                     l_r_TextObject19.SetTopLeft(374, 145);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject19.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject19.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject19.SetBottomRight(775,273);
                     l_r_TextObject19.SetTopLeft(703, 241);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject19.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject19.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject19.SetBottomRight(782, 352);
                     l_r_TextObject19.SetTopLeft(710, 320);
                 }
                 else
                 {
-                    l_r_TextObject19.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject19.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject19.SetBottomRight(310, 142);
                     l_r_TextObject19.SetTopLeft(274, 126);
                 }
@@ -1954,7 +1954,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject20.ShowHideAnimation = false;
             l_t_TextObject20.ShapeBorder = 0;
-            l_t_TextObject20.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject20.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -1970,13 +1970,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject20.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject20.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject20.SetBottomRight(510, 272);
                     l_t_TextObject20.SetTopLeft(486, 238);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject20.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject20.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject20.SetBottomRight(490, 348);
                     l_t_TextObject20.SetTopLeft(466, 316);
                 }
@@ -2011,7 +2011,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject21.ShowHideAnimation = false;
             l_t_TextObject21.ShapeBorder = 0;
-            l_t_TextObject21.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject21.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -2025,13 +2025,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject21.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject21.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject21.SetBottomRight(610, 271);
                     l_t_TextObject21.SetTopLeft(586, 239);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject21.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject21.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject21.SetBottomRight(598, 348);
                     l_t_TextObject21.SetTopLeft(574, 316);
                 }
@@ -2066,7 +2066,7 @@ namespace ClassList
             ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
             l_t_TextObject22.ShowHideAnimation = false;
             l_t_TextObject22.ShapeBorder = 0;
-            l_t_TextObject22.ShapeFont = (sbyte)FontType.Font_4x6;
+            l_t_TextObject22.ShapeFont = (byte)FontType.Font_4x6;
 
             if (CommonConstants.IsProductCompatibleWith4035(piProductId) ||
                CommonConstants.IsProductCompatibleWith4057(piProductId))
@@ -2080,13 +2080,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_t_TextObject22.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject22.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject22.SetBottomRight(705,269);
                     l_t_TextObject22.SetTopLeft(681, 237);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_t_TextObject22.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_t_TextObject22.ShapeFont = (byte)FontType.Font_8x16;
                     l_t_TextObject22.SetBottomRight(701, 348);
                     l_t_TextObject22.SetTopLeft(676, 315);
                 }
@@ -2143,26 +2143,26 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TextObject23.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject23.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject23.SetBottomRight(268, 195);
                     l_r_TextObject23.SetTopLeft(204, 175);
                 }
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-                    l_r_TextObject23.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject23.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject23.SetBottomRight(533, 327);
                     l_r_TextObject23.SetTopLeft(409, 291);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-                    l_r_TextObject23.ShapeFont = (sbyte)FontType.Font_8x16;
+                    l_r_TextObject23.ShapeFont = (byte)FontType.Font_8x16;
                     l_r_TextObject23.SetBottomRight(502, 423);
                     l_r_TextObject23.SetTopLeft(378, 387);
                 }
                 else
                 {
-                    l_r_TextObject23.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TextObject23.ShapeFont = (byte)FontType.Font_6x8;
                     l_r_TextObject23.SetBottomRight(166, 175);
                     l_r_TextObject23.SetTopLeft(102, 155);
                 }
@@ -2228,7 +2228,7 @@ namespace ClassList
             }
             // Both bottom buttons use the raised text border, as the DHCP toggle does.
             l_b_BitWizard1.OnTextBorderStyle = RectBorderStyle.Raised;
-            l_b_BitWizard1.ButtonStyle = (short)BitButtonStyle.BIT_BUTTON_MOMENTARY;
+            l_b_BitWizard1.ButtonStyle = (byte)BitButtonStyle.BIT_BUTTON_MOMENTARY;
             
             // The bottom buttons use SetBitButtonValues without the beeper handling that the DHCP
             // toggle receives.
@@ -2285,7 +2285,7 @@ namespace ClassList
                 }
             }
             l_b_BitWizard2.OnTextBorderStyle = RectBorderStyle.Raised;
-            l_b_BitWizard2.ButtonStyle = (short)BitButtonStyle.BIT_BUTTON_MOMENTARY;
+            l_b_BitWizard2.ButtonStyle = (byte)BitButtonStyle.BIT_BUTTON_MOMENTARY;
 
             l_b_BitWizard2.SetBitButtonValues("System Setup Menu", piProductId);
             l_b_BitWizard2.SetFillColor(System.Drawing.Color.Black);
@@ -2337,7 +2337,7 @@ namespace ClassList
                 if (CommonConstants.ProductIdentifier == 1242 ||
                     CommonConstants.ProductIdentifier == 1243)
                 {
-                    l_r_TxtDspData.ShapeFont = (sbyte)FontType.Font_6x8;
+                    l_r_TxtDspData.ShapeFont = (byte)FontType.Font_6x8;
                     // The message line spans x 39..423 and y 207..223. It sits between the last
                     // divider at y 200 and the bottom buttons.
                     l_r_TxtDspData.SetBottomRight(423, 223);
@@ -2346,13 +2346,13 @@ namespace ClassList
                 else if (CommonConstants.ProductIdentifier == 1272 ||
                         CommonConstants.ProductIdentifier == 1273)
                 {
-					l_r_TxtDspData.ShapeFont = (sbyte)FontType.Font_8x16;
+					l_r_TxtDspData.ShapeFont = (byte)FontType.Font_8x16;
 					l_r_TxtDspData.SetBottomRight(786, 379);
                     l_r_TxtDspData.SetTopLeft(18, 347);
                 }
                 else if (CommonConstants.ProductIdentifier == 1281)
                 {
-					l_r_TxtDspData.ShapeFont = (sbyte)FontType.Font_8x16;
+					l_r_TxtDspData.ShapeFont = (byte)FontType.Font_8x16;
 					l_r_TxtDspData.SetBottomRight(781, 484);
 					l_r_TxtDspData.SetTopLeft(13, 452);
                 }
@@ -2360,7 +2360,7 @@ namespace ClassList
                 {
 					// The fallback layout shows the message in the 4x6 font, so the 32-character
 					// text fits within x 62..258.
-					l_r_TxtDspData.ShapeFont = (sbyte)FontType.Font_4x6;
+					l_r_TxtDspData.ShapeFont = (byte)FontType.Font_4x6;
 					l_r_TxtDspData.SetBottomRight(258, 204);
 					l_r_TxtDspData.SetTopLeft(62, 191);
                 }

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using System.Data.SQLite;
 
 namespace ClassList
 {
@@ -128,7 +127,7 @@ namespace ClassList
                 _screenShapes.Add(objTextObject);
                 ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                 objTextObject.ShowHideAnimation = false;
-                objTextObject.ShapeBorder = RectBorderStyle.None;
+                objTextObject.ShapeBorder = (byte)BorderType.NONE;
                 objTextObject.ShapeFont = 3;
                 // SetTotalSize runs before any position is set, so the size is taken from the
                 // defaults. The later label shapes call SetTotalSize after positioning instead.
@@ -327,7 +326,7 @@ namespace ClassList
                     _screenShapes.Add(objTextObject1);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     objTextObject1.ShowHideAnimation = false;
-                    objTextObject1.ShapeBorder = RectBorderStyle.None;
+                    objTextObject1.ShapeBorder = (byte)BorderType.NONE;
                     objTextObject1.ShapeFont = 3;
                     objTextObject1.SetTotalSize();
                     objTextObject1._shapeID = DrawingObjects.TEXTOBJECT;
@@ -367,7 +366,9 @@ namespace ClassList
                 _screenShapes.Add(objTextObject2);
                 ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                 objTextObject2.ShowHideAnimation = false;
-                objTextObject2.ShapeBorder = RectBorderStyle.RaisedInner;
+                // A text object has no raised-inner border; the single border is the nearest
+                // (a guess).
+                objTextObject2.ShapeBorder = (byte)BorderType.SINGLE;
                 objTextObject2.ShapeFont = 3;
                 // Products outside both lists keep default coordinates for this label.
                 if (piProductId == 5712 || piProductId == 5710)
@@ -433,7 +434,7 @@ namespace ClassList
                     _screenShapes.Add(objTextObject5);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     objTextObject5.ShowHideAnimation = false;
-                    objTextObject5.ShapeBorder = RectBorderStyle.RaisedInner;
+                    objTextObject5.ShapeBorder = (byte)BorderType.SINGLE;
                     objTextObject5.ShapeFont = 3;
                     if (piProductId == 3503 || piProductId == 5708 || piProductId == 5706
                         || piProductId == 3801 || piProductId == 1230)
@@ -482,7 +483,7 @@ namespace ClassList
                     _screenShapes.Add(objTextObject3);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     objTextObject3.ShowHideAnimation = false;
-                    objTextObject3.ShapeBorder = RectBorderStyle.None;
+                    objTextObject3.ShapeBorder = (byte)BorderType.NONE;
                     objTextObject3.ShapeFont = 3;
                     objTextObject3.SetBottomRight(135, 188);
                     objTextObject3.SetTopLeft(15, 164);
@@ -505,7 +506,7 @@ namespace ClassList
                     _screenShapes.Add(objTextObject4);
                     ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.TEXTOBJECT;
                     objTextObject4.ShowHideAnimation = false;
-                    objTextObject4.ShapeBorder = RectBorderStyle.None;
+                    objTextObject4.ShapeBorder = (byte)BorderType.NONE;
                     objTextObject4.ShapeFont = 3;
                     objTextObject4.SetBottomRight(143, 203);
                     objTextObject4.SetTopLeft(15, 179);
@@ -616,7 +617,7 @@ namespace ClassList
                 // The label is set through SetBitButtonValues together with the product, after the
                 // style and fill have been chosen.
                 objBitButton1.SetBitButtonValues("LoopBack", piProductId);
-                objBitButton1.LblPosition = BitWizard.LabelPosition.Center;
+                objBitButton1.LblPosition = (byte)eBitButtonLblPosition.Center;
                 objBitButton1.LanguageIndex = 0;
                 objBitButton1._shapeZLevel = 4;
                 objBitButton1.Draw(objOffScreenGraphics);
@@ -662,7 +663,7 @@ namespace ClassList
                 }
                 objBitButton2.SetFillColor(Color.Black);
                 objBitButton2.SetBitButtonValues("Without LoopBack", piProductId);
-                objBitButton2.LblPosition = BitWizard.LabelPosition.Center;
+                objBitButton2.LblPosition = (byte)eBitButtonLblPosition.Center;
                 objBitButton2.LanguageIndex = 0;
                 objBitButton2._shapeZLevel = 5;
                 objBitButton2.Draw(objOffScreenGraphics);
@@ -704,7 +705,7 @@ namespace ClassList
                 objBitButton3.ButtonStyle = DrawingItemButton.ButtonLook.BitButton;
                 objBitButton3.SetFillColor(Color.Black);
                 objBitButton3.SetBitButtonValues("Prev", piProductId);
-                objBitButton3.LblPosition = BitWizard.LabelPosition.Center;
+                objBitButton3.LblPosition = (byte)eBitButtonLblPosition.Center;
                 objBitButton3.LanguageIndex = 0;
                 objBitButton3._shapeZLevel = 6;
                 objBitButton3.Draw(objOffScreenGraphics);

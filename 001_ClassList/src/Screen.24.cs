@@ -2,18 +2,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using MenuDeclaration;
-using SqliteWrapper;
-using ScreenBar;
 using System.Runtime.CompilerServices;
-using FirstLegacyIntroduction.ClassList.Shape;
-using FirstLegacyIntroduction.ClassList.AddOn;
-using ClosedXML.Excel;
-using ExpansionConfiguration.Serial.port.modbus;
-using ExpansionConfiguration.Ftp;
-using ExpansionConfiguration.Webserver;
-using CommandRunner;
-using XLColor = ClosedXML.Excel.XLColor;
 
 namespace ClassList
 {

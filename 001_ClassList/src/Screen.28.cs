@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.SQLite;
-using ICSharpCode.SharpZipLib.Zip;
 
 using Microsoft.VisualBasic;
 

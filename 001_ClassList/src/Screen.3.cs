@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Drawing;
-using PrizmSettings;
 
 namespace ClassList
 {

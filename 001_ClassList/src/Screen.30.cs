@@ -25,11 +25,11 @@ namespace ClassList
             // The object is added to the screen list first; its properties are then set through
             // the same reference, so the entry in the list sees them.
             _screenShapes.Add(objRegisterTextDisplayData);
-            ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = ClassList.Shape.DrawingObjects.DISPLAYDATAREGISTERTEXT;
+            ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.DISPLAYDATAREGISTERTEXT;
             objRegisterTextDisplayData.ShapeBorder = bBorder;
             objRegisterTextDisplayData.SetTextDisplayDataProperties();
             objRegisterTextDisplayData.ShapeBgColor = bBackClr;
-            objRegisterTextDisplayData._shapeID = ClassList.Shape.DrawingObjects.DISPLAYDATAREGISTERTEXT;
+            objRegisterTextDisplayData._shapeID = DrawingObjects.DISPLAYDATAREGISTERTEXT;
             objRegisterTextDisplayData.ShapeFont = bFont;
             objRegisterTextDisplayData.SetBottomRight(iBtmRghtX, iBtmRghtY);
             objRegisterTextDisplayData.SetTopLeft(iTopLftX, iTopLftY);
@@ -252,18 +252,18 @@ namespace ClassList
         {
             // The search covers top-level lines and lines nested one level inside a group. It
             // appends to the caller's list and returns that same list.
-            ClassList.Shape.DrawingObjects drawingObject;
+            DrawingObjects drawingObject;
             for (int shapeCount = 0; shapeCount < _screenShapes.Count; shapeCount++)
             {
                 drawingObject = ((Shape)_screenShapes[shapeCount])._shapeID;
-                if (drawingObject == Shape.DrawingObjects.LINE)
+                if (drawingObject == DrawingObjects.LINE)
                     parrShapeIDList.Add(((Shape)_screenShapes[shapeCount]).ObjectID);
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
                         drawingObject = ((Shape)((Group)_screenShapes[shapeCount]).ShapesInGroup[iObj])._shapeID;
-                        if (drawingObject == Shape.DrawingObjects.LINE)
+                        if (drawingObject == DrawingObjects.LINE)
                             parrShapeIDList.Add(((Shape)((Group)_screenShapes[shapeCount]).ShapesInGroup[iObj]).ObjectID);
                     }
                 }
@@ -283,17 +283,17 @@ namespace ClassList
             // returned.
             for (int shapeCount = 0; shapeCount < _screenShapes.Count; shapeCount++)
             {
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
-                        if (((Shape)((Group)_screenShapes[shapeCount]).ShapesInGroup[iObj])._shapeID == Shape.DrawingObjects.LINE)
+                        if (((Shape)((Group)_screenShapes[shapeCount]).ShapesInGroup[iObj])._shapeID == DrawingObjects.LINE)
                             parrShapeIDList.Add(((Shape)((Group)_screenShapes[shapeCount]).ShapesInGroup[iObj]).ObjectID);
                     }
                 }
                 else
                 {
-                    if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.LINE)
+                    if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.LINE)
                         parrShapeIDList.Add(((Shape)_screenShapes[shapeCount]).ObjectID);
                 }
             }
@@ -516,7 +516,7 @@ namespace ClassList
             {
                 // Inside a group, every member with the given ID is updated and the search keeps
                 // going. Only a top-level match returns early.
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -550,7 +550,7 @@ namespace ClassList
             {
                 // Inside a group, every member with the ID is updated and the search does not
                 // stop; a top-level match returns early.
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -582,7 +582,7 @@ namespace ClassList
             {
                 // Inside a group, every member with the ID is updated and the search does not
                 // stop; a top-level match returns early.
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -614,7 +614,7 @@ namespace ClassList
             {
                 // Inside a group, every member with the ID is updated and the search does not
                 // stop; a top-level match returns early.
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -649,7 +649,7 @@ namespace ClassList
             for (int shapeCount = 0; shapeCount < _screenShapes.Count; shapeCount++)
             {
                 //To perform operation on shape insdie group object
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -684,7 +684,7 @@ namespace ClassList
             for (int shapeCount = 0; shapeCount < _screenShapes.Count; shapeCount++)
             {
                 //To perform operation on shape insdie group object
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -719,7 +719,7 @@ namespace ClassList
             for (int shapeCount = 0; shapeCount < _screenShapes.Count; shapeCount++)
             {
                 //To perform operation on shape insdie group object
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -754,7 +754,7 @@ namespace ClassList
             for (int shapeCount = 0; shapeCount < _screenShapes.Count; shapeCount++)
             {
                 //To perform operation on shape insdie group object
-                if (((Shape)_screenShapes[shapeCount])._shapeID == Shape.DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[shapeCount])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int iObj = 0; iObj < ((Group)_screenShapes[shapeCount]).ShapesInGroup.Count; iObj++)
                     {
@@ -841,7 +841,7 @@ namespace ClassList
                     if (Convert.ToInt32(fhwtRow["ObjectId"].ToString()) == 14)
                     {
                         _screenShapes.Add(objRect);
-                        ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = ClassList.Shape.DrawingObjects.RECTANGLE;
+                        ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.RECTANGLE;
                         objRect.SetBottomRight(bottomrt.X,bottomrt.Y);
                         objRect.SetTopLeft(toplt.X,toplt.Y);
                         objRect.SetColorValues(RectangleColorValue.BlackAndGray, 0);
@@ -870,10 +870,10 @@ namespace ClassList
                         BitWizard btn;
                         btn = new BitWizard();
                         _screenShapes.Add(btn);
-                        ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = ClassList.Shape.DrawingObjects.BITBUTTON;
+                        ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.BITBUTTON;
                         btn.SetDefaultProperties();
                         btn.ShapeName = "Bit Button";
-                        btn._shapeID = ClassList.Shape.DrawingObjects.BITBUTTON;
+                        btn._shapeID = DrawingObjects.BITBUTTON;
                         btn.SetTaskForPWDScreen();
                         btn.SetBottomRight(bottomrt.X, bottomrt.Y);
                         btn.SetTopLeft(toplt.X, toplt.Y);
@@ -893,7 +893,7 @@ namespace ClassList
                     {
                         RegisterTextDisplayData objRegisterTextDisplayData = new RegisterTextDisplayData("Username/Password entered is incorrect");
                         _screenShapes.Add(objRegisterTextDisplayData);
-                        ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = ClassList.Shape.DrawingObjects.DISPLAYDATAREGISTERTEXT;
+                        ((Shape)_screenShapes[_screenShapes.Count - 1])._shapeID = DrawingObjects.DISPLAYDATAREGISTERTEXT;
                         // Here the size is set before the position, font and tag are assigned.
                         objRegisterTextDisplayData.SetTotalSize();
                         objRegisterTextDisplayData.SetBottomRight(bottomrt.X, bottomrt.Y);
@@ -925,7 +925,7 @@ namespace ClassList
                         // The popup screen number is set before SetTasksForFactoryScreenObject,
                         // which reads it back from the object.
                         objRegisterDataEntry.PopUpScreenNumber = 65004;
-                        objRegisterDataEntry._shapeID = ClassList.Shape.DrawingObjects.DATAENTRYREGISTER;
+                        objRegisterDataEntry._shapeID = DrawingObjects.DATAENTRYREGISTER;
                         objRegisterDataEntry.ShapeDirectAddressTagID = iLocalTypeTagId;
                         objRegisterDataEntry.ShapeIdirectAddressTagID = iLocalTypeTagId;
                         objRegisterDataEntry.ShapeFont = Convert.ToByte(font);

@@ -1,8 +1,5 @@
 namespace ClassList
 {
-    using GUIDrawings;
-    using ExceptionLoggerDLL;
-    using LinearizationTableEditor;
     using System;
     using System.Data;
     using System.Drawing;

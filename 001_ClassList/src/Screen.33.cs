@@ -1,4 +1,3 @@
-using ClassListInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,9 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using DataConstants;
 using System.Windows.Forms;
-using ScreenConstants;
 namespace ClassList
 {
     public partial class Screen

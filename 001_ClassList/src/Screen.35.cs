@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

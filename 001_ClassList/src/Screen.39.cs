@@ -5,7 +5,6 @@ using System.IO;
 #if (kepware)
 using ClassStructureForKepware;
 #else
-using ClassStructure;
 #endif
 namespace ClassList
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 

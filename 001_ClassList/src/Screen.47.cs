@@ -298,7 +298,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagid = piTagID;
-                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = (DataTypes)ea(piTagID);
+                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = ea(piTagID);
                         }
                     }
                 }
@@ -309,7 +309,7 @@ namespace ClassList
                     {
                         ((Trend)_screenShapes[i]).LowLimitTagid = piTagID;
 
-                        ((Trend)_screenShapes[i]).LowLimitTagType = (DataTypes)ea(piTagID);
+                        ((Trend)_screenShapes[i]).LowLimitTagType = ea(piTagID);
                         // Returns after the first top-level Trend match.
                         return;
                     }
@@ -334,7 +334,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagid = piTagID;
-                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = (DataTypes)ea(piTagID);
+                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = ea(piTagID);
                         }
                     }
                 }
@@ -343,7 +343,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((Trend)_screenShapes[i]).HighLimitTagid = piTagID;
-                        ((Trend)_screenShapes[i]).HighLimitTagType = (DataTypes)ea(piTagID);
+                        ((Trend)_screenShapes[i]).HighLimitTagType = ea(piTagID);
                         // Stops at the first top-level match. Grouped matches never stop the scan.
                         return;
                     }
@@ -511,7 +511,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagid = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = (DataTypes)ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = ea(piTagID);
                         }
                     }
                 }
@@ -520,7 +520,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).LowLimitTagid = piTagID;
-                        ((XYTrend)_screenShapes[i]).LowLimitTagType = (DataTypes)ea(piTagID);
+                        ((XYTrend)_screenShapes[i]).LowLimitTagType = ea(piTagID);
                         // Ends the scan after the first top-level XYTrend.
                         return;
                     }
@@ -579,7 +579,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagid = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = (DataTypes)ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = ea(piTagID);
                         }
                     }
                 }
@@ -588,7 +588,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).HighLimitTagid = piTagID;
-                        ((XYTrend)_screenShapes[i]).HighLimitTagType = (DataTypes)ea(piTagID); return;
+                        ((XYTrend)_screenShapes[i]).HighLimitTagType = ea(piTagID); return;
                     }
                 }
             }
@@ -644,7 +644,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagidY = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = (DataTypes)ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = ea(piTagID);
                         }
                     }
                 }
@@ -653,7 +653,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).LowLimitTagidY = piTagID;
-                        ((XYTrend)_screenShapes[i]).LowLimitTagType = (DataTypes)ea(piTagID);
+                        ((XYTrend)_screenShapes[i]).LowLimitTagType = ea(piTagID);
                         // Only the first top-level match is updated.
                         return;
                     }
@@ -711,7 +711,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagidY = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = (DataTypes)ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = ea(piTagID);
                         }
                     }
                 }
@@ -720,7 +720,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).HighLimitTagidY = piTagID;
-                        ((XYTrend)_screenShapes[i]).HighLimitTagType = (DataTypes)ea(piTagID);
+                        ((XYTrend)_screenShapes[i]).HighLimitTagType = ea(piTagID);
                         return;
                     }
                 }

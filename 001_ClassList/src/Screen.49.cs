@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Drawing;
-using TestVCDLL;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.VisualBasic;
@@ -10,7 +9,6 @@ using System.IO.Ports;
 using static ClassList.CommonConstants;
 using System.Runtime.InteropServices;
 using System.Management;
-using ClosedXML.Excel;
 using System.Text.RegularExpressions;
 
 namespace ClassList

@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using System.Data;
 using System.Xml.Serialization;
-using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using ExpansionConfiguration;

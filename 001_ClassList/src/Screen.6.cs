@@ -12,10 +12,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Data.SqlClient;
 using System.Xml.Xsl;
-using DITNew;
 using System.Data.OleDb;
-using ClosedXML;
-using ClosedXML.Excel;
 
 namespace ClassList
 {

@@ -4,9 +4,7 @@ namespace ClassList
 	using System.Collections;
   using System.Windows.Forms;
   using System.Drawing;
-  using ICSharpCode.SharpZipLib.Zip;
   using System.Collections.Generic;
-  using VersatileController;
 	public partial class Screen 
 	{  
     /// <summary>

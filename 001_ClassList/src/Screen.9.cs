@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections;
 using System.Drawing;
-using ClosedXML.Excel;
 
 namespace ClassList
 {

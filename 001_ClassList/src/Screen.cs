@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ClassList.Extensions;
 
 #endregion
 
@@ -86,42 +85,42 @@ namespace ClassList
                 // lets the shape read its own type-specific payload. Some branches add the shape
                 // to the list before reading and some after. Either way it becomes the last
                 // element, which the code below indexes.
-                if (ev3Shape._ObjectType == (short)DrawingObjects.BARDISPLAY)
+                if (ev3Shape._ObjectType == (short)ScreenObjectType.BARDISPLAY)
                 {
                     var bSG = new SingleBargraph(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     bSG.ev3ScreenObject = ev3Shape;
                     _screenShapes.Add(bSG);
                     bSG.Read(pFilestream);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.LINEARBARGRAPH)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.LINEARBARGRAPH)
                 {
                     var bSG = new AdvancedSingleBargraph(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     bSG.ev3ScreenObject = ev3Shape;
                     _screenShapes.Add(bSG);
                     bSG.Read(pFilestream);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.LINEARSCALE)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.LINEARSCALE)
                 {
                     var bSG = new Scale(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     bSG.ev3ScreenObject = ev3Shape;
                     _screenShapes.Add(bSG);
                     bSG.Read(pFilestream);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.DATE)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.DATE)
                 {
                     var pDate = new Date(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pDate.ev3ScreenObject = ev3Shape;
                     _screenShapes.Add(pDate);
                     pDate.Read(pFilestream);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.TIME)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.TIME)
                 {
                     var pTime = new Time(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pTime.ev3ScreenObject = ev3Shape;
                     _screenShapes.Add(pTime);
                     pTime.Read(pFilestream);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.TEXTWIZARD)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.TEXTWIZARD)
                 {
                     var pTextStatic = new TextWizard(ev3Shape._TopLeftX, ev3Shape._TopLeftY,
                                                     ev3Shape._BottomRightX, ev3Shape._BottomRightY);
@@ -129,7 +128,7 @@ namespace ClassList
                     pTextStatic.Read(pFilestream);
                     _screenShapes.Add(pTextStatic);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.TEXTOBJECT)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.TEXTOBJECT)
                 {
                     var pTextStatic = new TextObject(ev3Shape._TopLeftX, ev3Shape._TopLeftY,
                                                     ev3Shape._BottomRightX, ev3Shape._BottomRightY);
@@ -141,7 +140,7 @@ namespace ClassList
                         pTextStatic.SetDefaultValuesofTextobject(ref pProductID);
                     _screenShapes.Add(pTextStatic);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.BARGRAPH)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.BARGRAPH)
                 {
                     var pBarGraph = new BarGraph(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pBarGraph.ev3ScreenObject = ev3Shape;
@@ -151,7 +150,7 @@ namespace ClassList
                     // Pixel data is built from the bar graph settings, so this must follow Read.
                     pBarGraph.getPixelData();
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.PICTURE)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.PICTURE)
                 {
                     // The picture path is derived from the screen file path. For a file
                     // "C:\p\abc.scr" on screen 3, object 7, it becomes
@@ -172,7 +171,7 @@ namespace ClassList
                     imgFileText.Read(pFilestream);
                     _screenShapes.Add(imgFileText);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.ADVANCEDPICTURE)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.ADVANCEDPICTURE)
                 {
                     var PicturePath = pFilestream.Name;
                     FileInfo myFileInfo = new System.IO.FileInfo(PicturePath);
@@ -189,7 +188,7 @@ namespace ClassList
                     AdvancedPictureObject.Read(pFilestream);
                     _screenShapes.Add(AdvancedPictureObject);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.ADVANCEDCURSOR)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.ADVANCEDCURSOR)
                 {
                     var PicturePath = pFilestream.Name;
                     FileInfo myFileInfo = new System.IO.FileInfo(PicturePath);
@@ -206,42 +205,42 @@ namespace ClassList
                     AdvancedCursorObject.Read(pFilestream);
                     _screenShapes.Add(AdvancedCursorObject);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.DATAENTRYCIRCULAR)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.DATAENTRYCIRCULAR)
                 {
                     var pAnMtr = new AnalogMeter(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pAnMtr.ev3ScreenObject = ev3Shape;
                     pAnMtr.Read(pFilestream);
                     _screenShapes.Add(pAnMtr);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.ADVANCEDANALOGMETER)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.ADVANCEDANALOGMETER)
                 {
                     var pAnMtr = new AdvancedAnalogMeter(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pAnMtr.ev3ScreenObject = ev3Shape;
                     pAnMtr.Read(pFilestream);
                     _screenShapes.Add(pAnMtr);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.SPEEDOMETER)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.SPEEDOMETER)
                 {
                     var pAnMtr = new SpeedoMeter(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pAnMtr.ev3ScreenObject = ev3Shape;
                     pAnMtr.Read(pFilestream);
                     _screenShapes.Add(pAnMtr);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.DATAENTRYKEYPAD)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.DATAENTRYKEYPAD)
                 {
                     var pKeypad = new Keypad(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pKeypad.ev3ScreenObject = ev3Shape;
                     pKeypad.Read(pFilestream);
                     _screenShapes.Add(pKeypad);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.TREND)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.TREND)
                 {
                     var pTrend = new Trend(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pTrend.ev3ScreenObject = ev3Shape;
                     _screenShapes.Add(pTrend);
                     pTrend.Read(pFilestream);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.HISTORICALTRENDS)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.HISTORICALTRENDS)
                 {
                     var pHTrend = new HistoricalTrend(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pHTrend.ev3ScreenObject = ev3Shape;
@@ -251,49 +250,49 @@ namespace ClassList
                     // trend.
                     _isHistoricalTrendPresent = true;
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.ALARM)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.ALARM)
                 {
                     var pAlarm = new NewAlarmWindow(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pAlarm.ev3ScreenObject = ev3Shape;
                     pAlarm.Read(pFilestream);
                     _screenShapes.Add(pAlarm);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.KEYPAD)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.KEYPAD)
                 {
                     var pPassword = new KeypadPassword(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pPassword.ev3ScreenObject = ev3Shape;
                     pPassword.Read(pFilestream);
                     _screenShapes.Add(pPassword);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.EDITPASSWORD)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.EDITPASSWORD)
                 {
                     var pEditPassword = new EditPassword(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pEditPassword.ev3ScreenObject = ev3Shape;
                     pEditPassword.Read(pFilestream);
                     _screenShapes.Add(pEditPassword);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.ASCIIKEYPAD)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.ASCIIKEYPAD)
                 {
                     var pKeypad = new AsciiKeypad(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pKeypad.ev3ScreenObject = ev3Shape;
                     pKeypad.Read(pFilestream);
                     _screenShapes.Add(pKeypad);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.CUSTOMKEYPAD)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.CUSTOMKEYPAD)
                 {
                     var pKeypad = new CustomKeypad(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pKeypad.ev3ScreenObject = ev3Shape;
                     pKeypad.Read(pFilestream);
                     _screenShapes.Add(pKeypad);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.NUMERICALKEYPADWITHTAG)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.NUMERICALKEYPADWITHTAG)
                 {
                     var pKeypad = new KeypadWithTag(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pKeypad.ev3ScreenObject = ev3Shape;
                     pKeypad.Read(pFilestream);
                     _screenShapes.Add(pKeypad);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.FreeFormLine)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.FreeFormLine)
                 {
                     // Free-form shapes are selected alone and double-clicked through the normal
                     // handler so that their editing setup runs. The selection is then cleared so
@@ -307,7 +306,7 @@ namespace ClassList
                     Screen_DoubleClick();
                     _screenSelectedShapes.Clear();
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.FreeFormPolygon)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.FreeFormPolygon)
                 {
                     var pPolygon = new Polygon();
                     pPolygon.ev3ScreenObject = ev3Shape;
@@ -318,21 +317,21 @@ namespace ClassList
                     Screen_DoubleClick();
                     _screenSelectedShapes.Clear();
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.ARC)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.ARC)
                 {
                     var ArcObject = new Arc(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     ArcObject.ev3ScreenObject = ev3Shape;
                     ArcObject.Read(pFilestream);
                     _screenShapes.Add(ArcObject);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.PIE)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.PIE)
                 {
                     var PieObject = new Pie(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     PieObject.ev3ScreenObject = ev3Shape;
                     PieObject.Read(pFilestream);
                     _screenShapes.Add(PieObject);
                 }
-                else if (ev3Shape._ObjectType == (short)DrawingObjects.XYTREND)
+                else if (ev3Shape._ObjectType == (short)ScreenObjectType.XYTREND)
                 {
                     var pXYTrend = new XYTrend(ev3Shape._TopLeftX, ev3Shape._TopLeftY, ev3Shape._BottomRightX, ev3Shape._BottomRightY);
                     pXYTrend.ev3ScreenObject = ev3Shape;
@@ -350,12 +349,12 @@ namespace ClassList
                 // moved only if it lies inside the pop-up. Otherwise the subtraction would give
                 // negative coordinates.
                 if (Prizm3ScreenStructure._BasePopupType == 1)
-                    if ((ev3Shape._ObjectType == (int)DrawingObjects.TextObject) ||
-                        (ev3Shape._ObjectType == (int)DrawingObjects.Line) ||
-                        (ev3Shape._ObjectType == (int)DrawingObjects.TextWizard) ||
-                        (ev3Shape._ObjectType == (int)DrawingObjects.Rectangle) ||
-                        (ev3Shape._ObjectType == (int)DrawingObjects.RoundRect) ||
-                        (ev3Shape._ObjectType == (int)DrawingObjects.Ellipse))
+                    if ((ev3Shape._ObjectType == (int)ScreenObjectType.TextObject) ||
+                        (ev3Shape._ObjectType == (int)ScreenObjectType.Line) ||
+                        (ev3Shape._ObjectType == (int)ScreenObjectType.TextWizard) ||
+                        (ev3Shape._ObjectType == (int)ScreenObjectType.Rectangle) ||
+                        (ev3Shape._ObjectType == (int)ScreenObjectType.RoundRect) ||
+                        (ev3Shape._ObjectType == (int)ScreenObjectType.Ellipse))
                     {
                         // For these outline and text types, the border offset is counted in the
                         // inside test. A shape drawn with its border just left of the pop-up edge

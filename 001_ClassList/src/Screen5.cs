@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 
 
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace ClassList
 {
@@ -28,7 +27,7 @@ namespace ClassList
             {
                 // A group is written by its own routine and then skipped, so none of the
                 // per-language handling below runs for it.
-                if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.GROUP)
+                if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.GROUP)
                 {
                     WriteGroupPictureBytes_TT(pFileStream, i);
                     continue;
@@ -41,9 +40,9 @@ namespace ClassList
                 // shape except groups.
                 for (int j = 0; j < CommonConstants.LanguageIdList.Count; j++)
                 {
-                    if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.DATAENTRYREGISTER || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.DATAENTRYCOIL)
+                    if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.DATAENTRYREGISTER || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.DATAENTRYCOIL)
                     {
-                        if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.WORDBUTTON || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.WORDLAMP)
+                        if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.WORDBUTTON || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.WORDLAMP)
                         {
                             // This branch writes all of its data on the first language pass, so
                             // later values of j must not write it again.
@@ -70,16 +69,16 @@ namespace ClassList
                                 ((WordWizard)_screenShapes[i]).CurrState = originalCurrenState;
                             }
                         }
-                        else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.BITBUTTON || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.GOTO ||
-                                     ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.NEXT || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.PREV ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.GOTOPOPUPSCREEN || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.HIDEPOPUPSCREEN ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.SET || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.RESET || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.MOMENTARY ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.TOGGLE || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.HOLDON || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.HOLDOFF ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.WRITEVALUETOTAG || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ADDVALUETOTAG ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.SUBTRACTVALUEFROMTAG || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ADDTAGS || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.SUBTRACTTAGS ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.PRINT || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.NEXT_ALARM || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.PREV_ALARM ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ACKNOWLEDGE_ALARM || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ACKNOWLEDGE_ALL_ALARMS ||
-                                ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK || ((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK)
+                        else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.BITBUTTON || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.GOTO ||
+                                     ((Shape)_screenShapes[i])._shapeID == DrawingObjects.NEXT || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.PREV ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.GOTOPOPUPSCREEN || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.HIDEPOPUPSCREEN ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.SET || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.RESET || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.MOMENTARY ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.TOGGLE || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.HOLDON || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.HOLDOFF ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.WRITEVALUETOTAG || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.ADDVALUETOTAG ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.SUBTRACTVALUEFROMTAG || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.ADDTAGS || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.SUBTRACTTAGS ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.PRINT || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.NEXT_ALARM || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.PREV_ALARM ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.ACKNOWLEDGE_ALARM || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.ACKNOWLEDGE_ALL_ALARMS ||
+                                ((Shape)_screenShapes[i])._shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK)
                         {
                             // This branch is entered once per language, so it writes one record
                             // per language using j.
@@ -95,13 +94,13 @@ namespace ClassList
                             ((Shape)_screenShapes[i]).ShapeBR = new Point(((Shape)_screenShapes[i]).ShapeBR.X - Prizm3ScreenStructure._TopLeftX, ((Shape)_screenShapes[i]).ShapeBR.Y - Prizm3ScreenStructure._TopLeftY);
                             ((BitWizard)_screenShapes[i]).IndexSimLang = originalIndex;
                         }
-                        else if (((Shape)_screenShapes[i])._shapeID != (Int32)DrawingObjects.WORDBUTTON && ((Shape)_screenShapes[i])._shapeID != (Int32)DrawingObjects.WORDLAMP)
+                        else if (((Shape)_screenShapes[i])._shapeID != DrawingObjects.WORDBUTTON && ((Shape)_screenShapes[i])._shapeID != DrawingObjects.WORDLAMP)
                         {
                             // Each of the following branches saves the object's index, sets it to
                             // the current language j, writes, and restores it. For these objects
                             // the index passed to GetDownloadable and the object's own index are
                             // always the same j.
-                            if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.MULTIPLEBARGRAPH)
+                            if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.MULTIPLEBARGRAPH)
                             {
                                 // The saved SimulationIndex is narrowed to a byte here. For
                                 // example, a saved value of 300 would throw instead of being
@@ -112,7 +111,7 @@ namespace ClassList
                                 ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 ((BarGraph)_screenShapes[i]).SimulationIndex = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.TREND)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.TREND)
                             {
                                 // The same save, set and restore pattern as the bar graph, applied
                                 // to a Trend.
@@ -122,7 +121,7 @@ namespace ClassList
                                 ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 ((Trend)_screenShapes[i]).SimulationIndex = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.XYTREND)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.XYTREND)
                             {
                                 // The same pattern applied to an XY trend.
                                 originalIndex = Convert.ToByte(((XYTrend)_screenShapes[i]).SimulationIndex);
@@ -131,7 +130,7 @@ namespace ClassList
                                 ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 ((XYTrend)_screenShapes[i]).SimulationIndex = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.KEYPAD)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.KEYPAD)
                             {
                                 // A keypad is also moved by the screen's top-left offset for the
                                 // write. For example, a corner at (10,20) with an offset of
@@ -149,7 +148,7 @@ namespace ClassList
                                 ((Shape)_screenShapes[i]).ShapeBR = new Point(((Shape)_screenShapes[i]).ShapeBR.X - Prizm3ScreenStructure._TopLeftX, ((Shape)_screenShapes[i]).ShapeBR.Y - Prizm3ScreenStructure._TopLeftY);
                                 ((Keypad)_screenShapes[i]).IndexOfSimulationLanguage = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ANALOGMETER)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.ANALOGMETER)
                             {
                                 // The same save, set and restore pattern applied to an analog
                                 // meter's simulation index.
@@ -159,7 +158,7 @@ namespace ClassList
                                 ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 ((AnalogMeter)_screenShapes[i]).IndexOfSimulation = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.HISTORICALTRENDS)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.HISTORICALTRENDS)
                             {
                                 // The same pattern applied to a historical trend.
                                 originalIndex = Convert.ToByte(((HistoricalTrend)_screenShapes[i]).SimulationIndex);
@@ -168,7 +167,7 @@ namespace ClassList
                                 ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 ((HistoricalTrend)_screenShapes[i]).SimulationIndex = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.TEXTWIZARD)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.TEXTWIZARD)
                             {
                                 // A text wizard writes one record per language, with its language
                                 // index set to j for each write.
@@ -178,7 +177,7 @@ namespace ClassList
                                 ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 ((TextWizard)_screenShapes[i]).IndexSimLang = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ASCIIKEYPAD)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.ASCIIKEYPAD)
                             {
                                 // The ASCII keypad clears MouseUpFlag rather than PicturByteFlag,
                                 // and it is shifted by the top-left offset in the same way as the
@@ -196,7 +195,7 @@ namespace ClassList
                                 ((Shape)_screenShapes[i]).ShapeBR = new Point(((Shape)_screenShapes[i]).ShapeBR.X - Prizm3ScreenStructure._TopLeftX, ((Shape)_screenShapes[i]).ShapeBR.Y - Prizm3ScreenStructure._TopLeftY);
                                 ((AsciiKeypad)_screenShapes[i]).IndexOfSimulationLanguage = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.CUSTOMKEYPAD)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.CUSTOMKEYPAD)
                             {
                                 // The custom keypad follows the same steps as the ASCII keypad.
                                 originalIndex = Convert.ToByte(((CustomKeypad)_screenShapes[i]).IndexOfSimulationLanguage);
@@ -213,7 +212,7 @@ namespace ClassList
 
                                 ((CustomKeypad)_screenShapes[i]).IndexOfSimulationLanguage = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.KEYPADWITHTAG)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.KEYPADWITHTAG)
                             {
                                 // The keypad with tag follows the same steps as the ASCII keypad.
                                 originalIndex = Convert.ToByte(((KeypadWithTag)_screenShapes[i]).IndexOfSimulationLanguage);
@@ -230,7 +229,7 @@ namespace ClassList
 
                                 ((KeypadWithTag)_screenShapes[i]).IndexOfSimulationLanguage = originalIndex;
                             }
-                            else if (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ALARM)
+                            else if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.ALARM)
                             {
                                 // The alarm window is written only once, for the first language.
                                 // Its language index is left at 0 afterwards because no saved
@@ -242,9 +241,9 @@ namespace ClassList
                                     ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 }
                             }
-                            else if ((((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.ADVANCEDPICTURE) ||
-                                    (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.BITMAP) ||
-                                    (((Shape)_screenShapes[i])._shapeID == (Int32)DrawingObjects.CURSOR))
+                            else if ((((Shape)_screenShapes[i])._shapeID == DrawingObjects.ADVANCEDPICTURE) ||
+                                    (((Shape)_screenShapes[i])._shapeID == DrawingObjects.BITMAP) ||
+                                    (((Shape)_screenShapes[i])._shapeID == DrawingObjects.CURSOR))
                             {
                                 // Pictures, bitmaps and cursors do not depend on language, so they
                                 // are written once.
@@ -276,18 +275,18 @@ namespace ClassList
                                     // A coil data entry is written only when its screen-object
                                     // thickness is greater than 3. With a thickness of 3 or less,
                                     // nothing is written for it.
-                                    if (((Rectangular)_screenShapes[i])._shapeID == (Int32)DrawingObjects.DATAENTRYCOIL)
+                                    if (((Rectangular)_screenShapes[i])._shapeID == DrawingObjects.DATAENTRYCOIL)
                                         if (((CoilDataEntry)_screenShapes[i]).ev3ScreenObject._Thickness > 3)
                                             ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                     // A coil display is gated on the same thickness rule as the
                                     // coil data entry.
-                                    if (((Rectangular)_screenShapes[i])._shapeID == (Int32)DrawingObjects.DISPLAYDATACOIL)
+                                    if (((Rectangular)_screenShapes[i])._shapeID == DrawingObjects.DISPLAYDATACOIL)
                                         if (((CoilDisplayData)_screenShapes[i]).ev3ScreenObject._Thickness > 3)
                                             ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                     // These four ids are excluded here so that the two coil types
                                     // are not written a second time after the checks above.
-                                    if (((Rectangular)_screenShapes[i])._shapeID != (Int32)DrawingObjects.DATAENTRYREGISTER && ((Rectangular)_screenShapes[i])._shapeID != (Int32)DrawingObjects.DISPLAYDATAREGISTER &&
-                                        ((Rectangular)_screenShapes[i])._shapeID != (Int32)DrawingObjects.DATAENTRYCOIL && ((Rectangular)_screenShapes[i])._shapeID != (Int32)DrawingObjects.DISPLAYDATACOIL)
+                                    if (((Rectangular)_screenShapes[i])._shapeID != DrawingObjects.DATAENTRYREGISTER && ((Rectangular)_screenShapes[i])._shapeID != DrawingObjects.DISPLAYDATAREGISTER &&
+                                        ((Rectangular)_screenShapes[i])._shapeID != DrawingObjects.DATAENTRYCOIL && ((Rectangular)_screenShapes[i])._shapeID != DrawingObjects.DISPLAYDATACOIL)
                                         ((Rectangular)_screenShapes[i]).GetDownloadable(pFileStream, j);
                                 }
                             }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Data.SQLite;
 using ExpansionConfiguration;
 using System.Data.SqlClient;
 using System.Management;

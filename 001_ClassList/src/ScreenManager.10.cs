@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Data.SQLite;
 using ExpansionConfiguration;
 using System.Xml.Serialization;
-using SQLiteExtensions;
 using System.Management;
 
 
@@ -45,7 +43,7 @@ namespace ClassList
             pScreenHeader._AllObjectSize = 0;
             pScreenHeader._BasePopupType = 4;
             Screen newScreenData = new Screen(pScreenHeader, psScreenNewShape);
-            newScreenData.ProductID = this.ProductID;
+            newScreenData.ProductID = (ProductID)this.ProductID;
             pScreenHeader._BytesForWaitForPLCData = 1;
             // The header is stored on the screen again after _BytesForWaitForPLCData has been set.
             // This way the screen structure holds the final header values, including that field.

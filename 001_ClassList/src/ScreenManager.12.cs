@@ -466,7 +466,7 @@ namespace ClassList
             // test for this value.
             scrPrizm3ScreenHeader._BasePopupType = 4;
             Screen scrFactoryScreen = new Screen(scrPrizm3ScreenHeader, scrShape);
-            scrFactoryScreen.ProductID = this.ProductID;
+            scrFactoryScreen.ProductID = (ProductID)this.ProductID;
             // This field is set after the constructor call. The header is then assigned again on
             // the next line so the screen holds this value.
             scrPrizm3ScreenHeader._BytesForWaitForPLCData = 1;// For Line Animation Enabled screens
@@ -491,7 +491,7 @@ namespace ClassList
 
             // Sorting by screen number comes last, after the helpers that rely on the new screen
             // being last in the list.
-            this._scrManagerScreens.Sort(this.CompareScreenNumber);
+            this._scrManagerScreens.Sort(CompareScreenNumber);
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace ClassList
             scrPrizm3ScreenHeader._AllObjectSize = 0;
             scrPrizm3ScreenHeader._BasePopupType = 4;
             Screen scrFactoryScreen = new Screen(scrPrizm3ScreenHeader, scrShape);
-            scrFactoryScreen.ProductID = this.ProductID;
+            scrFactoryScreen.ProductID = (ProductID)this.ProductID;
             scrPrizm3ScreenHeader._BytesForWaitForPLCData = 1;// For Line Animation Enabled screens
             scrFactoryScreen.Prizm3ScreenStructure = scrPrizm3ScreenHeader;
 
@@ -628,7 +628,7 @@ namespace ClassList
 
             // Sorting comes after the switch, because the switch fills the screen at the end of
             // the list.
-            this._scrManagerScreens.Sort(this.CompareScreenNumber);
+            this._scrManagerScreens.Sort(CompareScreenNumber);
         }
        
         /// <summary>

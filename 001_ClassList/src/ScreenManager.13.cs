@@ -207,7 +207,7 @@ namespace ClassList
                 tw.WriteLine(DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString() + ":" + DateTime.Now.Millisecond.ToString());
                 int objBlockIndex = ScreenNamesIndex(strBlkPath, 0, scrNumber);
                 Screen objScreen = new Screen();
-                objScreen.ProductID = _screenManagerProductID;
+                objScreen.ProductID = (ProductID)_screenManagerProductID;
                 objScreen.ScreenFlag = false;
 
                 string strBlk = strBlkPath + @"\" + objBlockList[objBlockIndex].ToString() + ".obj";

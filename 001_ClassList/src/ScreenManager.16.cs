@@ -85,7 +85,7 @@ namespace ClassList
             // it by 6 to tell ladder blocks apart.
             objDialog.ScreenType = pScreenInfo.btScrType.ToString();
             objDialog.Prizm3ScreenStructure = objScreen;
-            objDialog.ProductID = ProductID;
+            objDialog.ProductID = (ProductID)ProductID;
             objDialog.Gradient = Convert.ToByte(false);
             objDialog.GradientTrueColor = (uint)(Color.FromArgb(255, 255, 255, 255).ToArgb());
             objDialog.uiScreenBgTrueColor = (uint)(Color.FromArgb(255, 255, 255, 255).ToArgb());

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using EvoreProgram;
 
 namespace ClassList
 {
@@ -988,7 +987,7 @@ namespace ClassList
                 for (int i = 0; i < pTotalBlocks; i++)
                 {
                     LadderScreen objLadderScreen = new LadderScreen();	
-                    objLadderScreen.ProductID = _screenManagerProductID;
+                    objLadderScreen.ProductID = (ProductID)_screenManagerProductID;
                     if (objLadderScreen.ReadLadderScreenInfo(Version, pFileStream, i, pProductID, objNodeManager, objTagManager))
                     {
                         objLadderScreen.ScreenName = objLadderScreen.BlockName;
@@ -1004,7 +1003,7 @@ namespace ClassList
 
                 // Sorting happens only after all blocks are added, so the list is in screen-number
                 // order for the name lookup that follows.
-                _scrManagerScreens.Sort(this.CompareScreenNumber);
+                _scrManagerScreens.Sort(CompareScreenNumber);
 
                 // Call instructions are linked to block names only once every block has been
                 // loaded, since a call may refer to a block read later.
@@ -1052,7 +1051,7 @@ namespace ClassList
                 LadderScreen objNoShapeScreen = new LadderScreen(objPrizmScreenHeader, new Shape.EV3Shape(), (LadderScreen)_scrManagerScreens[pIndex], objShapeList);
                 objNoShapeScreen.Prizm3ScreenStructure = objPrizmScreenHeader;
                 objNoShapeScreen.ScreenType = "2";
-                objNoShapeScreen.ProductID = this.ProductID;
+                objNoShapeScreen.ProductID = (ProductID)this.ProductID;
                 objNoShapeScreen.ScreenName = BlockName;
                 objNoShapeScreen.BlockName = BlockName;
                 objNoShapeScreen.ScreenDescription = objLadderScreen.ScreenDescription;
@@ -1061,7 +1060,7 @@ namespace ClassList
                 // The copy is added and then sorted, so the list stays in screen-number order.
                 _scrManagerScreens.Add(objNoShapeScreen);
 
-                _scrManagerScreens.Sort(this.CompareScreenNumber);
+                _scrManagerScreens.Sort(CompareScreenNumber);
                 DirtyFlag = true;
             }
 

@@ -445,7 +445,7 @@ namespace ClassList
             }
 
             //To avoid popup and overwrite operation
-            objLadderScreen.ProductID = ProductID;
+            objLadderScreen.ProductID = (ProductID)ProductID;
             //For Upload with Max columns
             objLadderScreen.objRungManager.TotalColumns = 255;
 
@@ -506,7 +506,7 @@ namespace ClassList
             }
 
             //To avoid popup and overwrite operation
-            objLadderScreen.ProductID = ProductID;
+            objLadderScreen.ProductID = (ProductID)ProductID;
             //For Upload with Max columns
             objLadderScreen.objRungManager.TotalColumns = 255;
 
@@ -1298,7 +1298,7 @@ namespace ClassList
                 LadderScreen objLadderScreen;
                 objLadderScreen = new LadderScreen();
 
-                objLadderScreen.ProductID = _screenManagerProductID;
+                objLadderScreen.ProductID = (ProductID)_screenManagerProductID;
 
                 if (objLadderScreen.ReadLadderScreenInfo(Version, pFileStream, k, pProductID, objNodeManager, objTagManager) == true)
                 {
@@ -1323,7 +1323,7 @@ namespace ClassList
                 LadderScreen objLadderScreen;
                 objLadderScreen = new LadderScreen();
 
-                objLadderScreen.ProductID = _screenManagerProductID;
+                objLadderScreen.ProductID = (ProductID)_screenManagerProductID;
 
                 if (objLadderScreen.ReadLadderScreenInfo(Version, pFileStream, k, 909, objNodeManager, objTagManager) == true)
                 {
@@ -1344,7 +1344,7 @@ namespace ClassList
 
                             // The imported screen is renumbered by ChangeScreenNumber and forced
                             // to the ladder screen type before it is registered.
-                            objLadderScreen.ScreenNumber = (ushort)ChangeScreenNumber((int)objLadderScreen.ScreenNumber);
+                            objLadderScreen.ScreenNumber = (ushort)ChangeScreenNumber(objLadderScreen.ScreenNumber);
                             objLadderScreen.ScreenType = ((int)CommonConstants.ScreenType.Ladder).ToString();
                             _scrManagerScreens.Add(objLadderScreen);
                         }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using EBTableAdapters;
 
 using System.IO;
-using Shape;
 using System.Windows.Forms;
 
 
@@ -505,7 +503,7 @@ namespace ClassList
 
 			Screen.Prizm3ScreenHeader objScrHdr = new Screen.Prizm3ScreenHeader();
 			objScrHdr._Reserved = new Byte[11];
-			EV3Shape objBaseShape = new EV3Shape();
+			Shape.EV3Shape objBaseShape = new Shape.EV3Shape();
 
 
 			objScrHdr.usScreenNumber = Convert.ToUInt16(inScreenNumber);
@@ -536,7 +534,7 @@ namespace ClassList
 			objScrHdr._BasePopupType = 4;//popup screen is chosen
 
 			Screen obj = new Screen(objScrHdr, objBaseShape);
-			obj.ProductID = this.ProductID;
+			obj.ProductID = (ProductID)this.ProductID;
 			//Write Screen on PLC 
 			objScrHdr._BytesForWaitForPLCData = 1;
 
@@ -575,7 +573,7 @@ namespace ClassList
 
 			Screen.Prizm3ScreenHeader objScrHdr = new Screen.Prizm3ScreenHeader();
 			objScrHdr._Reserved = new Byte[11];
-			EV3Shape objBaseShape = new EV3Shape();
+			Shape.EV3Shape objBaseShape = new Shape.EV3Shape();
 
 
 			objScrHdr.usScreenNumber = Convert.ToUInt16(inScreenNumber);
@@ -591,7 +589,7 @@ namespace ClassList
 			objScrHdr._BasePopupType = 4;//popup screen is chosen
 
 			Screen obj = new Screen(objScrHdr, objBaseShape);
-			obj.ProductID = this.ProductID;
+			obj.ProductID = (ProductID)this.ProductID;
 			//Write Screen on PLC 
 			objScrHdr._BytesForWaitForPLCData = 1;
 
@@ -626,7 +624,7 @@ namespace ClassList
 
 			Screen.Prizm3ScreenHeader objScrHdr = new Screen.Prizm3ScreenHeader();
 			objScrHdr._Reserved = new Byte[11];
-			EV3Shape objBaseShape = new EV3Shape();
+			Shape.EV3Shape objBaseShape = new Shape.EV3Shape();
 
 
 			objScrHdr.usScreenNumber = Convert.ToUInt16(inScreenNumber);
@@ -643,7 +641,7 @@ namespace ClassList
 			objScrHdr._BasePopupType = Convert.ToByte(ScreenType.Factory);
 
 			Screen obj = new Screen(objScrHdr, objBaseShape);
-			obj.ProductID = this.ProductID;
+			obj.ProductID = (ProductID)this.ProductID;
 			//Write Screen on PLC 
 			objScrHdr._BytesForWaitForPLCData = 1;
 
@@ -677,7 +675,7 @@ namespace ClassList
 
 			Screen.Prizm3ScreenHeader objScrHdr = new Screen.Prizm3ScreenHeader();
 			objScrHdr._Reserved = new Byte[11];
-			EV3Shape objBaseShape = new EV3Shape();
+			Shape.EV3Shape objBaseShape = new Shape.EV3Shape();
 
 
 			objScrHdr.usScreenNumber = Convert.ToUInt16(inScreenNumber);
@@ -693,7 +691,7 @@ namespace ClassList
 			objScrHdr._BasePopupType = Convert.ToByte(ScreenType.Factory);
 
 			Screen obj = new Screen(objScrHdr, objBaseShape);
-			obj.ProductID = this.ProductID;
+			obj.ProductID = (ProductID)this.ProductID;
 			//Write Screen on PLC 
 			objScrHdr._BytesForWaitForPLCData = 1;
 
@@ -730,7 +728,7 @@ namespace ClassList
 
 			Screen.Prizm3ScreenHeader objScrHdr = new Screen.Prizm3ScreenHeader();
 			objScrHdr._Reserved = new Byte[11];
-			EV3Shape objBaseShape = new EV3Shape();
+			Shape.EV3Shape objBaseShape = new Shape.EV3Shape();
 
 
 			objScrHdr.usScreenNumber = Convert.ToUInt16(inScreenNumber);
@@ -746,7 +744,7 @@ namespace ClassList
 			objScrHdr._BasePopupType = Convert.ToByte(ScreenType.Base);
 
 			Screen obj = new Screen(objScrHdr, objBaseShape);
-			obj.ProductID = this.ProductID;
+			obj.ProductID = (ProductID)this.ProductID;
 			//Write Screen on PLC 
 			objScrHdr._BytesForWaitForPLCData = 1;
 

@@ -7,8 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
-using CommonUtils;
-using TELOGIS.IO;
 using System.Data;
 namespace ClassList {
 	#endregion	
@@ -534,7 +532,7 @@ namespace ClassList {
 			//Fix for issue 2317 CP_ST_68-2043
 			scr.Prizm3ScreenStructure = tempScreenHdr;
 
-            scr.ProductID = this.ProductID;
+            scr.ProductID = (ProductID)this.ProductID;
 
             if (CommonConstants.IsAccessLvlsupported(CommonConstants.ProductDataInfo.iProductID))
             {
@@ -624,7 +622,7 @@ namespace ClassList {
             
             if (CommonConstants.IsAccessLvlsupported(CommonConstants.ProductDataInfo.iProductID))
             {
-                scr._accessLevelScreen = pScreenInfo.accessLevelScr;
+                scr._accessLevelScreen = Convert.ToUInt32(pScreenInfo.accessLevelScr);
                 //If new Home Screen is assigned and current screen previously assigned as home screen then AccessLevelscreen must be zero 
 
                 if (CommonConstants._AccLvlHomScrNum == scr.ScreenNumber && pScreenInfo.accessLevelScr != 0)
@@ -651,7 +649,7 @@ namespace ClassList {
 			for (int i = 0; i < pScreenInfo.lstAssociatedScreenList.Count; ++i) {
 				scr.AsscoiatedScreenNumberList.Add(pScreenInfo.lstAssociatedScreenList[i]);
 			}
-			scr.ProductID = this.ProductID;
+			scr.ProductID = (ProductID)this.ProductID;
 
 			scr.Bookmark = pScreenInfo.btBookmarks;
 			scr.ScreenName = pScreenInfo.strScrName;
@@ -722,7 +720,7 @@ namespace ClassList {
 			//Fix for issue 2317 CP_ST_68-2043
 			scr.Prizm3ScreenStructure = tempScreenHdr;
 
-            scr.ProductID = this.ProductID;
+            scr.ProductID = (ProductID)this.ProductID;
 
 			//Check product id here
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
@@ -775,7 +773,7 @@ namespace ClassList {
 			//INMAC00000006433: [Description for defect]
 			//Fix for issue 2317 CP_ST_68-2043
 			scr.Prizm3ScreenStructure = tempScreenHdr;
-            scr.ProductID = this.ProductID;
+            scr.ProductID = (ProductID)this.ProductID;
                         
             //Check product id here
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))

@@ -5,10 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using ExceptionLogging;
-using AccessLayer;
-using GeminiLogic;
-using Communication_Lib;
 
 namespace ClassList
 {

@@ -6,11 +6,8 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Threading;
-using System.Data.SQLite;
 using System.Resources;
 
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
 
 namespace ClassList
 {
@@ -811,7 +808,7 @@ namespace ClassList
                         this._scrManagerScreens[i].ScreenBottomRightY = System.Convert.ToInt16(prodConvrtPreferences.destination.ResolutionY);
 
                         ////Conversion : Updating Product ID after converting new product
-                        this._scrManagerScreens[i].ProductID = prodConvrtPreferences.destination.ModelNo;
+                        this._scrManagerScreens[i].ProductID = (ProductID)prodConvrtPreferences.destination.ModelNo;
                     }
 
                     // A failure on one screen is swallowed so that the remaining screens are still
@@ -869,7 +866,7 @@ namespace ClassList
             Prizm3ScreenStructure._BasePopupType = (byte)BasePopupType.SCREEN_SAVER_NO_PASSWORD;
 
             Screen pNewScreenInstance = new Screen(Prizm3ScreenStructure, lobjEV3Shape);
-            pNewScreenInstance.ProductID = ProductID; //1 763 Conversion : Validation Dialog
+            pNewScreenInstance.ProductID = (ProductID)ProductID; //1 763 Conversion : Validation Dialog
             
             //HMI Pro Circle : SPR672 change for 0th bits of frame attributes and 2nd bit of screen atributes for Font toggle : SPR #971
             //NA69

@@ -24,7 +24,7 @@ namespace ClassList
             Shape.EV3Shape scrFooter = new Shape.EV3Shape();
             Screen newScreen = new Screen(scrHeader, scrFooter);
             newScreen.Prizm3ScreenStructure = scrHeader;
-            newScreen.ProductID = this.ProductID;
+            newScreen.ProductID = (ProductID)this.ProductID;
             newScreen.ScreenName = pScreenName;
             Screen pScreen = _scrManagerScreens[pIndex];
             newScreen.ScreenDescription = pScreen.ScreenDescription;
@@ -1080,7 +1080,7 @@ namespace ClassList
 
 
             Screen newScreen = new Screen(scrHeader, scrFooter);
-            newScreen.ProductID = this.ProductID;
+            newScreen.ProductID = (ProductID)this.ProductID;
             // This is set on the local header before the next line stores it on the screen, so the
             // stored header carries the value.
             scrHeader._BytesForWaitForPLCData = 1;

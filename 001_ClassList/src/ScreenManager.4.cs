@@ -169,7 +169,7 @@ namespace ClassList {
             // The screen is appended before the keypad helpers run, because they act on the last
             // element of _scrManagerScreens.
             Screen newScreenObj = new Screen(newScreenHeader, eShape);
-            newScreenObj.ProductID = this.ProductID;
+            newScreenObj.ProductID = (ProductID)this.ProductID;
             newScreenObj.Prizm3ScreenStructure = newScreenHeader;
             newScreenObj.Gradient = Convert.ToByte(false);
             newScreenObj.GradientTrueColor = (uint)Color.FromArgb(255, 255, 255, 255).ToArgb();
@@ -259,7 +259,7 @@ namespace ClassList {
             newScreenHeader._ScreenPrintColumns = Convert.ToUInt16(CommonConstants.ProductDataInfo.ScreenColumns);
             newScreenHeader._HBNoOfObectAndScreenType = Convert.ToByte(128);
             Screen newScreenObj = new Screen(newScreenHeader, eShape);
-            newScreenObj.ProductID = this.ProductID;
+            newScreenObj.ProductID = (ProductID)this.ProductID;
             // The header is a struct, so this field is set after the Screen is constructed. It
             // takes effect only through the reassignment to Prizm3ScreenStructure on the next
             // line.

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.IO;
-using ValveDataEntry;
-using SymbolFactory;
-using TD.SandDock;
 
 namespace ClassList
 {

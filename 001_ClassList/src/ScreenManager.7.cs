@@ -270,7 +270,7 @@ namespace ClassList
             _scrHeader._ScreenPrintColumns = Convert.ToUInt16(CommonConstants.ProductDataInfo.ScreenColumns);
 
             Screen PL = new Screen(_scrHeader, _shape);
-            PL.ProductID = this.ProductID;
+            PL.ProductID = (ProductID)this.ProductID;
             // This is set after the Screen is built. The header is then assigned again below so
             // the screen holds the header with this value.
             _scrHeader._BytesForWaitForPLCData = 1;

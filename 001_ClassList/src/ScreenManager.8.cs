@@ -1,6 +1,5 @@
 using System;
 using System.Media;
-using ClosedXML.Excel;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
 

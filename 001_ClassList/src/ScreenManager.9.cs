@@ -577,7 +577,7 @@ namespace ClassList
             _structScrn._AllObjectSize = 0;
             _structScrn._BasePopupType = (byte)4;
             Screen _tempScreen = new Screen(_structScrn, _tempShape);
-            _tempScreen.ProductID = this.ProductID;
+            _tempScreen.ProductID = (ProductID)this.ProductID;
 
             // The wait-for-PLC byte is set on the local header after the screen is built, so the
             // header has to be assigned back on the next line for the screen to carry the value 1.
@@ -624,7 +624,7 @@ namespace ClassList
             _structScrn._AllObjectSize = 0;
             _structScrn._BasePopupType = (byte)4;
             Screen _tempScreen = new Screen(_structScrn, _tempShape);
-            _tempScreen.ProductID = this.ProductID;
+            _tempScreen.ProductID = (ProductID)this.ProductID;
 
             _structScrn._BytesForWaitForPLCData = 1;
             _tempScreen.Prizm3ScreenStructure = _structScrn;
@@ -775,7 +775,7 @@ namespace ClassList
             _structScrn._AllObjectSize = 0;
             _structScrn._BasePopupType = (byte)4;
             Screen _tempScreen = new Screen(_structScrn, _tempShape);
-            _tempScreen.ProductID = this.ProductID;
+            _tempScreen.ProductID = (ProductID)this.ProductID;
 
             _structScrn._BytesForWaitForPLCData = 1;
             _tempScreen.Prizm3ScreenStructure = _structScrn;
@@ -959,7 +959,7 @@ namespace ClassList
             _structScrn._AllObjectSize = 0;
             _structScrn._BasePopupType = (byte)4;
             Screen _tempScreen = new Screen(_structScrn, _tempShape);
-            _tempScreen.ProductID = this.ProductID;
+            _tempScreen.ProductID = (ProductID)this.ProductID;
 
             _structScrn._BytesForWaitForPLCData = 1;
             _tempScreen.Prizm3ScreenStructure = _structScrn;

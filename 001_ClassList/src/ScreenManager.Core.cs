@@ -53,13 +53,13 @@ namespace ClassList
         private int Interrupt1_ProgramBlockCount = 0;
         private int Interrupt2_ProgramBlockCount = 0;
         private int HWIntr_ProgramBlockCount = 0;
-        private int TotalSize_PowerupProgram = 0;
-        private int TotalSize_MainProgram = 0;
-        private int TotalSize_SubroutineProgram = 0;
-        private int TotalSize_TimerProgram = 0;
-        private int TotalSize_InterruptProgram1 = 0;
-        private int TotalSize_InterruptProgram2 = 0;
-        private int TotalSize_HWInterruptProgram = 0;
+        private long TotalSize_PowerupProgram = 0;
+        private long TotalSize_MainProgram = 0;
+        private long TotalSize_SubroutineProgram = 0;
+        private long TotalSize_TimerProgram = 0;
+        private long TotalSize_InterruptProgram1 = 0;
+        private long TotalSize_InterruptProgram2 = 0;
+        private long TotalSize_HWInterruptProgram = 0;
         /// <summary>
         /// Size of each subroutine block, by subroutine number from 1 up. Subroutine numbers run
         /// up to 255 (LadderScreen.Valid_SubroutineNumber has 255 entries).
@@ -96,6 +96,12 @@ namespace ClassList
         private int m_Starting_Addr = 0;
 
         #endregion
+
+        /// <summary>
+        /// Longest screen description (the non-downloadable record holds 100 characters and a
+        /// terminator); the vertical FP password screen puts its keypad at this Y.
+        /// </summary>
+        private const int PRIZM3_MAX_SCREEN_DESC = 100;
 
         #region Events
 

@@ -35,6 +35,7 @@ public partial class SqliteConvert
             MTPBINXML = Directory.GetFiles(sPublishDialogWizardXMLPath, "MTPBIN.fpx");
             if (MTPBINXML.Length == 0)
             {
+                trans.Commit();
                 return;
             }
         }
@@ -44,6 +45,7 @@ public partial class SqliteConvert
             MTPBINXML = Directory.GetFiles(sPublishDialogWizardXMLPath, "MTSUIN.fpx");
             if (MTPBINXML.Length == 0)
             {
+                trans.Commit();
                 return;
             }
         }

@@ -601,7 +601,10 @@ public partial class SqliteConvert
         string fileName = workdir + "\\ERRMSG.fpx";
         string[] files = Directory.GetFiles(workdir, "ERRMSG.fpx");
         if (files.Length == 0)
+        {
+            trans.Commit();
             return;
+        }
 
         foreach (DataTable table in ds.Tables)
         {

@@ -25,6 +25,7 @@ public partial class SqliteConvert
             string tempFontPath = Environment.GetEnvironmentVariable("windir") + "\\Fonts";
             if (!Directory.Exists(tempFontPath))
              {
+                sqlTran.Commit();
                 return;
              }
             DirectoryInfo dirTempFontSourceInfo = new DirectoryInfo("TempFont");

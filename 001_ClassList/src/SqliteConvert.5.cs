@@ -514,6 +514,7 @@ namespace ClassList
                                             break;
                                         case 101:
                                             d.TryGetValue(101, out useddataset);
+                                            Write_ComboBox_Object(OneObjectfullPath, backup_ScreenNo, ObjectID);
                                             break;
                                         case 102:
                                             d.TryGetValue(102, out useddataset);

@@ -104,4 +104,16 @@ namespace ClassList
     {
         NONE = 0
     }
+
+    /// <summary>
+    /// Tag kinds of the TgType column as Write_TagDB classes the tags of a PLC: the character
+    /// codes '1' (a coil, typed BOOL) and '2' (a register, typed WORD) of TagTypeList. Guess: the
+    /// integer tag, typed by its byte count, takes the next code '4' after the register-bit '3'.
+    /// </summary>
+    public enum Tagtype
+    {
+        RETENVTAG = 49,
+        RETWORDTAG = 50,
+        RETINTTAG = 52
+    }
 }

@@ -1557,14 +1557,14 @@ namespace ClassList
                     netstream.Write(iCmdBuffer, 0, iCmdBuffer.Length);
                     Thread.Sleep(100);
                     netstream.ReadTimeout = 3000;
-                    TimeoutException TimeOutExcepObject;
+                    IOException TimeOutExcepObject;
                     try
                     {
                         iCmdBuffer = new byte[2];
 
                         iReadLength = netstream.Read(iCmdBuffer, 0, iCmdBuffer.Length);
                     }
-                    catch (TimeoutException TimeOutExcep)
+                    catch (IOException TimeOutExcep)
                     {
                         TimeOutExcepObject = TimeOutExcep;
                     }
@@ -1602,7 +1602,7 @@ namespace ClassList
                         {
                             iReadLength = netstream.Read(iCmdBuffer, 0, iCmdBuffer.Length);
                         }
-                        catch (TimeoutException TimeOutExcep)
+                        catch (IOException TimeOutExcep)
                         {
                             TimeOutExcepObject = TimeOutExcep;
                         }
@@ -1660,7 +1660,7 @@ namespace ClassList
                             {
                                 iReadLength = netstream.Read(iCmdBuffer, 0, iCmdBuffer.Length);
                             }
-                            catch (TimeoutException TimeOutExcep)
+                            catch (IOException TimeOutExcep)
                             {
                                 TimeOutExcepObject = TimeOutExcep;
                             }

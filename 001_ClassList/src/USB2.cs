@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.IO;
 using System.IO.Ports;
-using System.Windows;
 using System.Windows.Forms;
 using System.Collections;
 using System.Diagnostics;

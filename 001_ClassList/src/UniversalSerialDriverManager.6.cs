@@ -2,10 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Management;
-using ClassList;
 using System.Security.Cryptography;
-using ExpansionConfig;
-using PLCFileArchiver;
 
 namespace ClassList
 {

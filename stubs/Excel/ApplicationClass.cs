@@ -52,7 +52,7 @@ namespace Stubs.Excel
     /// <summary>
     /// The open workbooks of an application.
     /// </summary>
-    public class WorkbooksClass : Interop.Workbooks
+    internal class WorkbooksClass : Interop.Workbooks
     {
         private readonly List<WorkbookClass> _workbooksList = new List<WorkbookClass>();
 
@@ -122,7 +122,7 @@ namespace Stubs.Excel
     /// <summary>
     /// One workbook, held in memory by ClosedXML.
     /// </summary>
-    public class WorkbookClass : Interop.Workbook
+    internal class WorkbookClass : Interop.Workbook
     {
         private readonly WorkbooksClass _workbookOwner;
         private readonly XLWorkbook _workbookBook;
@@ -188,7 +188,7 @@ namespace Stubs.Excel
     /// <summary>
     /// The sheets of a workbook: Sheets[1] is the first one, Sheets["name"] the one of that name.
     /// </summary>
-    public class SheetsClass : Interop.Sheets
+    internal class SheetsClass : Interop.Sheets
     {
         private readonly XLWorkbook _sheetsBook;
 
@@ -220,7 +220,7 @@ namespace Stubs.Excel
     /// <summary>
     /// One sheet.
     /// </summary>
-    public class WorksheetClass : Interop.Worksheet, Interop.WorksheetRange
+    internal class WorksheetClass : Interop.Worksheet, Interop.WorksheetRange
     {
         private readonly IXLWorksheet _worksheetSheet;
 
@@ -280,7 +280,7 @@ namespace Stubs.Excel
     /// A rectangle of cells of one sheet (1-based, bounds included), seen as cells, as rows or as
     /// columns: Count and the indexer count and pick cells, rows or columns accordingly.
     /// </summary>
-    public class RangeClass : Interop.Range
+    internal class RangeClass : Interop.Range
     {
         public enum View
         {
@@ -517,7 +517,7 @@ namespace Stubs.Excel
     /// The font of a range. Color is an OLE colour (0x00BBGGRR) as Excel gives it; it may be set
     /// from a number of that kind or from a System.Drawing.Color.
     /// </summary>
-    public class FontClass : Interop.Font
+    internal class FontClass : Interop.Font
     {
         private readonly RangeClass _fontRange;
 
