@@ -416,7 +416,7 @@ namespace ClassList
         {
             _shapeEV3Shape._AdjustingByte = 0;
             _shapeEV3Shape._Animation = 0;
-            _shapeEV3Shape._BGColor = (int)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_CYAN_INDEX_26;
+            _shapeEV3Shape._BGColor = (byte)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_CYAN_INDEX_26;
             // Opaque white background and opaque black text as unsigned ARGB values. The cast
             // keeps the bits of the negative Int32 that ToArgb returns.
             _onTxtBgTrueCol = (uint)System.Drawing.Color.FromArgb(255, 255, 255, 255).ToArgb();

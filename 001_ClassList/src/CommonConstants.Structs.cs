@@ -1757,6 +1757,20 @@ namespace ClassList
         }
 
         /// <summary>
+        /// A tag entered in the property grid (Application.AddPropertyGridTagData).
+        /// </summary>
+        public struct PropertyGridAddTagData
+        {
+            public string _TagName;
+            public string _TagAddress;
+            public string _strPrefix;
+            public string _NodeName;
+            public byte _TagType;
+            public byte _NoOfBytes;
+            public string _StratonDataType;
+        }
+
+        /// <summary>
         /// Register and coil types and ranges of a node as listed in the property grid.
         /// </summary>
         public struct PropertyGridRegCoilType

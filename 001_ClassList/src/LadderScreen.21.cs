@@ -1556,7 +1556,7 @@ namespace ClassList
                             {
                                 // The first word is read before BitAdd and MemoryType, but it is
                                 // only interpreted once MemoryType is known.
-                                uresult = CommonConstants.MAKEWORD(mArr);
+                                uresult = (ushort)CommonConstants.MAKEWORD(mArr);
                             }
                             else
                                 ULImmidiateData = CommonConstants.MAKEWORD(mArr[0], mArr[1]);

@@ -813,5 +813,492 @@ namespace ClassList
             return arrResult;
         }
          
+
+        #region Tag lists of objects
+
+        /// <summary>
+        /// Tags of one object, gathered by the same rules as GetUniqueTagIDList: the screen's
+        /// shape list is swapped for a list holding only this object (a group brings its members
+        /// through GetUniqueTagIDListForGroup), and the screen's tasks and keys are hidden for the
+        /// call. The screen's lists are put back before returning, also on an exception.
+        /// </summary>
+        private ArrayList GetShapeTagIDList(Shape pShape)
+        {
+            ArrayList arrSavedShapes = _screenShapes;
+            List<int> lstSavedBS = _screenBSTaskIDList;
+            List<int> lstSavedWS = _screenWSTaskIDList;
+            List<int> lstSavedAH = _screenAHTaskIDList;
+            List<GlobalKeys> lstSavedKeys = _screenScreenKeys;
+            try
+            {
+                _screenShapes = new ArrayList();
+                _screenShapes.Add(pShape);
+                _screenBSTaskIDList = new List<int>();
+                _screenWSTaskIDList = new List<int>();
+                _screenAHTaskIDList = new List<int>();
+                _screenScreenKeys = new List<GlobalKeys>();
+                return GetUniqueTagIDList(false);
+            }
+            finally
+            {
+                _screenShapes = arrSavedShapes;
+                _screenBSTaskIDList = lstSavedBS;
+                _screenWSTaskIDList = lstSavedWS;
+                _screenAHTaskIDList = lstSavedAH;
+                _screenScreenKeys = lstSavedKeys;
+            }
+        }
+
+        /// <summary>
+        /// Adds this screen's tags (GetUniqueTagIDList) to parrTagIDList, skipping those already
+        /// in it, and returns the same list. Used to gather the tags of several screens into one
+        /// list.
+        /// </summary>
+        public virtual ArrayList GetUniqueTagIDList(ArrayList parrTagIDList)
+        {
+            if (parrTagIDList == null)
+                parrTagIDList = new ArrayList();
+            ArrayList arrScreenTags = GetUniqueTagIDList(false);
+            for (int i = 0; i < arrScreenTags.Count; i++)
+            {
+                if (!parrTagIDList.Contains(arrScreenTags[i]))
+                    parrTagIDList.Add(arrScreenTags[i]);
+            }
+            return parrTagIDList;
+        }
+
+        /// <summary>
+        /// Tags of the object named pstrObjectName. A top-level name gives the whole object (all
+        /// members of a group); otherwise the members of the groups are searched by name. An
+        /// unknown name gives an empty list.
+        /// </summary>
+        public ArrayList GetUniqueTagIDList(string pstrObjectName)
+        {
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                if (((Shape)_screenShapes[i]).ShapeName == pstrObjectName)
+                    return GetShapeTagIDList((Shape)_screenShapes[i]);
+            }
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                if (((Shape)_screenShapes[i])._shapeID != DrawingObjects.GROUP)
+                    continue;
+                ArrayList arrMembers = ((Group)_screenShapes[i]).ShapesInGroup;
+                for (int j = 0; j < arrMembers.Count; j++)
+                {
+                    if (((Shape)arrMembers[j]).ShapeName == pstrObjectName)
+                        return GetShapeTagIDList((Shape)arrMembers[j]);
+                }
+            }
+            return new ArrayList();
+        }
+
+        /// <summary>
+        /// The screen's tag ids (GetUniqueTagIDList) as a typed list, without the -1 of unset
+        /// slots.
+        /// </summary>
+        public List<int> GetUniqueTagIdList()
+        {
+            List<int> lstTagIDs = new List<int>();
+            ArrayList arrTags = GetUniqueTagIDList(false);
+            for (int i = 0; i < arrTags.Count; i++)
+            {
+                int iTagID = Convert.ToInt32(arrTags[i]);
+                if (iTagID != -1 && !lstTagIDs.Contains(iTagID))
+                    lstTagIDs.Add(iTagID);
+            }
+            return lstTagIDs;
+        }
+
+        /// <summary>
+        /// Names of the top-level objects of the screen that use at least one tag.
+        /// </summary>
+        public ArrayList GetTagAssObjectList()
+        {
+            ArrayList arrObjects = new ArrayList();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                ArrayList arrTags = GetShapeTagIDList((Shape)_screenShapes[i]);
+                bool blHasTag = false;
+                for (int j = 0; j < arrTags.Count && !blHasTag; j++)
+                    blHasTag = Convert.ToInt32(arrTags[j]) > 0;
+                if (blHasTag)
+                    arrObjects.Add(((Shape)_screenShapes[i]).ShapeName);
+            }
+            return arrObjects;
+        }
+
+        /// <summary>
+        /// True when an object, a screen task or a screen key of this screen uses the tag.
+        /// </summary>
+        public bool IsTagUsedInScreen(int piTagID)
+        {
+            return GetUniqueTagIDList(false).Contains(piTagID);
+        }
+
+        /// <summary>
+        /// Adds the tags whose indirect (read) address bytes the screen's objects need, the ones
+        /// AssignIndirectTagAddressBytes hands bytes to, to parrTagIDList (each once, no -1) and
+        /// returns the same list.
+        /// </summary>
+        public ArrayList GetIndirectTagIDList(ArrayList parrTagIDList)
+        {
+            if (parrTagIDList == null)
+                parrTagIDList = new ArrayList();
+            ArrayList arrTags = GetUniqueTagIDList(false);
+            for (int i = 0; i < arrTags.Count; i++)
+            {
+                if (Convert.ToInt32(arrTags[i]) != -1 && !parrTagIDList.Contains(arrTags[i]))
+                    parrTagIDList.Add(arrTags[i]);
+            }
+            return parrTagIDList;
+        }
+
+        /// <summary>
+        /// Adds the direct (write) address tags of the screen's objects to parrTagIDList: the
+        /// ShapeDirectAddressTagID of data entry coils/registers and keypads with tag, and the four
+        /// direct address tags of lines, top level and one level into groups. Each tag once, no -1.
+        /// </summary>
+        public ArrayList GetDirectAddTagIDList(ArrayList parrTagIDList)
+        {
+            if (parrTagIDList == null)
+                parrTagIDList = new ArrayList();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                        AddDirectAddTagIDs((Shape)arrMembers[j], parrTagIDList);
+                }
+                else
+                    AddDirectAddTagIDs(shape, parrTagIDList);
+            }
+            return parrTagIDList;
+        }
+
+        private static void AddDirectAddTagIDs(Shape pShape, ArrayList parrTagIDList)
+        {
+            if (pShape._shapeID == DrawingObjects.DATAENTRYCOIL || pShape._shapeID == DrawingObjects.DATAENTRYREGISTER ||
+                pShape._shapeID == DrawingObjects.KEYPADWITHTAG)
+                AddTagIDOnce(pShape.ShapeDirectAddressTagID, parrTagIDList);
+            if (pShape._shapeID == DrawingObjects.LINE)
+            {
+                Line line = (Line)pShape;
+                AddTagIDOnce(line.LineStartXDirectAddressTagID, parrTagIDList);
+                AddTagIDOnce(line.LineStartYDirectAddressTagID, parrTagIDList);
+                AddTagIDOnce(line.LineEndXDirectAddressTagID, parrTagIDList);
+                AddTagIDOnce(line.LineEndYDirectAddressTagID, parrTagIDList);
+            }
+        }
+
+        private static void AddTagIDOnce(int piTagID, ArrayList parrTagIDList)
+        {
+            if (piTagID != -1 && !parrTagIDList.Contains(piTagID))
+                parrTagIDList.Add(piTagID);
+        }
+
+        /// <summary>
+        /// Adds the animation tags AssignAnimationTagBytes serves to parrTagIDList: show/hide and
+        /// flash tags of shapes whose animation is on, and touch-action tags of shapes whose enable
+        /// bit is on (group members instead of the group). Each tag once, no -1.
+        /// </summary>
+        public ArrayList GetAnimationTagIDList(ArrayList parrTagIDList)
+        {
+            if (parrTagIDList == null)
+                parrTagIDList = new ArrayList();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                        AddAnimationTagIDs((Shape)arrMembers[j], parrTagIDList);
+                }
+                else
+                    AddAnimationTagIDs(shape, parrTagIDList);
+            }
+            return parrTagIDList;
+        }
+
+        private static void AddAnimationTagIDs(Shape pShape, ArrayList parrTagIDList)
+        {
+            if (pShape.ShowHideAnimation)
+                AddTagIDOnce(pShape.ShowHideAnimationTagID, parrTagIDList);
+            if (pShape.FlashAnimation)
+                AddTagIDOnce(pShape.FlashAnimationTagID, parrTagIDList);
+            if (pShape.ShowHideEnableTaskBit)
+                AddTagIDOnce(pShape.ShapeTouchActionTagID, parrTagIDList);
+        }
+
+        /// <summary>
+        /// Hands pbtTagAddressBytes (the same array, not a copy) to every direct address slot that
+        /// uses piTagID: ShapeDirectAddressTag of data entry coils/registers and keypads with tag,
+        /// and the four direct address slots of lines; top level and one level into groups.
+        /// </summary>
+        public void AssignDirectTagAddressByte(int piTagID, byte[] pbtTagAddressBytes)
+        {
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                        AssignDirectTagAddressByte((Shape)arrMembers[j], piTagID, pbtTagAddressBytes);
+                }
+                else
+                    AssignDirectTagAddressByte(shape, piTagID, pbtTagAddressBytes);
+            }
+        }
+
+        private static void AssignDirectTagAddressByte(Shape pShape, int piTagID, byte[] pbtTagAddressBytes)
+        {
+            if ((pShape._shapeID == DrawingObjects.DATAENTRYCOIL || pShape._shapeID == DrawingObjects.DATAENTRYREGISTER ||
+                 pShape._shapeID == DrawingObjects.KEYPADWITHTAG) && pShape.ShapeDirectAddressTagID == piTagID)
+                pShape.ShapeDirectAddressTag = pbtTagAddressBytes;
+            if (pShape._shapeID == DrawingObjects.LINE)
+            {
+                Line line = (Line)pShape;
+                if (line.LineStartXDirectAddressTagID == piTagID)
+                    line.LineStartXDirectAddressTag = pbtTagAddressBytes;
+                if (line.LineStartYDirectAddressTagID == piTagID)
+                    line.LineStartYDirectAddressTag = pbtTagAddressBytes;
+                if (line.LineEndXDirectAddressTagID == piTagID)
+                    line.LineEndXDirectAddressTag = pbtTagAddressBytes;
+                if (line.LineEndYDirectAddressTagID == piTagID)
+                    line.LineEndYDirectAddressTag = pbtTagAddressBytes;
+            }
+        }
+
+        /// <summary>
+        /// Web screens take the direct address bytes the same way as device screens.
+        /// </summary>
+        public void AssignDirectTagAddressByteForWebScreens(int piTagID, byte[] pbtTagAddressBytes)
+        {
+            AssignDirectTagAddressByte(piTagID, pbtTagAddressBytes);
+        }
+
+        /// <summary>
+        /// Web screens gather indirect and animation tags in one list
+        /// (ScreenManager.GetIndirectAddressTagIDListForWebScreens), so the bytes go to both the
+        /// indirect address slots and the animation slots that use the tag.
+        /// </summary>
+        public void AssignIndirectTagAddressBytesForWebSreens(int piTagID, byte[] pbtTagAddressBytes)
+        {
+            AssignIndirectTagAddressBytes(piTagID, pbtTagAddressBytes);
+            AssignAnimationTagBytes(piTagID, pbtTagAddressBytes);
+        }
+
+        /// <summary>
+        /// Array tag uses of the screen: one entry per object (top level and group members) whose
+        /// indirect tag is an array tag (TaskArrayIndexTagA.IsTagArray), restricted to pTagID
+        /// unless it is 0.
+        /// </summary>
+        public List<CommonConstants.ObjectArrayTagIndex> GetObjectArrayTagIndex(int pTagID)
+        {
+            List<CommonConstants.ObjectArrayTagIndex> lstResult = new List<CommonConstants.ObjectArrayTagIndex>();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                        AddObjectArrayTagIndex((Shape)arrMembers[j], pTagID, lstResult);
+                }
+                else
+                    AddObjectArrayTagIndex(shape, pTagID, lstResult);
+            }
+            return lstResult;
+        }
+
+        private static void AddObjectArrayTagIndex(Shape pShape, int pTagID, List<CommonConstants.ObjectArrayTagIndex> plstResult)
+        {
+            if (pShape.TaskArrayIndexTagA == null || !pShape.TaskArrayIndexTagA.IsTagArray)
+                return;
+            if (pTagID != 0 && pShape.ShapeIdirectAddressTagID != pTagID)
+                return;
+            CommonConstants.ObjectArrayTagIndex entry = new CommonConstants.ObjectArrayTagIndex();
+            entry.ObjectName = pShape.ShapeName;
+            entry.TagID = pShape.ShapeIdirectAddressTagID;
+            entry.ArrayIndex = pShape.TaskArrayIndexTagA;
+            plstResult.Add(entry);
+        }
+
+        /// <summary>
+        /// Adds the tags of the screen's register display/entry objects (top level and group
+        /// members) whose data type is ASCII to objList, each once: the indirect (read) tag, and for
+        /// data entry registers also the direct (write) tag.
+        /// </summary>
+        public void GetTagInfoList_ForASCIIDataType(ref ArrayList objList)
+        {
+            if (objList == null)
+                objList = new ArrayList();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                        AddASCIITagIDs((Shape)arrMembers[j], objList);
+                }
+                else
+                    AddASCIITagIDs(shape, objList);
+            }
+        }
+
+        private static void AddASCIITagIDs(Shape pShape, ArrayList parrTagIDList)
+        {
+            if (pShape._shapeID == DrawingObjects.DATAENTRYREGISTER)
+            {
+                if (((RegisterDataEntry)pShape).DataType == (byte)DataTypes.ASCII)
+                {
+                    AddTagIDOnce(pShape.ShapeIdirectAddressTagID, parrTagIDList);
+                    AddTagIDOnce(pShape.ShapeDirectAddressTagID, parrTagIDList);
+                }
+            }
+            else if (pShape._shapeID == DrawingObjects.DISPLAYDATAREGISTER)
+            {
+                if (((RegisterDisplayData)pShape).DataType == (byte)DataTypes.ASCII)
+                    AddTagIDOnce(pShape.ShapeIdirectAddressTagID, parrTagIDList);
+            }
+        }
+
+        /// <summary>
+        /// A tag created as "undefined" (while parsing) got its definition: every object of the
+        /// screen that used the placeholder id now uses the defined one.
+        /// </summary>
+        public virtual void ReplaceUndefinedTagID(int piUndefinedTagID, int piDefinedTagID)
+        {
+            if (piUndefinedTagID == piDefinedTagID)
+                return;
+            RepalceTagID(piUndefinedTagID, piDefinedTagID);
+            DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// ObjectIDs of the selected objects, in selection order.
+        /// </summary>
+        public ArrayList GetSelObjShapeIDList()
+        {
+            ArrayList arrIDs = new ArrayList();
+            for (int i = 0; i < _screenSelectedShapes.Count; i++)
+            {
+                int iIndex = Convert.ToInt32(_screenSelectedShapes[i]);
+                if (iIndex >= 0 && iIndex < _screenShapes.Count)
+                    arrIDs.Add(((Shape)_screenShapes[iIndex]).ObjectID);
+            }
+            return arrIDs;
+        }
+
+        /// <summary>
+        /// ObjectIDs of the objects (top level and group members) that carry an animation: show/hide,
+        /// flash or colour animation.
+        /// </summary>
+        public ArrayList GetAnimID()
+        {
+            ArrayList arrIDs = new ArrayList();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                    {
+                        Shape member = (Shape)arrMembers[j];
+                        if (member.ShowHideAnimation || member.FlashAnimation || member.ColorAnimation)
+                            arrIDs.Add(member.ObjectID);
+                    }
+                }
+                else if (shape.ShowHideAnimation || shape.FlashAnimation || shape.ColorAnimation)
+                    arrIDs.Add(shape.ObjectID);
+            }
+            return arrIDs;
+        }
+
+        /// <summary>
+        /// ObjectIDs of the top-level objects in drawing order.
+        /// </summary>
+        public List<uint> GetScreenShapeObjectIdList()
+        {
+            List<uint> lstIDs = new List<uint>();
+            for (int i = 0; i < _screenShapes.Count; i++)
+                lstIDs.Add(((Shape)_screenShapes[i]).ObjectID);
+            return lstIDs;
+        }
+
+        /// <summary>
+        /// Gives the top-level objects, in drawing order, the ObjectIDs of plstuiObjectIDs (the
+        /// counterpart of GetScreenShapeObjectIdList). Extra ids or extra objects are left alone.
+        /// </summary>
+        public void SetScreenShapeObjectIdList(List<uint> plstuiObjectIDs)
+        {
+            if (plstuiObjectIDs == null)
+                return;
+            int iCount = Math.Min(plstuiObjectIDs.Count, _screenShapes.Count);
+            for (int i = 0; i < iCount; i++)
+                ((Shape)_screenShapes[i]).ObjectID = plstuiObjectIDs[i];
+            if (iCount > 0)
+                DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// The objects of the screen (top level, or the group members) that read or write a tag of
+        /// a node on the Ethernet port (NodeInfo._btPort 3), for the communication server. The
+        /// tag's node comes from the selected project's tag table.
+        /// </summary>
+        public DriverInformation GetDriverInformation()
+        {
+            DriverInformation objDriverInformation = new DriverInformation();
+            List<int> lstEthernetNodes = new List<int>();
+            if (CommonConstants.g_NodeList != null)
+            {
+                foreach (CommonConstants.NodeInfo node in CommonConstants.g_NodeList)
+                {
+                    if (node._btPort == 3)
+                        lstEthernetNodes.Add(node._iNodeId);
+                }
+            }
+            if (lstEthernetNodes.Count == 0)
+                return objDriverInformation;
+
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                    {
+                        if (UsesEthernetNode((Shape)arrMembers[j], lstEthernetNodes))
+                            objDriverInformation.ScreenObjectList.Add(arrMembers[j]);
+                    }
+                }
+                else if (UsesEthernetNode(shape, lstEthernetNodes))
+                    objDriverInformation.ScreenObjectList.Add(shape);
+            }
+            return objDriverInformation;
+        }
+
+        private bool UsesEthernetNode(Shape pShape, List<int> plstEthernetNodes)
+        {
+            ArrayList arrTags = GetShapeTagIDList(pShape);
+            for (int i = 0; i < arrTags.Count; i++)
+            {
+                int iTagID = Convert.ToInt32(arrTags[i]);
+                if (iTagID <= 0)
+                    continue;
+                if (plstEthernetNodes.Contains(ProjectTagInformation.GetNodeID(CommonConstants.SelectedProjectID, iTagID)))
+                    return true;
+            }
+            return false;
+        }
+
+        #endregion
     }
 }

@@ -865,5 +865,292 @@ namespace ClassList
             // Data entry ordering runs last so it works on the final shape list and Z levels.
             ArrangeZOrderForDataEntry();
         }
+
+        #region XML readers and writers of the screen parts
+
+        // Tables of the screen task file (Task.xml in the screen's folder), one per task list.
+        private const string BeforeShowingTaskTable = "BeforeShowing";
+        private const string WhileShowingTaskTable = "WhileShowing";
+        private const string AfterHidingTaskTable = "AfterHiding";
+
+        /// <summary>
+        /// Folder of this screen's XML files: the project path without extension, then
+        /// XProjectData\Screens\(screen number).
+        /// </summary>
+        private string GetScreenXMLFolder(FileStream pFileStream)
+        {
+            FileInfo objFileInfo = new FileInfo(pFileStream.Name);
+            string strProject = pFileStream.Name.Remove(pFileStream.Name.LastIndexOf(objFileInfo.Extension));
+            return strProject + "\\" + CommonConstants.XProjectData + "\\Screens\\" + Prizm3ScreenStructure.usScreenNumber;
+        }
+
+        /// <summary>
+        /// XML form of ReadStaticObjectInfo: object types 10 to 13 become a rectangle, ellipse,
+        /// round rectangle or line read from the static object data.
+        /// </summary>
+        private void ReadStaticObjectInfoXML(FileStream pFileStream, Shape.EV3Shape pEV3ScreenObject, DataSet pdsStaticInfo, string pstrFilePath, int piObjectID)
+        {
+            Shape objShape = null;
+            if (pEV3ScreenObject._ObjectType == 10)
+                objShape = new RectangleShape((int)pEV3ScreenObject._TopLeftX, (int)pEV3ScreenObject._TopLeftY, (int)pEV3ScreenObject._BottomRightX, (int)pEV3ScreenObject._BottomRightY);
+            else if (pEV3ScreenObject._ObjectType == 11)
+                objShape = new Ellipse((int)pEV3ScreenObject._TopLeftX, (int)pEV3ScreenObject._TopLeftY, (int)pEV3ScreenObject._BottomRightX, (int)pEV3ScreenObject._BottomRightY);
+            else if (pEV3ScreenObject._ObjectType == 12)
+                objShape = new RoundRect((int)pEV3ScreenObject._TopLeftX, (int)pEV3ScreenObject._TopLeftY, (int)pEV3ScreenObject._BottomRightX, (int)pEV3ScreenObject._BottomRightY);
+            else if (pEV3ScreenObject._ObjectType == 13)
+                objShape = new Line((int)pEV3ScreenObject._TopLeftX, (int)pEV3ScreenObject._TopLeftY, (int)pEV3ScreenObject._BottomRightX, (int)pEV3ScreenObject._BottomRightY);
+            if (objShape == null)
+                return;
+            objShape.ev3ScreenObject = pEV3ScreenObject;
+            objShape.ReadXML(pFileStream, pdsStaticInfo, pstrFilePath, piObjectID);
+            _screenShapes.Add(objShape);
+        }
+
+        /// <summary>
+        /// XML form of ReadBitWizardObjectInfo: type 61 is a bit button of the kind its shape ID
+        /// gives, type 62 a bit lamp.
+        /// </summary>
+        private void ReadBitWizardObjectInfoXML(FileStream pFileStream, Shape.EV3Shape pEV3ScreenObject, DataSet pdsBitWizard, string pstrFilePath, int piObjectID)
+        {
+            if (pEV3ScreenObject._ObjectType != 61 && pEV3ScreenObject._ObjectType != 62)
+                return;
+            BitWizard bitWizard = new BitWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
+            bitWizard.SetDefaultProperties();
+            bitWizard.PopUpScreenLeft = Prizm3ScreenStructure._TopLeftX;
+            bitWizard.PopUpScreenTop = Prizm3ScreenStructure._TopLeftY;
+            Shape.EV3Shape objectType = bitWizard.ev3ScreenObject;
+            objectType._Animation = pEV3ScreenObject._Animation;
+            bitWizard.ev3ScreenObject = objectType;
+            bitWizard.ReadXML(pFileStream, pdsBitWizard, pstrFilePath, piObjectID);
+            objectType = pEV3ScreenObject;
+            objectType._ObjectType = pEV3ScreenObject._ObjectType;
+            bitWizard.ev3ScreenObject = objectType;
+            _screenShapes.Add(bitWizard);
+
+            if (pEV3ScreenObject._ObjectType == 62)
+            {
+                bitWizard._shapeID = DrawingObjects.BITLAMP;
+                bitWizard.ShapeName = CommonConstants.StrBitlamp;
+            }
+            else
+                SetBitWizardKind(bitWizard);
+            bitWizard.IncrementObjectCount(Convert.ToByte(bitWizard._shapeID));
+            bitWizard.ScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 2]);
+        }
+
+        /// <summary>
+        /// Sets the kind, task text and name of a bit button read from XML from its shape ID, as
+        /// ReadBitWizardObjectInfo does for the binary file.
+        /// </summary>
+        private void SetBitWizardKind(BitWizard pBitWizard)
+        {
+            DrawingObjects shapeID = (DrawingObjects)pBitWizard.ShapeID;
+            switch (shapeID)
+            {
+                case DrawingObjects.GOTO: pBitWizard.Task = "GoTo Screen"; pBitWizard.ShapeName = CommonConstants.StrGoto; break;
+                case DrawingObjects.NEXT: pBitWizard.Task = "Goto Next Screen"; pBitWizard.ShapeName = CommonConstants.StrNext; break;
+                case DrawingObjects.PREV: pBitWizard.Task = "Goto Previous Screen"; pBitWizard.ShapeName = CommonConstants.StrPrev; break;
+                case DrawingObjects.GOTOPOPUPSCREEN: pBitWizard.Task = "Goto Popup Screen"; pBitWizard.ShapeName = CommonConstants.StrPopup; break;
+                case DrawingObjects.HIDEPOPUPSCREEN:
+                    pBitWizard.Task = "X";
+                    pBitWizard.PopupScreenTL = new Point((int)Prizm3ScreenStructure._TopLeftX, (int)Prizm3ScreenStructure._TopLeftY);
+                    pBitWizard.PopupScreenBR = new Point((int)Prizm3ScreenStructure._BottomRightX, (int)Prizm3ScreenStructure._BottomRightY);
+                    pBitWizard.PopUpScreenTop = Prizm3ScreenStructure._TopLeftY;
+                    pBitWizard.PopUpScreenRight = Prizm3ScreenStructure._BottomRightX;
+                    break;
+                case DrawingObjects.SET: pBitWizard.Task = "Set"; pBitWizard.ShapeName = CommonConstants.StrSet; break;
+                case DrawingObjects.RESET: pBitWizard.Task = "Reset"; pBitWizard.ShapeName = CommonConstants.StrReset; break;
+                case DrawingObjects.MOMENTARY: pBitWizard.Task = "Momentary"; pBitWizard.ShapeName = CommonConstants.StrMomentary; break;
+                case DrawingObjects.TOGGLE: pBitWizard.Task = "Toggle"; pBitWizard.ShapeName = CommonConstants.StrToggle; break;
+                case DrawingObjects.HOLDON: pBitWizard.Task = "Hold On"; pBitWizard.ShapeName = CommonConstants.StrHoldon; break;
+                case DrawingObjects.HOLDOFF: pBitWizard.Task = "Hold Off"; pBitWizard.ShapeName = CommonConstants.StrHoldoff; break;
+                case DrawingObjects.WRITEVALUETOTAG: pBitWizard.Task = CommonConstants.WriteValueToTag; pBitWizard.ShapeName = CommonConstants.StrWriteValueToTag; break;
+                case DrawingObjects.ADDVALUETOTAG: pBitWizard.Task = CommonConstants.AddAConstantValueToATag; pBitWizard.ShapeName = CommonConstants.StrAddValueToTag; break;
+                case DrawingObjects.SUBTRACTVALUEFROMTAG: pBitWizard.Task = CommonConstants.SubtractAConstantValueFromATag; pBitWizard.ShapeName = CommonConstants.StrSubTractValueToTag; break;
+                case DrawingObjects.ADDTAGS: pBitWizard.Task = CommonConstants.AddTagBToTagA; pBitWizard.ShapeName = CommonConstants.StrAddTags; break;
+                case DrawingObjects.SUBTRACTTAGS: pBitWizard.Task = CommonConstants.SubtractTagBFromTagA; pBitWizard.ShapeName = "Subtract TagB From TagA"; break;
+                case DrawingObjects.PRINT: pBitWizard.Task = "Print Data"; pBitWizard.ShapeName = CommonConstants.StrPrintData; break;
+                case DrawingObjects.NEXT_ALARM: pBitWizard.Task = CommonConstants.NextAlarm; pBitWizard.ShapeName = CommonConstants.NextAlarm; break;
+                case DrawingObjects.PREV_ALARM: pBitWizard.Task = CommonConstants.PrevAlarm; pBitWizard.ShapeName = CommonConstants.PrevAlarm; break;
+                case DrawingObjects.ACKNOWLEDGE_ALL_ALARMS: pBitWizard.Task = CommonConstants.AcknowledgeAllAlarms; pBitWizard.ShapeName = CommonConstants.AckAllAlarms; break;
+                case DrawingObjects.ACKNOWLEDGE_ALARM: pBitWizard.Task = CommonConstants.AcknowledgeAlarm; pBitWizard.ShapeName = CommonConstants.AckAlarm; break;
+                case DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK: pBitWizard.Task = CommonConstants.CopyPLCToPrizm; pBitWizard.ShapeName = CommonConstants.CopyPLCToPrizm; break;
+                case DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK: pBitWizard.Task = CommonConstants.CopyPrizmToPLC; pBitWizard.ShapeName = CommonConstants.CopyPrizmToPLC; break;
+                case DrawingObjects.BITBUTTON: pBitWizard.ShapeName = CommonConstants.StrBitbutton; break;
+                default:
+                    // An unknown kind is a plain bit button, as in the binary reader.
+                    pBitWizard.ShapeName = CommonConstants.StrBitbutton;
+                    shapeID = DrawingObjects.BITBUTTON;
+                    break;
+            }
+            pBitWizard._shapeID = shapeID;
+        }
+
+        /// <summary>
+        /// XML form of ReadWordWizardObjectInfo: type 63 is a word button, type 64 a word lamp.
+        /// </summary>
+        private void ReadWordWizardObjectInfoXML(FileStream pFileStream, Shape.EV3Shape pEV3ScreenObject, DataSet pdsWordWizard, string pstrFilePath, int piObjectID)
+        {
+            if (pEV3ScreenObject._ObjectType != 63 && pEV3ScreenObject._ObjectType != 64)
+                return;
+            WordWizard wordWizard = new WordWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
+            wordWizard.ev3ScreenObject = pEV3ScreenObject;
+            wordWizard.PopUpScreenLeft = Prizm3ScreenStructure._TopLeftX;
+            wordWizard.PopUpScreenTop = Prizm3ScreenStructure._TopLeftY;
+            wordWizard.ReadXML(pFileStream, pdsWordWizard, pstrFilePath, piObjectID);
+            DrawingObjects shapeID = pEV3ScreenObject._ObjectType == 63 ? DrawingObjects.WORDBUTTON : DrawingObjects.WORDLAMP;
+            wordWizard._shapeID = shapeID;
+            wordWizard.getDrawData();
+            _screenShapes.Add(wordWizard);
+            wordWizard.IncrementObjectCount(Convert.ToByte(shapeID));
+            wordWizard.ShapeName = shapeID == DrawingObjects.WORDBUTTON ? CommonConstants.StrWordbutton : CommonConstants.StrWordlamp;
+        }
+
+        /// <summary>
+        /// XML form of ReadAssociatedScreenNumbers: the template screens of this screen are the
+        /// AssociatedScrnInfo rows whose BaseScrnNo is this screen.
+        /// </summary>
+        private void ReadAssociatedScreenNumbersXML(FileStream pFileStream, DataTable pdtAssociatedScreen, int piAssScreenCount)
+        {
+            if (pdtAssociatedScreen == null)
+                return;
+            DataRow[] arrRows = pdtAssociatedScreen.Select("BaseScrnNo='" + Prizm3ScreenStructure.usScreenNumber + "'");
+            for (int i = 0; i < arrRows.Length && i < piAssScreenCount; i++)
+                _screenArrAssScreenNo.Add(Convert.ToUInt16(arrRows[i]["TemplateScrnNo"]));
+            if (piAssScreenCount > 0)
+            {
+                _screenUseTemplate = true;
+                _screenNoOfTemplates = Convert.ToUInt16(piAssScreenCount);
+            }
+        }
+
+        /// <summary>
+        /// Writes the before-showing, while-showing and after-hiding tasks into the screen task
+        /// DataSet (seeded from the Task.xml template) and saves it as Task.xml in the screen's
+        /// folder.
+        /// </summary>
+        public void WriteScreenTasksXML(FileStream pFileStream, DataSet pScreenTask)
+        {
+            string strFolder = GetScreenXMLFolder(pFileStream);
+            if (!Directory.Exists(strFolder))
+                Directory.CreateDirectory(strFolder);
+            WriteScreenTaskTable(pFileStream, pScreenTask, _screenBSTaskIDList, BeforeShowingTaskTable, strFolder);
+            WriteScreenTaskTable(pFileStream, pScreenTask, _screenWSTaskIDList, WhileShowingTaskTable, strFolder);
+            WriteScreenTaskTable(pFileStream, pScreenTask, _screenAHTaskIDList, AfterHidingTaskTable, strFolder);
+            pScreenTask.AcceptChanges();
+            pScreenTask.WriteXml(strFolder + "\\" + CommonConstants.TaskXMLFile);
+        }
+
+        private void WriteScreenTaskTable(FileStream pFileStream, DataSet pScreenTask, System.Collections.Generic.List<int> plstTaskIDs, string pstrTable, string pstrFolder)
+        {
+            if (!pScreenTask.Tables.Contains(pstrTable))
+                return;
+            pScreenTask.Tables[pstrTable].Rows.Clear();
+            if (plstTaskIDs.Count > 0)
+                TaskManager.WriteTaskXML(pFileStream, pScreenTask, plstTaskIDs, pstrTable, pstrFolder);
+        }
+
+        /// <summary>
+        /// XML form of ReadScreenTasksListInfo: the three task lists are read back from the
+        /// screen task DataSet and their counts put in the header.
+        /// </summary>
+        private void ReadScreenTasksListInfoXML(FileStream pFileStream, DataSet pScreenTask)
+        {
+            if (pScreenTask == null)
+                return;
+            if (pScreenTask.Tables.Contains(BeforeShowingTaskTable))
+                _screenBSTaskIDList = TaskManager.ReadTaskXML(pFileStream, pScreenTask, BeforeShowingTaskTable);
+            if (pScreenTask.Tables.Contains(WhileShowingTaskTable))
+                _screenWSTaskIDList = TaskManager.ReadTaskXML(pFileStream, pScreenTask, WhileShowingTaskTable);
+            if (pScreenTask.Tables.Contains(AfterHidingTaskTable))
+                _screenAHTaskIDList = TaskManager.ReadTaskXML(pFileStream, pScreenTask, AfterHidingTaskTable);
+            _screenPrizm3._ToalBSTasks = Convert.ToByte(_screenBSTaskIDList.Count);
+            _screenPrizm3._TotalWSTasks = Convert.ToInt16(_screenWSTaskIDList.Count);
+            _screenPrizm3._TotalAHTasks = Convert.ToInt16(_screenAHTaskIDList.Count);
+        }
+
+        /// <summary>
+        /// XML form of ReadScreenKeysFor720: each row of the Keys table of the screen keys
+        /// DataSet becomes a screen key (WriteScreenKeysXML writes them there).
+        /// </summary>
+        private void ReadScreenKeysFor720XML(FileStream pFileStream, DataSet pScreenKeyTask)
+        {
+            const string strKeysTable = "Keys";
+            if (pScreenKeyTask == null || !pScreenKeyTask.Tables.Contains(strKeysTable))
+                return;
+            foreach (DataRow drKey in pScreenKeyTask.Tables[strKeysTable].Rows)
+            {
+                GlobalKeys objKey = new GlobalKeys();
+                objKey.ReadKeysXML(pFileStream, pScreenKeyTask, drKey);
+                _screenScreenKeys.Add(objKey);
+            }
+            _screenPrizm3._TotalKeys = Convert.ToInt16(_screenScreenKeys.Count);
+            _screenPrizm3._NoOfLocalFunctionKeys = Convert.ToUInt16(_screenScreenKeys.Count);
+        }
+
+        /// <summary>
+        /// XML form of ReadTaskInfoOfScreenObjects: the objects that carry tasks (the button
+        /// indices, group members one level deep) read their tasks from ObjectTask.xml in the
+        /// screen's folder, found by their object ID.
+        /// </summary>
+        private void ReadTaskInfoOfScreenObjectsXML(FileStream pFileStream, DataTable pObjDataTable)
+        {
+            string strFolder = GetScreenXMLFolder(pFileStream);
+            string strFile = strFolder + "\\" + CommonConstants.objectTaskFile;
+            if (!File.Exists(strFile))
+                return;
+            DataSet dsObjectTask = new DataSet();
+            dsObjectTask.ReadXml(strFile);
+            int[] arrButtonIndex = GetButtonIndices();
+            for (int i = 0; i < arrButtonIndex.Length; i++)
+            {
+                Shape objShape = (Shape)_screenShapes[arrButtonIndex[i]];
+                if (objShape._shapeID == DrawingObjects.GROUP)
+                {
+                    for (int j = 0; j < ((Group)objShape).ShapesInGroup.Count; j++)
+                    {
+                        if (IsAddButtonIndex((Shape)((Group)objShape).ShapesInGroup[j]))
+                            ((Shape)((Group)objShape).ShapesInGroup[j]).ReadTaskInfoXML(pFileStream, dsObjectTask, strFolder, ((Shape)((Group)objShape).ShapesInGroup[j]).ObjectID);
+                    }
+                }
+                else if (objShape._shapeID != DrawingObjects.WORDLAMP)
+                    objShape.ReadTaskInfoXML(pFileStream, dsObjectTask, strFolder, objShape.ObjectID);
+            }
+        }
+
+        /// <summary>
+        /// XML form of WriteDataEntryObjectTasks and WriteObjectTasks: every object with tasks
+        /// adds its rows to the object task DataSet, which is saved as ObjectTask.xml in the
+        /// screen's folder. Polygon and polyline groups and word lamps carry no tasks.
+        /// </summary>
+        private void WriteObjectTasksXML(FileStream pFileStream, DataSet pScreenObjectTask)
+        {
+            string strFolder = GetScreenXMLFolder(pFileStream);
+            if (!Directory.Exists(strFolder))
+                Directory.CreateDirectory(strFolder);
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape objShape = (Shape)_screenShapes[i];
+                if (objShape._shapeID == DrawingObjects.GROUP)
+                {
+                    if (((Group)objShape).IsPolyGonGroup || ((Group)objShape).IsPolyLineGroup)
+                        continue;
+                    for (int j = 0; j < ((Group)objShape).ShapesInGroup.Count; j++)
+                    {
+                        if (IsAddButtonIndex((Shape)((Group)objShape).ShapesInGroup[j]))
+                            ((Shape)((Group)objShape).ShapesInGroup[j]).WriteTaskInfoXML(pFileStream, strFolder, pScreenObjectTask);
+                    }
+                }
+                else if (objShape._shapeID != DrawingObjects.WORDLAMP && IsAddButtonIndex(objShape))
+                    objShape.WriteTaskInfoXML(pFileStream, strFolder, pScreenObjectTask);
+            }
+            if (pScreenObjectTask.Tables.Count > 0)
+            {
+                pScreenObjectTask.AcceptChanges();
+                pScreenObjectTask.WriteXml(strFolder + "\\" + CommonConstants.objectTaskFile);
+            }
+        }
+
+        #endregion
     }
 }

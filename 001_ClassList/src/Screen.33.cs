@@ -545,7 +545,7 @@ namespace ClassList
                         {
                             // The error is logged in the screen folder and the loop moves on to
                             // the next group member.
-                            string strErr = "Error occured for object " + ((Group)_screenShapes[i]).ShapesInGroup[j]._shapeID.ToString() + "in group at Screen: " + ScreenName + "(" + ScreenNumber.ToString() + ")";
+                            string strErr = "Error occured for object " + ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID.ToString() + "in group at Screen: " + ScreenName + "(" + ScreenNumber.ToString() + ")";
                             ExceptionLogger.log(e, strErr, CoreConstStrings.ExWrScrnObjGrpHdr, folderName + "\\");
                         }
                     }

@@ -18,7 +18,10 @@ namespace ClassList
             TextWizard tempTextWizard = new TextWizard();
             // Picture bytes from WritePictureBytes_ForTT go first. Every object's bytes come after
             // them in the stream, so the panel reads them in this order.
-            this.WritePictureBytes_ForTT(pFileStream);
+            // Members of a group are written through this method too (WriteGroupPictureBytes); their
+            // text pictures were already written with the group's TT pass, so they are not repeated.
+            if (!_screenWritingGroupPictures)
+                this.WritePictureBytes_ForTT(pFileStream);
             int objCount = 0;
 
             //iterate through the list of screen objects

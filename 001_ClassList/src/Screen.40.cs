@@ -637,6 +637,157 @@ namespace ClassList
             return arrShapeIDs;
         }
 
+
+        #region Compile checks
+
+        /// <summary>
+        /// Whether the shape at this index may not overlap other objects: a group counts when one
+        /// of its members may not.
+        /// </summary>
+        private bool IsOverlapRestricted(int piIndex)
+        {
+            if (((Shape)_screenShapes[piIndex])._shapeID == DrawingObjects.GROUP)
+                return ((Group)_screenShapes[piIndex]).isNotAllowedOverlappingObjectsPresent();
+            return ((Shape)_screenShapes[piIndex]).IsShapeTypeisNotAllowedOverlappedobjects();
+        }
+
+        /// <summary>
+        /// Overlap rule between a group and another shape (or two groups), by list position: an
+        /// intersection counts when the other shape may not overlap, or when it lies above the
+        /// shape at i.
+        /// </summary>
+        private bool CompilationErrorofGroups(int i, int iSQ)
+        {
+            if (!((Shape)_screenShapes[i]).Rectangle().IntersectsWith(((Shape)_screenShapes[iSQ]).Rectangle()))
+                return false;
+            if (IsOverlapRestricted(iSQ))
+                return true;
+            return i < iSQ;
+        }
+
+        /// <summary>
+        /// True when the shape at this index may not overlap and another top-level shape covers
+        /// it: any other restricted shape, or any shape above it, as within groups
+        /// (IsWithinGroupOverlapping).
+        /// </summary>
+        private bool CompilationErrorofOverlappingObjects(int piIndex)
+        {
+            if (!IsOverlapRestricted(piIndex))
+                return false;
+            for (int k = 0; k < _screenShapes.Count; k++)
+            {
+                if (k == piIndex || ((Shape)_screenShapes[k])._shapeID == DrawingObjects.HIDEPOPUPSCREEN)
+                    continue;
+                if (!((Shape)_screenShapes[piIndex]).Rectangle().IntersectsWith(((Shape)_screenShapes[k]).Rectangle()))
+                    continue;
+                if (IsOverlapRestricted(k) || k > piIndex)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when a picture style object still shows the empty picture (NoImage.bmp): a bit
+        /// button or lamp in a picture style (4 to 7; the off picture too when it has feedback) or
+        /// an advanced meter. Group members are checked one level deep.
+        /// </summary>
+        private bool CompilationErrorofNoImageBmp(int piIndex)
+        {
+            Shape objShape = (Shape)_screenShapes[piIndex];
+            if (objShape._shapeID == DrawingObjects.GROUP)
+            {
+                for (int j = 0; j < ((Group)objShape).ShapesInGroup.Count; j++)
+                {
+                    if (IsNoImageBmp((Shape)((Group)objShape).ShapesInGroup[j]))
+                        return true;
+                }
+                return false;
+            }
+            return IsNoImageBmp(objShape);
+        }
+
+        private bool IsNoImageBmp(Shape pShape)
+        {
+            if (pShape._shapeID == DrawingObjects.ADVANGMETER)
+                return string.IsNullOrEmpty(((AdvancedAnalogMeter)pShape).FileName) || ((AdvancedAnalogMeter)pShape).FileName == CommonConstants.NoImageDotBmp;
+            if (pShape.IsShape_BitWizardObject() || pShape._shapeID == DrawingObjects.BITLAMP)
+            {
+                BitWizard objBitWizard = (BitWizard)pShape;
+                if (objBitWizard.ButtonStyle >= 4 && objBitWizard.ButtonStyle <= 7)
+                {
+                    if (objBitWizard.FileName == CommonConstants.NoImageDotBmp)
+                        return true;
+                    if (objBitWizard.FBTag && objBitWizard.FileNameOff == CommonConstants.NoImageDotBmp)
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when a picture object (bitmap or advanced picture) has no image chosen. Group
+        /// members are checked one level deep.
+        /// </summary>
+        private bool CompilationErrorofNoImageBmpForPictureObject(int piIndex)
+        {
+            Shape objShape = (Shape)_screenShapes[piIndex];
+            if (objShape._shapeID == DrawingObjects.GROUP)
+            {
+                for (int j = 0; j < ((Group)objShape).ShapesInGroup.Count; j++)
+                {
+                    if (IsPictureWithoutImage((Shape)((Group)objShape).ShapesInGroup[j]))
+                        return true;
+                }
+                return false;
+            }
+            return IsPictureWithoutImage(objShape);
+        }
+
+        private bool IsPictureWithoutImage(Shape pShape)
+        {
+            if (pShape._shapeID != DrawingObjects.BITMAP && pShape._shapeID != DrawingObjects.ADVANCEDPICTURE)
+                return false;
+            string strImage = ((AdvancedPicture)pShape).ImageName;
+            return string.IsNullOrEmpty(strImage) || strImage == CommonConstants.NoImageDotBmp;
+        }
+
+        /// <summary>
+        /// True when a block copy object (which needs user-defined tags) refers to a tag that does
+        /// not exist.
+        /// </summary>
+        private bool CompilationErrorOfUserDefinedtag(int piIndex)
+        {
+            Shape objShape = (Shape)_screenShapes[piIndex];
+            if (!objShape.IsShapeContainNoUserDefineTag())
+                return false;
+            return !du(((BitWizard)objShape).TagID1) || !du(((BitWizard)objShape).TagID2);
+        }
+
+        /// <summary>
+        /// A screen may hold at most four trends (historical ones included).
+        /// </summary>
+        private bool TrendObjectValidation(ArrayList parrTrendObjList)
+        {
+            return parrTrendObjList.Count > 4;
+        }
+
+        /// <summary>
+        /// A screen may hold at most one cursor.
+        /// </summary>
+        private bool CursorObjectValidation(ArrayList parrCursorObjList)
+        {
+            return parrCursorObjList.Count > 1;
+        }
+
+        /// <summary>
+        /// A screen may hold at most one e-mail log.
+        /// </summary>
+        private bool EmailLogObjectValidation(ArrayList parrEmailLogObjList)
+        {
+            return parrEmailLogObjList.Count > 1;
+        }
+
+        #endregion
     }
     #endregion
 }

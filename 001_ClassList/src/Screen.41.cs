@@ -647,5 +647,166 @@ namespace ClassList
             }
             return p;
         }
+
+        #region Download sizes of the screen
+
+        /// <summary>
+        /// The objects as the download writes them: top-level objects, and the members of a group
+        /// in place of the group (WriteScreenObjects, WriteDataEntryObjects).
+        /// </summary>
+        private List<Shape> GetDownloadObjects()
+        {
+            List<Shape> lstObjects = new List<Shape>();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    foreach (object member in ((Group)shape).ShapesInGroup)
+                        lstObjects.Add((Shape)member);
+                }
+                else
+                    lstObjects.Add(shape);
+            }
+            return lstObjects;
+        }
+
+        private static int GetTasksSize(List<int> plstTaskIDs)
+        {
+            int iSize = 0;
+            for (int i = 0; i < plstTaskIDs.Count; i++)
+                iSize += TaskManager.GetTotalSize(plstTaskIDs[i]);
+            return iSize;
+        }
+
+        /// <summary>
+        /// Path of the cached picture file of this screen (appended to the screen record by
+        /// WriteScreenObjInfo).
+        /// </summary>
+        private string GetScreenPictureFilePath()
+        {
+            return CommonConstants.ApplicationPath + "\\" + CommonConstants.XProjectData + "\\Screens\\" + screenobjfilename + ScreenNumber.ToString() + ".obj";
+        }
+
+        /// <summary>
+        /// Fills the counts and sizes of the screen header from the screen's present content:
+        /// objects (low byte, and the low six bits of the high byte next to the screen type bits),
+        /// data entries, keys, the three task lists, PLC blocks, associated screens, and
+        /// _ScreenBytes, the size of the screen record WriteScreenObjInfo writes (header,
+        /// associated screen numbers, block list, objects and picture file).
+        /// With pblWritePictureFile the picture file of the screen (scrninfodatatoobj&lt;no&gt;.obj) is
+        /// written again first and the picture addresses its objects need are kept for
+        /// WriteScreenObjInfo; without it (memory check while editing) nothing is written and a
+        /// present picture file is counted as it is.
+        /// </summary>
+        public void FillScreenInformation(short pProductID, bool pblWritePictureFile)
+        {
+            List<Shape> lstObjects = GetDownloadObjects();
+            int iObjectsSize = 0;
+            int iDataEntries = 0;
+            foreach (Shape shape in lstObjects)
+            {
+                shape.SetTotalSize();
+                iObjectsSize += shape.ev3ScreenObject._ScreenObjectSize;
+                if (shape._shapeID == DrawingObjects.DATAENTRYREGISTER || shape._shapeID == DrawingObjects.DATAENTRYCOIL)
+                    iDataEntries++;
+            }
+            int iObjectCount = lstObjects.Count;
+
+            _screenPrizm3._LBNoOfObjects = Convert.ToByte(iObjectCount & 0xFF);
+            _screenPrizm3._HBNoOfObectAndScreenType = Convert.ToByte((_screenPrizm3._HBNoOfObectAndScreenType & 0xC0) | ((iObjectCount >> 8) & 0x3F));
+            _screenPrizm3._AllObjectSize = iObjectsSize;
+            _screenPrizm3._DataEntries = Convert.ToByte(Math.Min(iDataEntries, 255));
+            _screenPrizm3._TotalKeys = GetTotalNumberOfKeys();
+            _screenPrizm3._ScreenKeysSize = GetTotalScreenKeysSize();
+            _screenPrizm3._NoOfLocalFunctionKeys = Convert.ToUInt16(_screenScreenKeys.Count);
+            _screenPrizm3._ToalBSTasks = Convert.ToByte(_screenBSTaskIDList.Count);
+            _screenPrizm3._TotalWSTasks = Convert.ToInt16(_screenWSTaskIDList.Count);
+            _screenPrizm3._TotalAHTasks = Convert.ToInt16(_screenAHTaskIDList.Count);
+            _screenPrizm3._BSTasksSize = Convert.ToInt16(GetTasksSize(_screenBSTaskIDList));
+            _screenPrizm3._WSTasksSize = Convert.ToInt16(GetTasksSize(_screenWSTaskIDList));
+            _screenPrizm3._AHTasksSize = Convert.ToInt16(GetTasksSize(_screenAHTaskIDList));
+            _screenPrizm3._ScreenBlocksSize = GetScreenBlockSize();
+            _screenPrizm3._TotalAssociatedScreens = Convert.ToByte(_screenArrAssScreenNo.Count);
+            if (_screenPrizm3._Reserved == null)
+                _screenPrizm3._Reserved = new byte[11];
+
+            long lPictureBytes = 0;
+            string strPictureFile = GetScreenPictureFilePath();
+            if (pblWritePictureFile)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(strPictureFile));
+                CommonConstants.BitMapAddressData.Clear();
+                CommonConstants.BitMapAddressDataCoil.Clear();
+                using (FileStream objPictureStream = new FileStream(strPictureFile, FileMode.Create, FileAccess.ReadWrite))
+                {
+                    WritePictureBytes(objPictureStream);
+                    lPictureBytes = objPictureStream.Length;
+                }
+                BitMapAddressDataSCRN = new ArrayList(CommonConstants.BitMapAddressData);
+                BitMapAddressDataCoilSCRN = new ArrayList(CommonConstants.BitMapAddressDataCoil);
+                CommonConstants.BitMapAddressData.Clear();
+                CommonConstants.BitMapAddressDataCoil.Clear();
+                FillScreenFontInformation(pProductID);
+            }
+            else if (File.Exists(strPictureFile))
+                lPictureBytes = new FileInfo(strPictureFile).Length;
+
+            long lScreenBytes = Marshal.SizeOf(typeof(Prizm3ScreenHeader))
+                + 2L * _screenArrAssScreenNo.Count
+                + _screenPrizm3._ScreenBlocksSize
+                + iObjectsSize
+                + lPictureBytes;
+            _screenPrizm3._ScreenBytes = Convert.ToInt32(lScreenBytes);
+        }
+
+        /// <summary>
+        /// Marks the panel fonts the screen's alarm objects use (the alarm font is kept in
+        /// _Thickness), as WriteScreenObjects does while writing.
+        /// </summary>
+        private void MarkAlarmFonts()
+        {
+            foreach (Shape shape in GetDownloadObjects())
+            {
+                if (shape._shapeID != DrawingObjects.ALARM)
+                    continue;
+                switch (shape.ev3ScreenObject._Thickness)
+                {
+                    case 0: CommonConstants.blFiveBySeven = true; break;
+                    case 1: CommonConstants.blTenByFourteen = true; break;
+                    case 3: CommonConstants.blSevenByFourteen = true; break;
+                    case 4: CommonConstants.blXLarge = true; break;
+                    case 5: CommonConstants.blXXLarge = true; break;
+                    case 6: CommonConstants.blXXXLarge = true; break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// For a screen whose cached download files are still valid (ScreenManager then copies
+        /// scrninfodatatoobj&lt;no&gt;temp.obj instead of writing the screen): marks the panel fonts its
+        /// alarm objects use, as WriteScreenObjects does while writing, and takes _ScreenBytes
+        /// from the cached record.
+        /// </summary>
+        public void FillScreenFontInformation(short pProductID)
+        {
+            MarkAlarmFonts();
+            string strCachedRecord = CommonConstants.ApplicationPath + "\\" + CommonConstants.XProjectData + "\\Screens\\" + screenobjfilename + ScreenNumber.ToString() + "temp.obj";
+            if (File.Exists(strCachedRecord))
+                _screenPrizm3._ScreenBytes = Convert.ToInt32(new FileInfo(strCachedRecord).Length);
+        }
+
+        /// <summary>
+        /// Header counts and sizes for the XML project form (WriteScreenInfoXML): the same as
+        /// FillScreenInformation without writing the picture file, and the panel fonts of the
+        /// alarm objects are marked.
+        /// </summary>
+        public void FillScreenInformationXML(short pProductID)
+        {
+            FillScreenInformation(pProductID, false);
+            MarkAlarmFonts();
+        }
+
+        #endregion
     }
 } 

@@ -571,5 +571,144 @@ namespace ClassList
             return false;
         } 
 		#endregion
+
+        #region Screen usage
+
+        /// <summary>
+        /// Replaces the three screen task lists (before showing, while showing, after hiding).
+        /// A null list leaves that list empty.
+        /// </summary>
+        public void SetScreenTasksListIDList(List<int> pBeforeShowingTaskIDList, List<int> pWhileShowingTaskIDList, List<int> pAfterHidingTaskIDList)
+        {
+            _screenBSTaskIDList = pBeforeShowingTaskIDList ?? new List<int>();
+            _screenWSTaskIDList = pWhileShowingTaskIDList ?? new List<int>();
+            _screenAHTaskIDList = pAfterHidingTaskIDList ?? new List<int>();
+            DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// Reporting form of IsScreenUsedInAnyTask: every object task and screen key task of this
+        /// screen that goes to screen pScreenNumber adds one ScreenTaskUsage to scrObjListVarInfo,
+        /// reported against actualScreenNumber (this screen's number as the user sees it).
+        /// </summary>
+        public void IsScreenUsedInAnyTask_usage(int pScreenNumber, ref ArrayList scrObjListVarInfo, int actualScreenNumber)
+        {
+            if (scrObjListVarInfo == null)
+                scrObjListVarInfo = new ArrayList();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                DrawingObjects shapeID = shape._shapeID;
+                // The same four kinds IsScreenUsedInAnyTask asks; the shape reports its own tasks.
+                if (shapeID == DrawingObjects.BITBUTTON || shapeID == DrawingObjects.GOTO ||
+                    shapeID == DrawingObjects.GOTOPOPUPSCREEN || shapeID == DrawingObjects.WORDBUTTON)
+                    shape.IsScreenUsedInAnyTask_usage(pScreenNumber, ref scrObjListVarInfo, Convert.ToInt32(shape.ObjectID), actualScreenNumber);
+            }
+
+            for (int iKey = 0; iKey < _screenScreenKeys.Count; iKey++)
+            {
+                AddKeyTaskUsage(_screenScreenKeys[iKey], _screenScreenKeys[iKey].PressTaskIDList, "PressTask", TaskIdentification.PressTask, pScreenNumber, actualScreenNumber, scrObjListVarInfo);
+                AddKeyTaskUsage(_screenScreenKeys[iKey], _screenScreenKeys[iKey].PressedTaskIDList, "PressedTask", TaskIdentification.PressedTask, pScreenNumber, actualScreenNumber, scrObjListVarInfo);
+                AddKeyTaskUsage(_screenScreenKeys[iKey], _screenScreenKeys[iKey].ReleasedTaskIDList, "ReleasedTask", TaskIdentification.ReleasedTask, pScreenNumber, actualScreenNumber, scrObjListVarInfo);
+            }
+        }
+
+        private static void AddKeyTaskUsage(GlobalKeys pKey, List<int> plstTaskIDs, string pstrTaskKind, TaskIdentification pTaskKind,
+            int pScreenNumber, int pActualScreenNumber, ArrayList parrUsage)
+        {
+            for (int i = 0; i < plstTaskIDs.Count; i++)
+            {
+                if (TaskManager.GetTaskCode(plstTaskIDs[i]) != Convert.ToInt16(TaskCode.GoToScreen))
+                    continue;
+                Task objTask = TaskManager.TaskManagerTasks[TaskManager.GetTaskIDIndex(plstTaskIDs[i])];
+                if (objTask.ScreenNumber != pScreenNumber)
+                    continue;
+                CommonConstants.ScreenTaskUsage usage = new CommonConstants.ScreenTaskUsage();
+                usage.ScreenNumber = pActualScreenNumber;
+                usage.ObjectText = "Screen Key " + pKey.FirstKeyNumber.ToString();
+                usage.Coordinate = "-";
+                usage.TaskName = pstrTaskKind + " : " + CommonConstants.GetTaskName((TaskCode)objTask.TaskCode);
+                usage.iClassIdentification = ClassIdentification.KEYTASK_CLASS;
+                usage.iEntityId = pKey.FirstKeyNumber;
+                usage.screenTaskType = Convert.ToInt32(pTaskKind);
+                usage.screenTaskID = plstTaskIDs[i];
+                parrUsage.Add(usage);
+            }
+        }
+
+        /// <summary>
+        /// True when a data entry register of the screen (top level or in a group) opens popup
+        /// screen pScreenNumber (the 65001.. register popups).
+        /// </summary>
+        public bool IsDataEntryObjectAssigned(int pScreenNumber)
+        {
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    foreach (object member in ((Group)shape).ShapesInGroup)
+                    {
+                        if (IsDataEntryWithPopup((Shape)member, pScreenNumber))
+                            return true;
+                    }
+                }
+                else if (IsDataEntryWithPopup(shape, pScreenNumber))
+                    return true;
+            }
+            return false;
+        }
+
+        private static bool IsDataEntryWithPopup(Shape pShape, int pScreenNumber)
+        {
+            return pShape._shapeID == DrawingObjects.DATAENTRYREGISTER && ((RegisterDataEntry)pShape).PopUpScreenNumber == pScreenNumber;
+        }
+
+        /// <summary>
+        /// Data entry registers found by the last IsDataEntryObjectAssigned_usage call, one
+        /// ScreenTaskUsage each (SHAPE_CLASS, entity id = ObjectID).
+        /// </summary>
+        public List<CommonConstants.ScreenTaskUsage> DataEntryObjectUsage
+        {
+            get { return _screenDataEntryObjectUsage; }
+        }
+
+        private List<CommonConstants.ScreenTaskUsage> _screenDataEntryObjectUsage = new List<CommonConstants.ScreenTaskUsage>();
+
+        /// <summary>
+        /// Reporting form of IsDataEntryObjectAssigned: lists the data entry registers of the
+        /// screen that open popup screen pScreenNumber in DataEntryObjectUsage (emptied first).
+        /// </summary>
+        public void IsDataEntryObjectAssigned_usage(int pScreenNumber)
+        {
+            _screenDataEntryObjectUsage = new List<CommonConstants.ScreenTaskUsage>();
+            foreach (object item in _screenShapes)
+            {
+                Shape shape = (Shape)item;
+                List<Shape> lstCandidates = new List<Shape>();
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    foreach (object member in ((Group)shape).ShapesInGroup)
+                        lstCandidates.Add((Shape)member);
+                }
+                else
+                    lstCandidates.Add(shape);
+                foreach (Shape candidate in lstCandidates)
+                {
+                    if (!IsDataEntryWithPopup(candidate, pScreenNumber))
+                        continue;
+                    CommonConstants.ScreenTaskUsage usage = new CommonConstants.ScreenTaskUsage();
+                    usage.ScreenNumber = ScreenNumber;
+                    usage.ObjectText = candidate.ShapeName;
+                    usage.Coordinate = "( X = " + candidate.ShapeTL.X.ToString() + " Y = " + candidate.ShapeTL.Y.ToString() + " )";
+                    usage.TaskName = "Popup screen of data entry";
+                    usage.iClassIdentification = ClassIdentification.SHAPE_CLASS;
+                    usage.iEntityId = Convert.ToInt32(candidate.ObjectID);
+                    _screenDataEntryObjectUsage.Add(usage);
+                }
+            }
+        }
+
+        #endregion
 	}
 }

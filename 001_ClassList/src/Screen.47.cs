@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -1117,5 +1118,149 @@ namespace ClassList
             }
             return bytes;
         }
+
+        #region Historical trends
+
+        /// <summary>
+        /// Historical trend objects of the screen, top level and group members, in screen order.
+        /// </summary>
+        private List<HistoricalTrend> GetHistoricalTrends()
+        {
+            List<HistoricalTrend> lstTrends = new List<HistoricalTrend>();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    ArrayList arrMembers = ((Group)shape).ShapesInGroup;
+                    for (int j = 0; j < arrMembers.Count; j++)
+                    {
+                        if (((Shape)arrMembers[j])._shapeID == DrawingObjects.HISTORICALTRENDS)
+                            lstTrends.Add((HistoricalTrend)arrMembers[j]);
+                    }
+                }
+                else if (shape._shapeID == DrawingObjects.HISTORICALTRENDS)
+                    lstTrends.Add((HistoricalTrend)shape);
+            }
+            return lstTrends;
+        }
+
+        /// <summary>
+        /// The historical trend with ObjectID piShapeID, or null.
+        /// </summary>
+        private HistoricalTrend GetHistoricalTrend(int piShapeID)
+        {
+            foreach (HistoricalTrend trend in GetHistoricalTrends())
+            {
+                if (trend.ObjectID == (uint)piShapeID)
+                    return trend;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A tag was renamed: the logged-tag columns of the historical trends (header and tag
+        /// name) follow.
+        /// </summary>
+        public void updateHisTrend_TagName(string strOldName, string strNewName)
+        {
+            List<HistoricalTrend> lstTrends = GetHistoricalTrends();
+            foreach (HistoricalTrend trend in lstTrends)
+                trend.updateTagName(strOldName, strNewName);
+            if (lstTrends.Count > 0)
+                DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// Sets start/end tag slot piStartEndNo (0..11) of the historical trend piShapeID.
+        /// </summary>
+        public void SetHisTrendStartEndIndirectAddTagID(int piTagID, int piShapeID, int piStartEndNo)
+        {
+            HistoricalTrend trend = GetHistoricalTrend(piShapeID);
+            if (trend != null)
+                trend.StarEndTagid[piStartEndNo] = piTagID;
+        }
+
+        /// <summary>
+        /// Indirect address bytes of start/end slot piStartEndNo of the historical trend
+        /// piShapeID; six zero bytes when the screen has no such trend.
+        /// </summary>
+        public byte[] GetHisTrendStartEndIndirectAddBytes(int piStartEndNo, int piShapeID)
+        {
+            HistoricalTrend trend = GetHistoricalTrend(piShapeID);
+            return trend == null ? new byte[6] : trend.GetStartEndIndirectAddBytes(piStartEndNo);
+        }
+
+        /// <summary>
+        /// Direct address bytes of start/end slot piStartEndNo of the historical trend piShapeID;
+        /// six zero bytes when the screen has no such trend.
+        /// </summary>
+        public byte[] GetHisTrendStartEndDirectAddBytes(int piStartEndNo, int piShapeID)
+        {
+            HistoricalTrend trend = GetHistoricalTrend(piShapeID);
+            return trend == null ? new byte[6] : trend.GetStartEndDirectAddBytes(piStartEndNo);
+        }
+
+        /// <summary>
+        /// True when a historical trend of the screen shows the logged tag.
+        /// </summary>
+        public bool IsTagPresentInHistoricalTrend(int pTagId)
+        {
+            foreach (HistoricalTrend trend in GetHistoricalTrends())
+            {
+                if (trend.IsLoggedTagPresent(pTagId))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Logged tag ids of the historical trend piShapeID (one per pen slot); four zeros when the
+        /// screen has no such trend.
+        /// </summary>
+        public int[] GetHisLoggedIDList(int piShapeID)
+        {
+            HistoricalTrend trend = GetHistoricalTrend(piShapeID);
+            if (trend == null || trend.Tagid == null)
+                return new int[4];
+            return (int[])trend.Tagid.Clone();
+        }
+
+        /// <summary>
+        /// Sets the logger access group and the index in that group of each pen of the historical
+        /// trend piShapeID. Entries past the trend's pen count are ignored.
+        /// </summary>
+        public void SetHisTrendShapeGrpNo(int piShapeID, byte[] btarrGrpNos, byte[] btarrTagIndex)
+        {
+            HistoricalTrend trend = GetHistoricalTrend(piShapeID);
+            if (trend == null)
+                return;
+            if (btarrGrpNos != null)
+            {
+                for (int i = 0; i < btarrGrpNos.Length && i < trend._historicalTrendGroupNumber.Length; i++)
+                    trend._historicalTrendGroupNumber[i] = btarrGrpNos[i];
+            }
+            if (btarrTagIndex != null)
+            {
+                for (int i = 0; i < btarrTagIndex.Length && i < trend._historicalTrendTagIndex.Length; i++)
+                    trend._historicalTrendTagIndex[i] = btarrTagIndex[i];
+            }
+            DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// Adds the ObjectIDs of the screen's historical trends to parrShapeIDList and returns the
+        /// same list.
+        /// </summary>
+        public ArrayList GetHisTrendShapeIDList(ArrayList parrShapeIDList)
+        {
+            if (parrShapeIDList == null)
+                parrShapeIDList = new ArrayList();
+            foreach (HistoricalTrend trend in GetHistoricalTrends())
+                parrShapeIDList.Add(trend.ObjectID);
+            return parrShapeIDList;
+        }
+
+        #endregion
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -766,6 +767,156 @@ namespace ClassList
                     this.DirtyFlag = true;
                     this.ArrangeZOrder();
                 }
+        }
+
+        /// <summary>
+        /// Gives every selected shape the width and height of the first selected shape (one undo
+        /// step). Analog meters keep their size. A line keeps its start point and direction.
+        /// </summary>
+        public void MakeEqualSize()
+        {
+            if (_screenSelectedShapes.Count == 0)
+                return;
+            Shape refShape = (Shape)_screenShapes[Convert.ToInt32(_screenSelectedShapes[0])];
+            int iWidth = Math.Abs(refShape.ShapeBR.X - refShape.ShapeTL.X);
+            int iHeight = Math.Abs(refShape.ShapeBR.Y - refShape.ShapeTL.Y);
+            ArrayList temp = new ArrayList();
+            for (int i = 0; i < _screenSelectedShapes.Count; i++)
+            {
+                int iIndex = Convert.ToInt32(_screenSelectedShapes[i]);
+                Shape shape = (Shape)_screenShapes[iIndex];
+                if (shape._shapeID == DrawingObjects.ANALOGMETER || shape._shapeID == DrawingObjects.ADVANGMETER)
+                    continue;
+                temp.Add(iIndex);
+                temp.Add(shape.ShapeTL);
+                temp.Add(shape.ShapeBR);
+                int iSignX = shape.ShapeBR.X < shape.ShapeTL.X ? -1 : 1;
+                int iSignY = shape.ShapeBR.Y < shape.ShapeTL.Y ? -1 : 1;
+                shape.ShapeBR = new Point(shape.ShapeTL.X + iSignX * iWidth, shape.ShapeTL.Y + iSignY * iHeight);
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    if (((Group)shape).IsPolyGonGroup || ((Group)shape).IsPolyLineGroup)
+                        CommonConstants.blSimulation = true;
+                    ((Group)shape).AlignShapes();
+                }
+            }
+            this.DirtyFlag = true;
+            this._screenUndoActionStack.PushAction(ActionID.Layout, temp);
+        }
+
+        /// <summary>
+        /// Moves the selected shapes sideways so that their horizontal middles line up with the
+        /// middle of the first selected shape (AlignMiddleHorizontally does the same against the
+        /// display). One undo step.
+        /// </summary>
+        public void AlignMiddleHorizontalwrtShape()
+        {
+            AlignMiddleWrtShape(true);
+        }
+
+        /// <summary>
+        /// Moves the selected shapes up or down so that their vertical middles line up with the
+        /// middle of the first selected shape. One undo step.
+        /// </summary>
+        public void AlignMiddleVerticalwrtShape()
+        {
+            AlignMiddleWrtShape(false);
+        }
+
+        private void AlignMiddleWrtShape(bool pblHorizontal)
+        {
+            if (_screenSelectedShapes.Count == 0)
+                return;
+            Shape refShape = (Shape)_screenShapes[Convert.ToInt32(_screenSelectedShapes[0])];
+            int iRefMiddle = pblHorizontal ? (refShape.ShapeTL.X + refShape.ShapeBR.X) / 2
+                                           : (refShape.ShapeTL.Y + refShape.ShapeBR.Y) / 2;
+            ArrayList temp = new ArrayList();
+            for (int i = 0; i < _screenSelectedShapes.Count; i++)
+            {
+                int iIndex = Convert.ToInt32(_screenSelectedShapes[i]);
+                Shape shape = (Shape)_screenShapes[iIndex];
+                temp.Add(iIndex);
+                temp.Add(shape.ShapeTL);
+                temp.Add(shape.ShapeBR);
+                int iMiddle = pblHorizontal ? (shape.ShapeTL.X + shape.ShapeBR.X) / 2
+                                            : (shape.ShapeTL.Y + shape.ShapeBR.Y) / 2;
+                int iShift = iRefMiddle - iMiddle;
+                if (iShift == 0)
+                    continue;
+                if (pblHorizontal)
+                {
+                    shape.ShapeTL = new Point(shape.ShapeTL.X + iShift, shape.ShapeTL.Y);
+                    shape.ShapeBR = new Point(shape.ShapeBR.X + iShift, shape.ShapeBR.Y);
+                }
+                else
+                {
+                    shape.ShapeTL = new Point(shape.ShapeTL.X, shape.ShapeTL.Y + iShift);
+                    shape.ShapeBR = new Point(shape.ShapeBR.X, shape.ShapeBR.Y + iShift);
+                }
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    if (((Group)shape).IsPolyGonGroup || ((Group)shape).IsPolyLineGroup)
+                        CommonConstants.blSimulation = true;
+                    ((Group)shape).AlignShapes();
+                }
+            }
+            this.DirtyFlag = true;
+            this._screenUndoActionStack.PushAction(ActionID.Layout, temp);
+        }
+
+        /// <summary>
+        /// Draws the screen's shapes scaled down by pDivide (2 gives half size), for the screen
+        /// thumbnail. The shapes themselves are not changed. A pDivide below 1 draws at full size.
+        /// </summary>
+        public void DrawPreview(Graphics pG, int pDivide)
+        {
+            if (pDivide < 1)
+                pDivide = 1;
+            GraphicsState objState = pG.Save();
+            pG.ScaleTransform(1f / pDivide, 1f / pDivide);
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                if (_screenShapes[i] != null)
+                    ((Shape)_screenShapes[i]).Draw(pG);
+            }
+            pG.Restore(objState);
+        }
+
+        /// <summary>
+        /// Keeps the objects of the password screen inside the screen area after they were
+        /// placed for a product (Freescale 4030MT): an object that runs past the right or bottom
+        /// edge, or starts left of/above the origin, is moved back in without changing its size.
+        /// </summary>
+        public void AdjustObjects_PassScreen()
+        {
+            int iScreenWidth = _screenPrizm3._BottomRightX - _screenPrizm3._TopLeftX;
+            int iScreenHeight = _screenPrizm3._BottomRightY - _screenPrizm3._TopLeftY;
+            if (iScreenWidth <= 0 || iScreenHeight <= 0)
+                return;
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                int iLeft = Math.Min(shape.ShapeTL.X, shape.ShapeBR.X);
+                int iTop = Math.Min(shape.ShapeTL.Y, shape.ShapeBR.Y);
+                int iRight = Math.Max(shape.ShapeTL.X, shape.ShapeBR.X);
+                int iBottom = Math.Max(shape.ShapeTL.Y, shape.ShapeBR.Y);
+                int iShiftX = 0, iShiftY = 0;
+                if (iRight > iScreenWidth)
+                    iShiftX = iScreenWidth - iRight;
+                if (iLeft + iShiftX < 0)
+                    iShiftX = -iLeft;
+                if (iBottom > iScreenHeight)
+                    iShiftY = iScreenHeight - iBottom;
+                if (iTop + iShiftY < 0)
+                    iShiftY = -iTop;
+                if (iShiftX == 0 && iShiftY == 0)
+                    continue;
+                shape.ShapeTL = new Point(shape.ShapeTL.X + iShiftX, shape.ShapeTL.Y + iShiftY);
+                shape.ShapeBR = new Point(shape.ShapeBR.X + iShiftX, shape.ShapeBR.Y + iShiftY);
+                if (shape._shapeID == DrawingObjects.GROUP)
+                    ((Group)shape).AlignShapes();
+                DirtyFlag = true;
+            }
         }
     }
 }

@@ -756,5 +756,168 @@ namespace ClassList
       }
     }
 
+    #region Undo and redo records
+
+    /// <summary>
+    /// Before an Add is undone, the added shape (the last one) goes on the redo stack.
+    /// </summary>
+    private void RedoPushAddAction()
+    {
+      ArrayList arrData = new ArrayList();
+      if (_screenShapes.Count > 0)
+        arrData.Add(_screenShapes[_screenShapes.Count - 1]);
+      _screenRedoActionStack.PushAction(ActionID.Add, arrData);
+    }
+
+    /// <summary>
+    /// Undoes an Add: AddShape appends the new shape, so the last shape is removed.
+    /// </summary>
+    private void UndoAddAction()
+    {
+      if (_screenShapes.Count > 0)
+        _screenShapes.RemoveAt(_screenShapes.Count - 1);
+      _screenSelectedShapes.Clear();
+      _isHistoricalTrendPresent = IsScreenContainsHistoricalTrend();
+    }
+
+    /// <summary>
+    /// Before a cut or delete is undone, the action goes on the redo stack; the redo removes the
+    /// shapes the undo puts back, which stay selected.
+    /// </summary>
+    private void RedoPushCutDeleteAction(ActionID pActionID)
+    {
+      _screenRedoActionStack.PushAction(pActionID);
+    }
+
+    /// <summary>
+    /// Undoes a cut or delete: the removed shapes (stored highest index first) are added back in
+    /// their old order and selected.
+    /// </summary>
+    private void UndoCutDeleteAction(ArrayList parrActionData)
+    {
+      _screenSelectedShapes.Clear();
+      for (int i = parrActionData.Count - 1; i >= 0; i--)
+      {
+        _screenSelectedShapes.Add(_screenShapes.Count);
+        _screenShapes.Add(parrActionData[i]);
+        if (((Shape)parrActionData[i])._shapeID == DrawingObjects.DATAENTRYCOIL || ((Shape)parrActionData[i])._shapeID == DrawingObjects.DATAENTRYREGISTER)
+          _screenIsDataEntryObjectPresent = true;
+      }
+      _isHistoricalTrendPresent = IsScreenContainsHistoricalTrend();
+    }
+
+    /// <summary>
+    /// Before a multi-selection is undone, the selected indexes go on the redo stack.
+    /// </summary>
+    private void RedoPushMultiSelectShapeAction()
+    {
+      ArrayList arrData = new ArrayList();
+      for (int i = 0; i < _screenSelectedShapes.Count; i++)
+        arrData.Add(_screenSelectedShapes[i]);
+      _screenRedoActionStack.PushAction(ActionID.SelectMulti, arrData);
+    }
+
+    /// <summary>
+    /// Before a paste is undone, the pasted shapes go on the redo stack: the paste leaves them
+    /// selected at the end of the list and records their number.
+    /// </summary>
+    private void RedoPushPasteAction()
+    {
+      ArrayList arrData = new ArrayList();
+      int iCount = Math.Min(_screenSelectedShapes.Count, _screenShapes.Count);
+      for (int i = _screenShapes.Count - iCount; i < _screenShapes.Count; i++)
+        arrData.Add(_screenShapes[i]);
+      _screenRedoActionStack.PushAction(ActionID.Paste, arrData);
+    }
+
+    /// <summary>
+    /// Undoes a paste of piCount shapes: they were appended last, so the last piCount shapes go.
+    /// </summary>
+    private void UndoPasteAction(int piCount)
+    {
+      for (int i = 0; i < piCount && _screenShapes.Count > 0; i++)
+        _screenShapes.RemoveAt(_screenShapes.Count - 1);
+      _screenSelectedShapes.Clear();
+      _isHistoricalTrendPresent = IsScreenContainsHistoricalTrend();
+    }
+
+    /// <summary>
+    /// Before a move or resize of one shape is undone, the present place of the selected shape
+    /// goes on the redo stack, in the layout the Change record uses: index and corners, or the
+    /// whole polyline.
+    /// </summary>
+    private void RedoPushChangeAction()
+    {
+      if (_screenSelectedShapes.Count == 0)
+        return;
+      int iIndex = Convert.ToInt32(_screenSelectedShapes[0]);
+      ArrayList arrData = new ArrayList();
+      arrData.Add(iIndex);
+      if (((Shape)_screenShapes[iIndex])._shapeID == DrawingObjects.POLYLINE)
+        arrData.Add(new PolyLine((PolyLine)_screenShapes[iIndex]));
+      else if (((Shape)_screenShapes[iIndex])._shapeID == DrawingObjects.POLYGON)
+        arrData.Add(new Polygon((Polygon)_screenShapes[iIndex]));
+      else
+      {
+        arrData.Add(((Shape)_screenShapes[iIndex]).ShapeTL);
+        arrData.Add(((Shape)_screenShapes[iIndex]).ShapeBR);
+      }
+      _screenRedoActionStack.PushAction(ActionID.Change, arrData);
+    }
+
+    /// <summary>
+    /// Before a resize of several shapes is undone, the index and corners of each selected shape
+    /// go on the redo stack.
+    /// </summary>
+    private void RedoPushLayoutAction()
+    {
+      ArrayList arrData = new ArrayList();
+      for (int i = 0; i < _screenSelectedShapes.Count; i++)
+      {
+        int iIndex = Convert.ToInt32(_screenSelectedShapes[i]);
+        arrData.Add(iIndex);
+        arrData.Add(((Shape)_screenShapes[iIndex]).ShapeTL);
+        arrData.Add(((Shape)_screenShapes[iIndex]).ShapeBR);
+      }
+      _screenRedoActionStack.PushAction(ActionID.Layout, arrData);
+    }
+
+    /// <summary>
+    /// Before a grouping is undone, the group index goes on the redo stack.
+    /// </summary>
+    private void RedoMakeGroupAction(ArrayList parrGroupIndex)
+    {
+      _screenRedoActionStack.PushAction(ActionID.MakeGroup, parrGroupIndex);
+    }
+
+    /// <summary>
+    /// Before a move of several shapes is undone, the z-level and corners of every shape go on
+    /// the redo stack; the shapes are found again by z-level.
+    /// </summary>
+    private void RedoPushMultiChangeAction()
+    {
+      ArrayList arrData = new ArrayList();
+      for (int i = 0; i < _screenShapes.Count; i++)
+      {
+        arrData.Add(((Shape)_screenShapes[i])._shapeZLevel);
+        arrData.Add(((Shape)_screenShapes[i]).ShapeTL);
+        arrData.Add(((Shape)_screenShapes[i]).ShapeBR);
+      }
+      _screenRedoActionStack.PushAction(ActionID.MultiChange, arrData);
+    }
+
+    /// <summary>
+    /// Numbers the data-entry objects 1, 2, ... in list order, as the device addresses them.
+    /// </summary>
+    private void AssignScreenObjectNumber()
+    {
+      for (int i = 0; i < _screenShapes.Count; i++)
+      {
+        if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.DATAENTRYCOIL || ((Shape)_screenShapes[i])._shapeID == DrawingObjects.DATAENTRYREGISTER)
+          ((Shape)_screenShapes[i]).ScreenObjectNumber = GetRegDataEntryObjectNumber(i);
+      }
+    }
+
+    #endregion
 	}
 }

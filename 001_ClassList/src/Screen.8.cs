@@ -671,5 +671,291 @@ namespace ClassList
         }
         #endregion Extract A Screen From The BackUp File
 
+
+        #region Editing state of all objects
+
+        /// <summary>
+        /// Top-level shapes of the screen with the members of groups in place of the groups
+        /// (one level, as the group walks elsewhere in the screen).
+        /// </summary>
+        private List<Shape> GetShapesWithGroupMembers()
+        {
+            List<Shape> lstShapes = new List<Shape>();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    foreach (object member in ((Group)shape).ShapesInGroup)
+                        lstShapes.Add((Shape)member);
+                }
+                else
+                    lstShapes.Add(shape);
+            }
+            return lstShapes;
+        }
+
+        /// <summary>
+        /// Selected shapes, with the members of a selected group in place of the group.
+        /// </summary>
+        private List<Shape> GetSelectedShapesWithGroupMembers()
+        {
+            List<Shape> lstShapes = new List<Shape>();
+            for (int i = 0; i < _screenSelectedShapes.Count; i++)
+            {
+                int iIndex = Convert.ToInt32(_screenSelectedShapes[i]);
+                if (iIndex < 0 || iIndex >= _screenShapes.Count)
+                    continue;
+                Shape shape = (Shape)_screenShapes[iIndex];
+                if (shape._shapeID == DrawingObjects.GROUP)
+                {
+                    foreach (object member in ((Group)shape).ShapesInGroup)
+                        lstShapes.Add((Shape)member);
+                }
+                else
+                    lstShapes.Add(shape);
+            }
+            return lstShapes;
+        }
+
+        /// <summary>
+        /// Shows another state on every multi-state object (word button/lamp) of the screen, for
+        /// the editor's state preview. With pIncrDecr the current state moves by pState (negative
+        /// goes back) and wraps around the object's state count; otherwise state pState is shown
+        /// where the object has it.
+        /// </summary>
+        public void SetState(int pState, bool pIncrDecr)
+        {
+            foreach (Shape shape in GetShapesWithGroupMembers())
+            {
+                WordWizard wordWizard = shape as WordWizard;
+                if (wordWizard == null)
+                    continue;
+                int iStates = wordWizard.ComProp.btNoOfStates;
+                if (iStates <= 0)
+                    continue;
+                int iNewState;
+                if (pIncrDecr)
+                    iNewState = (((wordWizard.CurrState + pState) % iStates) + iStates) % iStates;
+                else if (pState >= 0 && pState < iStates)
+                    iNewState = pState;
+                else
+                    continue;
+                wordWizard.CurrState = Convert.ToByte(iNewState);
+            }
+        }
+
+        /// <summary>
+        /// Shows every bit object (bit buttons and lamps) of the screen in its ON (pState true) or
+        /// OFF look, as the editor's global on/off switch. Only BitWizard.Simulation changes.
+        /// </summary>
+        public void SetGlobalOnOff(bool pState)
+        {
+            foreach (Shape shape in GetShapesWithGroupMembers())
+            {
+                BitWizard bitWizard = shape as BitWizard;
+                if (bitWizard != null)
+                    bitWizard.Simulation = pState ? "On" : "Off";
+            }
+        }
+
+        /// <summary>
+        /// Shows the texts of language pLanguageIndex (index in CommonConstants.LanguageIdList) on
+        /// every object of the screen. Each object kind keeps that index in its own property, the
+        /// same ones Rectangular.GetDownloadable sets per language.
+        /// </summary>
+        public void SelectedLanguageChange(int pLanguageIndex)
+        {
+            if (pLanguageIndex < 0)
+                return;
+            byte btIndex = Convert.ToByte(pLanguageIndex & 0xFF);
+            foreach (Shape shape in GetShapesWithGroupMembers())
+            {
+                if (shape is BitWizard)
+                    ((BitWizard)shape).LanguageIndex = pLanguageIndex;
+                else if (shape is WordWizard)
+                    ((WordWizard)shape).IndexSimLang = btIndex;
+                else if (shape is TextWizard)
+                    ((TextWizard)shape).IndexSimLang = btIndex;
+                else if (shape is CoilDataEntry)
+                    ((CoilDataEntry)shape).IndexSimLang = btIndex;
+                else if (shape is CoilDisplayData)
+                    ((CoilDisplayData)shape).IndexSimLang = btIndex;
+                else if (shape is AnalogMeter)
+                    ((AnalogMeter)shape).IndexOfSimulation = btIndex;
+                else if (shape is AdvancedAnalogMeter)
+                    ((AdvancedAnalogMeter)shape).IndexOfSimulation = btIndex;
+                else if (shape is SpeedoMeter)
+                    ((SpeedoMeter)shape).IndexOfSimulation = btIndex;
+                else if (shape is BarGraph)
+                    ((BarGraph)shape).SimulationIndex = pLanguageIndex;
+                else if (shape is Trend)
+                    ((Trend)shape).SimulationIndex = btIndex;
+                else if (shape is XYTrend)
+                    ((XYTrend)shape).SimulationIndex = btIndex;
+                else if (shape is Keypad)
+                    ((Keypad)shape).IndexOfSimulationLanguage = btIndex;
+                else if (shape is AsciiKeypad)
+                    ((AsciiKeypad)shape).IndexOfSimulationLanguage = btIndex;
+                else
+                    shape.LanguageIndex = pLanguageIndex;
+            }
+        }
+
+        /// <summary>
+        /// Called before the property grid changes the selected shapes: their present state is
+        /// kept as one undo step (PropertyChange; UndoPropertyChange puts the copies back by
+        /// ObjectID) and the redo history ends here.
+        /// </summary>
+        public void PropertyChange()
+        {
+            if (_screenSelectedShapes.Count == 0)
+                return;
+            ArrayList arrData = new ArrayList();
+            for (int i = 0; i < _screenSelectedShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[Convert.ToInt32(_screenSelectedShapes[i])];
+                Shape copy = createObject(shape, false);
+                if (copy == null)
+                    continue;
+                copy.ObjectID = shape.ObjectID;
+                arrData.Add(copy);
+            }
+            if (arrData.Count == 0)
+                return;
+            _screenUndoActionStack.PushAction(ActionID.PropertyChange, arrData);
+            _screenRedoActionStack.Clear();
+            DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// Names of the Font properties that hold the main text font of an object, in the order
+        /// they are looked for; OffTextMappedFont follows OnTextMappedFont on bit objects.
+        /// </summary>
+        private static readonly string[] FontPropertyNames = { "MappedFont", "OnTextMappedFont", "OffTextMappedFont", "ScaleFont", "LabelMappedFont" };
+
+        /// <summary>
+        /// The main text font of the shape (first property of FontPropertyNames it has), or null.
+        /// </summary>
+        private static Font GetShapeMappedFont(Shape pShape)
+        {
+            foreach (string strName in FontPropertyNames)
+            {
+                System.Reflection.PropertyInfo property = pShape.GetType().GetProperty(strName, typeof(Font));
+                if (property != null && property.CanRead)
+                    return (Font)property.GetValue(pShape, null);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the shape the font: the first of FontPropertyNames it has, and on bit objects the
+        /// OFF text as well. Returns false when the shape has no text font.
+        /// </summary>
+        private static bool SetShapeMappedFont(Shape pShape, Font pobjFont)
+        {
+            bool blSet = false;
+            foreach (string strName in FontPropertyNames)
+            {
+                System.Reflection.PropertyInfo property = pShape.GetType().GetProperty(strName, typeof(Font));
+                if (property == null || !property.CanWrite)
+                    continue;
+                property.SetValue(pShape, pobjFont, null);
+                blSet = true;
+                if (strName != "OnTextMappedFont")
+                    break;
+            }
+            return blSet;
+        }
+
+        /// <summary>
+        /// Gives the selected objects (members of selected groups included) the Windows font
+        /// pobjFont. With pblAddUndo the previous font of the first changed object is kept as a
+        /// FontChange undo step; RedoFontChange calls this with false.
+        /// </summary>
+        public void ChangeFont(Font pobjFont, bool pblAddUndo)
+        {
+            if (pobjFont == null)
+                return;
+            Font objOldFont = null;
+            bool blChanged = false;
+            foreach (Shape shape in GetSelectedShapesWithGroupMembers())
+            {
+                Font objCurrent = GetShapeMappedFont(shape);
+                if (SetShapeMappedFont(shape, pobjFont))
+                {
+                    if (!blChanged)
+                        objOldFont = objCurrent;
+                    blChanged = true;
+                }
+            }
+            if (!blChanged)
+                return;
+            if (pblAddUndo && objOldFont != null)
+            {
+                ArrayList arrData = new ArrayList();
+                arrData.Add(objOldFont);
+                arrData.Add(null);
+                _screenUndoActionStack.PushAction(ActionID.FontChange, arrData);
+            }
+            DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// Gives the selected objects (members of selected groups included) the panel font
+        /// pbtShapeFont (Shape.ShapeFont). With pblAddUndo the previous font of the first selected
+        /// object is kept as a FontChange undo step.
+        /// </summary>
+        public void ChangeFont(byte pbtShapeFont, bool pblAddUndo)
+        {
+            List<Shape> lstShapes = GetSelectedShapesWithGroupMembers();
+            if (lstShapes.Count == 0)
+                return;
+            byte btOldFont = lstShapes[0].ShapeFont;
+            foreach (Shape shape in lstShapes)
+                shape.ShapeFont = pbtShapeFont;
+            if (pblAddUndo)
+            {
+                ArrayList arrData = new ArrayList();
+                arrData.Add(null);
+                arrData.Add(btOldFont);
+                _screenUndoActionStack.PushAction(ActionID.FontChange, arrData);
+            }
+            DirtyFlag = true;
+        }
+
+        /// <summary>
+        /// Refreshes the captured pixel images of the screen's bit and word objects: each is
+        /// drawn once into a memory DC with its capture flag set, which makes it store its image
+        /// (the bytes WritePictureBytes later writes).
+        /// </summary>
+        public void GetPictureBytes()
+        {
+            List<Shape> lstShapes = GetShapesWithGroupMembers();
+            Graphics objGraphics = null;
+            try
+            {
+                foreach (Shape shape in lstShapes)
+                {
+                    if (shape is BitWizard)
+                        ((BitWizard)shape).BitWizardPicturByteFlag = true;
+                    else if (shape is WordWizard)
+                        ((WordWizard)shape).PicturByteFlag = true;
+                    else
+                        continue;
+                    if (objGraphics == null)
+                        objGraphics = CommonConstants.CreateMemoryDC(_screenPrizm3._TopLeftX, _screenPrizm3._TopLeftY,
+                            _screenPrizm3._BottomRightX, _screenPrizm3._BottomRightY);
+                    shape.Draw(objGraphics);
+                }
+            }
+            finally
+            {
+                if (objGraphics != null)
+                    objGraphics.Dispose();
+            }
+        }
+
+        #endregion
     }
 }

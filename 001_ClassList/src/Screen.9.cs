@@ -229,7 +229,7 @@ namespace ClassList
                     // counted as bit buttons. The background colour reads one row of ColorArray,
                     // and _ScreenBgColorIndex must be a valid row index or this line throws.
                     bitWizard.IncrementObjectCount(Convert.ToByte((_screenShapes[_screenShapes.Count - 1] as Shape)._shapeID));
-                    (_screenShapes[_screenShapes.Count - 1] as Shape).ScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 2]);
+                    bitWizard.ScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 2]);
                 }
                 else if (pEV3ScreenObject._ObjectType == 62)
                 {
@@ -259,7 +259,7 @@ namespace ClassList
                     (_screenShapes[_screenShapes.Count - 1] as Shape).ShapeName = CommonConstants.StrBitlamp;
 
                     bitWizard.IncrementObjectCount(Convert.ToByte((_screenShapes[_screenShapes.Count - 1] as Shape)._shapeID));
-                    (_screenShapes[_screenShapes.Count - 1] as Shape).ScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 2]);
+                    bitWizard.ScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[this._screenPrizm3._ScreenBgColorIndex, 2]);
                 }
             }
 

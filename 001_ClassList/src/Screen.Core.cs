@@ -91,6 +91,11 @@ namespace ClassList
         protected ArrayList BitMapAddressDataSCRN;
         protected ArrayList BitMapAddressDataCoilSCRN;
         protected int iScreenKeysCount;
+        /// <summary>
+        /// Task ids of button shapes gathered by the last GetObjectTagIDList call (read through
+        /// Screen_TaskCodes).
+        /// </summary>
+        protected List<int> arrTaskCodes = new List<int>();
 
         // Editor state.
         protected ProjectType _screenProjectType;
@@ -1165,6 +1170,51 @@ namespace ClassList
                 _screenUndoActionStack.PushAction(pActionID, tempList);
             _isHistoricalTrendPresent = IsScreenContainsHistoricalTrend();
             ArrangeZOrder();
+        }
+
+        #endregion
+
+        #region PLC block lists
+
+        /// <summary>
+        /// PLC blocks the screen's objects read, per node (port, node address, block numbers);
+        /// written after the screen header by WriteScreenBlockList.
+        /// </summary>
+        public List<CommonConstants.BlockList> ScreenBlockObjectList
+        {
+            get { return _screenBlockObjectList; }
+            set { _screenBlockObjectList = value ?? new List<CommonConstants.BlockList>(); }
+        }
+
+        /// <summary>
+        /// The screen's block list as read from the file (_ScreenBlocksSize bytes after the
+        /// header); empty when the screen reads no PLC blocks.
+        /// </summary>
+        public byte[] BlockListBytes
+        {
+            get { return _screenBlockList; }
+            set { _screenBlockList = value ?? new byte[0]; }
+        }
+
+        private List<Block> _screenTagBlockList = new List<Block>();
+        private List<byte> _screenBlockListBytes = new List<byte>();
+
+        /// <summary>
+        /// Tag blocks of the screen as the tag database builds them (ScreenManager.AssignScreenBlockList).
+        /// </summary>
+        public List<Block> ScreenBlockList
+        {
+            get { return _screenTagBlockList; }
+            set { _screenTagBlockList = value ?? new List<Block>(); }
+        }
+
+        /// <summary>
+        /// Encoded form of ScreenBlockList (ScreenManager.AssignScreenBlockListBytes).
+        /// </summary>
+        public List<byte> ScreenBlockListBytes
+        {
+            get { return _screenBlockListBytes; }
+            set { _screenBlockListBytes = value ?? new List<byte>(); }
         }
 
         #endregion

@@ -295,5 +295,61 @@ namespace ClassList
                 }
             }
         }
+
+        /// <summary>
+        /// Set while WriteGroupPictureBytes writes the members of a group through
+        /// WritePictureBytes, which then leaves out its text-picture (TT) pass: the group's
+        /// members already went through WriteGroupPictureBytes_TT in that pass.
+        /// </summary>
+        private bool _screenWritingGroupPictures = false;
+
+        /// <summary>
+        /// Runs pWrite with the screen's shape list replaced by the members of the group at
+        /// piGroupIndex, so that the group's members are written by the same per-type code and
+        /// in the same order as top-level objects (nested groups recurse the same way). The
+        /// screen's list is put back afterwards, also on an exception.
+        /// </summary>
+        private void WithGroupMembersAsShapes(int piGroupIndex, System.Action pWrite)
+        {
+            if (piGroupIndex < 0 || piGroupIndex >= _screenShapes.Count || ((Shape)_screenShapes[piGroupIndex])._shapeID != DrawingObjects.GROUP)
+                return;
+            System.Collections.ArrayList arrSavedShapes = _screenShapes;
+            try
+            {
+                _screenShapes = new System.Collections.ArrayList(((Group)arrSavedShapes[piGroupIndex]).ShapesInGroup);
+                pWrite();
+            }
+            finally
+            {
+                _screenShapes = arrSavedShapes;
+            }
+        }
+
+        /// <summary>
+        /// Picture bytes of the members of the group at piGroupIndex, written as
+        /// WritePictureBytes writes top-level objects (without a second TT pass).
+        /// </summary>
+        private void WriteGroupPictureBytes(FileStream pFileStream, int piGroupIndex)
+        {
+            bool blSaved = _screenWritingGroupPictures;
+            _screenWritingGroupPictures = true;
+            try
+            {
+                WithGroupMembersAsShapes(piGroupIndex, delegate { WritePictureBytes(pFileStream); });
+            }
+            finally
+            {
+                _screenWritingGroupPictures = blSaved;
+            }
+        }
+
+        /// <summary>
+        /// Text pictures (TT pass) of the members of the group at piGroupIndex, written as
+        /// WritePictureBytes_ForTT writes top-level objects.
+        /// </summary>
+        private void WriteGroupPictureBytes_TT(FileStream pFileStream, int piGroupIndex)
+        {
+            WithGroupMembersAsShapes(piGroupIndex, delegate { WritePictureBytes_ForTT(pFileStream); });
+        }
     }
 }

@@ -537,7 +537,7 @@ namespace ClassList
                 }
             }
             if (index != -1)
-                _scrManagerScreens[index].AlignShapes(AlignTo.Left);
+                _scrManagerScreens[index].AlignShapes_New(AlignTo.Left);
         }
         public void AlignRight(int pScreenNumber)
         {
@@ -551,7 +551,7 @@ namespace ClassList
                 }
             }
             if (index != -1)
-                _scrManagerScreens[index].AlignShapes(AlignTo.Right);
+                _scrManagerScreens[index].AlignShapes_New(AlignTo.Right);
         }
         public void AlignTop(int pScreenNumber)
         {
@@ -565,7 +565,7 @@ namespace ClassList
                 }
             }
             if (index != -1)
-                _scrManagerScreens[index].AlignShapes(AlignTo.Top);
+                _scrManagerScreens[index].AlignShapes_New(AlignTo.Top);
         }
         public void AlignBottom(int pScreenNumber)
         {
@@ -579,7 +579,7 @@ namespace ClassList
                 }
             }
             if (index != -1)
-                _scrManagerScreens[index].AlignShapes(AlignTo.Bottom);
+                _scrManagerScreens[index].AlignShapes_New(AlignTo.Bottom);
         }
 
 

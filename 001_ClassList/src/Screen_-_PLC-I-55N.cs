@@ -852,5 +852,47 @@ namespace ClassList
             // Always None; see the note at the top of the method.
             return eImportObjectErrorsAndWarnings;
         }
+
+        /// <summary>
+        /// Takes the imported per-language texts of one object (a row group of the object text
+        /// file ExportObjectsInfo writes) onto the top-level object with ObjectID
+        /// pImportObj._ObjId. The object must still be of the exported type
+        /// (Shape.GetShapeType); otherwise, or when no object has that id, ObjectIdDontMatch is
+        /// returned and nothing changes.
+        /// </summary>
+        public ImportObjectErrorsAndWarnings ImportObjectsInformation(CommonConstants.ImportObj pImportObj, List<int> piLanguageIds, List<string> plstLanguageNotPresent)
+        {
+            if (piLanguageIds == null || pImportObj._LanguageText == null)
+                return ImportObjectErrorsAndWarnings.LanguageNotPresentInCSV;
+            if (plstLanguageNotPresent == null)
+                plstLanguageNotPresent = new List<string>();
+            for (int i = 0; i < _screenShapes.Count; i++)
+            {
+                Shape shape = (Shape)_screenShapes[i];
+                if (shape.ObjectID != pImportObj._ObjId)
+                    continue;
+                if (!string.IsNullOrEmpty(pImportObj.ShapeType) && shape.GetShapeType() != pImportObj.ShapeType)
+                    return ImportObjectErrorsAndWarnings.ObjectIdDontMatch;
+                ImportObjectErrorsAndWarnings eResult = SetText(shape._shapeID, i, piLanguageIds, pImportObj._LanguageText, plstLanguageNotPresent);
+                DirtyFlag = true;
+                ScreenFlag = true;
+                return eResult;
+            }
+            return ImportObjectErrorsAndWarnings.ObjectIdDontMatch;
+        }
+
+        /// <summary>
+        /// Writes the object text lines of this screen (ExportObjectsInfoStreamWriter) to
+        /// pFileStream at its current position, UTF-8 without a byte order mark so that the
+        /// screens of one export can follow each other. The stream stays open.
+        /// </summary>
+        public void ExportObjectsInfo(System.IO.FileStream pFileStream, CommonConstants.ExportObjectsInfo pExportObjInfo)
+        {
+            using (System.IO.StreamWriter objWriter = new System.IO.StreamWriter(pFileStream, new System.Text.UTF8Encoding(false), 1024, true))
+            {
+                ExportObjectsInfoStreamWriter(objWriter, pExportObjInfo);
+                objWriter.Flush();
+            }
+        }
     }
 }

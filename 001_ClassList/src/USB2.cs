@@ -11,7 +11,7 @@ using Microsoft.CSharp;
 namespace ClassList
 {
     [Serializable()]
-    public class USB2 : Serial
+    public partial class USB2 : Serial
     {
         public delegate void DownloadPercentage(float pPercentage);
         public delegate void DownloadStatus(int pMessage);
