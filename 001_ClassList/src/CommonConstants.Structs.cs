@@ -2004,10 +2004,13 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Array tag index of an object; callers only pass it through.
+        /// Array tag index of an object: the object's name, its tag and the index entry.
         /// </summary>
         public struct ObjectArrayTagIndex
         {
+            public string ObjectName;
+            public int TagID;
+            public TaskArrayIndex ArrayIndex;
         }
 
         /// <summary>

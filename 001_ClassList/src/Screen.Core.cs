@@ -327,6 +327,11 @@ namespace ClassList
             set { _screenSelectedShapes = value; }
         }
 
+        /// <summary>
+        /// Last mouse state of the editor surface (set by the mouse handlers).
+        /// </summary>
+        public MouseStatus CurrentMouseStatus { get; set; }
+
         public List<int> BeforeShowingTaskIDList
         {
             get { return _screenBSTaskIDList; }
