@@ -8,6 +8,29 @@ namespace ClassList
     public partial class ProjectPrizm3
     {
         #region Screens (screen manager)
+        public override void AddNewScreen(CommonConstants.ScreenInfo pScreenInfo)
+        {
+            _projectScreenManager.AddNewScreen(pScreenInfo);
+            DirtyFlag = true;
+        }
+
+        public override void UpdateScreen(CommonConstants.ScreenInfo pScreenInfo, int pIndex)
+        {
+            _projectScreenManager.UpdateScreen(pScreenInfo, pIndex);
+            DirtyFlag = true;
+        }
+
+        public override DeleteScreenMessage DeleteScreen(int pScreenNumber, ref StringBuilder pListOfAssociatedScreens)
+        {
+            return _projectScreenManager.DeleteScreen(pScreenNumber, ref pListOfAssociatedScreens);
+        }
+
+        public override void DuplicateScreen(string pScreenName, int pScreenNumber, int pIndex)
+        {
+            _projectScreenManager.DuplicateScreen(pScreenName, pScreenNumber, pIndex);
+            DirtyFlag = true;
+        }
+
         public void AddActionIDInUndoStack(ActionID pActionID)
         {
             _projectScreenManager.AddActionIDInUndoStack(pActionID);
@@ -360,15 +383,17 @@ namespace ClassList
 
         /// <summary>
         /// After a product conversion, adds the factory screens of the new product that the
-        /// project lacks: the mode selection menu (64901) and, for 4030-compatible products, the
-        /// 4030 communication and hardware test screens (64951 to 64961), the numbers the screen
-        /// manager's builders handle.
+        /// project lacks: the mode selection menu (64901) and, for 4030/4020-compatible products,
+        /// the hardware test screens (64951 onwards), the numbers the screen manager's builders
+        /// handle.
         /// </summary>
         public void AddFactoryScreens_AfterConversion(int piProductID)
         {
-            if (CommonConstants.IsProductCompatibleWith4030(piProductID))
+            bool bl4030 = CommonConstants.IsProductCompatibleWith4030(piProductID);
+            if (bl4030 || CommonConstants.IsProductCompatibleWith4020(piProductID))
             {
-                for (int iScreenNumber = 64951; iScreenNumber <= 64961; iScreenNumber++)
+                // The builder names 64951-64957 for the 4030 family and 64951-64961 for the 4020.
+                for (int iScreenNumber = 64951; iScreenNumber <= (bl4030 ? 64957 : 64961); iScreenNumber++)
                 {
                     if (!_projectScreenManager.IsScreenNumberPresent(iScreenNumber))
                         _projectScreenManager.AddNewFHWTFactoryScreensFor4030(iScreenNumber, piProductID);

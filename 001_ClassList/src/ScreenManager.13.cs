@@ -381,6 +381,8 @@ namespace ClassList
             pobjScreen._getLoggedTagID+=new Screen.IsLoggedTagPresent(pobjScreen__getLoggedTagID);
             pobjScreen._getIsDataLoggerHasAllPLCTags+=new Screen.IsDataLoggerHasAllPLCTags(pobjScreen__getIsDataLoggerHasAllPLCTags);
             pobjScreen._getTagType+=new Screen.GetTagTypefromTagId(pobjScreen__getTagType);
+            pobjScreen._getDataLoggerTagIds += new Screen.IsLoggedTagPresent(pobjScreen__getLoggedTagID);
+            pobjScreen._getDataLoggerInterval += new Screen.IsDataLoggerPresent(pobjScreen__getHistoricaltagId);
             
         }
 

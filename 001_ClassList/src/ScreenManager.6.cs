@@ -478,6 +478,13 @@ namespace ClassList
         /// <param name="scrNumber">Selected Screen Number.</param>
         public void GenerateHTMLPages(string strProjectPath,ushort scrNumber)
         {
+            // A screen page is named from its number on the link page; until the site has been
+            // written here (link page, header, index), the whole site is written, this page with it.
+            if (!CommonConstants._sequencialScreenMap.ContainsKey(scrNumber) || !System.IO.File.Exists(strProjectPath + @"\HTML\h10.html"))
+            {
+                GenerateHTMLPages(strProjectPath);
+                return;
+            }
             for (int scrCnt = 0; scrCnt < _scrManagerScreens.Count; scrCnt++)
             {
                 int nScreenType = Convert.ToInt32(_scrManagerScreens[scrCnt].ScreenType);

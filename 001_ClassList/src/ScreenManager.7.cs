@@ -238,7 +238,7 @@ namespace ClassList
             string strFilename;
             foreach (string _file in files)
             {
-                strFilename = _file.Substring(_file.LastIndexOf("\\") + 1);
+                strFilename = Path.GetFileName(_file);
                 // j3.js and j4.js are never copied to the HTML folder.
                 if ((strFilename != "j3.js") && (strFilename != "j4.js"))
                     File.Copy(_file, strHTMLPath + "\\" + strFilename, true);

@@ -1,0 +1,227 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using ClassList;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>J12, J24-J26: the screens of a project, started through ClassList.Application.</summary>
+    public class ScreenTests
+    {
+        /// <summary>A new project for the product, with the product data (palette, display size)
+        /// that the program's main window fills on choosing a product.</summary>
+        static Application NewProject(int pProductID, out int pProjectID)
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            int[,] arrPalette = new int[256, 3];
+            for (int i = 1; i < 256; i++)
+                arrPalette[i, 0] = arrPalette[i, 1] = arrPalette[i, 2] = i == 26 ? 255 : i;
+            CommonConstants.ProductData objData = new CommonConstants.ProductData();
+            objData.iProductID = pProductID;
+            objData.ColorArray = arrPalette;
+            objData.ScreenWidth = 320;
+            objData.ScreenHeight = 240;
+            CommonConstants.ProductDataInfo = objData;
+            Application objApp = new Application();
+            Assert.Equal(0, objApp.OnProjectNew(ProjectType.Prizm3, pProductID, Path.Combine(NewFolder(), "P.xprj"), false));
+            pProjectID = objApp.GetProjectID(0);
+            return objApp;
+        }
+
+        static string NewFolder()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "scr" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            return strFolder;
+        }
+
+        static CommonConstants.ScreenInfo Info(ushort pNumber, string pName, ScreenType pType = ScreenType.Base, short pX = 0, short pY = 0, ushort pW = 320, ushort pH = 240)
+        {
+            CommonConstants.ScreenInfo objInfo = new CommonConstants.ScreenInfo();
+            objInfo.usScrNumber = pNumber;
+            objInfo.strScrName = pName;
+            objInfo.btScrType = (byte)pType;
+            objInfo.sTopLeftX = pX;
+            objInfo.sTopLeftY = pY;
+            objInfo.sWidth = pW;
+            objInfo.sHeight = pH;
+            objInfo.lstAssociatedScreenList = new List<int>();
+            objInfo.TemplatesList = new string[0];
+            return objInfo;
+        }
+
+        static string[] Names(Application pApp, int pID)
+        {
+            return pApp.GetScreenInformation(pID).Select(s => s.usScrNumber + " " + s.strScrName).ToArray();
+        }
+
+        static ArrayList Errors(Application pApp, int pID)
+        {
+            return new ArrayList(pApp.Compile(pID).Cast<CommonConstants.ErrorInfo>()
+                .Where(e => e.strScreenName != "").Select(e => e.strScreenName + " " + (ErrorType)e.btErrorType).ToArray());
+        }
+
+        [Fact]
+        public void J12_ScreensAddDuplicateRenameDelete()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            objApp.AddNewScreen(iID, Info(2, "Second"));
+            RectangleShape objRect = new RectangleShape(10, 10, 50, 40);
+            objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(objRect);
+            objApp.DuplicateScreen(iID, "Copy", 3, 0);
+            objApp.SetNewScreenName(iID, "Renamed", 2);
+            StringBuilder sb = new StringBuilder();
+            Assert.Equal(DeleteScreenMessage.None, objApp.DeleteScreen(iID, 1, ref sb));
+            Assert.Equal(new[] { "2 Renamed", "3 Copy" }, Names(objApp, iID));
+            // the duplicate holds its own copy of the object
+            Shape objCopy = (Shape)objApp.GetScreenDataForHistorical(iID, 3).ScreenShapes[0];
+            Assert.NotSame(objRect, objCopy);
+            Assert.Equal(objRect.ShapeBR, objCopy.ShapeBR);
+        }
+
+        [Fact]
+        public void J12_DeleteScreen_RefusesScreensInUse()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            objApp.AddNewScreen(iID, Info(65001, "Keys", ScreenType.Popup, 10, 10, 100, 80));
+            objApp.AddNewScreen(iID, Info(5, "Help"));
+            CommonConstants.ScreenInfo objMain = objApp.GetScreenInformation(iID, 1);
+            objMain.lstAssociatedScreenList = new List<int> { 5 };
+            objMain.TemplatesList = new string[0];
+            objApp.UpdateScreen(iID, objMain, 0);
+            Screen objScreen = objApp.GetScreenDataForHistorical(iID, 1);
+            RegisterDataEntry objEntry = new RegisterDataEntry();
+            objEntry.PopUpScreenNumber = 65001;
+            objScreen.ScreenShapes.Add(objEntry);
+            objScreen.IsDataEntryObjectPresent = true;
+            StringBuilder sb = new StringBuilder();
+            Assert.Equal(DeleteScreenMessage.DataEntryObjectAssigned, objApp.DeleteScreen(iID, 65001, ref sb));
+            Assert.Equal(DeleteScreenMessage.UsedInAssociatedScreen, objApp.DeleteScreen(iID, 5, ref sb));
+            Assert.Equal("Main, ", sb.ToString());
+            Assert.Equal(3, Names(objApp, iID).Length);
+        }
+
+        /// <summary>The factory screens of a 4030 product end at 64957, those of a 4020 product at 64961.</summary>
+        [Theory]
+        [InlineData(1200, "64957 Display Result1", 8)]
+        [InlineData(1154, "64961 Temp_Test", 12)]
+        public void J12_SystemAndFactoryScreens(int pProductID, string pLast, int pFactoryCount)
+        {
+            int iID;
+            Application objApp = NewProject(pProductID, out iID);
+            objApp.AddNew_PasswordScreen(iID, pProductID);
+            objApp.AddDefaultPopUpscrens(iID, pProductID);
+            objApp.AddFactoryScreens_AfterConversion(iID, pProductID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            string[] arrNames = Names(objApp, iID);
+            Assert.Equal(new[] { "1 Main", "64901 Mode Selection Menu " }, arrNames.Take(2));
+            Assert.Equal(pLast, arrNames[pFactoryCount]);
+            Assert.Equal(new[] { "65001 Numeric Keypad", "65002 Hex Keypad", "65003 Bit Keypad", "65004 Ascii Keypad" }, arrNames.Skip(pFactoryCount + 1));
+            Assert.True(objApp.noOfShapesInScreen(iID, 0) > 0 && objApp.noOfShapesInScreen(iID, 64951) > 0);
+            // the factory screens are left out of the user's list
+            Assert.Equal(5, objApp.GetAllScreensInfoExceptFactory(iID).Count);
+        }
+
+        [Fact]
+        public void J24_CompileReportsUndefinedPopupOfDataEntry()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNew_PasswordScreen(iID, 1243);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            CoilDataEntry objCoil = new CoilDataEntry();
+            objCoil.Keypad = true;
+            objCoil.PopUpScreenNumber = 65020;
+            objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(objCoil);
+            Assert.Equal(new[] { "Main SCREEN_NOT_DEFINED" }, Errors(objApp, iID).ToArray());
+            objApp.AddNewScreen(iID, Info(65020, "Pad", ScreenType.Popup, 0, 0, 100, 80));
+            Assert.Empty(Errors(objApp, iID));
+        }
+
+        [Fact]
+        public void J24_CompileWithoutBaseScreen()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(65010, "Pop", ScreenType.Popup, 0, 0, 100, 80));
+            Assert.Equal(new[] { "Pop NO_SCREEN_PRESENT", "Pop NO_BASESCREEN_PRESENT" }, Errors(objApp, iID).ToArray());
+        }
+
+        static CommonConstants.ProductConversionParameters Conversion(int pTo, float pFromX, float pFromY, float pToX, float pToY)
+        {
+            CommonConstants.ProductConversionParameters objConv = new CommonConstants.ProductConversionParameters();
+            objConv.source.ModelNo = 1243;
+            objConv.source.ResolutionX = pFromX;
+            objConv.source.ResolutionY = pFromY;
+            objConv.destination.ModelNo = pTo;
+            objConv.destination.ResolutionX = pToX;
+            objConv.destination.ResolutionY = pToY;
+            return objConv;
+        }
+
+        [Fact]
+        public void J25_ProductConversionScalesScreens()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            RectangleShape objRect = new RectangleShape(100, 40, 200, 120);
+            Screen objScreen = objApp.GetScreenDataForHistorical(iID, 1);
+            objScreen.ScreenShapes.Add(objRect);
+            objApp.ConvertApplication(Conversion(1253, 320, 240, 640, 480), new List<int>());
+            Assert.Equal(new[] { new Point(200, 80), new Point(400, 240) }, new[] { objRect.ShapeTL, objRect.ShapeBR });
+            Assert.Equal(new short[] { 640, 480 }, new[] { objScreen.ScreenBottomRightX, objScreen.ScreenBottomRightY });
+            Assert.Equal(1253, objApp.GetProductID(iID));
+        }
+
+        [Fact]
+        public void J25_PopupThatFitsSmallerProductOnlyMoves()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(65010, "Pop", ScreenType.Popup, 100, 50, 100, 80));
+            RectangleShape objRect = new RectangleShape(110, 60, 150, 90);
+            Screen objScreen = objApp.GetScreenDataForHistorical(iID, 65010);
+            objScreen.ScreenShapes.Add(objRect);
+            objApp.ConvertApplication(Conversion(1253, 640, 480, 320, 240), new List<int>());
+            Screen.Prizm3ScreenHeader objHeader = objScreen.Prizm3ScreenStructure;
+            Assert.Equal(new[] { 50, 25, 200, 130 }, new int[] { objHeader._TopLeftX, objHeader._TopLeftY, objHeader._BottomRightX, objHeader._BottomRightY });
+            Assert.Equal(new Point(150, 90), objRect.ShapeBR);
+        }
+
+        /// <summary>Panels of the QT family get the FP4 page writer and j4.js, the others j3.js.</summary>
+        [Theory]
+        [InlineData(1243, "j3.js")]
+        [InlineData(1556, "j4.js")]
+        public void J26_WebScreenExport(int pProductID, string pScript)
+        {
+            int iID;
+            Application objApp = NewProject(pProductID, out iID);
+            objApp.AddNewScreen(iID, Info(64000, "Web1", ScreenType.WebScreen));
+            objApp.AddNewScreen(iID, Info(64001, "Web2", ScreenType.WebScreen));
+            objApp.GetScreenDataForHistorical(iID, 64000).ScreenShapes.Add(new CoilDataEntry());
+            string strDir = NewFolder();
+            objApp.GenerateHTMLPages(strDir, iID, 64000);
+            string strHtml = Path.Combine(strDir, "HTML");
+            Assert.Contains("href=\"h12.html\"", File.ReadAllText(Path.Combine(strHtml, "h10.html")));
+            string strPage = File.ReadAllText(Path.Combine(strHtml, "h11.html"));
+            Assert.Contains("var xmlName=\"x3.xml\"", strPage);
+            Assert.Contains("onBlur=\"OnChangeCntrl(this);\"", strPage);
+            Assert.EndsWith("</html>", strPage.TrimEnd());
+            Assert.StartsWith("<?xml", File.ReadAllText(Path.Combine(strHtml, "x3.xml")));
+            Assert.Contains("src=\"" + pScript + "\"", strPage);
+            Assert.True(File.Exists(Path.Combine(strHtml, pScript)));
+            // a page without tags carries its own navigation script
+            Assert.Contains("function NavigateToPage", File.ReadAllText(Path.Combine(strHtml, "h12.html")));
+        }
+    }
+}
