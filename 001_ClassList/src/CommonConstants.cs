@@ -362,16 +362,17 @@ namespace ClassList
         }
 
         /// <summary>
-        /// IEC block type of an uploaded block.
+        /// IEC block type of an uploaded block: the block's BlockType, as BlockType.xml writes it
+        /// (ScreenManager.AddBlockTypeData) and the ladder compile numbers its sections.
         /// </summary>
         public enum IECBaseBlockType
         {
-            Main = 0,
-            PowerUp,
-            Subroutine,
-            TimedInterrupt,
-            HWInterrupt,
-            UDFB
+            Main = 1,
+            PowerUp = 0,
+            Subroutine = 2,
+            TimedInterrupt = 3,
+            HWInterrupt = 7,
+            UDFB = 6
         }
 
         /// <summary>

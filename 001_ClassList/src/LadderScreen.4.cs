@@ -577,8 +577,21 @@ namespace ClassList
 
         }
 
+        /// <summary>
+        /// Gives a block without one its visible End (a function block its Return) on the rung
+        /// after the last rung in use, rung 0 on an empty block, with lines from the left rail.
+        /// </summary>
         public void AddEndInstruction_ForDefaultBlock()
         {
+            if (IsEndInstructionDefined() || (BlockType == 2 && IsReturnInstructionDefined()))
+                return;
+            int iRung = 0;
+            if (_screenShapes.Count > 0)
+                iRung = objRungManager.GetRungNumber(new Point(objRungManager.LeftMargin + 1, GetMaxY(_screenShapes) - 1)) + 1;
+            if (iRung >= objRungManager.TotalRungs)
+                m_Obj_RungManager.AddnewRungs(m_Obj_RungManager.TotalRungs, iRung + 1);
+            CreateEndInstructionForUploadedBlock(iRung);
+            m_bCompileLadder = true;
         }
 
         /// <summary>

@@ -10,6 +10,11 @@ namespace ClassList
     public partial class ProjectPrizm3
     {
         #region Ladder (ladder screens of the screen manager)
+        public override void AddNewLadderScreen(CommonConstants.ScreenInfo pScreenInfo, Int32 type, Int32 IECBlockType, string blockname)
+        {
+            _projectScreenManager.AddNewLadderScreen(pScreenInfo, type, IECBlockType, blockname);
+        }
+
         public void AddEndInstruction(int pScreenNumber)
         {
             _projectScreenManager.AddEndInstruction(pScreenNumber);

@@ -991,7 +991,7 @@ namespace ClassList
                     if (objLadderScreen.ReadLadderScreenInfo(Version, pFileStream, i, pProductID, objNodeManager, objTagManager))
                     {
                         objLadderScreen.ScreenName = objLadderScreen.BlockName;
-                        objLadderScreen.ScreenType = "2";
+                        objLadderScreen.ScreenType = ((int)ScreenType.Ladder << 6).ToString();
                         _scrManagerScreens.Add(objLadderScreen);
                         ExportObjProgressEvent(objLadderScreen);
                     }
@@ -1050,7 +1050,7 @@ namespace ClassList
                 }
                 LadderScreen objNoShapeScreen = new LadderScreen(objPrizmScreenHeader, new Shape.EV3Shape(), (LadderScreen)_scrManagerScreens[pIndex], objShapeList);
                 objNoShapeScreen.Prizm3ScreenStructure = objPrizmScreenHeader;
-                objNoShapeScreen.ScreenType = "2";
+                objNoShapeScreen.ScreenType = ((int)ScreenType.Ladder << 6).ToString();
                 objNoShapeScreen.ProductID = (ProductID)this.ProductID;
                 objNoShapeScreen.ScreenName = BlockName;
                 objNoShapeScreen.BlockName = BlockName;

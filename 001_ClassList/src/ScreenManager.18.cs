@@ -239,7 +239,7 @@ namespace ClassList
                 ScrInfo.btNewlyCreatedScreen = Convert.ToByte(true);
                 ScrInfo.sPassword = 0;
                 ScrInfo.strDescription = "";
-                ScrInfo.btScrType = Convert.ToByte(CommonConstants.ScreenType.Ladder);
+                ScrInfo.btScrType = Convert.ToByte((int)CommonConstants.ScreenType.Ladder << 6);
                 ScrInfo.btScrProperties = Convert.ToByte(CommonConstants.ScreenProperties.DisplayScreen);
 
                 // Every block gets at least 50 rungs. An upload with 7 rungs creates a 50-rung
@@ -625,7 +625,7 @@ namespace ClassList
                 ScrInfo.btNewlyCreatedScreen = Convert.ToByte(true);
                 ScrInfo.sPassword = 0;
                 ScrInfo.strDescription = "";
-                ScrInfo.btScrType = Convert.ToByte(CommonConstants.ScreenType.Ladder);
+                ScrInfo.btScrType = Convert.ToByte((int)CommonConstants.ScreenType.Ladder << 6);
                 ScrInfo.btScrProperties = Convert.ToByte(CommonConstants.ScreenProperties.DisplayScreen);
 
                 if (nRungCount < 50)
@@ -755,7 +755,7 @@ namespace ClassList
                 ScrInfo.btNewlyCreatedScreen = Convert.ToByte(true);
                 ScrInfo.sPassword = 0;
                 ScrInfo.strDescription = "";
-                ScrInfo.btScrType = Convert.ToByte(CommonConstants.ScreenType.Ladder);
+                ScrInfo.btScrType = Convert.ToByte((int)CommonConstants.ScreenType.Ladder << 6);
                 ScrInfo.btScrProperties = Convert.ToByte(CommonConstants.ScreenProperties.DisplayScreen);
 
                 if (nRungCount < 50)
@@ -840,7 +840,7 @@ namespace ClassList
                 ScrInfo.btNewlyCreatedScreen = Convert.ToByte(true);
                 ScrInfo.sPassword = 0;
                 ScrInfo.strDescription = "";
-                ScrInfo.btScrType = Convert.ToByte(CommonConstants.ScreenType.Ladder);
+                ScrInfo.btScrType = Convert.ToByte((int)CommonConstants.ScreenType.Ladder << 6);
                 ScrInfo.btScrProperties = Convert.ToByte(CommonConstants.ScreenProperties.DisplayScreen);
 
                 if (nRungCount < 50)
@@ -1345,7 +1345,7 @@ namespace ClassList
                             // The imported screen is renumbered by ChangeScreenNumber and forced
                             // to the ladder screen type before it is registered.
                             objLadderScreen.ScreenNumber = (ushort)ChangeScreenNumber(objLadderScreen.ScreenNumber);
-                            objLadderScreen.ScreenType = ((int)CommonConstants.ScreenType.Ladder).ToString();
+                            objLadderScreen.ScreenType = ((int)CommonConstants.ScreenType.Ladder << 6).ToString();
                             _scrManagerScreens.Add(objLadderScreen);
                         }
                     }

@@ -1,0 +1,332 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ClassList;
+using Xunit;
+
+namespace Tests
+{
+    public class LadderTests
+    {
+        /// <summary>A PLC project with one main logic block, edited as the ladder editor does it.</summary>
+        class Ladder
+        {
+            public ClassList.Application App;
+            public int Pid, Cw, Ch;
+            public const int Block = 50001;
+            public Form F;
+
+            public Ladder(Form pForm, bool pNoBlock = false)
+            {
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                App = new ClassList.Application();
+                CommonConstants.ProductDataInfo.iProductID = 1311;
+                CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+                string dir = Path.Combine(Path.GetTempPath(), "ldr" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                Assert.Equal(0, App.OnProjectNew(ProjectType.Prizm3, 1311, Path.Combine(dir, "P.fpj"), false));
+                Pid = App.GetProjectID(0);
+                if (!pNoBlock) App.AddNewLadderScreen(Pid, new CommonConstants.ScreenInfo { strScrName = "Main", btScrType = 0x80, usScrNumber = Block, sWidth = 800, sHeight = 600 }, 1, 0, "Main");
+                RungManager rm = new RungManager(new ArrayList());
+                Cw = rm.CellWidth; Ch = rm.CellHeight; F = pForm;
+            }
+
+            public void Put(InstructionType pType, int pCol, int pRow)
+            {
+                CommonConstants.DRAWOPERATION = DrawingOperations.DRAWING;
+                CommonConstants.INST_TYPE = pType;
+                App.OnMouseDown(F, new MouseEventArgs(MouseButtons.Left, 1, Cw * (pCol + 1) + 2, Ch * (pRow + 1) + 2, 0), Block, Pid, F);
+                CommonConstants.DRAWOPERATION = DrawingOperations.NONE;
+            }
+
+            public void Wire(int pFrom, int pTo, int pRow)
+            {
+                for (int c = pFrom; c <= pTo; c++) Put(InstructionType.HLine, c, pRow);
+            }
+
+            /// <summary>Right-click on the row, then "insert line" of the context menu.</summary>
+            public void InsertLine(int pRow)
+            {
+                CommonConstants.DRAWOPERATION = DrawingOperations.NONE;
+                App.OnMouseDown(F, new MouseEventArgs(MouseButtons.Right, 1, Cw * 2, Ch * (pRow + 1) + 2, 0), Block, Pid, F);
+                App.InsertDeleteRungLine(Pid, 1, Block);
+            }
+
+            /// <summary>Types pText into the first operand box that starts in cell (pCol, pRow).</summary>
+            public void Op(int pCol, int pRow, string pText)
+            {
+                using (Bitmap bmp = new Bitmap(1200, 900))
+                using (Graphics g = Graphics.FromImage(bmp))
+                    App.DrawShapes(g, Pid, Block, F);
+                ArrayList rects = new ArrayList();
+                App.GetOperandRectList(Pid, Block, ref rects);
+                foreach (Rectangle r in rects)
+                {
+                    if (r.X / Cw - 1 != pCol || r.Y / Ch - 1 != pRow) continue;
+                    CommonConstants.LadderOperandInfo info = new CommonConstants.LadderOperandInfo();
+                    Assert.True(App.IsPtInOperandAddressArea(Pid, Block, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), ref info));
+                    info.strOperandText = pText;
+                    App.UpdateOperandAddress(Pid, Block, info);
+                    return;
+                }
+                Assert.True(false, "no operand at " + pCol + "," + pRow);
+            }
+
+            /// <summary>The base unit's I/O as the program passes it: one input and one output word.</summary>
+            public static CommonConstants.PlcModuleHeaderInfo Header
+            {
+                get { return new CommonConstants.PlcModuleHeaderInfo { intRAM_OffsetXW = 1, intRAM_OffsetYW = 1, intNumRegisterXW = 1, intNumRegisterYW = 1 }; }
+            }
+
+            /// <summary>Optimize and compile as the program's compile command does; returns Ladder.bin (null when not written).</summary>
+            public byte[] Compile(out ArrayList pErrors)
+            {
+                foreach (string f in new[] { "Ladder.bin", "Mnemonics.txt" }) if (File.Exists(f)) File.Delete(f);
+                pErrors = new ArrayList();
+                CommonConstants.PlcModuleHeaderInfo hdr = Header;
+                ArrayList io = new ArrayList();
+                Assert.True(App.Optimize_Ladder(Pid));
+                Assert.True(App.Compile_Ladder(Pid, ref pErrors, ref hdr, ref io));
+                return File.Exists("Ladder.bin") ? File.ReadAllBytes("Ladder.bin") : null;
+            }
+        }
+
+        /// <summary>Runs pDrive on the dialog thread with a form to draw on (message boxes are answered).</summary>
+        static void Run(Action<Form> pDrive)
+        {
+            Ui.Run(() => new Form { Size = new Size(1200, 900) }, pDrive);
+        }
+
+        /// <summary>Rung 1: X0 or X15 to coil Y0; rung 2: X1 starts on-delay timer T3 with preset 100.</summary>
+        static void DrawContactsCoilTimer(Ladder l)
+        {
+            l.InsertLine(0);
+            l.Put(InstructionType.NO, 0, 0);
+            l.Put(InstructionType.NO, 0, 1);
+            l.Put(InstructionType.VLine, 1, 0);
+            l.Wire(1, 12, 0);
+            l.Put(InstructionType.OUTPUT, 13, 0);
+            l.Put(InstructionType.NO, 0, 2);
+            l.Wire(1, 8, 2);
+            l.Put(InstructionType.OnDelayTimer, 9, 2);
+            l.Op(0, 0, "X00000"); l.Op(0, 1, "X00015"); l.Op(13, 0, "Y00000");
+            l.Op(0, 2, "X00001"); l.Op(9, 2, "100"); l.Op(12, 2, "T00003");
+        }
+
+        /// <summary>
+        /// J23: two rungs (X0 or X15 to coil Y0; X1 starting an on-delay timer T3 with preset 100)
+        /// and the block's END, compiled through Application; the mnemonic listing and every
+        /// record of Ladder.bin. The END stays in the block after the compile.
+        /// </summary>
+        [Fact]
+        public void J23_LadderCompile_ContactsCoilTimer()
+        {
+            ArrayList errs = null;
+            byte[] bin = null;
+            string[] mnemonics = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                DrawContactsCoilTimer(l);
+                l.App.AddEndInstruction(l.Pid, Ladder.Block);
+                bin = l.Compile(out errs);
+                mnemonics = File.ReadAllLines("Mnemonics.txt");
+                string block = "";
+                Assert.True(l.App.IsEndInstructionDefined(l.Pid, ref block));
+            });
+            Assert.Empty(errs);
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(new[] { "LD X00000", "LD X00015", "ORLD ", "OUT Y00000", "LD X00001", "ONTIMER 100,T00003", "END END " }, mnemonics.Where(m => m != ""));
+            Assert.Equal(new byte[] {
+                1, 1,                       // one program section, download version 1
+                2, 0, 58, 0, 0, 0,          // section: main program, 58 bytes
+                1, 0, 52, 0, 0, 0, 1, 0,    // program bytes 52, one block
+                1, 0, 3, 0, 0, 0,           // block 1: three rungs (the last holds the block's END)
+                4, 0,                       // rung 1: four instructions
+                1, 0, 2, 0, 0, 0,           //   LD X00000: input word at 2, bit 0
+                1, 0, 2, 0, 15, 0,          //   LD X00015: same word, bit 15
+                5, 0,                       //   ORLD
+                6, 0, 0x22, 3, 0, 0,        //   OUT Y00000: output word at 802, bit 0
+                2, 0,                       // rung 2: two instructions
+                1, 0, 2, 0, 1, 0,           //   LD X00001
+                19, 0, 100, 0, 4, 0, 0xC8, 0x14, // ONTIMER: preset 100 (a constant, index 4), timer register 5314 + 2 * 3
+                1, 0, 45, 0,                // rung 3: END
+                45, 0 }, bin);              // END of the block
+        }
+
+        /// <summary>
+        /// J31 (ladder part): the panel returns the logic image it was given (UpldLadder.bin, the
+        /// section typed as main program); the upload rebuilds it as a new logic block of a fresh
+        /// project, and that block compiles to the same program again.
+        /// </summary>
+        [Fact]
+        public void J31_LadderUpload_RebuildsBlockFromDeviceImage()
+        {
+            byte[] bin = null, again = null;
+            string[] upload = null;
+            bool exists = false;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                DrawContactsCoilTimer(l);
+                ArrayList errs;
+                bin = l.Compile(out errs);
+                byte[] image = (byte[])bin.Clone();
+                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
+                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
+                File.WriteAllBytes(file, image);
+
+                Ladder u = new Ladder(f, true);
+                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
+                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                exists = u.App.IsLadderscreenExists(u.Pid, 50000);
+                again = u.Compile(out errs);
+                Assert.Empty(errs);
+            });
+            Assert.Empty(Ui.Messages);
+            Assert.True(exists);
+            Assert.Equal(new[] { "0", "2", "LD X00000", "LD X00015", "ORLD ", "OUT Y00000", "@", "LD X00001", "ONTIMER 100,4,T00003", "@", "END " }, upload.Where(m => m != ""));
+            Assert.Equal(bin, again);
+        }
+
+        /// <summary>
+        /// The checks before the compile: an input past the configured input word (16 inputs), and
+        /// a contact that no line joins to its coil. Either stops the compile: the error names
+        /// the block and the rung, and no Ladder.bin is written.
+        /// </summary>
+        [Theory]
+        [InlineData("X00016", true, ErrorType.LADDER_ERROR_INVALID_IO_ADDRESS)]
+        [InlineData("X00001", false, ErrorType.LADDER_ERROR_LINE_OPEN)]
+        public void Compile_ErrorsStopTheCompile(string pInput, bool pWired, ErrorType pError)
+        {
+            ArrayList errs = null;
+            byte[] bin = new byte[0];
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                if (pWired) l.Wire(1, 12, 0);
+                l.Put(InstructionType.OUTPUT, 13, 0);
+                l.Op(0, 0, pInput); l.Op(13, 0, "Y00001");
+                bin = l.Compile(out errs);
+            });
+            Assert.NotEmpty(errs);
+            foreach (CommonConstants.ErrorInfo e in errs)
+                Assert.Equal(new object[] { (byte)pError, "1", "Main" }, new object[] { e.btErrorType, e.strErrorSourceName, e.strScreenName });
+            Assert.Null(bin);
+        }
+
+        /// <summary>
+        /// The compile grid of a counter, an edge and a compare box: the counter writes its
+        /// register, preset and edge number in one record; the rising edge takes the next edge
+        /// number; the compare writes both registers, then their index types.
+        /// </summary>
+        [Fact]
+        public void Compile_CounterEdgeCompare_Records()
+        {
+            byte[] bin = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.InsertLine(0);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Put(InstructionType.NO, 0, 1);
+                l.Wire(1, 10, 0);
+                l.Wire(1, 10, 1);
+                l.Put(InstructionType.Counter, 11, 0);
+                l.Put(InstructionType.NO, 0, 2);
+                l.Put(InstructionType.RisingEdge, 1, 2);
+                l.Put(InstructionType.Greaterthan, 2, 2);
+                l.Wire(7, 12, 2);
+                l.Put(InstructionType.OUTPUT, 13, 2);
+                l.Op(0, 0, "X00000"); l.Op(0, 1, "X00001"); l.Op(11, 0, "C00002");
+                l.Op(0, 2, "X00002"); l.Op(2, 2, "D00010"); l.Op(5, 2, "D00011"); l.Op(13, 2, "Y00001");
+                ArrayList errs;
+                bin = l.Compile(out errs);
+                Assert.Empty(errs);
+            });
+            Assert.Equal(new byte[] {
+                3, 0, 1, 0, 2, 0, 0, 0, 1, 0, 2, 0, 1, 0,
+                16, 0, 0xC6, 0x16, 100, 0, 4, 0, 1, 0,       // CNT: register 5826 + 2 * 2, preset 100 (constant), edge 1
+                4, 0, 1, 0, 2, 0, 2, 0,
+                7, 0, 2, 0,                                  // RISINGEDGE: edge 2
+                21, 0, 0x9E, 0x17, 0xA0, 0x17, 0, 0, 0, 0,   // >: D10 (6026 + 20), D11, both registers
+                6, 0, 0x22, 3, 1, 0, 1, 0, 45, 0, 45, 0 }, bin.Skip(22));
+        }
+
+        /// <summary>
+        /// A duplicated block is a logic block of its own (its timer clashes with the original's);
+        /// a block saved in the download file imports into another project and compiles as before.
+        /// </summary>
+        [Fact]
+        public void LadderBlocks_DuplicateAndImport()
+        {
+            byte[] bin = null, imported = null;
+            ArrayList dupErrors = null, names = new ArrayList();
+            int blocks = 0;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                DrawContactsCoilTimer(l);
+                ArrayList errs;
+                bin = l.Compile(out errs);
+                l.App.DuplicateLadderBlock(l.Pid, "Copy", Ladder.Block + 1, 0);
+                blocks = l.App.GetTotalNumberOfBlocks(l.Pid);
+                l.Compile(out dupErrors);
+                string file = Path.Combine(Path.GetTempPath(), "dl" + Guid.NewGuid().ToString("N") + ".bin");
+                l.App.OnProjectSave_Download(file, l.Pid, false);
+
+                Ladder u = new Ladder(f, true);
+                bool supported = false;
+                u.App.GetDetailsOfBlockListToImport(ref names, file, ref supported, u.Pid);
+                u.App.ImportListOfBlockSelected(file, u.Pid, new ArrayList { "Main" });
+                imported = u.Compile(out errs);
+                Assert.Empty(errs);
+            });
+            Assert.Equal(2, blocks);
+            CommonConstants.ErrorInfo e = (CommonConstants.ErrorInfo)Assert.Single(dupErrors);
+            Assert.Equal(new object[] { (byte)ErrorType.LADDER_ERROR_DUPLICATE_USE_OF_TIMER_ADDRESS, "Copy" }, new object[] { e.btErrorType, e.strScreenName });
+            Assert.Equal(new[] { "Main", "Copy" }, names.Cast<string>());
+            Assert.Equal(bin, imported);
+        }
+
+        /// <summary>
+        /// J23, IEC path without the external compiler's output: the timer-interrupt lookup tables
+        /// list the expansion slots whose XW / YW tags the timer interrupt uses, and BlockType.xml
+        /// lists each block under its type.
+        /// </summary>
+        [Fact]
+        public void J23_IecLadder_TimerLookupTablesAndBlockTypes()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "iec" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            bool ok = false;
+            Run(f =>
+            {
+                CommonConstants.g_Support_IEC_Ladder = true;
+                Ladder l = new Ladder(f);
+                CommonConstants.g_Support_IEC_Ladder = false;
+                CommonConstants.g_Path_IEC_CommonFolder = dir;
+                Hashtable timer = new Hashtable();
+                timer["In1"] = new CommonConstants.Prizm3TagStructure { _IsExpansionTag = 1, _nativePrefix = "XW", _nativeAddress = "XW0200" };
+                timer["In2"] = new CommonConstants.Prizm3TagStructure { _IsExpansionTag = 1, _nativePrefix = "XW", _nativeAddress = "XW0101" };
+                timer["Out1"] = new CommonConstants.Prizm3TagStructure { _IsExpansionTag = 1, _nativePrefix = "YW", _nativeAddress = "YW0100" };
+                l.App.SetTimerLadderTags(l.Pid, timer, new ArrayList());
+                ArrayList errs = new ArrayList();
+                CommonConstants.PlcModuleHeaderInfo hdr = new CommonConstants.PlcModuleHeaderInfo { intNoModules = 2, intNumRegisterXW = 1, intNumRegisterYW = 1 };
+                ArrayList io = new ArrayList { new CommonConstants.PlcModuleInfo { intModuleType = 1, intModuleNO = 1, intNumRegisterXW = 2, intNumRegisterYW = 1 },
+                    new CommonConstants.PlcModuleInfo { intModuleType = 2, intModuleNO = 2, intNumRegisterXW = 1 } };
+                ok = l.App.Compile_stLadder(l.Pid, ref errs, ref hdr, ref io, dir, new ArrayList());
+            });
+            Assert.True(ok);
+            Assert.Equal(new byte[] { 3, 0, 2, 1, 2 }, File.ReadAllBytes("TimerLookupTableXW.bin"));   // length 3: two slots, 1 and 2
+            Assert.Equal(new byte[] { 2, 0, 1, 1 }, File.ReadAllBytes("TimerLookupTableYW.bin"));
+            System.Data.DataSet types = new System.Data.DataSet();
+            types.ReadXml(Path.Combine(dir, "BlockType.xml"));
+            Assert.Equal(new object[] { "1", "Main" }, types.Tables["Main"].Rows[0].ItemArray.Take(2).ToArray());
+        }
+    }
+}
