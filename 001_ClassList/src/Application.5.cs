@@ -669,7 +669,8 @@ namespace ClassList
                 }
                 /// This will remove copied image objects from clip board when project is closed
                 System.Windows.Forms.IDataObject MyObject = Clipboard.GetDataObject();
-                string[] TransferredFormats = MyObject.GetFormats();
+                // GetDataObject gives null when the clipboard holds nothing.
+                string[] TransferredFormats = MyObject?.GetFormats();
                 if (Clipboard.ContainsData("System.Collections.ArrayList"))
                 {
                     if (MyObject.GetDataPresent("System.Collections.ArrayList"))

@@ -213,6 +213,8 @@ namespace ClassList
             RunSection("Alarms", pstrDataFolder, false, delegate
             {
                 DataSet objAlarmDataSet = ReadTemplate(CommonConstants.AlarmInformationXML);
+                // The reader takes the number of alarms from ConfigInfo.
+                objAlarmDataSet.Tables["ConfigInfo"].Rows.Add(_projectAlarmManager.AlarmList.Count);
                 _projectAlarmManager.WritePrizm3AlarmInfoXML(pFileStream, shProductID, pFileStream.Name, objAlarmDataSet);
             });
             RunSection("E-mail", pstrDataFolder, false, delegate { _projectEmailManager.WriteXML(pFileStream, shProductID); });
@@ -455,9 +457,14 @@ namespace ClassList
                 {
                     if (File.Exists(strDataFolder + CommonConstants.AlarmInformationXML))
                     {
-                        DataSet objAlarmDataSet = new DataSet();
+                        // Read over the template so that tables without rows are there too.
+                        DataSet objAlarmDataSet = ReadTemplate(CommonConstants.AlarmInformationXML);
                         objAlarmDataSet.ReadXml(strDataFolder + CommonConstants.AlarmInformationXML);
-                        int iTotalAlarms = objAlarmDataSet.Tables.Contains("AlrmInfo") ? objAlarmDataSet.Tables["AlrmInfo"].Rows.Count : 0;
+                        int iTotalAlarms = objAlarmDataSet.Tables.Contains("BitAlrmInfo") ? objAlarmDataSet.Tables["BitAlrmInfo"].Rows.Count : 0;
+                        // The alarm parameters are written per language; a project saved without
+                        // a language gets the writer's defaults for language 0.
+                        if (objAlarmDataSet.Tables["AlrmParams"].Rows.Count == 0)
+                            objAlarmDataSet.Tables["AlrmParams"].Rows.Add(0, "Y", "N", "YES", "NO");
                         _projectAlarmManager.ReadPrizm3AlarmInfoXML(objFileStream, iTotalAlarms, shProductID, objAlarmDataSet, (byte)_projectLanguageInfoList.Count);
                     }
                 });
@@ -644,6 +651,8 @@ namespace ClassList
                 string strZip = strArchive + ".zip";
                 ZipUtil.ZipBackupFolder(GetProjectFolder(strXMLFile), strZip, "");
 
+                // The screen manager keeps its screen caches in the program's XProjectData\Screens.
+                Directory.CreateDirectory(CommonConstants.ApplicationPath + "\\" + CommonConstants.XProjectData + "\\Screens");
                 using (FileStream objFileStream = new FileStream(pStrFileName, FileMode.Create, FileAccess.ReadWrite))
                 {
                     WriteFileHeader(objFileStream, FileKindDownload);
@@ -766,7 +775,7 @@ namespace ClassList
             Directory.CreateDirectory(strTarget);
             string strZip = strTarget + "\\Project.zip";
             File.WriteAllBytes(strZip, arrZip);
-            ZipUtil.UnZipFiles(strZip, strTarget, "", true);
+            ZipUtil.UnZipProjectFiles(strZip, strTarget + "\\", "", true);
 
             string[] arrProjects = Directory.GetFiles(strTarget, "*" + CommonConstants.ProjectExtension);
             if (arrProjects.Length == 0)

@@ -168,7 +168,8 @@ namespace ClassList
                     flag = false;
                     break;
                 }
-                if ((list4.Contains(Path.GetExtension(str4).ToUpperInvariant()) || list3.Contains(info.Name)) || list3.Contains(info.Parent.ToString()))
+                // Parent.Name is the parent folder's name (what Parent.ToString() gives on .NET; Mono gives the full path).
+                if ((list4.Contains(Path.GetExtension(str4).ToUpperInvariant()) || list3.Contains(info.Name)) || list3.Contains(info.Parent.Name))
                 {
                     list.Add(str4);
                     flag = false;
@@ -282,7 +283,8 @@ namespace ClassList
                                 continue;
                             }
                             string str7 = Path.GetDirectoryName(name);
-                            path = name.Replace(str7, "");
+                            // An entry at the top of the archive has no folder (Replace can't take "").
+                            path = str7.Length == 0 ? name : name.Replace(str7, "");
                             name = outputFolder + str7 + path;
                             if (!Directory.Exists(outputFolder + str7))
                             {
