@@ -2444,7 +2444,7 @@ namespace ClassList
 
             aBytLanguage = null;
 
-            for (int i = 0; i < pTotalAlarms; i++)
+            for (int i = 0; i < NoOfAlarms; i++)
             {
                 BitAlarm objAlarmNewList = new BitAlarm();
                 objAlarmNewList.NoOfLanguage = LanguageCount;
@@ -2511,8 +2511,12 @@ namespace ClassList
                 dt_AlrmInfo.Rows.Add(objrow);
             }
             dt_AlrmInfo.AcceptChanges();
-            // to write alarm parameters for language
-            for (int i = 0; i < CommonConstants.LanguageIdList.Count; i++)
+            // The alarm count the reader takes from ConfigInfo.
+            DataRow objConfigRow = xmlDataSet.Tables["ConfigInfo"].NewRow();
+            objConfigRow["bitAlrmCnt"] = _alarmManagerAlarmList.Count;
+            xmlDataSet.Tables["ConfigInfo"].Rows.Add(objConfigRow);
+            // to write alarm parameters for language; the reader always reads the first one.
+            for (int i = 0; i < Math.Max(1, CommonConstants.LanguageIdList.Count); i++)
             {
                 objrow2 = dt_AlrmParams.NewRow();
                 objrow2["LangIndx"] = i;
@@ -2538,8 +2542,8 @@ namespace ClassList
                 _alarmManagerAlarmList[i].WriteAlarmInfoXML(pFilestream, pProductID,xmlDataSet);
             }
            
-            //Writing here.
-            xmlDataSet.WriteXml(SavePath);
+            //Writing here (with the schema, so that empty tables are read back too).
+            xmlDataSet.WriteXml(SavePath, XmlWriteMode.WriteSchema);
         }
         #endregion
 
@@ -3032,6 +3036,13 @@ namespace ClassList
                                 if (strExpFileType.CompareTo(".csv") == 0 || strExpFileType.CompareTo(".CSV") == 0)
                                 {
                                     _line = Alarms.ReadLine();
+                                    // The end of the file ends the rows, as the null entry does
+                                    // for Excel input.
+                                    if (_line == null)
+                                    {
+                                        bDone = true;
+                                        break;
+                                    }
                                 }
                                 else
                                 {

@@ -1076,7 +1076,7 @@ namespace ClassList
                 tableEmGp.Rows.Add(newRow);
             }
 
-            RegDs.WriteXml(filePathTemp);
+            RegDs.WriteXml(filePathTemp, XmlWriteMode.WriteSchema);
 
             if (tableEmGp != null)
                 tableEmGp.Dispose();

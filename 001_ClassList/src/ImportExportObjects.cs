@@ -869,14 +869,15 @@ namespace ClassList
                         else
                         {
                             // Splits a comma-separated line so that a double-quoted field
-                            // containing commas or doubled quotes stays one field. The leading
-                            // comma each match carries is trimmed off below.
-                            Regex csvParser = new Regex("( ?:^|,)(\"(?:[^\"]+|\"\")*\"|[^,]*)", RegexOptions.Compiled);
+                            // containing commas or doubled quotes stays one field; the field is
+                            // the match's group, without the comma and the space ASCII export
+                            // writes after it.
+                            Regex csvParser = new Regex("(?:^|,) ?(\"(?:[^\"]+|\"\")*\"|[^,]*)", RegexOptions.Compiled);
                             String strline = _strLine;
                             _arrMatch.Clear();
                             foreach (Match match in csvParser.Matches(strline))
                             {
-                                _arrMatch.Add(match.Value.TrimStart(','));
+                                _arrMatch.Add(match.Groups[1].Value);
                             }
                             _strStringTokens = (String[])_arrMatch.ToArray(typeof(string));
                         }
@@ -902,7 +903,7 @@ namespace ClassList
                     // property, then language texts) starts an object; a lone leading character of
                     // 65533 or more is skipped. Blank or short lines are passed over until end of
                     // file, where ReadSuccess is set to false.
-                    if (_strStringTokens[0] != "Empty" && _importExportFileStream.Length != _importExportFileStream.Position && _strStringTokens.Length >= 5 && _intDummy < 65533)
+                    if (_strStringTokens[0] != "Empty" && _strStringTokens.Length >= 5 && _intDummy < 65533)
                     {
                         _importFileReadSuccess = true;
                         _importObj._ScreenName = _strStringTokens[0];
@@ -958,12 +959,12 @@ namespace ClassList
                                     }
                                     else
                                     {
-                                        Regex csvParser = new Regex("( ?:^|,)(\"(?:[^\"]+|\"\")*\"|[^,]*)", RegexOptions.Compiled);
+                                        Regex csvParser = new Regex("(?:^|,) ?(\"(?:[^\"]+|\"\")*\"|[^,]*)", RegexOptions.Compiled);
                                         String strline = _strLine;
                                         _arrMatch.Clear();
                                         foreach (Match match in csvParser.Matches(strline))
                                         {
-                                            _arrMatch.Add(match.Value.TrimStart(','));
+                                            _arrMatch.Add(match.Groups[1].Value);
                                         }
                                         _strStringTokens = (String[])_arrMatch.ToArray(typeof(string));
                                     }

@@ -3494,7 +3494,7 @@ namespace ClassList
                 FileInfo fInfo = new FileInfo(FileName);
                 
 
-                string xmlFilePath = FileName.Remove(FileName.LastIndexOf("\\")) + "\\" + CommonConstants.XProjectData + "\\" + CommonConstants.HeaderXMLFile;
+                string xmlFilePath = Path.GetDirectoryName(FileName) + "\\" + CommonConstants.XProjectData + "\\" + CommonConstants.HeaderXMLFile;
 
                 if (File.Exists(xmlFilePath))
                 {

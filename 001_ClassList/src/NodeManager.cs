@@ -2574,12 +2574,14 @@ namespace ClassList
         }
 
         /// <summary>
-        /// When the ID is absent, the name of the node at index 0 is returned. The list must not be
-        /// empty.
+        /// When the ID is absent, the name of the node at index 0 is returned; "" when there is
+        /// no node (a project not set up yet also answers the tag table's node-name event).
         /// </summary>
         public string GetNodeName(int piNodeID)
         {
             int iIndex = 0;
+            if (_nodeMgrNodeList.Count == 0)
+                return "";
             for (int i = 0; i < _nodeMgrNodeList.Count; i++)
             {
                 if (((Node)_nodeMgrNodeList[i]).NodeID == piNodeID)
@@ -4673,8 +4675,10 @@ namespace ClassList
             objNode._strPortName = pNodeData._Port;
             objNode._dwnldSerialParams = 1;
             objNode._modbusSlaveID = Convert.ToByte(pNodeData._slaveID);
-            // The caller's address replaces the automatically chosen one set above.
-            objNode._usAddress = (ushort)nodeAddress;
+            // The caller's address replaces the automatically chosen one set above; a negative
+            // one (the file gave none) keeps it.
+            if (nodeAddress >= 0)
+                objNode._usAddress = (ushort)nodeAddress;
             // For PLC code 9, special data 1 is 4, and the value 20 is split by RawSerialize into
             // special data 2 and 3.
             if(objNode._btPLCCode == 9)

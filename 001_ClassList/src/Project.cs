@@ -53,6 +53,7 @@ namespace ClassList
             _projectID = _projectCount++;
 	       // set aside memory slot in Project Tag Information structure in TagManager class.
             ProjectTagInformation.AddProject(_projectID);
+            ProjectTagInformation._evntPTagInfoGetNodeName += new ProjectTagInformation.pTaginfoGetNodeName(_projectNodeManager.GetNodeName);
             // Selected Project ID to be setup here which is to be used to store project tag information
             CommonConstants.SelectedProjectID = _projectID;
 

@@ -213,8 +213,6 @@ namespace ClassList
             RunSection("Alarms", pstrDataFolder, false, delegate
             {
                 DataSet objAlarmDataSet = ReadTemplate(CommonConstants.AlarmInformationXML);
-                // The reader takes the number of alarms from ConfigInfo.
-                objAlarmDataSet.Tables["ConfigInfo"].Rows.Add(_projectAlarmManager.AlarmList.Count);
                 _projectAlarmManager.WritePrizm3AlarmInfoXML(pFileStream, shProductID, pFileStream.Name, objAlarmDataSet);
             });
             RunSection("E-mail", pstrDataFolder, false, delegate { _projectEmailManager.WriteXML(pFileStream, shProductID); });
@@ -461,10 +459,6 @@ namespace ClassList
                         DataSet objAlarmDataSet = ReadTemplate(CommonConstants.AlarmInformationXML);
                         objAlarmDataSet.ReadXml(strDataFolder + CommonConstants.AlarmInformationXML);
                         int iTotalAlarms = objAlarmDataSet.Tables.Contains("BitAlrmInfo") ? objAlarmDataSet.Tables["BitAlrmInfo"].Rows.Count : 0;
-                        // The alarm parameters are written per language; a project saved without
-                        // a language gets the writer's defaults for language 0.
-                        if (objAlarmDataSet.Tables["AlrmParams"].Rows.Count == 0)
-                            objAlarmDataSet.Tables["AlrmParams"].Rows.Add(0, "Y", "N", "YES", "NO");
                         _projectAlarmManager.ReadPrizm3AlarmInfoXML(objFileStream, iTotalAlarms, shProductID, objAlarmDataSet, (byte)_projectLanguageInfoList.Count);
                     }
                 });

@@ -122,8 +122,10 @@ namespace ClassList
                         objHandler.WriteNodeErrorWarningToLogFile((ImportNodeErrorWarning)objNode._NodeError, objNode._NodeName);
                         continue;
                     }
+                    // A row without a node address gets the next free one on its port.
                     int iAddress;
-                    int.TryParse(objNode._NodeAddress, out iAddress);
+                    if (!int.TryParse(objNode._NodeAddress, out iAddress))
+                        iAddress = -1;
                     _projectNodeManager.Gwy_AdddNode(objNode, iAddress);
                     OnAddNodeStatusTagOnImport(objNode._NodeName);
                 }
@@ -197,15 +199,20 @@ namespace ClassList
 
         #region Object text export and import
         /// <summary>
-        /// Writes the texts of the objects of the chosen screens to the export file.
+        /// Writes the texts of the objects of the chosen screens to the export file: the file
+        /// header, the column line (one text column per project language) and a line per object
+        /// property, through the writer the export opens.
         /// </summary>
         public void ExporObjects(CommonConstants.ExportObjectsInfo pobjExportObjectsInfo)
         {
             ImportExportObjects objExport = new ImportExportObjects(pobjExportObjectsInfo);
             try
             {
-                FileStream objFileStream = objExport.WriteObjectInfoHeader();
-                _projectScreenManager.ExportObjectsInfo(objFileStream, pobjExportObjectsInfo);
+                foreach (CommonConstants.LanguageInformation objLanguage in _projectLanguageInfoList)
+                    objExport.Languages.Add(objLanguage.LanguageName);
+                objExport.WriteHeaderInformationSreamWriter();
+                StreamWriter objWriter = objExport.WriteObjectInfoHeaderStreamWriter();
+                _projectScreenManager.ExportObjectsInfoforStreamWriter(objWriter, pobjExportObjectsInfo);
             }
             finally
             {
@@ -215,25 +222,52 @@ namespace ClassList
 
         /// <summary>
         /// Reads the object texts of the import file and gives them to the screens' objects;
-        /// objects that can't take them are logged. true when at least one object took its texts.
+        /// objects that can't take them are logged. The file's language columns are matched to
+        /// the project's languages by name (a column of a language the project lacks gets no id);
+        /// project languages the file lacks are logged. true when at least one object took its
+        /// texts.
         /// </summary>
         public bool ImportObjectsInfo(CommonConstants.ImportObjectsInfo pobjImportObjectsInfo)
         {
             ImportExportObjects objImport = new ImportExportObjects(pobjImportObjectsInfo);
             bool blImported = false;
             List<int> lstLanguageIds = new List<int>();
-            foreach (CommonConstants.LanguageInformation objLanguage in _projectLanguageInfoList)
-                lstLanguageIds.Add(objLanguage.LanguageId);
+            List<string> lstLanguageNames = new List<string>();
             try
             {
                 objImport.WriteLogFileHeader();
+                if (!objImport.ReadSuccess)
+                {
+                    objImport.WriteImportObjectsError(ImportObjectErrorsAndWarnings.Wrong_FileHeader);
+                    return false;
+                }
+                foreach (string strLanguage in objImport.Languages)
+                {
+                    int iLanguageId = -1;
+                    foreach (CommonConstants.LanguageInformation objLanguage in _projectLanguageInfoList)
+                    {
+                        if (objLanguage.LanguageName == strLanguage)
+                        {
+                            iLanguageId = objLanguage.LanguageId;
+                            break;
+                        }
+                    }
+                    lstLanguageIds.Add(iLanguageId);
+                    lstLanguageNames.Add(strLanguage);
+                }
+                foreach (CommonConstants.LanguageInformation objLanguage in _projectLanguageInfoList)
+                {
+                    if (!objImport.Languages.Contains(objLanguage.LanguageName))
+                        objImport.LanguageNotPresent.Add(objLanguage.LanguageName);
+                }
+                if (objImport.LanguageNotPresent.Count > 0)
+                    objImport.WriteImportObjectsError(ImportObjectErrorsAndWarnings.LanguageNotPresentInCSV);
                 while (true)
                 {
                     CommonConstants.ImportObj objObject = objImport.ReadObjectsInformation();
-                    if (string.IsNullOrEmpty(objObject._ScreenName))
+                    if (!objImport.ReadSuccess || string.IsNullOrEmpty(objObject._ScreenName))
                         break;
-                    List<string> lstLanguageNotPresent = new List<string>();
-                    ImportObjectErrorsAndWarnings enResult = _projectScreenManager.ImportObjectsInfo(objObject, lstLanguageIds, lstLanguageNotPresent);
+                    ImportObjectErrorsAndWarnings enResult = _projectScreenManager.ImportObjectsInfo(objObject, lstLanguageIds, lstLanguageNames);
                     if (enResult == ImportObjectErrorsAndWarnings.None)
                         blImported = true;
                     else

@@ -1,0 +1,325 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using ClassList;
+using Xunit;
+using App = ClassList.Application;
+using CC = ClassList.CommonConstants;
+
+namespace Tests
+{
+    /// <summary>
+    /// J15–J18, J21, J22: tags, nodes, alarms, loggers, network settings and import/export, each
+    /// through Application on a new project (the panel node added as the program adds it).
+    /// </summary>
+    public class TagTests
+    {
+        static App NewProject(out int id, out string dir, int product = 1232)
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            dir = Path.Combine(Path.GetTempPath(), "tagtests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            App app = new App();
+            // The handlers the program attaches (Application raises these without a null check).
+            app._applicationExportProgressValue += (v, t, f) => { };
+            app._applicationImportProgressValue += (v, t) => { };
+            app._evntAddNodeStatusTagOnImport += n => { };
+            app._evntAddTagInStratonVMDB += (p, b, i, g, t) => true;
+            app._ShowImportTags += l => { };
+            app._ShowDeletedTags += l => 0;
+            Assert.Equal(0, app.OnProjectNew(ProjectType.Prizm3, product, Path.Combine(dir, "P.fpj"), false));
+            id = CC.SelectedProjectID;
+            Assert.Equal(AddNode.None, app.AddNode(id, Node("HMI", 0, 0, 0)));
+            return app;
+        }
+
+        static CC.NodeInfo Node(string name, byte plc, byte port, ushort address)
+        {
+            CC.NodeInfo n = new CC.NodeInfo();
+            n._strName = name; n._btPLCCode = plc; n._btPort = port; n._usAddress = address;
+            n._strProtocol = plc == 0 ? "HMI" : "Modbus RTU ( Unit as Master )"; n._strModel = plc == 0 ? "HMI" : "MODBUS";
+            n._btRegLength = 2; n._strPortName = port == 0 ? "" : "COM" + port;
+            return n;
+        }
+
+        static int AddTag(App app, int id, string node, string addr, string name, byte type = 2, byte bytes = 2)
+        {
+            CC.Prizm3TagStructure t = new CC.Prizm3TagStructure();
+            t._NodeName = node; t._TagAddress = addr; t._TagName = name; t._TagType = type; t._NoOfBytes = bytes; t._TagBy = 1; t._strPrefix = addr.Substring(0, 1);
+            app.AddTag(id, t, new CC.Prizm3BlockStructure(), false, 0);
+            return app.GetTagID(id, addr);
+        }
+
+        static CC.AlarmInfo Alarm(int tag, ushort no, string text)
+        {
+            return new CC.AlarmInfo { TagId = tag, AlarmNumber = no, BitAlarmNumber = (byte)no, AlarmText = new[] { text }, NoOfLanguges = 1, LanguageIndex = new byte[1], IsAlarmAssign = 1, AutoAck = 2 };
+        }
+
+        /// <summary>One language, English, in the project and its alarm list, as the language dialog sets them.</summary>
+        static List<CC.LanguageInformation> English(App app, int id)
+        {
+            List<CC.LanguageInformation> langs = new List<CC.LanguageInformation> { new CC.LanguageInformation { LanguageId = 0, LanguageName = "English" } };
+            app.SaveLanguageList(langs, id);
+            app.FillAlarmLanguageList(id, langs);
+            CC.LanguageIdList = app.GetLanguageList(id);
+            return langs;
+        }
+
+        /// <summary>Saves the project (XML), opens it again and returns the opened project's ID.</summary>
+        static int SaveOpen(App app, int id, string dir)
+        {
+            string file = Path.Combine(dir, "P.fpj");
+            Assert.Equal(0, app.OnProjectSave(file, id, true));
+            Assert.Equal(0, app.OnProjectOpen(file, false));
+            return CC.SelectedProjectID;
+        }
+
+        [Fact]
+        public void J15_TagsAddEditDeleteFindUsage()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            int tagId = AddTag(app, id, "HMI", "D0010", "Speed");
+            Assert.True(tagId >= 0);
+            Assert.True(app.IsTagNamePresent(id, "Speed"));
+            CC.Prizm3TagStructure t = app.getTagInfoByTagName(id, "Speed");
+            Assert.Equal("HMI", t._NodeName);
+            t._TagName = "Velocity";
+            Assert.Equal(UpdateTag.UPDATE_TAG, app.UpdateTagData(id, t, "D0010"));
+            Assert.Equal("Velocity", app.GetTagName(tagId, id));
+            Assert.Equal(AddAlarmTag.None, app.AddAlarm(Alarm(tagId, 1, "Hot"), id));
+            Assert.NotEmpty(app.GetTagUsageInformation(id, tagId));
+            Assert.Equal(DeleteTagMessage.UsedInAlarm, app.DeleteTag(id, "D0010", "Velocity"));
+            app.DeleteAlarm(1, id);
+            Assert.Equal(DeleteTagMessage.None, app.DeleteTag(id, "D0010", "Velocity"));
+            Assert.Equal(-1, app.GetTagID(id, "D0010"));
+        }
+
+        [Fact]
+        public void J16_NodesAddEditDeleteSaveOpen()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            Assert.Equal(AddNode.None, app.AddNode(id, Node("Plc1", 9, 1, 1)));
+            Assert.Equal(AddNode.NodeNamePresent, app.AddNode(id, Node("Plc1", 9, 1, 2)));
+            Assert.Equal(AddNode.NodeAddressPresent, app.AddNode(id, Node("Plc2", 9, 1, 1)));
+            Assert.Equal(AddNode.None, app.AddNode(id, Node("Plc2", 9, 1, 2)));
+            Assert.Equal(AddNode.None, app.UpdateNode("Plc2", id, Node("Plc2", 9, 1, 5)));
+            Assert.Equal(5, app.GetNodeInformation(id, "Plc2")._usAddress);
+            app.DeleteNode(id, "Plc1");
+            Assert.False(app.IsNodeNamePresent(id, "Plc1"));
+            AddTag(app, id, "Plc2", "40001", "Level");
+            CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
+            drv._usStartAddress = 100; drv._btNoOfBytesSTX = 1; drv._usSTXFrame0 = 2;
+            app.SetSerialDriverSettings(id, drv, 1);
+            int id2 = SaveOpen(app, id, dir);
+            Assert.Equal(100, app.GetSerialDriverStructure(app.GetNodeInformation(id2, "Plc2"), id2)._usStartAddress);
+            Assert.True(app.IsNodeNamePresent(id2, "Plc2"));
+            Assert.Equal(5, app.GetNodeInformation(id2, "Plc2")._usAddress);
+            Assert.Equal("Plc2", app.getTagInfoByTagName(id2, "Level")._NodeName);
+        }
+
+        [Fact]
+        public void J16_UniversalSerialDriverWritesASCIIComm()
+        {
+            int id; string dir;
+            NewProject(out id, out dir, 1311);
+            UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
+            CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
+            drv._btStartAddrType = (byte)DataRegisterGroup.DATA_REGISTER_BYTE_16_BIT_UNSIGNED; drv._usStartAddress = 100;
+            usd.SetSerialDriverList(drv, 1);
+            // The firmware sources of the product live in HIO\Object\<product> below the program.
+            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1311) ? CC.GetFolderName(1311) : CC.GetProductName(1311));
+            Directory.CreateDirectory(obj);
+            usd.CreateASCIICommunicationFile_New(1311);
+            string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+            Assert.Contains("void ASCIICommunication_Call(void)", c);
+            Assert.Contains("TxStartAdd1=(unsigned short)(((100)*2));", c);
+        }
+
+        [Fact]
+        public void J17_AlarmsAddEditDeleteImportExport()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            int t1 = AddTag(app, id, "HMI", "D0010", "A1");
+            var langs = English(app, id);
+            Assert.Equal(AddAlarmTag.None, app.AddAlarm(Alarm(t1, 1, "Hot"), id));
+            Assert.Equal(AddAlarmTag.AlarmPresnt, app.AddAlarm(Alarm(t1, 1, "Hot"), id));
+            Assert.Equal(AddAlarmTag.None, app.AddAlarm(Alarm(t1, 2, "Cold"), id));
+            app.EditAlarm(Alarm(t1, 2, "Freezing"), id, 2, 2, 0);
+            Assert.Equal("Freezing", app.GetAlarmInformation(id)[1].AlarmText[0].Trim());
+            string csv = Path.Combine(dir, "al.csv"), xlsx = Path.Combine(dir, "al.xlsx");
+            Ui.Run(() => new System.Windows.Forms.Form(), f =>
+            {
+                app.Export(csv, "csv", id);
+                app.Export(xlsx, "xlsx", id);
+                app.DeleteAlarm(1, id);
+                Assert.Single(app.GetAlarmInformation(id));
+                app.Import(csv, id);
+                Assert.Equal(2, app.GetAlarmInformation(id).Count);
+                app.DeleteAlarm(1, id); app.DeleteAlarm(2, id);
+                app.Import(xlsx, id);
+            });
+            int id2 = SaveOpen(app, id, dir);
+            app.FillAlarmLanguageList(id2, langs);
+            Assert.Equal(2, app.GetAlarmInformation(id2).Count);
+            Assert.Equal("Freezing", app.GetAlarmInformation(id2)[1].AlarmText[0].Trim());
+            Assert.Equal(t1, app.GetAlarmInformation(id2)[1].TagId);
+        }
+
+        [Fact]
+        public void J17_AlarmImportOfOtherAlarmTypeKeepsAlarmsAndLogs()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            int t1 = AddTag(app, id, "HMI", "D0010", "A1");
+            English(app, id);
+            Assert.Equal(AddAlarmTag.None, app.AddAlarm(Alarm(t1, 1, "Hot"), id));
+            string csv = Path.Combine(dir, "al.csv");
+            File.WriteAllLines(csv, new[] { "Alarms", "", "Global Properties", "Alarm Type,2", "Alarm Action,0", "Auto Acknowledge,0", "", "Alarm Properties",
+                "Alarm Assign,Alarm No.,Tag,Tag Address,Conditional Operator,Conditional Tag/Value,Log,Severity,AcknowledgeTag,Print,English", "Yes,5,A1,D0010,>,3,No,0,No,0,Big" });
+            Ui.Run(() => new System.Windows.Forms.Form(), f => app.Import(csv, id));
+            Assert.Contains(CC.strImportAlarmErrorsFound, Ui.Messages);
+            Assert.Contains(CC.strAlmTypeMsg1, File.ReadAllText(CC.strImportAlarmLogErrFile));
+            Assert.Equal(1, Assert.Single(app.GetAlarmInformation(id)).AlarmNumber);
+        }
+
+        [Fact]
+        public void J18_LoggersTotalizerSaveOpen()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            int t1 = AddTag(app, id, "HMI", "D0010", "L1"), t2 = AddTag(app, id, "HMI", "D0011", "L2");
+            CC.LoggerGroupInfo g = new CC.LoggerGroupInfo();
+            g.LoggerMode = 1; g.LoggerStartTimeHour = 8; g.LoggerStopTimeHour = 17; g.LoggedTags = 2; g.LoggingFileName = "LOG1";
+            app.SetDataLoggerGroupsInformation(id, new List<CC.LoggerGroupInfo> { g });
+            app.SetDataLoggerLoggedTagsInformation(id, new int[,] { { t1, t2 } });
+            stTotalizerInfo tot = new stTotalizerInfo();
+            tot.isDefined = true; tot.flowTagID = t1; tot.totTagID = t2;
+            app.setTotalizerInfo(id, tot);
+            Assert.Equal(DeleteTagMessage.UsedInDataLogger, app.DeleteTag(id, "D0011", "L2"));
+            int id2 = SaveOpen(app, id, dir);
+            Assert.Equal(17, app.GetLoggerGroupsInformation(id2)[0].LoggerStopTimeHour);
+            Assert.Equal(new List<int> { t1, t2 }, app.GetLoggerGroupTags(id2, 0));
+            Assert.Equal(t2, app.getTotalizerInfo(id2).totTagID);
+        }
+
+        [Fact]
+        public void J18_LoggerBinaryWriteRead_KeepsGroupsAndPrintProperties()
+        {
+            DataLogger log = new DataLogger();
+            CC.LoggerGroupInfo g = new CC.LoggerGroupInfo();
+            g.LoggerMode = (byte)LoggingMode.START_STOP_TIME; g.LoggerStartTimeHour = 6; g.LoggedTags = 1; g.LoggingFileName = "";
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { g });
+            log.SetTagList(new int[,] { { 5 } });
+            CC.PrintPropertiesInfo pp = new CC.PrintPropertiesInfo();
+            pp.PrintingStatus = 1; pp.LeftMargin = 12; pp.NoofTagstobePrinted = 1; pp.HeaderLine1 = "Batch"; pp.PowerUp = "Up"; pp.PageLines = 40;
+            pp.HeaderLine2 = pp.HeaderLine3 = pp.HeaderLine4 = pp.FooterLine1 = pp.FooterLine2 = pp.FooterLine3 = pp.FooterLine4 = pp.PowerFailure = pp.CommBreak = "";
+            log.SetPrintPropertiesInformation(new List<CC.PrintPropertiesInfo> { pp });
+            log.SetPrintTagsInformation(0, new List<CC.PrintTagsInformation> { new CC.PrintTagsInformation { HeaderName = "Temp", ColumnWidth = 9, TagId = 5, ArrayInfo = new TaskArrayIndex() } });
+            // The download counts the bytes first (that also sizes the address tables), then writes.
+            int total = log.GetTotalBytes();
+            string file = Path.GetTempFileName();
+            using (FileStream fs = new FileStream(file, FileMode.Create)) log.Write(fs);
+            Assert.Equal(total, new FileInfo(file).Length);
+            DataLogger back = new DataLogger();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) { back.Read(fs); Assert.Equal(fs.Length, fs.Position); }
+            Assert.Equal(6, back.GetLoggergrpsInfo()[0].LoggerStartTimeHour);
+            CC.PrintPropertiesInfo pb = back.GetPrintPropertiesInformation()[0];
+            Assert.Equal(new object[] { 12, "Batch", "Up", 40 }, new object[] { (int)pb.LeftMargin, pb.HeaderLine1, pb.PowerUp, (int)pb.PageLines });
+            // The download file holds tag addresses, not IDs: the reader gives each print tag its ID back.
+            back.SetPrintTagsIndirectAddressTagID(0, 5);
+            CC.PrintTagsInformation tb = Assert.Single(back.GetPrintTagsInformation(0));
+            Assert.Equal("Temp", tb.HeaderName);
+            Assert.Equal(9, tb.ColumnWidth);
+        }
+
+        [Fact]
+        public void J21_EmailFtpMqttBluetoothSaveOpen()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            int t1 = AddTag(app, id, "HMI", "D0010", "B1");
+            app.AddNewEmail(id, "Mail1", 1);
+            EmailConfigInfo ec = app.GetEmailConfiguration(id);
+            ec.OutGoingServerSMTP = "smtp.example.org"; ec.OutGoingServerPortNo = 587; ec.UserName = "u";
+            app.SetEmailConfiguration(ec, id);
+            CC.structFTPHostInfo fh = new CC.structFTPHostInfo();
+            fh._btEnableFTPHost = 1; fh._strPort = "21"; fh._strUserName = "ftp"; fh._strPassword = "pw"; fh._strRootDirectory = "/";
+            app.SetFTPHostInformation(id, fh);
+            CC.structMQTTBrokerInfo mq = app.GetMQTTBrokerInformation(id);
+            mq._strBrokerServerAddress = "broker.local"; mq._strPort = "1883";
+            app.SetMQTTBrokerInformation(id, mq);
+            stBluetoothConfig bt = app.getBluetoothConfigInfo(id);
+            bt.isDefined = true; bt.LED1TgId = t1;
+            app.setBluetoothConfigInfo(id, bt);
+            int id2 = SaveOpen(app, id, dir);
+            Assert.Equal("Mail1", Assert.Single(app.GetAllEmailList(id2)).EmailName);
+            Assert.Equal("smtp.example.org", app.GetEmailConfiguration(id2).OutGoingServerSMTP);
+            Assert.Equal("ftp", app.GetFTPHostInformation(id2)._strUserName);
+            Assert.Equal("broker.local", app.GetMQTTBrokerInformation(id2)._strBrokerServerAddress);
+            Assert.Equal(t1, app.getBluetoothConfigInfo(id2).LED1TgId);
+        }
+
+        [Fact]
+        public void J22_TagNodeExportImportCsv()
+        {
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            Assert.Equal(AddNode.None, app.AddNode(id, Node("Plc2", 9, 1, 2)));
+            AddTag(app, id, "Plc2", "40001", "Level");
+            AddTag(app, id, "HMI", "D0010", "Speed");
+            CC.ExportTagInfo ex = new CC.ExportTagInfo();
+            ex._Ascii = true; ex._OverWrite = true; ex._FileName = Path.Combine(dir, "tags.csv");
+            ex._NodeName1Column = 0; ex._ProtocolColumn = 1; ex._ModelColumn = 2; ex._PortColumn = 3; ex._ModbusSlaveIDColumn = 4;
+            ex._ModbusBlkSzColumn = 5; ex._BaudRate = 6; ex._Parity = 7; ex._DataBit = 8; ex._StopBit = 9; ex._EthernetIPAddress = 10; ex._NodeAddress = 11;
+            ex._TagNameColumn = 0; ex._TagTypeColumn = 1; ex._TagPrefixColumn = 2; ex._TagAddressColumn = 3; ex._BytesColumn = 4; ex._TagPortcolumn = 5; ex._NodeName2Column = 6;
+            app.ExportTagInfo(ex, id, 1232);
+            int id2; string dir2;
+            App app2 = NewProject(out id2, out dir2);
+            CC.ImportTagInfo im = new CC.ImportTagInfo();
+            im._IsAscii = true; im._ImportFileName = ex._FileName;
+            im._NodeName1Column = 0; im._ProtocolColumn = 1; im._ModelColumn = 2; im._PortColumn = 3; im._modbusSlaveIDColumn = 4;
+            im._modbusWordsColumn = 5; im._BaudRate = 6; im._Parity = 7; im._DataBit = 8; im._StopBit = 9; im._EthernetIPAddress = 10; im._NodeAddress = 11;
+            im._TagNameColumn = 0; im._TagTypeColumn = 1; im._TagPrefixColumn = 2; im._TagAddressColumn = 3; im._BytesColumn = 4; im._TagPortcolumn = 5; im._NodeName2Column = 6;
+            app2.SetImportTagDataInfo(id2, im, 1232);
+            Assert.True(app2.IsNodeNamePresent(id2, "Plc2"));
+            Assert.Equal("Plc2", app2.getTagInfoByTagName(id2, "Level")._NodeName);
+            Assert.Equal("D0010", app2.getTagInfoByTagName(id2, "Speed")._TagAddress);
+        }
+
+        [Fact]
+        public void J22_ObjectTextExportImport()
+        {
+            // The program's product list gives the palette the objects take their colours from.
+            int[,] pal = new int[256, 3];
+            for (int i = 0; i < 256; i++) { pal[i, 0] = i; pal[i, 1] = i; pal[i, 2] = i; }
+            CC.ProductDataInfo.ColorArray = pal;
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            English(app, id);
+            app.AddNewScreen(id, new CC.ScreenInfo { usScrNumber = 1, strScrName = "Main", sWidth = 320, sHeight = 240, lstAssociatedScreenList = new List<int>(), TemplatesList = new string[0] });
+            ClassList.Screen scr = app.GetScreenDataForHistorical(id, 1);
+            string file = Path.Combine(dir, "obj.txt");
+            Ui.Run(() => new System.Windows.Forms.Form(), form =>
+            {
+                TextWizard tw = new TextWizard(); tw.SetDefaultProperties(); tw._shapeID = DrawingObjects.TEXTWIZARD;
+                tw.SetTopLeft(0, 0); tw.SetBottomRight(100, 40);
+                CC.DRAWOBJECT = DrawingObjects.TEXTWIZARD; CC.DRAWOPERATION = DrawingOperations.DRAWING;
+                scr.OnMouseDown(form, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 10, 10, 0), form, tw);
+                app.OnMouseUp(form, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 110, 50, 0), 1, id);
+            });
+            Assert.Single(app.GetObjectList(id, 1));
+            app._applicationExportObjectsProgressBar += (c, t, n) => { };
+            app.ExporObjects(id, new CC.ExportObjectsInfo { _ScreenNo = new List<string> { "1" }, _IsAscii = true, _FileName = file, _ProjectName = "P" });
+            string text = File.ReadAllText(file);
+            Assert.Contains("\"Main\", \"Text wizard\", \"" + ((Shape)app.GetObjectList(id, 1)[0]).ObjectID + "\", \"Text\", \"Sample Text\"", text);
+            File.WriteAllText(file, text.Replace("Sample Text", "Hello"));
+            Assert.True(app.ImportObjects(id, new CC.ImportObjectsInfo { _IsAscii = true, _FileName = file, _ProjectName = "P" }));
+            app.ExporObjects(id, new CC.ExportObjectsInfo { _ScreenNo = new List<string> { "1" }, _IsAscii = true, _FileName = file, _ProjectName = "P" });
+            Assert.Contains("Hello", File.ReadAllText(file));
+        }
+    }
+}
