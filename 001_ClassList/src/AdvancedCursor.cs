@@ -90,7 +90,7 @@ namespace ClassList
       _advancedCursorFilename = GetOnlyFileName(strFileName);
 
       //To Check ImageValidity while Saving to XML we are using the following private variables.
-      this.ImageName = _advancedCursorOriganlCopyFilePathWithOutfileName + "\\" + _advancedCursorFilename;
+      this.ImageName = Path.Combine(_advancedCursorOriganlCopyFilePathWithOutfileName, _advancedCursorFilename);
       this.OldImageName = strFileName;
 
       // The length minus the index of the last dot gives the length of the extension including its
@@ -153,12 +153,12 @@ namespace ClassList
 
         // The image is redrawn into 16bpp RGB555 before saving the _T.bmp copy into the Picture
         // folder under the project folder.
-        Bitmap bmp1 = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+        Bitmap bmp1 = new Bitmap(width, height, PictureFormat);
         Graphics g = Graphics.FromImage(bmp1);
         g.DrawImage(b1, 0, 0, width, height);
         g.Dispose();
 
-        ImageName = _advancedCursorOriganlCopyFilePathWithOutfileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedCursorFilename;
+        ImageName = Path.Combine(_advancedCursorOriganlCopyFilePathWithOutfileName, CommonConstants.PictureFolder, _advancedCursorFilename);
 
         DotLocation = ImageName.Length - ImageName.LastIndexOf(".");
         string sx = ImageName.Substring(ImageName.Length - DotLocation);
@@ -196,7 +196,7 @@ namespace ClassList
       _advancedCursorFilename = GetOnlyFileName(fileName);
 
       //To Check ImageValidity while Saving to XML we are using the following private variables.
-      this.ImageName = _advancedCursorOriganlCopyFilePathWithOutfileName + "\\" + _advancedCursorFilename;
+      this.ImageName = Path.Combine(_advancedCursorOriganlCopyFilePathWithOutfileName, _advancedCursorFilename);
       this.ImageNameXML = ImageName;
       this.OldImageName = fileName;
 
@@ -271,14 +271,14 @@ namespace ClassList
           }
           else
           {
-            bmp1 = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+            bmp1 = new Bitmap(width, height, PictureFormat);
           }
 
           Graphics g = Graphics.FromImage(bmp1);
           g.DrawImage(b1, 0, 0, width, height);
           g.Dispose();
 
-          ImageName = _advancedCursorOriganlCopyFilePathWithOutfileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedCursorFilename;
+          ImageName = Path.Combine(_advancedCursorOriganlCopyFilePathWithOutfileName, CommonConstants.PictureFolder, _advancedCursorFilename);
 
           DotLocation = ImageName.Length - ImageName.LastIndexOf(".");
 
@@ -305,7 +305,7 @@ namespace ClassList
           g.DrawImage(b1, 0, 0, width, height);
           g.Dispose();
 
-          ImageName = _advancedCursorOriganlCopyFilePathWithOutfileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedCursorFilename;
+          ImageName = Path.Combine(_advancedCursorOriganlCopyFilePathWithOutfileName, CommonConstants.PictureFolder, _advancedCursorFilename);
 
           DotLocation = ImageName.Length - ImageName.LastIndexOf(".");
 
@@ -471,7 +471,7 @@ namespace ClassList
         Bitmap b1 = new Bitmap(ImageName);
         int width = _shapeWidth = b1.Width;
         int height = _shapeHeight = b1.Height;
-        Bitmap bmp1 = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+        Bitmap bmp1 = new Bitmap(width, height, PictureFormat);
         Graphics g = Graphics.FromImage(bmp1);
         g.DrawImage(b1, 0, 0, width, height);
         
@@ -515,7 +515,7 @@ namespace ClassList
         Bitmap b1 = new Bitmap(ImageNameXML);
         int width = _shapeWidth = b1.Width;
         int height = _shapeHeight = b1.Height;
-        Bitmap bmp1 = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+        Bitmap bmp1 = new Bitmap(width, height, PictureFormat);
         Graphics g = Graphics.FromImage(bmp1);
         g.DrawImage(b1, 0, 0, width, height);
 
@@ -1568,13 +1568,13 @@ namespace ClassList
     private string GetOnlyFileName(string strFilePath)
     {
       // With no backslash, LastIndexOf returns -1 and the whole string is returned.
-      string strFilename = strFilePath.Substring(strFilePath.LastIndexOf("\\") + 1);
+      string strFilename = strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
       return strFilename;
     }
 
     private string GetOnlyFileNameWithoutExtension(string strFilePath)
     {
-      string strFilename = strFilePath.Substring(strFilePath.LastIndexOf("\\") + 1);
+      string strFilename = strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
       System.IO.FileInfo file = new System.IO.FileInfo(strFilename);
 

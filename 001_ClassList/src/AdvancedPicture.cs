@@ -120,7 +120,7 @@ namespace ClassList
             _advancedPictureOriganlCopyFilePathWithOutfileName = GetFilePathOnlyFolderpath(_advancedPictureOriganlCopyFilePathWithOutfileName);
             _advancedPictureFilename = GetOnlyFileName(fileName);
 
-            ImageName = _advancedPictureOriganlCopyFilePathWithOutfileName + "\\" + _advancedPictureFilename;
+            ImageName = Path.Combine(_advancedPictureOriganlCopyFilePathWithOutfileName, _advancedPictureFilename);
             OldImageName = fileName;
 
             // len is the extension length including its dot. For "a.png" it is 5 - 1 = 4, which
@@ -186,12 +186,12 @@ namespace ClassList
                 _shapeBR.Y = _shapeTL.Y + Height;
                 // The "_T" copy is redrawn into 16-bit RGB555 pixels, matching the 15-bit colours
                 // that the encoder writes.
-                Bitmap tempBmp = new Bitmap(width, Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                Bitmap tempBmp = new Bitmap(width, Height, PictureFormat);
 
                 Graphics g = Graphics.FromImage(tempBmp);
                 g.DrawImage(InBitmap, 0, 0, width, Height);
                 g.Dispose();
-                ImageName = _advancedPictureOriganlCopyFilePathWithOutfileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedPictureFilename;
+                ImageName = Path.Combine(_advancedPictureOriganlCopyFilePathWithOutfileName, CommonConstants.PictureFolder, _advancedPictureFilename);
 
                 len = ImageName.Length - ImageName.LastIndexOf(".");
                 string outtemp = ImageName.Substring(ImageName.Length - len, len);
@@ -242,7 +242,7 @@ namespace ClassList
             _advancedPictureFilename = GetOnlyFileName(fileName);
 
 
-            ImageName = _advancedPictureOriganlCopyFilePathWithOutfileName + "\\" + _advancedPictureFilename;
+            ImageName = Path.Combine(_advancedPictureOriganlCopyFilePathWithOutfileName, _advancedPictureFilename);
             ImageNameXML = ImageName;
             OldImageName = fileName;
             len = ImageName.Length - ImageName.LastIndexOf(".");
@@ -338,7 +338,7 @@ namespace ClassList
                     }
                     else
                     {
-                        tempBmp = new Bitmap(width, Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                        tempBmp = new Bitmap(width, Height, PictureFormat);
                     }
                 }
                 else
@@ -349,13 +349,13 @@ namespace ClassList
                 Graphics g = Graphics.FromImage(tempBmp);
                 g.DrawImage(InBitmap, 0, 0, width, Height);
                 g.Dispose();
-                ImageName = _advancedPictureOriganlCopyFilePathWithOutfileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedPictureFilename;
+                ImageName = Path.Combine(_advancedPictureOriganlCopyFilePathWithOutfileName, CommonConstants.PictureFolder, _advancedPictureFilename);
 
                 len = ImageName.Length - ImageName.LastIndexOf(".");
                 string outtemp = ImageName.Substring(ImageName.Length - len, len);
                 ImageName = ImageName.Substring(0, ImageName.Length - len);
 
-                string folderPath1 = Convert.ToString(_advancedPictureOriganlCopyFilePathWithOutfileName + "\\" + CommonConstants.PictureFolder);
+                string folderPath1 = Convert.ToString(Path.Combine(_advancedPictureOriganlCopyFilePathWithOutfileName, CommonConstants.PictureFolder));
                 if (!Directory.Exists(folderPath1))
                 {
                     Directory.CreateDirectory(folderPath1);
@@ -538,7 +538,7 @@ namespace ClassList
                     var clckWIDTH = _shapeWidth;
                     _shapeHeight = prizmImg.Height;
                     var clockHEIGHT = _shapeHeight;
-                    TempPrizmImg = new Bitmap(clckWIDTH, clockHEIGHT, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                    TempPrizmImg = new Bitmap(clckWIDTH, clockHEIGHT, PictureFormat);
             var finalg = Graphics.FromImage(TempPrizmImg);
             finalg.DrawImage(prizmImg, 0, 0, clckWIDTH, clockHEIGHT);
             // The thumbnail is rebuilt only after a mouse-up on a changed picture. It is scaled to
@@ -598,7 +598,7 @@ namespace ClassList
                 var clckWIDTH = _shapeWidth;
                 _shapeHeight = prizmImg.Height;
                 var clockHEIGHT = _shapeHeight;
-                TempPrizmImg = new Bitmap(clckWIDTH, clockHEIGHT, System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+                TempPrizmImg = new Bitmap(clckWIDTH, clockHEIGHT, PictureFormat);
     var finalg = Graphics.FromImage(TempPrizmImg);
     finalg.DrawImage(prizmImg, 0, 0, clckWIDTH, clockHEIGHT);
     if (MouseUpFlag && _advancedPictureChanged)
@@ -1923,7 +1923,7 @@ namespace ClassList
         /// </summary>
         private string GetOnlyFileName(string strFilePath)
         {
-            string strFileName = strFilePath.Substring(strFilePath.LastIndexOf("\\") + 1);
+            string strFileName = strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             return strFileName;
         }
 
@@ -1932,7 +1932,7 @@ namespace ClassList
         /// </summary>
         private string GetOnlyFileNameWithoutExtension(string strFilePath)
         {
-            string strFileName = strFilePath.Substring(strFilePath.LastIndexOf("\\") + 1);
+            string strFileName = strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             FileInfo finfo1 = new FileInfo(strFileName);
             string NewFilename = strFileName;
             if (finfo1.Extension != "")

@@ -391,6 +391,15 @@ namespace ClassList
                               CommonConstants.RawSerialize(tempShortValue).Length);
         }
 
+        /// <summary>
+        /// The screen's XML reader takes a arc's record from the project stream with Read
+        /// (Screen.ReadScreenObjectsXML), as it does a polyline's, so the record goes there.
+        /// </summary>
+        public override void WriteXML(System.IO.FileStream pfilestream, string SavePath)
+        {
+            Write(pfilestream);
+        }
+
         public override void SetTotalSize()
         {
             // The 12 bytes are the six 16-bit arc words. The screen object size leaves out 4 bytes

@@ -340,17 +340,13 @@ namespace ClassList
             }
             hdc = pG.GetHdc();
             GetTextMetrics(hdc, _bwOnTextTextMetric);
-            // The reverse of the height formula: (height - internal leading) * 72 / dpi. For
-            // example, a height of 16 with leading 3 at 96 dpi gives 13*72/96 = 9 pt.
-            _bitwizardOnTextFontInfo._fPtSzForFont = Convert.ToInt16(((_bitwizardOnTextFontInfo._fFontHeight - _bwOnTextTextMetric.tmInternalLeading) * 72) / GetDeviceCaps(hdc, (int)DeviceCaps.LOGPIXELSY));
-
+            // ConvertFontToLogFont has set the point sizes; its height is the negative character
+            // height, so the cell-height formula (height - internal leading) * 72 / dpi does not apply.
             GetTextMetrics(hdc, _bwOffTextTextMetric);
-            _bitwizardOffTextFontInfo._fPtSzForFont = Convert.ToInt16(((_bitwizardOffTextFontInfo._fFontHeight - _bwOffTextTextMetric.tmInternalLeading) * 72) / GetDeviceCaps(hdc, (int)DeviceCaps.LOGPIXELSY));
 
             if (Convert.ToBoolean(ObjProp._opObjLabel))
             {
                 GetTextMetrics(hdc, _bwLabelTextTextMetric);
-                _bitwizardLblFontInfo._fPtSzForFont = Convert.ToInt16(((_bitwizardLblFontInfo._fFontHeight - _bwLabelTextTextMetric.tmInternalLeading) * 72) / GetDeviceCaps(hdc, (int)DeviceCaps.LOGPIXELSY));
             }
             pG.ReleaseHdc();
             // The pixel image is captured only after a mouse-up has set the flag, and never on QT

@@ -400,9 +400,8 @@ namespace ClassList
             IntPtr pHdc = pG.GetHdc();
             GetTextMetrics(pHdc, _bwLabelTextTextMetric);
 
-            // 90 is the GDI LOGPIXELSY index. Point size = (cell height - internal leading) * 72 /
-            // vertical DPI. For example, (20 - 4) * 72 / 96 = 12.
-            _bitwizardLblFontInfo._fPtSzForFont = Convert.ToInt16((_bitwizardLblFontInfo._fFontHeight - _bwLabelTextTextMetric.tmInternalLeading) * 72 / GetDeviceCaps(pHdc, 90));
+            // ConvertFontToLogFont has set the point size; its height is the negative character
+            // height, so the cell-height formula (height - internal leading) * 72 / dpi does not apply.
             pG.ReleaseHdc();
         }
 

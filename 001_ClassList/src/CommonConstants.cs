@@ -551,11 +551,12 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Object index of an XY plot part.
+        /// Object index of an XY plot part: the XY plot's object file number, which its XML
+        /// reader opens (97, XYTrend.ReadXML).
         /// </summary>
         public enum ObjectIndex
         {
-            OBJ_TIMETRENDPLOT = 0
+            OBJ_TIMETRENDPLOT = 97
         }
 
         /// <summary>

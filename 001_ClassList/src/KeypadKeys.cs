@@ -324,9 +324,9 @@ namespace ClassList
             byte[] brDummy = new byte[(int)DataLength.FOUR];
 
             pFileStream.Read(brDummy, 0, 4);
-            // This total is kept as read. SetTouchKeyByteSize recomputes it from the task arrays
-            // before writing.
-            _keypadKeysTouchKeyByte = CommonConstants.MAKEINT(brDummy);
+            // WriteTaskListInfo writes this size and the press total 2 larger (the key length
+            // field); both are taken back here.
+            _keypadKeysTouchKeyByte = CommonConstants.MAKEINT(brDummy) - 2;
             pFileStream.Read(brBuffer, 0, 2);
             _keypadKeysPtTopLeftX = CommonConstants.MAKEWORD(brBuffer[0], brBuffer[1]);
             pFileStream.Read(brBuffer, 0, 2);
@@ -342,7 +342,7 @@ namespace ClassList
             pFileStream.Read(brBuffer, 0, 2);
             _keypadKeysNoOfReleaseTasks = CommonConstants.MAKEWORD(brBuffer[0], brBuffer[1]);
             pFileStream.Read(brBuffer, 0, 2);
-            _keypadKeysTotalPressTasks = CommonConstants.MAKEWORD(brBuffer[0], brBuffer[1]);
+            _keypadKeysTotalPressTasks = Convert.ToInt16(CommonConstants.MAKEWORD(brBuffer[0], brBuffer[1]) - 2);
             pFileStream.Read(brBuffer, 0, 2);
             _keypadKeysTotalPressedTasks = CommonConstants.MAKEWORD(brBuffer[0], brBuffer[1]);
             pFileStream.Read(brBuffer, 0, 2);

@@ -292,6 +292,15 @@ namespace ClassList
             pfilestream.Write(CommonConstants.RawSerialize(writeData), 0, CommonConstants.RawSerialize(writeData).Length);
         }
 
+        /// <summary>
+        /// The screen's XML reader takes a pie's record from the project stream with Read
+        /// (Screen.ReadScreenObjectsXML), as it does a polyline's, so the record goes there.
+        /// </summary>
+        public override void WriteXML(System.IO.FileStream pfilestream, string SavePath)
+        {
+            Write(pfilestream);
+        }
+
         public override void SetTotalSize()
         {
             // This must be called once animations change, so the stored sizes include

@@ -74,6 +74,7 @@ namespace ClassList
             _shapeBR.Y = 10;
 
             _shapeID = DrawingObjects.RECTANGLE;
+            _shapeEV3Shape._ObjectType = Convert.ToByte(10);
             _shapeLineWidth = 1;
 
             // The default line and fill colours come from the product palette through
@@ -144,6 +145,7 @@ namespace ClassList
 
             // / object identifier
             _shapeID = DrawingObjects.RECTANGLE;
+            _shapeEV3Shape._ObjectType = Convert.ToByte(10);
 
             // / set the shape's name
             ShapeName = CommonConstants.StrRectangle;
@@ -165,6 +167,7 @@ namespace ClassList
             _shapeBR.Y = pR._shapeBR.Y;
 
             _shapeID = DrawingObjects.RECTANGLE;
+            _shapeEV3Shape._ObjectType = Convert.ToByte(10);
 
             // / set the shape's name
             ShapeName = CommonConstants.StrRectangle;

@@ -203,7 +203,10 @@ namespace ClassList
             else if (sender == DrawingOperations.NONE || sender == DrawingOperations.SELECTING || sender == DrawingOperations.MOVING)
             {
                 // Hovering over a tracker arms a resize and records its side for the following
-                // drag. Leaving the shape with no button held clears the operation.
+                // drag. Leaving the shape with no button held clears the operation. The pointer's
+                // last place before the press is where the drag's deltas start (x1, y1).
+                x1 = e.X;
+                y1 = e.Y;
                 if (IsPointOnTracker(e.X, e.Y) > 0)
                 {
                     _ShapeSnapToGridResizeSide = IsPointOnTracker(e.X, e.Y);

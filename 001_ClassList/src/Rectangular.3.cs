@@ -516,8 +516,9 @@ namespace ClassList
                         (iRight - iLeft),
                         (iBottom - iTop));
                 else
-                    //Used to create byte array for Bitmap and Grayscale graphics
-                    _rectanglePixelArray = new byte[
+                    //Used to create byte array for Bitmap and Grayscale graphics; the colour
+                    //download (Get32BitDownloadable) and the OFF-state copies read it as PrizmPixelArray.
+                    PrizmPixelArray = _rectanglePixelArray = new byte[
                         //w * h
                         (iBottom++ - iTop + 1) *
                         ((iRight = iRight + 1) - iLeft + 1) * 2];

@@ -158,6 +158,15 @@ namespace ClassList
             return M_Resize_IsPoint_OnTracker(X, Y);
         }
         /// <summary>
+        /// A point hits a rectangular shape between its corners, edges included (the editor picks
+        /// and moves shapes by it).
+        /// </summary>
+        public override bool IsPointInShape(int X, int Y)
+        {
+            return X >= Math.Min(_shapeTL.X, _shapeBR.X) && X <= Math.Max(_shapeTL.X, _shapeBR.X) &&
+                   Y >= Math.Min(_shapeTL.Y, _shapeBR.Y) && Y <= Math.Max(_shapeTL.Y, _shapeBR.Y);
+        }
+        /// <summary>
         /// A rectangular shape counts as inside the rectangle only when both corners are inside it.
         /// </summary>
         public override bool IsShapeInRect(System.Drawing.Rectangle rect)

@@ -8,6 +8,18 @@ namespace ClassList
 	//*************************************
 	public abstract partial class Rectangular : Shape
 	{
+		/// <summary>
+		/// Format of the pictures kept in the unit's RGB555 colours. GDI+ on Mono cannot draw into a
+		/// 16-bit bitmap; there the pictures are 32-bit (the download still takes 5 bits a colour).
+		/// </summary>
+		protected static readonly System.Drawing.Imaging.PixelFormat PictureFormat = CanDrawRgb555() ? System.Drawing.Imaging.PixelFormat.Format16bppRgb555 : System.Drawing.Imaging.PixelFormat.Format32bppRgb;
+
+		private static bool CanDrawRgb555()
+		{
+			try { using (Bitmap b = new Bitmap(1, 1, System.Drawing.Imaging.PixelFormat.Format16bppRgb555)) using (Graphics.FromImage(b)) return true; }
+			catch (Exception) { return false; }
+		}
+
 
 		/// <summary>
 		/// Set the resizing point based on the side.

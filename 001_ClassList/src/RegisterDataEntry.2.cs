@@ -829,6 +829,9 @@ namespace ClassList
                 {
                     // Bitmap fonts have no scalable cell, so the character sizes are zeroed for
                     // callers.
+                    // The box was reset above to the text length by the font size (0 for a bitmap
+                    // font), so the bitmap-font text sets the box, as the coil entry's does.
+                    _blDatatypechnge = true;
                     DisplayPrizmFontTextForResizing(ev3ScreenObject._Thickness, ev3ScreenObject._Border, textColorValue, bkColorValue, pG);
                     HeightOfChar = 0;
                     WidthOfChar = 0;

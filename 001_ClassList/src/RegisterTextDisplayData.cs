@@ -1025,6 +1025,8 @@ namespace ClassList
                                         HighLimit[i] = Convert.ToUInt32(foundEROWShapeR[tmpC]["HiLmt"]);
                                         Text[i] = _objasciiEncoding.GetBytes(foundEROWShapeR[tmpC]["Txt"].ToString());
                                         LenOfText[i] = Convert.ToByte(foundEROWShapeR[tmpC]["Txt"].ToString().Length);
+                                    // The pair's size byte, as the constructors set it (9 + text length).
+                                    ValueOfBytesForEachPair[i] = Convert.ToByte(9 + LenOfText[i]);
                                         break;
                                     }
                                 }
@@ -1130,6 +1132,8 @@ namespace ClassList
                                     HighLimit[i] = Convert.ToUInt32(foundEROWShapeR[tmpC]["HiLmt"]);
                                     Text[i] = _objasciiEncoding.GetBytes(foundEROWShapeR[tmpC]["Txt"].ToString());
                                     LenOfText[i] = Convert.ToByte(foundEROWShapeR[tmpC]["Txt"].ToString().Length);
+                                    // The pair's size byte, as the constructors set it (9 + text length).
+                                    ValueOfBytesForEachPair[i] = Convert.ToByte(9 + LenOfText[i]);
                                     break;
                                 }
                             }

@@ -543,30 +543,16 @@ namespace ClassList
             CommonConstants.StringToShortArray(_twLogFont.lfFaceName, _twCharOfFaceName);
             hDC = pG.GetHdc();
             GetTextMetrics(hDC, _twTextMetric);
-            _twFont._fPtSzForFont = Convert.ToInt16(((_twFont._fFontHeight - _twTextMetric.tmInternalLeading) * 72) / GetDeviceCaps(hDC, 90));
+            // ConvertFontToLogFont has set the point size; its height is the negative character
+            // height, so the cell-height formula (height - internal leading) * 72 / dpi does not apply.
             pG.ReleaseHdc();
 
             if (_bwFlag)
             {
+                // The pixel array starts blank again. (The pixels that were read back here from the
+                // device context were never stored, and gdi32 GetPixel has no counterpart on Mono.)
                 _rectanglePixelArray = new byte[(ShapeBR.Y - ShapeTL.Y + 1) * (ShapeBR.X - ShapeTL.X + 1)];
-                System.Drawing.Color pixel = new Color();
-                hDC = pG.GetHdc();
-                int index = 0;
-                int temp1;
-                for (int i = this.ShapeTL.Y; i <= this.ShapeBR.Y; i++)
-                {
-                    for (int j = this.ShapeTL.X; j <= this.ShapeBR.X; j++)
-                    {
-                        temp1 = GetPixel(hDC, j, i);
-                        pixel = Color.FromArgb(temp1);
-                        pixel = System.Drawing.Color.FromArgb(pixel.B, pixel.G, pixel.R);
-                        
-                        if ((pixel != _shapeTextColor) && (_shapeFillColor != pixel) && (_shapeLineColor != pixel))
-                            pixel = System.Drawing.Color.FromArgb(_shapeTextColor.B, _shapeTextColor.G, _shapeTextColor.R);
-                    }
-                }
                 _bwFlag = false;
-                pG.ReleaseHdc(hDC);
             }
 
             _shapeEV3Shape._TopLeftX = Convert.ToInt16(_shapeTL.X);

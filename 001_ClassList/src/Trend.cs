@@ -3202,8 +3202,8 @@ namespace ClassList
                 CommonConstants.StringToShortArray(_trendLblLogFont.lfFaceName, _trendLblCharOfFaceName);
                 IntPtr hDC = pG.GetHdc();
                 GetTextMetrics(hDC, _trendLblTextMetric);
-                // Point size = (font height - internal leading) * 72 / vertical DPI.
-                _trendLblFontInfo._fPtSzForFont = Convert.ToInt16(((_trendLblFontInfo._fFontHeight - _trendLblTextMetric.tmInternalLeading) * 72) / GetDeviceCaps(hDC, 90));
+                // ConvertFontToLogFont has set the point size; its height is the negative character
+                // height, so the cell-height formula (height - internal leading) * 72 / dpi does not apply.
                 pG.ReleaseHdc();
             }
         }

@@ -37,6 +37,10 @@ namespace ClassList
             //Copy properties from all states
             _shapeTL = pWordWizard.ShapeTL;
             _shapeBR = pWordWizard.ShapeBR;
+            _wwTextLogFont = new CommonConstants.LOGFONT();
+            _wwLabelTextLogFont = new CommonConstants.LOGFONT();
+            _wwTextTextMetric = new CommonConstants.TEXTMETRIC();
+            _wwLabelTextTextMetric = new CommonConstants.TEXTMETRIC();
 
             // ShapeID and _shapeID are both taken from the source before AllocateMemory and
             // SetDefaultProperties run, and the object-type choice below reads ShapeID.

@@ -529,13 +529,9 @@ namespace ClassList
                 if (TextCheck[iLoopCounter])
                 {
                     GetTextMetrics(lDC, _wwTextTextMetric);
-                    // Point size is the height minus internal leading, times 72, divided by
-                    // vertical DPI; for example height 19 with leading 3 at 96 DPI gives 12.
-                    // ToInt16 throws if the result does not fit in 16 bits.
-                    _wwTextFont[iLoopCounter]._fPtSzForFont = Convert.ToInt16((_wwTextFont[iLoopCounter]._fFontHeight
-                                                                        - _wwTextTextMetric.tmInternalLeading) * 72
-                                                                        / GetDeviceCaps(lDC,
-                                                                        (int)GetDeviceCaps_nIndex.LOGPIXELSY));
+                    // ConvertFontToLogFont has set the point size; its height is the negative
+                    // character height, so the cell-height formula (height - internal leading)
+                    // * 72 / dpi does not apply.
                 }
             }
 
@@ -543,7 +539,6 @@ namespace ClassList
             if (Convert.ToBoolean(ComProp.btLabelCheck))
             {
                 GetTextMetrics(lDC, _wwLabelTextTextMetric);
-                _wwLabelFont._fPtSzForFont = Convert.ToInt16((_wwLabelFont._fFontHeight - _wwLabelTextTextMetric.tmInternalLeading) * 72 / GetDeviceCaps(lDC, (int)GetDeviceCaps_nIndex.LOGPIXELSY));
             }
             pG.ReleaseHdc();
             #endregion

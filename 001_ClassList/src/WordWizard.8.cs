@@ -513,10 +513,8 @@ namespace ClassList
 			IntPtr hdcLabel = pG.GetHdc();
 			GetTextMetrics(hdcLabel, _wwLabelTextTextMetric);
 
-			// Converts the font height minus internal leading from device pixels to points. Index
-			// 90 is the vertical logical pixels per inch. Example: height 16, leading 3, 96 dpi
-			// gives (13 * 72) / 96 = 9 points.
-			_wwLabelFont._fPtSzForFont = (Convert.ToInt16((_wwLabelFont._fFontHeight - _wwLabelTextTextMetric.tmInternalLeading) * 72 / GetDeviceCaps(hdcLabel, 90)));
+			// ConvertFontToLogFont has set the point size; its height is the negative character
+			// height, so the cell-height formula (height - internal leading) * 72 / dpi does not apply.
 			pG.ReleaseHdc();
 		}
 	}

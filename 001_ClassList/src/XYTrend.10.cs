@@ -100,10 +100,8 @@ namespace ClassList
 
                 GetTextMetrics(hdc, _trendLblTextMetric);
 
-                // Converts the logical font height to points: height minus internal leading, times
-                // 72, divided by the value GetDeviceCaps returns for index 90. At 96 for that
-                // value, a height of 16 with leading 3 gives 13 * 72 / 96 = 9.
-                _xyPlotLblFontInfo._fPtSzForFont = System.Convert.ToInt16((_xyPlotLblFontInfo._fFontHeight - _trendLblTextMetric.tmInternalLeading) * 72 / GetDeviceCaps(hdc, 90));
+                // ConvertFontToLogFont has set the point size; its height is the negative character
+                // height, so the cell-height formula (height - internal leading) * 72 / dpi does not apply.
 
                 pG.ReleaseHdc();
             }

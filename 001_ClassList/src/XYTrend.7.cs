@@ -448,8 +448,7 @@ namespace ClassList
 
             _trendLabelMajorX = Convert.ToByte(pfilestream.ReadByte());
 
-            _xyPlotAdjustByte = Convert.ToByte(pfilestream.ReadByte());
-            _xyPlotstProperties._trendMajorDivX = _xyPlotAdjustByte;
+            _xyPlotstProperties._trendMajorDivX = Convert.ToByte(pfilestream.ReadByte());
             pfilestream.ReadByte(); // byte-alignment
 
             if (_trendLabelMajorX == 1)
@@ -462,8 +461,7 @@ namespace ClassList
 
             _trendLabelMajorY = Convert.ToByte(pfilestream.ReadByte());
 
-            _xyPlotAdjustByte = Convert.ToByte(pfilestream.ReadByte());
-            _xyPlotstProperties._trendMajorDivY = _xyPlotAdjustByte;
+            _xyPlotstProperties._trendMajorDivY = Convert.ToByte(pfilestream.ReadByte());
             pfilestream.ReadByte(); // byte-alignment
 
             if (_trendLabelMajorY == 1)
@@ -661,23 +659,27 @@ namespace ClassList
 
             this._trendstMajorYLabel_T = new MajorYLabel[this._xyPlotstProperties._trendMajorDivY + 2];
 
-            this._trendstMajorYLabel_T[0]._trendTopleftXofMajorYGridLbltext = this._trendTopLeftXofStartLblTxtY;
-            this._trendstMajorYLabel_T[0]._trendTopleftYofMajorYGridLbltext = this._trendTopLeftYofStartLblTxtY;
+            // WriteMajorYLabel writes the start 15 up and the end 4 up, all by the popup corner;
+            // they are taken back here.
+            this._trendstMajorYLabel_T[0]._trendTopleftXofMajorYGridLbltext = Convert.ToInt16(this._trendTopLeftXofStartLblTxtY - PopUpScreenLeft);
+            this._trendstMajorYLabel_T[0]._trendTopleftYofMajorYGridLbltext = Convert.ToInt16(this._trendTopLeftYofStartLblTxtY + 15 - PopUpScreenTop);
 
             for (i = 1; i <= this._xyPlotstProperties._trendMajorDivY; i++)
             {
-                this._trendstMajorYLabel_T[i]._trendTopleftXofMajorYGridLbltext = CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
-                    Convert.ToByte(pfilestream.ReadByte()));
-                this._trendstMajorYLabel_T[i]._trendTopleftYofMajorYGridLbltext = CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
-                    Convert.ToByte(pfilestream.ReadByte()));
+                this._trendstMajorYLabel_T[i]._trendTopleftXofMajorYGridLbltext = Convert.ToInt16(CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
+                    Convert.ToByte(pfilestream.ReadByte())) - PopUpScreenLeft);
+                this._trendstMajorYLabel_T[i]._trendTopleftYofMajorYGridLbltext = Convert.ToInt16(CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
+                    Convert.ToByte(pfilestream.ReadByte())) - PopUpScreenTop);
 
             }
 
             int j = this._xyPlotstProperties._trendMajorDivY + 1;
-            this._trendstMajorYLabel_T[j]._trendTopleftXofMajorYGridLbltext = CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
-                    Convert.ToByte(pfilestream.ReadByte()));
-            this._trendstMajorYLabel_T[j]._trendTopleftYofMajorYGridLbltext = CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
-                    Convert.ToByte(pfilestream.ReadByte()));
+            this._trendTopLeftXofEndYlbltext = Convert.ToInt16(CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
+                    Convert.ToByte(pfilestream.ReadByte())) - PopUpScreenLeft);
+            this._trendTopLeftYofEndYlbltext = Convert.ToInt16(CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
+                    Convert.ToByte(pfilestream.ReadByte())) + 4 - PopUpScreenTop);
+            this._trendstMajorYLabel_T[j]._trendTopleftXofMajorYGridLbltext = this._trendTopLeftXofEndYlbltext;
+            this._trendstMajorYLabel_T[j]._trendTopleftYofMajorYGridLbltext = this._trendTopLeftYofEndYlbltext;
         }
 
         protected void ReadMajorXLabel(FileStream pfilestream)
@@ -702,16 +704,20 @@ namespace ClassList
 
             this._trendstMajorXLabel = new MajorXLabel[this._xyPlotstProperties._trendMajorDivX + 2];
 
-            this._trendstMajorXLabel[0]._trendTopleftXofMajorXGridLbltext = this._trendTopLeftXofStartLblTxtY;
-            this._trendstMajorXLabel[0]._trendTopleftYofMajorXGridLbltext = this._trendTopLeftYofStartLblTxtY;
+            // WriteMajorXLabel writes the places shifted for the panel (start 10 right, values up
+            // to 999 15 right, the end by its text length, all by the popup corner); they are
+            // taken back here.
+            this._trendstMajorXLabel[0]._trendTopleftXofMajorXGridLbltext = Convert.ToInt16(this._trendTopLeftXofStartLblTxtY - 10 - PopUpScreenLeft);
+            this._trendstMajorXLabel[0]._trendTopleftYofMajorXGridLbltext = Convert.ToInt16(this._trendTopLeftYofStartLblTxtY - PopUpScreenTop);
 
 
             for (i = 1; i <= this._xyPlotstProperties._trendMajorDivX; i++)
             {
-                this._trendstMajorXLabel[i]._trendTopleftXofMajorXGridLbltext = CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
-                    Convert.ToByte(pfilestream.ReadByte()));
-                this._trendstMajorXLabel[i]._trendTopleftYofMajorXGridLbltext = CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
-                    Convert.ToByte(pfilestream.ReadByte()));
+                double xValue = Convert.ToDouble(_xyPlotLowLimitValue_X + i * ((_xyPlotHighLimitValue_X - _xyPlotLowLimitValue_X) / (_xyPlotstProperties._trendMajorDivX + 1)));
+                this._trendstMajorXLabel[i]._trendTopleftXofMajorXGridLbltext = Convert.ToInt16(CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
+                    Convert.ToByte(pfilestream.ReadByte())) - (xValue > 999 ? 0 : 15) - PopUpScreenLeft);
+                this._trendstMajorXLabel[i]._trendTopleftYofMajorXGridLbltext = Convert.ToInt16(CommonConstants.MAKEWORD(Convert.ToByte(pfilestream.ReadByte()),
+                    Convert.ToByte(pfilestream.ReadByte())) - PopUpScreenTop);
 
             }
 
@@ -721,8 +727,9 @@ namespace ClassList
                     Convert.ToByte(pfilestream.ReadByte()));
 
             int j = this._xyPlotstProperties._trendMajorDivX + 1;
-            this._trendstMajorXLabel[j]._trendTopleftXofMajorXGridLbltext = this._xyPlotTopLeftXofEndXlbltext;
-            this._trendstMajorXLabel[j]._trendTopleftYofMajorXGridLbltext = this._xyPlotTopLeftYofEndXlbltext;
+            int iEndLength = Convert.ToString(Convert.ToDouble(_xyPlotLowLimitValue_X + j * ((_xyPlotHighLimitValue_X - _xyPlotLowLimitValue_X) / (_xyPlotstProperties._trendMajorDivX + 1)))).Length;
+            this._trendstMajorXLabel[j]._trendTopleftXofMajorXGridLbltext = Convert.ToInt16(this._xyPlotTopLeftXofEndXlbltext - PopUpScreenLeft + (iEndLength > 5 ? iEndLength + 5 : -5));
+            this._trendstMajorXLabel[j]._trendTopleftYofMajorXGridLbltext = Convert.ToInt16(this._xyPlotTopLeftYofEndXlbltext - PopUpScreenTop);
         }
 
         /// <summary>
