@@ -1652,6 +1652,13 @@ namespace ClassList
                         
                     return; // if this is the case we have to exit completely.
                     }
+                    else if (bootupres == -1)
+                    {
+                        // no reply: ReceiveFrame has reported that the unit does not respond
+                        receiveStatus = true;
+                        result = -1;
+                        break;
+                    }
                     else
                     {
                         MessageBox.Show("Recipe Download/Upload supported only for FP4 products.", "Recipe Error", MessageBoxButtons.OK, MessageBoxIcon.Error);                                                
@@ -1775,6 +1782,13 @@ namespace ClassList
                             _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessages.strCommunicationTimeout));
 
                         return; // if this is the case we have to exit completely.
+                    }
+                    else if (uploadresult == -1)
+                    {
+                        // no reply: ReceiveFrame has reported that the unit does not respond
+                        receiveStatus = true;
+                        result = -1;
+                        break;
                     }
                     else
                     {

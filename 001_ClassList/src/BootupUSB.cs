@@ -459,9 +459,11 @@ namespace ClassList
         public static string GetQTProductPort()
         {
             String strIndexName = "None";
+            if (!string.IsNullOrEmpty(CommonConstants.QTProductPort)) return CommonConstants.QTProductPort;
             string[] ports = SerialPort.GetPortNames();
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-            ManagementObjectCollection coll = searcher.Get();
+            ManagementObjectCollection coll;
+            try { coll = searcher.Get(); } catch (NotImplementedException) { return strIndexName; } // no WMI (Mono): no port found
             if (coll.Count > 0)
             {
                 foreach (ManagementObject queryObj in coll)

@@ -1112,6 +1112,10 @@ namespace ClassList
         public static string g_Path_Common_TempFolder = System.IO.Path.GetTempPath().TrimEnd('\\', '/');
         public static string g_Path_IEC_CommonFolder = "";
         public static string RecipeFolder = "";
+        /// <summary>
+        /// COM port of the QT panel set by the program's settings; when empty the port is looked up by its USB IDs (WMI).
+        /// </summary>
+        public static string QTProductPort = "";
         public static string g_ProjectPath = "";
         public static string _lastCloseProjectPath = "";
         public static string _bitmapFileFolderPathNewProj = "";

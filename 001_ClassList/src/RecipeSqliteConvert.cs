@@ -157,7 +157,9 @@ namespace ClassList
             {
                 int rno = 0;
                 int elementno = 0;
-                String strFilePath = CommonConstants.INSTALLED_FLEXISOFT_LOCATION + "\\QTRecipeFile\\UpFolderIntegrityFile.txt";
+                // the recipe downloads compare the panel's layout with this file in the upload folder
+                Directory.CreateDirectory(CommonConstants.INSTALLED_FLEXISOFT_LOCATION + "\\" + CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME);
+                String strFilePath = CommonConstants.INSTALLED_FLEXISOFT_LOCATION + "\\" + CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME + "\\UpFolderIntegrityFile.txt";
                 String strsPath = CommonConstants.RecipeFolder;
                 string[] files = System.IO.Directory.GetFiles(strsPath);
                 SortedList sortedlist = new SortedList();
@@ -165,7 +167,7 @@ namespace ClassList
                 {
                     // Every file in the folder except the import log is treated as a recipe file
                     // and must follow the name_number.csv pattern.
-                    if (filename != strsPath + "\\ImportLogs.txt")
+                    if (Path.GetFileName(filename) != "ImportLogs.txt")
                     {
                         string import = filename.Substring(filename.LastIndexOf('_') + 1).ToString().Replace(".csv", "");
                         // The group number is the text after the last underscore, minus ".csv", so
@@ -195,7 +197,7 @@ namespace ClassList
                 {
                     DataTable dt = new DataTable();
                     string strpath = Convert.ToString(importdata.Value);
-                    string groupname = strpath.Substring(strpath.LastIndexOf('\\') + 1).ToString();
+                    string groupname = Path.GetFileName(strpath);
 
                     // The group name is the file name up to its last underscore, and the group
                     // number is the part between that underscore and the last dot.

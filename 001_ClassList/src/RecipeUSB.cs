@@ -990,9 +990,11 @@ namespace ClassList
         public static string GetQTProductPort()
         {
             string productPort = "None";
+            if (!string.IsNullOrEmpty(CommonConstants.QTProductPort)) return CommonConstants.QTProductPort;
             string[] ports = SerialPort.GetPortNames();
             System.Management.ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-            ManagementObjectCollection collection = searcher.Get();
+            ManagementObjectCollection collection;
+            try { collection = searcher.Get(); } catch (NotImplementedException) { return productPort; } // no WMI (Mono): no port found
             if (collection.Count > 0)
             {
                 foreach (ManagementObject Mobject in collection)
