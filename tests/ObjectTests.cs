@@ -78,7 +78,8 @@ namespace Tests
         /// <summary>Places one object of every kind on screen 1, in a grid, with the drawing tool: press, drag 140 x 110, release.</summary>
         static void PlaceAll(ClassList.Application app, int id, ClassList.Screen scr, Form form, string pFolder)
         {
-            string img = Path.Combine(pFolder, "img.bmp");
+            // (a saved picture's image is looked up in the folder named after the project file)
+            string img = Path.Combine(Directory.CreateDirectory(Path.Combine(pFolder, "P")).FullName, "img.bmp");
             using (Bitmap b = new Bitmap(16, 16)) { b.SetPixel(3, 3, Color.Red); b.Save(img, System.Drawing.Imaging.ImageFormat.Bmp); }
             for (int i = 0; i < Kinds.Length; i++)
             {
@@ -206,18 +207,14 @@ namespace Tests
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = StartWithAll(dir, out id, out scr);
-            // Pictures are left out: the screen reader takes a picture's file from a Windows path
-            // beside the screen file (Screen.ReadScreenObjects), which no path here has.
-            foreach (Shape x in scr.ScreenShapes.Cast<Shape>().Where(x => x is Picture || x is AdvancedPicture || x is AdvancedCursor).ToList())
+            // Pictures are left out: their records point at picture data that the project's
+            // download writer places after the screens, not the screen writer.
+            foreach (Shape x in scr.ScreenShapes.Cast<Shape>().Where(x => x is AdvancedPicture || x is AdvancedCursor).ToList())
                 scr.ScreenShapes.Remove(x);
             string file = Path.Combine(dir, "scr.bin");
             scr.FillScreenInformation(1243, false);
             Bytes(file, fs => scr.WriteScreenInfo(fs, 1243));
 
-            // read back as the project reader reads a screen: debug record open, tasks at this version
-            CommonConstants.debugObject.Open(Path.Combine(dir, "debug.xml"), true);
-            CommonConstants.debugObject.Write(new DebugPrizmHeaderStructure());
-            TaskManager.SetVersionNumber(CommonConstants.ProjectCurrentVersion);
             ClassList.Screen back = new ClassList.Screen();
             using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadScreenInfo(fs, 0, 1243);
 
@@ -226,30 +223,15 @@ namespace Tests
             Assert.Empty(Changed(scr.ScreenShapes.Cast<Shape>(), o => read.First(x => x._shapeID == o._shapeID), file));
         }
 
-        /// <summary>
-        /// Loads a saved object from the screen's folder as the screen's XML reader does (made with
-        /// its corners and header, then ReadXML). Used for the kinds the screen reader does not
-        /// bring back yet: it looks text wizards, keypads and trends up under other type numbers
-        /// (41, 67, 68, 69, 46, 95, 98) than the writer stores (Screen.ReadScreenObjectsXML).
-        /// </summary>
-        static Shape LoadXml(Shape o, string pProjectFile)
-        {
-            Shape.EV3Shape h = o.ev3ScreenObject;
-            Shape r = o.GetType().GetConstructor(new[] { typeof(int), typeof(int), typeof(int), typeof(int) }) != null
-                ? (Shape)Activator.CreateInstance(o.GetType(), (int)h._TopLeftX, (int)h._TopLeftY, (int)h._BottomRightX, (int)h._BottomRightY)
-                : (Shape)Activator.CreateInstance(o.GetType());
-            r.ev3ScreenObject = h;
-            string folder = Path.Combine(Path.ChangeExtension(pProjectFile, null), "XProjectData", "Screens", "1");
-            using (FileStream fs = new FileStream(pProjectFile, FileMode.Open, FileAccess.Read))
-                r.ReadXML(fs, folder, (int)o.ObjectID);
-            return r;
-        }
-
         [Fact]
         public void J14_EveryKindSavesAndLoadsUnchanged_Xml()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = StartWithAll(dir, out id, out scr);
+            // a polyline and a polygon as the binary writer holds them when writing (Screen.4 breaks their groups into these)
+            Func<ArrayList> lines = () => new ArrayList { new Line(340, 640, 380, 600), new Line(300, 600, 340, 640) };
+            scr.ScreenShapes.Add(new PolyLine(lines()));
+            scr.ScreenShapes.Add(new Polygon(lines()));
             string file = Path.Combine(dir, "P.xprj");
             // (a project without tags warns that its tag table is empty; the warning is answered)
             int rc = -1;
@@ -258,10 +240,11 @@ namespace Tests
             List<Shape> saved = scr.ScreenShapes.Cast<Shape>().ToList();
             Assert.Equal(0, app.OnProjectOpen(file, false));
             List<Shape> read = app.GetObjectList(app.GetProjectID(0), 1).Cast<Shape>().ToList();
-            // Pictures are left out: their image files are looked up under the project folder with
-            // Windows separators (AdvancedPicture/AdvancedCursor.ReadXML), which no path here has.
-            Assert.Empty(Changed(saved.Where(x => !(x is Picture || x is AdvancedPicture || x is AdvancedCursor)),
-                o => read.FirstOrDefault(x => x._shapeID == o._shapeID) ?? LoadXml(o, file), file));
+            Assert.Equal(saved.Select(x => x is PolyLine ? DrawingObjects.GROUP : x._shapeID), read.Select(x => x._shapeID));
+            // (they come back as the groups the editor keeps them in)
+            string pts = " {X=340,Y=640}{X=380,Y=600} {X=300,Y=600}{X=340,Y=640}";
+            Assert.Equal(new[] { "False" + pts, "True" + pts }, read.OfType<Group>().Select(g => g.IsPolyGonGroup + string.Concat(g.ShapesInGroup.Cast<Shape>().Select(l => " " + l.ShapeTL + l.ShapeBR))).OrderBy(x => x));
+            Assert.Empty(Changed(saved.Where(x => !(x is PolyLine)), o => read.First(x => x._shapeID == o._shapeID), file));
         }
     }
 }

@@ -142,7 +142,8 @@ namespace Tests
             objCoil.Keypad = true;
             objCoil.PopUpScreenNumber = 65020;
             objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(objCoil);
-            Assert.Equal(new[] { "Main SCREEN_NOT_DEFINED" }, Errors(objApp, iID).ToArray());
+            objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(new RegisterDataEntry { Keypad = true, PopUpScreenNumber = 65020 });
+            Assert.Equal(new[] { "Main SCREEN_NOT_DEFINED", "Main SCREEN_NOT_DEFINED" }, Errors(objApp, iID).ToArray());
             objApp.AddNewScreen(iID, Info(65020, "Pad", ScreenType.Popup, 0, 0, 100, 80));
             Assert.Empty(Errors(objApp, iID));
         }

@@ -704,7 +704,7 @@ namespace ClassList
             if (CommonConstants._intOldArrayTagID.Contains(ShapeDirectAddressTagID)) ShapeDirectAddressTagID = CommonConstants.DefaultRegTagId;
             if (CommonConstants._intOldArrayTagID.Contains(ShapeIdirectAddressTagID)) ShapeIdirectAddressTagID = CommonConstants.DefaultRegTagId;
             ImageNameXML = System.IO.Path.GetFileName(rowdatailsArr[0]["ImgNm"].ToString());
-            ImageNameXML = PicFilepath + "\\" + ImageNameXML;
+            ImageNameXML = System.IO.Path.Combine(PicFilepath, ImageNameXML);
           }
         }
       }
@@ -719,7 +719,7 @@ namespace ClassList
       ShapeBorder = 0;
 
       string picturefilename = System.IO.Path.GetFileNameWithoutExtension(ImageName);
-      string convertedpictureFilename = PicFilepath + "\\" + picturefilename;
+      string convertedpictureFilename = System.IO.Path.Combine(PicFilepath, picturefilename);
 
       
       // A .bmp copy is created next to the project only when it does not exist yet.

@@ -850,7 +850,7 @@ namespace ClassList
                         // A bare file name is resolved against the folder named after the screen
                         // file (its path minus extension).
                         if (!ImageNameXML.Contains("\\"))
-                            ImageNameXML = filefolder + "\\" + ImageNameXML;
+                            ImageNameXML = System.IO.Path.Combine(filefolder, ImageNameXML);
                     }
                 }
              }

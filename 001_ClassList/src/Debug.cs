@@ -129,6 +129,9 @@ namespace ClassList
         /// </summary>
         public void Write(Object objStructure)
         {
+            // Screen and object rows are recorded only while a report is open (Open, then the header).
+            if (!(objStructure is DebugPrizmHeaderStructure) && (DebugDataSet == null || !DebugDataSet.Tables.Contains(Screen)))
+                return;
             if (objStructure.GetType().ToString() == new DebugPrizmHeaderStructure().GetType().ToString())
                 WriteApplicationHeader((DebugPrizmHeaderStructure)objStructure);
             else if (objStructure.GetType().ToString() == new DebugScreenStructure().GetType().ToString())

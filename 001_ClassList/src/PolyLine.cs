@@ -357,6 +357,15 @@ namespace ClassList
         }
 
         /// <summary>
+        /// The screen's XML reader takes a polyline's or polygon's record from the project stream
+        /// with Read (Screen.ReadScreenObjectsXML), as it does a pie's, so the record goes there.
+        /// </summary>
+        public override void WriteXML(System.IO.FileStream pfilestream, string SavePath)
+        {
+            Write(pfilestream);
+        }
+
+        /// <summary>
         /// Size is 2 bytes for the count plus 4 bytes per point, where a point is two 16-bit
         /// values; with 3 segments that is 2 + 12 + 4 = 18.
         /// </summary>

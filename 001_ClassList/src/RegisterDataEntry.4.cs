@@ -292,6 +292,17 @@ namespace ClassList
             return false;
         }
 
+        public override int GetScreenNumber(ref string pstrScreenName)
+        {
+            pstrScreenName = _rdeScreenName;
+            return Convert.ToInt32(_rdePopUpScreenNo);
+        }
+
+        public override bool IsKeyPadPresent()
+        {
+            return _rdeKeypad;
+        }
+
         public override int convertApplication(CommonConstants.ProductConversionParameters prodConvrtPreferences, List<int> lstConvertAppTagId)
         {
             base.convertApplication(prodConvrtPreferences, lstConvertAppTagId);

@@ -219,7 +219,7 @@ namespace ClassList
                                 _screenShapes.Add(tempTime);
                                 break;
                             }
-                            case 41:
+                            case (int)ScreenObjectType.TEXTWIZARD:
                             {
                                 var textWizard = new TextWizard((int) tempShape._TopLeftX, (int) tempShape._TopLeftY,
                                         (int) tempShape._BottomRightX, (int) tempShape._BottomRightY)
@@ -272,20 +272,20 @@ namespace ClassList
                                 //Advanced picture
                                 string FileName = pFilestream.Name;
                                 string FileNameWithOutPath =
-                                    FileName.Substring(FileName.LastIndexOf("\\") + 1);
+                                    FileName.Substring(FileName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                                 var tempFileInfo = new FileInfo(FileName);
                                 string parentDirectory = tempFileInfo.Directory.ToString();
 
                                 string projectFolderName =
-                                    FileName.Substring(FileName.LastIndexOf("\\") + 1);
+                                    FileName.Substring(FileName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                                 var tempThirdPartyFileInfo = new FileInfo(projectFolderName);
                                 string folderNameWithoutExtn =
                                     projectFolderName.Remove(projectFolderName.LastIndexOf(
                                         tempThirdPartyFileInfo.Extension));
                                 string resultantFileName = pFilestream.Name.Substring(
-                                        pFilestream.Name.LastIndexOf('\\'),
+                                        pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }),
                                         pFilestream.Name.Length -
-                                        pFilestream.Name.LastIndexOf('\\'));
+                                        pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }));
 
                                 resultantFileName = resultantFileName.Remove(0, 1);
                                 string tempString = parentDirectory + "\\" + folderNameWithoutExtn +
@@ -312,20 +312,20 @@ namespace ClassList
                                 ////Bitmap new Cursor
                                 string FileName = pFilestream.Name;
                                 string FileNameWithOutPath =
-                                    FileName.Substring(FileName.LastIndexOf("\\") + 1);
+                                    FileName.Substring(FileName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                                 var tempFileInfo = new FileInfo(FileName);
                                 string parentDirectory = tempFileInfo.Directory.ToString();
 
                                 string projectFolderName =
-                                    FileName.Substring(FileName.LastIndexOf("\\") + 1);
+                                    FileName.Substring(FileName.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                                 var tempThirdPartyFileInfo = new FileInfo(projectFolderName);
                                 string folderNameWithoutExtn =
                                     projectFolderName.Remove(projectFolderName.LastIndexOf(
                                         tempThirdPartyFileInfo.Extension));
                                 string resultantFileName = pFilestream.Name.Substring(
-                                        pFilestream.Name.LastIndexOf('\\'),
+                                        pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }),
                                         pFilestream.Name.Length -
-                                        pFilestream.Name.LastIndexOf('\\'));
+                                        pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }));
 
                                 resultantFileName = resultantFileName.Remove(0, 1);
                                 string tempString = parentDirectory + "\\" + folderNameWithoutExtn +
@@ -382,7 +382,7 @@ namespace ClassList
                                 _screenShapes.Add(analogMeter);
                                 break;
                             }
-                            case 67:
+                            case (int)ScreenObjectType.DATAENTRYKEYPAD:
                             {
                                 var keypad = new Keypad((int) tempShape._TopLeftX, (int) tempShape._TopLeftY,
                                         (int) tempShape._BottomRightX, (int) tempShape._BottomRightY)
@@ -393,7 +393,7 @@ namespace ClassList
                                 _screenShapes.Add(keypad);
                                 break;
                             }
-                            case 68:
+                            case (int)ScreenObjectType.TREND:
                             {
                                 var trend = new Trend((int) tempShape._TopLeftX, (int) tempShape._TopLeftY,
                                         (int) tempShape._BottomRightX, (int) tempShape._BottomRightY)
@@ -419,7 +419,7 @@ namespace ClassList
                                 _screenShapes.Add(tempXYTrend);
                                 break;
                             }
-                            case 69:
+                            case (int)ScreenObjectType.HISTORICALTRENDS:
                             {
                                 var historicalTrend = new HistoricalTrend((int) tempShape._TopLeftX,
                                         (int) tempShape._TopLeftY, (int) tempShape._BottomRightX,
@@ -456,7 +456,7 @@ namespace ClassList
                                 _screenShapes.Add(dataAlarm);
                                 break;
                             }
-                            case 42:
+                            case (int)ScreenObjectType.KEYPAD:
                             {
                                 var keypadPassword = new KeypadPassword((int) tempShape._TopLeftX,
                                         (int) tempShape._TopLeftY, (int) tempShape._BottomRightX,
@@ -481,7 +481,7 @@ namespace ClassList
                                 _screenShapes.Add(editPassword);
                                 break;
                             }
-                            case 46:
+                            case (int)ScreenObjectType.ASCIIKEYPAD:
                             {
                                 var asciiKeyPad = new AsciiKeypad((int) tempShape._TopLeftX,
                                         (int) tempShape._TopLeftY, (int) tempShape._BottomRightX,
@@ -493,7 +493,7 @@ namespace ClassList
                                 _screenShapes.Add(asciiKeyPad);
                                 break;
                             }
-                            case 95:
+                            case (int)ScreenObjectType.CUSTOMKEYPAD:
                             {
                                 var customKeypad = new CustomKeypad((int) tempShape._TopLeftX,
                                         (int) tempShape._TopLeftY, (int) tempShape._BottomRightX,
@@ -505,7 +505,7 @@ namespace ClassList
                                 _screenShapes.Add(customKeypad);
                                 break;
                             }
-                            case 98:
+                            case (int)ScreenObjectType.NUMERICALKEYPADWITHTAG:
                             {
                                 var newKeyWithTag = new KeypadWithTag((int) tempShape._TopLeftX,
                                         (int) tempShape._TopLeftY, (int) tempShape._BottomRightX,
@@ -517,7 +517,7 @@ namespace ClassList
                                 _screenShapes.Add(newKeyWithTag);
                                 break;
                             }
-                            case 90:
+                            case (int)ScreenObjectType.FreeFormLine:
                             {
                                 // Polyline and polygon data are read straight from the project
                                 // stream rather than from the XML set.
@@ -533,7 +533,7 @@ namespace ClassList
                                 _screenSelectedShapes.Clear();
                                 break;
                             }
-                            case 91:
+                            case (int)ScreenObjectType.FreeFormPolygon:
                             {
                                 var polygon = new Polygon {ev3ScreenObject = tempShape};
                                 polygon.Read(pFilestream);

@@ -159,10 +159,10 @@ namespace ClassList
                     var PicturePath = pFilestream.Name;
                     FileInfo myFileInfo = new System.IO.FileInfo(PicturePath);
                     string folderPath = myFileInfo.Directory.ToString();
-                    PicturePath = PicturePath.Substring(PicturePath.LastIndexOf("\\") + 1);
+                    PicturePath = PicturePath.Substring(PicturePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                     FileInfo fileInfo = new FileInfo(PicturePath);
                     PicturePath = PicturePath.Remove(PicturePath.LastIndexOf(fileInfo.Extension));
-                    string fileWithOut = pFilestream.Name.Substring(pFilestream.Name.LastIndexOf('\\'), pFilestream.Name.Length - pFilestream.Name.LastIndexOf('\\'));
+                    string fileWithOut = pFilestream.Name.Substring(pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }), pFilestream.Name.Length - pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }));
                     fileWithOut = fileWithOut.Remove(0, 1);
                     string picturefile = folderPath + "\\" + PicturePath + "\\Picture\\bmp" + ScreenNumber + fileWithOut.Remove(fileWithOut.Length - 4, 4) + i + "_T.bmp";
 
@@ -176,10 +176,10 @@ namespace ClassList
                     var PicturePath = pFilestream.Name;
                     FileInfo myFileInfo = new System.IO.FileInfo(PicturePath);
                     string folderPath = myFileInfo.Directory.ToString();
-                    PicturePath = PicturePath.Substring(PicturePath.LastIndexOf("\\") + 1);
+                    PicturePath = PicturePath.Substring(PicturePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                     FileInfo fileInfo = new FileInfo(PicturePath);
                     PicturePath = PicturePath.Remove(PicturePath.LastIndexOf(fileInfo.Extension));
-                    string fileWithOut = pFilestream.Name.Substring(pFilestream.Name.LastIndexOf('\\'), pFilestream.Name.Length - pFilestream.Name.LastIndexOf('\\'));
+                    string fileWithOut = pFilestream.Name.Substring(pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }), pFilestream.Name.Length - pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }));
                     fileWithOut = fileWithOut.Remove(0, 1);
                     string picturefile = folderPath + "\\" + PicturePath + "\\Picture\\bmp" + ScreenNumber + fileWithOut.Remove(fileWithOut.Length - 4, 4) + i + "_T.bmp";
 
@@ -193,10 +193,10 @@ namespace ClassList
                     var PicturePath = pFilestream.Name;
                     FileInfo myFileInfo = new System.IO.FileInfo(PicturePath);
                     string folderPath = myFileInfo.Directory.ToString();
-                    PicturePath = PicturePath.Substring(PicturePath.LastIndexOf("\\") + 1);
+                    PicturePath = PicturePath.Substring(PicturePath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                     FileInfo fileInfo = new FileInfo(PicturePath);
                     PicturePath = PicturePath.Remove(PicturePath.LastIndexOf(fileInfo.Extension));
-                    string fileWithOut = pFilestream.Name.Substring(pFilestream.Name.LastIndexOf('\\'), pFilestream.Name.Length - pFilestream.Name.LastIndexOf('\\'));
+                    string fileWithOut = pFilestream.Name.Substring(pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }), pFilestream.Name.Length - pFilestream.Name.LastIndexOfAny(new[] { '\\', '/' }));
                     fileWithOut = fileWithOut.Remove(0, 1);
                     string picturefile = folderPath + "\\" + PicturePath + "\\Picture\\bmp" + ScreenNumber + fileWithOut.Remove(fileWithOut.Length - 4, 4) + i + "_T.bmp";
 

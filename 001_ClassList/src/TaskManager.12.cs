@@ -12,7 +12,9 @@ namespace ClassList
         private static int _taskManagerNextTaskID = 0;
         private static List<Task> _taskManagerTasks = new List<Task>();
         private static int _taskManagerGTFlag = 0;
-        private static int _taskVerNo = 0;
+        // Records written in this session have the current layout; a project reader of an older
+        // version sets its own with SetVersionNumber.
+        private static int _taskVerNo = CommonConstants.ProjectCurrentVersion;
         public static int _taskFactoryScreensFlag = 0;
 
         public static uint TaskShapeObjectId = 0;
