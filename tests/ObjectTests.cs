@@ -228,10 +228,15 @@ namespace Tests
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = StartWithAll(dir, out id, out scr);
-            // a polyline and a polygon as the binary writer holds them when writing (Screen.4 breaks their groups into these)
+            // a polyline and a polygon as the editor keeps them: drawn, then grouped by the double click that ends them
             Func<ArrayList> lines = () => new ArrayList { new Line(340, 640, 380, 600), new Line(300, 600, 340, 640) };
-            scr.ScreenShapes.Add(new PolyLine(lines()));
-            scr.ScreenShapes.Add(new Polygon(lines()));
+            foreach (PolyLine poly in new[] { new PolyLine(lines()), new Polygon(lines()) })
+            {
+                scr.ScreenShapes.Add(poly);
+                scr.SelectedShapes.Clear();
+                scr.SelectedShapes.Add(scr.ScreenShapes.Count - 1);
+                scr.Screen_DoubleClick();
+            }
             string file = Path.Combine(dir, "P.xprj");
             // (a project without tags warns that its tag table is empty; the warning is answered)
             int rc = -1;
@@ -240,11 +245,11 @@ namespace Tests
             List<Shape> saved = scr.ScreenShapes.Cast<Shape>().ToList();
             Assert.Equal(0, app.OnProjectOpen(file, false));
             List<Shape> read = app.GetObjectList(app.GetProjectID(0), 1).Cast<Shape>().ToList();
-            Assert.Equal(saved.Select(x => x is PolyLine ? DrawingObjects.GROUP : x._shapeID), read.Select(x => x._shapeID));
-            // (they come back as the groups the editor keeps them in)
+            // (the writer puts the groups back; they are read back as the same groups)
+            Assert.Equal(saved.Select(x => x._shapeID), read.Select(x => x._shapeID));
             string pts = " {X=340,Y=640}{X=380,Y=600} {X=300,Y=600}{X=340,Y=640}";
             Assert.Equal(new[] { "False" + pts, "True" + pts }, read.OfType<Group>().Select(g => g.IsPolyGonGroup + string.Concat(g.ShapesInGroup.Cast<Shape>().Select(l => " " + l.ShapeTL + l.ShapeBR))).OrderBy(x => x));
-            Assert.Empty(Changed(saved.Where(x => !(x is PolyLine)), o => read.First(x => x._shapeID == o._shapeID), file));
+            Assert.Empty(Changed(saved.Where(x => !(x is Group)), o => read.First(x => x._shapeID == o._shapeID), file));
         }
     }
 }

@@ -131,6 +131,66 @@ namespace Tests
             Assert.Equal(5, objApp.GetAllScreensInfoExceptFactory(iID).Count);
         }
 
+        /// <summary>
+        /// A project of the product with its factory screens and the panel's system tags, added as
+        /// the program adds default tags (panel node, TgBy 0), handed to the factory screens.
+        /// pTask describes a task: code, tag address, value, screen.
+        /// </summary>
+        static Application FactoryProject(int pProductID, out int pID, out Func<int, string> pTask)
+        {
+            Application objApp = NewProject(pProductID, out pID);
+            CommonConstants.NodeInfo objNode = new CommonConstants.NodeInfo { _strName = "HMI", _strProtocol = "HMI", _strModel = "HMI", _btRegLength = 2, _strPortName = "" };
+            Assert.Equal(AddNode.None, objApp.AddNode(pID, objNode));
+            Dictionary<int, string> dicTags = new Dictionary<int, string>();
+            foreach (string strAddress in new[] { "SW0116", "SW0117", "SW0125", "S00039", "S00040", "S00041" })
+            {
+                bool blWord = strAddress.StartsWith("SW");
+                CommonConstants.Prizm3TagStructure objTag = new CommonConstants.Prizm3TagStructure { _NodeName = "HMI", _TagAddress = strAddress, _TagName = strAddress,
+                    _TagType = (byte)(blWord ? 2 : 0), _NoOfBytes = (byte)(blWord ? 2 : 0), _TagBy = 0, _strPrefix = blWord ? "SW" : "S" };
+                objApp.AddTag(pID, objTag, new CommonConstants.Prizm3BlockStructure(), false, 0);
+                dicTags[objApp.GetTagID(pID, strAddress)] = strAddress;
+            }
+            objApp.AddFactoryScreens_AfterConversion(pID, pProductID);
+            objApp.SetFactoryScreenTaskForFP(pID);
+            pTask = t => TaskManager.GetTaskList().Where(k => k.TaskID == t).Select(k => (TaskCode)k.TaskCode + (dicTags.ContainsKey(k.Tag1) ? " " + dicTags[k.Tag1] : "")
+                + (k.UnsignedNumber != 0 ? "=" + k.UnsignedNumber : "") + (k.ScreenNumber != 0 ? " " + k.ScreenNumber : "")).Single();
+            return objApp;
+        }
+
+        /// <summary>
+        /// The 4030/4020 factory screens bind panel keys (number: press tasks) and before-showing
+        /// tasks; the serial-number register waits for SW0125 (4030: on FHWT-1, 4020: on FHWT-2).
+        /// </summary>
+        [Theory]
+        [InlineData(1200, 64951, "1:WriteValueToTag SW0116=170,GoToScreen 64951 13:WriteValueToTag SW0116=204",
+            "TurnBitOff S00039,TurnBitOn S00040,TurnBitOn S00041", "1:GoToNextScreen 7:GoToPreviousScreen 13:WriteValueToTag SW0116=204")]
+        [InlineData(1154, 64952, "15:WriteValueToTag SW0116=170,GoToScreen 64951 17:WriteValueToTag SW0116=204",
+            "TurnBitOff S00039,TurnBitOn S00040,TurnBitOff S00041", "15:GoToNextScreen 16:GoToPreviousScreen 17:WriteValueToTag SW0116=204")]
+        public void J12_FactoryScreenKeyTasksFromSystemTags(int pProductID, int pRegisterScreen, string pMenuKeys, string pFhwt1BeforeShowing, string pFhwt1Keys)
+        {
+            int iID;
+            Func<int, string> Task;
+            Application objApp = FactoryProject(pProductID, out iID, out Task);
+            Func<int, string> Keys = n => string.Join(" ", objApp.GetScreenDataForHistorical(iID, n).ScreenKeys.Select(k => k.FirstKeyNumber + ":" + string.Join(",", k.PressTaskIDList.Select(Task))));
+            Assert.Equal(pMenuKeys, Keys(64901));
+            Assert.Equal(pFhwt1Keys, Keys(64951));
+            Assert.Equal(pFhwt1BeforeShowing, string.Join(",", objApp.GetScreenDataForHistorical(iID, 64951).BeforeShowingTaskIDList.Select(Task)));
+            RegisterDataEntry objRegister = objApp.GetScreenDataForHistorical(iID, pRegisterScreen).ScreenShapes.OfType<RegisterDataEntry>().Single();
+            Assert.Equal(objApp.GetTagID(iID, "SW0125"), objRegister.ShapeDirectAddressTagID);
+        }
+
+        /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
+        [Fact]
+        public void J12_FactoryMenuButtonTasksFromSystemTags()
+        {
+            int iID;
+            Func<int, string> Task;
+            Application objApp = FactoryProject(1243, out iID, out Task);
+            string strButtons = string.Join(" ", objApp.GetScreenDataForHistorical(iID, 64901).ScreenShapes.OfType<BitWizard>()
+                .Select(b => b.GetFactoryScreenObjectName() + ":" + string.Join(",", (b.PressTaskID ?? new int[0]).Select(Task))));
+            Assert.Equal("FHWT:WriteValueToTag SW0116=170,GoToScreen 64951 System Setup:WriteValueToTag SW0116=187,GoToScreen 64911 Exit:WriteValueToTag SW0116=204", strButtons);
+        }
+
         [Fact]
         public void J24_CompileReportsUndefinedPopupOfDataEntry()
         {

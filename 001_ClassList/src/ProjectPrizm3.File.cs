@@ -433,6 +433,9 @@ namespace ClassList
                 if (!ReadFileHeader(objFileStream, out iVersion, out iProductID))
                     return -1;
                 CommonConstants.ProjectReadVersion = iVersion;
+                // Task records are read in the layout of the file's version; records written later
+                // take the current layout again (below).
+                TaskManager.SetVersionNumber(iVersion);
                 MakeCurrentProduct(iProductID);
 
                 if (File.Exists(strDataFolder + SettingsXMLFile))
@@ -448,7 +451,10 @@ namespace ClassList
                     if (!ProjectTagInformation.ReadTagXML(objFileStream))
                         throw new InvalidDataException("Tag database not read");
                 }))
+                {
+                    TaskManager.SetVersionNumber(CommonConstants.ProjectCurrentVersion);
                     return -1;
+                }
                 RunSection("Nodes", strDataFolder, true, delegate { _projectNodeManager.ReadNodeInformationXML(objFileStream); });
                 RunSection("Screens", strDataFolder, true, delegate { ReadScreensXML(objFileStream, strDataFolder, shProductID); });
                 RunSection("Alarms", strDataFolder, true, delegate
@@ -482,6 +488,7 @@ namespace ClassList
                 RunSection("Project tasks", strDataFolder, true, delegate { ReadProjectTasksXML(objFileStream, strDataFolder); });
                 RunSection("Global keys", strDataFolder, true, delegate { ReadGlobalKeysXML(objFileStream, strDataFolder); });
             }
+            TaskManager.SetVersionNumber(CommonConstants.ProjectCurrentVersion);
             ProjectPath = pstrFileName;
             IsNewProject = false;
             ResetDirtyFlag();

@@ -409,18 +409,27 @@ namespace ClassList
         /// <summary>
         /// Hands the factory screens of a panel their tasks: the tag IDs and addresses of the
         /// system tags the factory screen objects show, looked up by address in the tag table.
+        /// The 4030/4020 screens bind panel keys; the factory screens of the other panels (the
+        /// common mode selection menu) give their buttons tasks through SetFactoryScreenTaskList,
+        /// whose rows hold the tag address and, second, the tag name.
         /// </summary>
         public void SetFactoryScreenTaskForFP()
         {
             List<CommonConstants.Prizm3TagStructure> lstDefaultTags = ProjectTagInformation.getDefaultTags(_projectID);
             int[] arrTagId = new int[lstDefaultTags.Count];
             string[] arrTagAddress = new string[lstDefaultTags.Count];
+            int[,] arrTagIdRows = new int[lstDefaultTags.Count, 2];
+            string[,] arrTagAddressRows = new string[lstDefaultTags.Count, 2];
             for (int i = 0; i < lstDefaultTags.Count; i++)
             {
-                arrTagId[i] = lstDefaultTags[i]._TagTagID;
-                arrTagAddress[i] = lstDefaultTags[i]._TagAddress;
+                arrTagId[i] = arrTagIdRows[i, 0] = arrTagIdRows[i, 1] = lstDefaultTags[i]._TagTagID;
+                arrTagAddress[i] = arrTagAddressRows[i, 0] = lstDefaultTags[i]._TagAddress;
+                arrTagAddressRows[i, 1] = lstDefaultTags[i]._TagName ?? "";
             }
-            _projectScreenManager.SetFactoryScreenTaskFor4030(arrTagId, arrTagAddress, _projectSettings.ProductID);
+            if (CommonConstants.IsProductCompatibleWith4030(_projectSettings.ProductID) || CommonConstants.IsProductCompatibleWith4020(_projectSettings.ProductID))
+                _projectScreenManager.SetFactoryScreenTaskFor4030(arrTagId, arrTagAddress, _projectSettings.ProductID);
+            else
+                _projectScreenManager.SetFactoryScreenTaskList(arrTagIdRows, arrTagAddressRows, _projectSettings.ProductID);
         }
 
         /// <summary>

@@ -468,6 +468,9 @@ namespace ClassList
             // group itself gets no row.
             for (int i = 0; i < _screenShapes.Count; i++)
             {
+                // Polygon and polyline groups are written as one Polygon/PolyLine, as in WriteScreenObjects.
+                if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.GROUP && (((Group)_screenShapes[i]).IsPolyGonGroup || ((Group)_screenShapes[i]).IsPolyLineGroup))
+                    BreakPolyGroupForWrite(i);
                 if (((Shape)_screenShapes[i])._shapeID == DrawingObjects.GROUP)
                 {
                     for (int j = 0; j < ((Group)_screenShapes[i]).ShapesInGroup.Count; j++)
@@ -621,6 +624,7 @@ namespace ClassList
                         ExceptionLogger.log(e, strErr, CoreConstStrings.ExWrScrnSaveHdr, folderName + "\\");
                     }
                 }
+                RegroupPolyShapeAfterWrite(i);
             }
             string fileName = folderName + "\\" + CommonConstants.objectHeader;
 

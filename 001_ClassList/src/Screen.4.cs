@@ -58,13 +58,7 @@ namespace ClassList
 				{
 					if (((Group)_screenShapes[countLoop]).IsPolyGonGroup == true || ((Group)_screenShapes[countLoop]).IsPolyLineGroup == true)
 					{           
-						// BreakGroup works on the current selection, so the selection is set to
-						// just this group first.
-						_screenSelectedShapes.Clear();                        
-						_screenSelectedShapes.Add(countLoop);                        
-						((Group)_screenShapes[(int)_screenSelectedShapes[0]]).IsTempGroup=false;
-						BreakGroup();
-						((Shape)_screenShapes[(int)_screenSelectedShapes[0]]).SetTotalSize();  
+						BreakPolyGroupForWrite(countLoop);
 					}
 					else
 					{
@@ -453,66 +447,8 @@ namespace ClassList
 					if (((XYTrend)_screenShapes[countLoop]).Style==1)
 					IsXYExist=true;
 
-				// After a polygon has been written, it is replaced at the same index by a
-				// temporary group built from its lines, keeping its animation. The list length
-				// does not change, so the loop index stays valid. The next pass over this screen
-				// finds the group and breaks it back apart.
-				if (((Shape)_screenShapes[countLoop])._shapeID == DrawingObjects.POLYGON)
-				{
-					Group _Objgroup = new Group();
-					ArrayList index=new ArrayList();
-					_Objgroup=AssignAnimation(_Objgroup,countLoop);
-                    for (int countIndex = 0; countIndex < ((PolyLine)_screenShapes[countLoop]).ManyLines.Count; countIndex++)
-                        index.Add(countIndex);
-
-                    _Objgroup.AddShapeInGroup(((PolyLine)_screenShapes[countLoop]).ManyLines, index);
-					_Objgroup.IsTempGroup=true;                    
-
-                    _Objgroup.IsPolyGonGroup = true;
-
-					// The shape is removed and the group is inserted at the same position, or
-					// appended if the shape was last, so drawing order is kept.
-					_screenShapes.RemoveAt(Convert.ToInt32(countLoop));
-					// This assumes the selection list is not empty.
-					_screenSelectedShapes.RemoveAt(_screenSelectedShapes.Count-1);					
-
-					if ((_screenShapes.Count)>countLoop)
-						_screenShapes.Insert(countLoop,_Objgroup);
-					else
-						_screenShapes.Add(_Objgroup);
-
-					// Leaves the new group as the only selected shape.
-					_screenSelectedShapes.Clear();					
-					_screenSelectedShapes.Add(_screenShapes.Count-1);
-
-				}
-
-				// Same replacement as for polygons, but the group is marked as a polyline group.
-				if (((Shape)_screenShapes[countLoop])._shapeID == DrawingObjects.POLYLINE)
-				{
-					Group _Objgroup = new Group();
-					ArrayList index=new ArrayList();
-					_Objgroup=AssignAnimation(_Objgroup,countLoop);
-                    for (int countIndex = 0; countIndex < ((PolyLine)_screenShapes[countLoop]).ManyLines.Count; countIndex++)
-						index.Add(countIndex);
-
-                    _Objgroup.AddShapeInGroup(((PolyLine)_screenShapes[countLoop]).ManyLines, index);
-					_Objgroup.IsTempGroup=true;
-                    _Objgroup.IsPolyLineGroup = true;
-					
-					_screenShapes.RemoveAt(Convert.ToInt32(countLoop));
-					_screenSelectedShapes.RemoveAt(_screenSelectedShapes.Count-1);					
-
-					if ((_screenShapes.Count)>countLoop)
-						_screenShapes.Insert(countLoop,_Objgroup);
-					else
-						_screenShapes.Add(_Objgroup);
-
-					_screenSelectedShapes.Clear();					
-					_screenSelectedShapes.Add(_screenShapes.Count-1);
-
-					
-				}
+				// A polygon or polyline just written goes back into the group the editor keeps it in.
+				RegroupPolyShapeAfterWrite(countLoop);
 
 			}
 
@@ -599,6 +535,85 @@ namespace ClassList
 			}
 
             byteDrawObject = null;
+		}
+
+		/// <summary>
+		/// Turns the polygon or polyline group at piIndex (the form the editor keeps them in) into the
+		/// Polygon/PolyLine the writers write; RegroupPolyShapeAfterWrite puts the group back.
+		/// </summary>
+		private void BreakPolyGroupForWrite(int piIndex)
+		{
+			// BreakGroup works on the current selection, so the selection is set to
+			// just this group first.
+			_screenSelectedShapes.Clear();                        
+			_screenSelectedShapes.Add(piIndex);                        
+			((Group)_screenShapes[(int)_screenSelectedShapes[0]]).IsTempGroup=false;
+			BreakGroup();
+			((Shape)_screenShapes[(int)_screenSelectedShapes[0]]).SetTotalSize();  
+		}
+
+		private void RegroupPolyShapeAfterWrite(int piIndex)
+		{
+			// After a polygon has been written, it is replaced at the same index by a
+			// temporary group built from its lines, keeping its animation. The list length
+			// does not change, so the loop index stays valid. The next pass over this screen
+			// finds the group and breaks it back apart.
+			if (((Shape)_screenShapes[piIndex])._shapeID == DrawingObjects.POLYGON)
+			{
+				Group _Objgroup = new Group();
+				ArrayList index=new ArrayList();
+				_Objgroup=AssignAnimation(_Objgroup,piIndex);
+                    for (int countIndex = 0; countIndex < ((PolyLine)_screenShapes[piIndex]).ManyLines.Count; countIndex++)
+                        index.Add(countIndex);
+
+                    _Objgroup.AddShapeInGroup(((PolyLine)_screenShapes[piIndex]).ManyLines, index);
+				_Objgroup.IsTempGroup=true;                    
+
+                    _Objgroup.IsPolyGonGroup = true;
+
+				// The shape is removed and the group is inserted at the same position, or
+				// appended if the shape was last, so drawing order is kept.
+				_screenShapes.RemoveAt(Convert.ToInt32(piIndex));
+				// This assumes the selection list is not empty.
+				_screenSelectedShapes.RemoveAt(_screenSelectedShapes.Count-1);					
+
+				if ((_screenShapes.Count)>piIndex)
+					_screenShapes.Insert(piIndex,_Objgroup);
+				else
+					_screenShapes.Add(_Objgroup);
+
+				// Leaves the new group as the only selected shape.
+				_screenSelectedShapes.Clear();					
+				_screenSelectedShapes.Add(_screenShapes.Count-1);
+
+			}
+
+			// Same replacement as for polygons, but the group is marked as a polyline group.
+			if (((Shape)_screenShapes[piIndex])._shapeID == DrawingObjects.POLYLINE)
+			{
+				Group _Objgroup = new Group();
+				ArrayList index=new ArrayList();
+				_Objgroup=AssignAnimation(_Objgroup,piIndex);
+                    for (int countIndex = 0; countIndex < ((PolyLine)_screenShapes[piIndex]).ManyLines.Count; countIndex++)
+					index.Add(countIndex);
+
+                    _Objgroup.AddShapeInGroup(((PolyLine)_screenShapes[piIndex]).ManyLines, index);
+				_Objgroup.IsTempGroup=true;
+                    _Objgroup.IsPolyLineGroup = true;
+				
+				_screenShapes.RemoveAt(Convert.ToInt32(piIndex));
+				_screenSelectedShapes.RemoveAt(_screenSelectedShapes.Count-1);					
+
+				if ((_screenShapes.Count)>piIndex)
+					_screenShapes.Insert(piIndex,_Objgroup);
+				else
+					_screenShapes.Add(_Objgroup);
+
+				_screenSelectedShapes.Clear();					
+				_screenSelectedShapes.Add(_screenShapes.Count-1);
+
+				
+			}
 		}
 		#endregion		
 

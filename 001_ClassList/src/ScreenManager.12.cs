@@ -479,7 +479,10 @@ namespace ClassList
             this.ExportObjProgressEvent(scrFactoryScreen);
             // The name is set after the content is added. Key wiring later matches on this exact
             // string, including its trailing space.
+            // Objects placed on a factory screen keep tag -1, which the key-task binding looks for.
+            CommonConstants.blIsFactoryScreen = true;
             this.AddModeSelectionMenuOnScreenFP(iProductID, 64901);
+            CommonConstants.blIsFactoryScreen = false;
             scrFactoryScreen.ScreenName = "Mode Selection Menu ";
 
             // The product data is read, changed and assigned back, so the stored product data
@@ -528,6 +531,8 @@ namespace ClassList
             this._scrManagerScreens.Add(scrFactoryScreen);
 
             this.ExportObjProgressEvent(scrFactoryScreen);
+            // Objects placed on a factory screen keep tag -1, which the key-task binding looks for.
+            CommonConstants.blIsFactoryScreen = true;
             // The same screen numbers mean different screens in each family. For example, 64953 is
             // the 232 loopback screen in 4030 but the LCD-keypad screen in 4020.
             if (CommonConstants.IsProductCompatibleWith4030(iProductID))
@@ -618,6 +623,7 @@ namespace ClassList
                         break;
                 }
             }
+            CommonConstants.blIsFactoryScreen = false;
 
             // The product data is written back so the stored product data carries iProductID, as
             // in the common factory screen.

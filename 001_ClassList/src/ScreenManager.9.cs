@@ -594,7 +594,10 @@ namespace ClassList
             {
 
                 case 64901:
+                    // Objects placed on a factory screen keep tag -1, which the key-task binding looks for.
+                    CommonConstants.blIsFactoryScreen = true;
                     AddModeSelectionMenuOnScreen(iProductID, 64901);
+                    CommonConstants.blIsFactoryScreen = false;
                     _tempScreen.ScreenName = "Mode Selection Menu ";
                     break;
 
