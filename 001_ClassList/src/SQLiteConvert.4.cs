@@ -121,8 +121,8 @@ namespace ClassList
 
             DataSet xmlDataSet = new DataSet();
             string paththree = DEFAULT_PATH + "\\XProjectData";
-            string filename = paththree + "\\PRJHDRIN.fpx";
-            String[] tmp = Directory.GetFiles(paththree, "PRJHDRIN.fpx");
+            string filename = paththree + "\\" + CommonConstants.HeaderXMLFile;
+            String[] tmp = Directory.GetFiles(paththree, CommonConstants.HeaderXMLFile);
             if (tmp.Length == 0)
             {
                 return;

@@ -284,7 +284,7 @@ public partial class SqliteConvert
         DataSet hdrData = new DataSet();
 
         #region read PRJHDRIN
-        string fileNamePrjHdr = DEFAULT_PATH + "\\XProjectData\\PRJHDRIN.fpx";
+        string fileNamePrjHdr = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.HeaderXMLFile;
 
         // A missing or unreadable header file is ignored here. The result is then an empty
         // DataSet, and the Tables["Headers"] lookup below throws.

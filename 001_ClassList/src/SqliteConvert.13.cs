@@ -628,7 +628,7 @@ public partial class SqliteConvert
     {
         TagDataTable = new DataTable();
         // Holding the file location in a variable
-        string nameAd_path = DEFAULT_PATH + "\\XProjectData\\NTDB.fpx";
+        string nameAd_path = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.TagDBXMLFile;
 
         DataSet ds = new DataSet();
 

@@ -213,7 +213,7 @@ namespace ClassList
             DataSet ds = null;
             try
             {
-                ds = ReadProjectDataFile(DEFAULT_PATH + "\\XProjectData\\NTDB.fpx");
+                ds = ReadProjectDataFile(DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.NodeDBXMLFile);
             }
             catch
             {

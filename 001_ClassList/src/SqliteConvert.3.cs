@@ -892,10 +892,10 @@ namespace ClassList
 
             string m_ProjectFolder = DEFAULT_PATH + "\\"+ "XProjectData";
             //Opening fpx file in required paaths
-            string m_OpenProjectInfoFileName = m_ProjectFolder + "\\" + "PRJHDRIN.fpx";
+            string m_OpenProjectInfoFileName = m_ProjectFolder + "\\" + CommonConstants.HeaderXMLFile;
 
             //checking about its presence
-            string[] ProjectInfoFilePath_details = System.IO.Directory.GetFiles(m_ProjectFolder, "PRJHDRIN.fpx");
+            string[] ProjectInfoFilePath_details = System.IO.Directory.GetFiles(m_ProjectFolder, CommonConstants.HeaderXMLFile);
             // If the project header file is missing, the method returns and HardwareInfo is not
             // reassigned.
             if (ProjectInfoFilePath_details.Length == 0)

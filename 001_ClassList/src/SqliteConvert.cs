@@ -278,6 +278,7 @@ namespace ClassList
             string strProjectFilePath = CommonConstants.ApplicationPath + @"\" + ClassList.CommonConstants.GetProductNameForUSBHostFileName(CommonConstants.ProductDataInfo.iProductID);
             string strDBFile = strProjectFilePath + @"\FPSQLDB.sqlite";
             string strMemDBFile = strProjectFilePath + @"\memdb.db";
+            Directory.CreateDirectory(strProjectFilePath);
 
             if ((File.Exists(strDBFile)) && (File.Exists(strMemDBFile)))
             {
@@ -293,8 +294,8 @@ namespace ClassList
 
                 // Template paths are relative, so they resolve against the process working
                 // directory, not the product folder.
-                File.Copy(@"AppDB\\FPSQLDB.sqlite", strDBFile);
-                File.Copy(@"AppDB\\memdb.db", strMemDBFile);
+                File.Copy(GetTemplateDB("FPSQLDB.sqlite"), strDBFile);
+                File.Copy(GetTemplateDB("memdb.db"), strMemDBFile);
 
                 string myPath = strDBFile;
 
@@ -322,8 +323,8 @@ namespace ClassList
             {
                 // File.Copy here does not overwrite, so this branch throws if exactly one of the
                 // two target files already exists. It expects both targets to be absent.
-                File.Copy(@"AppDB\\FPSQLDB.sqlite", strDBFile);
-                File.Copy(@"AppDB\\memdb.db", strMemDBFile);
+                File.Copy(GetTemplateDB("FPSQLDB.sqlite"), strDBFile);
+                File.Copy(GetTemplateDB("memdb.db"), strMemDBFile);
 
                 m_dbConnection = new System.Data.SQLite.SQLiteConnection("Data Source='" + strDBFile + "';Version=3;New=True;Compress=True;");
                 System.Uri uri = new Uri(strDBFile);
@@ -341,6 +342,27 @@ namespace ClassList
                 }
                 memdbConnection.Open();
             }
+        }
+
+        /// <summary>
+        /// Template database of the AppDB folder in the working directory. The program ships it;
+        /// when it is missing it is made from the schema script shipped beside it
+        /// (AppDB\FPSQLDB.sql for FPSQLDB.sqlite, AppDB\memdb.sql for memdb.db).
+        /// </summary>
+        private static string GetTemplateDB(string pstrFile)
+        {
+            string strTemplate = Path.Combine("AppDB", pstrFile);
+            if (!File.Exists(strTemplate))
+            {
+                System.Data.SQLite.SQLiteConnection.CreateFile(strTemplate);
+                using (System.Data.SQLite.SQLiteConnection objConnection = new System.Data.SQLite.SQLiteConnection("Data Source='" + strTemplate + "';Version=3;"))
+                {
+                    objConnection.Open();
+                    using (System.Data.SQLite.SQLiteCommand objCommand = new System.Data.SQLite.SQLiteCommand(File.ReadAllText(Path.Combine("AppDB", Path.GetFileNameWithoutExtension(pstrFile) + ".sql")), objConnection))
+                        objCommand.ExecuteNonQuery();
+                }
+            }
+            return strTemplate;
         }
 
         /// <summary>

@@ -118,6 +118,9 @@ namespace ClassList
         /// <returns> Returns True or False for download status </returns>
         public bool TCPEthernetDownload()
         {
+            // No connection: Open has reported the time-out and there is no stream to send on.
+            if (netstream == null)
+                return false;
 
             CommonConstants.communicationStatus = CommonConstants.COMM_RUNNING;
             if (CommonConstants._abortFlag)
@@ -855,6 +858,7 @@ namespace ClassList
                 string strUploadFileName = strApplicationPath + "\\Samples\\test.zip";
                 if (!Directory.Exists(strApplicationPath + "\\" + CommonConstants.QT_LOG_FILE_FOLDER_NAME))
                     Directory.CreateDirectory(strApplicationPath + "\\" + CommonConstants.QT_LOG_FILE_FOLDER_NAME);
+                Directory.CreateDirectory(strApplicationPath + "\\Samples");
                 if (uploadInformation == CommonConstants.UPLOAD_APPLICATION_INFO)
                 {
                     strUploadFileName = strApplicationPath + "\\Samples\\test.zip";

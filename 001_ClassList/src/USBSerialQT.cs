@@ -995,6 +995,7 @@ namespace ClassList
                 string filename = s_ExeLocation + "\\Samples\\test.zip";
                 if (!Directory.Exists(s_ExeLocation + "\\" + CommonConstants.QT_LOG_FILE_FOLDER_NAME))
                     Directory.CreateDirectory(s_ExeLocation + "\\" + CommonConstants.QT_LOG_FILE_FOLDER_NAME);
+                Directory.CreateDirectory(s_ExeLocation + "\\Samples");
                 if (uploadInformation == (int)UploadDataQTInfo.UploadPrizmApplication)
                 {
                     filename = s_ExeLocation + "\\Samples\\test.zip";
@@ -1158,7 +1159,7 @@ namespace ClassList
                             string Filename = Path.GetFileNameWithoutExtension(uploadfilename);
                             string DestFile = s_ExeLocation + "\\Samples\\" + Filename;
                             if (Directory.Exists(DestFile))
-                                Directory.Delete(DestFile);
+                                Directory.Delete(DestFile, true);
                             Directory.Move(SourceFile, DestFile);
                         }
                         foreach (string SourceFile in files)

@@ -14,6 +14,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Text;
 using System.Threading;
 
@@ -286,7 +287,16 @@ namespace Stubs
         /// </summary>
         public PanelTcpServer ListenTcp(int pPort)
         {
-            PanelTcpServer lServer = new PanelTcpServer(this, pPort);
+            return ListenTcp("127.0.0.1", pPort);
+        }
+
+        /// <summary>
+        /// Listens on pAddress:pPort, a loopback address (127.x.x.x) the code is pointed at: a
+        /// panel of its own, which stand-ins on 127.0.0.1 of other runs never share.
+        /// </summary>
+        public PanelTcpServer ListenTcp(string pAddress, int pPort)
+        {
+            PanelTcpServer lServer = new PanelTcpServer(this, IPAddress.Parse(pAddress), pPort);
             lock (_panelLock)
                 _panelTransports.Add(lServer);
             return lServer;

@@ -22,10 +22,10 @@ namespace Stubs
         private readonly List<Socket> _tcpConnections = new List<Socket>();
         private volatile bool _tcpStop;
 
-        internal PanelTcpServer(Panel pPanel, int pPort)
+        internal PanelTcpServer(Panel pPanel, IPAddress pAddress, int pPort)
         {
             _tcpPanel = pPanel;
-            _tcpListener = new TcpListener(IPAddress.Loopback, pPort);
+            _tcpListener = new TcpListener(pAddress, pPort);
             // A test after a test takes the same port again at once.
             _tcpListener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _tcpListener.Start();

@@ -162,7 +162,9 @@ namespace Stubs
 
         private void Answer(byte[] pReport)
         {
-            if (_usbState == State.Frames && IsDataFrame(pReport))
+            // A file download sends its data frames right after the setup frame (USB2.SendFile);
+            // only the data monitor sends a frame count first.
+            if ((_usbState == State.Frames || (_usbState == State.FrameCount && _usbCommand != DATA_MONITOR)) && IsDataFrame(pReport))
             {
                 DataFrame(pReport);
                 return;

@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Text;
+using ClassList;
+using ICSharpCode.SharpZipLib.BZip2;
+using ICSharpCode.SharpZipLib.Tar;
+using ICSharpCode.SharpZipLib.Zip;
+using Stubs;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// P9: the panel's SQLite databases, download and upload through the panel stand-in
+    /// (stubs/Panel).
+    /// </summary>
+    public class CommsTests
+    {
+        const int QtProduct = 1556;
+        const string PanelIP = "127.0.0.29";
+
+        /// <summary>The QT download/upload states the model reported (DownloadingStatusMessagesForQT).</summary>
+        static List<int> States = new List<int>();
+
+        /// <summary>The states of the older panels' transfers (DownloadingStatusMessages).</summary>
+        static List<int> Older = new List<int>();
+
+        /// <summary>The program's start, a new project with the panel node and its tag "Speed", saved.</summary>
+        static ClassList.Application NewProject(out int pID, out string pFile, int pProduct = QtProduct)
+        {
+            ClassList.Application app = AppModelTests.Start();
+            List<int> older = Older = new List<int>();
+            app._applicationDownloadStatus += s => { lock (older) { older.Add(s); System.Threading.Monitor.PulseAll(older); } };
+            List<int> states = States = new List<int>();
+            app._applicationDownloadStatusForQT += s => { lock (states) { states.Add(s); System.Threading.Monitor.PulseAll(states); } };
+            string dir = Path.Combine(Path.GetTempPath(), "comms_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = pFile = Path.Combine(dir, "Line.pzm");
+            Assert.Equal(0, app.OnProjectNew(ProjectType.Prizm3, pProduct, file, false));
+            pID = app.GetProjectID(0);
+            AppModelTests.AddPanelNode(app, pID);
+            Assert.Equal(0, app.OnProjectSave(file, pID, true));
+            CommonConstants._abortFlag = false;
+            CommonConstants._FirmwareApplicationFlag = true;
+            return app;
+        }
+
+        /// <summary>Waits for the last state of a transfer (complete, aborted, not present ...) and returns it.</summary>
+        static DownloadingStatusMessagesForQT WaitEnd()
+        {
+            DownloadingStatusMessagesForQT[] ends = { DownloadingStatusMessagesForQT.strDownloadComplete, DownloadingStatusMessagesForQT.strUploadComplete, DownloadingStatusMessagesForQT.strCommunicationAborted, DownloadingStatusMessagesForQT.strCommunicationTimeout, DownloadingStatusMessagesForQT.strApplicationNotPresent, DownloadingStatusMessagesForQT.strDeviceIsNotConnected };
+            DateTime end = DateTime.Now.AddSeconds(40);
+            lock (States)
+            {
+                while (!States.Any(st => ends.Contains((DownloadingStatusMessagesForQT)st)) && DateTime.Now < end)
+                    System.Threading.Monitor.Wait(States, 500);
+                return (DownloadingStatusMessagesForQT)States.LastOrDefault(st => ends.Contains((DownloadingStatusMessagesForQT)st));
+            }
+        }
+
+        /// <summary>Waits until the older panel's transfer reports it is complete.</summary>
+        static void WaitOlderComplete()
+        {
+            DateTime end = DateTime.Now.AddSeconds(40);
+            lock (Older)
+                while (!Older.Contains((int)DownloadingStatusMessages.strDownloadComplete) && DateTime.Now < end)
+                    System.Threading.Monitor.Wait(Older, 500);
+            Assert.Contains((int)DownloadingStatusMessages.strDownloadComplete, Older);
+        }
+
+        static string Query(string pDatabase, string pSql)
+        {
+            using (SQLiteConnection db = new SQLiteConnection("Data Source='" + pDatabase + "';Version=3;"))
+            {
+                db.Open();
+                return string.Join(",", ReadAll(new SQLiteCommand(pSql, db).ExecuteReader()));
+            }
+        }
+
+        static IEnumerable<string> ReadAll(SQLiteDataReader pReader)
+        {
+            while (pReader.Read())
+                yield return Convert.ToString(pReader[0]);
+        }
+
+        static string ProductFolder()
+        {
+            return CommonConstants.ApplicationPath + "\\" + CommonConstants.GetProductNameForUSBHostFileName(QtProduct);
+        }
+
+        /// <summary>
+        /// The three files of a QT application download, in order: update.ini, the zipped project
+        /// (its tag file inside), the tar.bz2 of the product folder (the databases inside).
+        /// </summary>
+        static void AssertPackage(Panel pPanel, params string[] pNames)
+        {
+            Assert.Equal(DownloadingStatusMessagesForQT.strDownloadComplete, WaitEnd());
+            List<PanelFile> files = pPanel.Files;
+            Assert.Equal(pNames, files.Select(f => f.Name).ToArray());
+            Assert.Contains("KEEP_MEMORY_INIT = 0", Encoding.ASCII.GetString(files[0].Data));
+            using (ZipInputStream zip = new ZipInputStream(new MemoryStream(files[1].Data)))
+            {
+                List<string> entries = new List<string>();
+                for (ZipEntry e = zip.GetNextEntry(); e != null; e = zip.GetNextEntry())
+                    entries.Add(e.Name.Replace('\\', '/'));
+                Assert.Contains("Line/XProjectData/TagDB.xml", entries);
+            }
+            using (TarInputStream tar = new TarInputStream(new BZip2InputStream(new MemoryStream(files[2].Data)), Encoding.UTF8))
+            {
+                List<string> entries = new List<string>();
+                for (TarEntry e = tar.GetNextEntry(); e != null; e = tar.GetNextEntry())
+                    entries.Add(e.Name);
+                Assert.Contains("FPSQLDB.sqlite", entries);
+                Assert.Contains("memdb.db", entries);
+            }
+        }
+
+        [Fact]
+        public void J29_ConvertProjectToPanelDatabases()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            app.CreateSQLiteTables(id);
+            // a second conversion starts again from the templates (AppDB), made from AppDB\*.sql when missing
+            app.CreateSQLiteTables(id);
+            string db = ProductFolder() + "\\FPSQLDB.sqlite";
+            Assert.Equal("Speed", Query(db, "select TagName from Tag"));
+            Assert.Equal("HMI", Query(db, "select NodeName from Node"));
+            Assert.Equal("1", Query(ProductFolder() + "\\memdb.db", "select TagID from RDBTagData"));
+        }
+
+        [Fact]
+        public void J30_DownloadToPanel_Tcp()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            using (Panel panel = new Panel())
+            {
+                panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                app.OnUSBDownload(id, DownloadType.Ethernet, QtProduct, PanelIP);
+                AssertPackage(panel, "#1", "#2", "#3");
+            }
+        }
+
+        [Fact]
+        public void J30_DownloadToPanel_UsbSerial()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            using (Panel panel = new Panel())
+            {
+                app.OnUSBDownload(id, DownloadType.Usb, QtProduct, panel.OpenSerialPort().PortName);
+                AssertPackage(panel, "#1", "#2", "#3");
+            }
+        }
+
+        [Fact]
+        public void J30_DownloadToPanel_Ftp()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            using (Panel panel = new Panel())
+            {
+                panel.ListenFtp(2121);
+                app.OnFTPEthernetDownload(id, DownloadType.Ethernet, "127.0.0.1", 2121, QtProduct);
+                AssertPackage(panel, "update.ini", "test.zip", "Project.tar.bz2");
+            }
+        }
+
+        /// <summary>Older panel on USB (HID reports through TestVCDLL): the download file in 60-byte frames, each checked by its XOR byte.</summary>
+        [Fact]
+        public void J30_DownloadToPanel_OlderUsbHid()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file, 3503);
+            string download = Path.ChangeExtension(file, ".bin");
+            using (Panel panel = new Panel())
+            {
+                panel.PlugUsb();
+                app.OnUSBDownload(id, DownloadData.Application, "", 3503, download, new byte[8]);
+                WaitOlderComplete();
+                Assert.Equal(File.ReadAllBytes(download), panel.Files[0].Data);
+                Assert.Equal("PRZMB", Encoding.ASCII.GetString(panel.Files[0].Data, 0, 5));
+            }
+        }
+
+        /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
+        [Fact]
+        public void J30_DownloadToPanel_OlderEthernet()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file, 3503);
+            byte[] ladder = new byte[3000], kept = File.Exists(CommonConstants.DOWNLOAD_LADDER_FILENAME) ? File.ReadAllBytes(CommonConstants.DOWNLOAD_LADDER_FILENAME) : null;
+            new Random(3).NextBytes(ladder);
+            File.WriteAllBytes(CommonConstants.DOWNLOAD_LADDER_FILENAME, ladder);
+            try
+            {
+                using (Panel panel = new Panel { ClassicEthernet = true, ProductId = 3503 })
+                {
+                    panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                    app.OnEthernetDownload(id, DownloadData.Ladder, PanelIP, 3503, Path.ChangeExtension(file, ".bin"), 3000, new byte[8]);
+                    WaitOlderComplete();
+                    Assert.Equal("0x04", panel.Files[0].Name);
+                    Assert.Equal(ladder, panel.Files[0].Data);
+                }
+            }
+            finally
+            {
+                if (kept != null) File.WriteAllBytes(CommonConstants.DOWNLOAD_LADDER_FILENAME, kept); else File.Delete(CommonConstants.DOWNLOAD_LADDER_FILENAME);
+            }
+        }
+
+        [Fact]
+        public void J31_UploadApplicationFromPanel()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            string zip = Path.Combine(Path.GetDirectoryName(file), "panel.zip");
+            ZipUtil.ZipBackupFolder(Path.Combine(Path.GetDirectoryName(file), "Line"), zip, "");
+            using (Panel panel = new Panel())
+            {
+                panel.SetUpload(1, File.ReadAllBytes(zip));
+                USBSerialQT._uploadFileName = "Uploaded.pzm";
+                Assert.Equal(0, app.OnUSBUploadQT(id, DownloadData.Application, "", panel.OpenSerialPort().PortName));
+                Assert.Equal(DownloadingStatusMessagesForQT.strUploadComplete, WaitEnd());
+            }
+            Assert.Contains("<TgNm>Speed</TgNm>", File.ReadAllText("Samples/Uploaded/XProjectData/TagDB.xml"));
+        }
+
+        [Fact]
+        public void J30_Tcp_NoPanelAtTheAddress_TimesOut()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            int seconds = CommonConstants.responseTimeOutDownloadQT;
+            CommonConstants.responseTimeOutDownloadQT = 1;
+            try
+            {
+                app.OnUSBDownload(id, DownloadType.Ethernet, QtProduct, "127.0.0.30");
+                Assert.Equal(DownloadingStatusMessagesForQT.strCommunicationTimeout, WaitEnd());
+            }
+            finally
+            {
+                CommonConstants.responseTimeOutDownloadQT = seconds;
+            }
+        }
+
+        [Fact]
+        public void J30_UsbSerial_NoSuchPort_Aborts()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            app.OnUSBDownload(id, DownloadType.Usb, QtProduct, "/dev/ttyNoPanel");
+            Assert.Equal(DownloadingStatusMessagesForQT.strCommunicationAborted, WaitEnd());
+        }
+
+        /// <summary>The panel's answer to an upload request: 'N' (nothing to upload) or 'P' with its password, which the user must give first.</summary>
+        [Theory]
+        [InlineData(null, DownloadingStatusMessagesForQT.strApplicationNotPresent)]
+        [InlineData("pw12", DownloadingStatusMessagesForQT.strVerifyingPassword)]
+        public void J31_UploadRefusedByPanel(string pPassword, DownloadingStatusMessagesForQT pState)
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            using (Panel panel = new Panel { UploadPassword = pPassword })
+            {
+                panel.SetUpload(1, pPassword == null ? null : new byte[] { 1 });
+                CommonConstants.Upload_AskPasswordToUser = false;
+                Assert.Equal(-1, app.OnUSBUploadQT(id, DownloadData.Application, "", panel.OpenSerialPort().PortName));
+                Assert.Equal(pState, (DownloadingStatusMessagesForQT)States.Last());
+                Assert.Equal(pPassword != null, CommonConstants.Upload_AskPasswordToUser);
+                if (pPassword != null)
+                    Assert.Equal(pPassword, CommonConstants.PasswordFromUnit);
+            }
+        }
+    }
+}
