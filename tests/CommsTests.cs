@@ -192,7 +192,7 @@ namespace Tests
             }
         }
 
-        /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
+        /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the download file (whole, as ProjectPrizm3.Write makes it) and the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
         [Fact]
         public void J30_DownloadToPanel_OlderEthernet()
         {
@@ -207,10 +207,12 @@ namespace Tests
                 using (Panel panel = new Panel { ClassicEthernet = true, ProductId = 3503 })
                 {
                     panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
-                    app.OnEthernetDownload(id, DownloadData.Ladder, PanelIP, 3503, Path.ChangeExtension(file, ".bin"), 3000, new byte[8]);
+                    app.OnEthernetDownload(id, DownloadData.Application | DownloadData.Ladder, PanelIP, 3503, Path.ChangeExtension(file, ".bin"), 3000, new byte[8]);
                     WaitOlderComplete();
-                    Assert.Equal("0x04", panel.Files[0].Name);
-                    Assert.Equal(ladder, panel.Files[0].Data);
+                    Assert.True(panel.WaitForFiles(2, 10000));
+                    Assert.Equal(new[] { "0x06", "0x04" }, panel.Files.Select(f => f.Name).ToArray());
+                    Assert.Equal(File.ReadAllBytes(Path.ChangeExtension(file, ".bin")), panel.Files[0].Data);
+                    Assert.Equal(ladder, panel.Files[1].Data);
                 }
             }
             finally
@@ -235,6 +237,62 @@ namespace Tests
                 Assert.Equal(DownloadingStatusMessagesForQT.strUploadComplete, WaitEnd());
             }
             Assert.Contains("<TgNm>Speed</TgNm>", File.ReadAllText("Samples/Uploaded/XProjectData/TagDB.xml"));
+        }
+
+        /// <summary>A QT panel over Ethernet: it answers the start frame with "QE" and the upload goes on over TCP (TCPEthernetQT).</summary>
+        [Fact]
+        public void J31_UploadApplicationFromPanel_Ethernet()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            string zip = Path.Combine(Path.GetDirectoryName(file), "panel.zip");
+            ZipUtil.ZipBackupFolder(Path.Combine(Path.GetDirectoryName(file), "Line"), zip, "");
+            using (Panel panel = new Panel())
+            {
+                panel.SetUpload(1, File.ReadAllBytes(zip));
+                panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                CommonConstants._deviceNameUploadEthernet = "UploadedEth.pzm";
+                Assert.Equal(0, app.OnEthernetUpload(id, DownloadData.Application, PanelIP, file, QtProduct, 3000, 0, 8, 1));
+                Assert.Equal(DownloadingStatusMessagesForQT.strUploadComplete, WaitEnd());
+            }
+            Assert.Contains("<TgNm>Speed</TgNm>", File.ReadAllText("Samples/UploadedEth/XProjectData/TagDB.xml"));
+        }
+
+        /// <summary>Historical alarms (request 3) over USB serial, logged data (request 2, then its -wal and -shm: 4, 5) over Ethernet; each database is exported beside it.</summary>
+        [Fact]
+        public void J31_UploadLogsAndAlarmsFromPanel()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            string db = Path.Combine(Path.GetDirectoryName(file), "panel.db"), dir = Path.Combine(CommonConstants.INSTALLED_FLEXISOFT_LOCATION, CommonConstants.QT_LOG_FILE_FOLDER_NAME);
+            using (SQLiteConnection con = new SQLiteConnection("Data Source='" + db + "';Version=3;"))
+            {
+                con.Open();
+                new SQLiteCommand("create table HistoricalAlarm(Alarm text); insert into HistoricalAlarm values('Overheat')", con).ExecuteNonQuery();
+            }
+            foreach (string f in new[] { "HistoricalAlarm.csv", "LogData.xls" })
+                File.Delete(Path.Combine(dir, f));
+            using (Panel panel = new Panel())
+            {
+                foreach (byte sel in new byte[] { 2, 3 })
+                    panel.SetUpload(sel, File.ReadAllBytes(db));
+                panel.SetUpload(4, new byte[0]);
+                panel.SetUpload(5, new byte[0]);
+                Assert.Equal(0, app.OnUSBUploadQT(id, DownloadData.HistAlarmData, "", panel.OpenSerialPort().PortName));
+                Assert.Equal(DownloadingStatusMessagesForQT.strUploadComplete, WaitEnd());
+                lock (States) States.Clear();
+                panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                Assert.Equal(0, app.OnEthernetUpload(id, DownloadData.LoggedData, PanelIP, file, QtProduct, 3000, 0, 8, 1));
+                Assert.Equal(DownloadingStatusMessagesForQT.strUploadComplete, WaitEnd());
+                Assert.Contains("tcp upload request 5: Y", panel.Log);
+            }
+            Assert.Equal(File.ReadAllBytes(db), File.ReadAllBytes(Path.Combine(dir, "LogData.db")));
+            for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "LogData.xls")); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal("Alarm\r\nOverheat\r\n", File.ReadAllText(Path.Combine(dir, "HistoricalAlarm.csv")).Replace(Environment.NewLine, "\r\n"));
+            Assert.Contains("Overheat", File.ReadAllText(Path.Combine(dir, "LogData.xls")));
         }
 
         [Fact]

@@ -31,6 +31,12 @@ namespace ClassList
                 serial.UploadDataInformation = tempDownloaType;
                 switch (tempDownloaType)
                 {
+                    case (int)DownloadData.LoggedData:
+                        byteMessageType = 0x02;
+                        break;
+                    case (int)DownloadData.HistAlarmData:
+                        byteMessageType = 0x03;
+                        break;
                     case (int)DownloadData.AUDITTRAIL:
                         byteMessageType = 0x01;
                         break;

@@ -188,15 +188,9 @@ namespace ClassList
                 try
                 {
                     sr = new FileStream(_deviceFileName, FileMode.Open);
-                    if (_deviceFileName == CommonConstants.TEMP_DOWNLOAD_FILENAME && !CommonConstants.resetUnit)
-                    {
-                        sr.Read(_frameLength, 0, ACKFRAMESIZE - 1);
-                        _deviceLength = _frameLength[0];
-                        _deviceLength += (uint)(_frameLength[1]) << shiftBy8Bits;
-                        _deviceLength += (uint)(_frameLength[2]) << shiftBy16Bits;
-                        _deviceLength += (uint)(_frameLength[3]) << shiftBy24Bits;
-                    }
-                    else if (_deviceFileID == CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
+                    // The download file (ProjectPrizm3.Write) begins with "PRZMB", not with its
+                    // length: it goes whole, as over USB and serial.
+                    if (_deviceFileID == CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                     {
                         _deviceLength = 18;
                     }
@@ -1717,7 +1711,7 @@ namespace ClassList
             int retryCount = 0;
             int connectionResult;
             string _QTdevicevalidip;
-            RecipeTCPEthernetQT _recipeTCPQT;
+            TCPEthernetQT _recipeTCPQT;
                         
 
             while (true)
@@ -1769,9 +1763,9 @@ namespace ClassList
                         
                         //QT_TCP
                         _QTdevicevalidip = _ethernetIpAdd.ToString();
-                        _recipeTCPQT = new RecipeTCPEthernetQT(_QTdevicevalidip, _devicePortNo, _ftpPortNumber);
-                        _recipeTCPQT._deviceDownloadEthernetStatus += new RecipeTCPEthernetQT.DownloadStatusForQT(StatusForQT__deviceDownloadStatusTCPQT);
-                        _recipeTCPQT._deviceDownloadEthernetPercentage += new RecipeTCPEthernetQT.DownloadPercentage(StatusForQT__GetPercentageTCPQT);
+                        _recipeTCPQT = new TCPEthernetQT(_QTdevicevalidip, _devicePortNo, _ftpPortNumber);
+                        _recipeTCPQT._deviceDownloadEthernetStatus += new TCPEthernetQT.DownloadStatusForQT(StatusForQT__deviceDownloadStatusTCPQT);
+                        _recipeTCPQT._deviceDownloadEthernetPercentage += new TCPEthernetQT.DownloadPercentage(StatusForQT__GetPercentageTCPQT);
                         connectionResult = _recipeTCPQT.connect(true);
                         if (connectionResult == 0)
                         {

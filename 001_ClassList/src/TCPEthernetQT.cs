@@ -731,7 +731,7 @@ namespace ClassList
                     case CommonConstants.UPLOAD_LOG_DATA_INFO:
                         {
                             _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strUploadingLoggedData));
-                            if (!uploadApplication(CommonConstants.UPLOAD_LOG_DATA_INFO)) return;
+                            if (!CheckDeviceFileStatusOnDevice(2)) return;
                             blDBFile = true;
                             if (!uploadApplication(CommonConstants.UPLOAD_LOG_DATA_INFO)) return;
                             Open();
@@ -747,6 +747,7 @@ namespace ClassList
                     case CommonConstants.UPLOAD_HISTORICAL_DATA_INFO:
                         {
                             _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strUploadingHistoricalAlarmData));
+                            if (!CheckDeviceFileStatusOnDevice(3)) return;
                             if (!uploadApplication(CommonConstants.UPLOAD_HISTORICAL_DATA_INFO)) return;
                             return;
                         }

@@ -851,11 +851,7 @@ namespace ClassList
                     break;
                 case (int)UploadDataQTInfo.UploadLoggedData:
                     _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strUploadingLoggedData));
-                    temp = uploadApplication((int)UploadDataQTInfo.UploadLoggedData);
-                    // The first UploadLoggedData call runs with no file flag set, so the filename
-                    // keeps its default archive path. The second call, after blDBFile is set,
-                    // writes the .db file.
-                    if (!temp) return;
+                    // The caller has asked for the .db (request 2) and read the panel's 'Y'.
                     blDBFile = true;
                     temp = uploadApplication((int)UploadDataQTInfo.UploadLoggedData);
                     if (!temp) return;

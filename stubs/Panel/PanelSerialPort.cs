@@ -159,7 +159,10 @@ namespace Stubs
             private bool Wait(short pEvents, int pTimeout)
             {
                 PollFd[] lPoll = { new PollFd { fd = _linkPort._serialMaster, events = pEvents } };
-                int lResult = poll(lPoll, (UIntPtr)1, pTimeout);
+                // poll returns EINTR whenever Mono runs a garbage collection: wait out the rest.
+                int lResult; DateTime lEnd = DateTime.Now.AddMilliseconds(pTimeout);
+                while ((lResult = poll(lPoll, (UIntPtr)1, pTimeout)) < 0 && Marshal.GetLastWin32Error() == EINTR)
+                    pTimeout = Math.Max(0, (int)(lEnd - DateTime.Now).TotalMilliseconds);
                 return lResult > 0 && (lPoll[0].revents & pEvents) != 0;
             }
         }
