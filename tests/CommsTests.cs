@@ -124,6 +124,31 @@ namespace Tests
             int id;
             string file;
             ClassList.Application app = NewProject(out id, out file);
+            app.SaveLanguageList(new List<CommonConstants.LanguageInformation> { new CommonConstants.LanguageInformation { LanguageId = 0, LanguageName = "English" } }, id);
+            CommonConstants.LanguageIdList = app.GetLanguageList(id);
+            app.AddNewScreen(id, new CommonConstants.ScreenInfo { usScrNumber = 1, strScrName = "Main", sWidth = 320, sHeight = 240, lstAssociatedScreenList = new List<int>(), TemplatesList = new string[0] });
+            // screen 1: a bit button, a text wizard, a data entry, a trend, a historical trend and an alarm window, drawn with the tool
+            DrawingObjects[] kinds = { DrawingObjects.BITBUTTON, DrawingObjects.TEXTWIZARD, DrawingObjects.DATAENTRYREGISTER, DrawingObjects.TREND, DrawingObjects.HISTORICALTRENDS, DrawingObjects.ALARM };
+            Shape[] objects = { new BitWizard(), new TextWizard(), new RegisterDataEntry(), new Trend(), new HistoricalTrend(), new NewAlarmWindow() };
+            ClassList.Screen scr = app.GetScreenDataForHistorical(id, 1);
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+            {
+                for (int i = 0; i < objects.Length; i++)
+                {
+                    int x = 5 + i % 4 * 75, y = 5 + i / 4 * 70;
+                    objects[i]._shapeID = kinds[i];
+                    if (objects[i] is BitWizard) ((BitWizard)objects[i]).SetDefaultProperties();
+                    if (objects[i] is TextWizard) ((TextWizard)objects[i]).SetDefaultProperties();
+                    objects[i].SetTopLeft(0, 0);
+                    objects[i].SetBottomRight(60, 50);
+                    CommonConstants.DRAWOBJECT = kinds[i];
+                    CommonConstants.DRAWOPERATION = DrawingOperations.DRAWING;
+                    scr.OnMouseDown(form, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0), form, objects[i]);
+                    app.OnMouseUp(form, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x + 60, y + 50, 0), 1, id);
+                }
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(320, 240))
+                    app.DrawShapes(System.Drawing.Graphics.FromImage(bmp), id, 1, form);
+            }
             app.CreateSQLiteTables(id);
             // a second conversion starts again from the templates (AppDB), made from AppDB\*.sql when missing
             app.CreateSQLiteTables(id);
@@ -131,6 +156,14 @@ namespace Tests
             Assert.Equal("Speed", Query(db, "select TagName from Tag"));
             Assert.Equal("HMI", Query(db, "select NodeName from Node"));
             Assert.Equal("1", Query(ProductFolder() + "\\memdb.db", "select TagID from RDBTagData"));
+            Assert.Equal("1 320x240", Query(db, "select ScreenID||' '||Width||'x'||Height from Screen"));
+            Assert.Equal("61,19,3,22,26,16", Query(db, "select group_concat(ObjectType) from (select * from Object where ScreenID = 1 order by ObjectID)"));
+            Assert.Equal("80,75", Query(db, "select TLX||','||TLY from Object where ObjectType = 16"));
+            // the project's power-on task: show screen 1
+            Assert.Equal("256 1.0", Query(db, "select TaskCode||' '||ConstValue from Task where ScreenID = 0"));
+            // each object's own table holds its row
+            foreach (string[] t in new[] { new[] { "ButtonProperty", "61" }, new[] { "ObjectText", "19" }, new[] { "NumDataProperty", "3" }, new[] { "RealTimeTrend", "22,26" }, new[] { "TabularHeaderInfo", "26" }, new[] { "AlarmWindow", "16" } })
+                Assert.Equal(t[1], Query(db, "select distinct ObjectType from Object where ObjectID in (select ObjectID from " + t[0] + ") order by ObjectType"));
         }
 
         [Fact]

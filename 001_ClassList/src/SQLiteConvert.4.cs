@@ -267,8 +267,8 @@ namespace ClassList
             StringBuilder builder = new StringBuilder();
             DataSet xmlDataSetAccLevel = new DataSet();
             string paththree = DEFAULT_PATH + "\\XProjectData";
-            string filename = paththree + "\\ACCLU.fpx";
-            String[] tmp = Directory.GetFiles(paththree, "ACCLU.fpx");
+            string filename = paththree + "\\" + CommonConstants.AccessLvluserXML;
+            String[] tmp = Directory.GetFiles(paththree, CommonConstants.AccessLvluserXML);
             if (tmp.Length == 0)
             {
                 return;
@@ -649,8 +649,8 @@ namespace ClassList
         {
             dsLogger = new DataSet();
             string paththree = DEFAULT_PATH + "\\XProjectData";
-            string xmlLogDBPath = paththree + "\\DLDB.fpx";
-            String[] tmp = Directory.GetFiles(paththree, "DLDB.fpx");
+            string xmlLogDBPath = paththree + "\\" + CommonConstants.DataLoggerXMLFile;
+            String[] tmp = Directory.GetFiles(paththree, CommonConstants.DataLoggerXMLFile);
             if (tmp.Length == 0)
             {
                 return;
@@ -856,7 +856,7 @@ namespace ClassList
 
             // The first row's GrpID decides whether any group is processed. An empty GrpID there
             // means no groups are defined, and nothing is inserted.
-            if ((filerow[0]["GrpID"] != null) && (Convert.ToString(filerow[0]["GrpID"]) != ""))
+            if (filerow.Length > 0 && (filerow[0]["GrpID"] != null) && (Convert.ToString(filerow[0]["GrpID"]) != ""))
             {
                 InExLoggingGroupInfo(filerow, XmlDataStringBuilder, Comparelist);
             }

@@ -449,7 +449,7 @@ public partial class SqliteConvert
         // Using the DataSet class to read the XML file
         DataSet ds = new DataSet();
         // Holding the file location in a variable
-        string project_task_path = DEFAULT_PATH + "\\XProjectData\\TSKDB.fpx";
+        string project_task_path = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.TaskXMLFile;
 
 
 

@@ -133,19 +133,32 @@ namespace ClassList
             return ds;
         }
 
+        /// <summary>
+        /// The file of a screen folder that holds the objects of one ObjType, as the objects write
+        /// it: the number of the type, except the single bar graph (21), which writes the file of
+        /// its drawing tool, and the historical trend, whose file bears its name.
+        /// </summary>
+        private static string ObjectDataFile(int pObjType)
+        {
+            if (pObjType == (int)ScreenObjectType.BARDISPLAY)
+                pObjType = (int)DrawingObjects.SINGLEBARGRAPH;
+            string strName = pObjType == (int)ScreenObjectType.HISTORICALTRENDS ? DrawingObjects.HISTORICALTRENDS.ToString() : pObjType.ToString();
+            return strName + CommonConstants.objectXMLFileExtension;
+        }
+
         #endregion
 
         #region Screens
 
         /// <summary>
-        /// Loads the screen headers (SCRHDRIN.fpx) into pScreenHeaders for Write_ScreenInfo,
+        /// Loads the screen headers (ScreenHeader.xml) into pScreenHeaders for Write_ScreenInfo,
         /// writes one Screen row per screen and fills _ScrnnoList, the order in which the next and
         /// previous screen tasks step through the base screens. Width and Height receive BRX and
         /// BRY, as the Object rows do.
         /// </summary>
         private void Write_ScreenHeader(DataSet pScreenHeaders)
         {
-            string headerPath = DEFAULT_PATH + "\\XProjectData\\SCRHDRIN.fpx";
+            string headerPath = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.screenHeader;
             _ScrnnoList = new List<int>();
             if (!File.Exists(headerPath))
                 return;

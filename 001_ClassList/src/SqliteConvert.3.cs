@@ -114,7 +114,7 @@ namespace ClassList
             int disrangval = 0;
             System.Data.DataSet XkybdDataSet = new System.Data.DataSet();
 
-            string m_OpenFilepath = DEFAULT_PATH + "\\XProjectData\\LXKYDB.fpx";
+            string m_OpenFilepath = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.LXKYDBXMLFile;
 
            
             // If the keypad file is missing or cannot be read, the method rolls back and returns,
@@ -216,7 +216,7 @@ namespace ClassList
                 int _objdataType = System.Convert.ToInt32(ObjInfo_info[0]["DType"]);
                 int objPointLocFrmRight = System.Convert.ToInt32(ObjInfo_info[0]["PtLocFrmRight"]);
                 int objTotalDigits = System.Convert.ToInt32(ObjInfo_info[0]["TlDgtsInNo"]);
-                ushort objLeadZeroBlank = System.Convert.ToUInt16(ObjInfo_info[0]["LdngZerosBlnk"]);
+                ushort objLeadZeroBlank = System.Convert.ToUInt16(System.Convert.ToBoolean(ObjInfo_info[0]["LdZrBlnk"]));
                 byte objAlign = System.Convert.ToByte(ObjInfo_info[0]["TxtAlign"]);
                 string ByteOrderEW = System.Convert.ToString(ObjInfo_info[0]["ByteOrdr"]);
 
@@ -415,7 +415,7 @@ namespace ClassList
                         string ObjectIDpath = "";
                     //----------------------------------------------------------------------
                     ObjectIDpath = ImageFolder + "\\Screen_" + Screen_no.ToString();
-                        ImagePath = ObjectIDpath + "\\" + 41 + "\\" + FileName;
+                        ImagePath = ObjectIDpath + "\\" + (int)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD + "\\" + FileName;
                         // A missing image is logged and that language gets no row. The other
                         // languages are still queued.
                         if (System.IO.File.Exists(ImagePath))

@@ -94,7 +94,7 @@ namespace ClassList
                     {
                         DataSet ds1 = new DataSet();
                         #region Screen_Tasks
-                        string xmlfullpath = xmlFilePath + @"\" + screenno + @"\TSKDB.fpx";
+                        string xmlfullpath = xmlFilePath + @"\" + screenno + @"\" + CommonConstants.TaskXMLFile;
                         UInt16 BSTsk = 0;
                         UInt16 WSTsk = 0;
                         UInt16 HTsk = 0;
@@ -134,7 +134,7 @@ namespace ClassList
 
                         #region TimerTask
                         DataSet tmrds = new DataSet();
-                        string TimeTskfile = xmlFilePath + @"\" + screenno + @"\OBTSKIN.fpx";
+                        string TimeTskfile = xmlFilePath + @"\" + screenno + @"\" + CommonConstants.objectTaskFile;
 
                         // Timer task files are optional. A failed read leaves tmrds empty, and no
                         // button tasks are written.
@@ -161,13 +161,13 @@ namespace ClassList
                         #endregion TimerTask
 
                         DataSet ObjectHeaderDs = new DataSet();
-                        FileInfo fi = new FileInfo(xmlFilePath + @"\" + screenno + @"\OBHIN.fpx");
+                        FileInfo fi = new FileInfo(xmlFilePath + @"\" + screenno + @"\" + CommonConstants.objectHeader);
                         if (fi == null)
                         {
                             MessageBox.Show("Screen not found");
                             return;
                         }
-                        string Xmlsreenpath = xmlFilePath + @"\" + screenno + @"\OBHIN.fpx";
+                        string Xmlsreenpath = xmlFilePath + @"\" + screenno + @"\" + CommonConstants.objectHeader;
 
                         try
                         {
@@ -216,7 +216,7 @@ namespace ClassList
                                         objType = (10);
                                         break;
                                 }
-                                string FxPath = xmlFilePath + @"\" + screenno + @"\" + objType + ".obx";
+                                string FxPath = xmlFilePath + @"\" + screenno + @"\" + ObjectDataFile(objType);
                                 foreach (DataTable tttt in onedataset.Tables)
                                 {
                                     tttt.BeginLoadData();
@@ -269,7 +269,7 @@ namespace ClassList
 
                                     // On screens numbered above 65000, object coordinates are
                                     // stored relative to the screen's own top-left corner. Types
-                                    // 5, 41, 68 and 69 keep their absolute values. The shift
+                                    // 5, 19, 22 and 26 (text wizard, trends) keep their absolute values. The shift
                                     // applies only when the screen's TLY is non-zero. For example,
                                     // with screen TLX 100 and TLY 50, an object at (120, 80) to
                                     // (220, 130) becomes (20, 30) to (120, 80).
@@ -278,9 +278,9 @@ namespace ClassList
                                         switch (ObjType)
                                         {
                                             case (5):
-                                            case (41):
-                                            case (68):
-                                            case (69):
+                                            case ((int)ScreenObjectType.TEXTWIZARD):
+                                            case ((int)ScreenObjectType.TREND):
+                                            case ((int)ScreenObjectType.HISTORICALTRENDS):
                                                 break;
                                             default:
                                                 if (tly != 0)
@@ -333,14 +333,14 @@ namespace ClassList
                                         ObjType1 = 12;
                                         ObjType = 10;
                                     }
-                                    string OneObjectfullPath = xmlFilePath + @"\" + screenno + @"\" + objfilename;
+                                    string OneObjectfullPath = xmlFilePath + @"\" + screenno + @"\" + Path.ChangeExtension(objfilename, CommonConstants.objectXMLFileExtension);
                                     // If the type's dataset is absent from d, TryGetValue sets
                                     // useddataset to null, and that null is passed to the handler.
                                     DataSet useddataset = new DataSet();
                                     switch (ObjType)
                                     {
-                                        case 41:
-                                            d.TryGetValue(41, out useddataset);
+                                        case (int)ScreenObjectType.TEXTWIZARD:
+                                            d.TryGetValue((int)ScreenObjectType.TEXTWIZARD, out useddataset);
                                             ObjTextWizardData objtextdata = new ObjTextWizardData();
                                             // Text wizard objects take their border index and
                                             // colours from the wizard data rather than from the
@@ -466,16 +466,16 @@ namespace ClassList
                                             Write_Meter(useddataset, backup_ScreenNo, ObjectID, PresenceMask);
                                             Border = Borderindx;
                                             break;
-                                        case 68:
-                                        case 69:
+                                        case (int)ScreenObjectType.TREND:
+                                        case (int)ScreenObjectType.HISTORICALTRENDS:
                                             // In simulation mode, type 69 objects get no trend
                                             // rows, but their Object row is still written.
                                             if (CommonConstants.g_Sqlite_Simulation)
                                             {
-                                                if (ObjType == 69) break;
+                                                if (ObjType == (int)ScreenObjectType.HISTORICALTRENDS) break;
                                             }
-                                            if (ObjType == 68) d.TryGetValue(68, out useddataset);
-                                            else d.TryGetValue(69, out useddataset);
+                                            if (ObjType == (int)ScreenObjectType.TREND) d.TryGetValue((int)ScreenObjectType.TREND, out useddataset);
+                                            else d.TryGetValue((int)ScreenObjectType.HISTORICALTRENDS, out useddataset);
 
                                             UInt16 Trnddata = 0;
                                             int Wordtextid1 = 0;
@@ -492,7 +492,7 @@ namespace ClassList
                                             Trend_Monotoring_Tags(useddataset, ObjectID, backup_ScreenNo, ObjType);
                                             // The serial number and date-time group settings are
                                             // written only for type 69.
-                                            if (ObjType == 69) HisTrendGrpSet_SrNoDateTime(useddataset, ObjectID, backup_ScreenNo, ObjType);
+                                            if (ObjType == (int)ScreenObjectType.HISTORICALTRENDS) HisTrendGrpSet_SrNoDateTime(useddataset, ObjectID, backup_ScreenNo, ObjType);
                                             break;
                                         case 16:
                                             d.TryGetValue(16, out useddataset);

@@ -339,7 +339,7 @@ public partial class SqliteConvert
             DataRow[] rowtag = tagtable.Select();
 
             // Reads rowtag[0], so the GrpTgsQT table must hold at least one row.
-            if (rowtag[0]["GrpID"] != null && Convert.ToString(rowtag[0]["GrpID"]) != "")
+            if (rowtag.Length > 0 && rowtag[0]["GrpID"] != null && Convert.ToString(rowtag[0]["GrpID"]) != "")
             {
                 InternalExternalLoggingTags(rowtag, builder);
             }

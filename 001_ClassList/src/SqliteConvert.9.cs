@@ -368,10 +368,11 @@ public partial class SqliteConvert
     /// </summary>
     void HisTrendGrpSet_SrNoDateTime(System.Data.DataSet xmlDataSet, uint _ObjID, uint _scrno, ushort _objType)
     {
+        // Begun outside the try, so that the fallback below ends it too.
+        SQLiteTransaction _trans = m_dbConnection.BeginTransaction();
         try
         {
 
-            SQLiteTransaction _trans = m_dbConnection.BeginTransaction();
             System.Data.DataTable HistrendGrpSetting = xmlDataSet.Tables["DtTmSrGrpSt"];
             System.Data.DataRow[] HistrendGrpSet = HistrendGrpSetting.Select("ObjID = '" + _ObjID + "'");
 
@@ -469,7 +470,7 @@ public partial class SqliteConvert
                                                        + srno + "','" + srno_width + "','" + srno_clrStr + "','" + srno_Aln + "','"
                                                        + date + "','" + date_width + "','" + date_clrStr + "','" + date_Aln + "','"
                                                        + time + "','" + time_width + "','" + time_clrStr + "','" + time_Aln + "'),");
-
+            _trans.Commit();
 
         }
 
@@ -483,7 +484,8 @@ public partial class SqliteConvert
     {
         SQLiteTransaction _trans = m_dbConnection.BeginTransaction();
         System.Data.DataTable _tagAttrib = xmlPicObjDataSet.Tables["TagAttrib"];
-        System.Data.DataRow[] tagRow = _tagAttrib.Select("ObjID = '" + _ObjID + "'");
+        // A trend saved without tags has no TagAttrib table in its file.
+        System.Data.DataRow[] tagRow = _tagAttrib == null ? new System.Data.DataRow[0] : _tagAttrib.Select("ObjID = '" + _ObjID + "'");
         // trindex numbers only the rows actually written, starting at 1, so skipped tags leave no
         // gaps.
         int trindex = 0;
@@ -519,8 +521,8 @@ public partial class SqliteConvert
             {
                 tgColumn = Convert.ToByte(row["DsplTg"]);
             }
-            if ((_objType == (ushort)ObjectType.trendMonitoring && tgColumn == 1) ||
-                _objType == (ushort)ObjectType.histTrendMonitoring)
+            if ((_objType == (ushort)ScreenObjectType.TREND && tgColumn == 1) ||
+                _objType == (ushort)ScreenObjectType.HISTORICALTRENDS)
             {
                 if (_tagAttrib.Columns.Contains("ClmnWdth"))
                 {

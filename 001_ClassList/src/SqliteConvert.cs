@@ -123,7 +123,8 @@ namespace ClassList
         private int Popup_screen_TagID = -1;
         private int Popup_Trigger_TagID = -1;
         private int Forced_Buzzer_Control_TagID = -1;
-        private int TriggerTagID = -1;
+        // 0 (no tag) rather than -1: the screen-change tasks store it unsigned as their A tag.
+        private int TriggerTagID = 0;
         private int ScreenSaverTagID = -1;
         private ushort _logtype = 0;
 
