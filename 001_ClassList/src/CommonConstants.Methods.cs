@@ -348,8 +348,14 @@ namespace ClassList
         public static Graphics CreateMemoryDC(int pTLX, int pTLY, int pBRX, int pBRY)
         {
             Bitmap bmp = new Bitmap(Math.Max(1, pBRX - pTLX + 2), Math.Max(1, pBRY - pTLY + 1));
-            return Graphics.FromImage(bmp);
+            Graphics g = Graphics.FromImage(bmp);
+            // The bitmap lives as long as its graphics: a collected bitmap leaves the graphics
+            // drawing on a freed image.
+            _ccMemoryDCImages.Add(g, bmp);
+            return g;
         }
+
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Graphics, Bitmap> _ccMemoryDCImages = new System.Runtime.CompilerServices.ConditionalWeakTable<Graphics, Bitmap>();
 
         #endregion
 
