@@ -127,9 +127,9 @@ namespace Tests
             app.SaveLanguageList(new List<CommonConstants.LanguageInformation> { new CommonConstants.LanguageInformation { LanguageId = 0, LanguageName = "English" } }, id);
             CommonConstants.LanguageIdList = app.GetLanguageList(id);
             app.AddNewScreen(id, new CommonConstants.ScreenInfo { usScrNumber = 1, strScrName = "Main", sWidth = 320, sHeight = 240, lstAssociatedScreenList = new List<int>(), TemplatesList = new string[0] });
-            // screen 1: a bit button, a text wizard, a data entry, a trend, a historical trend and an alarm window, drawn with the tool
-            DrawingObjects[] kinds = { DrawingObjects.BITBUTTON, DrawingObjects.TEXTWIZARD, DrawingObjects.DATAENTRYREGISTER, DrawingObjects.TREND, DrawingObjects.HISTORICALTRENDS, DrawingObjects.ALARM };
-            Shape[] objects = { new BitWizard(), new TextWizard(), new RegisterDataEntry(), new Trend(), new HistoricalTrend(), new NewAlarmWindow() };
+            // screen 1: a bit button, a text wizard, a data entry, a trend, a historical trend, an alarm window and an advanced bar graph, drawn with the tool
+            DrawingObjects[] kinds = { DrawingObjects.BITBUTTON, DrawingObjects.TEXTWIZARD, DrawingObjects.DATAENTRYREGISTER, DrawingObjects.TREND, DrawingObjects.HISTORICALTRENDS, DrawingObjects.ALARM, DrawingObjects.ADVBARGRAPH };
+            Shape[] objects = { new BitWizard(), new TextWizard(), new RegisterDataEntry(), new Trend(), new HistoricalTrend(), new NewAlarmWindow(), new AdvancedSingleBargraph { MaxPercentage = 80 } };
             ClassList.Screen scr = app.GetScreenDataForHistorical(id, 1);
             using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
             {
@@ -157,12 +157,14 @@ namespace Tests
             Assert.Equal("HMI", Query(db, "select NodeName from Node"));
             Assert.Equal("1", Query(ProductFolder() + "\\memdb.db", "select TagID from RDBTagData"));
             Assert.Equal("1 320x240", Query(db, "select ScreenID||' '||Width||'x'||Height from Screen"));
-            Assert.Equal("61,19,3,22,26,16", Query(db, "select group_concat(ObjectType) from (select * from Object where ScreenID = 1 order by ObjectID)"));
+            Assert.Equal("61,19,3,22,26,16,108", Query(db, "select group_concat(ObjectType) from (select * from Object where ScreenID = 1 order by ObjectID)"));
             Assert.Equal("80,75", Query(db, "select TLX||','||TLY from Object where ObjectType = 16"));
             // the project's power-on task: show screen 1
             Assert.Equal("256 1.0", Query(db, "select TaskCode||' '||ConstValue from Task where ScreenID = 0"));
+            // the advanced bar graph's row: its own range, with the scale defaults of its XML template
+            Assert.Equal("80 0 5 1 0", Query(db, "select MaxPer||' '||MinPer||' '||MajorDiv||' '||MinorDiv||' '||Scale from AdvancedBarGraph"));
             // each object's own table holds its row
-            foreach (string[] t in new[] { new[] { "ButtonProperty", "61" }, new[] { "ObjectText", "19" }, new[] { "NumDataProperty", "3" }, new[] { "RealTimeTrend", "22,26" }, new[] { "TabularHeaderInfo", "26" }, new[] { "AlarmWindow", "16" } })
+            foreach (string[] t in new[] { new[] { "ButtonProperty", "61" }, new[] { "ObjectText", "19" }, new[] { "NumDataProperty", "3" }, new[] { "RealTimeTrend", "22,26" }, new[] { "TabularHeaderInfo", "26" }, new[] { "AlarmWindow", "16" }, new[] { "AdvancedBarGraph", "108" } })
                 Assert.Equal(t[1], Query(db, "select distinct ObjectType from Object where ObjectID in (select ObjectID from " + t[0] + ") order by ObjectType"));
         }
 

@@ -228,6 +228,8 @@ namespace Tests
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = StartWithAll(dir, out id, out scr);
+            // (the advanced bar graph's range lives only in its own XML file, 108.xml)
+            scr.ScreenShapes.OfType<AdvancedSingleBargraph>().Single().MaxPercentage = 80;
             // a polyline and a polygon as the editor keeps them: drawn, then grouped by the double click that ends them
             Func<ArrayList> lines = () => new ArrayList { new Line(340, 640, 380, 600), new Line(300, 600, 340, 640) };
             foreach (PolyLine poly in new[] { new PolyLine(lines()), new Polygon(lines()) })
