@@ -2444,7 +2444,7 @@ namespace ClassList
 
             aBytLanguage = null;
 
-            for (int i = 0; i < NoOfAlarms; i++)
+            for (int i = 0; i < pTotalAlarms; i++)
             {
                 BitAlarm objAlarmNewList = new BitAlarm();
                 objAlarmNewList.NoOfLanguage = LanguageCount;

@@ -461,8 +461,7 @@ namespace ClassList
                 {
                     if (File.Exists(strDataFolder + CommonConstants.AlarmInformationXML))
                     {
-                        // Read over the template so that tables without rows are there too.
-                        DataSet objAlarmDataSet = ReadTemplate(CommonConstants.AlarmInformationXML);
+                        DataSet objAlarmDataSet = new DataSet();
                         objAlarmDataSet.ReadXml(strDataFolder + CommonConstants.AlarmInformationXML);
                         int iTotalAlarms = objAlarmDataSet.Tables.Contains("BitAlrmInfo") ? objAlarmDataSet.Tables["BitAlrmInfo"].Rows.Count : 0;
                         _projectAlarmManager.ReadPrizm3AlarmInfoXML(objFileStream, iTotalAlarms, shProductID, objAlarmDataSet, (byte)_projectLanguageInfoList.Count);
