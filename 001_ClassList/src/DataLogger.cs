@@ -2206,9 +2206,9 @@ namespace ClassList
             }
             /// <summary>
             /// Reads one text as WritePrintPropInfo writes it: a length byte and one byte per
-            /// character.
+            /// character (shared by the loggers' print properties).
             /// </summary>
-            private string ReadPrintText(FileStream pFileStream)
+            internal static string ReadPrintText(FileStream pFileStream)
             {
                 int iLength = pFileStream.ReadByte();
                 StringBuilder sbText = new StringBuilder();

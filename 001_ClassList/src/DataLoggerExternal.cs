@@ -2648,17 +2648,17 @@ namespace ClassList
                     byte[] btPrintTagsRdBytes = new byte[Marshal.SizeOf(typeof(PrintingTags))];
                     pFileStream.Read(btPrintPropRdBytes, 0, btPrintPropRdBytes.Length);
                     _printPropInfo = (PrintPropInfo)CommonConstants.RawDeserialize(btPrintPropRdBytes, typeof(PrintPropInfo));
-                    _headerLine1 = ReadPrintText(pFileStream);
-                    _headerLine2 = ReadPrintText(pFileStream);
-                    _headerLine3 = ReadPrintText(pFileStream);
-                    _headerLine4 = ReadPrintText(pFileStream);
-                    _footerLine1 = ReadPrintText(pFileStream);
-                    _footerLine2 = ReadPrintText(pFileStream);
-                    _footerLine3 = ReadPrintText(pFileStream);
-                    _footerLine4 = ReadPrintText(pFileStream);
-                    _powerFailure = ReadPrintText(pFileStream);
-                    _communicationBreak = ReadPrintText(pFileStream);
-                    _powerUp = ReadPrintText(pFileStream);
+                    _headerLine1 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _headerLine2 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _headerLine3 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _headerLine4 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _footerLine1 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _footerLine2 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _footerLine3 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _footerLine4 = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _powerFailure = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _communicationBreak = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
+                    _powerUp = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
 
                     _LoggergroupTagTypeForPageLines = Convert.ToByte(pFileStream.ReadByte());
                     if (_LoggergroupTagTypeForPageLines == 1)
@@ -2677,23 +2677,11 @@ namespace ClassList
                     _lstPrintingTags.Clear();
                     for (int prCount = 0; prCount < _noofTagsToPrint; prCount++)
                     {
-                        _headerName[prCount] = ReadPrintText(pFileStream);
+                        _headerName[prCount] = DataLogger.LoggerGroup.ReadPrintText(pFileStream);
                         pFileStream.Read(btPrintTagsRdBytes, 0, btPrintTagsRdBytes.Length);
                         _lstPrintingTags.Add((PrintingTags)CommonConstants.RawDeserialize(btPrintTagsRdBytes, typeof(PrintingTags)));
                     }
                 }
-            }
-            /// <summary>
-            /// Reads one text as WritePrintPropInfo writes it: a length byte and one byte per
-            /// character.
-            /// </summary>
-            private string ReadPrintText(FileStream pFileStream)
-            {
-                int iLength = pFileStream.ReadByte();
-                StringBuilder sbText = new StringBuilder();
-                for (int kk = 0; kk < iLength; kk++)
-                    sbText.Append((char)pFileStream.ReadByte());
-                return sbText.ToString();
             }
             /// <summary>
             /// To get the Print Property Information in datarow format
