@@ -149,12 +149,43 @@ namespace Tests
                 using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(320, 240))
                     app.DrawShapes(System.Drawing.Graphics.FromImage(bmp), id, 1, form);
             }
-            app.CreateSQLiteTables(id);
-            // a second conversion starts again from the templates (AppDB), made from AppDB\*.sql when missing
-            app.CreateSQLiteTables(id);
+            // a Modbus node on COM1 with the serial driver of the port (a QT panel's driver rows carry tag IDs: IEC), two alarms, an e-mail account and an MQTT broker
+            Assert.Equal(AddNode.None, app.AddNode(id, new CommonConstants.NodeInfo { _strName = "Plc1", _btPLCCode = 9, _btPort = 1, _usAddress = 1, _strProtocol = "Modbus RTU ( Unit as Master )", _strModel = "MODBUS", _btRegLength = 2, _strPortName = "COM1" }));
+            app.SetFloatFormatPort1(id, 1);
+            app.SetSerialDriverSettingsIEC(id, new CommonConstants.UniversalSerialDriverIEC { _usStartAddress = 100, _btNoOfBytesSTX = 1, _usSTXFrame0 = 2 }, 1);
+            app.FillAlarmLanguageList(id, app.GetLanguageList(id));
+            foreach (ushort no in new ushort[] { 1, 2 })
+                Assert.Equal(AddAlarmTag.None, app.AddAlarm(new CommonConstants.AlarmInfo { TagId = 1, AlarmNumber = no, BitAlarmNumber = (byte)no, AlarmText = new[] { "Alarm" + no }, NoOfLanguges = 1, LanguageIndex = new byte[1], IsAlarmAssign = 1, AutoAck = 2, Severity = (byte)no }, id));
+            app.AddNewEmail(id, "Mail1", 1);
+            EmailConfigInfo mail = app.GetEmailConfiguration(id);
+            mail.OutGoingServerSMTP = "smtp.example.org"; mail.OutGoingServerPortNo = 587;
+            app.SetEmailConfiguration(mail, id);
+            CommonConstants.structMQTTBrokerInfo broker = app.GetMQTTBrokerInformation(id);
+            broker._strBrokerServerAddress = "broker.local"; broker._strPort = "1883";
+            app.SetMQTTBrokerInformation(id, broker);
+            CommonConstants.g_Support_IEC_Ladder = true;
+            try
+            {
+                app.CreateSQLiteTables(id);
+                // a second conversion starts again from the templates (AppDB), made from AppDB\*.sql when missing
+                app.CreateSQLiteTables(id);
+            }
+            finally
+            {
+                CommonConstants.g_Support_IEC_Ladder = false;
+            }
             string db = ProductFolder() + "\\FPSQLDB.sqlite";
             Assert.Equal("Speed", Query(db, "select TagName from Tag"));
-            Assert.Equal("HMI", Query(db, "select NodeName from Node"));
+            Assert.Equal("HMI,Plc1", Query(db, "select NodeName from Node order by NodeID"));
+            // COM1's formats from the project header: the float format set, the others not (the converter inverts them)
+            Assert.Equal("1 0111", Query(db, "select NodePort||' '||PLCFloatformat||PLCIntFormat||PLCDIntFormat||PLCLongFloatformat from Node where NodeName = 'Plc1'"));
+            Assert.Equal("1 0102", Query(db, "select Port||' '||SignatureSTX from Transmit"));
+            Assert.Equal("1 1 1,2 1 2", Query(db, "select AlarmNo||' '||TgID||' '||Severity from AlarmInfo order by AlarmNo"));
+            Assert.Equal("2", Query(db, "select Alarms from Alarm_Config"));
+            Assert.Equal("smtp.example.org 587", Query(db, "select ServerName||' '||PortNo from EmailConfig"));
+            Assert.Equal("broker.local", Query(db, "select Value from MQTTBrokerConfiguration where Identifier = 'ServerAddress'"));
+            // the FTP client settings the project writes (FTP.xml), unset here: its thirteen rows
+            Assert.Equal("13", Query(db, "select count(*) from FTPClientConfiguration"));
             Assert.Equal("1", Query(ProductFolder() + "\\memdb.db", "select TagID from RDBTagData"));
             Assert.Equal("1 320x240", Query(db, "select ScreenID||' '||Width||'x'||Height from Screen"));
             Assert.Equal("61,19,3,22,26,16,108", Query(db, "select group_concat(ObjectType) from (select * from Object where ScreenID = 1 order by ObjectID)"));

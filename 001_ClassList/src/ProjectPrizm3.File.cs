@@ -295,7 +295,9 @@ namespace ClassList
                 objHWInfo.Columns.Add("FltFrmtPort" + iPort, typeof(string));
                 objHWInfo.Columns.Add("IntFrmtPort" + iPort, typeof(string));
                 objHWInfo.Columns.Add("ByteFrmtPort" + iPort, typeof(string));
+                objHWInfo.Columns.Add("Lrl8btcom" + iPort, typeof(string));
             }
+            objHWInfo.Columns.Add("FrmtPort3", typeof(string));
             objRow = objHWInfo.NewRow();
             objRow["EraseDLMem"] = _projectSettings.EraseDataLoggerMemory ? 1 : 0;
             objRow["Pwd"] = ProjectPassword;
@@ -306,9 +308,13 @@ namespace ClassList
             {
                 objRow["ProtoPort" + iPort] = _projectSettings.HWProtocolOnPort[iPort];
                 objRow["FltFrmtPort" + iPort] = _projectSettings.HWFloatFormat[iPort];
-                objRow["IntFrmtPort" + iPort] = _projectSettings.HWFloatFormat8Byte[iPort];
+                // The int format of the port (SetIntFormatPort1/2/4) serves the 2- and the 4-byte int.
+                objRow["IntFrmtPort" + iPort] = _projectSettings.HWByteFormat[iPort];
                 objRow["ByteFrmtPort" + iPort] = _projectSettings.HWByteFormat[iPort];
+                objRow["Lrl8btcom" + iPort] = _projectSettings.HWFloatFormat8Byte[iPort];
             }
+            // Port 3 keeps its formats as one mask: bit 0 the int, bit 1 the 4-byte int, bit 2 the float format.
+            objRow["FrmtPort3"] = (_projectSettings.HWByteFormat[3] != 0 ? 3 : 0) + (_projectSettings.HWFloatFormat[3] != 0 ? 4 : 0);
             objHWInfo.Rows.Add(objRow);
 
             DataTable objEV3Object = objHeader.Tables.Add("EV3Object");

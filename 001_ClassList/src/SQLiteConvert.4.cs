@@ -669,16 +669,16 @@ namespace ClassList
             Write_Log_Group_info(dsLogger);
         }
         /// <summary>
-        /// EmailGroup_Table is reset to a fresh table before the file check. If EMDB.fpx is
-        /// missing, it stays empty and m_GrpDef keeps its earlier value.
+        /// EmailGroup_Table is reset to a fresh table before the file check. If the e-mail file
+        /// (EmailInformation.xml) is missing, it stays empty and m_GrpDef keeps its earlier value.
         /// </summary>
         private void Write_EmailConfiguration_Information()
         {
             DataSet dsEmail = new DataSet();
             EmailGroup_Table = new DataTable();
             string paththree = DEFAULT_PATH + "\\XProjectData";
-            string xmlEmailDBPath = paththree + "\\EMDB.fpx";
-            String[] tmp = Directory.GetFiles(paththree, "EMDB.fpx");
+            string xmlEmailDBPath = paththree + "\\" + CommonConstants.EmailInformationXML;
+            String[] tmp = Directory.GetFiles(paththree, CommonConstants.EmailInformationXML);
             if (tmp.Length == 0)
             {
                 return;
@@ -692,7 +692,10 @@ namespace ClassList
             {
                 dataTable.EndLoadData();
             }
-            EmailGroup_Table = dsEmail.Tables["GroupInfo"];
+            // The contact groups (emGp): the alarm and task lookups ask for a group's name and number.
+            EmailGroup_Table = dsEmail.Tables["emGp"];
+            EmailGroup_Table.Columns["emGpNm"].ColumnName = "grpName";
+            EmailGroup_Table.Columns["emGpNo"].ColumnName = "grpIndx";
             Write_Email_Detais(dsEmail);
             Write_Email_Contact_Information(dsEmail);
         }
@@ -703,8 +706,8 @@ namespace ClassList
         private void Write_Email_Detais(DataSet xmlEmailDataSet)
         {
             SQLiteTransaction transaction = m_dbConnection.BeginTransaction();
-            DataTable EmConfigTable = xmlEmailDataSet.Tables["EmConfig"];
-            // Select is called without a null check, so the EmConfig table must exist in the file.
+            DataTable EmConfigTable = xmlEmailDataSet.Tables["EmInfo"];
+            // Select is called without a null check, so the EmInfo table must exist in the file.
             DataRow[] EmConfig_fileRow = EmConfigTable.Select();
             // mailAddr and portNo are never reassigned, so their tuple slots always hold an empty
             // string and 0. The file's values go into the separate mailAddress and portNumber
@@ -712,15 +715,17 @@ namespace ClassList
             string mailAddr = "";int portNo = 0;
             if (EmConfig_fileRow.Length > 0)
             {
-                string serNm = Convert.ToString(EmConfig_fileRow[0]["serNm"]);
-                string userNm = Convert.ToString(EmConfig_fileRow[0]["userNm"]);
-                string pwd = Convert.ToString(EmConfig_fileRow[0]["pwd"]);
-                int authenticate = Convert.ToInt32(EmConfig_fileRow[0]["authenticate"]);
-                int encrptconn = Convert.ToInt32(EmConfig_fileRow[0]["encrptconn"]);
-                int encrptNm = Convert.ToInt32(EmConfig_fileRow[0]["encrptNm"]);
-                int useHMI = Convert.ToInt32(EmConfig_fileRow[0]["useHMI"]);
-                string mailAddress = Convert.ToString(EmConfig_fileRow[0]["mailAddr"]);
-                int portNumber = Convert.ToInt32(EmConfig_fileRow[0]["portNo"]);
+                string serNm = Convert.ToString(EmConfig_fileRow[0]["OGSmt"]);
+                string userNm = Convert.ToString(EmConfig_fileRow[0]["UsrNm"]);
+                string pwd = Convert.ToString(EmConfig_fileRow[0]["Pswd"]);
+                // The project keeps no authentication, encryption, HMI or sender address setting:
+                // those columns get 0 and an empty address.
+                int authenticate = 0;
+                int encrptconn = 0;
+                int encrptNm = 0;
+                int useHMI = 0;
+                string mailAddress = "";
+                int portNumber = Convert.ToInt32(EmConfig_fileRow[0]["OGPrt"]);
                 int  emailinitialflag = 0,login_reqest_flag = 0,email_per_min = 0,data_pch_logic = 0;
 
                 // Every text field is placed between quotes in SQL text, so single quotes are
@@ -792,21 +797,23 @@ namespace ClassList
         private void Write_Email_Contact_Information(DataSet xmlEmailDataSet)
         {
             SQLiteTransaction transaction = m_dbConnection.BeginTransaction();
-            // m_GrpDef becomes true whenever the EmailInfo table exists, even if it has no rows.
+            // m_GrpDef becomes true whenever the emGp table exists, even if it has no rows.
             // ProjectInfo reads this flag to choose mIntervalType.
             m_GrpDef = false;
             DataTable Email_Contact_info_table = new DataTable();
-            if (xmlEmailDataSet.Tables.Contains("EmailInfo"))
+            if (xmlEmailDataSet.Tables.Contains("emGp"))
             {
-                Email_Contact_info_table = xmlEmailDataSet.Tables["EmailInfo"];
+                Email_Contact_info_table = xmlEmailDataSet.Tables["emGp"];
 
-                DataRow[] filerow_Email_info = Email_Contact_info_table.Select();
+                // One row per contact of a group; a project without groups writes one empty row.
+                DataRow[] filerow_Email_info = Email_Contact_info_table.Select("grpIndx <> ''");
                 foreach (DataRow drEmailinfo in filerow_Email_info)
                 {
                     int grpindx = Convert.ToInt32(drEmailinfo["grpIndx"]);
-                    string ContactID = Convert.ToString(drEmailinfo["ContactID"]);
-                    string ContactNm = Convert.ToString(drEmailinfo["ContactNm"]);
-                    int ContactDesc = Convert.ToInt32(drEmailinfo["ContactDesc"]);
+                    string ContactID = Convert.ToString(drEmailinfo["emAd"]);
+                    string ContactNm = Convert.ToString(drEmailinfo["emNm"]);
+                    // The project keeps no identifier of a contact.
+                    int ContactDesc = 0;
 
                     ContactID = ContactID.Replace("'", "''");
                     ContactNm = ContactNm.Replace("'", "''");

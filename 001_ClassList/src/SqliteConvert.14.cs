@@ -27,12 +27,12 @@ public partial class SqliteConvert
         string sPublishDialogWizardXMLPath = DEFAULT_PATH + @"\XProjectData";
 
         string[] MTPBINXML;
-        // Publish and subscribe read different files (MTPBIN.fpx and MTSUIN.fpx). Each one must
+        // Publish and subscribe read different files (MQTTPublish.xml and MQTTSubscribe.xml). Each one must
         // exist, or nothing below runs.
         if (IsPublish)
         {
-            MTPBINPath = sPublishDialogWizardXMLPath + "\\" + "MTPBIN.fpx";
-            MTPBINXML = Directory.GetFiles(sPublishDialogWizardXMLPath, "MTPBIN.fpx");
+            MTPBINPath = sPublishDialogWizardXMLPath + "\\" + CommonConstants.MQTTPublishXMLFile;
+            MTPBINXML = Directory.GetFiles(sPublishDialogWizardXMLPath, CommonConstants.MQTTPublishXMLFile);
             if (MTPBINXML.Length == 0)
             {
                 trans.Commit();
@@ -41,8 +41,8 @@ public partial class SqliteConvert
         }
         else
         {
-            MTPBINPath = sPublishDialogWizardXMLPath + "\\" + "MTSUIN.fpx";
-            MTPBINXML = Directory.GetFiles(sPublishDialogWizardXMLPath, "MTSUIN.fpx");
+            MTPBINPath = sPublishDialogWizardXMLPath + "\\" + CommonConstants.MQTTSubscribeXMLFile;
+            MTPBINXML = Directory.GetFiles(sPublishDialogWizardXMLPath, CommonConstants.MQTTSubscribeXMLFile);
             if (MTPBINXML.Length == 0)
             {
                 trans.Commit();

@@ -315,8 +315,8 @@ namespace ClassList
         #region MQTT and expansion
 
         /// <summary>
-        /// Writes the MQTT broker settings of the project (table MTInfo of MTIN.fpx, the file
-        /// name following MTPBIN.fpx and MTSUIN.fpx of the publish and subscribe topics) as
+        /// Writes the MQTT broker settings of the project (table MTInfo of MQTT.xml, beside
+        /// MQTTPublish.xml and MQTTSubscribe.xml of the publish and subscribe topics) as
         /// (Identifier, Value) rows of MQTTBrokerConfiguration, as Write_FTPClient writes the FTP
         /// client. A project without the file writes nothing.
         /// </summary>
@@ -326,7 +326,7 @@ namespace ClassList
             DataSet ds;
             try
             {
-                ds = ReadProjectDataFile(DEFAULT_PATH + "\\XProjectData\\MTIN.fpx");
+                ds = ReadProjectDataFile(DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.MQTTXMLFile);
             }
             catch
             {

@@ -518,10 +518,10 @@ namespace ClassList
             System.Data.DataSet dsAlarm = new System.Data.DataSet();
             string DB_Develop_path = DEFAULT_PATH + "\\XProjectData";
 
-            string filepath = DB_Develop_path +"\\" + "QTALM.fpx";
+            string filepath = DB_Develop_path +"\\" + CommonConstants.AlarmInformationXML;
 
             // If the alarm file is absent, nothing is written and alarm-used tags are not cleared.
-            string[] AlarmInFilePath = System.IO.Directory.GetFiles(DB_Develop_path, "QTALM.fpx");
+            string[] AlarmInFilePath = System.IO.Directory.GetFiles(DB_Develop_path, CommonConstants.AlarmInformationXML);
             if (AlarmInFilePath.Length == 0)
             {
                 return;
@@ -540,18 +540,18 @@ namespace ClassList
             }
 
             // Alarm_Config is written first. The per-alarm tables are written only if the file
-            // contains an AlrmInfo table.
+            // contains a BitAlrmInfo table.
             Write_Alarm_Config(dsAlarm);
 
-            if (dsAlarm.Tables.Contains("AlrmInfo"))
+            if (dsAlarm.Tables.Contains("BitAlrmInfo"))
             {
                 Write_Alarm_Bit_Info(dsAlarm);
             }
         }
 
         /// <summary>
-        /// Writes one Alarm_Config row from the first Settings row, with config id fixed at 1. Any
-        /// further Settings rows are ignored.
+        /// Writes one Alarm_Config row from the first ConfigInfo row, with config id fixed at 1. Any
+        /// further ConfigInfo rows are ignored.
         /// </summary>
         private void Write_Alarm_Config(System.Data.DataSet dsAlarm)
         {
@@ -559,18 +559,18 @@ namespace ClassList
 
             ushort iAlarmConfigId = 1;
             System.Data.SQLite.SQLiteTransaction trans = m_dbConnection.BeginTransaction();
-            System.Data.DataTable Configdt = dsAlarm.Tables["Settings"];
+            System.Data.DataTable Configdt = dsAlarm.Tables["ConfigInfo"];
 
             // select command added to handle single record
             System.Data.DataRow[] alarm_config_info = Configdt.Select();
             if (alarm_config_info.Length > 0)
             {
 
-                // These conversions throw on missing or non-numeric values. AutoAck and MemFull
-                // must fit in 0..65535.
-                int AlarmCnt = System.Convert.ToInt32(alarm_config_info[0]["AlrmCnt"]);
-                ushort int_AutoAck = System.Convert.ToUInt16(alarm_config_info[0]["int_AutoAck"]);
-                ushort int_MemFull = System.Convert.ToUInt16(alarm_config_info[0]["int_MemFull"]);
+                // The conversion throws on a missing or non-numeric count. The project keeps no
+                // auto-acknowledge or memory-full setting in its alarm file: those take 0.
+                int AlarmCnt = System.Convert.ToInt32(alarm_config_info[0]["bitAlrmCnt"]);
+                ushort int_AutoAck = 0;
+                ushort int_MemFull = 0;
 
                 strBuilderAlarmConfigCommand.Append("('" + AlarmCnt + "','" + int_AutoAck + "','" + int_MemFull + "','" + iAlarmConfigId + "'),");
             }
@@ -598,8 +598,8 @@ namespace ClassList
 
             System.Data.SQLite.SQLiteTransaction trans = m_dbConnection.BeginTransaction();
 
-            System.Data.DataTable AlarmInfo = dsAlarm.Tables["AlrmInfo"];
-            System.Data.DataTable AlrmTextInfo = dsAlarm.Tables["AlrmTxtInfo"];
+            System.Data.DataTable AlarmInfo = dsAlarm.Tables["BitAlrmInfo"];
+            System.Data.DataTable AlrmTextInfo = dsAlarm.Tables["BitAlrmTxtInfo"];
 
             // select command added to handle single record
             System.Data.DataRow[] alarm_bit_info = AlarmInfo.Select();
@@ -629,24 +629,32 @@ namespace ClassList
 
             foreach (System.Data.DataRow AlarmBitSingleRow in alarm_bit_info)
             {
-                int iAlarmNumber = System.Convert.ToInt32(AlarmBitSingleRow["int_AlarmNumber"]);
-                string GroupName = System.Convert.ToString(AlarmBitSingleRow["str_GroupName"]);
+                int iAlarmNumber = System.Convert.ToInt32(AlarmBitSingleRow["AlrmNo"]);
+                // The project keeps no group name, no bit condition and no clear bit for an
+                // alarm: the group stays empty, a bit alarm goes off on a set bit (condition 0)
+                // and the clear bit is off.
+                string GroupName = "";
                 // Group names are quote-doubled because they go into SQL literals.
                 GroupName = GroupName.Replace("'", "''");
-                int iAlarmTagId = System.Convert.ToInt32(AlarmBitSingleRow["int_TagID_AlarmTag"]);
-                ushort iConditionType = System.Convert.ToUInt16(AlarmBitSingleRow["int_Condition_Type"]);
-                string iAlarmAutoAck = System.Convert.ToString(AlarmBitSingleRow["bool_Ack"]);
-                int iAutoAckTagId = System.Convert.ToInt32(AlarmBitSingleRow["int_TagID_Ack"]);
-                int iAlarmCondition = System.Convert.ToInt32(AlarmBitSingleRow["int_RegCondition_Value"]);
-                int iRegCondValueType = System.Convert.ToInt32(AlarmBitSingleRow["int_RegCondition_Type"]);
-                int iConditionTag = System.Convert.ToInt32(AlarmBitSingleRow["int_TagID_RegCondition"]);
-                int iConstantValue = System.Convert.ToInt32(AlarmBitSingleRow["int_RegCondition_Constant"]);
-                int iBitNumber = System.Convert.ToInt32(AlarmBitSingleRow["int_Condition_BitNumber"]);
-                int iLogFlag = System.Convert.ToInt32(AlarmBitSingleRow["int_History"]);
-                string iPrintFlag = System.Convert.ToString(AlarmBitSingleRow["bool_Print"]);
-                string iBitCondValueType = System.Convert.ToString(AlarmBitSingleRow["bool_Condition_Bit"]);
+                ushort iConditionType = System.Convert.ToUInt16(AlarmBitSingleRow["CondAlrmFlg"]);
+                // The alarm's tag is its group's tag (AlrmInfo); a bit alarm's group is its bit
+                // alarm number / 16, a conditional alarm's group its bit alarm number.
+                byte btBitAlarmNumber = System.Convert.ToByte(AlarmBitSingleRow["BitAlrmNo"]);
+                System.Data.DataRow[] alarm_group_info = dsAlarm.Tables["AlrmInfo"].Select("GrpNo = '" + (iConditionType == 0 ? CommonConstants.GetGroupNumber(btBitAlarmNumber) : btBitAlarmNumber) + "'");
+                int iAlarmTagId = alarm_group_info.Length > 0 ? System.Convert.ToInt32(alarm_group_info[0]["TgID"]) : 0;
+                // AutoAck 0 and 1 carry an acknowledge tag, 2 none.
+                string iAlarmAutoAck = System.Convert.ToString(AlarmBitSingleRow["AutoAck"]) != "2" ? "True" : "False";
+                int iAutoAckTagId = System.Convert.ToInt32(AlarmBitSingleRow["AutoAckTagID"]);
+                int iAlarmCondition = System.Convert.ToInt32(AlarmBitSingleRow["CondOpertr"]);
+                int iRegCondValueType = System.Convert.ToInt32(AlarmBitSingleRow["CompWith"]);
+                int iConditionTag = System.Convert.ToInt32(AlarmBitSingleRow["CondTgID"]);
+                int iConstantValue = System.Convert.ToInt32(AlarmBitSingleRow["CondConstVal"]);
+                int iBitNumber = btBitAlarmNumber % 16;
+                int iLogFlag = System.Convert.ToInt32(AlarmBitSingleRow["Attrib"]);
+                string iPrintFlag = System.Convert.ToBoolean(System.Convert.ToByte(AlarmBitSingleRow["Prnt"])).ToString();
+                string iBitCondValueType = "True";
 
-               string ClearFlagena = System.Convert.ToString(AlarmBitSingleRow["bool_Clear"]);
+               string ClearFlagena = "False";
                
                 // Both "True" and "true" enable the clear bit, and only then is int_TagID_Clear
                 // read.
@@ -801,7 +809,7 @@ namespace ClassList
                 else
                     iAutoAckFlag = 0;
 
-               int iSeverity = System.Convert.ToInt32(AlarmBitSingleRow["int_Severity"]);
+               int iSeverity = System.Convert.ToInt32(AlarmBitSingleRow["Severity"]);
 
                 // The shared iTextID counter is advanced before use. Every alarm gets a new text
                 // id, and the same id links its AlarmInfo row to its text rows.
@@ -846,18 +854,18 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Queues one (text id, text, language + 1) tuple per AlarmTxtInfo row whose AlarmNumber
+        /// Queues one (text id, text, language + 1) tuple per BitAlrmTxtInfo row whose AlrmNo
         /// matches. An alarm with no text rows adds nothing.
         /// </summary>
         private void Write_Alarm_TEXT(System.Data.DataTable ObjAlarmText_info, int _AlarmNo, int iTextID)
         {
             System.Data.SQLite.SQLiteTransaction trans = m_dbConnection.BeginTransaction();
-            System.Data.DataRow[] AlrmTextInfo = ObjAlarmText_info.Select("AlarmNumber = '" + _AlarmNo + "'");
+            System.Data.DataRow[] AlrmTextInfo = ObjAlarmText_info.Select("AlrmNo = '" + _AlarmNo + "'");
 
             foreach (System.Data.DataRow myRow in AlrmTextInfo)
             {
-                ushort _LangID = System.Convert.ToUInt16(myRow["LangIndex"]);
-                string _strObjTextData = System.Convert.ToString(myRow["Text"]);
+                ushort _LangID = System.Convert.ToUInt16(myRow["LangID"]);
+                string _strObjTextData = System.Convert.ToString(myRow["Txt"]);
                
 
                 ushort _Lang_ID = _LangID += 1;

@@ -17,7 +17,7 @@ namespace ClassList
         #region ScreenInfo Details
         void Write_ScreenInfo(DataSet screenHeaders)
         {
-            string alm_headerinfoXmlPath = DEFAULT_PATH + "\\XProjectData\\SCRHDRIN.fpx";
+            string alm_headerinfoXmlPath = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.screenHeader;
 
             // A header DataSet with no tables means there are no screens, so nothing is written
             // and no transaction is started.

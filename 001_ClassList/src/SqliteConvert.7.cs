@@ -649,7 +649,7 @@ public partial class SqliteConvert
     {
         // If the file is missing or unreadable, the method returns and writes no FTP
         // configuration.
-        string filepath = DEFAULT_PATH + "\\XProjectData\\TFIN.fpx";
+        string filepath = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.FTPXMLFile;
         DataSet ftpMailSet = new DataSet();
 
         try

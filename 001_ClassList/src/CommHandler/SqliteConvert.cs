@@ -14,7 +14,7 @@ namespace ClassList
         {
             // The setup file is read from a fixed path under DEFAULT_PATH, so the file name and
             // folder must match exactly.
-            string FileName = DEFAULT_PATH + "\\XProjectData\\UNSDIN.fpx";
+            string FileName = DEFAULT_PATH + "\\XProjectData\\" + CommonConstants.USDBXMLFile;
 
             // ReadXml without a schema infers every column as a string, which is why every field
             // below goes through Convert.ToInt32 or Convert.ToString.
