@@ -109,6 +109,11 @@ namespace Tests
             Assert.Equal(5, app.GetNodeInformation(id, "Plc2")._usAddress);
             app.DeleteNode(id, "Plc1");
             Assert.False(app.IsNodeNamePresent(id, "Plc1"));
+            // A node chosen by its model name (model number left 0) gets the model's register ranges.
+            CC.NodeInfo byName = Node("Plc3", 9, 1, 3); byName._strModel = "1 word";
+            Assert.Equal(AddNode.None, app.AddNode(id, byName));
+            int plc3 = app.GetNodeInformation(id, "Plc3")._iNodeId;
+            Assert.Contains("41 - 465535", app.GetPropertyGridRegisterCoilType(id).Find(n => n._iNodeId == plc3)._lstStrPrefixRange);
             AddTag(app, id, "Plc2", "40001", "Level");
             CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
             drv._usStartAddress = 100; drv._btNoOfBytesSTX = 1; drv._usSTXFrame0 = 2;
@@ -199,8 +204,15 @@ namespace Tests
             stTotalizerInfo tot = new stTotalizerInfo();
             tot.isDefined = true; tot.flowTagID = t1; tot.totTagID = t2;
             app.setTotalizerInfo(id, tot);
+            CC.PrintPropertiesInfo pp = new CC.PrintPropertiesInfo();
+            pp.PrintingStatus = 1; pp.NoofTagstobePrinted = 1;
+            pp.HeaderLine1 = pp.HeaderLine2 = pp.HeaderLine3 = pp.HeaderLine4 = pp.FooterLine1 = pp.FooterLine2 = pp.FooterLine3 = pp.FooterLine4 = pp.PowerUp = pp.PowerFailure = pp.CommBreak = "";
+            app.SetPrintPropertiesInformation(id, new List<CC.PrintPropertiesInfo> { pp });
+            app.SetPrintTagsInformation(id, 0, new List<CC.PrintTagsInformation> { new CC.PrintTagsInformation { HeaderName = "Temp", ColumnWidth = 9, TagId = t1, ArrayInfo = new TaskArrayIndex() } });
             Assert.Equal(DeleteTagMessage.UsedInDataLogger, app.DeleteTag(id, "D0011", "L2"));
             int id2 = SaveOpen(app, id, dir);
+            CC.PrintTagsInformation pt = Assert.Single(app.GetPrintTagsInformation(id2, 0));
+            Assert.Equal(new object[] { "Temp", 9, t1 }, new object[] { pt.HeaderName, (int)pt.ColumnWidth, pt.TagId });
             Assert.Equal(17, app.GetLoggerGroupsInformation(id2)[0].LoggerStopTimeHour);
             Assert.Equal(new List<int> { t1, t2 }, app.GetLoggerGroupTags(id2, 0));
             Assert.Equal(t2, app.getTotalizerInfo(id2).totTagID);
@@ -268,7 +280,7 @@ namespace Tests
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
-            Assert.Equal(AddNode.None, app.AddNode(id, Node("Plc2", 9, 1, 2)));
+            Assert.Equal(AddNode.None, app.AddNode(id, Node("Plc2", 9, 1, 4)));
             AddTag(app, id, "Plc2", "40001", "Level");
             AddTag(app, id, "HMI", "D0010", "Speed");
             CC.ExportTagInfo ex = new CC.ExportTagInfo();
@@ -277,6 +289,7 @@ namespace Tests
             ex._ModbusBlkSzColumn = 5; ex._BaudRate = 6; ex._Parity = 7; ex._DataBit = 8; ex._StopBit = 9; ex._EthernetIPAddress = 10; ex._NodeAddress = 11;
             ex._TagNameColumn = 0; ex._TagTypeColumn = 1; ex._TagPrefixColumn = 2; ex._TagAddressColumn = 3; ex._BytesColumn = 4; ex._TagPortcolumn = 5; ex._NodeName2Column = 6;
             app.ExportTagInfo(ex, id, 1232);
+            Assert.Contains("#,Total Tags,2", File.ReadAllLines(ex._FileName));
             int id2; string dir2;
             App app2 = NewProject(out id2, out dir2);
             CC.ImportTagInfo im = new CC.ImportTagInfo();
@@ -286,6 +299,7 @@ namespace Tests
             im._TagNameColumn = 0; im._TagTypeColumn = 1; im._TagPrefixColumn = 2; im._TagAddressColumn = 3; im._BytesColumn = 4; im._TagPortcolumn = 5; im._NodeName2Column = 6;
             app2.SetImportTagDataInfo(id2, im, 1232);
             Assert.True(app2.IsNodeNamePresent(id2, "Plc2"));
+            Assert.Equal(4, app2.GetNodeInformation(id2, "Plc2")._usAddress);
             Assert.Equal("Plc2", app2.getTagInfoByTagName(id2, "Level")._NodeName);
             Assert.Equal("D0010", app2.getTagInfoByTagName(id2, "Speed")._TagAddress);
         }

@@ -245,6 +245,11 @@ namespace ClassList
                         }
                     }
                     #endregion
+
+                    #region Node Address
+                    if (strlNodeColumns.Length > 12)
+                        objImportNodeData._NodeAddress = strlNodeColumns[_importFileHImportTagInfo._NodeAddress + 1];
+                    #endregion
                 }
                 _importFileHCurrLineNumber++;
             }
@@ -2105,8 +2110,8 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Like GetNodeInformation, but it also reads the baud rate, parity, data bits, stop bits,
-        /// Ethernet IP address and node address. It records the first model name in
+        /// Like GetNodeInformation, but it also reads the baud rate, parity, data bits, stop bits
+        /// and Ethernet IP address. It records the first model name in
         /// CommonConstants._modelImported and does no slave port mapping.
         /// </summary>
         public CommonConstants.ImportNodeData GetNodeInformationFromCSV()

@@ -1268,7 +1268,7 @@ namespace ClassList
             DataTable dtParts = dsPLCFile.Tables["PartInformation"];
             foreach (DataRow objRow in dsPLCFile.Tables["RegisterInformation"].Rows)
             {
-                if (Convert.ToInt32(objRow["ModelNo"]) != _nodeInfo._btPLCModel)
+                if (Convert.ToInt32(objRow["ModelNo"]) != _nodeModelNumber)
                     continue;
 
                 CommonConstants.PLCRangeInfo objRange = new CommonConstants.PLCRangeInfo();
@@ -1286,7 +1286,7 @@ namespace ClassList
                     int iPart = 0;
                     foreach (DataRow objPart in dtParts.Rows)
                     {
-                        if (Convert.ToInt32(objPart["ModelNo"]) != _nodeInfo._btPLCModel || Convert.ToInt32(objPart["RegNo"]) != objRange._RegNo)
+                        if (Convert.ToInt32(objPart["ModelNo"]) != _nodeModelNumber || Convert.ToInt32(objPart["RegNo"]) != objRange._RegNo)
                             continue;
                         if (iPart == 0)
                         {

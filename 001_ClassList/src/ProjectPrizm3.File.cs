@@ -207,7 +207,6 @@ namespace ClassList
         {
             short shProductID = ProductIDForFiles;
             RunSection("Header", pstrDataFolder, false, delegate { WriteHeaderXML(pstrDataFolder); });
-            RunSection("Tags", pstrDataFolder, false, delegate { ProjectTagInformation.WriteTagXML(pFileStream); });
             RunSection("Nodes", pstrDataFolder, false, delegate { _projectNodeManager.WriteNodeDownLoadInfoXML(pFileStream); });
             RunSection("Screens", pstrDataFolder, false, delegate { _projectScreenManager.WriteScreenDownloadableInfoXML(pFileStream, shProductID); });
             RunSection("Alarms", pstrDataFolder, false, delegate

@@ -19,13 +19,14 @@ namespace ClassList
             ImportFileHandler objHandler = new ImportFileHandler(pobjExportTagInfo);
             try
             {
+                List<CommonConstants.Prizm3TagStructure> lstTags = ProjectTagInformation.GetAllTagInfoList(_projectID);
+                objHandler.TotalTagsTobeExported = lstTags.Count;
                 objHandler.WriteExportFileHeader();
                 objHandler.CreateNodeHeader();
                 List<CommonConstants.NodeInfo> lstNodes = _projectNodeManager.GetNodeInformation();
                 for (int i = 0; i < lstNodes.Count; i++)
                     objHandler.WriteNodeInformation(lstNodes[i], i + 1, piProductID);
                 objHandler.CreateTagHeader();
-                List<CommonConstants.Prizm3TagStructure> lstTags = ProjectTagInformation.GetAllTagInfoList(_projectID);
                 for (int i = 0; i < lstTags.Count; i++)
                 {
                     objHandler.WriteTagInformation(lstTags[i], new CommonConstants.Prizm3BlockStructure(), i + 1, piProductID);
