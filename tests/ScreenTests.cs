@@ -92,25 +92,37 @@ namespace Tests
             int iID;
             Application objApp = NewProject(1243, out iID);
             objApp.AddNewScreen(iID, Info(1, "Main"));
+            objApp.AddNewScreen(iID, Info(2, "Entry"));
             objApp.AddNewScreen(iID, Info(65001, "Keys", ScreenType.Popup, 10, 10, 100, 80));
             objApp.AddNewScreen(iID, Info(5, "Help"));
             CommonConstants.ScreenInfo objMain = objApp.GetScreenInformation(iID, 1);
             objMain.lstAssociatedScreenList = new List<int> { 5 };
             objMain.TemplatesList = new string[0];
             objApp.UpdateScreen(iID, objMain, 0);
-            Screen objScreen = objApp.GetScreenDataForHistorical(iID, 1);
-            RegisterDataEntry objEntry = new RegisterDataEntry();
-            objEntry.PopUpScreenNumber = 65001;
-            objScreen.ScreenShapes.Add(objEntry);
-            objScreen.IsDataEntryObjectPresent = true;
+            // the first screen's data entry has another keypad; the later screen's, 65001
+            foreach (int iScreen in new[] { 1, 2 })
+            {
+                Screen objScreen = objApp.GetScreenDataForHistorical(iID, iScreen);
+                objScreen.ScreenShapes.Add(new RegisterDataEntry { PopUpScreenNumber = (ushort)(iScreen == 2 ? 65001 : 65004) });
+                objScreen.IsDataEntryObjectPresent = true;
+            }
+            // the later screen's properties are edited after its entry was placed
+            CommonConstants.ScreenInfo objEntryScreen = objApp.GetScreenInformation(iID, 2);
+            objEntryScreen.TemplatesList = new string[0];
+            objApp.UpdateScreen(iID, objEntryScreen, 1);
             StringBuilder sb = new StringBuilder();
             Assert.Equal(DeleteScreenMessage.DataEntryObjectAssigned, objApp.DeleteScreen(iID, 65001, ref sb));
             Assert.Equal(DeleteScreenMessage.UsedInAssociatedScreen, objApp.DeleteScreen(iID, 5, ref sb));
             Assert.Equal("Main, ", sb.ToString());
-            Assert.Equal(3, Names(objApp, iID).Length);
+            Assert.Equal(4, Names(objApp, iID).Length);
         }
 
-        /// <summary>The factory screens of a 4030 product end at 64957, those of a 4020 product at 64961.</summary>
+        /// <summary>
+        /// The factory screens of a 4030 product end at 64957, those of a 4020 product at 64961.
+        /// The panel's system screens 64977-64980 are laid out from the product's table that
+        /// Screen.GetTableNameFHWT names, which the FP panels have (here 1215 of the same display)
+        /// and the 4030/4020 families have not.
+        /// </summary>
         [Theory]
         [InlineData(1200, "64957 Display Result1", 8)]
         [InlineData(1154, "64961 Temp_Test", 12)]
@@ -129,6 +141,13 @@ namespace Tests
             Assert.True(objApp.noOfShapesInScreen(iID, 0) > 0 && objApp.noOfShapesInScreen(iID, 64951) > 0);
             // the factory screens are left out of the user's list
             Assert.Equal(5, objApp.GetAllScreensInfoExceptFactory(iID).Count);
+            Application objFP = NewProject(1215, out iID);
+            objFP.AddAccessLevel_ChangeLoginScreenPassword(iID, 1215);
+            objFP.AddAccessLevel_LoginScreen(iID, 1215);
+            objFP.AddConfigureEthernetSetting_Screen(iID, 1215);
+            objFP.AddScreenSaver_PasswordScreeen(iID, 1215);
+            Assert.Equal(new[] { "64977 Change your Password", "64978 Access Level Screen", "64979 Configure EthSetting", "64980 Screen saver screen" }, Names(objFP, iID));
+            Assert.All(new[] { 64977, 64978, 64979, 64980 }, n => Assert.True(objFP.noOfShapesInScreen(iID, n) > 0));
         }
 
         /// <summary>
@@ -259,17 +278,27 @@ namespace Tests
             Assert.Equal(new Point(150, 90), objRect.ShapeBR);
         }
 
-        /// <summary>Panels of the QT family get the FP4 page writer and j4.js, the others j3.js.</summary>
+        /// <summary>
+        /// Panels of the QT family get the FP4 page writer and j4.js, the others j3.js; the tag
+        /// file holds the address bytes of a data entry's tag (FP4: its tag ID, {0}).
+        /// </summary>
         [Theory]
-        [InlineData(1243, "j3.js")]
-        [InlineData(1556, "j4.js")]
-        public void J26_WebScreenExport(int pProductID, string pScript)
+        [InlineData(1243, "j3.js", "<DA>1,1,0,12,0,0</DA>")]
+        [InlineData(1556, "j4.js", "<TagID>{0}</TagID>")]
+        public void J26_WebScreenExport(int pProductID, string pScript, string pTag)
         {
             int iID;
             Application objApp = NewProject(pProductID, out iID);
             objApp.AddNewScreen(iID, Info(64000, "Web1", ScreenType.WebScreen));
             objApp.AddNewScreen(iID, Info(64001, "Web2", ScreenType.WebScreen));
-            objApp.GetScreenDataForHistorical(iID, 64000).ScreenShapes.Add(new CoilDataEntry());
+            Assert.Equal(AddNode.None, objApp.AddNode(iID, new CommonConstants.NodeInfo { _strName = "HMI", _strProtocol = "HMI", _strModel = "HMI", _btRegLength = 2, _strPortName = "" }));
+            Assert.Equal(AddNode.None, objApp.AddNode(iID, new CommonConstants.NodeInfo { _strName = "Plc1", _btPLCCode = 9, _btPort = 1, _usAddress = 1,
+                _strProtocol = "Modbus RTU ( Unit as Master )", _strModel = "MODBUS", _btRegLength = 2, _strPortName = "COM1" }));
+            objApp.AddTag(iID, new CommonConstants.Prizm3TagStructure { _NodeName = "Plc1", _TagAddress = "00012", _TagName = "Run", _TagType = 0, _NoOfBytes = 0, _TagValue = 12, _TagBy = 1, _strPrefix = "0" },
+                new CommonConstants.Prizm3BlockStructure(), false, 0);
+            // the entry's tag: port 1, node 1, address value 12
+            int iTag = objApp.GetTagID(iID, "00012");
+            objApp.GetScreenDataForHistorical(iID, 64000).ScreenShapes.Add(new CoilDataEntry { ShapeDirectAddressTagID = iTag, ShapeIdirectAddressTagID = iTag });
             string strDir = NewFolder();
             objApp.GenerateHTMLPages(strDir, iID, 64000);
             string strHtml = Path.Combine(strDir, "HTML");
@@ -279,6 +308,7 @@ namespace Tests
             Assert.Contains("onBlur=\"OnChangeCntrl(this);\"", strPage);
             Assert.EndsWith("</html>", strPage.TrimEnd());
             Assert.StartsWith("<?xml", File.ReadAllText(Path.Combine(strHtml, "x3.xml")));
+            Assert.Contains(string.Format(pTag, iTag), File.ReadAllText(Path.Combine(strHtml, "x3.xml")));
             Assert.Contains("src=\"" + pScript + "\"", strPage);
             Assert.True(File.Exists(Path.Combine(strHtml, pScript)));
             // a page without tags carries its own navigation script

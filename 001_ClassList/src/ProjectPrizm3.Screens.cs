@@ -83,6 +83,13 @@ namespace ClassList
 
         public void GenerateHTMLPages(string strProjectPath, ushort scrNumber)
         {
+            foreach (object objID in _projectScreenManager.GetDirectAddressTagIDListForWebScreens())
+            {
+                int iTagID = (int)objID;
+                int iNodeID = ProjectTagInformation.GetNodeID(_projectID, iTagID);
+                CommonConstants.NodeInfo objNode = _projectNodeManager.GetNodeInformation(iNodeID);
+                _projectScreenManager.AssignDirectTagAddressBytesForWebScreens(iTagID, _projectTagManager.GetTagDirectAddressBytes(iTagID, objNode._btPort, System.Convert.ToInt16(objNode._usAddress), iNodeID));
+            }
             _projectScreenManager.GenerateHTMLPages(strProjectPath, scrNumber);
         }
 

@@ -428,17 +428,14 @@ namespace ClassList
             return _scrManagerScreens.Exists(delegate(Screen pobjScreen) { return (pobjScreen.ScreenNumber == liScreenNo); });
         }
 
-        /// <summary>
-        /// Only the first screen that holds a data-entry object is asked; its answer is returned
-        /// and later screens are not checked.
-        /// </summary>
         private bool IsDataEntryObjectIsAssigned(int pScreenNumber)
         {
             for (int liScrCnt = 0; liScrCnt < _scrManagerScreens.Count; liScrCnt++)
             {
                 if (_scrManagerScreens[liScrCnt].IsDataEntryObjectPresent)
                 {
-                    return _scrManagerScreens[liScrCnt].IsDataEntryObjectAssigned(pScreenNumber);
+                    if (_scrManagerScreens[liScrCnt].IsDataEntryObjectAssigned(pScreenNumber))
+                        return true;
                 }
             }
 
@@ -446,7 +443,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Unlike the check above, every screen that holds a data-entry object is called.
+        /// Every screen that holds a data-entry object is called.
         /// </summary>
         private void IsDataEntryObjectIsAssigned_usage(int pScreenNumber)
         {

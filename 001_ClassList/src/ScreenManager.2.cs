@@ -680,6 +680,7 @@ namespace ClassList {
 			for (int i = 0; i < _scrManagerScreens[pIndex].ScreenKeys.Count; ++i) {
 				scr.ScreenKeys.Add(_scrManagerScreens[pIndex].ScreenKeys[i]);
 			}
+			scr.IsDataEntryObjectPresent = _scrManagerScreens[pIndex].IsDataEntryObjectPresent;
 			// The new screen takes the old one's slot, and the sort that follows moves it if its
 			// number changed.
 			_scrManagerScreens.RemoveAt(pIndex);
