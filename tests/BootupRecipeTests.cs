@@ -77,13 +77,10 @@ namespace Tests
             Assert.Contains((int)pEnd, pStatus);
         }
 
-        /// <summary>What the program's bootup dialog leaves: the splash image in the working folder, and the installation's Splash folder.</summary>
-        static byte[] SplashFiles(byte[] pFirmware)
+        /// <summary>What the program's bootup dialog leaves: the splash image in the working folder (the installation's Splash folder is shipped, stubs/Splash).</summary>
+        static byte[] SplashFiles()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(Path.Combine(dir, "Splash"));
-            File.WriteAllText(Path.Combine(dir, "Splash", "update.ini"), "[Splash]\r\nVersion_Major=2\r\nVersion_Minor=1\r\n");
-            File.WriteAllBytes(Path.Combine(dir, "Splash", "splashFirmware.tar.bz2"), pFirmware);
             byte[] image = new byte[5000];
             new Random(3).NextBytes(image);
             File.WriteAllBytes(Path.Combine(dir, CommonConstants.BOOTUP_FILE_NAME), image);
@@ -98,8 +95,7 @@ namespace Tests
             List<int> status = new List<int>();
             ClassList.Application app = StartWithStatus(status);
             int id = app.GetProjectID(0);
-            byte[] firmware = { 1, 2, 3, 4, 5 };
-            byte[] image = SplashFiles(firmware);
+            byte[] image = SplashFiles();
             using (Stubs.Panel panel = new Stubs.Panel { SplashFirmwareMajor = 2 })
             {
                 panel.ListenTcp(CommonConstants.ETHERNET_PORT_NUMBER);
@@ -107,7 +103,7 @@ namespace Tests
                 app.OnBootupFTPEthernetDownload(id, DownloadData.Application, "127.0.0.1", CommonConstants.ETHERNET_PORT_NUMBER, "");
                 WaitFor(status, DownloadingStatusMessagesForQT.strDownloadComplete);
                 Assert.Equal(image, panel.File("Bootup.bmp").Data);
-                Assert.Equal(firmware, panel.File("splashFirmware.tar.bz2").Data);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Splash", "splashFirmware.tar.bz2")), panel.File("splashFirmware.tar.bz2").Data);
                 Assert.Equal(1, panel.SplashFirmwareMinor);
 
                 // the recipes over Ethernet: converted, then sent once the panel's recipe layout matches the converted one
@@ -123,14 +119,6 @@ namespace Tests
             }
         }
 
-        /// <summary>The installation's batch file: here a shell script that puts the project's simulation file in the working folder as the simulator's input.</summary>
-        static void SimulationBatch(string pScript)
-        {
-            string bat = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.bat");
-            File.WriteAllText(bat, "#!/bin/sh\n" + pScript + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x \"" + bat + "\"").WaitForExit();
-        }
-
         [Fact]
         public void J33_SimulationStartsSimulatorOnTheProject()
         {
@@ -142,7 +130,6 @@ namespace Tests
             Assert.Equal(0, app.OnProjectSave(file, id, true));
             string report = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Simulation.Program.REPORT_FILE_NAME);
             File.Delete(report);
-            SimulationBatch("cp \"$1\" Simulation.sim");
             Assert.Equal((byte)SimulationErrorType.NONE, app.ExecuteBatchFile("Sim", id));
             for (int i = 0; i < 100 && !File.Exists(report); i++)
                 System.Threading.Thread.Sleep(100);
@@ -160,7 +147,7 @@ namespace Tests
             ClassList.Application app = StartWithStatus(status);
             app._applicationDownloadStatus += s => { lock (older) older.Add(s); };
             int id = app.GetProjectID(0);
-            SplashFiles(new byte[1]);
+            SplashFiles();
             // nothing listens: the connection fails at once
             app.OnBootupFTPEthernetDownload(id, DownloadData.Application, "127.0.0.1", CommonConstants.ETHERNET_PORT_NUMBER, "");
             Assert.Equal(new[] { 0, (int)DownloadingStatusMessages.strPrizmNotResponding }, older);
@@ -209,7 +196,7 @@ namespace Tests
         {
             List<int> status = new List<int>();
             ClassList.Application app = StartWithStatus(status);
-            SplashFiles(new byte[1]);
+            SplashFiles();
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CommonConstants.BOOTUP_FILE_NAME));
             using (Stubs.Panel panel = new Stubs.Panel())
             {
@@ -229,9 +216,10 @@ namespace Tests
             app.OnProjectNew(ProjectType.Prizm3, 996, file, false);
             string report = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Simulation.Program.REPORT_FILE_NAME);
             File.Delete(report);
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.bat"));
-            Assert.Equal((byte)SimulationErrorType.BATCH_FILE_NOT_PRESENT, app.ExecuteBatchFile("NoSim", app.GetProjectID(0)));
-            SimulationBatch("exit 0");
+            string bat = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.bat");
+            File.Move(bat, bat + ".off");
+            try { Assert.Equal((byte)SimulationErrorType.BATCH_FILE_NOT_PRESENT, app.ExecuteBatchFile("NoSim", app.GetProjectID(0))); }
+            finally { File.Move(bat + ".off", bat); }
             Assert.Equal((byte)SimulationErrorType.BATCH_FILE_NOT_PRESENT, app.ExecuteBatchFile("NoSim", -5));
             System.Threading.Thread.Sleep(500);
             Assert.False(File.Exists(report));

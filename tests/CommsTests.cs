@@ -227,7 +227,7 @@ namespace Tests
             }
         }
 
-        /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the download file (whole, as ProjectPrizm3.Write makes it) and the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
+        /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the product's firmware (HIO\Object\&lt;product&gt;\firmware.abs of the working folder), the download file (whole, as ProjectPrizm3.Write makes it) and the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
         [Fact]
         public void J30_DownloadToPanel_OlderEthernet()
         {
@@ -242,12 +242,14 @@ namespace Tests
                 using (Panel panel = new Panel { ClassicEthernet = true, ProductId = 3503 })
                 {
                     panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
-                    app.OnEthernetDownload(id, DownloadData.Application | DownloadData.Ladder, PanelIP, 3503, Path.ChangeExtension(file, ".bin"), 3000, new byte[8]);
+                    // bit 2 asks for the firmware (BootupEthernet.GetFileID)
+                    app.OnEthernetDownload(id, (DownloadData)2 | DownloadData.Application | DownloadData.Ladder, PanelIP, 3503, Path.ChangeExtension(file, ".bin"), 3000, new byte[8]);
                     WaitOlderComplete();
-                    Assert.True(panel.WaitForFiles(2, 10000));
-                    Assert.Equal(new[] { "0x06", "0x04" }, panel.Files.Select(f => f.Name).ToArray());
-                    Assert.Equal(File.ReadAllBytes(Path.ChangeExtension(file, ".bin")), panel.Files[0].Data);
-                    Assert.Equal(ladder, panel.Files[1].Data);
+                    Assert.True(panel.WaitForFiles(3, 10000));
+                    Assert.Equal(new[] { "0x01", "0x06", "0x04" }, panel.Files.Select(f => f.Name).ToArray());
+                    Assert.Equal(File.ReadAllBytes(Path.Combine("HIO", "Object", "PRIZM", "firmware.abs")), panel.Files[0].Data);
+                    Assert.Equal(File.ReadAllBytes(Path.ChangeExtension(file, ".bin")), panel.Files[1].Data);
+                    Assert.Equal(ladder, panel.Files[2].Data);
                 }
             }
             finally

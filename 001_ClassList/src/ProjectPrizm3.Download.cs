@@ -251,7 +251,7 @@ namespace ClassList
         /// </summary>
         public void CreateFirmWare(int piProductID)
         {
-            string strFirmware = "HIO\\Object\\" + CommonConstants.GetFolderName(piProductID) + "\\" + CommonConstants.DOWNLOAD_FIRMWARE_FILENAME;
+            string strFirmware = Directory.GetCurrentDirectory() + "\\HIO\\Object\\" + CommonConstants.GetFolderName(piProductID) + "\\" + CommonConstants.DOWNLOAD_FIRMWARE_FILENAME;
             if (!File.Exists(strFirmware))
                 return;
             string strFolder = GetProductDownloadFolder(piProductID);
