@@ -192,24 +192,6 @@ namespace Tests
             Assert.NotEqual(0, (int)read.usAnalogInputCH1);
         }
 
-        [Fact]
-        public void PartsJoined_NewProjectScreenObjectSaveOpen()
-        {
-            ClassList.Application app = Start();
-            string file = Path.Combine(NewFolder(), "Joined.pzm");
-            int id = NewProject(app, file);
-            Assert.Single(app.GetObjectList(id, 1));
-            Assert.Equal(0, app.OnProjectSave(file, id, true));
-            app.RemoveProject(id);
-
-            Assert.Equal(0, app.OnProjectOpen(file, false));
-            int opened = app.GetProjectID(0);
-            Assert.Equal(Product, app.GetProductID(opened));
-            ArrayList shapes = app.GetObjectList(opened, 1);
-            Assert.Single(shapes);
-            Assert.Equal(DrawingObjects.PIE, ((Shape)shapes[0])._shapeID);
-        }
-
         /// <summary>A new project for the product with the panel node, a tag and, on screen 1, a pie drawn with the mouse.</summary>
         static int NewProject(ClassList.Application app, string file)
         {

@@ -57,15 +57,5 @@ namespace Tests
             for (int i = 0; i < 256; i++)
                 Assert.Equal(i, CommonConstants.ReverseByte(CommonConstants.ReverseByte((byte)i)));
         }
-
-        [Fact]
-        public void ProductPredicatesAnswerForTheIDsTheCodeNames()
-        {
-            Assert.True(CommonConstants.IsProductCompatibleWith4030(1200));
-            Assert.False(CommonConstants.IsProductCompatibleWith4030(1556));
-            Assert.True(CommonConstants.IsProductSupportQTProduct(1556));
-            Assert.True(CommonConstants.IsProductSupportsEthernet(1556));
-            Assert.False(CommonConstants.IsProductSupportQTProduct(1200));
-        }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ClassList;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace Tests
@@ -294,15 +295,19 @@ namespace Tests
         }
 
         /// <summary>
-        /// J23, IEC path without the external compiler's output: the timer-interrupt lookup tables
-        /// list the expansion slots whose XW / YW tags the timer interrupt uses, and BlockType.xml
-        /// lists each block under its type.
+        /// J23, IEC path: the timer-interrupt lookup tables list the expansion slots whose XW / YW
+        /// tags the timer interrupt uses, and BlockType.xml lists each block under its type. With
+        /// the APPLI.XTI that the IEC workbench leaves in the IEC folder, Ladder.bin holds the logic
+        /// with its length, the two tables, then (after K5.Cmp.CleanProject, the K5 stand-in) the
+        /// zipped IEC folder with its length.
         /// </summary>
         [Fact]
         public void J23_IecLadder_TimerLookupTablesAndBlockTypes()
         {
             string dir = Path.Combine(Path.GetTempPath(), "iec" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            byte[] logic = { 0x4B, 0x35, 0, 7, 0xFF, 1 };
+            File.WriteAllBytes(Path.Combine(dir, "APPLI.XTI"), logic);
             bool ok = false;
             Run(f =>
             {
@@ -327,6 +332,16 @@ namespace Tests
             System.Data.DataSet types = new System.Data.DataSet();
             types.ReadXml(Path.Combine(dir, "BlockType.xml"));
             Assert.Equal(new object[] { "1", "Main" }, types.Tables["Main"].Rows[0].ItemArray.Take(2).ToArray());
+            byte[] bin = File.ReadAllBytes("Ladder.bin");
+            int zipAt = 4 + logic.Length + 9;
+            Assert.Equal(logic.Length, BitConverter.ToInt32(bin, 0));
+            Assert.Equal(logic.Concat(new byte[] { 3, 0, 2, 1, 2, 2, 0, 1, 1 }), bin.Skip(4).Take(logic.Length + 9));
+            Assert.Equal(bin.Length - zipAt - 4, BitConverter.ToInt32(bin, zipAt));
+            using (ZipFile zip = new ZipFile(new MemoryStream(bin, zipAt + 4, bin.Length - zipAt - 4)) { Password = "REPL" })
+            {
+                Assert.Equal(new[] { "IEC/APPLI.XTI", "IEC/BlockType.xml" }, zip.Cast<ZipEntry>().Select(e => e.Name).OrderBy(n => n));
+                Assert.Equal(logic, new BinaryReader(zip.GetInputStream(zip.GetEntry("IEC/APPLI.XTI"))).ReadBytes(10));
+            }
         }
     }
 }

@@ -74,9 +74,9 @@ namespace ClassList
 
         /// <summary>
         /// Instruction codes stored by version 2 and later ladder block files in place of the
-        /// drawing object ID (LadderScreen.15.cs). The writer takes them from InstructionCodes
-        /// (LadderScreen.GetInstructionID_FromShapeID), listed in the same order, so both must
-        /// number them alike; 0 stands for "not an instruction". The numbers are a guess.
+        /// drawing object ID (LadderScreen.15.cs). The writer (GetInstructionID_FromShapeID) and the
+        /// reader (GetShapeID_FromInstructionID) of LadderScreen both take them from this enum; 0
+        /// stands for "not an instruction". The numbers are a guess.
         /// </summary>
         public enum InstructionCategory
         {

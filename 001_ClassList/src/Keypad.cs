@@ -47,9 +47,6 @@ namespace ClassList
         private bool _keypadMouseUpFlag = true;
         private int _keypadSelectedKey = -1;
         private bool _keypadTempFlag = false;
-        private uint _keypadObjectCount = 0;
-
-        private static uint _keypadObjectID = 0;
 
         /// <summary>
         /// Key count, rows and columns of each KeypadStyles value (1 to 9). The count is the one in
@@ -81,7 +78,6 @@ namespace ClassList
             _shapeID = KeypadShapeID;
             _shapeEV3Shape._ObjectType = Convert.ToByte(KeypadShapeID);
             _shapeEV3Shape._Thickness = 0;
-            _keypadObjectCount = ++_keypadObjectID;
             // One byte per pixel with both corners included, as the sibling keypads size it.
             _rectanglePixelArray = new byte[Math.Abs((ShapeBR.Y - ShapeTL.Y + 1) * (ShapeBR.X - ShapeTL.X + 1))];
             SetDefaultProperties();
@@ -96,7 +92,6 @@ namespace ClassList
             _shapeEV3Shape._ObjectType = pK._shapeEV3Shape._ObjectType;
             _shapeEV3Shape._BGColor = pK._shapeEV3Shape._BGColor;
             _shapeEV3Shape._Border = pK._shapeEV3Shape._Border;
-            _keypadObjectCount = ++_keypadObjectID;
             _keypadNoOfLang = pK._keypadNoOfLang;
             _keypadStyle = pK._keypadStyle;
             _keypadOldStyle = pK._keypadOldStyle;
@@ -1138,11 +1133,6 @@ namespace ClassList
         {
             get { return _keypadTotalNumberOfKeysForAKeypadStyle; }
             set { _keypadTotalNumberOfKeysForAKeypadStyle = value; }
-        }
-
-        public uint ObjectCount
-        {
-            get { return _keypadObjectCount; }
         }
 
         #endregion

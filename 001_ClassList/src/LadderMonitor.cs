@@ -11,12 +11,10 @@ namespace ClassList
     public class LadderMonitor
     {
         private const int FramePayload = 64 - 12;
-        private int _monitorCommunicationMode;
         private ArrayList _monitorBlockList = new ArrayList();
 
         public LadderMonitor(int pCommunicationMode)
         {
-            _monitorCommunicationMode = pCommunicationMode;
         }
 
         /// <summary>

@@ -99,8 +99,6 @@ namespace ClassList
             public List<GlobalKeys> GlobalKeysList = new List<GlobalKeys>();
 
             public ArrayList ModbusSlaveComData = new ArrayList();
-            public Hashtable TimerLadderTags = new Hashtable();
-            public ArrayList TimerLadderTagList = new ArrayList();
             public TaskArrayIndex GroupControlBitArrayInfo = new TaskArrayIndex();
 
             public List<CommonConstants.GwyBlockInfo> GwyBlockList = new List<CommonConstants.GwyBlockInfo>();
@@ -113,7 +111,6 @@ namespace ClassList
 
             public CommonConstants.EmailConfigData EmailConfigData = new CommonConstants.EmailConfigData();
             public List<ContactManager> EmailContacts = new List<ContactManager>();
-            public System.Data.DataSet EmailContactDataSet = new System.Data.DataSet();
         }
         #endregion
 

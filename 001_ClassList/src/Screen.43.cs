@@ -664,15 +664,6 @@ namespace ClassList
             return pShape._shapeID == DrawingObjects.DATAENTRYREGISTER && ((RegisterDataEntry)pShape).PopUpScreenNumber == pScreenNumber;
         }
 
-        /// <summary>
-        /// Data entry registers found by the last IsDataEntryObjectAssigned_usage call, one
-        /// ScreenTaskUsage each (SHAPE_CLASS, entity id = ObjectID).
-        /// </summary>
-        public List<CommonConstants.ScreenTaskUsage> DataEntryObjectUsage
-        {
-            get { return _screenDataEntryObjectUsage; }
-        }
-
         private List<CommonConstants.ScreenTaskUsage> _screenDataEntryObjectUsage = new List<CommonConstants.ScreenTaskUsage>();
 
         /// <summary>

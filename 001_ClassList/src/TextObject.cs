@@ -30,9 +30,6 @@ namespace ClassList
         /// </summary>
         public bool m_b_Transperent = false;
 
-        private static uint _textObjectID = 0;
-        private uint _textObjectCount = 0;
-
         #endregion
 
         #region Constructors
@@ -77,7 +74,6 @@ namespace ClassList
             _shapeZLevel = 0;
             _shapeLineWidth = 1;
             _shapeID = DrawingObjects.TEXTOBJECT;
-            _textObjectCount = ++_textObjectID;
             ev3ScreenObject = pTextObject.ev3ScreenObject;
             _shapeEV3Shape._ObjectType = TEXTOBJECT_TYPE;
             _shapeTextColor = pTextObject._shapeTextColor;
@@ -99,7 +95,6 @@ namespace ClassList
             _shapeZLevel = 0;
             _shapeLineWidth = 1;
             _shapeID = DrawingObjects.TEXTOBJECT;
-            _textObjectCount = ++_textObjectID;
             _shapeEV3Shape._ObjectType = TEXTOBJECT_TYPE;
             ShapeBgTrueCol = (uint)Color.FromArgb(255, 255, 255, 255).ToArgb();
             ShapeFgTrueCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
@@ -129,11 +124,6 @@ namespace ClassList
         {
             get { return ShapeBorder; }
             set { ShapeBorder = value; }
-        }
-
-        public uint ObjectCount
-        {
-            get { return _textObjectCount; }
         }
 
         #endregion

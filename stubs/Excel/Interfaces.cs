@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Excel
     /// The Excel application: `new Application()` creates the ClosedXML-backed ApplicationClass.
     /// </summary>
     [ComImport]
-    [Guid("000208D5-0000-0000-C000-000000000046")]
+    [Guid("C7D2A8AF-0D95-48BD-B138-13CDDFCCD6AD")]
     [CoClass(typeof(Stubs.Excel.ApplicationClass))]
     public interface Application
     {

@@ -4,7 +4,8 @@
  * 001_ClassList/src/K5/Cmp.cs (K5.Cmp.CleanProject, K5.Cmp.FindUsedVar); no other export of those
  * libraries is provided.
  *
- * Build it beside ClassList.dll under the names Mono probes for the DllImport names:
+ * 001_ClassList/ClassList.csproj builds it beside ClassList.dll under the names Mono probes for the
+ * DllImport names:
  *     cc -shared -fPIC -o libK5Cmp.so K5Stub.c && cp libK5Cmp.so libK5XREF.DLL.so
  * (Mono drops a lower-case ".dll" when it probes, so K5Cmp.dll finds libK5Cmp.so; "K5XREF.DLL"
  * keeps its upper-case suffix and finds libK5XREF.DLL.so.)
