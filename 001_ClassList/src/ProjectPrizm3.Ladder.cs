@@ -262,11 +262,19 @@ namespace ClassList
             {
                 int iTagID = Convert.ToInt32(objID);
                 int iNodeID = ProjectTagInformation.GetNodeID(_projectID, iTagID);
-                CommonConstants.NodeInfo objNode = _projectNodeManager.GetNodeInformation(iNodeID);
-                byte[] arrDirect = _projectTagManager.GetTagDirectAddressBytes(iTagID, objNode._btPort, Convert.ToInt16(objNode._usAddress), iNodeID);
+                byte[] arrDirect = GetTagDirectAddressBytes(iTagID, iNodeID);
                 byte[] arrIndirect = _projectTagManager.GetTagIndirectAddressBytes(iTagID, iNodeID);
                 _projectScreenManager.UpdateAddressBytes_BlockCopy(iTagID, arrDirect, arrIndirect);
             }
+        }
+
+        /// <summary>
+        /// Direct address bytes of a tag on the port and address of its node.
+        /// </summary>
+        private byte[] GetTagDirectAddressBytes(int piTagID, int piNodeID)
+        {
+            CommonConstants.NodeInfo objNode = _projectNodeManager.GetNodeInformation(piNodeID);
+            return _projectTagManager.GetTagDirectAddressBytes(piTagID, objNode._btPort, Convert.ToInt16(objNode._usAddress), piNodeID);
         }
 
         /// <summary>

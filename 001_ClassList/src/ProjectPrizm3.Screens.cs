@@ -86,9 +86,7 @@ namespace ClassList
             foreach (object objID in _projectScreenManager.GetDirectAddressTagIDListForWebScreens())
             {
                 int iTagID = (int)objID;
-                int iNodeID = ProjectTagInformation.GetNodeID(_projectID, iTagID);
-                CommonConstants.NodeInfo objNode = _projectNodeManager.GetNodeInformation(iNodeID);
-                _projectScreenManager.AssignDirectTagAddressBytesForWebScreens(iTagID, _projectTagManager.GetTagDirectAddressBytes(iTagID, objNode._btPort, System.Convert.ToInt16(objNode._usAddress), iNodeID));
+                _projectScreenManager.AssignDirectTagAddressBytesForWebScreens(iTagID, GetTagDirectAddressBytes(iTagID, ProjectTagInformation.GetNodeID(_projectID, iTagID)));
             }
             _projectScreenManager.GenerateHTMLPages(strProjectPath, scrNumber);
         }
