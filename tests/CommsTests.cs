@@ -149,10 +149,10 @@ namespace Tests
                 using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(320, 240))
                     app.DrawShapes(System.Drawing.Graphics.FromImage(bmp), id, 1, form);
             }
-            // a Modbus node on COM1 with the serial driver of the port (a QT panel's driver rows carry tag IDs: IEC), two alarms, an e-mail account and an MQTT broker
+            // a Modbus node on COM1 with the serial driver of the port, two alarms, an e-mail account and an MQTT broker
             Assert.Equal(AddNode.None, app.AddNode(id, new CommonConstants.NodeInfo { _strName = "Plc1", _btPLCCode = 9, _btPort = 1, _usAddress = 1, _strProtocol = "Modbus RTU ( Unit as Master )", _strModel = "MODBUS", _btRegLength = 2, _strPortName = "COM1" }));
             app.SetFloatFormatPort1(id, 1);
-            app.SetSerialDriverSettingsIEC(id, new CommonConstants.UniversalSerialDriverIEC { _usStartAddress = 100, _btNoOfBytesSTX = 1, _usSTXFrame0 = 2 }, 1);
+            app.SetSerialDriverSettings(id, new CommonConstants.UniversalSerialDriver { _usStartAddress = 321, _btNoOfBytesSTX = 1, _usSTXFrame0 = 2 }, 1);
             app.FillAlarmLanguageList(id, app.GetLanguageList(id));
             foreach (ushort no in new ushort[] { 1, 2 })
                 Assert.Equal(AddAlarmTag.None, app.AddAlarm(new CommonConstants.AlarmInfo { TagId = 1, AlarmNumber = no, BitAlarmNumber = (byte)no, AlarmText = new[] { "Alarm" + no }, NoOfLanguges = 1, LanguageIndex = new byte[1], IsAlarmAssign = 1, AutoAck = 2, Severity = (byte)no }, id));
@@ -163,17 +163,9 @@ namespace Tests
             CommonConstants.structMQTTBrokerInfo broker = app.GetMQTTBrokerInformation(id);
             broker._strBrokerServerAddress = "broker.local"; broker._strPort = "1883";
             app.SetMQTTBrokerInformation(id, broker);
-            CommonConstants.g_Support_IEC_Ladder = true;
-            try
-            {
-                app.CreateSQLiteTables(id);
-                // a second conversion starts again from the templates (AppDB), made from AppDB\*.sql when missing
-                app.CreateSQLiteTables(id);
-            }
-            finally
-            {
-                CommonConstants.g_Support_IEC_Ladder = false;
-            }
+            app.CreateSQLiteTables(id);
+            // a second conversion starts again from the templates (AppDB), made from AppDB\*.sql when missing
+            app.CreateSQLiteTables(id);
             string db = ProductFolder() + "\\FPSQLDB.sqlite";
             Assert.Equal("Speed", Query(db, "select TagName from Tag"));
             Assert.Equal("HMI,Plc1", Query(db, "select NodeName from Node order by NodeID"));
