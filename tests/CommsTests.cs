@@ -258,6 +258,27 @@ namespace Tests
             }
         }
 
+        /// <summary>Older panel on a serial port (Serial.cs on the pseudo-terminal): the download file in 60-byte frames, and back by upload in 64-byte frames.</summary>
+        [Fact]
+        public void J30_DownloadToPanel_OlderSerial()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file, 3503);
+            string download = Path.ChangeExtension(file, ".bin"), upload = Path.ChangeExtension(file, ".up");
+            using (Panel panel = new Panel { ClassicSerial = true })
+            {
+                string port = panel.OpenSerialPort().PortName;
+                app.OnSerialDownLoad(id, DownloadData.Application, port, download, 3503, 115200, 0, 8, 1, new byte[8]);
+                WaitOlderComplete();
+                Assert.Equal(File.ReadAllBytes(download), panel.Files[0].Data);
+                panel.UsbUploads[CommonConstants.SERIAL_APPLICATION_UPLD_FILEID] = panel.Files[0].Data;
+                Assert.Equal(0, app.OnSeriaUpload(id, DownloadData.Application, port, upload, 3503, 115200, 0, 8, 1));
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => { lock (Older) return Older.Contains((int)DownloadingStatusMessages.strUploadComplete); }, 40000));
+            }
+            Assert.Equal(File.ReadAllBytes(download), File.ReadAllBytes(upload));
+        }
+
         /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the product's firmware (HIO\Object\&lt;product&gt;\firmware.abs of the working folder), the download file (whole, as ProjectPrizm3.Write makes it) and the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
         [Fact]
         public void J30_DownloadToPanel_OlderEthernet()

@@ -8,7 +8,8 @@
  *   - older panels over TCP, the frame protocol of BootupEthernet (start frame, 1400-byte frames,
  *     "OK" replies): RunClassicSession below, when ClassicEthernet is set;
  *   - FTP (FTPEthernet STOR, BootupEthernet SIZE/RETR of Upload/test.zip): PanelFtpServer.cs;
- *   - the older USB-HID panels (USB2 through TestVCDLL.Class1): PanelUsbDevice.cs.
+ *   - the older USB-HID panels (USB2 through TestVCDLL.Class1): PanelUsbDevice.cs, whose answers
+ *     also serve older panels on the pseudo-terminal (Serial.cs) when ClassicSerial is set.
  * Files received are kept in memory (Files); files to upload are set by the test (SetUpload,
  * FtpFiles, UsbUploads). Nothing is written to disk.
  */
@@ -106,6 +107,12 @@ namespace Stubs
         public bool ClassicEthernet { get; set; }
 
         /// <summary>
+        /// When set, the pseudo-terminal speaks the frame protocol of the older panels (Serial.cs)
+        /// with the answers of the USB-HID panel (PanelUsbDevice) instead of the QT protocol.
+        /// </summary>
+        public bool ClassicSerial { get; set; }
+
+        /// <summary>
         /// Upload password of the panel (at most 8 bytes); null: uploads need none.
         /// </summary>
         public string UploadPassword { get; set; }
@@ -157,8 +164,8 @@ namespace Stubs
         public Dictionary<string, byte[]> FtpFiles { get; private set; }
 
         /// <summary>
-        /// Files the USB-HID panel sends when the code asks for them, by upload file ID (0xBB
-        /// application, 0xAA logged data, 0x22 historical alarms, 0xCC ladder ...).
+        /// Files the older panel (USB-HID or serial) sends when the code asks for them, by upload
+        /// file ID (0xBB application, 0xAA logged data, 0x22 historical alarms, 0xCC ladder ...).
         /// </summary>
         public Dictionary<int, byte[]> UsbUploads { get; private set; }
 

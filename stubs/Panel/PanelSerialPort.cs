@@ -3,7 +3,8 @@
  * System.IO.Ports.SerialPort: USBSerialQT, RecipeUSB, BootupUSB and Application.3.cs (upload,
  * recipe and bootup requests). Linux only: the panel side is the master of a pseudo-terminal and
  * the code opens the slave, whose name (PortName, e.g. /dev/pts/3) is given to the code where it
- * takes its COM port name. The panel answers on it with Panel.RunQtSession.
+ * takes its COM port name. The panel answers on it with Panel.RunQtSession or, when
+ * Panel.ClassicSerial is set, as an older panel (Serial.cs) with PanelUsbDevice.RunSerialSession.
  *
  * Mono's SerialPort.Open sets the RTS line (ioctl TIOCMSET), which a pseudo-terminal has not, and
  * Open then fails ("Inappropriate ioctl for device"). A pseudo-terminal has no modem lines to set,
@@ -66,7 +67,10 @@ namespace Stubs
         {
             try
             {
-                _serialPanel.RunQtSession(new MasterLink(this), "serial", () => _serialStop);
+                if (_serialPanel.ClassicSerial)
+                    PanelUsbDevice.RunSerialSession(_serialPanel, new MasterLink(this), () => _serialStop);
+                else
+                    _serialPanel.RunQtSession(new MasterLink(this), "serial", () => _serialStop);
             }
             catch (Exception lException)
             {

@@ -10,14 +10,17 @@
  *   2 bytes     frame count, low byte first -> the same 2 bytes (USB2.Initial_ProtocolForDataMonitor);
  *   [n, frame low, frame / 60, n data bytes, crc]   data frame (USB2.SendReport_DataFrame), crc
  *               taken as the XOR of the data bytes -> 1, or 0xFF to have it sent again;
+ *   [0, crc]    end frame of a file (Serial.FinalizeUSBDownloading) -> 1; right after the setup
+ *               frame of an empty file (the blank firmware placeholder) the file is kept empty;
  *   uploads     after "ready", [1] asks for the size: a 4-byte length (low byte first), then the
  *               file in 64-byte reports (length / 64 + 1 of them, as UpLoadFunc_UploadLadder
  *               counts); 0x55 ends. 0xAA and 0x22 (sent without waiting) are answered by 0xAA,
  *               the length low and high byte, then the 64-byte reports.
  *   anything else (register writes, data-monitor frames) -> its first 8 bytes back, as a write
  *               reply echoes the request, and it is logged.
- * The serial base class of USB2 (InitiateCommunication, FinalizeUSBDownloading, UpLoadFunc ...)
- * is not in the tree; where its exchange differs from this, this is the side to adapt.
+ * USB2 takes this exchange from its base class Serial (Serial.cs), which speaks it over a serial
+ * port: RunSerialSession gives the same answers there, on the pseudo-terminal of PanelSerialPort
+ * when Panel.ClassicSerial is set.
  */
 using System;
 using System.Collections.Generic;
@@ -55,6 +58,7 @@ namespace Stubs
         private static PanelUsbDevice _usbPlugged;
 
         private readonly Panel _usbPanel;
+        private readonly string _usbTransport;
         private readonly object _usbLock = new object();
         private readonly Queue<byte[]> _usbToHost = new Queue<byte[]>();
         private int _usbCancelCount;
@@ -65,11 +69,16 @@ namespace Stubs
         private int _usbFrames;
         private MemoryStream _usbReceived;
 
-        internal PanelUsbDevice(Panel pPanel)
+        internal PanelUsbDevice(Panel pPanel) : this(pPanel, "usb")
         {
-            _usbPanel = pPanel;
             lock (_usbBusLock)
                 _usbPlugged = this;
+        }
+
+        private PanelUsbDevice(Panel pPanel, string pTransport)
+        {
+            _usbPanel = pPanel;
+            _usbTransport = pTransport;
         }
 
         /// <summary>
@@ -155,6 +164,47 @@ namespace Stubs
 
         #endregion
 
+        /// <summary>
+        /// The answers above on a byte link (the serial port of Serial.cs): the stream is cut
+        /// into the reports by the lengths the protocol fixes, and the replies are written back.
+        /// </summary>
+        internal static void RunSerialSession(Panel pPanel, PanelLink pLink, Func<bool> pStop)
+        {
+            PanelUsbDevice lDevice = new PanelUsbDevice(pPanel, "serial");
+            byte[] lFirst = new byte[1];
+            while (!pStop())
+            {
+                int lRead = pLink.Read(lFirst, 0, 1, 200);
+                if (lRead < 0)
+                    return;
+                if (lRead == 0)
+                    continue;
+                byte[] lReport = new byte[lDevice.ReportLength(lFirst[0])];
+                lReport[0] = lFirst[0];
+                if (!pLink.ReadExactly(lReport, 1, lReport.Length - 1, pPanel.ReadTimeout))
+                {
+                    lDevice.Note("incomplete message");
+                    continue;
+                }
+                lDevice.Receive(lReport);
+                for (byte[] lReply; (lReply = lDevice.NextReport(0, lDevice.CancelCount)) != null; )
+                    pLink.Write(lReply);
+            }
+        }
+
+        /// <summary>
+        /// Length of the report a stream byte begins: the setup frame after a file ID, the end
+        /// frame [0, crc], a data frame led by its length, else a one-byte file ID or command.
+        /// </summary>
+        private int ReportLength(byte pFirst)
+        {
+            if (_usbState == State.Setup)
+                return SETUP_FRAMESIZE;
+            if (pFirst == 0)
+                return 2;
+            return _usbState == State.FrameCount ? pFirst + 4 : 1;
+        }
+
         private void Reply(params byte[] pReport)
         {
             _usbToHost.Enqueue(pReport);
@@ -167,6 +217,14 @@ namespace Stubs
             if ((_usbState == State.Frames || (_usbState == State.FrameCount && _usbCommand != DATA_MONITOR)) && IsDataFrame(pReport))
             {
                 DataFrame(pReport);
+                return;
+            }
+            if (pReport.Length == 2 && pReport[0] == 0 && _usbCommand != DATA_MONITOR)
+            {
+                if (_usbState == State.FrameCount && _usbLength == 0)
+                    Keep("0x" + _usbFileId.ToString("X2"), _usbFileId, new byte[0]);
+                _usbState = State.Idle;
+                Reply(1);
                 return;
             }
             if (_usbState == State.FrameCount && pReport.Length == 2)
@@ -332,12 +390,12 @@ namespace Stubs
 
         private void Keep(string pName, int pFileId, byte[] pData)
         {
-            _usbPanel.Keep(new PanelFile("usb", pName, pFileId, pData));
+            _usbPanel.Keep(new PanelFile(_usbTransport, pName, pFileId, pData));
         }
 
         private void Note(string pLine)
         {
-            _usbPanel.Note("usb " + pLine);
+            _usbPanel.Note(_usbTransport + " " + pLine);
         }
     }
 }
