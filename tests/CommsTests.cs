@@ -232,7 +232,7 @@ namespace Tests
             }
         }
 
-        /// <summary>Older panel on USB (HID reports through TestVCDLL): the download file in 60-byte frames, each checked by its XOR byte.</summary>
+        /// <summary>Older panel on USB (HID reports through TestVCDLL): the product's firmware (HIO\Object\&lt;product&gt;\firmware.abs of the working folder), then the download file, in 60-byte frames, each checked by its XOR byte.</summary>
         [Fact]
         public void J30_DownloadToPanel_OlderUsbHid()
         {
@@ -243,10 +243,35 @@ namespace Tests
             using (Panel panel = new Panel())
             {
                 panel.PlugUsb();
-                app.OnUSBDownload(id, DownloadData.Application, "", 3503, download, new byte[8]);
+                // bit 2 asks for the firmware (Serial.GetFileID)
+                app.OnUSBDownload(id, (DownloadData)2 | DownloadData.Application, "", 3503, download, new byte[8]);
+                Assert.True(panel.WaitForFiles(2, 40000));
+                Assert.Equal(new[] { CommonConstants.SERIAL_FIRMWARE_DNLD_FILEID, CommonConstants.SERIAL_APPLICATION_DNLD_FILEID }, panel.Files.Select(f => (byte)f.FileId).ToArray());
+                Assert.Equal(File.ReadAllBytes(Path.Combine("HIO", "Object", "PRIZM", "firmware.abs")), panel.Files[0].Data);
                 WaitOlderComplete();
-                Assert.Equal(File.ReadAllBytes(download), panel.Files[0].Data);
-                Assert.Equal("PRZMB", Encoding.ASCII.GetString(panel.Files[0].Data, 0, 5));
+                Assert.Equal(File.ReadAllBytes(download), panel.Files[1].Data);
+                Assert.Equal("PRZMB", Encoding.ASCII.GetString(panel.Files[1].Data, 0, 5));
+            }
+        }
+
+        /// <summary>An expansion module's file to an older panel over USB (file ID SERIAL_EXP_DNLD_FILEID).</summary>
+        [Fact]
+        public void J30_ExpansionDownloadToPanel_OlderUsbHid()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file, 3503);
+            byte[] module = new byte[150];
+            new Random(5).NextBytes(module);
+            string moduleFile = Path.ChangeExtension(file, ".exp");
+            File.WriteAllBytes(moduleFile, module);
+            using (Panel panel = new Panel())
+            {
+                panel.PlugUsb();
+                app.OnUSBExpansionDownload(id, 3503, moduleFile, new byte[8]);
+                Assert.True(panel.WaitForFiles(1, 40000));
+                Assert.Equal(CommonConstants.SERIAL_EXP_DNLD_FILEID, (byte)panel.Files[0].FileId);
+                Assert.Equal(module, panel.Files[0].Data);
             }
         }
 

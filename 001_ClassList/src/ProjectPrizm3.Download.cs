@@ -75,6 +75,7 @@ namespace ClassList
         {
             PrepareDownloadFile(pDownloadData, pstrFileName);
             Serial objSerial = new Serial(pstrComPort, piBaudRate, pbtParity, pbtByteSize, pbtStopBits, parrSetupFrameMode);
+            objSerial.DeviceProdID = Convert.ToInt16(piProductID);
             objSerial._deviceDownloadPercentage += OnDownloadPercentage;
             objSerial._deviceDownloadStatus += OnDownloadStatus;
             if (objSerial.Connect() == 0)

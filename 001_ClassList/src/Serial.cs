@@ -330,9 +330,9 @@ namespace ClassList
             {
                 _deviceFileID = CommonConstants.SERIAL_FIRMWARE_DNLD_FILEID;
                 if (CommonConstants.IsProductFlexiPanels(CommonConstants.ProductDataInfo.iProductID))
-                    lFileName = "HIO\\Object\\" + CommonConstants.GetFolderName(CommonConstants.ProductDataInfo.iProductID) + "\\" + CommonConstants.DOWNLOAD_FIRMWARE_FILENAME;
+                    lFileName = Directory.GetCurrentDirectory() + "\\HIO\\Object\\" + CommonConstants.GetFolderName(CommonConstants.ProductDataInfo.iProductID) + "\\" + CommonConstants.DOWNLOAD_FIRMWARE_FILENAME;
                 else
-                    lFileName = "HIO\\Object\\" + CommonConstants.GetProductName(_deviceProdID) + "\\" + CommonConstants.DOWNLOAD_FIRMWARE_FILENAME;
+                    lFileName = Directory.GetCurrentDirectory() + "\\HIO\\Object\\" + CommonConstants.GetProductName(_deviceProdID) + "\\" + CommonConstants.DOWNLOAD_FIRMWARE_FILENAME;
                 _serialFileID &= ~2;
             }
             else if ((pFileID & 1) > 0)

@@ -1372,12 +1372,14 @@ namespace ClassList
         public static string GetQTProductPort()
         {
             string CommPort = "None";
+            if (!string.IsNullOrEmpty(CommonConstants.QTProductPort)) return CommonConstants.QTProductPort;
 
 
             string[] PortNames = SerialPort.GetPortNames();
 
             ManagementObjectSearcher managementObject = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-            ManagementObjectCollection managementCollection = managementObject.Get();
+            ManagementObjectCollection managementCollection;
+            try { managementCollection = managementObject.Get(); } catch (NotImplementedException) { return CommPort; } // no WMI (Mono): no port found
             if (managementCollection.Count > 0)
             {
                 foreach (ManagementObject item in managementCollection)
