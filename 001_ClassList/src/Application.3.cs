@@ -402,7 +402,7 @@ namespace ClassList
 
         public void OnRecipeUSBDownload(int pProjectID, DownloadType pDownloadType, int pProductID)
         {
-            string prodPort = RecipeUSB.GetQTProductPort();
+            string prodPort = USBSerialQT.GetQTProductPort();
 
             if (prodPort != "None")
             {
@@ -526,7 +526,7 @@ namespace ClassList
 
         public void OnBootupUSBDownload(int pProjectID, DownloadType pDownloadType, int pProductID)
         {
-            string prodPort = BootupUSB.GetQTProductPort();
+            string prodPort = USBSerialQT.GetQTProductPort();
 
             if (prodPort != "None")
             {

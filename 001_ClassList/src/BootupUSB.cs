@@ -459,11 +459,9 @@ namespace ClassList
         public static string GetQTProductPort()
         {
             String strIndexName = "None";
-            if (!string.IsNullOrEmpty(CommonConstants.QTProductPort)) return CommonConstants.QTProductPort;
             string[] ports = SerialPort.GetPortNames();
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-            ManagementObjectCollection coll;
-            try { coll = searcher.Get(); } catch (NotImplementedException) { return strIndexName; } // no WMI (Mono): no port found
+            ManagementObjectCollection coll = searcher.Get();
             if (coll.Count > 0)
             {
                 foreach (ManagementObject queryObj in coll)

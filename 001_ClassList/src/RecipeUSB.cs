@@ -990,11 +990,9 @@ namespace ClassList
         public static string GetQTProductPort()
         {
             string productPort = "None";
-            if (!string.IsNullOrEmpty(CommonConstants.QTProductPort)) return CommonConstants.QTProductPort;
             string[] ports = SerialPort.GetPortNames();
             System.Management.ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort");
-            ManagementObjectCollection collection;
-            try { collection = searcher.Get(); } catch (NotImplementedException) { return productPort; } // no WMI (Mono): no port found
+            ManagementObjectCollection collection = searcher.Get();
             if (collection.Count > 0)
             {
                 foreach (ManagementObject Mobject in collection)
