@@ -61,14 +61,14 @@ namespace Tests
             }
         }
 
-        /// <summary>Waits until the older panel's transfer reports it is complete.</summary>
-        static void WaitOlderComplete()
+        /// <summary>Waits until the older panel's transfer reports it is complete (a download, or pState).</summary>
+        static void WaitOlderComplete(DownloadingStatusMessages pState = DownloadingStatusMessages.strDownloadComplete)
         {
             DateTime end = DateTime.Now.AddSeconds(40);
             lock (Older)
-                while (!Older.Contains((int)DownloadingStatusMessages.strDownloadComplete) && DateTime.Now < end)
+                while (!Older.Contains((int)pState) && DateTime.Now < end)
                     System.Threading.Monitor.Wait(Older, 500);
-            Assert.Contains((int)DownloadingStatusMessages.strDownloadComplete, Older);
+            Assert.Contains((int)pState, Older);
         }
 
         static string Query(string pDatabase, string pSql)
@@ -291,7 +291,7 @@ namespace Tests
                 Assert.Equal(File.ReadAllBytes(download), panel.Files[0].Data);
                 panel.UsbUploads[CommonConstants.SERIAL_APPLICATION_UPLD_FILEID] = panel.Files[0].Data;
                 Assert.Equal(0, app.OnSeriaUpload(id, DownloadData.Application, port, upload, 3503, 115200, 0, 8, 1));
-                Assert.True(System.Threading.SpinWait.SpinUntil(() => { lock (Older) return Older.Contains((int)DownloadingStatusMessages.strUploadComplete); }, 40000));
+                WaitOlderComplete(DownloadingStatusMessages.strUploadComplete);
             }
             Assert.Equal(File.ReadAllBytes(download), File.ReadAllBytes(upload));
         }
