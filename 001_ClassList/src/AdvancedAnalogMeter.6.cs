@@ -489,14 +489,16 @@ namespace ClassList
                 _amCommonInfo._sEndValue = uiIntValBuf._IntFloatTypeFloat;               
             }
 
-            // The file holds the needle start offset by the popup screen's left and top. This
-            // shifts the object's own fields, not a copy.
+            // The file holds the needle start offset by the popup screen's left and top. The
+            // object's own fields are shifted for serialization and restored right after it.
             _amCommonInfo._sNeedleStartX = (short)(_amCommonInfo._sNeedleStartX + PopUpScreenLeft);
             _amCommonInfo._sNeedleStartY = (short)(_amCommonInfo._sNeedleStartY + PopUpScreenTop);
 
             // The struct is serialized first. The integer range bytes are then patched into
             // offsets 6, 14, 38 and 46, the same offsets the reader fills.
             btAmCommonInfoBuffer = CommonConstants.RawSerialize(CommonInfo);
+            _amCommonInfo._sNeedleStartX = (short)(_amCommonInfo._sNeedleStartX - PopUpScreenLeft);
+            _amCommonInfo._sNeedleStartY = (short)(_amCommonInfo._sNeedleStartY - PopUpScreenTop);
 
             if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.SIGNED))
             {

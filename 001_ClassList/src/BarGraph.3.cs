@@ -126,30 +126,25 @@ namespace ClassList
                     pFilestream.WriteByte(Convert.ToByte(_bargraphBarLineColorIndex[i]));
                 }
                 byte[] temp10 = new byte[2];
-                // The pop-up offset is added to the stored field itself, not to a copy, so each
-                // call to WriteInfo shifts the bar again; calling it twice on the same object
-                // moves the bar by twice the offset.
-                _bargraphTopLeftX[i] =
-                    (short)(_bargraphTopLeftX[i] + PopUpScreenLeft);
-                CommonConstants.BREAKWORD(temp10, _bargraphTopLeftX[i]);
+                // The pop-up offset is added to the written value only, so the stored field and
+                // a later WriteInfo are not shifted.
+                CommonConstants.BREAKWORD(temp10,
+                    (short)(_bargraphTopLeftX[i] + PopUpScreenLeft));
                 pFilestream.Write(temp10, 0, 2);
 
                 byte[] temp11 = new byte[2];
-                _bargraphTopLeftY[i] =
-                    (short)(_bargraphTopLeftY[i] + PopUpScreenTop);
-                CommonConstants.BREAKWORD(temp11, _bargraphTopLeftY[i]);
+                CommonConstants.BREAKWORD(temp11,
+                    (short)(_bargraphTopLeftY[i] + PopUpScreenTop));
                 pFilestream.Write(temp11, 0, 2);
 
                 byte[] temp12 = new byte[2];
-                _bargraphBottomRightX[i] =
-                    (short)(_bargraphBottomRightX[i] + PopUpScreenLeft);
-                CommonConstants.BREAKWORD(temp12, _bargraphBottomRightX[i]);
+                CommonConstants.BREAKWORD(temp12,
+                    (short)(_bargraphBottomRightX[i] + PopUpScreenLeft));
                 pFilestream.Write(temp12, 0, 2);
 
                 byte[] temp13 = new byte[2];
-                _bargraphBottomRightY[i] =
-                    (short)(_bargraphBottomRightY[i] + PopUpScreenTop);
-                CommonConstants.BREAKWORD(temp13, _bargraphBottomRightY[i]);
+                CommonConstants.BREAKWORD(temp13,
+                    (short)(_bargraphBottomRightY[i] + PopUpScreenTop));
                 pFilestream.Write(temp13, 0, 2);
             }
             if (_bargraphDataType == 4)
