@@ -113,20 +113,21 @@ namespace ClassList
             CommonConstants.BREAKWORD(bytePoint, nameLength);
             /* Write the user name as binary data onto the file */
             pFileStream.Write(pEncoder.GetBytes(_AccessLvluserName), 0, pEncoder.GetBytes(_AccessLvluserName).Length);
-            while (_AccessLvlPassword.Length < 12)
+            string paddedPassword = _AccessLvlPassword;
+            while (paddedPassword.Length < 12)
             {
-                _AccessLvlPassword = _AccessLvlPassword + "\0";
+                paddedPassword = paddedPassword + "\0";
             }
             /*  Password Length */
-            pFileStream.WriteByte(Convert.ToByte(_AccessLvlPassword.Length));
+            pFileStream.WriteByte(Convert.ToByte(paddedPassword.Length));
             pFileStream.WriteByte(0x0);
             pFileStream.WriteByte(0x0);
             /* Split the password length into a word */
             bytePoint = new byte[2];
-            nameLength = Convert.ToInt16(_AccessLvlPassword.Length);
+            nameLength = Convert.ToInt16(paddedPassword.Length);
             CommonConstants.BREAKWORD(bytePoint, nameLength);
             /* Write the  password as binary data onto the file */
-            pFileStream.Write(pEncoder.GetBytes(_AccessLvlPassword), 0, pEncoder.GetBytes(_AccessLvlPassword).Length); 
+            pFileStream.Write(pEncoder.GetBytes(paddedPassword), 0, pEncoder.GetBytes(paddedPassword).Length); 
             /* Write the access level */
             byte[] passLvl = new byte[2];
             passLvl = CommonConstants.RawSerialize(Convert.ToUInt16(_userAccessLevel));
