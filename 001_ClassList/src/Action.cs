@@ -11,7 +11,6 @@ namespace ClassList
         }
         ~Action()
         {
-            _actionArrObjectList.Clear();
             _actionArrObjectList = null;
         }
 
