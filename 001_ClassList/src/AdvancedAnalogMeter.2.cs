@@ -694,8 +694,8 @@ namespace ClassList
             }
             SelectObject(dc, oldBm);
             DeleteObject(bm);
-            DeleteObject(dc);
             g.Dispose();
+            DeleteMemoryDC(dc);
             bmp = null;
 
 
@@ -745,6 +745,9 @@ namespace ClassList
             pdA.StartInfo.FileName = "kaps.bmp";
 
         }
+
+        [DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+        private static extern bool DeleteMemoryDC(IntPtr hdc);
 
         /// <summary>
         /// Copies 4 bytes of pValue into the serialized struct at pStartIndex. pStartIndex + 3 must
