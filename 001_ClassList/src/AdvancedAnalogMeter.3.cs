@@ -75,8 +75,8 @@ namespace ClassList
                     ty1 = ty2; ty2 = tempCoordinatesValue;
                 }
                 _shapeHeight = ty2 - ty1; _shapeWidth = tx2 - tx1;
-                _shapeWidth = _shapeBR.X - _shapeTL.X;
-                _shapeHeight = _shapeBR.Y - _shapeTL.Y;
+                _shapeWidth = Math.Abs(_shapeBR.X - _shapeTL.X);
+                _shapeHeight = Math.Abs(_shapeBR.Y - _shapeTL.Y);
                 Value = (float)(_amSimulationValue);
 
             }
@@ -128,10 +128,12 @@ namespace ClassList
                                     {
                                         try
                                         {
-                                            Image img = Image.FromFile(_bwAdPict.ImageName);
-                                            Rectangle imgCoord = new Rectangle((int)(tx1), (int)(ty1), (int)(_shapeWidth), (int)(_shapeHeight));
-                                            Bitmap b = new Bitmap(img, imgCoord.Width, imgCoord.Height);
-                                            g.DrawImage(img, tx1, ty1, imgCoord.Width, imgCoord.Height);
+                                            using (Image img = Image.FromFile(_bwAdPict.ImageName))
+                                            {
+                                                Rectangle imgCoord = new Rectangle((int)(tx1), (int)(ty1), (int)(_shapeWidth), (int)(_shapeHeight));
+                                                using (Bitmap b = new Bitmap(img, imgCoord.Width, imgCoord.Height))
+                                                    g.DrawImage(img, tx1, ty1, imgCoord.Width, imgCoord.Height);
+                                            }
                                         }
                                         catch (Exception ex)
                                         { ex.ToString(); }
