@@ -264,8 +264,9 @@ namespace ClassList
                         String strPMN = bytDispRange.ToString();
                         if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
                         {
-                            // FLOAT labels get ".0" appended, so 40 shows as 40.0.
-                            strPMN += ".0";
+                            // Whole FLOAT labels get ".0" appended, so 40 shows as 40.0.
+                            if (bytDispRange == Math.Floor(bytDispRange))
+                                strPMN += ".0";
                         }
                         else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.HEXADECIMAL))
                             strPMN = Conversion.Hex(bytDispRange);
@@ -528,7 +529,7 @@ namespace ClassList
                                     CommonConstants.ProductDataInfo.ColorArray[(int)_amCommonInfo._btMeterColor, 2]);
                                 }
 
-                                pG.DrawArc(new Pen(clrColour, _amMeterWidth), _amMeterRectangle, Convert.ToSingle(_Star2), Convert.ToSingle(180));
+                                pG.DrawArc(new Pen(clrColour, _amMeterWidth), _amMeterRectangle, Convert.ToSingle(_Star2), Convert.ToSingle(_End2));
                                 // The outer rectangle is recorded here; the style 5 ring later
                                 // reads other meters' outer rectangles for their centres.
                                 MeterOuterRectangle = _amMeterRectangle;
@@ -536,14 +537,6 @@ namespace ClassList
 
                         }
                         intColorRangeCount++;
-                    }
-
-                    // Reverses the BCD conversion above, reading the decimal digits as hex. 100
-                    // becomes 256 again. This must come after every use of the decimal ranges.
-                    if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
-                    {
-                        _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
-                        _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
                     }
 
                     /* Draw meter centre */
@@ -606,7 +599,7 @@ namespace ClassList
                                 pG.DrawArc(new Pen(Color.Black, 1), ArcRectangle, Convert.ToSingle(_amCommonInfo._sStartAngle), Convert.ToSingle(_amTotalAngle));
                             }
                         }
-                        else
+                        else if (CommonInfo._btStyle == (int)MeterStyle.METER_STYLE1)
                         {
                             if (_amCommonInfo._btStyle == (int)MeterStyle.METER_STYLE0)
                             {
@@ -628,6 +621,14 @@ namespace ClassList
 
             }
 
+
+            // Reverses the BCD conversion above, reading the decimal digits as hex. 100
+            // becomes 256 again. This must come after every use of the decimal ranges.
+            if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
+            {
+                _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
+                _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
+            }
 
             Color ClrMeterNeedleColor = Color.Empty;
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
