@@ -49,6 +49,7 @@ namespace ClassList
             int totalAngle = _amTotalAngle;
             short origStSAngle = 0;
             short origStEAngle = 0;
+            bool anglesForced = false;
             double radius = 0d;
             double x1 = 0d;
             double y1 = 0d;
@@ -211,6 +212,7 @@ namespace ClassList
                 origStEAngle = _amCommonInfo._sEndAngle;
                 _amCommonInfo._sStartAngle = 180;
                 _amCommonInfo._sEndAngle = 360;
+                anglesForced = true;
             }
             setShapeQuadrant();
             // BCD ranges are read as hex text and parsed back as decimal, so a stored 37 (0x25) is
@@ -284,7 +286,8 @@ namespace ClassList
                         string str = majorDiv.ToString();
                         if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
                         {
-                            str += ".0";
+                            if (majorDiv == Math.Floor(majorDiv))
+                                str += ".0";
                         }
                         else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.HEXADECIMAL))
                             str = Conversion.Hex(majorDiv);
@@ -473,7 +476,7 @@ namespace ClassList
                             double m_PatTopLeftX = (double)Math.Round(m_ColorPatchLowerDegree);
                             double m_PatWidth = (double)Math.Round((i + 1 == ColorRanges.Length) ? (m_ColorPatchSweep) : (m_ColorPatchSweep + 2f));
 
-                            Color clr = Color.FromArgb((int)_TrueColorPatch[1]);
+                            Color clr = Color.FromArgb((int)_TrueColorPatch[i]);
 
                             if (CommonConstants.IsProductIsTextAndGraphicsBased(CommonConstants.ProductDataInfo.iProductID))
                             {
@@ -494,11 +497,6 @@ namespace ClassList
                     }
 
 
-                    if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
-                    {
-                        _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
-                        _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
-                    }
                     dy = 0;
                     if (CommonInfo._btMeterBgCheck == 1)
                     {
@@ -564,11 +562,27 @@ namespace ClassList
                                 else origStSAngle = Convert.ToInt16(origStSAngle + 180);
                             }
 
-                            _amCommonInfo._sStartAngle = Convert.ToInt16(origStSAngle);
-                            _amCommonInfo._sEndAngle = origStEAngle;
+                            if (anglesForced)
+                            {
+                                _amCommonInfo._sStartAngle = Convert.ToInt16(origStSAngle);
+                                _amCommonInfo._sEndAngle = origStEAngle;
+                                anglesForced = false;
+                            }
                         }
                     }
                 }
+            }
+
+            if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
+            {
+                _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
+                _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
+            }
+            if (anglesForced)
+            {
+                _amCommonInfo._sStartAngle = origStSAngle;
+                _amCommonInfo._sEndAngle = origStEAngle;
+                anglesForced = false;
             }
 
             _amMouseUpFlag = false;

@@ -319,9 +319,9 @@ namespace ClassList
 
                             if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
                             {
-                                // Float ranges always show a ".0" suffix, added to whatever
-                                // ToString produced.
-                                mand += ".0";
+                                // Whole float values get a ".0" suffix, so 40 shows as 40.0.
+                                if (majorDisplayValue == Math.Floor(majorDisplayValue))
+                                    mand += ".0";
                             }
                             else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.HEXADECIMAL))
                                 mand = Microsoft.VisualBasic.Conversion.Hex(majorDisplayValue);
