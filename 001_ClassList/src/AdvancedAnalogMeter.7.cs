@@ -508,11 +508,11 @@ namespace ClassList
             _spCenterMeterMinorDivColor = Convert.ToByte(rowObjInfo[0]["MnorDivColr"]);
             _SPMeterArcColor = Convert.ToByte(rowObjInfo[0]["ArcColr"]);
             // The three arc colours of the fourth sub-meter go into slots 0 to 2. This needs a
-            // length of at least 3, so _btNoOfColorPatches must be at least 1. The stored values
-            // must fit in a byte, or Convert.ToByte throws.
-            _amIndexOfColorPatch[0] = Convert.ToByte(rowObjInfo[0]["M4LowerColor"]);
-            _amIndexOfColorPatch[1] = Convert.ToByte(rowObjInfo[0]["M4MiddleColor"]);
-            _amIndexOfColorPatch[2] = Convert.ToByte(rowObjInfo[0]["M4UpperColor"]);
+            // length of at least 3, so _btNoOfColorPatches must be at least 1. Only the low byte
+            // of each stored value is kept.
+            _amIndexOfColorPatch[0] = unchecked((byte)Convert.ToUInt32(rowObjInfo[0]["M4LowerColor"]));
+            _amIndexOfColorPatch[1] = unchecked((byte)Convert.ToUInt32(rowObjInfo[0]["M4MiddleColor"]));
+            _amIndexOfColorPatch[2] = unchecked((byte)Convert.ToUInt32(rowObjInfo[0]["M4UpperColor"]));
             // Percentages are read through a byte, so only 0 to 255 survives a round trip.
             _meter4ArcPersentageLower = Convert.ToByte(rowObjInfo[0]["M4ArcPerLower"]);
             _meter4ArcPersentageMiddle = Convert.ToByte(rowObjInfo[0]["M4ArcPerMiddle"]);
@@ -626,8 +626,8 @@ namespace ClassList
                 _row["ArcColr"] = _SPMeterArcColor;
                 // The three arc colours and percentages always come from the fourth entry of
                 // ListOfMeters, whatever index is being written. ListOfMeters needs at least 4
-                // meters, and that meter needs at least 3 patch colours. The reader parses these
-                // colours as bytes, so only values up to 255 load back.
+                // meters, and that meter needs at least 3 patch colours. The reader keeps only the
+                // low byte of each colour.
                 _row["M4LowerColor"] = this.ListOfMeters[3].TrueColorPatch[0];
                 _row["M4MiddleColor"] = this.ListOfMeters[3].TrueColorPatch[1];
                 _row["M4UpperColor"] = this.ListOfMeters[3].TrueColorPatch[2];
