@@ -421,18 +421,25 @@ namespace ClassList
             _TrueColorPatch = new uint[pAnalogMeter._TrueColorPatch.Length];
             pAnalogMeter.ColorRanges.CopyTo(_amColorRanges, 0);
             pAnalogMeter.TrueColorPatch.CopyTo(_TrueColorPatch, 0);
+            _amIndexOfColorPatch = new byte[pAnalogMeter._amIndexOfColorPatch.Length];
+            pAnalogMeter._amIndexOfColorPatch.CopyTo(_amIndexOfColorPatch, 0);
             _amIndexOfLabelColor = pAnalogMeter.IndexOfLabelColor;
             _amIndexOfLabelBgColor = pAnalogMeter.IndexOfLabelBgColor;
             _amLabelTextMappedFont = pAnalogMeter.LabelMappedFont;
             _amSimulationValue = pAnalogMeter.NeedleSimulationValue;
             LabelCharOfFaceName = pAnalogMeter.LabelCharOfFaceName;
             meterLabelFont = pAnalogMeter.meterLabelFont;
-            // Only the label text of the simulate language is copied; the other slots keep the
+            // The label text of every language slot is copied; an empty source slot keeps the
             // "Label" default. Convert.ToByte throws OverflowException for a text longer than 255
             // characters.
-            LabelTextLength[CommonInfo._btSimulateLanguage] = Convert.ToByte(pAnalogMeter.LabelTextChar[pAnalogMeter.CommonInfo._btSimulateLanguage].Length);
-            LabelTextChar[CommonInfo._btSimulateLanguage] = new ushort[LabelTextLength[CommonInfo._btSimulateLanguage]];
-            pAnalogMeter.LabelTextChar[pAnalogMeter.CommonInfo._btSimulateLanguage].CopyTo(LabelTextChar[CommonInfo._btSimulateLanguage], 0);
+            for (int i = 0; i < LabelTextChar.Length; i++)
+            {
+                if (pAnalogMeter.LabelTextChar[i] == null)
+                    continue;
+                LabelTextLength[i] = Convert.ToByte(pAnalogMeter.LabelTextChar[i].Length);
+                LabelTextChar[i] = new ushort[LabelTextLength[i]];
+                pAnalogMeter.LabelTextChar[i].CopyTo(LabelTextChar[i], 0);
+            }
             TouchKeyByte = pAnalogMeter.TouchKeyByte;
             PtTopLeftX = pAnalogMeter.PtTopLeftX;
             PtTopLeftY = pAnalogMeter.PtTopLeftY;

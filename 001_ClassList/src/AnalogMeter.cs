@@ -257,14 +257,17 @@ namespace ClassList
             LabelCharOfFaceName = pAnalogMeter.LabelCharOfFaceName;
             meterLabelFont = pAnalogMeter.meterLabelFont;
 
-            // Only the label text of the source's simulate language is copied. The other language
-            // slots keep the "Label" default set by SetDefaultProperties. ToByte throws
-            // OverflowException if that text is longer than 255 characters.
-            LabelTextLength[CommonInfo._btSimulateLanguage] =
-                               System.Convert.ToByte(pAnalogMeter.LabelTextChar[pAnalogMeter.CommonInfo._btSimulateLanguage].Length);
-            LabelTextChar[CommonInfo._btSimulateLanguage] = new ushort[LabelTextLength[CommonInfo._btSimulateLanguage]];
-            pAnalogMeter.LabelTextChar[pAnalogMeter.CommonInfo._btSimulateLanguage].CopyTo(
-                                LabelTextChar[CommonInfo._btSimulateLanguage], 0);
+            // The label text of every language slot is copied; an empty source slot keeps the
+            // "Label" default set by SetDefaultProperties. ToByte throws OverflowException if a
+            // text is longer than 255 characters.
+            for (int i = 0; i < LabelTextChar.Length; i++)
+            {
+                if (pAnalogMeter.LabelTextChar[i] == null)
+                    continue;
+                LabelTextLength[i] = System.Convert.ToByte(pAnalogMeter.LabelTextChar[i].Length);
+                LabelTextChar[i] = new ushort[LabelTextLength[i]];
+                pAnalogMeter.LabelTextChar[i].CopyTo(LabelTextChar[i], 0);
+            }
 
             TouchKeyByte = pAnalogMeter.TouchKeyByte;
             PtTopLeftX = pAnalogMeter.PtTopLeftX;
