@@ -85,6 +85,14 @@ namespace ClassList
       // that is 50 bytes.
       _rectanglePixelArray = new Byte[((ShapeBR.Y - ShapeTL.Y) + 1) * ((ShapeBR.X - ShapeTL.X) + 1)];
 
+      if (strFileName == "")
+      {
+        ImageName = CommonConstants.NoImageDotBmp;
+        OldImageName = ImageName;
+        ShapeBorder = 0;
+        return;
+      }
+
       _advancedCursorOriganlCopyFilePathWithOutfileName = strFileName;
       _advancedCursorOriganlCopyFilePathWithOutfileName = GetFilePathOnlyFolderpath(_advancedCursorOriganlCopyFilePathWithOutfileName);
       _advancedCursorFilename = GetOnlyFileName(strFileName);
