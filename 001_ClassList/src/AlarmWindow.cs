@@ -189,8 +189,7 @@ namespace ClassList
             _alarmLenghtOfColumn = new byte[1];
             _alarmLenghtOfColumn[0] = ACKDATEID;
             // Only this constructor creates the screen-button length array; the copy constructor
-            // reads .Length on both screen-button arrays, so copying an object built any other way
-            // throws.
+            // copies each screen-button array only when the source has one.
             _alarmLenghtOfColumnScreenButton = new byte[1];
         }
 
@@ -255,20 +254,36 @@ namespace ClassList
             for (int i = 0; i < pAlarm._alarmLenghtOfColumn.Length; i++)
                 _alarmLenghtOfColumn[i] = pAlarm._alarmLenghtOfColumn[i];
 
-            // Copy Sequences into this alarm screen
-            _alarmSequenceIDScreenButton =
-                new byte[pAlarm._alarmSequenceIDScreenButton.Length];
-            for (int i = 0; i <
-                pAlarm._alarmSequenceIDScreenButton.Length; i++)
-                _alarmSequenceIDScreenButton[i] =
-                    pAlarm._alarmSequenceIDScreenButton[i];
+            if (pAlarm._alarmHeadingSize != null)
+                _alarmHeadingSize = (byte[])pAlarm._alarmHeadingSize.Clone();
+            if (pAlarm._alarmHeadingTextChar != null)
+            {
+                _alarmHeadingTextChar = new short[pAlarm._alarmHeadingTextChar.Length][];
+                for (int i = 0; i < pAlarm._alarmHeadingTextChar.Length; i++)
+                    if (pAlarm._alarmHeadingTextChar[i] != null)
+                        _alarmHeadingTextChar[i] = (short[])pAlarm._alarmHeadingTextChar[i].Clone();
+            }
 
-            _alarmLenghtOfColumnScreenButton =
-                new byte[pAlarm._alarmLenghtOfColumnScreenButton.Length];
-            for (int i = 0; i <
-                pAlarm._alarmLenghtOfColumnScreenButton.Length; i++)
-                _alarmLenghtOfColumnScreenButton[i] =
-                    pAlarm._alarmLenghtOfColumnScreenButton[i];
+            // Copy Sequences into this alarm screen
+            if (pAlarm._alarmSequenceIDScreenButton != null)
+            {
+                _alarmSequenceIDScreenButton =
+                    new byte[pAlarm._alarmSequenceIDScreenButton.Length];
+                for (int i = 0; i <
+                    pAlarm._alarmSequenceIDScreenButton.Length; i++)
+                    _alarmSequenceIDScreenButton[i] =
+                        pAlarm._alarmSequenceIDScreenButton[i];
+            }
+
+            if (pAlarm._alarmLenghtOfColumnScreenButton != null)
+            {
+                _alarmLenghtOfColumnScreenButton =
+                    new byte[pAlarm._alarmLenghtOfColumnScreenButton.Length];
+                for (int i = 0; i <
+                    pAlarm._alarmLenghtOfColumnScreenButton.Length; i++)
+                    _alarmLenghtOfColumnScreenButton[i] =
+                        pAlarm._alarmLenghtOfColumnScreenButton[i];
+            }
         }
 
         /*!
