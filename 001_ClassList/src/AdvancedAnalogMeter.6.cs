@@ -619,11 +619,11 @@ namespace ClassList
 
             // This trailing entry carries the maximum display range. The reader consumes it in its
             // extra loop pass and discards it. For float meters the value is capped at
-            // uint.MaxValue so that the conversion cannot overflow.
+            // uint.MaxValue and floored at 0 so that the conversion cannot overflow.
             if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.SIGNED))
                 CommonConstants.BREAKINT(btIntValBuf, Convert.ToInt32(_amCommonInfo._sMaxDispRange));
             else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
-                CommonConstants.BREAKUINT(btIntValBuf, Convert.ToUInt32(_amCommonInfo._sMaxDispRange > uint.MaxValue ? uint.MaxValue : _amCommonInfo._sMaxDispRange));
+                CommonConstants.BREAKUINT(btIntValBuf, Convert.ToUInt32(_amCommonInfo._sMaxDispRange > uint.MaxValue ? uint.MaxValue : _amCommonInfo._sMaxDispRange < 0 ? 0 : _amCommonInfo._sMaxDispRange));
             else
                 CommonConstants.BREAKUINT(btIntValBuf, Convert.ToUInt32(_amCommonInfo._sMaxDispRange));
 

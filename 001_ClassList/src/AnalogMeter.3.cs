@@ -202,7 +202,7 @@ namespace ClassList
 			else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
 				CommonConstants.BREAKUINT(sValue, Convert.ToUInt32
 					(_amCommonInfo._sMaxDispRange > uint.MaxValue ?
-					uint.MaxValue : _amCommonInfo._sMaxDispRange));
+					uint.MaxValue : _amCommonInfo._sMaxDispRange < 0 ? 0 : _amCommonInfo._sMaxDispRange));
 			else
 				CommonConstants.BREAKUINT(sValue, Convert.ToUInt32(_amCommonInfo._sMaxDispRange));
 			pFileStream.Write(sValue, 0, 4);
@@ -612,10 +612,14 @@ namespace ClassList
 					length[0] = 0x00;
 					pf.Write(length, 0, 2);
 
-					// Returning here leaves the earlier address slots still holding zeros.
+					// A symbol without pixel data keeps only its header and the loop moves on.
 					if (PrizmPixelArray == null)
 					{
-						return;
+						_shapeTL.X = iLeft;
+						_shapeBR.X = iRight;
+						_shapeTL.Y = iTop;
+						_shapeBR.Y = iBottom;
+						continue;
 					}
 					length[0] = Convert.ToByte((0 & 0xFF));
 					length[1] = Convert.ToByte((0 & 0xFF));
@@ -820,12 +824,11 @@ namespace ClassList
 				charIndex = swapCharIndex;
 			}
 
+			graphicObj.Dispose();
 			// The old object is selected back before the bitmap and DC are deleted.
 			SelectObject(hdcMemory, hOld);
 			DeleteObject(hbitmap);
-			DeleteObject(hdcMemory);
-
-			graphicObj.Dispose();
+			DeleteMemoryDC(hdcMemory);
 			meterBackground = null;
 
 			int i = 0, j = 0;
@@ -887,5 +890,8 @@ namespace ClassList
 			pValue[2] = pbtCommonInfo[pStartIndex + 2];
 			pValue[3] = pbtCommonInfo[pStartIndex + 3];
 		}
+
+		[DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+		private static extern bool DeleteMemoryDC(IntPtr hdc);
 	}
 }
