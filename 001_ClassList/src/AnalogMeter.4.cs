@@ -856,6 +856,22 @@ namespace ClassList
                     }//end if -> for drawing the lines and the pies 
                 }//End if -> for checking if the height and width are grater than 0
 
+                if (!(rect4.Height > 0 && rect4.Width > 0))
+                {
+                    //Making the Maxrange and min range value finally as a decimal value
+                    if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
+                    {
+                        _amCommonInfo._sMaxDispRange = System.Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
+                        _amCommonInfo._sMinDispRange = System.Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
+                    }
+                }
+
+                if (CommonInfo._btStyle == 1 && (CommonInfo._btMeterBgCheck != 1 || !(rect4.Height > 0 && rect4.Width > 0)))
+                {
+                    _amCommonInfo._sStartAngle = sStartAngleActual;
+                    _amCommonInfo._sEndAngle = sEndAngleActual;
+                }
+
                 _amMouseUpFlag = false;
 
                 //Setting the need pointer for the Analog Meter 
