@@ -634,12 +634,12 @@ namespace ClassList
                                     pG.DrawArc(new System.Drawing.Pen(Color.Black, 1), MeterRectangle, _amCommonInfo._sStartAngle, _amTotalAngle);
                                 }
                             }
-                            else
+                            else if (CommonInfo._btStyle == 1)
                             {
                                 if (_amCommonInfo._btStyle == 0)
                                 {
-                                    // Puts back the angles saved for style 1. For style 0, the
-                                    // saved start angle is turned 180 degrees, with 360 treated as
+                                    // Puts back the angles saved for style 1. A style 0 start
+                                    // angle would be turned 180 degrees, with 360 treated as
                                     // 0. For example, 270 becomes 90.
                                     if (startAngle == 360)
                                         startAngle = 0;
@@ -654,6 +654,18 @@ namespace ClassList
                             }
                         }
                     }
+                }
+
+                if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD) && !(w.Height > 0 && w.Width > 0))
+                {
+                    _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
+                    _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
+                }
+
+                if (CommonInfo._btStyle == 1)
+                {
+                    _amCommonInfo._sStartAngle = startAngle;
+                    _amCommonInfo._sEndAngle = endAngle;
                 }
 
                 Color _needleColor = System.Drawing.Color.Empty;
@@ -818,8 +830,8 @@ namespace ClassList
                     int lowerArcCount = Meter4ArcPersentageLower;
                     int middleArcCount = Meter4ArcPersentageMiddle;
                     // Number of segments in the third arc. It is the upper percentage when the
-                    // three percentages add up to 100 or more, and otherwise 100 - lower + middle.
-                    chkMeterExceedOrNot = Meter4ArcPersentageLower + Meter4ArcPersentageMiddle + Meter4ArcPersentageUpper >= 100 ? Meter4ArcPersentageUpper : 100 - Meter4ArcPersentageLower + Meter4ArcPersentageMiddle;
+                    // three percentages add up to 100 or more, and otherwise 100 - lower - middle.
+                    chkMeterExceedOrNot = Meter4ArcPersentageLower + Meter4ArcPersentageMiddle + Meter4ArcPersentageUpper >= 100 ? Meter4ArcPersentageUpper : 100 - Meter4ArcPersentageLower - Meter4ArcPersentageMiddle;
 
                     dSlen = 24;
                     startAngle = _amCommonInfo._sStartAngle;
