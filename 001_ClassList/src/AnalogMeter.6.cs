@@ -162,7 +162,7 @@ namespace ClassList
                 var fontName = CommonConstants.ShortArrayToString(LabelCharOfFaceName);
                 meterLabelFont = new Font(fontName, LabelMappedFont.Size * pG.PageScale, LabelMappedFont.Style, LabelMappedFont.Unit);
 
-                var szxF = pG.MeasureString(CommonConstants.UShortArrayToString(LabelTextChar[CommonInfo._btSimulateLanguage]), meterLabelFont);
+                var szxF = pG.MeasureString(LabelTextChar != null ? CommonConstants.UShortArrayToString(LabelTextChar[CommonInfo._btSimulateLanguage]) : string.Empty, meterLabelFont);
                 // The measured text height sets the height of the label bar, which is taken away
                 // from the dial area further down.
                 meterTitleBarHeight = Convert.ToInt32(szxF.Height);
@@ -228,7 +228,7 @@ namespace ClassList
             _shapeWidth = tx2 - tx1;
 
             // Style 1 is always drawn as the upper half circle from 180 to 360. The configured
-            // angles are saved here and only put back in the outer circle block.
+            // angles are saved here and put back once the scale has been drawn.
             if (CommonInfo._btStyle == 1)
             {
                 sOldStartAngle = _amCommonInfo._sStartAngle;
@@ -316,12 +316,12 @@ namespace ClassList
                     {
                         //determine the displaying content
                         double majorOuterValue = _amCommonInfo._sMinDispRange + j * (_amCommonInfo._sMaxDispRange - _amCommonInfo._sMinDispRange) / _amCommonInfo._btMajorDivision;
-                        // Float values always get ".0" appended to their default text, even when
-                        // that text already holds a decimal point.
+                        // Whole float values get ".0" appended to their default text.
                         string strMajorDivision = majorOuterValue.ToString();
                         if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
                         {
-                            strMajorDivision = strMajorDivision + ".0";
+                            if (majorOuterValue == Math.Floor(majorOuterValue))
+                                strMajorDivision = strMajorDivision + ".0";
                         }
                         else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.HEXADECIMAL))
                             strMajorDivision = Conversion.Hex(majorOuterValue);
@@ -555,15 +555,6 @@ namespace ClassList
                         }
                     }
 
-                    // Puts the BCD ranges back into their stored form by reading the decimal text
-                    // as hex, undoing the conversion made before the ticks.
-                    if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
-                    {
-                        _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
-                        _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
-                    }
-
-
                     //draw
                     m_intPair = 0;
                     if (CommonInfo._btMeterBgCheck == 1)
@@ -604,8 +595,8 @@ namespace ClassList
 
                     if (CommonInfo._btMeterBgCheck == 1)
                     {
-                        // Styles 3 and 4 keep the working angles. All other styles put back the
-                        // angles saved for style 1.
+                        // Styles 3 and 4 keep the working angles. Style 1 puts back the angles
+                        // it saved.
                         if (CommonInfo._btStyle == 3 || CommonInfo._btStyle == 4)
                         {
                             if (CommonConstants.IsProductIsTextAndGraphicsBased(CommonConstants.ProductDataInfo.iProductID))
@@ -623,8 +614,8 @@ namespace ClassList
                             if (_amCommonInfo._btStyle == 0)
                             {
                                 // For style 0 the saved start angle gets a 180 degree turn.
-                                // sOldStartAngle is 0 unless style 1 saved it, so style 0 ends
-                                // with a start angle of 180.
+                                // sOldStartAngle is 0 unless style 1 saved it, and only style 1
+                                // writes it back.
                                 if (sOldStartAngle == 360)
                                     sOldStartAngle = 0;
                                 if (sOldStartAngle + 180 > 360)
@@ -633,12 +624,30 @@ namespace ClassList
                                     sOldStartAngle = Convert.ToInt16(sOldStartAngle + 180);
                             }
 
-                            _amCommonInfo._sStartAngle = Convert.ToInt16(sOldStartAngle);
-                            _amCommonInfo._sEndAngle = sOldEndAngle;
+                            if (CommonInfo._btStyle == 1)
+                            {
+                                _amCommonInfo._sStartAngle = Convert.ToInt16(sOldStartAngle);
+                                _amCommonInfo._sEndAngle = sOldEndAngle;
+                            }
                         }
                     }
 
                 }
+            }
+
+            // Puts the BCD ranges back into their stored form by reading the decimal text
+            // as hex, undoing the conversion made before the ticks.
+            if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD))
+            {
+                _amCommonInfo._sMaxDispRange = Convert.ToUInt64(_amCommonInfo._sMaxDispRange.ToString(), 16);
+                _amCommonInfo._sMinDispRange = Convert.ToUInt64(_amCommonInfo._sMinDispRange.ToString(), 16);
+            }
+
+            // Style 1 puts back the configured angles saved before the scale was drawn.
+            if (CommonInfo._btStyle == 1)
+            {
+                _amCommonInfo._sStartAngle = sOldStartAngle;
+                _amCommonInfo._sEndAngle = sOldEndAngle;
             }
 
             _amMouseUpFlag = false;
