@@ -428,7 +428,7 @@ namespace ClassList
             if (index != -1)
                 return ((ProjectPrizm3)_appProjects[index]).GetDefaultTagList(_usedTagsList);
             else
-                return ((ProjectPrizm3)_appProjects[index]).GetDefaultTagList(_usedTagsList);            
+                return new ArrayList();
         }
 
 
@@ -597,7 +597,9 @@ namespace ClassList
         public string GetHMINodeName(int pProjectID)
         {
             int index = GetProjectIndex(pProjectID);
-            return ((Project)_appProjects[index]).GetHMINodeName();
+            if (index != -1)
+                return ((Project)_appProjects[index]).GetHMINodeName();
+            return "";
         }
 
 
