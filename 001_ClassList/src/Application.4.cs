@@ -1065,13 +1065,16 @@ namespace ClassList
             if (pTagType == Convert.ToByte(FileConstants.TypeConstants.STRING))
             {
                 fp.WriteByte(Convert.ToByte(FileConstants.TypeConstants.STRING)); // 1 byte of Tag type
-                // Convert.ToByte throws OverflowException once the UTF-16 byte count passes 255,
-                // so any string longer than 127 characters cannot be written. For example, 128
-                // characters make 256 bytes.
-                fp.WriteByte(Convert.ToByte(objUTFCoding.GetByteCount(Convert.ToString(pTagValue)))); // 1 byte of messagename length
-                tempBuff = new Byte[objUTFCoding.GetByteCount(Convert.ToString(pTagValue))];
-                tempBuff = objUTFCoding.GetBytes(Convert.ToString(pTagValue));
-                fp.Write(tempBuff, 0, objUTFCoding.GetByteCount(Convert.ToString(pTagValue)));
+                // The length byte holds at most 255 UTF-16 bytes, so a string longer than 127
+                // characters is cut to its first 127 characters before it is written. For example,
+                // 128 characters would make 256 bytes.
+                string strTagValue = Convert.ToString(pTagValue);
+                if (objUTFCoding.GetByteCount(strTagValue) > Byte.MaxValue)
+                    strTagValue = strTagValue.Substring(0, Byte.MaxValue / 2);
+                fp.WriteByte(Convert.ToByte(objUTFCoding.GetByteCount(strTagValue))); // 1 byte of messagename length
+                tempBuff = new Byte[objUTFCoding.GetByteCount(strTagValue)];
+                tempBuff = objUTFCoding.GetBytes(strTagValue);
+                fp.Write(tempBuff, 0, objUTFCoding.GetByteCount(strTagValue));
 
             }
             else if (pTagType == Convert.ToByte(FileConstants.TypeConstants.BYTE))
