@@ -309,7 +309,7 @@ namespace ClassList
                 arrTempCapCharData = SortSmallCharData(arrAddressData);
                 iIndex = arrTempCapCharData.IndexOf(pstrTagAddress);
                 if (iIndex != -1)
-                    strTagName = arrTagNames[iCapCharCount + iIndex - 1].ToString();
+                    strTagName = arrTagNames[iCapCharCount + iIndex].ToString();
             }
 
             return strTagName;
