@@ -251,10 +251,9 @@ namespace ClassList
         {
             int retValue = 0;
            
-            // Settings are saved only when a project is already open and the import flag is set;
-            // otherwise the later reset restores fields that were never filled (empty path, false,
-            // -1).
-            if (_appProjects.Count > 0 && CommonConstants.ImportScreenFlag)
+            // Settings are saved only when a project is already open; otherwise the later reset
+            // restores fields that were never filled (empty path, false, -1).
+            if (_appProjects.Count > 0)
             {
                 _prev_g_Support_IEC_Ladder = CommonConstants.g_Support_IEC_Ladder;
                 _prevProductDataInfo = CommonConstants.ProductDataInfo;
