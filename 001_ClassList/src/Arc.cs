@@ -58,6 +58,8 @@ namespace ClassList
             _shapeID = DrawingObjects.ARC; //92
             _arcObjectCount = _arcObjectID = ++_arcObjectID;
             _shapeLineColor = r._shapeLineColor;
+            _shapeLineWidth = r._shapeLineWidth;
+            _shapeFillColor = r._shapeFillColor;
             Angle_1 = r.Angle_1;
             // The source Angle_2 is taken as a sweep and added to the start to get an end angle,
             // wrapped past 360. Example: start 300 and sweep 90 give an end of 30. Angle_1 must be
@@ -147,12 +149,11 @@ namespace ClassList
                 }
 
                 _arcAngle = value;
-				// The control point lies on the ellipse inscribed in the bounds, with the longer
-				// side always paired with cosine. For a tall box this swaps the axes, so the point
-				// is not on the drawn ellipse. Example: bounds 0,0 to 100,50 at 90 degrees give
-				// 50, 50.
-				ControlX1 = (float)((_shapeTL.X + (_shapeBR.X - _shapeTL.X) / 2) + ((bigAxis / 2) * Math.Cos(value * Math.PI / 180)));
-				ControlY1 = (float)((_shapeTL.Y + (_shapeBR.Y - _shapeTL.Y) / 2) + ((smallAxis / 2) * Math.Sin(value * Math.PI / 180)));
+				// The control point lies on the ellipse inscribed in the bounds, with the width
+				// paired with cosine and the height with sine. Example: bounds 0,0 to 100,50 at
+				// 90 degrees give 50, 50.
+				ControlX1 = (float)((_shapeTL.X + (_shapeBR.X - _shapeTL.X) / 2) + (((double)(_shapeBR.X - _shapeTL.X) / 2) * Math.Cos(value * Math.PI / 180)));
+				ControlY1 = (float)((_shapeTL.Y + (_shapeBR.Y - _shapeTL.Y) / 2) + (((double)(_shapeBR.Y - _shapeTL.Y) / 2) * Math.Sin(value * Math.PI / 180)));
 			}
         }
 
@@ -175,8 +176,8 @@ namespace ClassList
                 }
 
                 _arcAngle2 = value;
-                ControlX2 = (float)((_shapeTL.X + (_shapeBR.X - _shapeTL.X) / 2) + ((bigAxis / 2) * Math.Cos(value * Math.PI / 180)));
-                ControlY2 = (float)((_shapeTL.Y + (_shapeBR.Y - _shapeTL.Y) / 2) + ((smallAxis / 2) * Math.Sin(value * Math.PI / 180)));
+                ControlX2 = (float)((_shapeTL.X + (_shapeBR.X - _shapeTL.X) / 2) + (((double)(_shapeBR.X - _shapeTL.X) / 2) * Math.Cos(value * Math.PI / 180)));
+                ControlY2 = (float)((_shapeTL.Y + (_shapeBR.Y - _shapeTL.Y) / 2) + (((double)(_shapeBR.Y - _shapeTL.Y) / 2) * Math.Sin(value * Math.PI / 180)));
             }
         }
 

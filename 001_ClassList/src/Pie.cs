@@ -72,6 +72,7 @@ namespace ClassList
 
             ShapeLineColor = r.ShapeLineColor;
             ShapeFillColor = r.ShapeFillColor;
+            _shapeLineWidth = r._shapeLineWidth;
 
             _shapeEV3Shape._ScreenObjectSize = Convert.ToByte(System.Runtime.InteropServices.Marshal.SizeOf(_shapeEV3Shape) + ShapeIndirectAddressTag.Length - 4 + 12);
             _shapeObjectSize = Convert.ToByte(System.Runtime.InteropServices.Marshal.SizeOf(_shapeEV3Shape) + ShapeIndirectAddressTag.Length + 12);
