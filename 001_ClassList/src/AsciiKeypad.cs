@@ -139,6 +139,7 @@ namespace ClassList
             _asciiKeypadLabelTextColor = pK._asciiKeypadLabelTextColor;
             _asciiKeypadTitleBarColor = pK._asciiKeypadTitleBarColor;
             _asciiKeypadStyle = pK._asciiKeypadStyle;
+            _asciiOldKeypadStyle = _asciiKeypadStyle;
             _asciiKeypadSelectedKey = pK._asciiKeypadSelectedKey;
             _asciiKeypadMouseUpFlag = true;
             keyPadTempFlag = false;
@@ -297,7 +298,7 @@ namespace ClassList
                                     KeysInformation[keyCount].ShapeTL = new Point(x1 + (keyWidth * (j - 1)) + (keyGap_H * j), y1 + (keyHeight * (i - 1)) + (keyGap_V * i));
                                     KeysInformation[keyCount].ShapeBR = new Point((x1 + (keyWidth * (j - 1)) + ((keyGap_H * (j+1)) + (keyWidth*2))), keyHeight + y1 + (keyHeight * (i - 1)) + (keyGap_V * i));
                                     KeysInformation[keyCount++].Draw(pG);
-                                    if (KeysInformation.Length < keyCount)
+                                    if (KeysInformation.Length > keyCount)
                                         KeysInformation[keyCount].KeyShown = false;
                                     j++;
                                 }
@@ -557,7 +558,7 @@ namespace ClassList
                                 KeysInformation[keyCount].ShapeTL = new Point(x1 + (keyWidth * (j - 1)) + (keyGap_H * j), y1 + (keyHeight * (i - 1)) + (keyGap_V * i));
                                 KeysInformation[keyCount].ShapeBR = new Point((x1 + (keyWidth * (j - 1)) + ((keyGap_H * (j + 1)) + (keyWidth * 2))), keyHeight + y1 + (keyHeight * (i - 1)) + (keyGap_V * i));
                                 KeysInformation[keyCount++].Draw(pG);
-                                if (KeysInformation.Length < keyCount)
+                                if (KeysInformation.Length > keyCount)
                                     KeysInformation[keyCount].KeyShown = false;
                                 j++;
                             }
@@ -830,17 +831,16 @@ namespace ClassList
                     int length = intByte[0x0];
                     // The second block is merged only for a single character on a style-1 keypad.
                     // That character is prepended with a newline. For example, "X\nY" is written
-                    // as "Y", then "X" and reads back as "X\nY". Longer second blocks are read
+                    // as "Y", then "X" and reads back as "X\nY". Longer second blocks, and the
+                    // copy of a one-character label without a newline ("A", then "A"), are read
                     // past and dropped.
                     if (length > 0x1 || KeypadStyle == 0x2)
                         flag = true;
-                    if ((length > 0x0) && (flag == false))
-                        KeysInformation[i].KeyLabel = "\n" + KeysInformation[i].KeyLabel;
                     for (int k = 0; k < length; k++)
                     {
                         pFileStream.Read(intByte, 0x0, 0x2);
-                        if (flag == false)
-                            KeysInformation[i].KeyLabel = Convert.ToChar(intByte[0x0]) + KeysInformation[i].KeyLabel;
+                        if (flag == false && KeysInformation[i].KeyLabel != Convert.ToChar(intByte[0x0]).ToString())
+                            KeysInformation[i].KeyLabel = Convert.ToChar(intByte[0x0]) + "\n" + KeysInformation[i].KeyLabel;
                     }
                 }
                 KeysInformation[i].KeyAreaTopLeftX = Convert.ToInt16(KeysInformation[i].ShapeTL.X);
@@ -1000,12 +1000,12 @@ namespace ClassList
                 intByte[0x1] = Convert.ToByte(KeysInformation[i].ShapeBR.Y >> 0x8);
                 pFileStream.Write(intByte, 0x0, 0x2);
                 // If a label contains a newline, only the single character after it is written,
-                // because k is forced to the end after one pass. The count byte still holds the
-                // full tail length. SetTotalSize counts the same single slot.
+                // because k is forced to the end after one pass. The count byte is 1 to match.
+                // SetTotalSize counts the same single slot.
                 for (int j = 0; j < 0x1; j++)
                 {
                     if (KeysInformation[i].KeyLabel.IndexOf("\n") >= 0)
-                        intByte[0x0] = Convert.ToByte(KeysInformation[i].KeyLabel.Length - KeysInformation[i].KeyLabel.IndexOf("\n") - 1);
+                        intByte[0x0] = 0x1;
                     else
                         intByte[0x0] = Convert.ToByte(KeysInformation[i].KeyLabel.Length);
                     intByte[0x1] = 0x0;
@@ -1028,12 +1028,11 @@ namespace ClassList
                 }
                 // This writes the first character of a label with a newline, and the whole label
                 // when there is none. For a label without a newline the full text is therefore
-                // stored twice. Read then drops the second copy unless it is exactly one
-                // character.
+                // stored twice. Read then drops the second copy.
                 for (int j = 0; j < 0x1; j++)
                 {
                     if (KeysInformation[i].KeyLabel.IndexOf("\n") >= 0)
-                        intByte[0x0] = Convert.ToByte(KeysInformation[i].KeyLabel.IndexOf("\n"));
+                        intByte[0x0] = 0x1;
                     else
                         intByte[0x0] = Convert.ToByte(KeysInformation[i].KeyLabel.Length);
                     intByte[0x1] = 0x0;
@@ -1098,28 +1097,9 @@ namespace ClassList
             {
                 KeysInformation[i].PopUpScreenLeft = this.PopUpScreenLeft;
                 KeysInformation[i].PopUpScreenTop = this.PopUpScreenTop;
-                // Merged keys share one task entry, written only by the key whose StyleFirstKey is
-                // its own index. THREE_IN_ONE writes that entry twice, and ReadTaskInfo reads one
-                // entry for every key. Any change to these counts shifts every later object in the
-                // stream.
-                switch ((KeyStyle)KeysInformation[i].KeyStyleForEachKey)
-                {
-                    case KeyStyle.ONE:
-                        KeysInformation[i].WriteTaskListInfo(pFileStream);
-                        break;
-                    case KeyStyle.TWO_IN_ONE:
-                    case KeyStyle.FOUR_IN_ONE:
-                        if(i == KeysInformation[i].StyleFirstKey)
-                            KeysInformation[i].WriteTaskListInfo(pFileStream);
-                        break;
-                    case KeyStyle.THREE_IN_ONE:
-                        if (i == KeysInformation[i].StyleFirstKey)
-                        {
-                            KeysInformation[i].WriteTaskListInfo(pFileStream);
-                            KeysInformation[i].WriteTaskListInfo(pFileStream);
-                        }
-                        break;
-                }
+                // Every key writes one task entry, because ReadTaskInfo reads one entry for every
+                // key. Any change to these counts shifts every later object in the stream.
+                KeysInformation[i].WriteTaskListInfo(pFileStream);
             }
         }
 
@@ -2062,6 +2042,8 @@ namespace ClassList
             TitleBarColor = Convert.ToByte(DispInfo[0]["TitleBarColr"]);
             KeypadBGColor = Convert.ToByte(DispInfo[0]["KyPadBGColr"]);
             KeypadStyle = Convert.ToByte(DispInfo[0]["KypadStyle"]);
+            if (_asciiOldKeypadStyle != KeypadStyle)
+                _asciiOldKeypadStyle = 0;
             DisplayAreaCheck = Convert.ToBoolean(DispInfo[0]["DispAreaChk"]);
             LabelCheck = Convert.ToBoolean(DispInfo[0]["Lbl"]);
             DisplayAreaFontSize = Convert.ToByte(Disp[0]["DispAreaFntSz"]);
