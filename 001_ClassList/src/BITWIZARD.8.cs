@@ -665,8 +665,8 @@ namespace ClassList
             else if (piObjName == "Prev")
             {
                 // For the 3503, 3801 and 1230 group, the second if chain runs after the first one,
-                // so for a screen named in both, the second result wins. For example, on a product
-                // that is not 4035-compatible, "SystemSetupMenu-2" ends at 64921, not 64911.
+                // so for a screen named in both, the second result wins. For example,
+                // "SystemSetupMenu-2" ends at 64911 whether or not the product is 4035-compatible.
                 // "Appllication Erase" is matched with that exact spelling.
                 if (piProductId == 3503 || piProductId == 3801 || piProductId == 1230)
                 {
@@ -704,7 +704,7 @@ namespace ClassList
                     {
                         if (CommonConstants.IsProductCompatibleWith4035(CommonConstants.ProductIdentifier))
                             ScreenNumber = 64911;
-                        else ScreenNumber = 64921;
+                        else ScreenNumber = 64911;
                     }
                     else if (pstrScreenName == "FHWT-2")
                         ScreenNumber = 64951;
