@@ -347,7 +347,7 @@ namespace ClassList
 			_bargraphMajorDivY = pB._bargraphMajorDivY;
 			_bargraphObjLabelCheck = pB._bargraphObjLabelCheck;
 			_bargraphYaxisLblCheck = pB._bargraphYaxisLblCheck;
-			_bargraphYaxisLabelText = pB._bargraphYaxisLabelText;
+			_bargraphYaxisLabelText = (pB._bargraphYaxisLabelText == null) ? null : (string[])pB._bargraphYaxisLabelText.Clone();
 			_bargraphYaxisDisplayCheck = pB._bargraphYaxisDisplayCheck;
 			_bargraphYaxisDivisionCheck = pB._bargraphYaxisDivisionCheck;
 			_bargraphLblPosition = pB._bargraphLblPosition;
@@ -377,7 +377,7 @@ namespace ClassList
 			num = 1;
 			while (num <= _bargraphNoofBar)
 			{
-				_bargraphTextX[num - 1] = pB._bargraphTextX[num - 1];
+				_bargraphTextX[num - 1] = (pB._bargraphTextX[num - 1] == null) ? null : (string[])pB._bargraphTextX[num - 1].Clone();
 				_bargraphLabelXTextIndex[num - 1] = pB._bargraphLabelXTextIndex[num - 1];
 				num++;
 			}
@@ -392,7 +392,7 @@ namespace ClassList
 			{
 				Array.Copy(pB.LabelTextChar[k], LabelTextChar[k], pB.LabelTextChar[k].Length);
 			}
-			_bargraphSimulation = pB.Simulation;
+			_bargraphSimulation = (pB.Simulation == null) ? null : (double[])pB.Simulation.Clone();
 			_bargraphSelectedBar = pB.SelectedBar;
 			IsShapeTransparent = false;
 			SetAnimation(pB);
