@@ -105,7 +105,7 @@ namespace ClassList
                     else
                     {
                         PictOff = new Picture();
-                        Pict = new Picture(ev3ScreenObject._TopLeftX, ev3ScreenObject._TopLeftY, ev3ScreenObject._BottomRightX, ev3ScreenObject._BottomRightY, tFilePath + "\\" + strRemoveExtension + "\\bw" + _bwBitButtonObjectID + "on.bmp");
+                        PictOff = new Picture(ev3ScreenObject._TopLeftX, ev3ScreenObject._TopLeftY, ev3ScreenObject._BottomRightX, ev3ScreenObject._BottomRightY, tFilePath + "\\" + strRemoveExtension + "\\bw" + _bwBitButtonObjectID + "on.bmp");
                     }
                 }
                 // The current position is saved because the image data sits elsewhere in the file.

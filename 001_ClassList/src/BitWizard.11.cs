@@ -69,7 +69,7 @@ namespace ClassList
                     else
                     {
                         PictOff = new Picture();
-                        Pict =
+                        PictOff =
                             new Picture(ev3ScreenObject._TopLeftX, ev3ScreenObject._TopLeftY,
                                 ev3ScreenObject._BottomRightX, ev3ScreenObject._BottomRightY,
                                 locApplicationPath + "\\" + locfilename + "\\" + "bw" + _bwBitButtonObjectID.ToString() + "on.bmp");
