@@ -58,9 +58,8 @@ namespace ClassList
 
                         task_usage.Coordinate = "( X = " + _shapeTL.X.ToString() + " Y = " + _shapeTL.Y.ToString() + " )";
                         task_usage.TaskName = "PressTask : " + taskName;
-                        // Class and entity id are set only in the first loop; the Pressed and
-                        // Release loops reuse the same struct, so their entries carry whatever
-                        // values it already holds.
+                        // Class and entity id are set in each loop, so every entry names the
+                        // shape it comes from.
                         task_usage.iClassIdentification = ClassIdentification.SHAPE_CLASS;
                         task_usage.iEntityId = _objShapeID;
                         scrObjListVarInfo.Add(task_usage);
@@ -96,6 +95,8 @@ namespace ClassList
                         task_usage.Coordinate = "( X = " + _shapeTL.X.ToString() + " Y = " + _shapeTL.Y.ToString() + " )";
 
                         task_usage.TaskName = "Pressed : " + taskName;
+                        task_usage.iClassIdentification = ClassIdentification.SHAPE_CLASS;
+                        task_usage.iEntityId = _objShapeID;
                         scrObjListVarInfo.Add(task_usage);
 
                     }
@@ -129,6 +130,8 @@ namespace ClassList
                         task_usage.Coordinate = "( X = " + _shapeTL.X.ToString() + " Y = " + _shapeTL.Y.ToString() + " )";
 
                         task_usage.TaskName = "ReleaseTask : " + taskName;
+                        task_usage.iClassIdentification = ClassIdentification.SHAPE_CLASS;
+                        task_usage.iEntityId = _objShapeID;
                         scrObjListVarInfo.Add(task_usage);
 
                     }
