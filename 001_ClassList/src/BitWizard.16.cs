@@ -409,8 +409,8 @@ namespace ClassList
         /// <summary>
         /// Writes one bitmap as a download record. The record has an 8-byte header: 4 zero bytes,
         /// then a 4-byte little-endian data length that is filled in afterwards. Then come 4-byte
-        /// runs of 2-byte colour index and 2-byte count. Only the "_T.pzp" file beside the shape's
-        /// bitmap file is read.
+        /// runs of 2-byte colour index and 2-byte count. The "_T.pzp" file beside the shape's
+        /// bitmap file is read, or the "_T.bmp" file when the "_T.pzp" file is missing.
         /// </summary>
         public void GetDownloadable (FileStream WtPct, int kk)
         {
@@ -471,7 +471,7 @@ namespace ClassList
             uint λλ = (uint)(onoffbmp.Width / 8 + (onoffbmp.Width % 8 > 0 ? 1 : 0));
 
             //Open the Bitmap File
-            FileStream RdPct = new FileStream(actualfilename + bmpSuffix, FileMode.Open, FileAccess.Read);
+            FileStream RdPct = new FileStream(File.Exists(actualfilename + bmpSuffix) ? actualfilename + bmpSuffix : actualfilename + "_T.bmp", FileMode.Open, FileAccess.Read);
             //Marshal the Bitmap header
             byte[] byReadBuffer = new byte[Marshal.SizeOf(fileheader)];
             RdPct.Read(byReadBuffer, 0, byReadBuffer.Length);
@@ -488,6 +488,7 @@ namespace ClassList
                 RdPct.Close();
                 return;
             }
+            λ = (uint)(onoffbmp.Width * BITMAPINFOHEADER.biBitCount);
 
             // 256 palette entries are always read, regardless of biClrUsed.
             for (int i = 0; i < colr.Length; i++)
@@ -500,9 +501,11 @@ namespace ClassList
                 colr[i].rgbReserved = quad.rgbReserved;
             }
 
-            // This is the DIB row stride: width * 8 bits rounded up to a multiple of 32 bits, in
-            // bytes. A width of 10 gives 80 bits, which is 3 dwords, so 12 bytes.
+            // This is the DIB row stride: width * bits per pixel rounded up to a multiple of 32
+            // bits, in bytes. At 8 bits a width of 10 gives 80 bits, which is 3 dwords, so 12 bytes.
             λ = (uint)(((λ / 32) + ((λ % 32 > 0) ? 1 : 0)) * 4);
+            if (λ + 4 > RdBuff.Length)
+                RdBuff = new byte[λ + 4];
             WidthOfImage = onoffbmp.Width;
             HeightOfImage = onoffbmp.Height;
             // This is a negative stride, used to step backwards through the rows from the end of
@@ -531,6 +534,10 @@ namespace ClassList
             {
                 if (cc == 8)
                 {
+                    // The pass past the image's last row would start before the file when a row
+                    // is longer than what precedes the pixel data; that last row is read again.
+                    if (RdPct.Position + uSizeOfBitmap < 0)
+                        RdPct.Seek(λ, SeekOrigin.Current);
                     RdPct.Seek(uSizeOfBitmap, SeekOrigin.Current);
                     if (RdPct.CanRead)
                         RdPct.Read(RdBuff, 0, (int)λ);
@@ -602,12 +609,21 @@ namespace ClassList
                 // pixels.
                 for (int i = 0; i <= WidthOfImage; i++)
                 {
-                    index = RdBuff[i];
-                    if (index < 0)
-                        index += CommonConstants.ProductDataInfo.ColorArray.GetLength(0);
-                    px = colr[index].rgbRed;
-                    py = colr[index].rgbGreen;
-                    pz = colr[index].rgbBlue;
+                    if (BITMAPINFOHEADER.biBitCount == 32)
+                    {
+                        px = RdBuff[i * 4 + 2];
+                        py = RdBuff[i * 4 + 1];
+                        pz = RdBuff[i * 4];
+                    }
+                    else
+                    {
+                        index = RdBuff[i];
+                        if (index < 0)
+                            index += CommonConstants.ProductDataInfo.ColorArray.GetLength(0);
+                        px = colr[index].rgbRed;
+                        py = colr[index].rgbGreen;
+                        pz = colr[index].rgbBlue;
+                    }
 
                     getColor(px, py, pz, ref j);
                     if (j == -1)
@@ -726,8 +742,9 @@ namespace ClassList
                         zz++;
                     }
                     // If the search ends without a match, i equals the palette length here, which
-                    // is one past the last entry.
-                    flag = i;
+                    // is one past the last entry, so the fallback index is kept.
+                    if (ii == 1)
+                        flag = i;
                 }
             }
         }
