@@ -168,8 +168,7 @@ namespace ClassList
             Int64 prevPos = 0;
 
             prevPos = pFileStream.Position;
-            for (int index = 0; index < OnPictAddr.Length; index++)
-                position += (OnPictAddr[index] << index);
+            position = OnPictAddr[0];
 
             pFileStream.Seek(position, SeekOrigin.Begin);
 
@@ -248,8 +247,7 @@ namespace ClassList
             Int64 prevPos = 0;
 
             prevPos = pfilestream.Position;
-            for (int index = 0; index < OnPictAddr.Length; index++)
-                position += (OnPictAddr[index] << index);
+            position = OnPictAddr[0];
 
             pfilestream.Seek(position, SeekOrigin.Begin);
             #endregion
@@ -307,14 +305,15 @@ namespace ClassList
                             totalCounter++;
                             pixelData = 0;
 
-                            // Reaching the last row index resets the row and sets both loop
-                            // counters to their limits, so the current record and the outer loop
-                            // both end after this pixel.
-                            if (totalCounter >= _shapeBR.Y - _shapeTL.Y)
+                            // Passing the last row resets the row and sets both loop counters to
+                            // their limits, so the current record and the outer loop both end
+                            // without drawing this pixel.
+                            if (totalCounter > _shapeBR.Y - _shapeTL.Y)
                             {
                                 totalCounter = 0;
                                 index = size;
                                 totalCount = repeatIndex;
+                                continue;
                             }
                         }
                         Color currPixelColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
@@ -327,9 +326,9 @@ namespace ClassList
                     }
                 }
             }
-            // The temporary file is saved in GIF format despite its .bmp name and then reloaded,
-            // so the saved output is built from the GIF-encoded image.
-            newBitmap.Save(fileNameWithoutExtension + _bitmapObjectID.ToString() + bmpExtension, System.Drawing.Imaging.ImageFormat.Gif);
+            // The temporary file is saved in BMP format and then reloaded, so the saved output is
+            // built from the reloaded image.
+            newBitmap.Save(fileNameWithoutExtension + _bitmapObjectID.ToString() + bmpExtension, System.Drawing.Imaging.ImageFormat.Bmp);
             newBitmap.Dispose();
 
             // The temporary name includes the object ID so that objects decoded one after another
