@@ -598,10 +598,19 @@ namespace ClassList
             foreach (DataRow drow in dtrowarry_OffTextInfo)
             {
                 this.ObjectID = Convert.ToUInt32(drow["ObjID"]);
-                tmpOffTextInfo._txtinfoTxtColIndex = Convert.ToByte(drow["TxtColIndx"]);
-                tmpOffTextInfo._txtinfoLblTxtBgColIndex = Convert.ToByte(drow["LblTxtBgCol"]);
+                if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
+                {
+                    this.OFFTxtTrueCol = Convert.ToUInt32(drow["TxtColIndx"]);
+                    this.OFFTxtBgTrueCol = Convert.ToUInt32(drow["LblTxtBgCol"]);
+                    this.OFFTxtPatternTrueCol = Convert.ToUInt32(drow["LblTxtPtrnCol"]);
+                }
+                else
+                {
+                    tmpOffTextInfo._txtinfoTxtColIndex = Convert.ToByte(drow["TxtColIndx"]);
+                    tmpOffTextInfo._txtinfoLblTxtBgColIndex = Convert.ToByte(drow["LblTxtBgCol"]);
+                    tmpOffTextInfo._txtinfoLblTxtPatternColIndex = Convert.ToByte(drow["LblTxtPtrnCol"]);
+                }
                 tmpOffTextInfo._txtinfoLblTxtPatternIndex = Convert.ToByte(drow["LblTxtPtrn"]);
-                tmpOffTextInfo._txtinfoLblTxtPatternColIndex = Convert.ToByte(drow["LblTxtPtrnCol"]);
 
                 this.OffTextCharOfFaceName = new short[drow["OffTxtChrFaceNm"].ToString().Length];
                 CommonConstants.StringToShortArray(drow["OffTxtChrFaceNm"].ToString(), this.OffTextCharOfFaceName);
@@ -617,12 +626,12 @@ namespace ClassList
                 #endregion
                 if ((ButtonStyle == 4 || ButtonStyle == 5 || ButtonStyle == 6 || ButtonStyle == 7) && FBTag)
                 {
-                    if (!CommonConstants.IsProductSupportedFP4030MT(CommonConstants.ProductDataInfo.iProductID))
+                    if (!CommonConstants.IsProductSupports2Color(CommonConstants.ProductDataInfo.iProductID))
                     {
                         FileNameOff = drow["ImgNm"].ToString();
                         if (!FileNameOff.Contains("\\"))
                             FileNameOff = pFileName_pFileStream + "\\" + FileNameOff;
-                        if (FileNameOff != "NoImage.bmp")
+                        if (drow["ImgNm"].ToString() != "NoImage.bmp")
                         {
                             _bwAdPictOff = new AdvancedPicture();
                             _bwAdPictOff = new AdvancedPicture((int)ev3ScreenObject._TopLeftX, (int)ev3ScreenObject._TopLeftY, (int)ev3ScreenObject._BottomRightX, (int)ev3ScreenObject._BottomRightY, FileNameOff);
@@ -632,7 +641,7 @@ namespace ClassList
                     {
                         FileNameOff = drow["ImgNm"].ToString();
                         _bwPictOff = new Picture();
-                        _bwPictOff = new Picture((int)ev3ScreenObject._TopLeftX, (int)ev3ScreenObject._TopLeftY, (int)ev3ScreenObject._BottomRightX, (int)ev3ScreenObject._BottomRightY, FileName);
+                        _bwPictOff = new Picture((int)ev3ScreenObject._TopLeftX, (int)ev3ScreenObject._TopLeftY, (int)ev3ScreenObject._BottomRightX, (int)ev3ScreenObject._BottomRightY, FileNameOff);
                     }
                 }
             }
@@ -706,6 +715,37 @@ namespace ClassList
 
                 iRecivedIndex = Convert.ToInt32(drow["ShpLineColr"]);
                 this.ShapeLineColor = Color.FromArgb
+                                        (
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 0],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 1],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 2]);
+
+                this.OffTextFrameAlignmentValue = Convert.ToByte(drow["OffFrmAlignVal"]);
+                this.OffTextFrameWidth = Convert.ToByte(drow["OffFrmWidth"]);
+
+                iRecivedIndex = Convert.ToInt32(drow["OffBRColr"]);
+                this.OffTextBottomRightColor = Color.FromArgb
+                                        (
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 0],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 1],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 2]);
+
+                iRecivedIndex = Convert.ToInt32(drow["OffTLColr"]);
+                this.OffTextTopLeftColor = Color.FromArgb
+                                        (
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 0],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 1],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 2]);
+
+                iRecivedIndex = Convert.ToInt32(drow["OffBLColr"]);
+                this.OffTextBottomLeftColor = Color.FromArgb
+                                        (
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 0],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 1],
+                                        CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 2]);
+
+                iRecivedIndex = Convert.ToInt32(drow["OffTRColr"]);
+                this.OffTextTopRightColor = Color.FromArgb
                                         (
                                         CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 0],
                                         CommonConstants.ProductDataInfo.ColorArray[iRecivedIndex, 1],
