@@ -244,14 +244,14 @@ namespace ClassList
                 if ((ButtonStyle == 4 || ButtonStyle == 5 ||
                     ButtonStyle == 6 || ButtonStyle == 7) && FBTag)
                 {
-                    if (!CommonConstants.IsProductSupportedFP4030MT(CommonConstants.ProductDataInfo.iProductID))
+                    if (!CommonConstants.IsProductSupports2Color(CommonConstants.ProductDataInfo.iProductID))
                     {
                         FileNameOff = curRow["ImgNm"].ToString();
 
                         if (!FileNameOff.Contains(@"\"))
                             FileNameOff = sFolderName + @"\" + FileNameOff;
 
-                        if (FileNameOff != "NoImage.bmp")
+                        if (curRow["ImgNm"].ToString() != "NoImage.bmp")
                         {
                             CommonConstants.g_Picture_Read = true;
 
@@ -267,7 +267,7 @@ namespace ClassList
                         FileNameOff = curRow["ImgNm"].ToString();
                         _bwPictOff = new Picture();
                         _bwPictOff = new Picture((int)ev3ScreenObject._TopLeftX, (int)ev3ScreenObject._TopLeftY,
-                            (int)ev3ScreenObject._BottomRightX, (int)ev3ScreenObject._BottomRightY, FileName);
+                            (int)ev3ScreenObject._BottomRightX, (int)ev3ScreenObject._BottomRightY, FileNameOff);
                     }
                 }
             }
@@ -679,13 +679,22 @@ namespace ClassList
 
         public override bool IsEmailGroupUsedInTask(string pgroupname)
         {   
-            // Both ID arrays must be non-null. They are set by ReadTaskInfoXML or elsewhere before
+            // All three ID arrays must be non-null. They are set by ReadTaskInfoXML or elsewhere before
             // this is called.
             for (int k = 0; k < _bitwizardPressTaskID.Length; k++)
             {
                 if (TaskManager.GetTaskCode(_bitwizardPressTaskID[k]) == Convert.ToInt16(TaskCode.SendEmail))
                 {
                     Task Task = TaskManager.TaskManagerTasks[TaskManager.GetTaskIDIndex(_bitwizardPressTaskID[k])];
+                    if (Task.EmailGroupName == pgroupname)
+                        return true;
+                }
+            }
+            for (int k = 0; k < _bitwizardPressedTaskID.Length; k++)
+            {
+                if (TaskManager.GetTaskCode(_bitwizardPressedTaskID[k]) == Convert.ToInt16(TaskCode.SendEmail))
+                {
+                    Task Task = TaskManager.TaskManagerTasks[TaskManager.GetTaskIDIndex(_bitwizardPressedTaskID[k])];
                     if (Task.EmailGroupName == pgroupname)
                         return true;
                 }
