@@ -538,15 +538,20 @@ namespace ClassList
                     }
                 }
 
-                // Flushes the last run. This colour is written without the reverse step used
-                // inside the loop, and the second byte and high count byte repeat whatever
-                // byCoordinate[1] was last set to.
+                // Flushes the last run. This colour gets the same reverse step used inside the
+                // loop, and the second byte repeats whatever byCoordinate[1] was last set to.
                 byCoordinate[0] = (byte)(bColor);
+                if (CommonConstants.ProductDataInfo.IsColorReverse)
+                    byCoordinate[0] = CommonConstants.ReverseByte(byCoordinate[0]);
 
                 pf.Write(byCoordinate, 0, 1);
 
                 pf.Write(byCoordinate, 1, 1);
                 byCoordinate[0] = (byte)(i & 0x00ff);
+                if (i > 255)
+                    byCoordinate[1] = System.Convert.ToByte(i >> 8);
+                else
+                    byCoordinate[1] = (byte)0;
 
                 pf.Write(byCoordinate, 0, 1);
 
