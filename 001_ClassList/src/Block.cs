@@ -67,6 +67,11 @@ namespace ClassList
             // throws above 255.
             NoOfTags = Convert.ToByte(pBlock._blockTags.Count);
             Prefix = pBlock.Prefix;
+            Suffix = pBlock.Suffix;
+            MinRange2 = pBlock.MinRange2;
+            MaxRange2 = pBlock.MaxRange2;
+            BlockPLCCode = pBlock.BlockPLCCode;
+            BlockNumber = pBlock.BlockNumber;
             StartingAddress = pBlock.StartingAddress;
 
             for (int i = 0; i < pBlock._blockTags.Count; i++)
@@ -76,8 +81,10 @@ namespace ClassList
         //Destructor
         ~Block()
         {
-            _blockTags.Clear();
-            _blockSortedTags.Clear();
+            if (_blockTags != null)
+                _blockTags.Clear();
+            if (_blockSortedTags != null)
+                _blockSortedTags.Clear();
             _blockTags = null;
             _blockSortedTags = null;
         }
@@ -3253,7 +3260,7 @@ namespace ClassList
                         if (((Tag)_blockTags[i]).BitNumber.ToString().Length == 1)
                             pstrTagAdderess = ((Tag)_blockTags[i]).TagAddress + "_0" + ((Tag)_blockTags[i]).BitNumber.ToString();
                         else
-                            pstrTagAdderess = ((Tag)_blockTags[i]).TagAddress + ((Tag)_blockTags[i]).BitNumber.ToString();
+                            pstrTagAdderess = ((Tag)_blockTags[i]).TagAddress + "_" + ((Tag)_blockTags[i]).BitNumber.ToString();
                     }
                     else
                         pstrTagAdderess = ((Tag)_blockTags[i]).TagAddress;
