@@ -436,8 +436,8 @@ namespace ClassList
                     strTag = FormatTagValueString(0, 0, _doubleTagValueRegA);
                 }
                 // A constant operand, or an address whose first character is '4', shows no value.
-                // Indexing [0] assumes the address is non-empty; an empty address throws here.
-                if ((_intAddressTypeRegA == 1) || (_strAddressRegA[0] == '4'))
+                // The first character is only checked when the address is non-empty.
+                if ((_intAddressTypeRegA == 1) || (_strAddressRegA.Length > 0 && _strAddressRegA[0] == '4'))
                     strTag = "";
                 stringSize = pGraphics.MeasureString(strTag, new System.Drawing.Font("MS Sans Serif", sx));
                 rect = new Rectangle(Rectangle().Left - 8, ey - tmpHeightOfname, Rectangle().Width / 2 - 5, Convert.ToInt32(stringSize.Height));
@@ -504,8 +504,8 @@ namespace ClassList
                     strTag = FormatTagValueString(0, 0, _doubleTagValueRegB);
                 }
                 // Same rule as operand A: constants and addresses whose first character is '4' get
-                // no value text, and an empty address throws on [0].
-                if ((_intAddressTypeRegB == 1) || (_strAddressRegB[0] == '4'))
+                // no value text, and the first character is only checked when the address is non-empty.
+                if ((_intAddressTypeRegB == 1) || (_strAddressRegB.Length > 0 && _strAddressRegB[0] == '4'))
                     strTag = "";
                 stringSize = pGraphics.MeasureString(strTag, new System.Drawing.Font("MS Sans Serif", sx));
                 rect = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 12, ey - tmpHeightOfname, Rectangle().Width / 2, Convert.ToInt32(stringSize.Height));
@@ -807,7 +807,7 @@ namespace ClassList
                 else
                     strOp = _intConstantA.ToString();
                 bLoc = true;
-                if (_strAddressRegA[0] == '4')
+                if (_strAddressRegA.Length > 0 && _strAddressRegA[0] == '4')
                     return false;
             }
             else if (_rectTagNameOperand1.Contains(pt))
@@ -817,7 +817,7 @@ namespace ClassList
                 rect = _rectTagNameOperand1;
                 strOp = _strTagNameRegA;
                 bLoc = true;
-                if (_strAddressRegA[0] == '4')
+                if (_strAddressRegA.Length > 0 && _strAddressRegA[0] == '4')
                     return false;
             }
             else if (_rectAddressOperand2.Contains(pt))
@@ -828,7 +828,7 @@ namespace ClassList
                 rect = _rectAddressOperand2;
                 strOp = _strAddressRegB;
                 bLoc = true;
-                if (_strAddressRegB[0] == '4')
+                if (_strAddressRegB.Length > 0 && _strAddressRegB[0] == '4')
                     return false;
             }
             if (_rectTagNameOperand2.Contains(pt))
@@ -838,7 +838,7 @@ namespace ClassList
                 rect = _rectTagNameOperand2;
                 strOp = _strTagNameRegB;
                 bLoc = true;
-                if (_strAddressRegB[0] == '4')
+                if (_strAddressRegB.Length > 0 && _strAddressRegB[0] == '4')
                     return false;
             }
             if (bLoc)
