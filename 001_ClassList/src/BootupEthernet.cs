@@ -612,6 +612,7 @@ namespace ClassList
                 CommonConstants.communicationStatus = 0;
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessages.strPrizmNotResponding));
                 _deviceLastError = ex.Message;
+                CommonConstants.EthernetMainThreadExitForUploadPassword = true;
                 return -1;
             }
 
@@ -777,6 +778,7 @@ namespace ClassList
             else if ((pFileID & 16) > 0)
             {
                 _deviceFileID = SERIAL_FHWT_DNLD;
+                _serialFileID ^= 16;
                 lFileName = CommonConstants.DOWNLOAD_FHWT_FILENAME;
             }
             else
@@ -1748,6 +1750,7 @@ namespace ClassList
                     _deviceLastError = ex.Message;
                     result = -1;
                     receiveStatus = true;
+                    CommonConstants.EthernetMainThreadExitForUploadPassword = true;
                     break;
                 }
 
