@@ -724,8 +724,15 @@ namespace ClassList
         {
             LogWriter.WriteLogForUpload("Start CSV convert for Recipe Data  ");
 
-            DatabaseConnection();
-            GenerateRecipeCSV();
+            try
+            {
+                DatabaseConnection();
+                GenerateRecipeCSV();
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogForUpload("CSV convert exception  : " + ex.StackTrace + " Message : " + ex.ToString());
+            }
 
             LogWriter.WriteLogForUpload("End CSV convert for Recipe Data  ");
         }
@@ -782,14 +789,11 @@ namespace ClassList
                                             //Concat value if Recipe Numbe is already there. 
                                             string preValue = fileData[recipeNumber];
                                             fileData[recipeNumber] = value + "," + preValue;
-                                            if (!recipeName.Contains(RecipeName))
-                                            {
-                                                recipeName.Add(RecipeName);
-                                            }
                                         }
                                         else
                                         {
                                             fileData.Add(recipeNumber, value);
+                                            recipeName.Add(RecipeName);
                                         }
                                     }
                                 }
@@ -830,24 +834,30 @@ namespace ClassList
             string connectionString = String.Format("Data Source={0}.db;Version=3;New=True;Compress=True;", _fileNameDatabase);
             m_dbConnection = new SQLiteConnection(connectionString);
 
-            m_dbConnection.Open();
-            DataTable tableList = m_dbConnection.GetSchema("Tables");
-            foreach (DataRow row in tableList.Rows)
+            using (m_dbConnection)
             {
-                string tableName = (string)row[2];
-
-                string sqlQuery = "select * from \"" + tableName.Replace("\"", "\"\"") + "\"";
-                command = new SQLiteCommand(sqlQuery, m_dbConnection);
-                reader = command.ExecuteReader();
-                using (reader)
+                m_dbConnection.Open();
+                DataTable tableList = m_dbConnection.GetSchema("Tables");
+                foreach (DataRow row in tableList.Rows)
                 {
-                    dTable = new DataTable(tableName);
+                    string tableName = (string)row[2];
 
-                    dTable.BeginLoadData();
-                    dTable.Load(reader, LoadOption.OverwriteChanges);
-                    dTable.EndLoadData();
+                    string sqlQuery = "select * from \"" + tableName.Replace("\"", "\"\"") + "\"";
+                    command = new SQLiteCommand(sqlQuery, m_dbConnection);
+                    using (command)
+                    {
+                        reader = command.ExecuteReader();
+                        using (reader)
+                        {
+                            dTable = new DataTable(tableName);
+
+                            dTable.BeginLoadData();
+                            dTable.Load(reader, LoadOption.OverwriteChanges);
+                            dTable.EndLoadData();
+                        }
+                    }
+                    listOfTables.Add(dTable);
                 }
-                listOfTables.Add(dTable);
             }
         }
 

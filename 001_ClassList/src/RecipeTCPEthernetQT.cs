@@ -823,8 +823,15 @@ namespace ClassList
         private void ConvertLoggedDataToCSV()
         {
             LogWriter.WriteLogForUpload("Start CSV convert for Recipe Data  ");
-            DatabaseConnection();
-            GenerateRecipeCSV();
+            try
+            {
+                DatabaseConnection();
+                GenerateRecipeCSV();
+            }
+            catch (Exception ex)
+            {
+                LogWriter.WriteLogForUpload("CSV convert exception  : " + ex.StackTrace + " Message : " + ex.ToString());
+            }
             LogWriter.WriteLogForUpload("End CSV convert for Recipe Data  ");
         }
 
@@ -892,14 +899,11 @@ namespace ClassList
                                         {
                                             string exist = recNoWiseValues[CurrentRecipeNoPlus1];
                                             recNoWiseValues[CurrentRecipeNoPlus1] = value + "," + exist;
-                                            if (!recipeNames.Contains(currRecipeName))
-                                            {
-                                                recipeNames.Add(currRecipeName);
-                                            }
                                         }
                                         else
                                         {
                                             recNoWiseValues.Add(CurrentRecipeNoPlus1, value);
+                                            recipeNames.Add(currRecipeName);
                                         }
                                     }
 
@@ -953,22 +957,28 @@ namespace ClassList
             listOfTables = new List<DataTable>();
             string cs = string.Format("Data Source={0}.db;Version=3;New=True;Compress=True;", this._fileName);
             m_dbConnection = new SQLiteConnection(cs);
-            m_dbConnection.Open();
-            DataTable tables = m_dbConnection.GetSchema("Tables");
-            foreach (DataRow row in tables.Rows)
+            using (m_dbConnection)
             {
-                string tablename = (string)row[2];
-                string sql = "select * from \"" + tablename.Replace("\"", "\"\"") + "\"";
-                command = new SQLiteCommand(sql, m_dbConnection);
-                reader = command.ExecuteReader();
-                using (reader)
+                m_dbConnection.Open();
+                DataTable tables = m_dbConnection.GetSchema("Tables");
+                foreach (DataRow row in tables.Rows)
                 {
-                    dTable = new DataTable(tablename);
-                    dTable.BeginLoadData();
-                    dTable.Load(reader, LoadOption.OverwriteChanges);
-                    dTable.EndLoadData();
+                    string tablename = (string)row[2];
+                    string sql = "select * from \"" + tablename.Replace("\"", "\"\"") + "\"";
+                    command = new SQLiteCommand(sql, m_dbConnection);
+                    using (command)
+                    {
+                        reader = command.ExecuteReader();
+                        using (reader)
+                        {
+                            dTable = new DataTable(tablename);
+                            dTable.BeginLoadData();
+                            dTable.Load(reader, LoadOption.OverwriteChanges);
+                            dTable.EndLoadData();
+                        }
+                    }
+                    listOfTables.Add(dTable);
                 }
-                listOfTables.Add(dTable);
             }
         }
 
