@@ -206,8 +206,14 @@ namespace ClassList
                         TempBuff1 = ReadData();
                         byte byte3 = TempBuff1[0];
                         // 0x03 followed by 'O' 'K' (0x4F 0x4B) is the acknowledgement. When pass 0
-                        // gets any other reply, the loop still falls through and sends
-                        // updateinipath, which here is still update.ini.
+                        // gets any other reply, the transfer is aborted.
+                        if (byte1 != 0x03 || byte2 != 0x4F || byte3 != 0x4B)
+                        {
+                            new LogWriter("Update.ini response not OK.");
+                            _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
+                            Close();
+                            return;
+                        }
                         if (byte1 == 0x03)
                         {
                             if (byte2 == 0x4F && byte3 == 0x4B)
@@ -408,9 +414,11 @@ namespace ClassList
                 }
                 else
                 {
-                    // A reply that does not start with 0x03 is only logged here. No status event
-                    // fires and the port stays open.
+                    // A reply that does not start with 0x03 ends the transfer as aborted and
+                    // closes the port.
                     new LogWriter("Project response: " + byte1 + " instead of 3");
+                    _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
+                    Close();
                 }
 
             }
@@ -418,6 +426,8 @@ namespace ClassList
             {
                 CommonConstants.communicationStatus = -1;
                 new LogWriter("Exception Read : " + ex.StackTrace + " Message : " + ex.ToString());
+                _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
+                Close();
             }
         }
 
@@ -526,8 +536,8 @@ namespace ClassList
         }
 
         /// <summary>
-        /// A timeout is swallowed here, and the previous contents of the buffer are returned, so
-        /// callers cannot tell a stale byte from a fresh one.
+        /// A timeout is swallowed here, and the buffer byte is set to 0 so that no stale byte is
+        /// returned as fresh data.
         /// </summary>
         public byte[] ReadData()
         {
@@ -539,6 +549,7 @@ namespace ClassList
             {
                 LogWriter _log = new LogWriter("port ReadData exception  : " + ex.StackTrace + " Message : " + ex.ToString());
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationTimeout));
+                if (buffer != null) buffer[0] = 0;
             }
             return buffer;
         }
@@ -743,7 +754,9 @@ namespace ClassList
                 sndBuff = new byte[128];
                 // Only the first reply is guarded against timeout. A timeout here throws to the
                 // caller.
-                count = _serialPort.Read(sndBuff, 0, sndBuff.Length);
+                count = 0;
+                while (count < sndBuff.Length)
+                    count += _serialPort.Read(sndBuff, count, sndBuff.Length - count);
 
                 if (count == 128)
                 {

@@ -1066,8 +1066,8 @@ namespace ClassList
             }
         }
         /// <summary>
-        /// After a failed read, the returned array still holds the byte from the previous read, and
-        /// strCommunicationTimeout is raised.
+        /// After a failed read, the returned byte is set to 0 so that no stale byte is returned as
+        /// fresh data, and strCommunicationTimeout is raised.
         /// </summary>
         public byte[] ReadData()
         {
@@ -1079,6 +1079,7 @@ namespace ClassList
             {
                 new LogWriter( "port ReadData exception  : " + ex.StackTrace + " Message : " + ex.ToString());
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationTimeout));
+                if (buffer != null) buffer[0] = 0;
             }
             return buffer;
         }
@@ -1490,9 +1491,11 @@ namespace ClassList
             {
                 btData = new byte[128];
 
-                // A timeout on this read is not caught here and reaches the caller. A short read
-                // returns false.
-                iRead = _serialPort.Read(btData, 0, btData.Length);
+                // A timeout on this read is not caught here and reaches the caller. A block that
+                // arrives in several parts is read on until all 128 bytes are in.
+                iRead = 0;
+                while (iRead < btData.Length)
+                    iRead += _serialPort.Read(btData, iRead, btData.Length - iRead);
 
                 if (iRead == 128)
                 {

@@ -1444,14 +1444,15 @@ namespace ClassList
         {
             try
             {
-                // The shared one-byte buffer is reused. After a timeout the method returns
-                // whatever the buffer held before.
+                // The shared one-byte buffer is reused. After a timeout the byte is set to 0 so
+                // that no stale byte is returned as fresh data.
                 _serialPort.Read(buffer, 0, buffer.Length);
             }
             catch (Exception ex)
             {
                 new LogWriter("port ReadData exception  : " + ex.StackTrace + " Message : " + ex.ToString());
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationTimeout));
+                if (buffer != null) buffer[0] = 0;
             }
             return buffer;
         }
@@ -1845,8 +1846,11 @@ namespace ClassList
             {
                 temp = new byte[128];
                 // This read is outside the timeout catch, so a timeout here reaches the caller as
-                // an exception.
-                nReadBytes = _serialPort.Read(temp, 0, temp.Length);
+                // an exception. A block that arrives in several parts is read on until all 128
+                // bytes are in.
+                nReadBytes = 0;
+                while (nReadBytes < temp.Length)
+                    nReadBytes += _serialPort.Read(temp, nReadBytes, temp.Length - nReadBytes);
 
                 if (nReadBytes == 128)
                 {
