@@ -197,8 +197,9 @@ namespace ClassList
             }
 
             // The width and height are widened by 2, so the arc extends slightly past the box.
-            e.DrawArc(p, new RectangleF(endX, endY, (startX - endX) + 2, (2 + startY - endY)), (float)Angle1, (float)total);
-            e.DrawPie(p, new RectangleF(endX, endY, (startX - endX) + 2, (2 + startY - endY)), (float)Angle1, (float)total);       
+            float sweep = (float)(total > Angle1 ? total - Angle1 : total - Angle1 + 360);
+            e.DrawArc(p, new RectangleF(endX, endY, (startX - endX) + 2, (2 + startY - endY)), (float)Angle1, sweep);
+            e.DrawPie(p, new RectangleF(endX, endY, (startX - endX) + 2, (2 + startY - endY)), (float)Angle1, sweep);       
             e.DrawLine(p, controlX1, controlY1, cnt.X, cnt.Y);
             e.DrawLine(p, controlX2, controlY2, cnt.X, cnt.Y);
             int D;
