@@ -176,6 +176,8 @@ namespace ClassList
 			ASCIIEncoding sb = new ASCIIEncoding();
 			_cdeOnText = sb.GetBytes("On");
 			_cdeOffText = sb.GetBytes("Off");
+			_cdeSizeOfOnText = Convert.ToByte(_cdeOnText.Length);
+			_cdeSizeOfOffText = Convert.ToByte(_cdeOffText.Length);
 
             //For checking not defined screen numbers from current screen
             _cdeScreenNotDefinedList = new ArrayList();
@@ -1237,9 +1239,10 @@ namespace ClassList
 
             // The old bitmap is selected back before deleting, because GDI objects cannot be
             // deleted while selected into a DC.
+            g.Dispose();
             SelectObject(hdc, hOldBmp);
             DeleteObject(hBmp);
-            DeleteObject(hdc);
+            DeleteDC(hdc);
 
             _shapeTL = finalTL;
             _shapeBR = finalBR;
@@ -1247,6 +1250,7 @@ namespace ClassList
             _shapeEV3Shape._TopLeftY = System.Convert.ToInt16(_shapeTL.Y);
 
             sbmp = bmp;
+            bmp.Dispose();
         }
 
         [DllImport("gdi32.dll", EntryPoint = "SelectObject")]
@@ -1255,6 +1259,8 @@ namespace ClassList
         private static extern IntPtr CreateCompatibleDC(IntPtr hdc);
         [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
         private static extern bool DeleteObject(IntPtr hObject);
+        [DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+        private static extern bool DeleteDC(IntPtr hdc);
         /// <summary>
         /// This method builds the 16-bit pixel data for the current symbol. Symbols 0 and 1 are the
         /// On and Off texts, and symbols 2 and 3 are runs of '!' and '?' as long as the longer
@@ -1386,9 +1392,8 @@ namespace ClassList
 
             SelectObject(hdc, hOldBmp);
             DeleteObject(hBmp);
-            DeleteObject(hdc);
-
             g.Dispose();
+            DeleteDC(hdc);
 
             int i = 0;
             int j = 0;
@@ -1560,6 +1565,11 @@ namespace ClassList
                         pcounter = PrizmPixelArray[j];
                         i = 1;
                     }
+                    pf.WriteByte(p);
+                    pf.WriteByte(pcounter);
+                    d[0] = Convert.ToByte(i & 0xFF);
+                    d[1] = Convert.ToByte(0);
+                    pf.Write(d, 0, 2);
 
                     //to add binlength to the previous content in coil.bin
                     long dtstart = pf.Position;
