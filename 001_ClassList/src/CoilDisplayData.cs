@@ -72,6 +72,9 @@ namespace ClassList
         [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
         private static extern bool DeleteObject(IntPtr hObject);
 
+        [DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+        private static extern bool DeleteDC(IntPtr hdc);
+
         #endregion
 
         #region Constructor
@@ -1177,7 +1180,7 @@ namespace ClassList
             // free a bitmap still selected into a DC.
             SelectObject(t, s);
             DeleteObject(hBitmap);
-            DeleteObject(t);
+            DeleteDC(t);
             bitmapO = null;
         }
 
@@ -1318,7 +1321,7 @@ namespace ClassList
 
             SelectObject(t, s);
             DeleteObject(hBitmap);
-            DeleteObject(t);
+            DeleteDC(t);
             g.Dispose();
             bitmapO = null;
 
@@ -1497,6 +1500,11 @@ namespace ClassList
                     iExGreen = PrizmPixelArray[j];
                     iRLECnt = 1;
                 }
+                pf.WriteByte(iExRed);
+                pf.WriteByte(iExGreen);
+                temp2byteArray[0] = Convert.ToByte(iRLECnt & 0xFF);
+                temp2byteArray[1] = 0x00;
+                pf.Write(temp2byteArray, 0, 2);
                 long lt = pf.Position;
 
                 // Go back to the 2-byte length placeholder written at ls and store the encoded
@@ -2016,6 +2024,21 @@ namespace ClassList
                         ObjectID = Convert.ToUInt32(orows[0]["ObjID"]);
                         ShapeDirectAddressTagID = Convert.ToInt32(orows[0]["DTgID"]);
                         ShapeIdirectAddressTagID = Convert.ToInt32(orows[0]["IDTgID"]);
+                        if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
+                        {
+                            int updateLangIndex = 0;
+                            OnTextChar = new int[9][];
+                            _cddLenOfOnText = new byte[9];
+                            OnTextChar[updateLangIndex] = new int[Convert.ToString(orows[0]["OnTxt"]).Length];
+                            _cddLenOfOnText[updateLangIndex] = Convert.ToByte(orows[0]["OnTxt"].ToString().Length);
+                            CommonConstants.StringToIntArray(Convert.ToString(orows[0]["OnTxt"]), OnTextChar[updateLangIndex]);
+
+                            OffTextChar = new int[9][];
+                            _cddLenOfOffText = new byte[9];
+                            OffTextChar[updateLangIndex] = new int[Convert.ToString(orows[0]["OffTxt"]).Length];
+                            _cddLenOfOffText[updateLangIndex] = Convert.ToByte(orows[0]["OffTxt"].ToString().Length);
+                            CommonConstants.StringToIntArray(Convert.ToString(orows[0]["OffTxt"]), OffTextChar[updateLangIndex]);
+                        }
                         OnText = encoding.GetBytes(orows[0]["OnTxt"].ToString());
                         _cddSizeOfOnText = Convert.ToByte(OnText.Length);
                         OffText = encoding.GetBytes(orows[0]["OffTxt"].ToString());
