@@ -1083,12 +1083,22 @@ namespace ClassList
                 }
                 else
                 {
-                    _intConstantA = Convert.ToInt32(objLadderOperandInfo.strOperandText);
+                    if (intDataType == (Int32)CommonConstants.DataTypeInfo.kReal)
+                        _floatConstantA = Convert.ToSingle(objLadderOperandInfo.strOperandText);
+                    else
+                        _intConstantA = Convert.ToInt32(objLadderOperandInfo.strOperandText);
                 }
             }
             else if (objLadderOperandInfo.intOperandNumber == 1)
             {
-                if (objLadderOperandInfo.intFieldType == 0)
+                if (objLadderOperandInfo.intOperandType != (Int32)CommonConstants.AddressType.DIRECT_ADDRESS)
+                {
+                    if (intDataType == (Int32)CommonConstants.DataTypeInfo.kReal)
+                        _floatConstantB = Convert.ToSingle(objLadderOperandInfo.strOperandText);
+                    else
+                        _intConstantB = Convert.ToInt32(objLadderOperandInfo.strOperandText);
+                }
+                else if (objLadderOperandInfo.intFieldType == 0)
                     _strAddressRegB = objLadderOperandInfo.strOperandText;
                 else
                     _strTagNameRegB = objLadderOperandInfo.strOperandText;
@@ -1321,8 +1331,7 @@ namespace ClassList
             
         }
         /// <summary>
-        /// Only the first matching operand is renamed. If A matches, B is left unchanged even when
-        /// it also holds the old address.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(String strOldAddress, String strNewAddress, String strNewName)
         {
@@ -1331,7 +1340,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;
