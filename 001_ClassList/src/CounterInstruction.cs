@@ -306,6 +306,7 @@ namespace ClassList
 				}
 				pActiveStepBrush.Dispose();
 				pBreakpointBrush.Dispose();
+				pbrkPointDotLine.Dispose();
 			}
 
 			// This first value is always overwritten below; the font size actually used depends
@@ -323,6 +324,10 @@ namespace ClassList
 				val = (int)(pGraphics.PageScale * 7);	//7
 				nHorizontalHeight = 35;
 			}
+
+			Font pFont = new Font("MS Sans Serif", val);
+			Brush pBlackBrush = new SolidBrush(Color.Black);
+			Brush pValueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 
 			Pen pActiveStepPen = null;
 
@@ -370,7 +375,7 @@ namespace ClassList
 				RightCD.Y = LeftCD.Y;
 				pGraphics.DrawLine(pActiveStepPen, LeftCD, RightCD);
 
-				size = pGraphics.MeasureString(str, new Font("MS Sans Serif", val));
+				size = pGraphics.MeasureString(str, pFont);
 				// The title is drawn in a box half the measured width and twice the height so that
 				// "Up/down Counter" wraps onto two lines inside the taller box.
 				x = Rectangle().Left + Rectangle().Width / 2 - (Convert.ToInt32(size.Width / 2)) / 2;
@@ -380,34 +385,34 @@ namespace ClassList
 				pSF.Alignment = StringAlignment.Center;
 				pSF.LineAlignment = StringAlignment.Center;
 
-				pGraphics.DrawString(strTagTypeCounter, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), RightCD.X, RightCD.Y - Convert.ToInt32(size.Height) / 2);
-				pGraphics.DrawString(str, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), rectMain, pSF);
-				pGraphics.DrawString(strTagTypeCD, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), LeftBottom.X, LeftTop.Y - Convert.ToInt32(size.Height) / 2);
+				pGraphics.DrawString(strTagTypeCounter, pFont, pBlackBrush, RightCD.X, RightCD.Y - Convert.ToInt32(size.Height) / 2);
+				pGraphics.DrawString(str, pFont, pBlackBrush, rectMain, pSF);
+				pGraphics.DrawString(strTagTypeCD, pFont, pBlackBrush, LeftBottom.X, LeftTop.Y - Convert.ToInt32(size.Height) / 2);
 			}
 			else
 			{
-				size = pGraphics.MeasureString(str, new Font("MS Sans Serif", val));
+				size = pGraphics.MeasureString(str, pFont);
 				y = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(size.Height)/2;
 				rectMain = new Rectangle(_shapeTL.X -3, y, Rectangle().Width, Convert.ToInt32(size.Height));
 				pSF = new StringFormat();
 				pSF.Alignment = StringAlignment.Center;
 				pSF.LineAlignment = StringAlignment.Center;
-				pGraphics.DrawString(str, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), rectMain, pSF);
-				pGraphics.DrawString(strTagTypeCounter, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), LeftBottom.X, LeftTop.Y - Convert.ToInt32(size.Height) / 2);
+				pGraphics.DrawString(str, pFont, pBlackBrush, rectMain, pSF);
+				pGraphics.DrawString(strTagTypeCounter, pFont, pBlackBrush, LeftBottom.X, LeftTop.Y - Convert.ToInt32(size.Height) / 2);
 			}
 
 
 			// The right-hand pin label is placed using the width of the "E" label measured here,
 			// not its own width, so both right-side labels share one offset.
-			size = pGraphics.MeasureString(strTagTypeCU, new Font("MS Sans Serif", val));
-			pGraphics.DrawString(strTagTypePreset, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), RightTop.X - Convert.ToInt32(size.Width), RightTop.Y - Convert.ToInt32(size.Height) / 2);
-			pGraphics.DrawString(strTagTypeCU, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), RightVCPoint.X, RightVCPoint.Y - Convert.ToInt32(size.Height) / 2);
+			size = pGraphics.MeasureString(strTagTypeCU, pFont);
+			pGraphics.DrawString(strTagTypePreset, pFont, pBlackBrush, RightTop.X - Convert.ToInt32(size.Width), RightTop.Y - Convert.ToInt32(size.Height) / 2);
+			pGraphics.DrawString(strTagTypeCU, pFont, pBlackBrush, RightVCPoint.X, RightVCPoint.Y - Convert.ToInt32(size.Height) / 2);
 
 
 
-			size = pGraphics.MeasureString(_TagAddressCounterReg, new Font("MS Sans Serif", val));
+			size = pGraphics.MeasureString(_TagAddressCounterReg, pFont);
 			rectMain = new Rectangle(Rectangle().Left - 10, Rectangle().Top + CellHeight / 10, Rectangle().Width, Convert.ToInt32(size.Height));
-			pGraphics.DrawString(_TagAddressCounterReg, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), rectMain , pSF);
+			pGraphics.DrawString(_TagAddressCounterReg, pFont, pBlackBrush, rectMain , pSF);
 
 			// The hit rectangle is centred on the text line and narrowed to the measured text
 			// width, so clicks only on the visible address count as hitting the operand.
@@ -428,7 +433,7 @@ namespace ClassList
 			CommonConstants.objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
 			CommonConstants.objLadderOperandInfo.intOperandType = 0;
 
-			size = pGraphics.MeasureString(_TagNameCounterReg, new Font("MS Sans Serif", val));
+			size = pGraphics.MeasureString(_TagNameCounterReg, pFont);
 			rectMain = new Rectangle(Rectangle().Left - 10, Rectangle().Top + CellHeight / 3 + 3, Rectangle().Width, Convert.ToInt32(size.Height));
 			str2 = GetDisplayTagNameString(_TagNameCounterReg);
 			// The name area is widened to at least 40 units so an empty or short tag name still
@@ -439,7 +444,7 @@ namespace ClassList
 			nRight2 = rectMain.X + rectMain.Width / 2;
 			_rectTagNameOperand2.X = nRight2 - ((int)(size.Width) / 2);
 			_rectTagNameOperand2.Width = (int)(size.Width);
-			pGraphics.DrawString(str2, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), rectMain, pSF);
+			pGraphics.DrawString(str2, pFont, pBlackBrush, rectMain, pSF);
 
 
 			// The live value is shown only for an assigned address; with the default address
@@ -470,11 +475,11 @@ namespace ClassList
 				}
 			}
 
-			size = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", val));
+			size = pGraphics.MeasureString(strValue, pFont);
 			// The value is drawn just right of the address text, overlapping it by 6 units and
 			// widened by the same 6.
 			rectMain = new Rectangle(_rectAddressOperand2.X + _rectAddressOperand2.Width-6, (Rectangle().Top + CellHeight / 10), Convert.ToInt32(size.Width)+6, Convert.ToInt32(size.Height));
-			pGraphics.DrawString(strValue, new Font("MS Sans Serif", val), new SolidBrush(CommonConstants.ColorOperandVale), rectMain, pSF);
+			pGraphics.DrawString(strValue, pFont, pValueBrush, rectMain, pSF);
 
 			// Only a plain Counter has a preset operand; an UpDownCounter draws none and its
 			// preset rectangles keep their previous contents.
@@ -510,7 +515,7 @@ namespace ClassList
 					str = PresetConstant.ToString();
 				}
 
-				size = pGraphics.MeasureString(str, new Font("MS Sans Serif", val));
+				size = pGraphics.MeasureString(str, pFont);
 				y = Rectangle().Top + Rectangle().Height / 2;
 				// A constant preset is not shifted left by 10 like address text, since it has no
 				// live value drawn to its right.
@@ -518,7 +523,7 @@ namespace ClassList
 					rectMain = new Rectangle(Rectangle().Left - 10, y + CellHeight / 3, Rectangle().Width, Convert.ToInt32(size.Height));
 				else
 					rectMain = new Rectangle(Rectangle().Left, y + CellHeight / 3, Rectangle().Width, Convert.ToInt32(size.Height));
-				pGraphics.DrawString(str, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), rectMain, pSF);
+				pGraphics.DrawString(str, pFont, pBlackBrush, rectMain, pSF);
 
 				if ((int)(size.Width) < 40)
 					size.Width = 40;
@@ -530,7 +535,7 @@ namespace ClassList
 
 				if (_AddressTypePresetReg == 0)
 				{
-					size = pGraphics.MeasureString(_TagNamePresetReg, new Font("MS Sans Serif", val));
+					size = pGraphics.MeasureString(_TagNamePresetReg, pFont);
 					rectMain = new Rectangle(Rectangle().Left - 10, y + CellHeight / 3 + ((int)(size.Height) - 1), Rectangle().Width, Convert.ToInt32(size.Height));
 					if ((int)(size.Width) < 40)
 						size.Width = 40;
@@ -540,7 +545,7 @@ namespace ClassList
 					_rectTagNameOperand1.Width = (int)(size.Width);
 
 					str2 = GetDisplayTagNameString(_TagNamePresetReg);
-					pGraphics.DrawString(str2, new Font("MS Sans Serif", val), new SolidBrush(Color.Black), _rectTagNameOperand1, pSF);
+					pGraphics.DrawString(str2, pFont, pBlackBrush, _rectTagNameOperand1, pSF);
 				}
 				else
 				{
@@ -576,12 +581,18 @@ namespace ClassList
 					if (_AddressTypePresetReg == 1)	//Constant
 						str = "";
 
-					size = pGraphics.MeasureString(str, new Font("MS Sans Serif", val));
+					size = pGraphics.MeasureString(str, pFont);
 					rectMain = new Rectangle(_rectAddressOperand1.X + _rectAddressOperand1.Width-6, (y + CellHeight / 3), Convert.ToInt32(size.Width)+6, Convert.ToInt32(size.Height));
-					pGraphics.DrawString(str, new Font("MS Sans Serif", val), new SolidBrush(CommonConstants.ColorOperandVale), rectMain, pSF);
+					pGraphics.DrawString(str, pFont, pValueBrush, rectMain, pSF);
 				}
 			}
 
+			pFont.Dispose();
+			pBlackBrush.Dispose();
+			pValueBrush.Dispose();
+			pSF.Dispose();
+			if (pActiveStepPen != null)
+				pActiveStepPen.Dispose();
 		}
 
 
@@ -1161,8 +1172,7 @@ namespace ClassList
 		}
 
 		/// <summary>
-		/// Only the first matching operand is updated; if both use the old address the counter
-		/// keeps it.
+		/// Every operand that matches the old address is renamed.
 		/// </summary>
 		public override void UpdateTagInfo_LadderInstructions( string strOldAddress, string strNewAddress
 			, string strNewName)
@@ -1172,7 +1182,7 @@ namespace ClassList
 				_TagAddressPresetReg = strNewAddress;
 				_TagNamePresetReg = strNewName;
 			}
-			else if(_TagAddressCounterReg == strOldAddress)
+			if(_TagAddressCounterReg == strOldAddress)
 			{
 				_TagAddressCounterReg = strNewAddress;
 				_TagNameCounterReg = strNewName;
@@ -1335,8 +1345,7 @@ namespace ClassList
 
 		/// <summary>
 		/// Adds the zoomed rectangle of each operand equal to str; Type 0 compares addresses, other
-		/// values compare names. With an address preset a counter match can be added twice, once in
-		/// the inner block and once below.
+		/// values compare names. Each matching operand is added once.
 		/// </summary>
 		public override void GetMatching_OperandInfoList(int Type, string str,ref ArrayList objList)
 		{
@@ -1352,7 +1361,7 @@ namespace ClassList
 						GetActualRectForZoomLevel(ref RectTmp);
 						objList.Add(RectTmp);
 					}
-					else if (str == TagAddressCounterReg)
+					if (str == TagAddressCounterReg)
 					{
 						RectTmp = new Rectangle();
 						RectTmp = _rectAddressOperand2;
@@ -1361,7 +1370,7 @@ namespace ClassList
 					}
 				}
 
-				if (str == TagAddressCounterReg)
+				else if (str == TagAddressCounterReg)
 				{
 					RectTmp = new Rectangle();
 					RectTmp = _rectAddressOperand2;
@@ -1380,7 +1389,7 @@ namespace ClassList
 						GetActualRectForZoomLevel(ref RectTmp);
 						objList.Add(RectTmp);
 					}
-					else if (str == TagNameCounterReg)
+					if (str == TagNameCounterReg)
 					{
 						RectTmp = new Rectangle();
 						RectTmp = _rectTagNameOperand2;
@@ -1389,7 +1398,7 @@ namespace ClassList
 					}
 				}
 
-				if (str == TagNameCounterReg)
+				else if (str == TagNameCounterReg)
 				{
 					RectTmp = new Rectangle();
 					RectTmp = _rectTagNameOperand2;
@@ -1451,7 +1460,7 @@ namespace ClassList
 						}
 					}
 				}
-				if (strFind == TagAddressCounterReg)
+				else if (strFind == TagAddressCounterReg)
 				{
 					MatchCount++;
 					if (MatchCount == pos)
@@ -1485,7 +1494,7 @@ namespace ClassList
 					}
 
 				}
-				if (strFind == TagNameCounterReg)
+				else if (strFind == TagNameCounterReg)
 				{
 					MatchCount++;
 					if (MatchCount == pos)
