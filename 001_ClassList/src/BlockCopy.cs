@@ -1133,7 +1133,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Uses else-if, so when A and B share the old address only A is renamed.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -1142,7 +1142,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;

@@ -242,10 +242,10 @@ namespace ClassList
             _doubleTagValueRegB = obj._doubleTagValueRegB;
             _intDataSize = obj._intDataSize;
 
-            // PACK and UNPACK always get byte order 0 here and do not inherit the source's value.
+            // PACK and UNPACK inherit the source's byte order.
             // Any other type keeps the field's default of 0.
             if (obj._InstType == InstructionType.PACK || obj._InstType == InstructionType.UNPACK)
-                _byteordervalue = 0;
+                _byteordervalue = obj._byteordervalue;
 
             _strTagNameRegA = obj._strTagNameRegA;
             _strTagNameRegB = obj._strTagNameRegB;
@@ -1216,9 +1216,9 @@ namespace ClassList
         }
 
         /// <summary>
-        /// For operand A, a constant is parsed with Convert.ToInt32, so non-numeric text throws.
-        /// ASC and BIN string constants are not updated here. Operand B is always treated as an
-        /// address.
+        /// For operand A, an ASC or BIN constant is stored as text; any other constant is parsed
+        /// with Convert.ToInt32, so non-numeric text throws. A constant operand B is parsed with
+        /// Convert.ToInt32 too.
         /// </summary>
         public override void UpdateOperandAddress(CommonConstants.LadderOperandInfo objLadderOperandInfo)
         {
@@ -1231,12 +1231,17 @@ namespace ClassList
                     else
                         _strTagNameRegA = objLadderOperandInfo.strOperandText;
                 }
+                else if (_InstType == InstructionType.ASCII_Conversion ||
+                    _InstType == InstructionType.Binary_Conversion)
+                    _strConstantRegA = objLadderOperandInfo.strOperandText;
                 else
                     _intConstantA = Convert.ToInt32(objLadderOperandInfo.strOperandText);
             }
             else if(objLadderOperandInfo.intOperandNumber==1)
             {
-                if (objLadderOperandInfo.intFieldType == 0)
+                if (objLadderOperandInfo.intOperandType != 0)
+                    _intConstantB = Convert.ToInt32(objLadderOperandInfo.strOperandText);
+                else if (objLadderOperandInfo.intFieldType == 0)
                     _strAddressRegB = objLadderOperandInfo.strOperandText;
                 else
                     _strTagNameRegB = objLadderOperandInfo.strOperandText;
@@ -1476,8 +1481,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only the first matching operand is renamed. If both operands share the old address, B
-        /// keeps it.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions( string strOldAddress, string strNewAddress,string strNewName)
         {
@@ -1486,7 +1490,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;

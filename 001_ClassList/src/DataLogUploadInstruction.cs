@@ -1525,8 +1525,7 @@ namespace ClassList
 		}
 
 		/// <summary>
-		/// Only the first operand whose address matches is renamed. If B and C share an address, C
-		/// keeps the old one.
+		/// Every operand that matches the old address is renamed.
 		/// </summary>
 		public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
 		{
@@ -1535,17 +1534,17 @@ namespace ClassList
 				_strAddressRegA = strNewAddress;
 				_strTagNameRegA = strNewName;
 			}
-			else if (_strAddressRegB == strOldAddress)
+			if (_strAddressRegB == strOldAddress)
 			{
 				_strAddressRegB = strNewAddress;
 				_strTagNameRegB = strNewName;
 			}
-			else if (_strAddressRegC == strOldAddress)
+			if (_strAddressRegC == strOldAddress)
 			{
 				_strAddressRegC = strNewAddress;
 				_strTagNameRegC = strNewName;
 			}
-			else if (_strAddressRegD == strOldAddress)
+			if (_strAddressRegD == strOldAddress)
 			{
 				_strAddressRegD = strNewAddress;
 				_strTagNameRegD = strNewName;

@@ -1469,8 +1469,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only the first matching operand is renamed. If A matches, B is left unchanged even when
-        /// it holds the same old address.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -1479,7 +1478,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;

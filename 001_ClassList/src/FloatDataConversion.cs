@@ -991,7 +991,7 @@ namespace ClassList
 				_strAddressRegA = strNewAddress;
 				_strTagNameRegA = strNewName;
 			}
-			else if(_strAddressRegB == strOldAddress)
+			if(_strAddressRegB == strOldAddress)
 			{
 				_strAddressRegB = strNewAddress;
 				_strTagNameRegB = strNewName;

@@ -2284,7 +2284,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only the first operand, checked in A-B-C order, that matches the old address is renamed.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -2293,12 +2293,12 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;
             }
-            else if (_strAddressRegC == strOldAddress)
+            if (_strAddressRegC == strOldAddress)
             {
                 _strAddressRegC = strNewAddress;
                 _strTagNameRegC = strNewName;

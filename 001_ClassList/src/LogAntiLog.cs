@@ -1021,7 +1021,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only the first matching register is renamed; if both hold the old address, B keeps it.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress,string strNewAddress,string strNewName)
         {
@@ -1030,7 +1030,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;

@@ -932,7 +932,7 @@ namespace ClassList
             }
         }
         /// <summary>
-        /// Only the first matching operand is renamed: if A matches, B is not checked.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(String strOldAddress, String strNewAddress, String strNewName)
         {
@@ -941,7 +941,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;

@@ -1096,8 +1096,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only the first matching operand is renamed. If both operands share strOldAddress, the
-        /// timer keeps the old address.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -1106,7 +1105,7 @@ namespace ClassList
                 _strTagAddressPresetReg = strNewAddress;
                 _strTagNamePresetReg = strNewName;
             }
-            else if (_strTagAddressTimerReg == strOldAddress)
+            if (_strTagAddressTimerReg == strOldAddress)
             {
                 _strTagAddressTimerReg = strNewAddress;
                 _strTagNameTimerReg = strNewName;
