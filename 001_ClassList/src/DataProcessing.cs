@@ -1136,8 +1136,7 @@ namespace ClassList
         }
         /// <summary>
         /// For operand A a non-zero operand type means a constant and the text is parsed as an
-        /// integer; non-numeric text throws FormatException. Operand B is always treated as an
-        /// address or tag name.
+        /// integer; non-numeric text throws FormatException. Operand B is handled the same way.
         /// </summary>
         public override void UpdateOperandAddress(CommonConstants.LadderOperandInfo objLadderOperandInfo)
         {
@@ -1155,7 +1154,9 @@ namespace ClassList
             }
             else if (objLadderOperandInfo.intOperandNumber == 1)
             {
-                if (objLadderOperandInfo.intFieldType == 0)
+                if (objLadderOperandInfo.intOperandType != 0)
+                    _intConstantB = Convert.ToInt32(objLadderOperandInfo.strOperandText);
+                else if (objLadderOperandInfo.intFieldType == 0)
                     _strAddressRegB = objLadderOperandInfo.strOperandText;
                 else
                     _strTagNameRegB = objLadderOperandInfo.strOperandText;
@@ -1166,13 +1167,13 @@ namespace ClassList
         public override bool IsOperandAddressValid()
         {
 
-            // Indexes the first character directly, so an empty address string throws here; the
+            // Reads the first character only when the address string is non-empty; the
             // constructor and IsOperandDefined set addresses to "" for carry instructions.
-            if (_strAddressRegA[0] == 'U' ||
-                _strAddressRegA[0] == 'N')
+            if (_strAddressRegA.Length > 0 && (_strAddressRegA[0] == 'U' ||
+                _strAddressRegA[0] == 'N'))
                 return false;
-            else if (_strAddressRegB[0] == 'U' ||
-                _strAddressRegB[0] == 'N')
+            else if (_strAddressRegB.Length > 0 && (_strAddressRegB[0] == 'U' ||
+                _strAddressRegB[0] == 'N'))
                 return false;
             else
                 return true;
@@ -1402,7 +1403,7 @@ namespace ClassList
             }
         }
         /// <summary>
-        /// Only the first matching operand is renamed; if A matches, B keeps the old address.
+        /// Every operand that matches the old address is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -1411,7 +1412,7 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;
