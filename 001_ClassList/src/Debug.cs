@@ -194,10 +194,11 @@ namespace ClassList
             xdata[2] = pObjStruct.Start;
             xdata[3] = pObjStruct.End;
             xdata[4] = pObjStruct.Diff;
-            // Holds the index of the last screen row, e.g. 0 after the first screen. The nested
-            // relation matches this against Screen_ID, so objects land under the right screen only
-            // when ScreenNo equals the screen's row index.
-            xdata[5] = DebugDataSet.Tables[Screen].Rows.Count - 1;
+            // Holds the Screen_ID of the last screen row, or null when no screen has been written.
+            // The nested relation matches this against Screen_ID, so objects land under the most
+            // recently added screen.
+            int xScreenCount = DebugDataSet.Tables[Screen].Rows.Count;
+            xdata[5] = xScreenCount > 0 ? DebugDataSet.Tables[Screen].Rows[xScreenCount - 1][ScreenId] : (object)DBNull.Value;
 
             DebugDataSet.Tables[Object].Rows.Add(xdata);
         }
