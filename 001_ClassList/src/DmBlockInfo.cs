@@ -407,8 +407,8 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Loads a block from a row written by FillDMDatarow. Type is kept as the cell text, so a
-        /// row from FillDMDatarow gives "0" or "1" here rather than "Bit".
+        /// Loads a block from a row written by FillDMDatarow. A Type cell of "0" becomes "Bit" and
+        /// "1" becomes "Reg"; any other cell text is kept as it is.
         /// </summary>
         public void FillDataXML(System.Data.DataRow pRow)
         {
@@ -422,7 +422,8 @@ namespace ClassList
             intColorValue = Convert.ToInt32(pRow["ColrVal"]);
             _objColor = Color.FromArgb(intColorValue);
 
-            this._strType = pRow["Type"].ToString();
+            string strTypeCell = pRow["Type"].ToString();
+            this._strType = strTypeCell == "0" ? "Bit" : (strTypeCell == "1" ? "Reg" : strTypeCell);
             this._intBlockSize = Convert.ToInt32(pRow["BlkSz"]);
         }
 
