@@ -292,9 +292,8 @@ namespace ClassList
                 {
                     if (Transparency)
                     {
-                        // The saved fill colour is restored only in the non-gradient branch. With
-                        // a gradient on a non-QT product, the alpha-adjusted colour stays in
-                        // _shapeFillColor.
+                        // The saved fill colour is restored after filling, in both the gradient
+                        // and non-gradient branches.
                         _shapeFillColor = _oldFillColor;
                     }
                 }
@@ -328,6 +327,13 @@ namespace ClassList
                         }
                     }
                     pG.FillEllipse(new TextureBrush((Bitmap)_shapeBrushValue), r);
+                }
+                if (!CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
+                {
+                    if (Transparency)
+                    {
+                        _shapeFillColor = _oldFillColor;
+                    }
                 }
             }
             // The outline is drawn after the fill so it stays on top of it.
