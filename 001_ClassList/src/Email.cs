@@ -418,6 +418,27 @@ namespace ClassList
 
         }
 
+        private string ReadGroupContact(System.IO.FileStream pFilestream)
+        {
+            byte[] btstmp = new byte[2];
+            pFilestream.ReadByte();
+            pFilestream.Read(btstmp, 0, 2);
+            int iLen = CommonConstants.MAKEWORD(btstmp);
+            string strName = "";
+            for (int i = 0; i < iLen; i++)
+                strName += (char)pFilestream.ReadByte();
+            pFilestream.Read(btstmp, 0, 2);
+            int iMembers = CommonConstants.MAKEWORD(btstmp);
+            for (int a = 0; a < iMembers; a++)
+            {
+                pFilestream.Read(btstmp, 0, 2);
+                pFilestream.Seek(CommonConstants.MAKEWORD(btstmp), SeekOrigin.Current);
+                pFilestream.Read(btstmp, 0, 2);
+                pFilestream.Seek(CommonConstants.MAKEWORD(btstmp), SeekOrigin.Current);
+            }
+            return strName;
+        }
+
         //To get all data for the Email
         public int Read(System.IO.FileStream pFilestream, Int16 pProductID)
         {
@@ -476,8 +497,8 @@ namespace ClassList
 
             Int16 iNoOfStatic = CommonConstants.MAKEWORD(btstmp);
 
-            // Records read here get _EmailContactFor set, not _EmailContactType. Type-based code
-            // such as Write and Compile sees them with whatever type the constructor leaves.
+            // Records read here get both _EmailContactFor and _EmailContactType set, so type-based
+            // code such as Write and Compile sees them with their stored kind.
             for (iIndex = 0; iIndex < iNoOfStatic; iIndex++)
             {
                 EmailContactInfo utEmailInfo = new EmailContactInfo();
@@ -505,6 +526,7 @@ namespace ClassList
                 
                 pFilestream.ReadByte();
                 utEmailInfo._EmailContactFor = 0;
+                utEmailInfo._EmailContactType = 0;
                 this.ListOfToContacts.Add(utEmailInfo);
             }
 
@@ -521,16 +543,18 @@ namespace ClassList
                 pFilestream.Read(utEmailInfo._EmailContactDirectTagAddress, 0, 6);
                 pFilestream.Read(utEmailInfo._EmailContactInDirectTagAddress, 0, 6);
                 utEmailInfo._EmailContactFor = 1;
+                utEmailInfo._EmailContactType = 1;
                 this.ListOfToContacts.Add(utEmailInfo);
             }
 
             pFilestream.Read(btstmp, 0, 2);
             Int16 iNofGroups = CommonConstants.MAKEWORD(btstmp);
-            // Only the count is consumed for this section. One placeholder contact is added per
-            // counted entry.
+            // Each counted group entry is consumed and added as a group contact with its name.
             for (iIndex = 0; iIndex < iNofGroups; iIndex++)
             {
                 EmailContactInfo utEmailInfo = new EmailContactInfo();
+                utEmailInfo._EmailContactType = 2;
+                utEmailInfo._EmailContactGroupName = ReadGroupContact(pFilestream);
                 utEmailInfo._EmailContactFor = 2;                
                 this.ListOfToContacts.Add(utEmailInfo);
             }
@@ -564,6 +588,7 @@ namespace ClassList
                 
                 pFilestream.ReadByte();
                 utEmailInfo._EmailContactFor = 0;
+                utEmailInfo._EmailContactType = 0;
                 this.ListOfCcContacts.Add(utEmailInfo);
             }
 
@@ -578,6 +603,7 @@ namespace ClassList
                 pFilestream.Read(utEmailInfo._EmailContactDirectTagAddress, 0, 6);
                 pFilestream.Read(utEmailInfo._EmailContactInDirectTagAddress, 0, 6);
                 utEmailInfo._EmailContactFor = 1;
+                utEmailInfo._EmailContactType = 1;
                 this.ListOfCcContacts.Add(utEmailInfo);
             }
 
@@ -588,6 +614,8 @@ namespace ClassList
             {
                 EmailContactInfo utEmailInfo = new EmailContactInfo();
                 utEmailInfo._EmailContactFor = 2;
+                utEmailInfo._EmailContactType = 2;
+                utEmailInfo._EmailContactGroupName = ReadGroupContact(pFilestream);
                 this.ListOfCcContacts.Add(utEmailInfo);
             }
 	    
@@ -620,6 +648,7 @@ namespace ClassList
                 }
                 utEmailInfo._EmailContactFor = 0;
 
+                utEmailInfo._EmailContactType = 0;
                 this.ListOfBccContacts.Add(utEmailInfo);
                 pFilestream.ReadByte();
             }
@@ -636,6 +665,7 @@ namespace ClassList
                 pFilestream.Read(utEmailInfo._EmailContactDirectTagAddress, 0, 6);
                 pFilestream.Read(utEmailInfo._EmailContactInDirectTagAddress, 0, 6);
                 utEmailInfo._EmailContactFor = 1;
+                utEmailInfo._EmailContactType = 1;
                 this.ListOfBccContacts.Add(utEmailInfo);
             }
 
@@ -647,6 +677,8 @@ namespace ClassList
             {
                 EmailContactInfo utEmailInfo = new EmailContactInfo();
                 utEmailInfo._EmailContactFor = 2;
+                utEmailInfo._EmailContactType = 2;
+                utEmailInfo._EmailContactGroupName = ReadGroupContact(pFilestream);
                 this.ListOfBccContacts.Add(utEmailInfo);
             }
 			
@@ -669,7 +701,8 @@ namespace ClassList
             EmailBody = "";         
             string str1,str2;
             int i,j;
-            for (iIndex = 0; iIndex < iLen; iIndex++)
+            long lBodyEnd = pFilestream.Position + iLen - 1;
+            for (iIndex = 0; pFilestream.Position < lBodyEnd; iIndex++)
             {                  
                 str1 = "";
                 str2 = "";
@@ -1273,7 +1306,7 @@ namespace ClassList
                         for (i = j + 2; i < EmailBody.Length; i++)
                         {
                             if (EmailBody[i] == ')')
-                                if (EmailBody[i+1] == '#')
+                                if (i + 1 < EmailBody.Length && EmailBody[i+1] == '#')
                                 {
                                     // The reference text must contain a ':'. The tag name is the
                                     // text before the first colon, and the rest, colon included,
@@ -1427,8 +1460,11 @@ namespace ClassList
 
                     }
 
-                CommonConstants.BREAKWORD(btstmp, EmailBody[j]);
-                pFilestream.Write(btstmp, 0, 1);
+                if (j < EmailBody.Length)
+                {
+                    CommonConstants.BREAKWORD(btstmp, EmailBody[j]);
+                    pFilestream.Write(btstmp, 0, 1);
+                }
             }
 
             // A single zero byte ends the body. Read consumes it after the body loop.
@@ -1467,10 +1503,11 @@ namespace ClassList
             string TagAddresssStr = "";
             EmailDownloadBody = EmailBody;
             Match m = Regex.Match(EmailDownloadBody, @"\$\(([^)]*)\)\#");
+            int iOffset = 0;
             int i = 0;            
             while (m.Success)
             {
-                EmailDownloadBody.Remove(m.Groups[1].Index, m.Groups[1].Length);              
+                EmailDownloadBody = EmailDownloadBody.Remove(m.Groups[1].Index + iOffset, m.Groups[1].Length);
 
                 for (int j = 0; j < 6; j++)
                     TagAddresssStr += pEmailAddressList[i]._DirectTagAddress[j].ToString();
@@ -1478,7 +1515,8 @@ namespace ClassList
                 for (int j = 0; j < 6; j++)
                     TagAddresssStr += pEmailAddressList[i]._InDirectTagAddress[j].ToString();
 
-                EmailDownloadBody.Insert(m.Groups[1].Index, TagAddresssStr);
+                EmailDownloadBody = EmailDownloadBody.Insert(m.Groups[1].Index + iOffset, TagAddresssStr);
+                iOffset += TagAddresssStr.Length - m.Groups[1].Length;
 
                 m = m.NextMatch();
                 TagAddresssStr = "";
