@@ -334,12 +334,10 @@ namespace ClassList
                     if (ds.Tables["ObjInfo"].Columns.Contains("Grid"))
                     {
                         _emaillogGrid = Convert.ToByte(result[0]["Grid"]);
-                        _emaillogGrid = 0;
                     }
                     if (ds.Tables["ObjInfo"].Columns.Contains("GridColr"))
                     {
                         _logGridTrueCol = Convert.ToUInt32(result[0]["GridColr"]);
-                        _logGridTrueCol = 0xFF000000;
                     }
                 }
             }
