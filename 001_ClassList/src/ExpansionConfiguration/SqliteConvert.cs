@@ -166,6 +166,7 @@ namespace ClassList
                 IsLogicTag = 0;
                 IsRetRTag = 0;
                 PLCdatatype = 0;
+                iValue = 0;
 
                 tagId = Convert.ToUInt32(TagDataTable.Rows[dtRows]["TagID"]);
                 tgName = Convert.ToString(TagDataTable.Rows[dtRows]["TgNm"]);
