@@ -786,6 +786,8 @@ namespace ClassList
 					else
 						_strTagNameRegA = objLadderOperandInfo.strOperandText;
 				}
+				else if (_InstType == InstructionType.FLOAT_TO_INTEGER)
+					_floatConstantA = Convert.ToSingle(objLadderOperandInfo.strOperandText);
 				else
 					_intConstantA = Convert.ToInt32(objLadderOperandInfo.strOperandText);
 			}
