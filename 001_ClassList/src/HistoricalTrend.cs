@@ -163,7 +163,7 @@ namespace ClassList
                 while (num3 < 6)
                 {
                     this._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndDirectTagAddr[num3] = pB._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndDirectTagAddr[num3];
-                    this._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndDirectTagAddr[num3] = pB._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndIndirectTagAddr[num3];
+                    this._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndIndirectTagAddr[num3] = pB._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndIndirectTagAddr[num3];
                     num3++;
                 }
                 num2++;
@@ -174,6 +174,11 @@ namespace ClassList
             // the new array.
             pB._historicalTrendstStartEndTagAddr.CopyTo(this._historicalTrendstStartEndTagAddr, 0);
             pB._historicalTrendstStartEndTagAddr.CopyTo(this._historicalTrendstStartEndTagAddr, 0);
+            for (num2 = 0; num2 < this._historicalTrendstStartEndTagAddr.Length; num2++)
+            {
+                this._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndDirectTagAddr = (byte[])pB._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndDirectTagAddr.Clone();
+                this._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndIndirectTagAddr = (byte[])pB._historicalTrendstStartEndTagAddr[num2]._historicalTrendStartEndIndirectTagAddr.Clone();
+            }
             pB._historicalTrendGroupNumber.CopyTo(this._historicalTrendGroupNumber, 0);
             pB._historicalTrendTagIndex.CopyTo(this._historicalTrendTagIndex, 0);
 
@@ -1857,7 +1862,7 @@ namespace ClassList
                         }
                     }
                 }
-                else
+                if (!DtHisTrendTemplateInfo.Tables.Contains("DtTmSrGrpSt") || HisTrendGrpSetingDateTimeQT.Count == 0)
                 {
                     CommonConstants.HisTrendGrpSetingDateTimeInfoQT item = new CommonConstants.HisTrendGrpSetingDateTimeInfoQT();
                     item.SrAlignMent = System.Convert.ToUInt32(0);
