@@ -1686,7 +1686,7 @@ namespace ClassList
                     comAdress = comAdress.Substring(0, 1);
                     objImportTagData._TagPrefix = comAdress;
                 }
-                if (objImportTagData._Com1MappingAddress != null && CommonConstants._scrCom1)
+                else if (objImportTagData._Com1MappingAddress != null && CommonConstants._scrCom1)
                 {
                     objImportTagData._TagPort = CoreConstStrings.strCom2;
                     if (Count > 0)
@@ -2058,7 +2058,7 @@ namespace ClassList
                     comAdress = comAdress.Substring(0, 1);
                     objImportTagData._TagPrefix = comAdress;
                 }
-                if (objImportTagData._Com1MappingAddress != null)
+                else if (objImportTagData._Com1MappingAddress != null)
                 {
                     objImportTagData._TagPort = CoreConstStrings.strCom2;
                     if (Count > 0)
@@ -2781,6 +2781,7 @@ namespace ClassList
                 _importFileHFStream.Write(bArray1, 0, bArray1.Length);
                 bArray1 = null;
             }
+            _importFileHFStream.SetLength(_importFileHFStream.Position);
             
             tmpFile.Close();
             tmpFile.Dispose();
@@ -2846,6 +2847,8 @@ namespace ClassList
                 bIndividualChar = Convert.ToByte(pFileStream.ReadByte());
                 if (Convert.ToChar(bIndividualChar) != '\r' && Convert.ToChar(bIndividualChar) != '\n')
                 {
+                    if (iCount == bChar.Length)
+                        Array.Resize(ref bChar, bChar.Length * 2);
                     bChar[iCount] = bIndividualChar;
                     iCount++;
                 }
@@ -2862,7 +2865,7 @@ namespace ClassList
             }
             if (iCount > 0)
             {
-                // The whole 500-byte buffer is decoded, not only the iCount bytes filled. The
+                // The whole buffer is decoded, not only the iCount bytes filled. The
                 // unused zero bytes decode to '\0' characters, and the Trim below removes them
                 // from both ends.
                 if (pblAscii)
