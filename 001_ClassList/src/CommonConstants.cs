@@ -1425,7 +1425,7 @@ namespace ClassList
 
         /// <summary>
         /// Default key labels of the graphic keypads, one row per keypad style (row = style - 1;
-        /// style 12 reads row 9 or row 11). The labels are those GetKeyTaskCode maps to tasks;
+        /// style 12 reads row 9). The labels are those GetKeyTaskCode maps to tasks;
         /// the key order of each layout is a guess. Style 9 is the 13-key password keypad whose
         /// keys 0-9 are the digits and 10-12 clear, accept and abort (KeypadKeys.cs).
         /// </summary>
@@ -1453,7 +1453,7 @@ namespace ClassList
             { "7", "8", "9", "CLR", "4", "5", "6", "ESC", "1", "2", "3", "+/-", "0", "<-", "->", "ENT", "", "", "", "", "", "", "", "", "" },
             // unused (styles 10 and 11 use AsciiKeysTitle)
             { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" },
-            // style 12 (SetLanguage)
+            // unused (same labels as row 9)
             { "7", "8", "9", "CLR", "4", "5", "6", "ESC", "1", "2", "3", "+/-", "0", "<-", "->", "ENT", "", "", "", "", "", "", "", "", "" }
         };
 

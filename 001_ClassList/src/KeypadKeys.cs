@@ -170,6 +170,10 @@ namespace ClassList
             _keypadKeysNoOfReleaseTasks = r._keypadKeysNoOfReleaseTasks;
             
             Merge = r.Merge;
+            _keypadKeysTaskCode = r._keypadKeysTaskCode;
+            KeypadStyle = r.KeypadStyle;
+            ButtonWidth = r.ButtonWidth;
+            ButtonHeight = r.ButtonHeight;
         }
 
         // Constructor for Keypad Keys
@@ -278,8 +282,10 @@ namespace ClassList
             pFileStream.Read(brBuffer, 0, 2);
             pFileStream.Read(brBuffer, 0, 2);
             pFileStream.Read(brBuffer, 0, 1);
-            KeyTextColor = Convert.ToByte(pFileStream.Read(brBuffer, 0, 1));
-            KeyBGColor = Convert.ToByte(pFileStream.Read(brBuffer, 0, 1));
+            pFileStream.Read(brBuffer, 0, 1);
+            KeyTextColor = brBuffer[0];
+            pFileStream.Read(brBuffer, 0, 1);
+            KeyBGColor = brBuffer[0];
             pFileStream.Read(brBuffer, 0, 1);
             // Password keys always take the single-key style.
             KeyStyleForEachKey = 1;
@@ -1169,9 +1175,8 @@ namespace ClassList
         {
             // Initialize the Cumulative Key Translation Properties
             KeyTextLength = new byte[9];
-            // Replaces all nine label slots with the defaults for this keypad style. Unlike
-            // SetDefaultPropertiesOfKeys, it has no separate branch for style 12, so style 12 uses
-            // row 11 of KeysTitle.
+            // Replaces all nine label slots with the defaults for this keypad style. As in
+            // SetDefaultPropertiesOfKeys, style 12 uses row 9 of KeysTitle.
             KeyTextChar = new ushort[9][];
             // Set the Key Translation Properties based on Preview Language
             for (int i = 0; i < 9; i++)
@@ -1213,9 +1218,9 @@ namespace ClassList
                 }
                 else
                 {
-                    KeyTextChar[i] = new ushort[CommonConstants.KeysTitle[pKeypadStyle - 1, pKeyNumber].Length];
-                    KeyTextLength[i] = Convert.ToByte(CommonConstants.KeysTitle[pKeypadStyle - 1, pKeyNumber].Length);
-                    CommonConstants.StringToUShortArray(CommonConstants.KeysTitle[pKeypadStyle - 1, pKeyNumber], KeyTextChar[i]);
+                    KeyTextChar[i] = new ushort[CommonConstants.KeysTitle[pKeypadStyle == 12 ? 9 : pKeypadStyle - 1, pKeyNumber].Length];
+                    KeyTextLength[i] = Convert.ToByte(CommonConstants.KeysTitle[pKeypadStyle == 12 ? 9 : pKeypadStyle - 1, pKeyNumber].Length);
+                    CommonConstants.StringToUShortArray(CommonConstants.KeysTitle[pKeypadStyle == 12 ? 9 : pKeypadStyle - 1, pKeyNumber], KeyTextChar[i]);
                     KeyLabel = CommonConstants.UShortArrayToString(KeyTextChar[i]);
                 }
             }
