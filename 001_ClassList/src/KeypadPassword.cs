@@ -116,6 +116,12 @@ namespace ClassList
 
             NoOfCol = pK.NoOfCol;
 
+            NoOfLanguage = pK.NoOfLanguage;
+
+            _keypadBGColor = pK._keypadBGColor;
+
+            _keypadDispAreaBGColor = pK._keypadDispAreaBGColor;
+
         }
 
         #endregion
@@ -275,7 +281,7 @@ namespace ClassList
                                     // Together with the loop's own increments, the partner key is
                                     // skipped rather than laid out again.
                                     KeysInformation[j++].Draw(pG);
-                                    if (KeysInformation.Length < j)
+                                    if (KeysInformation.Length > j)
                                     {
                                         KeysInformation[j].KeyShown = false;
                                     }
@@ -446,7 +452,7 @@ namespace ClassList
                                     KeysInformation[j].ShapeTL = new Point(rectangleTLX + styleWidth * (col - 1) + (gapW * col), rectangleTLY + styleHeight * (row - 1) + gapH * row);
                                     KeysInformation[j].ShapeBR = new Point(rectangleTLX + styleWidth * (col - 1) + ((gapW * (col + 1)) + (styleWidth * 2)), styleHeight + rectangleTLY + styleHeight * (row - 1) + gapH * row);
                                     KeysInformation[j++].Draw(pG);
-                                    if (KeysInformation.Length < j)
+                                    if (KeysInformation.Length > j)
                                     {
                                         KeysInformation[j].KeyShown = false;
                                     }
