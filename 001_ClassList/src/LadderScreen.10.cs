@@ -480,10 +480,10 @@ namespace ClassList
                     if (nDataSize == 1)  //if data size is double word
                     {                                          
                         // Address type 0 is direct addressing; tag operands are not checked here.
-                        // An empty address string throws at index 0.
+                        // An empty address string is skipped.
                         if (nAddressTypeA == 0) //Tags not allowed only for direct addressing
                         {
-                            if (strAddressA[0] == 'I' || strAddressA[0] == 'J' || strAddressA[0] == 'K')
+                            if (strAddressA.Length > 0 && (strAddressA[0] == 'I' || strAddressA[0] == 'J' || strAddressA[0] == 'K'))
                             {
                                 int objId = (int)((Shape)this._screenShapes[i]).ObjectID;
                                 // The search point is the shape's bottom-left corner, and the rung
@@ -494,7 +494,7 @@ namespace ClassList
                         }
                         if (nAddressTypeB == 0)
                         {
-                            if (strAddressB[0] == 'I' || strAddressB[0] == 'J' || strAddressB[0] == 'K')
+                            if (strAddressB.Length > 0 && (strAddressB[0] == 'I' || strAddressB[0] == 'J' || strAddressB[0] == 'K'))
                             {
                                 int objId = (int)((Shape)this._screenShapes[i]).ObjectID;
                                 int nRung = m_Obj_RungManager.GetRungNo(ptSearch);
@@ -503,7 +503,7 @@ namespace ClassList
                         }
                         if (nAddressTypeC == 0)
                         {
-                            if (strAddressC[0] == 'I' || strAddressC[0] == 'J' || strAddressC[0] == 'K')
+                            if (strAddressC.Length > 0 && (strAddressC[0] == 'I' || strAddressC[0] == 'J' || strAddressC[0] == 'K'))
                             {
                                 int objId = (int)((Shape)this._screenShapes[i]).ObjectID;
                                 int nRung = m_Obj_RungManager.GetRungNo(ptSearch);
@@ -704,7 +704,7 @@ namespace ClassList
                 bTempStatus = true;
 
             // I, J and K may carry no number at all, which counts as address 0. Any other prefix
-            // with no digits makes Convert.ToInt32 throw on the empty string.
+            // with no digits is not range checked here.
             if (bTempStatus)
             {
                 if (str.Length == 0)
@@ -714,6 +714,11 @@ namespace ClassList
             }
             else
             {
+                if (str.Length == 0)
+                {
+                    _objFS_LdrAddress.Close();
+                    return;
+                }
                 iAddr = Convert.ToInt32(str);
             }
 
