@@ -558,6 +558,7 @@ namespace ClassList
 
             for (int i = 0; i < iNoOfShapes; i++)
             {
+                int iShapeCountBefore = this._screenShapes.Count;
                 strTemp1 = ReadStringFromFile(pFileStream);
                 if (strTemp1 != CommonConstants.InstructionStartHeader)
                 {
@@ -838,15 +839,15 @@ namespace ClassList
                 }
 
 
-                // This restores the int corners saved above. It looks the shape up by the loop
-                // index i, which assumes one list entry per instruction read so far.
-                if ((iYTL > 32767) || (iYBR > 32767))
+                // This restores the int corners saved above. It applies to the shape just added,
+                // if it was kept in the list.
+                if (((iYTL > 32767) || (iYBR > 32767)) && (this._screenShapes.Count > iShapeCountBefore))
                 {
-                    ((Shape)this._screenShapes[i]).SetTopLeft(ptDrawingTL.X, ptDrawingTL.Y);
-                    ((Shape)this._screenShapes[i]).SetBottomRight(ptDrawingBR.X, ptDrawingBR.Y);
+                    ((Shape)this._screenShapes[this._screenShapes.Count - 1]).SetTopLeft(ptDrawingTL.X, ptDrawingTL.Y);
+                    ((Shape)this._screenShapes[this._screenShapes.Count - 1]).SetBottomRight(ptDrawingBR.X, ptDrawingBR.Y);
 
                     Shape objScreenShape;
-                    objScreenShape = (Shape)this._screenShapes[i];
+                    objScreenShape = (Shape)this._screenShapes[this._screenShapes.Count - 1];
                     // A vertical line gets the same half-cell shift and one-cell height here,
                     // based on the restored corners.
                     if (((LadderInstruction)objScreenShape).InstType == InstructionType.VLine)
