@@ -1078,8 +1078,8 @@ namespace ClassList
                     m_file_ladderdownload.WriteByte(data[0]);//LL
                     m_file_ladderdownload.WriteByte(data[1]);
                 }
-                // An exception in one rung is logged with a one-based rung number and compilation
-                // moves on to the next rung. The download file may then hold a partial rung.
+                // An exception in one rung is logged with a one-based rung number and is then
+                // passed on to the caller, so compilation stops.
                 try
                 {
                     while (END_OF_RUNG == 0)
@@ -1089,6 +1089,7 @@ namespace ClassList
                 {
                     int RungNo = rungnum + 1;
                     ExceptionLogger.Operationslog(ex, "Ladder Compile code generation error for Block: " + BlockName + ", Rung No: " + RungNo.ToString(), "Error");
+                    throw;
                 }
                 if (!CalculateSize_flag)
                 {
