@@ -17,12 +17,12 @@ namespace ClassList
         {
             // MaxRows sets the grid height. NumberOfContinuesCells tracks the lowest row used so
             // far, so each new LD branch can open below it. x, y, p and n are declared once for
-            // the whole rung and are never reset between instructions. A later block instruction
-            // therefore starts from the counts left by an earlier one.
+            // the whole rung and are reset at the start of each instruction, so each block
+            // instruction starts its counts from zero.
             int i, j, r, c, Previous_r, Previous_Y_Col, NumberOfContinuesCells = 0, MaxRows = ROTATEBITLEFT;
-            // Multi_Parallel is cleared at every ORLD. OneShot_Instruction and Flag_Counter are
-            // set in this method but never cleared, so once set they stay true for the rest of the
-            // rung.
+            // Multi_Parallel is cleared at every ORLD. OneShot_Instruction is cleared at the start
+            // of each instruction. Flag_Counter is set in this method but never cleared, so once
+            // set it stays true for the rest of the rung.
             bool Multi_Parallel = false, OneShot_Instruction = false;
             bool FirstINP = false, Flag_Counter = false;
             int x = 0, y = 0, p = 0, n = 0;
@@ -61,6 +61,7 @@ namespace ClassList
             for (i = 0; i < Length; i++)
             {
                 string sData = "";
+                x = 0; y = 0; p = 0; n = 0; OneShot_Instruction = false;
                 sData = Mnemonics[i];
                 // Each mnemonic is read as "OPCODE operand". Only the first space splits the
                 // opcode off, and operand fields are separated by commas.
@@ -1194,9 +1195,9 @@ namespace ClassList
                         strUploadMatrix[r, c].IndexType1 = Convert.ToInt16(strSplit2[1]);
                         IsRegisterorConstant_RegisterA(strUploadMatrix[r, c].IndexType1, strSplit2[0], strUploadMatrix, r, c);
                         strUploadMatrix[r, c].TableSize = Convert.ToInt16(strSplit2[2]);
-                        // In DMUX, IndexType2 is never set from the operand, so the register B
-                        // parse uses whatever the cell already holds. For a fresh cell that is
-                        // zero.
+                        // In DMUX, IndexType2 is read from the fifth field before the register B
+                        // parse.
+                        strUploadMatrix[r, c].IndexType2 = Convert.ToInt16(strSplit2[4]);
                         IsRegisterorConstant_RegisterB(strUploadMatrix[r, c].IndexType2, strSplit2[3], strUploadMatrix, r, c);
                         strUploadMatrix[r, c].strOprand3 = strSplit2[5];
                         Get_HLine_Output(r, c, strUploadMatrix, Mnemonics, i);
