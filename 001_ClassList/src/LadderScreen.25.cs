@@ -66,8 +66,9 @@ namespace ClassList
 
                     Instruction_FoundFlag = true;
                 }
+                else
                 {
-                    // This clears the cell below on every pass, including the column where the
+                    // This clears the cell below on every pass except the column where the
                     // instruction was found, before the flag ends the loop.
                     s_obj[s_Line + 1, Exp_Col].InstrType = (int)InstructionType.None;
                 }
