@@ -318,8 +318,9 @@ namespace ClassList
             Point start = new Point(e.X, e.Y);
             Point end = new Point(start.X + iObjectWidth, start.Y + iObjectHeight);
 
-            int leftMargin;
+            int leftMargin = 0;
             int lastObjectRight;
+            bool bAddPrevCellLines = false;
 
             if (CommonConstants.INST_TYPE == InstructionType.End)
             {
@@ -341,7 +342,7 @@ namespace ClassList
                 leftMargin = m_Obj_RungManager.LeftMargin;
                 // Fills the cells from the left margin up to the last column with line objects, so
                 // the end-of-row instruction is joined to the left rail.
-                AddLineObjectsToPreviousCells(start, leftMargin);
+                bAddPrevCellLines = true;
             }
             else if (CommonConstants.INST_TYPE == InstructionType.Return)
             {
@@ -357,7 +358,7 @@ namespace ClassList
                 }
 
                 leftMargin = m_Obj_RungManager.LeftMargin;
-                AddLineObjectsToPreviousCells(start, leftMargin);
+                bAddPrevCellLines = true;
             }
             else if (CommonConstants.INST_TYPE == InstructionType.MasterControlReset
                || CommonConstants.INST_TYPE == InstructionType.JumpControlReset
@@ -376,7 +377,7 @@ namespace ClassList
                 }
 
                 leftMargin = m_Obj_RungManager.LeftMargin;
-                AddLineObjectsToPreviousCells(start, leftMargin);
+                bAddPrevCellLines = true;
             }
             else
             {
@@ -480,6 +481,10 @@ namespace ClassList
                     return;
                 }
             }
+            if (bAddPrevCellLines)
+            {
+                AddLineObjectsToPreviousCells(start, leftMargin);
+            }
             if (CommonConstants.INST_TYPE == InstructionType.VLine)
             {
                 ptRungPosition = new Point(e.X, e.Y);
@@ -535,6 +540,10 @@ namespace ClassList
                         int iObjFirstRungTop = 0;
                         int iObjectHeight1 = ((RungInfo)m_Obj_RungManager.ListRungInfo[iRungNo]).m_rect_CommentArea.Height;
 
+                        if (iRungNo < m_Obj_RungManager.TotalRungs - 1)
+                        {
+                            iObjFirstRungTop = ((RungInfo)m_Obj_RungManager.ListRungInfo[iRungNo + 1]).m_rect_RungArea.Y;
+                        }
                         //add rungs for no of extra cells occupied
                         for (int iRungs = 0; iRungs < iExtraLines; iRungs++)
                         {
@@ -544,7 +553,6 @@ namespace ClassList
                         // the last rung nothing lies below to shift.
                         if (iRungNo < m_Obj_RungManager.TotalRungs - 1)
                         {
-                            iObjFirstRungTop = ((RungInfo)m_Obj_RungManager.ListRungInfo[iRungNo + 1]).m_rect_RungArea.Y;
                             // Objects from the next rung's top downward are moved by the
                             // comment-area height times the number of added rows. The gap opened
                             // by AddLineInRung is then kept clear of the following rungs'
