@@ -767,7 +767,7 @@ namespace ClassList
                 {
                     iX = 0;
                     iCount = 0;
-                    iX = GetMaxX(shapeTemp);
+                    iX = GetMaxX(shapeTemp) + xMove;
                     // Widen the ladder to the columns the pasted shapes need. The ladder never
                     // shrinks here.
                     iCount = iX / objRungManager.CellWidth - 1;
