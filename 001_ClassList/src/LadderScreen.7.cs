@@ -309,15 +309,15 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only shapes lying wholly inside objRect count. Each extent starts at 0 and is set only
-        /// by those shapes, so with none inside, both width and height come out as 0.
+        /// Only shapes lying wholly inside objRect count. Each extent is set only by those shapes,
+        /// and with none inside, both width and height come out as 0.
         /// </summary>
         public void GetMaxMin(Rectangle objRect,ref int width, ref int height)
         {
             int iMaxX = 0;
-            int iMinX = 0;
+            int iMinX = int.MaxValue;
             int iMaxY = 0;
-            int iMinY = 0;
+            int iMinY = int.MaxValue;
 
             int iCount = _screenShapes.Count;
             for (int i = 0; i < iCount; i++)
@@ -352,6 +352,11 @@ namespace ClassList
                     if (((Shape)_screenShapes[i]).ShapeTL.Y < iMinY)
                         iMinY = ((Shape)_screenShapes[i]).ShapeTL.Y;
                 }
+            }
+            if (iMinX == int.MaxValue)
+            {
+                iMinX = 0;
+                iMinY = 0;
             }
             width = iMaxX - iMinX;
             height = iMaxY - iMinY;
