@@ -191,7 +191,7 @@ namespace ClassList
                         }
                         if (bLeftFrontCrossconnected && bRightBackCrossconnected)
                         {
-                            if (!bRightBackCrossconnected)
+                            if (!bRightFrontCrossconnected && !bLeftBackCrossconnected)
                             {
                                 intObjectID = (int)((Shape)_screenShapes[i]).ObjectID;
                                 intRungNo = m_Obj_RungManager.GetRungNo(pt) + 1;
@@ -637,6 +637,8 @@ namespace ClassList
 
                     }
 
+                }
+
                     // On the End or Return rung only rungs with more than two lines are checked,
                     // and the last line is skipped.
                     if (runInfoNoOfRungs > 2 && (runIndex == runInfoRungNo))
@@ -728,7 +730,6 @@ namespace ClassList
 
                         }
                     }
-                }
             }
         }
         /// <summary>
