@@ -1020,17 +1020,17 @@ namespace ClassList
                         }
                         else
                         {
-                            // The skip is read at temp_jcs_rung_num, which the listing pass last
-                            // set at a JCR cell. The binary pass writes the four bytes from
+                            // The skip is read at this JCS rung, where the listing pass stored it
+                            // at the matching JCR cell. The binary pass writes the four bytes from
                             // GetWord and then the rung difference as a two-byte word.
-                            l_Tempbytes = CommonConstants.GetWord(Arr_JCSINFO_SkipBytes[temp_jcs_rung_num]);
+                            l_Tempbytes = CommonConstants.GetWord(Arr_JCSINFO_SkipBytes[l_RungNumber]);
 
                             m_file_ladderdownload.WriteByte(l_Tempbytes[0]);
                             m_file_ladderdownload.WriteByte(l_Tempbytes[1]);
                             m_file_ladderdownload.WriteByte(l_Tempbytes[2]);
                             m_file_ladderdownload.WriteByte(l_Tempbytes[3]);
 
-                            SetTwoByte(Arr_JCSINFO_SkipRung[temp_jcs_rung_num]);
+                            SetTwoByte(Arr_JCSINFO_SkipRung[l_RungNumber]);
                         }
 
                         file_obj.WriteLine();
@@ -1059,9 +1059,9 @@ namespace ClassList
 
                             JCS_SkipBytes = JCS_SkipBytes + (JCS_SkipRung * 2) + 2;
 
-                            // Entries are indexed by the rung number of the JCR.
-                            Arr_JCSINFO_SkipBytes[temp_jcs_rung_num] = JCS_SkipBytes;
-                            Arr_JCSINFO_SkipRung[temp_jcs_rung_num] = JCS_SkipRung;
+                            // Entries are indexed by the rung number of the JCS.
+                            Arr_JCSINFO_SkipBytes[JCR_SkipRung] = JCS_SkipBytes;
+                            Arr_JCSINFO_SkipRung[JCR_SkipRung] = JCS_SkipRung;
                         }
 
                         file_obj.WriteLine();
