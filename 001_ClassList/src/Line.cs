@@ -138,6 +138,7 @@ namespace ClassList
             // the source line, not cloned.
             SetAnimation(pLine);
 
+            LinePositionTag = pLine.LinePositionTag;
             LineStartXIndirectAddressTag = pLine.LineStartXIndirectAddressTag;
             LineStartXDirectAddressTag = pLine.LineStartXDirectAddressTag;
             LineStartXIndirectAddressTagID = pLine.LineStartXIndirectAddressTagID;
