@@ -1037,9 +1037,9 @@ namespace ClassList
                 obj_TagInfo.DataType = intDataType;
                 obj_TagInfo.InstType = _InstType;
 
-                // For multiplication, A is written as a 2-byte word whatever the data type,
-                // because that branch has no float check.
-                if (InstType == InstructionType.Multiplication) obj_TagInfo.DataSize = CommonConstants.DATA_SIZE_2_BYTES;
+                // For multiplication, A is written as a 2-byte word unless the data type is float,
+                // matching how GetReadOperationTagAddressList reads it.
+                if (InstType == InstructionType.Multiplication) { if (obj_TagInfo.DataType == CommonConstants.REGISTER_TYPE_FLOAT) obj_TagInfo.DataSize = 0x00000001; else obj_TagInfo.DataSize = CommonConstants.DATA_SIZE_2_BYTES; }
 			    else
 			    {
 			        if (obj_TagInfo.DataType == CommonConstants.REGISTER_TYPE_FLOAT)  obj_TagInfo.DataSize = 0x00000001; else obj_TagInfo.DataSize = intDataSize;
@@ -1054,9 +1054,9 @@ namespace ClassList
                 obj_TagInfo.value = _doubleTagValueRegB;
                 obj_TagInfo.OperandType = 1;
                 obj_TagInfo.DataType = intDataType;
-                // For multiply and divide, B is written as a 2-byte word, matching how
-                // GetReadOperationTagAddressList reads it.
-                if (InstType == InstructionType.Division || InstType == InstructionType.Division_DoubleWord  || InstType == InstructionType.Multiplication) obj_TagInfo.DataSize = CommonConstants.DATA_SIZE_2_BYTES;
+                // For multiply and divide, B is written as a 2-byte word unless the data type is
+                // float, matching how GetReadOperationTagAddressList reads it.
+                if (InstType == InstructionType.Division || InstType == InstructionType.Division_DoubleWord  || InstType == InstructionType.Multiplication) { if (obj_TagInfo.DataType == CommonConstants.REGISTER_TYPE_FLOAT) obj_TagInfo.DataSize = 0x00000001; else obj_TagInfo.DataSize = CommonConstants.DATA_SIZE_2_BYTES; }
 			    else
 			    {
 			        if (obj_TagInfo.DataType == CommonConstants.REGISTER_TYPE_FLOAT)  obj_TagInfo.DataSize = 0x00000001; else obj_TagInfo.DataSize = intDataSize;
@@ -1309,8 +1309,8 @@ namespace ClassList
         /// <summary>
         /// Applies an edited value to the operand chosen by intOperandNumber. Address text or tag
         /// name is picked by intFieldType, where 0 means address. The non-address branch parses the
-        /// text with Convert.ToInt32, which throws on non-numeric or out-of-range text and never
-        /// writes the float constants.
+        /// text with Convert.ToSingle into the float constants of A and B for float instructions,
+        /// otherwise with Convert.ToInt32; both throw on non-numeric or out-of-range text.
         /// </summary>
         public override void UpdateOperandAddress(CommonConstants.LadderOperandInfo objLadderOperandInfo)
         {
@@ -1321,6 +1321,8 @@ namespace ClassList
                      if (objLadderOperandInfo.intFieldType == 0) _strAddressRegA = objLadderOperandInfo.strOperandText;
                      else _strTagNameRegA = objLadderOperandInfo.strOperandText;
                  }
+                 else if (intDataType == CommonConstants.REGISTER_TYPE_FLOAT)
+                     _floatConstantA = Convert.ToSingle(objLadderOperandInfo.strOperandText);
                  else
                      _intConstantA = Convert.ToInt32(objLadderOperandInfo.strOperandText);
              }
@@ -1331,6 +1333,8 @@ namespace ClassList
                      if (objLadderOperandInfo.intFieldType == 0) _strAddressRegB = objLadderOperandInfo.strOperandText;
                      else _strTagNameRegB = objLadderOperandInfo.strOperandText;
                  }
+                 else if (intDataType == CommonConstants.REGISTER_TYPE_FLOAT)
+                     _floatConstantB = Convert.ToSingle(objLadderOperandInfo.strOperandText);
                  else
                      _intConstantB = Convert.ToInt32(objLadderOperandInfo.strOperandText);
              }
@@ -1621,8 +1625,7 @@ namespace ClassList
            
         }
         /// <summary>
-        /// The else-if chain renames only the first operand, in the order A, B, C, whose address
-        /// matches.
+        /// Every operand, of A, B and C, whose address matches is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -1631,12 +1634,12 @@ namespace ClassList
                 _strAddressRegA = strNewAddress;
                 _strTagNameRegA = strNewName;
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;
             }
-            else if (_strAddressRegC == strOldAddress)
+            if (_strAddressRegC == strOldAddress)
             {
                 _strAddressRegC = strNewAddress;
                 _strTagNameRegC = strNewName;
