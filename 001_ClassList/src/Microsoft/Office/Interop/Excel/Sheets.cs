@@ -13,6 +13,7 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport]
     [Guid("000208D7-0000-0000-C000-000000000046")]
     [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Sheets : IEnumerable
     {
         [IndexerName("_Default")]

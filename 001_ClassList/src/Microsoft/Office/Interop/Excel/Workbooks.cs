@@ -14,6 +14,7 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport]
     [Guid("000208DB-0000-0000-C000-000000000046")]
     [TypeIdentifier, DefaultMember("_Default")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Workbooks : IEnumerable
     {
 
