@@ -565,6 +565,7 @@ namespace ClassList
 
                 aBrush1.Dispose();
                 aBrush2.Dispose();
+                BluePen1.Dispose();
             }
 
             // This first font size is always overwritten by the screen-width branch below.
@@ -583,6 +584,10 @@ namespace ClassList
                 i_FontSize = (int)(pGraphics.PageScale * 8);
                 nExtraWidth = 40;
             }
+
+            System.Drawing.Font objFont = new System.Drawing.Font("MS Sans Serif", (float)i_FontSize);
+            SolidBrush objBlackBrush = new SolidBrush(Color.Black);
+            SolidBrush objValueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 
             Pen BluePen = null;
 
@@ -635,7 +640,7 @@ namespace ClassList
             }
 
 
-            sizeF = pGraphics.MeasureString(strInstructionName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+            sizeF = pGraphics.MeasureString(strInstructionName, objFont);
 
             h = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sizeF.Height) / 2;
 
@@ -644,21 +649,22 @@ namespace ClassList
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
             drawFormat.LineAlignment = StringAlignment.Center;
-            pGraphics.DrawString(strInstructionName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), myRec, drawFormat);
+            pGraphics.DrawString(strInstructionName, objFont, objBlackBrush, myRec, drawFormat);
 
             j = (int)sizeF.Height;
 
             strText = "( n=" + _intTableSize.ToString() +" )";
-            sizeF = pGraphics.MeasureString(strText, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+            sizeF = pGraphics.MeasureString(strText, objFont);
 
             h = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sizeF.Height) / 2;
 
             myRec = new Rectangle(_shapeTL.X + 4, h + j + 2, this.Rectangle().Width, System.Convert.ToInt32(sizeF.Height));
 
+            drawFormat.Dispose();
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
             drawFormat.LineAlignment = StringAlignment.Center;
-            pGraphics.DrawString(strText, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), myRec, drawFormat);
+            pGraphics.DrawString(strText, objFont, objBlackBrush, myRec, drawFormat);
 
 
             //First Address Field
@@ -681,8 +687,9 @@ namespace ClassList
                 strOprand1 = intConstantA.ToString();
             }
 
-            sizeF = pGraphics.MeasureString(strOprand1, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+            sizeF = pGraphics.MeasureString(strOprand1, objFont);
 
+            drawFormat.Dispose();
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Near;
             drawFormat.LineAlignment = StringAlignment.Near;
@@ -693,7 +700,7 @@ namespace ClassList
             myRec = new Rectangle(this.Rectangle().Left + 1 + nOffset, h - i / 2, this.Rectangle().Width / 2 - 5, System.Convert.ToInt32(sizeF.Height));
 
 
-            pGraphics.DrawString(strOprand1, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), myRec, drawFormat);
+            pGraphics.DrawString(strOprand1, objFont, objBlackBrush, myRec, drawFormat);
 
             // Very short operand text still gets a clickable width. Anything under 30 is widened
             // to 35, so a one-digit constant stays easy to hit.
@@ -732,7 +739,7 @@ namespace ClassList
                     strTagName += " )";
                 }
 
-                sizeF = pGraphics.MeasureString(strTagName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+                sizeF = pGraphics.MeasureString(strTagName, objFont);
 
                 if ((int)sizeF.Width < (40))
                     sizeF.Width = (40);
@@ -748,7 +755,7 @@ namespace ClassList
 
                 _rectTagNameOperand1.Width = (int)sizeF.Width + 6;
 
-                pGraphics.DrawString(strTagName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), _rectTagNameOperand1, drawFormat);
+                pGraphics.DrawString(strTagName, objFont, objBlackBrush, _rectTagNameOperand1, drawFormat);
             }
             else
             {
@@ -788,7 +795,7 @@ namespace ClassList
                     str1 = "";
 
 
-                textSize = pGraphics.MeasureString(str1 , new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+                textSize = pGraphics.MeasureString(str1 , objFont);
 
 
                 // The height here comes from the last measurement, which is the tag-name string in
@@ -796,7 +803,7 @@ namespace ClassList
                 myRec = new Rectangle(this.Rectangle().Left + nOffset, this.Rectangle().Top + 1, cellwidth* 2, System.Convert.ToInt32(sizeF.Height));
 
                 drawFormat.Alignment = StringAlignment.Center;
-                pGraphics.DrawString(str1, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(CommonConstants.ColorOperandVale), myRec, drawFormat);
+                pGraphics.DrawString(str1, objFont, objValueBrush, myRec, drawFormat);
 
             }
 
@@ -819,14 +826,15 @@ namespace ClassList
                 strOprand2 = intConstantB.ToString();
             }
 
-            sizeF = pGraphics.MeasureString(strOprand2, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+            sizeF = pGraphics.MeasureString(strOprand2, objFont);
             i = (int)sizeF.Height;
 
+            drawFormat.Dispose();
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Near;
             drawFormat.LineAlignment = StringAlignment.Near;
             myRec = new Rectangle(this.Rectangle().Left + 1 + nOffset, this.Rectangle().Bottom -i -2, this.Rectangle().Width / 2 - 5, System.Convert.ToInt32(sizeF.Height));
-            pGraphics.DrawString(strOprand2, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), myRec, drawFormat);
+            pGraphics.DrawString(strOprand2, objFont, objBlackBrush, myRec, drawFormat);
 
 
             if ((int)sizeF.Width < 30)
@@ -850,7 +858,7 @@ namespace ClassList
                      strTagName += " )";
                  }
 
-                 sizeF = pGraphics.MeasureString(strTagName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+                 sizeF = pGraphics.MeasureString(strTagName, objFont);
 
                  if ((int)sizeF.Width < (40))
                      sizeF.Width = (40);
@@ -864,7 +872,7 @@ namespace ClassList
 
                  _rectTagNameOperand2.Width = (int)sizeF.Width + 6;
 
-                 pGraphics.DrawString(strTagName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), _rectTagNameOperand2, drawFormat);
+                 pGraphics.DrawString(strTagName, objFont, objBlackBrush, _rectTagNameOperand2, drawFormat);
              }
              else
              {
@@ -898,7 +906,7 @@ namespace ClassList
                  if (_intAddressTypeRegB == (int)CommonConstants.AddressType.ADDRESS_TYPE_INDIRECT)
                      str2 = "";
 
-                 textSize = pGraphics.MeasureString(str2, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+                 textSize = pGraphics.MeasureString(str2, objFont);
 
 
                  // Operand B's value row is placed from h and i taken from operand A's
@@ -906,7 +914,7 @@ namespace ClassList
                  myRec = new Rectangle(this.Rectangle().Left + nOffset, h + i / 2, cellwidth * 2, System.Convert.ToInt32(sizeF.Height));
 
                  drawFormat.Alignment = StringAlignment.Center;
-                 pGraphics.DrawString(str2, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(CommonConstants.ColorOperandVale), myRec, drawFormat);
+                 pGraphics.DrawString(str2, objFont, objValueBrush, myRec, drawFormat);
 
              }
 
@@ -935,9 +943,10 @@ namespace ClassList
                 strOprand3 = intConstantC.ToString();
             }
 
-            sizeF = pGraphics.MeasureString(strOprand3, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+            sizeF = pGraphics.MeasureString(strOprand3, objFont);
             i = (int)sizeF.Height;
 
+            drawFormat.Dispose();
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
             drawFormat.LineAlignment = StringAlignment.Center;
@@ -948,7 +957,7 @@ namespace ClassList
             int nTagNameSize = cellwidth * 2;
             h = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sizeF.Height) / 2;
             myRec = new Rectangle(this.Rectangle().Right - nTagNameSize, h, nTagNameSize, System.Convert.ToInt32(sizeF.Height));
-            pGraphics.DrawString(strOprand3, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), myRec, drawFormat);
+            pGraphics.DrawString(strOprand3, objFont, objBlackBrush, myRec, drawFormat);
 
 
             if ((int)sizeF.Width < 30)
@@ -963,7 +972,7 @@ namespace ClassList
 
             //Third Address Tag name Display
 
-            sizeF = pGraphics.MeasureString(_strTagNameRegC, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+            sizeF = pGraphics.MeasureString(_strTagNameRegC, objFont);
 
             // C's tag name is drawn one text height below the address, and its value one text
             // height above it, using the same centred field.
@@ -980,7 +989,7 @@ namespace ClassList
 
                 // The width is measured on the raw tag name, not the display string. The minimum
                 // width is 40.
-                sizeF = pGraphics.MeasureString(_strTagNameRegC, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+                sizeF = pGraphics.MeasureString(_strTagNameRegC, objFont);
 
                 if ((int)sizeF.Width < (40))
                     sizeF.Width = (40);
@@ -989,7 +998,7 @@ namespace ClassList
                 _rectTagNameOperand3.X = centerPt - (int)sizeF.Width / 2;
                 _rectTagNameOperand3.Width = (int)sizeF.Width;
 
-                pGraphics.DrawString(strTagName, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(Color.Black), _rectTagNameOperand3, drawFormat);
+                pGraphics.DrawString(strTagName, objFont, objBlackBrush, _rectTagNameOperand3, drawFormat);
             }
             else
             {
@@ -1023,12 +1032,18 @@ namespace ClassList
                 if (_intAddressTypeRegC == (int)CommonConstants.AddressType.ADDRESS_TYPE_INDIRECT)
                     str2 = "";
 
-                sizeF = pGraphics.MeasureString(str2, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize));
+                sizeF = pGraphics.MeasureString(str2, objFont);
 
                 myRec = new Rectangle(this.Rectangle().Right - nTagNameSize, h - i, nTagNameSize, System.Convert.ToInt32(sizeF.Height));
 
-                pGraphics.DrawString(str2, new System.Drawing.Font("MS Sans Serif", (float)i_FontSize), new SolidBrush(CommonConstants.ColorOperandVale), myRec, drawFormat);
+                pGraphics.DrawString(str2, objFont, objValueBrush, myRec, drawFormat);
             }
+
+            objFont.Dispose();
+            objBlackBrush.Dispose();
+            objValueBrush.Dispose();
+            drawFormat.Dispose();
+            BluePen.Dispose();
         }
 
         /// <summary>
@@ -1404,16 +1419,16 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Rejects any register address whose first character is 'U' or 'N'. The address must be
-        /// non-empty, because indexing [0] on an empty string throws.
+        /// Rejects any register address whose first character is 'U' or 'N'. An empty address
+        /// has no first character and is not rejected.
         /// </summary>
         public override bool IsOperandAddressValid()
         {
-            if (_strAddressRegA[0] == 'U' || _strAddressRegA[0] == 'N')
+            if (_strAddressRegA.Length > 0 && (_strAddressRegA[0] == 'U' || _strAddressRegA[0] == 'N'))
                 return false;
-            if (_strAddressRegB[0] == 'U' || _strAddressRegB[0] == 'N')
+            if (_strAddressRegB.Length > 0 && (_strAddressRegB[0] == 'U' || _strAddressRegB[0] == 'N'))
                 return false;
-            if (_strAddressRegC[0] == 'U' || _strAddressRegC[0] == 'N')
+            if (_strAddressRegC.Length > 0 && (_strAddressRegC[0] == 'U' || _strAddressRegC[0] == 'N'))
                 return false;
 
             return true;
@@ -1727,7 +1742,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Only the first operand, in the order A, B, C, that holds the old address is renamed.
+        /// Every operand, of A, B and C, whose address matches is renamed.
         /// </summary>
         public override void UpdateTagInfo_LadderInstructions(string strOldAddress, string strNewAddress, string strNewName)
         {
@@ -1737,13 +1752,13 @@ namespace ClassList
                 _strTagNameRegA = strNewName;
                 
             }
-            else if (_strAddressRegB == strOldAddress)
+            if (_strAddressRegB == strOldAddress)
             {
                 _strAddressRegB = strNewAddress;
                 _strTagNameRegB = strNewName;
                 
             }
-            else if (_strAddressRegC == strOldAddress)
+            if (_strAddressRegC == strOldAddress)
             {
                 _strAddressRegC = strNewAddress;
                 _strTagNameRegC = strNewName;

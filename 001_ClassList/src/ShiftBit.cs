@@ -763,11 +763,11 @@ namespace ClassList
             }
         }
         /// <summary>
-        /// Rejects addresses that start with 'U' or 'N'. An empty address throws here.
+        /// Rejects addresses that start with 'U' or 'N'. An empty address is not rejected.
         /// </summary>
         public override bool IsOperandAddressValid()
         {
-            if ((_strAddressRegA[0] == 'U') || (_strAddressRegA[0] == 'N'))
+            if (_strAddressRegA.Length > 0 && ((_strAddressRegA[0] == 'U') || (_strAddressRegA[0] == 'N')))
                 return false;
             else
                 return true;

@@ -812,14 +812,14 @@ namespace ClassList {
 		/// <returns></returns>
 		public override bool IsOperandAddressValid() {
 			// system tag
-			if (_strAddressRegA[0] == 'U') return false;
+			if (_strAddressRegA.Length > 0 && _strAddressRegA[0] == 'U') return false;
 			// special tag
-			if (_strAddressRegA[0] == 'N') return false;
+			if (_strAddressRegA.Length > 0 && _strAddressRegA[0] == 'N') return false;
 
 			// system tag
-			if (_strAddressRegB[0] == 'U') return false;
+			if (_strAddressRegB.Length > 0 && _strAddressRegB[0] == 'U') return false;
 			// special tag
-			if (_strAddressRegB[0] == 'N') return false;
+			if (_strAddressRegB.Length > 0 && _strAddressRegB[0] == 'N') return false;
 
 			return true;
 		}

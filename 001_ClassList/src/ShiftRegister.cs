@@ -710,7 +710,7 @@ namespace ClassList
         /// </summary>
         public override bool IsOperandAddressValid()
         {
-            if (this._strAddressRegA[0] == 'U' || this._strAddressRegA[0] == 'N')
+            if (this._strAddressRegA.Length > 0 && (this._strAddressRegA[0] == 'U' || this._strAddressRegA[0] == 'N'))
                 return false;
             else
                 return true;
