@@ -118,9 +118,9 @@ namespace ClassList
             _AlmTextPictAddr = new int[_alarmTotalNoOfColumn];
             _AlmTextPictSize = new int[_alarmTotalNoOfColumn];
 
-            // Only the first CLEARTIMEID heading rectangles exist. Indexing by count assumes no
-            // more columns than that when headings are shown.
-            ColHeadingTextRect = new Rectangle[CLEARTIMEID];
+            // At least CLEARTIMEID heading rectangles exist, and one for every column when there
+            // are more columns than that.
+            ColHeadingTextRect = new Rectangle[Math.Max(CLEARTIMEID, (int)_alarmTotalNoOfColumn)];
 
             _alarmHeadingTextCore = new string[14][];
             for (int i = 0; i < 14; i++) {
