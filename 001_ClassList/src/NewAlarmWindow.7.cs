@@ -1004,7 +1004,6 @@ namespace ClassList
                             // missing, the catch above ends the button loop.
                             btnResult = Btninfo.Select("btnseqNo='" + j.ToString() + "' and ObjID='" + ObjectID.ToString() + "'");
                             _alarmSequenceIDScreenButton[j] = Convert.ToByte(btnResult[0]["ScreenSeqID"]);
-                            Btninfo.Rows.Add(btnResult);
                         }
 
                     }
@@ -1077,19 +1076,19 @@ namespace ClassList
             if (m_strGroupName.Length == 0)
                 m_strGroupName = "All";
             // Window type 2 on non-QT products also carries scroll, pixel shift and hold time
-            // settings. These values pass through Convert.ToByte, so any value above 255 throws
-            // OverflowException even though the fields are ushort.
+            // settings. The pixel shift, scroll speed and hold time values are read as ushort,
+            // matching their fields.
             if (_alarmType == 2 && !(CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID)))//version 97
             {
                 _NoOfAlarmToScroll = Convert.ToByte(Result[0]["NoAlrmToScrll"]);
                 _pixelShiftType = Convert.ToByte(Result[0]["PxlShftTyp"]);
-                _pixelShiftValue = Convert.ToByte(Result[0]["PxlShftVl"]);
+                _pixelShiftValue = Convert.ToUInt16(Result[0]["PxlShftVl"]);
                 PixelShiftTagid = Convert.ToInt32(Result[0]["PxlShftTgId"]);
                 _scrollSpeedType = Convert.ToByte(Result[0]["ScrlSpdTyp"]);
-                _scrollSpeedValue = Convert.ToByte(Result[0]["ScrlSpdVl"]);
+                _scrollSpeedValue = Convert.ToUInt16(Result[0]["ScrlSpdVl"]);
                 ScrollSpeedTagid = Convert.ToInt32(Result[0]["ScrlSpdTgId"]);
                 _holdTimeType = Convert.ToByte(Result[0]["HoldTimeTyp"]);
-                _holdTimeValue = Convert.ToByte(Result[0]["HoldTimeVl"]);
+                _holdTimeValue = Convert.ToUInt16(Result[0]["HoldTimeVl"]);
                 HoldTimeTagid = Convert.ToInt32(Result[0]["HoldTimeTgId"]);
             }
             // The per-column arrays are sized by NoOfCol. A count of 0 leaves them empty and skips
