@@ -532,27 +532,21 @@ namespace ClassList
                 _alarmVScrPressTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmVScrPressTaskID[iCount]));
 
             for (int iCount = 0; iCount < pAlarm.NoOfPressedTasks; iCount++)
-                _alarmVScrPressedTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmVScrPressTaskID[iCount]));
+                _alarmVScrPressedTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmVScrPressedTaskID[iCount]));
             
             for (int iCount = 0; iCount < pAlarm.NoOfReleaseTasks; iCount++)
-                _alarmVScrReleaseTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmVScrPressTaskID[iCount]));
+                _alarmVScrReleaseTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmVScrReleaseTaskID[iCount]));
             
             for (int iCount = 0; iCount < pAlarm.NoOfPressTasks; iCount++)
                 _alarmHScrPressTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmHScrPressTaskID[iCount]));
                          
             for (int iCount = 0; iCount < pAlarm.NoOfPressedTasks; iCount++)
-                _alarmHScrPressedTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmHScrPressTaskID[iCount]));
+                _alarmHScrPressedTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmHScrPressedTaskID[iCount]));
 
               for (int iCount = 0; iCount < pAlarm.NoOfReleaseTasks; iCount++)
-                _alarmHScrReleaseTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmHScrPressTaskID[iCount]));
+                _alarmHScrReleaseTaskID[iCount] = TaskManager.CopyTask(Convert.ToInt32(pAlarm._alarmHScrReleaseTaskID[iCount]));
 
 
-              _alarmHScrPressTaskID = new int[4];  //Initialize to -1
-              _alarmHScrPressedTaskID = new int[4];//Initialize to -1
-              _alarmHScrReleaseTaskID = new int[4];//Initialize to -1
-              _alarmVScrPressTaskID = new int[4];//Initialize to -1
-              _alarmVScrPressedTaskID = new int[4];//Initialize to -1
-              _alarmVScrReleaseTaskID = new int[4];//Initialize to -1
 
              
               _AlmTextPictAddr = new int[11];
@@ -562,12 +556,12 @@ namespace ClassList
               _alarmHeadingTextChar = new short[14][];
               for (int iCont = 0; iCont < 4; iCont++)
               {
-                  _alarmHScrPressTaskID[iCont] = -1;  //Initialize to -1
-                  _alarmHScrPressedTaskID[iCont] = -1;//Initialize to -1
-                  _alarmHScrReleaseTaskID[iCont] = -1;//Initialize to -1
-                  _alarmVScrPressTaskID[iCont] = -1;//Initialize to -1
-                  _alarmVScrPressedTaskID[iCont] = -1;//Initialize to -1
-                  _alarmVScrReleaseTaskID[iCont] = -1;//Initialize to -1
+                  if (iCont >= pAlarm.NoOfPressTasks) _alarmHScrPressTaskID[iCont] = -1;  //Initialize to -1
+                  if (iCont >= pAlarm.NoOfPressedTasks) _alarmHScrPressedTaskID[iCont] = -1;//Initialize to -1
+                  if (iCont >= pAlarm.NoOfReleaseTasks) _alarmHScrReleaseTaskID[iCont] = -1;//Initialize to -1
+                  if (iCont >= pAlarm.NoOfPressTasks) _alarmVScrPressTaskID[iCont] = -1;//Initialize to -1
+                  if (iCont >= pAlarm.NoOfPressedTasks) _alarmVScrPressedTaskID[iCont] = -1;//Initialize to -1
+                  if (iCont >= pAlarm.NoOfReleaseTasks) _alarmVScrReleaseTaskID[iCont] = -1;//Initialize to -1
               }
             // Rectangles are only sized from the source here; the drawing code fills in their
             // positions.
