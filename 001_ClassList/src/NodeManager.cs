@@ -820,6 +820,8 @@ namespace ClassList
                         break;
                 }
             }
+            if (eRetVal1 != ClassList.AddNode.None)
+                return eRetVal1;
             if (GetNodeCountForThisPort(pNodeInfo._btPort) < iMaxNode)
             {
 
@@ -3060,7 +3062,10 @@ namespace ClassList
                     }
                 }
                 else
-                    DeleteAllNodesOnPort(i);
+                {
+                    DeleteAllNodesOnPort(((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort);
+                    i = -1;
+                }
             }
         }
 
@@ -4400,7 +4405,7 @@ namespace ClassList
                         }
 
                         foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_2[0]._strName.Replace("'", "''") + "'");
-                        if (foRows[0].ToString() == lstPortInfo_2[0]._strName)
+                        if (foRows[0]["PLCName"].ToString() == lstPortInfo_2[0]._strName)
                             return true;
                     }
 
@@ -4430,8 +4435,8 @@ namespace ClassList
                             return false;
                         }
 
-                        foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_2[0]._strName.Replace("'", "''") + "'");
-                        if (foRows[0].ToString() == lstPortInfo_2[0]._strName)
+                        foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_1[0]._strName.Replace("'", "''") + "'");
+                        if (foRows[0]["PLCName"].ToString() == lstPortInfo_1[0]._strName)
                             return true;
                     }
 
@@ -4512,8 +4517,8 @@ namespace ClassList
                         return false;
                     }
 
-                    foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_2[0]._strName.Replace("'", "''") + "'");
-                    if (foRows[0].ItemArray[0].ToString() == lstPortInfo_2[0]._strName)
+                    foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_3[0]._strName.Replace("'", "''") + "'");
+                    if (foRows[0].ItemArray[0].ToString() == lstPortInfo_3[0]._strName)
                         if (lstPortInfo_1.Count + lstPortInfo_2.Count > Convert.ToInt32(foRows[0].ItemArray[12]))
                             return true;
 
@@ -4533,15 +4538,15 @@ namespace ClassList
                     objNodeInfo = new CommonConstants.NodeInfo();
 
                     objNodeInfo = objtemp;
-                    objNodeInfo._btPort = Convert.ToByte(3);
+                    objNodeInfo._btPort = Convert.ToByte(2);
 
-                    if (!IsSameProtocolOnPort(Convert.ToByte(3), objNodeInfo._btPLCCode))
+                    if (!IsSameProtocolOnPort(Convert.ToByte(2), objNodeInfo._btPLCCode))
                     {
                         return false;
                     }
 
-                    foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_2[0]._strName.Replace("'", "''") + "'");
-                    if (foRows[0].ItemArray[0].ToString() == lstPortInfo_2[0]._strName)
+                    foRows = objDS.Tables["LH7A400PLC"].Select("PLCName='" + lstPortInfo_3[0]._strName.Replace("'", "''") + "'");
+                    if (foRows[0].ItemArray[0].ToString() == lstPortInfo_3[0]._strName)
                         if (lstPortInfo_1.Count + lstPortInfo_2.Count > Convert.ToInt32(foRows[0].ItemArray[12]))
                             return true;
 
