@@ -467,8 +467,8 @@ namespace ClassList
             }
             set
             {
-                // The horizontal radius is always half the longer side and the vertical radius
-                // half the shorter side, whatever the orientation. For example, with TL (0,0), BR
+                // The horizontal radius is half the width and the vertical radius half the
+                // height, whatever the orientation. For example, with TL (0,0), BR
                 // (20,10) and 90 degrees, the point is (10 + 10·0, 5 + 5·1) = (10,10).
                 double minLength = 0, maxLength = 0;
                 if (_shapeBR.X - _shapeTL.X > _shapeBR.Y - _shapeTL.Y)
@@ -478,8 +478,8 @@ namespace ClassList
                 }
                 else
                 {
-                    minLength = _shapeBR.X - _shapeTL.X;
-                    maxLength = _shapeBR.Y - _shapeTL.Y;
+                    minLength = _shapeBR.Y - _shapeTL.Y;
+                    maxLength = _shapeBR.X - _shapeTL.X;
                 }
                 // 0.017453292519943295 is π/180, which converts degrees to radians.
                 ControlX1 = (float)(_shapeTL.X + (_shapeBR.X - _shapeTL.X) / 2 + (maxLength / 2 * Math.Cos(value * 0.017453292519943295)));
@@ -503,8 +503,8 @@ namespace ClassList
                 }
                 else
                 {
-                    minLength = _shapeBR.X - _shapeTL.X;
-                    maxLength = _shapeBR.Y - _shapeTL.Y;
+                    minLength = _shapeBR.Y - _shapeTL.Y;
+                    maxLength = _shapeBR.X - _shapeTL.X;
                 }
                 // Unlike Angle_1, the value is stored here, but the next Draw overwrites it with
                 // the computed sweep.
