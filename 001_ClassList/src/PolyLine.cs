@@ -143,8 +143,8 @@ namespace ClassList
             {
                 //Check if we are moving a point on the tracker, if so we are resizing the object
                 index = IsPointOnTracker(pE.X, pE.Y);
-                // Index 0 does not switch to resizing; only handles with index 1 or above do.
-                if (index > 0)pSender = DrawingOperations.RESIZING;
+                // Any handle, including index 0, switches to resizing; -1 means no handle.
+                if (index > -1)pSender = DrawingOperations.RESIZING;
             }
         }
 
