@@ -369,9 +369,13 @@ namespace ClassList
 				constantwidth = 35;
 			}
 
-			// The pen is created only in draw mode 0. In any other mode P_pen stays null and is
-			// passed as is to the DrawRectangle and DrawLine calls below.
+			// The pen is black in every draw mode, matching the text, and is passed to the
+			// DrawRectangle and DrawLine calls below.
 			if (m_DrawMode == 0)
+			{
+				P_pen = new Pen(Color.Black,1f);
+			}
+			else
 			{
 				P_pen = new Pen(Color.Black,1f);
 			}
