@@ -3438,6 +3438,12 @@ namespace ClassList
                             uint maxIndex3 = 0;
                             int baseTagId = 0;
 
+                            if (CommonConstants.ProjectReadVersion < 123 && CommonConstants.IsArrayIndexSupported(CommonConstants.ProductDataInfo.iProductID))
+                            {
+                                CommonConstants._intOldArrayTagID.Clear();
+                                CommonConstants._oldArrayDataList.Clear();
+                            }
+
 
                             // The same DataSet is reached through both ProjectTags and gdataset,
                             // so fixes made through gdataset change the stored table.
@@ -3468,9 +3474,6 @@ namespace ClassList
                                 {
                                     if (CommonConstants.IsArrayIndexSupported(CommonConstants.ProductDataInfo.iProductID))
                                     {
-
-                                        CommonConstants._intOldArrayTagID.Clear();
-                                        CommonConstants._oldArrayDataList.Clear();
 
                                         if (Convert.ToString(gdataset.Tables["Prizm3Tag"].Rows[i]["TgNm"]) == CommonConstants.DefaultRegTagName)
                                             CommonConstants.DefaultRegTagId = Convert.ToInt32(gdataset.Tables["Prizm3Tag"].Rows[i]["TagID"]);
