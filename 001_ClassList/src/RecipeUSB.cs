@@ -147,11 +147,11 @@ namespace ClassList
                     {//write data to txt folder to check the integrity
                         byte[] _binaryReceivedData;
                         _binaryReceivedData = new byte[4];
+                        Thread.Sleep(200);
                         _serialPort.Read(_binaryReceivedData, 0, _binaryReceivedData.Length);
                         // The length prefix is 4 bytes in the machine's byte order, which is
-                        // little-endian on Windows x86/x64. It is read with no settling delay. If
-                        // nothing more has arrived yet, BytesToRead is 0, the loop below is
-                        // skipped and the file stays empty.
+                        // little-endian on Windows x86/x64. It is read after a short settling
+                        // delay, the same one the upload path uses.
                         length = BitConverter.ToInt32(_binaryReceivedData, 0);
 
                         long totalBytesRead = 0;
@@ -861,7 +861,7 @@ namespace ClassList
                                             sb.Append("RecipeNumber,");
                                             sb.Append("RecipeName,");
                                             Stack<string> elementName = new Stack<string>();
-                                            List<string> recipeName = new List<string>();
+                                            Dictionary<int, string> recipeName = new Dictionary<int, string>();
                                             // Rows are walked from last to first and each value is
                                             // prepended, so a recipe's values end up in table
                                             // order. Values 10, 20, 30 are visited as 30, then
@@ -896,18 +896,19 @@ namespace ClassList
                                                         string existingRecipeData = recipeNumberDict[recipeNumber];
                                                         recipeNumberDict[recipeNumber] = val + "," + existingRecipeData;
 
-                                                        // A name is recorded only when a recipe number is
-                                                        // seen a second time. The list therefore holds one
-                                                        // name per recipe that has at least two element
-                                                        // rows.
-                                                        if (!recipeName.Contains(recipe))
+                                                        // Each recipe number keeps one name, taken from
+                                                        // its rows.
+                                                        if (!recipeName.ContainsKey(recipeNumber))
                                                         {
-                                                            recipeName.Add(recipe);
+                                                            recipeName.Add(recipeNumber, recipe);
                                                         }
 
                                                     }
                                                     else
+                                                    {
                                                         recipeNumberDict.Add(recipeNumber, val);
+                                                        recipeName[recipeNumber] = recipe;
+                                                    }
                                                 }
                                             }
                                             if (elementName.Count > 0)
@@ -917,18 +918,13 @@ namespace ClassList
                                             }
                                             if (recipeName.Count > 0 && recipeNumberDict.Count > 0)
                                             {
-                                                // Names were gathered in reverse table order, so
-                                                // reading them from the end pairs them with recipe
-                                                // numbers in ascending key order. This pairing holds
-                                                // when the table lists recipes by ascending
-                                                // RecipeNumber and each recipe has more than one
-                                                // row.
-                                                int index = recipeName.Count - 1;
+                                                // Names are looked up by recipe number, so each row
+                                                // gets the name recorded for that recipe.
                                                 foreach (int key in recipeNumberDict.Keys)
                                                 {
                                                     int number = key;
                                                     sb.Append(number).Append(",");
-                                                    sb.Append(recipeName[index--] + "," + recipeNumberDict[number]);
+                                                    sb.Append(recipeName[number] + "," + recipeNumberDict[number]);
                                                     sb.AppendLine();
                                                 }
                                             }
