@@ -208,7 +208,7 @@ namespace ClassList
             _shapegradient = pR._shapegradient;
             // The size is set here, but the assignment on the next line replaces the whole screen
             // object with the one taken from pR.
-            _shapeEV3Shape._ScreenObjectSize = _shapeObjectSize = Convert.ToByte(System.Runtime.InteropServices.Marshal.SizeOf(_shapeEV3Shape) - 4 + 4);
+            _shapeEV3Shape._ScreenObjectSize = _shapeObjectSize = Convert.ToByte((System.Runtime.InteropServices.Marshal.SizeOf(_shapeEV3Shape) + ShapeIndirectAddressTag.Length) + 4);
             _shapeEV3Shape = pR.ev3ScreenObject;
             _rectangleFrameWidth = pR.FrameWidth;
             _rectangleObjectCount = ++_rectangleObjectID;
