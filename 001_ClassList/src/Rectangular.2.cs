@@ -334,34 +334,38 @@ namespace ClassList
                     if (e.X - x1 > 0)
                     {
                         temp = true;
-                        _shapeBR.X += -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                        _shapeTL.X = ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                        var stepX = -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                        _shapeBR.X += stepX;
+                        _shapeTL.X += stepX;
                         // x1 is advanced by the distance actually moved, not set to e.X, so the
                         // leftover part of the delta (1 in the example above) carries into the
                         // next event.
-                        x1 = x1 - _shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                        x1 += stepX;
                     }
                     else if (e.X - x1 < 0)
                     {
                         temp = true;
-                        _shapeBR.X += -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                        _shapeTL.X = ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                        x1 = x1 - _shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                        var stepX = -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                        _shapeBR.X += stepX;
+                        _shapeTL.X += stepX;
+                        x1 += stepX;
                     }
                 }
                 else if ((_shapeTL.X + e.X - x1) % CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width >= CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width && e.X - x1 > CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width && ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width > 0)
                 {
                     temp = true;
-                    _shapeBR.X += -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                    _shapeTL.X = ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                    x1 = x1 - _shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                    var stepX = -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                    _shapeBR.X += stepX;
+                    _shapeTL.X += stepX;
+                    x1 += stepX;
                 }
                 else if ((e.X - x1 < 0) && (x1 - e.X > CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) && ((_shapeTL.X) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width >= 0)
                 {
                     temp = true;
-                    _shapeBR.X += -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                    _shapeTL.X = ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
-                    x1 = x1 - _shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                    var stepX = -_shapeTL.X + ((_shapeTL.X + e.X - x1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Width;
+                    _shapeBR.X += stepX;
+                    _shapeTL.X += stepX;
+                    x1 += stepX;
                 }
             }
             else
@@ -378,31 +382,35 @@ namespace ClassList
                     if (e.Y - y1 > 0)
                     {
                         temp = true;
-                        _shapeBR.Y += -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                        _shapeTL.Y = ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                        y1 = y1 - _shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                        var stepY = -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                        _shapeBR.Y += stepY;
+                        _shapeTL.Y += stepY;
+                        y1 += stepY;
                     }
                     else if (e.Y - y1 < 0)
                     {
                         temp = true;
-                        _shapeBR.Y += -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                        _shapeTL.Y = ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                        y1 = y1 - _shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                        var stepY = -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                        _shapeBR.Y += stepY;
+                        _shapeTL.Y += stepY;
+                        y1 += stepY;
                     }
                 }
                 else if ((_shapeTL.Y + e.Y - y1) % CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height >= CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height && e.Y - y1 >= CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height)
                 {
                     temp = true;
-                    _shapeBR.Y += -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                    _shapeTL.Y = ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                    y1 = y1 - _shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                    var stepY = -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                    _shapeBR.Y += stepY;
+                    _shapeTL.Y += stepY;
+                    y1 += stepY;
                 }
                 else if ((e.Y - y1 < 0) && (y1 - e.Y > CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) && ((_shapeTL.Y) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height >= 0)
                 {
                     temp = true;
-                    _shapeBR.Y += -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                    _shapeTL.Y = ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
-                    y1 = y1 - _shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                    var stepY = -_shapeTL.Y + ((_shapeTL.Y + e.Y - y1) / CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height) * CommonConstants.ProductDataInfo.SzAlphanumericGridSize.Height;
+                    _shapeBR.Y += stepY;
+                    _shapeTL.Y += stepY;
+                    y1 += stepY;
                 }
             }
             else
