@@ -471,14 +471,16 @@ namespace ClassList
                             }
                         }
 
-                        // This final record flushes the run still open when the loop ends. Only
-                        // the low byte of its count is written, and wbytes[1] keeps whatever the
-                        // last in-loop record left there.
+                        // This final record flushes the run still open when the loop ends. Its
+                        // count is written as low and high bytes, like the in-loop records.
                         wbytes[0] = last;
+                        if (CommonConstants.ProductDataInfo.IsColorReverse)
+                            wbytes[0] = CommonConstants.ReverseByte(wbytes[0]);
                         pf.Write(wbytes, 0, 1);
                         pf.Write(wbytes, 1, 1);
 
                         wbytes[0] = Convert.ToByte(start & 0xFF);
+                        wbytes[1] = Convert.ToByte((start >> 8) & 0xFF);
                         pf.Write(wbytes, 0, 1);
                         pf.Write(wbytes, 1, 1);
 
