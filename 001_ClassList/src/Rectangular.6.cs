@@ -259,7 +259,10 @@ namespace ClassList
                 // are written.
                 CommonConstants.BitMapAddressData.Add((object)(pf.Position));
                 if (_rectanglePixelArray == null)
+                {
                     MessageBox.Show(CommonConstants.strstring, CommonConstants.strError);
+                    return;
+                }
                 long start = pf.Position;
 
                 if (this._shapeID == DrawingObjects.BITBUTTON || this._shapeID == DrawingObjects.BITLAMP || this._shapeID == DrawingObjects.GOTO || this._shapeID == DrawingObjects.NEXT || this._shapeID == DrawingObjects.PREV || this._shapeID == DrawingObjects.GOTOPOPUPSCREEN || this._shapeID == DrawingObjects.HIDEPOPUPSCREEN || this._shapeID == DrawingObjects.SET || this._shapeID == DrawingObjects.RESET || this._shapeID == DrawingObjects.MOMENTARY || this._shapeID == DrawingObjects.TOGGLE || this._shapeID == DrawingObjects.HOLDON || this._shapeID == DrawingObjects.HOLDOFF || this._shapeID == DrawingObjects.WRITEVALUETOTAG || this._shapeID == DrawingObjects.ADDVALUETOTAG || this._shapeID == DrawingObjects.SUBTRACTVALUEFROMTAG || this._shapeID == DrawingObjects.ADDTAGS || this._shapeID == DrawingObjects.SUBTRACTTAGS || this._shapeID == DrawingObjects.PRINT || this._shapeID == DrawingObjects.MULTIPLEBARGRAPH || this._shapeID == DrawingObjects.WORDBUTTON || this._shapeID == DrawingObjects.WORDLAMP || this._shapeID == DrawingObjects.ANALOGMETER || this._shapeID == DrawingObjects.ADVANGMETER || this._shapeID == DrawingObjects.KEYPAD || this._shapeID == DrawingObjects.ASCIIKEYPAD || this._shapeID == DrawingObjects.TEXTWIZARD || this._shapeID == DrawingObjects.TEXTOBJECT || this._shapeID == DrawingObjects.TREND || this._shapeID == DrawingObjects.NEXT_ALARM || this._shapeID == DrawingObjects.PREV_ALARM || this._shapeID == DrawingObjects.ACKNOWLEDGE_ALARM || this._shapeID == DrawingObjects.ACKNOWLEDGE_ALL_ALARMS || this._shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK || this._shapeID == DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK)
@@ -331,7 +334,7 @@ namespace ClassList
                 temp[0] = Convert.ToByte((this.PrizmPixelArray.Length * BitPixel) & 0x00FF);
                 temp[1] = Convert.ToByte(((BitPixel * this.PrizmPixelArray.Length) >> 8) & 0x00FF);
 
-                // Remembered so the low 16 bits of the length can be overwritten once the
+                // Remembered so the length can be overwritten once the
                 // run-length bytes are known.
                 long positionFirst = pf.Position;
                 pf.Write(temp, 0, 2);
@@ -347,10 +350,11 @@ namespace ClassList
                 {
                     lastByte = this.PrizmPixelArray[0];
                     lastByte1 = this.PrizmPixelArray[1];
+                    iLoop = 1;
                     // Pixels are taken as 2-byte colour pairs. A run continues while the pair
                     // repeats, the offset isn't a multiple of the shape width, and the count is
                     // below 255. A run is therefore cut at 255 and wherever that modulus is zero.
-                    for (int loop = 0; loop < this.PrizmPixelArray.Length; )
+                    for (int loop = 2; loop < this.PrizmPixelArray.Length; )
                     {
                         if (this.PrizmPixelArray[loop] == lastByte)
                             if (this.PrizmPixelArray[loop + 1] == lastByte1 && (loop % (_shapeBR.X - _shapeTL.X + 1)) != 0 && iLoop < 255)
@@ -377,16 +381,22 @@ namespace ClassList
                         loop++;
                     }
 
+                    pf.WriteByte(lastByte);
+                    pf.WriteByte(lastByte1);
+                    temp[0] = Convert.ToByte(iLoop & 0xFF);
+                    temp[1] = 0;
+                    pf.Write(temp, 0, 2);
+
                     long end1 = pf.Position;
                     pf.Seek(positionFirst, System.IO.SeekOrigin.Begin);
 
-                    // Overwrites the low two bytes of the length with the number of run-record
-                    // bytes after the 4-byte length field. E.g. 3 records give 12. The two high
-                    // bytes keep the pixel-based value written earlier.
+                    // Overwrites the length with the number of run-record
+                    // bytes after the 4-byte length field. E.g. 3 records give 12.
                     temp[0] = Convert.ToByte(((end1 - positionFirst - 4) & 0x00FF));
                     temp[1] = Convert.ToByte((((end1 - positionFirst - 4) >> 8) & 0x00FF));
 
                     pf.Write(temp, 0, 2);
+                    pf.Write(new byte[] { Convert.ToByte(((end1 - positionFirst - 4) >> 16) & 0x00FF), Convert.ToByte(((end1 - positionFirst - 4) >> 24) & 0x00FF) }, 0, 2);
                     // Returns to the end so later shapes append after this one.
                     pf.Seek(end1, System.IO.SeekOrigin.Begin);
 
