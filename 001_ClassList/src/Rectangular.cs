@@ -129,6 +129,8 @@ namespace ClassList
 					{
 						_shapeBR.X += dx;
 						_shapeBR.Y += dy;
+						x1 = e.X;
+						y1 = e.Y;
 					}
 				}
 			}
@@ -674,9 +676,10 @@ namespace ClassList
           			}
 					if (((Shape)((Group)this).ShapesInGroup[i])._shapeID == DrawingObjects.LINE)
 					{
-						// In polygon and polyline groups, the previous segment's end point is set
-						// to this member's bottom-right, and this segment then starts at the new
-						// top-left.
+						// In polygon and polyline groups the members are held in reverse drawing
+						// order, so the previous member starts where this one ends: its top-left
+						// is set to this member's new bottom-right, and this segment then starts
+						// at the new top-left.
 						if ( ( ((Group)this).IsPolyGonGroup || ((Group)this).IsPolyLineGroup ) && i > 0 )//set end point of previous line to startpoint of current
 						{
 							((Line)((Group)this).ShapesInGroup[i-1]).SetTopLeft(newBRX, newBRY);
