@@ -428,13 +428,13 @@ namespace ClassList
             {
                 case NumberType.UNSIGNED:
                     {
-                        // For WORD and BYTE this tests the high limit, not the low limit, before
-                        // resetting the low limit to 0.
+                        // For WORD and BYTE this tests the high limit as well as a negative low
+                        // limit before resetting the low limit to 0.
                         if (tagDt == (byte)TagDataType.DWORD && (_rdeLowLimit > _rdeHighLimit || _rdeLowLimit < 0))
                             _rdeLowLimit = 0;
-                        else if (tagDt == (byte)TagDataType.WORD && (_rdeHighLimit < _rdeLowLimit || _rdeHighLimit > Convert.ToDouble(65535)))
+                        else if (tagDt == (byte)TagDataType.WORD && (_rdeHighLimit < _rdeLowLimit || _rdeHighLimit > Convert.ToDouble(65535) || _rdeLowLimit < 0))
                             _rdeLowLimit = 0;
-                        else if (tagDt == (byte)TagDataType.BYTE && (_rdeHighLimit < _rdeLowLimit || _rdeHighLimit > Convert.ToDouble(255)))
+                        else if (tagDt == (byte)TagDataType.BYTE && (_rdeHighLimit < _rdeLowLimit || _rdeHighLimit > Convert.ToDouble(255) || _rdeLowLimit < 0))
                             _rdeLowLimit = 0;
                     }
                     break;
