@@ -234,13 +234,13 @@ namespace ClassList
             ShapeIdirectAddressTagID = pRegisterDataEntry.ShapeIdirectAddressTagID;
 
             _rdeScreenNotDefinedList = new System.Collections.ArrayList();
-            // When pasting from another running instance, the direct tag ID is remapped, and both
-            // the direct and indirect IDs are set to that one mapped value.
+            // When pasting from another running instance, the direct and indirect tag IDs are
+            // each remapped to their own mapped value.
             if (CommonConstants._isCopyPasteAnotherInstance)
             {
                 int tagId = CommonConstants.GetTagID(ShapeDirectAddressTagID);
                 ShapeDirectAddressTagID = tagId;
-                ShapeIdirectAddressTagID = tagId;
+                ShapeIdirectAddressTagID = CommonConstants.GetTagID(ShapeIdirectAddressTagID);
             }
             // The table has exactly symbolCount (20) entries, indexes 0 to 19. Adding a symbol
             // means raising symbolCount as well, or the next assignment throws
