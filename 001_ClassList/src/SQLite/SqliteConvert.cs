@@ -302,6 +302,20 @@ namespace ClassList
                     {
                         _Value = Convert.ToUInt16(_objExpSettingInfo.usNormalistnFactrInputCH4);
                     }
+                    else if (_TagAddr == "MW0104" || _TagAddr == "MW0204" || _TagAddr == "MW0304" || _TagAddr == "MW0404" ||
+                        _TagAddr == "MW0504" || _TagAddr == "MW0604" || _TagAddr == "MW0704" || _TagAddr == "MW0804" ||
+                        _TagAddr == "MW0904" || _TagAddr == "MW1004" || _TagAddr == "MW1104" || _TagAddr == "MW1204" ||
+                        _TagAddr == "MW1304" || _TagAddr == "MW1404" || _TagAddr == "MW1504" || _TagAddr == "MW1604")
+                    {
+                        _Value = Convert.ToUInt16(drAnalogOutput[_objExpSettingInfo.usAnalogOutputCH1]["ConfigValue"]);
+                    }
+                    else if (_TagAddr == "MW0105" || _TagAddr == "MW0205" || _TagAddr == "MW0305" || _TagAddr == "MW0405" ||
+                        _TagAddr == "MW0505" || _TagAddr == "MW0605" || _TagAddr == "MW0705" || _TagAddr == "MW0805" ||
+                        _TagAddr == "MW0905" || _TagAddr == "MW1005" || _TagAddr == "MW1105" || _TagAddr == "MW1205" ||
+                        _TagAddr == "MW1305" || _TagAddr == "MW1405" || _TagAddr == "MW1505" || _TagAddr == "MW1605")
+                    {
+                        _Value = Convert.ToUInt16(drAnalogOutput[_objExpSettingInfo.usAnalogOutputCH2]["ConfigValue"]);
+                    }
 
                     // TC layout ends here.
                     return _Value;
