@@ -373,13 +373,14 @@ namespace ClassList
                     int TagID_DisplayGrpNo = Convert.ToInt32(dr["TagID_DisplayGrpNo"]);
                     int TagID_DisplayGrpName = Convert.ToInt32(dr["TagID_DisplayGrpName"]);
 
-                    // The filter looks up 13 of the 14 tag IDs read above, and the TagID
+                    // The filter looks up all 14 tag IDs read above, and the TagID
                     // comparison is written as a quoted string. The selected rows are then
                     // registered through LogicTagEntry.
                     DataRow[] filerow_address = TagDataTable.Select("TagID = '" + TagID_RecipeStatus +
                         "' OR TagID = '" + TagID_RecipeSave + "' OR TagID = '" + TagID_RecipeLoad +
                         "' OR TagID = '" + TagID_RecipeSearch + "' OR TagID = '" + TagID_SearchGrp_NumberName +
                         "' OR TagID = '" + TagID_SearchRecipe_NumberName + "' OR TagID = '" + TagID_RecipeNumber +
+                        "' OR TagID = '" + TagID_RecipeName +
                         "' OR TagID = '" + TagID_GroupNumber + "' OR TagID = '" + TagID_GroupName +
                         "' OR TagID = '" + TagID_DisplayRecipeNo + "' OR TagID = '" + TagID_DisplayRecipeName +
                         "' OR TagID = '" + TagID_DisplayGrpNo + "' OR TagID = '" + TagID_DisplayGrpName + "'");
@@ -579,18 +580,18 @@ namespace ClassList
 
                         DataRow[] filerow_address = TagDataTable.Select("TagID = '" + TagID_Recipe + "'");
                         // When the recipe tag is not found, dataType keeps its value from the
-                        // previous column. The display tag lookup assumes a match exists and
-                        // indexes [0] without checking.
+                        // previous column. When the display tag is not found, the REAL override
+                        // does not apply.
                         if (filerow_address.Length > 0)
                         {
                             dataType = Convert.ToString(filerow_address[0]["DType"]);
                             DataRow[] filerow_address1 = TagDataTable.Select("TagID = '" + TagID_Display + "'");
-                            string dataType1 = Convert.ToString(filerow_address1[0]["DType"]);
+                            string dataType1 = filerow_address1.Length > 0 ? Convert.ToString(filerow_address1[0]["DType"]) : "";
 
                             // Column index 12 of TagDataTable is read by position, so reordering
                             // that table's columns changes this value.
                             int format = Convert.ToInt32(filerow_address[0][12]);
-                            int format1 = Convert.ToInt32(filerow_address1[0][12]);
+                            int format1 = filerow_address1.Length > 0 ? Convert.ToInt32(filerow_address1[0][12]) : 0;
 
                             // The recipe tag is stored as REAL only when the display type is 3,
                             // both tags have format 4, and the display tag is itself REAL.
