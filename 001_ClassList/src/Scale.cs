@@ -459,13 +459,8 @@ namespace ClassList
            ScaleMark_UpDown = pB.ScaleMark_UpDown;
            ShapeBgTrueCol = pB.ShapeBgTrueCol;
 
-            _amIndexOfColorPatch = new byte[_btNoOfColorPatches];
-            _amColorRanges = new double[_btNoOfColorPatches];
-            _amColorRanges[0] = pB._amColorRanges[0];
-            _amColorRanges[1] = pB._amColorRanges[1];
-            _amColorRanges[2] = pB._amColorRanges[2];
-            _amColorRanges[3] = pB._amColorRanges[3];
-            _amColorRanges[4] = pB._amColorRanges[4];
+            _amIndexOfColorPatch = (byte[])pB._amIndexOfColorPatch.Clone();
+            _amColorRanges = (double[])pB._amColorRanges.Clone();
 
             ShapeName=      pB.ShapeName ;
             _singlebargraphObjectCount = ++_singlebargraphObjectID;
@@ -490,8 +485,12 @@ namespace ClassList
 
             _shapeEV3Shape = pB._shapeEV3Shape;
 
-            // The struct copy shares the address arrays with the source object.
+            // The address arrays are copied so this object keeps its own addresses.
             _sbargraphTagData = pB._sbargraphTagData;
+            _sbargraphTagData._sbargraphLowLimitTagDirectAddr = (byte[])pB._sbargraphTagData._sbargraphLowLimitTagDirectAddr.Clone();
+            _sbargraphTagData._sbargraphLowLimitTagIndirectAddr = (byte[])pB._sbargraphTagData._sbargraphLowLimitTagIndirectAddr.Clone();
+            _sbargraphTagData._sbargraphHighLimitTagDirectAddr = (byte[])pB._sbargraphTagData._sbargraphHighLimitTagDirectAddr.Clone();
+            _sbargraphTagData._sbargraphHighLimitTagIndirectAddr = (byte[])pB._sbargraphTagData._sbargraphHighLimitTagIndirectAddr.Clone();
 
             _singlebargraphHighLimitTagid = pB._singlebargraphHighLimitTagid;
             int temp;
@@ -528,6 +527,10 @@ namespace ClassList
             _shapeHighLimitColor = pB._shapeHighLimitColor;
             _singleBargraphTagValueStatus = pB._singleBargraphTagValueStatus;
             _tagDataForHighLowLimit = pB._tagDataForHighLowLimit;
+            _tagDataForHighLowLimit._sbargraphLowLimitTagDirectAddrLimit = (byte[])pB._tagDataForHighLowLimit._sbargraphLowLimitTagDirectAddrLimit.Clone();
+            _tagDataForHighLowLimit._sbargraphLowLimitTagIndirectAddrLimit = (byte[])pB._tagDataForHighLowLimit._sbargraphLowLimitTagIndirectAddrLimit.Clone();
+            _tagDataForHighLowLimit._sbargraphHighLimitTagDirectAddrLimit = (byte[])pB._tagDataForHighLowLimit._sbargraphHighLimitTagDirectAddrLimit.Clone();
+            _tagDataForHighLowLimit._sbargraphHighLimitTagIndirectAddrLimit = (byte[])pB._tagDataForHighLowLimit._sbargraphHighLimitTagIndirectAddrLimit.Clone();
             _isHighLowLimitSelected = pB._isHighLowLimitSelected;
 
             SetAnimation(pB);
@@ -2616,6 +2619,12 @@ namespace ClassList
                     DataRow[] resultDataRows;
                     PatchInfofiltDataTable = myDataSetLibFile.Tables["PatchInfo"];
                     resultDataRows = PatchInfofiltDataTable.Select("ObjID='" + ObjectID.ToString() + "'");
+                    if (myDataSetLibFile.Tables.Contains("ObjInfo") && myDataSetLibFile.Tables["ObjInfo"].Columns.Contains("NoOfColrPatches"))
+                    {
+                        DataRow[] countRows = myDataSetLibFile.Tables["ObjInfo"].Select("ObjID = '" + ObjectID + "'");
+                        if (countRows.Length > 0)
+                            _btNoOfColorPatches = Convert.ToByte(countRows[0]["NoOfColrPatches"]);
+                    }
                     // Reads count + 1 rows into arrays one longer than needed, then trims the
                     // extra end row that WriteXML adds. This throws IndexOutOfRangeException if
                     // fewer rows exist.
