@@ -638,6 +638,7 @@ namespace ClassList
                             arrTaskCodes = ((Shape)((Group)_screenShapes[i]).ShapesInGroup[groupcounter]).GetTaskIDList(arrTaskCodes);
                         }
                     }
+                    GetUniqueTagIDListForGroup(i, arrResult);
                 }
                 else if (controlType == DrawingObjects.MULTIPLEBARGRAPH)
                 {
