@@ -521,6 +521,26 @@ namespace ClassList
             return btaTagBytes;
         }
 
+        private byte[] GetTouchActionTagBytesGroupObject(int piShapeId)
+        {
+            byte[] btaTagBytes = new byte[6];
+            for (int iIndex = 0; iIndex < _screenShapes.Count; iIndex++)
+            {
+                if ((((Shape)_screenShapes[iIndex])._shapeID) == DrawingObjects.GROUP)
+                {
+                    for (int j = 0; j < ((Group)_screenShapes[iIndex]).ShapesInGroup.Count; j++)
+                    {
+                        if (((Shape)((Group)_screenShapes[iIndex]).ShapesInGroup[j]).ObjectID == piShapeId)
+                        {
+                            btaTagBytes = ((Shape)((Group)_screenShapes[iIndex]).ShapesInGroup[j]).TouchActionTagBytes;
+                            break;
+                        }
+                    }
+                }
+            }
+            return btaTagBytes;
+        }
+
         public byte[] GetShowHideTouchActionTagBytes(int piShapeID)
         {
             // Same not-found rule. A top-level shape returns TouchActionTagBytes.
@@ -529,9 +549,8 @@ namespace ClassList
             {
                 if (IsGroupShapeContainsObject(piShapeID, i))
                 {
-                    // For a shape inside a group this goes through the flash lookup, so the result
-                    // depends on FlashAnimation and FlashAnimationTagBytes of that member.
-                    btaTagBytes = GetFlashAnimationTagBytesGroupObject(piShapeID, i);
+                    // For a shape inside a group this reads TouchActionTagBytes of that member.
+                    btaTagBytes = GetTouchActionTagBytesGroupObject(piShapeID);
                     break;
                 }
                 else if (((Shape)_screenShapes[i]).ObjectID == piShapeID)
@@ -601,6 +620,24 @@ namespace ClassList
             }
         }
 
+        private void SetShowHideTouchKeyTagIDForGroup(int piTagID, int piShapeID)
+        {
+            for (int iindex = 0; iindex < _screenShapes.Count; iindex++)
+            {
+                if ((((Shape)_screenShapes[iindex])._shapeID) == DrawingObjects.GROUP)
+                {
+                    for (int j = 0; j < ((Group)_screenShapes[iindex]).ShapesInGroup.Count; j++)
+                    {
+                        if (((Shape)((Group)_screenShapes[iindex]).ShapesInGroup[j]).ObjectID == piShapeID)
+                        {
+                            ((Shape)((Group)_screenShapes[iindex]).ShapesInGroup[j]).ShapeTouchActionTagID = piTagID;
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
         /// <summary>
         /// A top-level shape gets ShapeTouchActionTagID without the _intOldArrayTagID substitution.
         /// </summary>
@@ -616,9 +653,8 @@ namespace ClassList
                 }
                 else if (IsGroupShapeContainsObject(piShapeID, i))
                 {
-                    // For a shape inside a group this calls the flash setter, which writes
-                    // FlashAnimationTagID and requires FlashAnimation on that member.
-                    SetFlashAnimationTagIDForGroup(piTagID, piShapeID);
+                    // For a shape inside a group this writes ShapeTouchActionTagID of that member.
+                    SetShowHideTouchKeyTagIDForGroup(piTagID, piShapeID);
 
                     break;
                 }
