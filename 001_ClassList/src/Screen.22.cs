@@ -2130,8 +2130,8 @@ namespace ClassList
             l_r_TextObject23.ShapeTextColor = System.Drawing.Color.Black;
             l_r_TextObject23.DataType = 0;
             l_r_TextObject23.Keypad = true;
-            // This field is given object number 12, the same number as the last gateway field.
-            l_r_TextObject23.ObjectNumber = 12;
+            // This field is given object number 13, following the last gateway field.
+            l_r_TextObject23.ObjectNumber = 13;
             l_r_TextObject23.ScreenName = "Numeric Keypad";
             l_r_TextObject23.ScreenNumber = CommonConstants.SCREEN_NUMBER_64923;
             l_r_TextObject23.PopUpScreenNumber = CommonConstants.SCREEN_NUMBER_65001;
@@ -2172,12 +2172,12 @@ namespace ClassList
             // Five digits cover the full 16-bit port range. The address fields above use three
             // digits for one octet each.
             l_r_TextObject23.NumberOfDigits = 5;
-            // The tasks for this field are built from the last gateway field's popup, screen and
-            // object number, not from this field's own properties.
+            // The tasks for this field are built from the last gateway field's popup and screen
+            // number, and from this field's own object number.
             l_r_TextObject23.SetTasksForFactoryScreenObject(
                                 l_r_TextObject19.PopUpScreenNumber,
                                 l_r_TextObject19.ScreenNumber, 
-                                l_r_TextObject19.ObjectNumber);
+                                l_r_TextObject23.ObjectNumber);
             l_r_TextObject23.SetTotalSize();
             l_r_TextObject23._shapeZLevel = 37;
             l_r_TextObject23.Draw(l_Graphics);
