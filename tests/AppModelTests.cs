@@ -157,6 +157,9 @@ namespace Tests
                 Assert.Equal(0, next.OnProjectOpen(file, false));
                 AccessLvlUser user = Assert.Single(next.GetAccessLvlUserName(next.GetProjectID(0)));
                 Assert.Equal(new object[] { "shift1", "11", 1, "early" }, new object[] { user.AccessLVLUserName, user.AccessLvlPassword, user.AccessLevel, user.AccessLVLDsc });
+                // a save for download pads the password only in the file, not in the project
+                Assert.Equal(0, next.OnProjectSave_Download(Path.ChangeExtension(file, ".bin"), next.GetProjectID(0), false));
+                Assert.Equal("11", user.AccessLvlPassword);
             });
         }
 

@@ -259,6 +259,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// Two jump blocks (JCS ... JCR) of different lengths: each JCS record holds the bytes and
+        /// rungs up to its own JCR, so each jump lands right after its JCR.
+        /// </summary>
+        [Fact]
+        public void Compile_TwoJumpBlocks_EachJcsSkipsToItsJcr()
+        {
+            byte[] bin = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0); l.Wire(1, 12, 0); l.Put(InstructionType.JumpControlSet, 13, 0);
+                l.Put(InstructionType.NO, 0, 1); l.Wire(1, 12, 1); l.Put(InstructionType.OUTPUT, 13, 1);
+                l.Put(InstructionType.NO, 0, 2); l.Wire(1, 12, 2); l.Put(InstructionType.OUTPUT, 13, 2);
+                l.Put(InstructionType.JumpControlReset, 13, 3);
+                l.Put(InstructionType.NO, 0, 4); l.Wire(1, 12, 4); l.Put(InstructionType.JumpControlSet, 13, 4);
+                l.Put(InstructionType.NO, 0, 5); l.Wire(1, 12, 5); l.Put(InstructionType.OUTPUT, 13, 5);
+                l.Put(InstructionType.JumpControlReset, 13, 6);
+                l.Op(0, 0, "X00000"); l.Op(0, 1, "X00001"); l.Op(13, 1, "Y00000"); l.Op(0, 2, "X00002"); l.Op(13, 2, "Y00001");
+                l.Op(0, 4, "X00003"); l.Op(0, 5, "X00004"); l.Op(13, 5, "Y00002");
+                ArrayList errs;
+                bin = l.Compile(out errs);
+                Assert.Empty(errs);
+            });
+            Assert.Equal(new byte[] { 111, 0, 32, 0, 0, 0, 3, 0 }, bin.Skip(30).Take(8));   // first JCS: 32 bytes, 3 rungs
+            Assert.Equal(new byte[] { 111, 0, 18, 0, 0, 0, 2, 0 }, bin.Skip(78).Take(8));   // second JCS: 18 bytes, 2 rungs
+        }
+
+        /// <summary>
         /// A duplicated block is a logic block of its own (its timer clashes with the original's);
         /// a block saved in the download file imports into another project and compiles as before.
         /// </summary>

@@ -230,6 +230,12 @@ namespace Tests
             ClassList.Application app = StartWithAll(dir, out id, out scr);
             // (the advanced bar graph's range lives only in its own XML file, 108.xml)
             scr.ScreenShapes.OfType<AdvancedSingleBargraph>().Single().MaxPercentage = 80;
+            // (a scale with three patches, and a scrolling alarm window whose hold time is above 255)
+            Scale scale = scr.ScreenShapes.OfType<Scale>().Single();
+            scale.NoOfColorPatches = 3; scale.ColorRanges = new double[] { 0, 150, 300 }; scale.IndexOfColorPatch = new byte[] { 7, 8, 9 };
+            NewAlarmWindow alarm = scr.ScreenShapes.OfType<NewAlarmWindow>().Single();
+            alarm.AlarmType = 2;
+            alarm.HoldTimeValue = 300;
             // a polyline and a polygon as the editor keeps them: drawn, then grouped by the double click that ends them
             Func<ArrayList> lines = () => new ArrayList { new Line(340, 640, 380, 600), new Line(300, 600, 340, 640) };
             foreach (PolyLine poly in new[] { new PolyLine(lines()), new Polygon(lines()) })
@@ -251,7 +257,121 @@ namespace Tests
             Assert.Equal(saved.Select(x => x._shapeID), read.Select(x => x._shapeID));
             string pts = " {X=340,Y=640}{X=380,Y=600} {X=300,Y=600}{X=340,Y=640}";
             Assert.Equal(new[] { "False" + pts, "True" + pts }, read.OfType<Group>().Select(g => g.IsPolyGonGroup + string.Concat(g.ShapesInGroup.Cast<Shape>().Select(l => " " + l.ShapeTL + l.ShapeBR))).OrderBy(x => x));
+            Assert.Equal(300, read.OfType<NewAlarmWindow>().Single().HoldTimeValue);
             Assert.Empty(Changed(saved.Where(x => !(x is Group)), o => read.First(x => x._shapeID == o._shapeID), file));
+        }
+
+        [Fact]
+        public void J14_MeterOnPopupScreenWritesTheSameNeedleEachTime()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            StartWithAll(dir, out id, out scr);
+            List<Shape> meters = scr.ScreenShapes.Cast<Shape>().Where(x => x is AnalogMeter || x is AdvancedAnalogMeter).ToList();
+            Assert.NotEmpty(meters);
+            foreach (Shape s in meters)
+            {
+                s.PopUpScreenLeft = 40;
+                s.PopUpScreenTop = 30;
+                Assert.Equal(Written(s, Path.Combine(dir, "m1")), Written(s, Path.Combine(dir, "m2")));
+            }
+        }
+
+        [Fact]
+        public void J14_AsciiKeypadKeyLabelsSaveAndLoadUnchanged_Binary()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            AsciiKeypad k = (AsciiKeypad)Template(DrawingObjects.ASCIIKEYPAD, null);
+            k.SetBottomRight(600, 400);
+            using (Bitmap bmp = new Bitmap(1280, 720)) using (Graphics g = Graphics.FromImage(bmp)) k.Draw(g);
+            k.SetTotalSize();
+            string file = Path.Combine(dir, "kp.bin");
+            Bytes(file, k.Write);
+            AsciiKeypad back = new AsciiKeypad();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.Read(fs);
+            // the default style-1 layout has the one-character keys "A".."Z"
+            Assert.Equal(k.KeysInformation.Take(k.NumberOfKeys).Select(x => x.KeyLabel), back.KeysInformation.Take(back.NumberOfKeys).Select(x => x.KeyLabel));
+        }
+
+        /// <summary>J14: an e-mail log object with the grid on and a grid colour of its own keeps both through its XML file (106.xml).</summary>
+        [Fact]
+        public void J14_EmailLogGridSavesAndLoads_Xml()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            EmailLog log = new EmailLog(0, 0, 200, 100) { ObjectID = 7, ShowGrid = 1, LogEmailGridTrueCol = 0xFF00FF00 };
+            log.WriteXML(null, dir);
+            EmailLog back = new EmailLog(0, 0, 200, 100);
+            back.ReadXML(null, dir, 7);
+            Assert.Equal(1, back.ShowGrid);
+            Assert.Equal(0xFF00FF00, back.LogEmailGridTrueCol);
+        }
+
+        /// <summary>J13: a copied scale keeps its own patches, also with fewer than five patches.</summary>
+        [Fact]
+        public void J13_ScaleCopyKeepsItsPatches()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            Scale scale = new Scale();
+            scale.NoOfColorPatches = 3; scale.ColorRanges = new double[] { 0, 150, 300 }; scale.IndexOfColorPatch = new byte[] { 7, 8, 9 };
+            Scale copy = new Scale(scale);
+            Assert.Equal(new double[] { 0, 150, 300 }, copy.ColorRanges);
+            Assert.Equal(new byte[] { 7, 8, 9 }, copy.IndexOfColorPatch);
+        }
+
+        /// <summary>J15: a tag edit that makes an unsigned entry's WORD tag resets a negative low limit, so the entry still writes.</summary>
+        [Fact]
+        public void J15_UnsignedEntryOnWordTagDropsNegativeLowLimit()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            RegisterDataEntry entry = new RegisterDataEntry();
+            entry.DataType = (byte)NumberType.UNSIGNED; entry.LowLimit = -5; entry.HighLimit = 100; entry.ShapeIdirectAddressTagID = 7;
+            ClassList.Screen scr = new ClassList.Screen();
+            scr.ScreenShapes.Add(entry);
+            scr.SetObjectsPropertiesOnTagUpdate(new CommonConstants.Prizm3TagStructure { _TagTagID = 7, _NoOfBytes = (byte)TagDataType.WORD });
+            Assert.Equal(0, entry.LowLimit);
+            Bytes(Path.Combine(Directory.CreateDirectory(NewFolder()).FullName, "entry.bin"), entry.Write);
+        }
+
+        [Fact]
+        public void J30_BitmapButtonPictureDownloads()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            CommonConstants.ProductDataInfo.ColorArray[5, 0] = 16; CommonConstants.ProductDataInfo.ColorArray[5, 1] = 32; CommonConstants.ProductDataInfo.ColorArray[5, 2] = 48;
+            // a button picture kept as its "_T.bmp" alone (no "_T.pzp"), 32 bits a pixel, 100 x 2, in palette colour 5
+            using (Bitmap b = new Bitmap(100, 2))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.FromArgb(16, 32, 48));
+                b.Save(Path.Combine(dir, "lamp_T.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            BitWizard bw = (BitWizard)Template(DrawingObjects.BITBUTTON, "");
+            bw.FileName = Path.Combine(dir, "lamp.bmp");
+            byte[] rec = Bytes(Path.Combine(dir, "dl.bin"), fs => bw.GetDownloadable(fs, 0));
+            // the 8-byte header, then each row starts with a run of colour 5 over the 100 pixels
+            Assert.Equal("05-00-64-00", BitConverter.ToString(rec, 8, 4));
+            Assert.Equal(rec.Length - 8, BitConverter.ToInt32(rec, 4));
+        }
+
+        /// <summary>J30: a colour picture is downloaded as run records that cover every pixel once, after a length that counts them.</summary>
+        [Fact]
+        public void J30_ColourPictureRunsCoverEveryPixel()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            BitWizard button = new BitWizard();
+            button._shapeID = DrawingObjects.BITBUTTON;
+            button.SetTopLeft(0, 0);
+            button.SetBottomRight(99, 9);
+            // three pixels of colour 1,2 then three of colour 3,4 (the download writer reaches it as a Rectangular)
+            button.PrizmPixelArray = new byte[] { 1, 2, 1, 2, 1, 2, 3, 4, 3, 4, 3, 4 };
+            string file = Path.Combine(Directory.CreateDirectory(NewFolder()).FullName, "pic.bin");
+            Bytes(file, fs => ((Rectangular)button).Get32BitDownloadable(fs, 0));
+            byte[] d = File.ReadAllBytes(file);
+            Assert.Equal(d.Length - 8, BitConverter.ToInt32(d, 4));
+            List<string> runs = new List<string>();
+            for (int i = 8; i + 3 < d.Length; i += 4)
+                runs.Add(d[i] + "," + d[i + 1] + "x" + d[i + 2]);
+            Assert.Equal(new[] { "1,2x3", "3,4x3" }, runs);
         }
     }
 }

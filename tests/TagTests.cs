@@ -276,6 +276,22 @@ namespace Tests
         }
 
         [Fact]
+        public void J21_EmailRecordWriteThenReadKeepsBodyAndNextRecord()
+        {
+            string f = Path.GetTempFileName();
+            Email e = new Email { EmailNumber = 1, EmailName = "Mail1", EmailSubject = "S", EmailBody = "Hello" };
+            e.ListOfToContacts.Add(new EmailContactInfo { _EmailContactType = 0, _EmailContactFixedID = "a@b.c" });
+            using (FileStream fs = new FileStream(f, FileMode.Create)) { e.Write(fs, 0, new System.Data.DataSet()); fs.WriteByte(0x7E); }
+            Email r = new Email();
+            using (FileStream fs = new FileStream(f, FileMode.Open))
+            {
+                r.Read(fs, 0);
+                Assert.Equal("Hello", r.EmailBody);
+                Assert.Equal(0x7E, fs.ReadByte());
+            }
+        }
+
+        [Fact]
         public void J22_TagNodeExportImportCsv()
         {
             int id; string dir;
