@@ -1994,6 +1994,27 @@ namespace ClassList
             xmlObjInfoTable.Dispose();
 
         }
+
+        /// <summary>
+        /// Rebuilds the on and off texts of a QT product from an ObjInfo row. Only language slot 0
+        /// is rebuilt from the XML text. The other eight slots are left null.
+        /// </summary>
+        private void ReadLanguageTextXML(DataRow pRow)
+        {
+            int updateLangIndex = 0;
+            OnTextChar = new int[9][];
+            _cddLenOfOnText = new byte[9];
+            OnTextChar[updateLangIndex] = new int[Convert.ToString(pRow["OnTxt"]).Length];
+            _cddLenOfOnText[updateLangIndex] = Convert.ToByte(pRow["OnTxt"].ToString().Length);
+            CommonConstants.StringToIntArray(Convert.ToString(pRow["OnTxt"]).ToString(), OnTextChar[updateLangIndex]);
+
+
+            OffTextChar = new int[9][];
+            _cddLenOfOffText = new byte[9];
+            OffTextChar[updateLangIndex] = new int[Convert.ToString(pRow["OffTxt"]).Length];
+            _cddLenOfOffText[updateLangIndex] = Convert.ToByte(pRow["OffTxt"].ToString().Length);
+            CommonConstants.StringToIntArray(Convert.ToString(pRow["OffTxt"]).ToString(), OffTextChar[updateLangIndex]);
+        }
         public override void ReadXML(FileStream pfilestream, String pFilePath, int pObjID)
         {
             DataSet xmlDataSet = new DataSet();
@@ -2025,20 +2046,7 @@ namespace ClassList
                         ShapeDirectAddressTagID = Convert.ToInt32(orows[0]["DTgID"]);
                         ShapeIdirectAddressTagID = Convert.ToInt32(orows[0]["IDTgID"]);
                         if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
-                        {
-                            int updateLangIndex = 0;
-                            OnTextChar = new int[9][];
-                            _cddLenOfOnText = new byte[9];
-                            OnTextChar[updateLangIndex] = new int[Convert.ToString(orows[0]["OnTxt"]).Length];
-                            _cddLenOfOnText[updateLangIndex] = Convert.ToByte(orows[0]["OnTxt"].ToString().Length);
-                            CommonConstants.StringToIntArray(Convert.ToString(orows[0]["OnTxt"]), OnTextChar[updateLangIndex]);
-
-                            OffTextChar = new int[9][];
-                            _cddLenOfOffText = new byte[9];
-                            OffTextChar[updateLangIndex] = new int[Convert.ToString(orows[0]["OffTxt"]).Length];
-                            _cddLenOfOffText[updateLangIndex] = Convert.ToByte(orows[0]["OffTxt"].ToString().Length);
-                            CommonConstants.StringToIntArray(Convert.ToString(orows[0]["OffTxt"]), OffTextChar[updateLangIndex]);
-                        }
+                            ReadLanguageTextXML(orows[0]);
                         OnText = encoding.GetBytes(orows[0]["OnTxt"].ToString());
                         _cddSizeOfOnText = Convert.ToByte(OnText.Length);
                         OffText = encoding.GetBytes(orows[0]["OffTxt"].ToString());
@@ -2123,21 +2131,7 @@ namespace ClassList
 
                         if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
                         {
-                            int updateLangIndex = 0;
-                            // Only language slot 0 is rebuilt from the XML text. The other eight
-                            // slots are left null.
-                            OnTextChar = new int[9][];
-                            _cddLenOfOnText = new byte[9];
-                            OnTextChar[updateLangIndex] = new int[Convert.ToString(orows[0]["OnTxt"]).Length];
-                            _cddLenOfOnText[updateLangIndex] = Convert.ToByte(orows[0]["OnTxt"].ToString().Length);
-                            CommonConstants.StringToIntArray(Convert.ToString(orows[0]["OnTxt"]).ToString(), OnTextChar[updateLangIndex]);
-
-
-                            OffTextChar = new int[9][];
-                            _cddLenOfOffText = new byte[9];
-                            OffTextChar[updateLangIndex] = new int[Convert.ToString(orows[0]["OffTxt"]).Length];
-                            _cddLenOfOffText[updateLangIndex] = Convert.ToByte(orows[0]["OffTxt"].ToString().Length);
-                            CommonConstants.StringToIntArray(Convert.ToString(orows[0]["OffTxt"]).ToString(), OffTextChar[updateLangIndex]);
+                            ReadLanguageTextXML(orows[0]);
 
                             OnText = encoding.GetBytes(orows[0]["OnTxt"].ToString());
                             _cddSizeOfOnText = Convert.ToByte(OnText.Length);
