@@ -1361,16 +1361,9 @@ namespace ClassList
 						GetActualRectForZoomLevel(ref RectTmp);
 						objList.Add(RectTmp);
 					}
-					if (str == TagAddressCounterReg)
-					{
-						RectTmp = new Rectangle();
-						RectTmp = _rectAddressOperand2;
-						GetActualRectForZoomLevel(ref RectTmp);
-						objList.Add(RectTmp);
-					}
 				}
 
-				else if (str == TagAddressCounterReg)
+				if (str == TagAddressCounterReg)
 				{
 					RectTmp = new Rectangle();
 					RectTmp = _rectAddressOperand2;
@@ -1389,16 +1382,9 @@ namespace ClassList
 						GetActualRectForZoomLevel(ref RectTmp);
 						objList.Add(RectTmp);
 					}
-					if (str == TagNameCounterReg)
-					{
-						RectTmp = new Rectangle();
-						RectTmp = _rectTagNameOperand2;
-						GetActualRectForZoomLevel(ref RectTmp);
-						objList.Add(RectTmp);
-					}
 				}
 
-				else if (str == TagNameCounterReg)
+				if (str == TagNameCounterReg)
 				{
 					RectTmp = new Rectangle();
 					RectTmp = _rectTagNameOperand2;
@@ -1450,17 +1436,8 @@ namespace ClassList
 							return true;
 						}
 					}
-					if (strFind == TagAddressCounterReg)
-					{
-						MatchCount++;
-						if (MatchCount == pos)
-						{
-							TagAddressCounterReg = strReplace;
-							return true;
-						}
-					}
 				}
-				else if (strFind == TagAddressCounterReg)
+				if (strFind == TagAddressCounterReg)
 				{
 					MatchCount++;
 					if (MatchCount == pos)
@@ -1483,18 +1460,9 @@ namespace ClassList
 							return true;
 						}
 					}
-					if (strFind == TagNameCounterReg)
-					{
-						MatchCount++;
-						if (MatchCount == pos)
-						{
-							TagNameCounterReg = strReplace;
-							return true;
-						}
-					}
 
 				}
-				else if (strFind == TagNameCounterReg)
+				if (strFind == TagNameCounterReg)
 				{
 					MatchCount++;
 					if (MatchCount == pos)
