@@ -2613,18 +2613,20 @@ namespace ClassList
                     if (animationRow.Length > 0)
                         ReadAnimationXML(pfilestream, animationRow[0]);
                 }
+                // The patch count (ObjInfo) is read first, because it sizes the patch rows read
+                // below.
+                if (myDataSetLibFile.Tables.Contains("ObjInfo") && myDataSetLibFile.Tables["ObjInfo"].Columns.Contains("NoOfColrPatches"))
+                {
+                    DataRow[] countRows = myDataSetLibFile.Tables["ObjInfo"].Select("ObjID = '" + ObjectID + "'");
+                    if (countRows.Length > 0)
+                        _btNoOfColorPatches = Convert.ToByte(countRows[0]["NoOfColrPatches"]);
+                }
                 if (myDataSetLibFile.Tables.Contains("PatchInfo"))
                 {
                     DataTable PatchInfofiltDataTable;
                     DataRow[] resultDataRows;
                     PatchInfofiltDataTable = myDataSetLibFile.Tables["PatchInfo"];
                     resultDataRows = PatchInfofiltDataTable.Select("ObjID='" + ObjectID.ToString() + "'");
-                    if (myDataSetLibFile.Tables.Contains("ObjInfo") && myDataSetLibFile.Tables["ObjInfo"].Columns.Contains("NoOfColrPatches"))
-                    {
-                        DataRow[] countRows = myDataSetLibFile.Tables["ObjInfo"].Select("ObjID = '" + ObjectID + "'");
-                        if (countRows.Length > 0)
-                            _btNoOfColorPatches = Convert.ToByte(countRows[0]["NoOfColrPatches"]);
-                    }
                     // Reads count + 1 rows into arrays one longer than needed, then trims the
                     // extra end row that WriteXML adds. This throws IndexOutOfRangeException if
                     // fewer rows exist.
@@ -2803,9 +2805,6 @@ namespace ClassList
                             DefaultFontStyle = Convert.ToInt32(objInfoDataRow[0]["ShowValFntStyle"]);
                         if (strLabelFontName != null && strLabelFontName != "")
                             ShowValueFont = new Font(strDefaultlFontName, strDefaultFontSize, (FontStyle)DefaultFontStyle);
-
-                        if (myDataSetLibFile.Tables["ObjInfo"].Columns.Contains("NoOfColrPatches"))
-                            _btNoOfColorPatches = Convert.ToByte(objInfoDataRow[0]["NoOfColrPatches"]);
                     }
                     // Non-QT products rebuild the pattern colour from the palette index. QT
                     // products keep the true colour read above.
