@@ -582,7 +582,6 @@ namespace ClassList
             {
                 _amCommonInfo._sStartAngle = origStSAngle;
                 _amCommonInfo._sEndAngle = origStEAngle;
-                anglesForced = false;
             }
 
             _amMouseUpFlag = false;
