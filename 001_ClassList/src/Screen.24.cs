@@ -451,7 +451,7 @@ namespace ClassList
                         }
                         else
                         {
-                            lobjRegisterPin.SetBottomRight(136, 57);
+                            lobjRegisterPin.SetBottomRight(231, 57);
                             lobjRegisterPin.SetTopLeft(150, 36);
                         }
                     }
@@ -861,15 +861,15 @@ namespace ClassList
 				}
                 else
                 {
-                    if (!CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier) && !CommonConstants.IsProductCompatibleWith4121(CommonConstants.ProductIdentifier))
-                    {
-                        lobjBitButton6.SetBottomRight(102, 190);
-                        lobjBitButton6.SetTopLeft(5, 150);
-                    }
-                    else if (piProductId == 5712 || piProductId == 5710)
+                    if (piProductId == 5712 || piProductId == 5710)
                     {
                         lobjBitButton6.SetBottomRight(110, 253);
                         lobjBitButton6.SetTopLeft(9, 218);
+                    }
+                    else if (!CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier) && !CommonConstants.IsProductCompatibleWith4121(CommonConstants.ProductIdentifier))
+                    {
+                        lobjBitButton6.SetBottomRight(102, 190);
+                        lobjBitButton6.SetTopLeft(5, 150);
                     }
                 }
 				if (piProductId == 3503 || piProductId == 5708
