@@ -31,7 +31,7 @@ namespace ClassList
 			{
 				if (piScreenNo == 64956)						// Next 
 				{
-					SetPropertiesOfBitButtonObject(240, 1, 2, 83, 267, 5, 229, "Next", _objZLevel, 0, 0, piProductId);
+					SetPropertiesOfBitButtonObject(240, 1, 2, 97, 474, 5, 429, "Next", _objZLevel, 0, 0, piProductId);
 				}
 				else if (piScreenNo == 64957)					// Prev 
 				{
