@@ -569,9 +569,8 @@ namespace ClassList
             }
             ObjectScale.SetLineColor(Color.Black);
             ObjectScale.PatternColorIndex = bPatrnClr;
-            // This sets the shape's own ID to ADVBARGRAPH after the list entry was set to SCALE,
-            // so the later value is the one the object keeps.
-            ObjectScale._shapeID = DrawingObjects.ADVBARGRAPH;
+            // This sets the shape's own ID to SCALE, matching the list entry set above.
+            ObjectScale._shapeID = DrawingObjects.SCALE;
             ObjectScale.ShapeName = "Scale";
             ObjectScale.DataType = bDataType;
             ObjectScale.Direction = bDirection;
