@@ -152,6 +152,7 @@ namespace ClassList
                         // These three calls run for every row, whatever its type. They must run
                         // before the switch so the shape record can be filled from static and
                         // wizard data first.
+                        int shapeCountBefore = _screenShapes.Count;
                         ReadStaticObjectInfoXML(pFilestream, tempShape, dsStaticInfo, imagePathBase, currentObjectID);
                         ReadBitWizardObjectInfoXML(pFilestream, tempShape, dsBitWizard, imagePathBase, currentObjectID);
                         ReadWordWizardObjectInfoXML(pFilestream, tempShape, dsWordWizard, imagePathBase, currentObjectID);
@@ -664,6 +665,9 @@ namespace ClassList
                                 break;
                             }
                         }
+
+                        if (_screenShapes.Count == shapeCountBefore)
+                            continue;
 
                         // For QT products, the row's colour columns hold 32-bit true colours,
                         // stored on the shape instead of the palette bytes.
