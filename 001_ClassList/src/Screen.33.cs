@@ -271,7 +271,10 @@ namespace ClassList
             {
                 updateRow[0]["ScrnBytes"] = Prizm3ScreenStructure._ScreenBytes;
                 updateRow[0]["ScrnNo"] = Prizm3ScreenStructure.usScreenNumber;
-                updateRow[0]["Pwd"] = Prizm3ScreenStructure._Password;
+                if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
+                    updateRow[0]["Pwd"] = fp4Password;
+                else
+                    updateRow[0]["Pwd"] = Prizm3ScreenStructure._Password;
                 updateRow[0]["LBNoOfObj"] = Prizm3ScreenStructure._LBNoOfObjects;
                 updateRow[0]["HBNoOfObjAndScrnType"] = Prizm3ScreenStructure._HBNoOfObectAndScreenType;
                 updateRow[0]["TlKeys"] = Prizm3ScreenStructure._TotalKeys;
@@ -301,6 +304,8 @@ namespace ClassList
                 updateRow[0]["RsrvdOne"] = Prizm3ScreenStructure._ReservedOne;
                 updateRow[0]["BytesWaitFrPLCData"] = Prizm3ScreenStructure._BytesForWaitForPLCData;
                 updateRow[0]["Rsrvd"] = encod.GetString(Prizm3ScreenStructure._Reserved);
+                if (scrnInfo.Columns.Contains("Bookmrk"))
+                    updateRow[0]["Bookmrk"] = _screenBookmarks;
                 updateRow[0]["ScrnNm"] = ScreenName;
                 updateRow[0]["ScrnDescp"] = ScreenDescription;
                 // Associated screens are synced only when the header count is above zero. With a
