@@ -52,9 +52,9 @@ namespace ClassList
                             // corner, so a second save does not add the offset twice.
                             if (Prizm3ScreenStructure._BasePopupType == 1)
                             {
-                                // The test reads the group's own ShapeTL and record, not the
-                                // member's, while the rewrite below uses the member's position.
-                                if ((((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ShapeTL.X >= 0 && ((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ShapeTL.Y >= 0) && (((- ((Shape)(_screenShapes[i])).ShapeTL.X) + ((Shape)(_screenShapes[i])).ev3ScreenObject._TopLeftX) == Prizm3ScreenStructure._TopLeftX && ((- ((Shape)(_screenShapes[i])).ShapeTL.Y) + ((Shape)(_screenShapes[i])).ev3ScreenObject._TopLeftY) == Prizm3ScreenStructure._TopLeftY))
+                                // The test and the rewrite below both use the member's own
+                                // position and record.
+                                if ((((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ShapeTL.X >= 0 && ((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ShapeTL.Y >= 0) && (((- ((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ShapeTL.X) + ((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ev3ScreenObject._TopLeftX) == Prizm3ScreenStructure._TopLeftX && ((- ((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ShapeTL.Y) + ((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j])).ev3ScreenObject._TopLeftY) == Prizm3ScreenStructure._TopLeftY))
                                 {
                                 }
                                 else
@@ -97,6 +97,18 @@ namespace ClassList
                                     bytearray[18] = 100;
                             }
 
+
+                            // For a transparent register or coil entry, bit 7 (value 128) of byte 20
+                            // is set. The other bits of that byte are kept.
+                            if (((Shape)(((Group)(_screenShapes[i])).ShapesInGroup[j]))._shapeID == DrawingObjects.DATAENTRYREGISTER)
+                            {
+                                if (((RegisterDataEntry)(((Group)(_screenShapes[i])).ShapesInGroup[j])).Transparency)
+                                    bytearray[20] = Convert.ToByte(128 | bytearray[20]);
+                            }
+                            else if (((CoilDataEntry)(((Group)(_screenShapes[i])).ShapesInGroup[j])).Transparency)
+                            {
+                                bytearray[20] = Convert.ToByte(128 | bytearray[20]);
+                            }
 
                             // The fixed-size record must come before the shape's variable part, so
                             // the two writes must stay in this order.
