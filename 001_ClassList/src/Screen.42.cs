@@ -51,13 +51,15 @@ namespace ClassList
                         // The replacement Picture is appended at the end of the list rather than
                         // put back at index i. This changes the drawing order, and after RemoveAt,
                         // index i refers to the shape that followed the removed one. The checks
-                        // below in this same pass then read that next shape.
+                        // below are skipped and the index is stepped back, so the next pass reads that next shape.
                         _screenShapes.RemoveAt(i);
                         _screenShapes.Add(pic);
+                        i--;
+                        continue;
                     }
 
-                    // This is a separate if, not an else-if. It is evaluated against whatever sits
-                    // at index i after the picture branch above may have removed an entry.
+                    // This is a separate if, not an else-if. It is reached only when the picture
+                    // branch above did not convert the shape at index i.
                     if (((Shape)(_screenShapes[i]))._shapeID == DrawingObjects.CURSOR)
                     {
 
@@ -80,6 +82,7 @@ namespace ClassList
                         // list, and index i now holds the shape that came after it.
                         _screenShapes.RemoveAt(i);
                         _screenShapes.Add(pic);
+                        i--;
                     }
 
                     else if (((Shape)(_screenShapes[i]))._shapeID == DrawingObjects.BITLAMP)
@@ -224,6 +227,7 @@ namespace ClassList
                         ad_pic.OldImageName = PictureName;
                         _screenShapes.RemoveAt(i);
                         _screenShapes.Add(ad_pic);
+                        i--;
                     }
 
                     else if (((Shape)(_screenShapes[i]))._shapeID == DrawingObjects.BITLAMP)
@@ -236,12 +240,12 @@ namespace ClassList
                             ImageName = PictureName1.Substring(PictureName1.LastIndexOf("\\") + 1);
                             FileInfo pthInfo = new FileInfo(PictureName1);
                             string PathName ;
-                            // If the path contains "Picture", everything from the last "\Picture"
-                            // onward is cut, and the name is re-added under "\Picture\". So
+                            // If the file sits directly in a "Picture" folder, everything from that
+                            // "\Picture" onward is cut, and the name is re-added under "\Picture\". So
                             // "C:\proj\Picture\lamp.bmp" stays the same, while "C:\proj\lamp.bmp"
                             // becomes "C:\proj\Picture\lamp.bmp". No "_T" renaming is done in this
                             // direction.
-                            if (PictureName1.Contains("Picture")) PathName = PictureName1.Remove(PictureName1.LastIndexOf("\\Picture"));
+                            if (PictureName1.EndsWith("\\Picture\\" + ImageName)) PathName = PictureName1.Remove(PictureName1.LastIndexOf("\\Picture\\"));
                             else PathName = PictureName1.Remove(PictureName1.LastIndexOf("\\"));
                             PictureName1 = PathName + "\\Picture\\" + ImageName;
 
@@ -263,7 +267,7 @@ namespace ClassList
                             ImageName = PictureName1.Substring(PictureName1.LastIndexOf("\\") + 1);
                             pthInfo = new FileInfo(PictureName1);
                             // The off image is re-rooted with the same rule as the on image.
-                            if (PictureName1.Contains("Picture")) PathName = PictureName1.Remove(PictureName1.LastIndexOf("\\Picture"));
+                            if (PictureName1.EndsWith("\\Picture\\" + ImageName)) PathName = PictureName1.Remove(PictureName1.LastIndexOf("\\Picture\\"));
                             else PathName = PictureName1.Remove(PictureName1.LastIndexOf("\\"));
                             PictureName1 = PathName + "\\Picture\\" + ImageName;
 
