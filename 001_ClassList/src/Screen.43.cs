@@ -398,19 +398,19 @@ namespace ClassList
                     {
                         if (IsAddButtonIndex((Shape)((Group)_screenShapes[i]).ShapesInGroup[j]))
                         {
-                            if ((((Shape)_screenShapes[i])._shapeID != DrawingObjects.BITMAP &&
-                                ((Shape)_screenShapes[i])._shapeID != DrawingObjects.ADVANCEDPICTURE &&
-                                ((Shape)_screenShapes[i])._shapeID != DrawingObjects.TEXTWIZARD &&
-                                ((Shape)_screenShapes[i])._shapeID != DrawingObjects.BITLAMP &&
-                                ((Shape)_screenShapes[i])._shapeID != DrawingObjects.TREND &&
-                                ((Shape)_screenShapes[i])._shapeID != DrawingObjects.HISTORICALTRENDS &&
-                                ((Shape)_screenShapes[i])._shapeID != DrawingObjects.CURSOR))
+                            if ((((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.BITMAP &&
+                                ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.ADVANCEDPICTURE &&
+                                ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.TEXTWIZARD &&
+                                ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.TREND &&
+                                ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.HISTORICALTRENDS &&
+                                ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.XYTREND &&
+                                ((Shape)((Group)_screenShapes[i]).ShapesInGroup[j])._shapeID != DrawingObjects.CURSOR))
                             {
                                 _shapeIndicesAL.Add(i);
+                                // Stopping at the first button member means a group is added once at
+                                // most, however many buttons it holds.
+                                break;
                             }
-                            // Stopping at the first button member means a group is added once at
-                            // most, however many buttons it holds.
-                            break;
                         }
                     }
                 }
