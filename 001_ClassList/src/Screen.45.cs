@@ -189,9 +189,10 @@ namespace ClassList {
 
                         openFile.Filter = "Images (*.bmp;*.jpg;*.gif)|*.BMP;*.JPG;*.GIF";
                         openFile.RestoreDirectory = true;
+                        openFile.ShowDialog();
 
-                        // The dialog is not shown before this check, so FileName stays at its
-                        // default and the placeholder branch is the one taken.
+                        // If the dialog is cancelled, FileName stays at its default and the
+                        // placeholder branch is the one taken.
                         if (openFile.FileName == null || !System.IO.File.Exists(openFile.FileName)) {
                             int prevTop = ((Picture)this._screenShapes[(int)this._screenSelectedShapes[0]]).ShapeTL.Y;
                             int prevLeft = ((Picture)this._screenShapes[(int)this._screenSelectedShapes[0]]).ShapeTL.X;
