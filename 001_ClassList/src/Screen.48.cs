@@ -145,11 +145,10 @@ namespace ClassList{
                         if (((Shape)((Group)_screenShapes[a]).ShapesInGroup[b]).ObjectID == piShapeID)
                         {
                             int t = ((XYTrend)(((Group)_screenShapes[a]).ShapesInGroup[b])).NoofRefLine;
-                            // The grouped branch tests k <= t but the top-level branch at the else
-                            // tests k < t, so the two paths accept different ranges of k.
-                            // NoofPointinRefLinetemp must be long enough for whichever bound is
-                            // used.
-                            if (k <= t)
+                            // Both the grouped branch and the top-level branch at the else test
+                            // k < t, so the two paths accept the same range of k.
+                            // NoofPointinRefLinetemp must be long enough for that bound.
+                            if (k < t)
                                 btemp = ((XYTrend)(((Group)_screenShapes[a]).ShapesInGroup[b])).NoofPointinRefLinetemp[k];
                         }
                     }
