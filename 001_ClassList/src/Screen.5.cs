@@ -118,8 +118,8 @@ namespace ClassList
                             TxtWizard.SetTextProperties(fsBuffer, fsFont, fsType, fsIndexFill, fsIndexLine);
                             TxtWizard.SetBottomRight(bottomRight.X, bottomRight.Y);
                             TxtWizard.SetTopLeft(topLeft.X, topLeft.Y);
-                            i._shapeZLevel = this._objZLevel;
-                            i.Draw(g);
+                            TxtWizard._shapeZLevel = this._objZLevel;
+                            TxtWizard.Draw(g);
                             TxtWizard.getDrawData();
                         }
 
@@ -365,8 +365,8 @@ namespace ClassList
                             TxtWizard.SetTextProperties(fsBuffer, fsFont, fsType, fsIndexFill, fsIndexLine);
                             TxtWizard.SetBottomRight(bottomRight.X, bottomRight.Y);
                             TxtWizard.SetTopLeft(topLeft.X, topLeft.Y);
-                            i._shapeZLevel = this._objZLevel;
-                            i.Draw(g);
+                            TxtWizard._shapeZLevel = this._objZLevel;
+                            TxtWizard.Draw(g);
                             TxtWizard.getDrawData();
                         }
 
