@@ -60,7 +60,7 @@ namespace ClassList
                     // The file is named from the sequential number of this screen, not its own
                     // number, so navigation buttons on other pages must use the same map. If
                     // ScreenNumber is not in the map, the lookup throws before the writer exists,
-                    // the catch swallows it and no page is written.
+                    // the exception passes to the caller and no page is written.
                     tw = new StreamWriter(screenPath + @"\h" +CommonConstants._sequencialScreenMap[ScreenNumber] +".html");
                     tw.WriteLine("<!DOCTYPE HTML PUBLIC " + '"' + "-//W3C//DTD HTML 4.01 Frameset//EN" + '"'+ " " + '"' + "http://www.w3.org/TR/html4/frameset.dtd" + '"' + ">");
                     tw.WriteLine("<html>");
@@ -106,7 +106,7 @@ namespace ClassList
                         {
                             tw.WriteLine("<script>");
                             // Dictionary.Add throws if this XML name is already registered. The
-                            // exception ends the page at that point through the catch below, so
+                            // catch below then removes the page and passes the exception on, so
                             // each name may be added only once per run.
                             CommonConstants._noOfTagsPerXML.Add(CommonConstants._noOfTagsPerScreen[ScreenNumber].ToString(), NoOfTags);
                             tw.WriteLine("var xmlName=" + '"' + CommonConstants._noOfTagsPerScreen[ScreenNumber] + '"');
@@ -479,8 +479,8 @@ namespace ClassList
                                 tw.Write(" data-val=" + '"' + "0" + '"');
                                 lstPressTaskIDs = ((Shape)_screenShapes[m]).GetPressTaskIDList();
                                 // Only the first press task is read, and the list must hold at
-                                // least one. An empty list throws, and the catch ends the page at
-                                // this point.
+                                // least one. An empty list throws, and the catch removes the page
+                                // and passes the exception on.
                                 tskID = lstPressTaskIDs[0];
                                 index = TaskManager.GetTaskIDIndex(tskID);
                                 // data-IA carries the indirect address of tag A of that task.
@@ -1149,11 +1149,18 @@ namespace ClassList
             }
             catch (Exception)
             {
+                if (tw != null)
+                {
+                    tw.Close();
+                    tw = null;
+                    File.Delete(screenPath + @"\h" + CommonConstants._sequencialScreenMap[ScreenNumber] + ".html");
+                }
+                throw;
             }
             finally
             {
-                // The writer is closed even when a step above throws, so a page stopped partway
-                // stays on disk with whatever was written before the exception.
+                // The writer is closed even when a step above throws; a page stopped partway is
+                // deleted by the catch before the exception passes on.
                 if (tw != null)
                     tw.Close();
                 tw = null;                

@@ -485,6 +485,7 @@ namespace ClassList
                 GenerateHTMLPages(strProjectPath);
                 return;
             }
+            CommonConstants._noOfTagsPerScreen.Remove(scrNumber);
             for (int scrCnt = 0; scrCnt < _scrManagerScreens.Count; scrCnt++)
             {
                 int nScreenType = Convert.ToInt32(_scrManagerScreens[scrCnt].ScreenType);
