@@ -1475,14 +1475,21 @@ namespace ClassList
             }
             catch (System.Exception)
             {
+                if (sw != null)
+                {
+                    sw.Close();
+                    sw = null;
+                    File.Delete(strLocalHTMLPath + "\\h" + CommonConstants._sequencialScreenMap[ScreenNumber] + ".html");
+                }
+                throw;
             }
             finally
             {
                 // Close the file, reset, and clear.
                 if (sw != null)
                     sw.Close();
-                // The writer is closed in finally, so a partly written page is still flushed and
-                // released when an error occurs.
+                // The writer is closed in finally; a partly written page is deleted by the catch
+                // before the exception passes on.
                 sw = null;
             }
         }//end of GenerateHTMLPages_FP4 function
