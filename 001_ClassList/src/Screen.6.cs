@@ -388,6 +388,9 @@ namespace ClassList
                 temp.Add((int)selectedShapesClone[i]);
                 temp.Add(((Shape)_screenShapes[(int)selectedShapesClone[i]]).ShapeTL);
                 temp.Add(((Shape)_screenShapes[(int)selectedShapesClone[i]]).ShapeBR);
+            }
+            for (int i = 0; i < selectedShapesClone.Count; i++)
+            {
 
 
                 // This pass compares each later entry with position i and swaps it into i when its
@@ -441,10 +444,17 @@ namespace ClassList
             int space = 0;
             ArrayList selectedShapesClone = new ArrayList();
             selectedShapesClone = this._screenSelectedShapes.Clone() as ArrayList;
+            ArrayList temp = new ArrayList();
+            for (int i = 0; i < selectedShapesClone.Count; i++)
+            {
+                temp.Add((int)selectedShapesClone[i]);
+                temp.Add(((Shape)_screenShapes[(int)selectedShapesClone[i]]).ShapeTL);
+                temp.Add(((Shape)_screenShapes[(int)selectedShapesClone[i]]).ShapeBR);
+            }
             for (int i = 0; i < selectedShapesClone.Count; i++)
             {
                 // This is the same swap sort as the horizontal version, run on ShapeTL.Y, so the
-                // clone runs from top to bottom. This method records no undo entry.
+                // clone runs from top to bottom.
                 for (int j = i; j < selectedShapesClone.Count; j++)
                 {
                     if (((Shape)_screenShapes[(int)selectedShapesClone[j]]).ShapeTL.Y < ((Shape)_screenShapes[(int)selectedShapesClone[i]]).ShapeTL.Y)
@@ -478,6 +488,7 @@ namespace ClassList
                 ((Shape)_screenShapes[(int)selectedShapesClone[i + 1]]).ShapeTL = point;
             }
             this.DirtyFlag = true;
+            this._screenUndoActionStack.PushAction(ActionID.Layout, temp);
         }
         /// <summary>
         /// Makes the shapes in same height
@@ -543,10 +554,10 @@ namespace ClassList
         /// </summary>
         public void MakeEqualWidth()
         {
-            // The width of the first selected shape is the target. The sign is flipped without
-            // taking the absolute value, so a reversed first line gives a negative width.
+            // The width of the first selected shape is the target, taken as an absolute value
+            // so the order of its corners does not matter.
             int shapeWidth = ((Shape)_screenShapes[(int)_screenSelectedShapes[0]]).ShapeTL.X - ((Shape)_screenShapes[(int)_screenSelectedShapes[0]]).ShapeBR.X;
-            shapeWidth *= -1;
+            shapeWidth = Math.Abs(shapeWidth);
             ArrayList temp = new ArrayList();
             Point temporaryPoint = new Point(0, 0);
             for (int i = 0; i < _screenSelectedShapes.Count; i++)
