@@ -558,8 +558,9 @@ namespace ClassList
               // Each member is inserted before the current last shape, so the last shape stays at
               // the end of the list.
               _screenShapes.Insert(_screenShapes.Count - 1, (Shape)((Group)_screenShapes[shapeIndex]).ShapesInGroup[i]);
-              _screenSelectedShapes.Add(_screenShapes.Count - 3);
-              shapeIndex = pShapeID;
+              _screenSelectedShapes.Add(_screenShapes.Count - (shapeIndex == _screenShapes.Count - 2 ? 2 : 3));
+              if (shapeIndex == _screenShapes.Count - 2)
+                shapeIndex++;
             }
           }
           // The group itself is removed only after all its members have been inserted.
