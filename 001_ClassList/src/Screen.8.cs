@@ -367,14 +367,28 @@ namespace ClassList
                 // does not shift the indices still waiting to be removed. For example, indices 7,
                 // 4, 2 are removed in that order, and each removal leaves the lower indices valid.
                 _screenSelectedShapes.Sort(0, _screenSelectedShapes.Count, myComparer1);
-                for (int i = 0; i < _screenSelectedShapes.Count; i++)
+                System.Collections.ArrayList cListSavedSelection = (System.Collections.ArrayList)_screenSelectedShapes.Clone();
+                System.Collections.ArrayList cListNewSelection = new System.Collections.ArrayList();
+                for (int i = 0; i < cListSavedSelection.Count; i++)
                 {
+                    int iIndex = (int)cListSavedSelection[i];
                     // Ordinary groups are broken so their members join the new group directly.
                     // Polygon and polyline groups stay whole.
-                    if (((Shape)_screenShapes[(int)_screenSelectedShapes[i]])._shapeID == DrawingObjects.GROUP)
-                        if (!((Group)_screenShapes[(int)_screenSelectedShapes[i]]).IsPolyGonGroup && !((Group)_screenShapes[(int)_screenSelectedShapes[i]]).IsPolyLineGroup)
-                            BreakGroup(Convert.ToInt32(_screenSelectedShapes[i]), false, true);
+                    if (((Shape)_screenShapes[iIndex])._shapeID == DrawingObjects.GROUP
+                        && !((Group)_screenShapes[iIndex]).IsPolyGonGroup && !((Group)_screenShapes[iIndex]).IsPolyLineGroup)
+                    {
+                        int iMembers = ((Group)_screenShapes[iIndex]).ShapesInGroup != null ? ((Group)_screenShapes[iIndex]).ShapesInGroup.Count : 0;
+                        BreakGroup(iIndex, false, true);
+                        // Shapes above the broken group move by the number of added members less the removed group.
+                        for (int j = 0; j < cListNewSelection.Count; j++)
+                            if ((int)cListNewSelection[j] > iIndex)
+                                cListNewSelection[j] = (int)cListNewSelection[j] + iMembers - 1;
+                        cListNewSelection.AddRange(_screenSelectedShapes);
+                    }
+                    else
+                        cListNewSelection.Add(iIndex);
                 }
+                _screenSelectedShapes = cListNewSelection;
                 // BreakGroup rewrites the selection, so it is sorted again before duplicates are
                 // removed.
                 _screenSelectedShapes.Sort(0, _screenSelectedShapes.Count, myComparer1);
