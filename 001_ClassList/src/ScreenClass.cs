@@ -430,6 +430,7 @@ namespace ClassList
             System.Collections.ArrayList lNumberOfImportedShapes = new System.Collections.ArrayList();
                 for (int i = 1; i <= pMinChainedObjectNo; i++)
                 {
+                    _screenSelectedShapes.Clear();
                     // Entries may be null, so they are skipped before the cast.
                     for (int j = 0; ((j < _screenShapes.Count) && (pGroupFlag)); j++)
                     {
