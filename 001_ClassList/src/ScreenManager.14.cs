@@ -270,7 +270,7 @@ namespace ClassList
             for (int iScreenIndex = 0; iScreenIndex < _scrManagerScreens.Count; iScreenIndex++)
             {
                 if (!CommonConstants.IsLadderScreen(_scrManagerScreens[iScreenIndex].ScreenNumber))
-                    _scrManagerScreens[iScreenIndex].GetTagAssObjectList();
+                    lstscreenlist.AddRange(_scrManagerScreens[iScreenIndex].GetTagAssObjectList());
             }
 
             return lstscreenlist;
