@@ -1271,9 +1271,8 @@ namespace ClassList
                 byte l_ScreenType;
 
                 l_ScreenType = Convert.ToByte(_scrManagerScreens[i].ScreenType);
-                // Only the top two bits of the type byte are compared with ScreenType.Factory.
-                // This differs from the full-byte comparisons in the counting methods above.
-                l_ScreenType >>= 6;
+                // The full type byte is compared with ScreenType.Factory, as in the counting
+                // methods above.
                 if (l_ScreenType != Convert.ToByte(ScreenType.Factory))
                 {
                     _scrManagerScreens[i].ScreenBlockObjectList.Clear();
