@@ -426,8 +426,8 @@ namespace ClassList
             barray[1] = CommonConstants.HIBYTE(numTags);
             fileStr.Write(barray, 0, barray.Length);
 
-            // When the symbol file is absent, the stream is never closed and the header stays as
-            // the zeroed placeholder.
+            // When the symbol file is absent, the header is still finished with zero entries and
+            // the stream is closed.
             if (File.Exists(fileName))
             {
                 //Open file to read      
@@ -512,28 +512,28 @@ namespace ClassList
                     }
 
                 }
-                // At the end, record the file length for use at load time
-                fileStr.Seek(0, SeekOrigin.Begin);
-                barray = new byte[4];
-                // Each entry is 10 bytes (command byte 9, data command, 2-byte offset, 2-byte
-                // address, 4-byte value) and 2 more cover the count word, so 3 tags give 3 * 10 +
-                // 2 = 32. The 4-byte length field itself is not counted.
-                fileLen = numTags * (10) + 2;
-                CommonConstants.BREAKINT(barray, fileLen);
-                fileStr.Write(barray, 0, barray.Length);
-
-                // Offset 4 is the count word that sits right after the 4-byte length field written
-                // as zeros at the start.
-                fileStr.Seek(4, SeekOrigin.Begin);
-                // Write the number of entries
-                barray = new byte[2];
-                barray[0] = CommonConstants.LOBYTE(numTags);
-                barray[1] = CommonConstants.HIBYTE(numTags);
-                fileStr.Write(barray, 0, barray.Length);
-
                 fileReader.Close();
-                fileStr.Close();
             }
+            // At the end, record the file length for use at load time
+            fileStr.Seek(0, SeekOrigin.Begin);
+            barray = new byte[4];
+            // Each entry is 10 bytes (command byte 9, data command, 2-byte offset, 2-byte
+            // address, 4-byte value) and 2 more cover the count word, so 3 tags give 3 * 10 +
+            // 2 = 32. The 4-byte length field itself is not counted.
+            fileLen = numTags * (10) + 2;
+            CommonConstants.BREAKINT(barray, fileLen);
+            fileStr.Write(barray, 0, barray.Length);
+
+            // Offset 4 is the count word that sits right after the 4-byte length field written
+            // as zeros at the start.
+            fileStr.Seek(4, SeekOrigin.Begin);
+            // Write the number of entries
+            barray = new byte[2];
+            barray[0] = CommonConstants.LOBYTE(numTags);
+            barray[1] = CommonConstants.HIBYTE(numTags);
+            fileStr.Write(barray, 0, barray.Length);
+
+            fileStr.Close();
         }
 
 
