@@ -120,7 +120,7 @@ namespace ClassList
                 // For X, Y and M and their word forms, wordaddr is the expansion module number,
                 // where 0 means the base unit. For every other type it is the register or bit
                 // index.
-                int wordaddr = Int32.Parse(str2);
+                int wordaddr = str2 == String.Empty ? 0 : Int32.Parse(str2);
                 IOSlot = 0;
                 int bitaddr, byteaddr, offset;
                 bitaddr = 0; byteaddr = 0; offset = 0;
