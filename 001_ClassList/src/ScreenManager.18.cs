@@ -1325,7 +1325,7 @@ namespace ClassList
 
                 objLadderScreen.ProductID = (ProductID)_screenManagerProductID;
 
-                if (objLadderScreen.ReadLadderScreenInfo(Version, pFileStream, k, 909, objNodeManager, objTagManager) == true)
+                if (objLadderScreen.ReadLadderScreenInfo(Version, pFileStream, k, pProductID, objNodeManager, objTagManager) == true)
                 {
                     // An empty selection still reads the whole stream but adds nothing.
                     if (SelectedBlockNames.Count > 0)
