@@ -51,26 +51,30 @@ namespace ClassList {
             for (int i = 0; i < _scrManagerScreens.Count; ++i)
             {
                 int iCount = _scrManagerScreens[i].AsscoiatedScreenNumberList.Count;
-                for (int j = 0; j < _scrManagerScreens[i].NoOfTemplates; ++j)
+                for (int j = 0; j < _scrManagerScreens[i].AsscoiatedScreenNumberList.Count; ++j)
                 {
                     //Remove model number of the template screen from the template screen list of the Import screen
                     if (Convert.ToInt32(_scrManagerScreens[i].AsscoiatedScreenNumberList[j]) == objScreen.ScreenNumber)
                     {
-                        // The template slot is set to "None" rather than removed, so the Templates
-                        // array keeps its fixed length while the number list shrinks.
+                        // The later template slots move down one place and the last slot is set to
+                        // "None", so the Templates array keeps its fixed length and stays parallel
+                        // to the number list as it shrinks.
                         _scrManagerScreens[i].AsscoiatedScreenNumberList.RemoveAt(j);
                         //Remove name of the template screen from the template screen list of the import screen.
                         for (int k = 0; k < _scrManagerScreens[i].Templates.Length; k++)
                         {
                             if (Convert.ToString(_scrManagerScreens[i].Templates[k]) == objScreen.ScreenName)
                             {
-                                _scrManagerScreens[i].Templates[k] = "None";
+                                for (int m = k; m < _scrManagerScreens[i].Templates.Length - 1; m++)
+                                    _scrManagerScreens[i].Templates[m] = _scrManagerScreens[i].Templates[m + 1];
+                                _scrManagerScreens[i].Templates[_scrManagerScreens[i].Templates.Length - 1] = "None";
                                 // NoOfTemplates counts the named template slots; when it reaches
                                 // 0, UseTemplate is cleared below.
                                 --_scrManagerScreens[i].NoOfTemplates;
                                 break;
                             }
                         }
+                        --j;
                     }
                 }
                 // If template screen list is empty set the use template to false.
@@ -309,7 +313,8 @@ namespace ClassList {
                 // buffer.
                 strScreenInfo = oEncoding.GetString(btReadTempArray3);
 				iIndexOfNull = strScreenInfo.IndexOf('\0');
-                strScreenInfo = strScreenInfo.Remove(iIndexOfNull, 101 - iIndexOfNull);
+                if (iIndexOfNull != -1)
+                    strScreenInfo = strScreenInfo.Remove(iIndexOfNull, 101 - iIndexOfNull);
 
                 if (i < this._scrManagerScreens.Count)
 					((Screen)this._scrManagerScreens[i]).ScreenDescription = strScreenInfo;
