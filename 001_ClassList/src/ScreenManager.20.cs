@@ -49,9 +49,9 @@ namespace ClassList
                 byScrType >>= 6;
                 if (byScrType == 2)
                 {
-                    // Returns the answer from the first ladder screen found, so later ladder
-                    // screens are never checked.
-                    return ((LadderScreen)_scrManagerScreens[i]).IsTagused_BlockCopy_Instruction(tagID);
+                    // Every ladder screen is checked until one reports the tag as used.
+                    if (((LadderScreen)_scrManagerScreens[i]).IsTagused_BlockCopy_Instruction(tagID))
+                        return true;
                 }
             }
             return false;
@@ -81,9 +81,9 @@ namespace ClassList
                 byScrType >>= 6;
                 if (byScrType == 2)
                 {
-                    // Only the first ladder screen fills the list. With no ladder screen the input
+                    // Every ladder screen adds to the list. With no ladder screen the input
                     // list is returned unchanged.
-                    return ((LadderScreen)_scrManagerScreens[i]).GetTagIDList_BlockCopy(parrTagID);
+                    parrTagID = ((LadderScreen)_scrManagerScreens[i]).GetTagIDList_BlockCopy(parrTagID);
                 }
             }
             return parrTagID;
@@ -385,21 +385,20 @@ namespace ClassList
                 long ProgramSizeInt1 = 0;
                 long ProgramSizeInt2 = 0;
                 long TotalProgramSize = 0;
-                // Because of the else-if, ProgramSizeInt2 is set only when interrupt 1 has no
-                // blocks, so TotalProgramSize equals whichever single size was set.
+                // Each size is set when its interrupt has blocks, and TotalProgramSize is
+                // their sum.
                 if (Interrupt1_ProgramBlockCount != 0)
                 {
                     ProgramSizeInt1 = TotalSize_InterruptProgram1 + 4 + 2;
                 }
-                else if (Interrupt2_ProgramBlockCount != 0)
+                if (Interrupt2_ProgramBlockCount != 0)
                 {
                     ProgramSizeInt2 = TotalSize_InterruptProgram2 + 4 + 2;
                 }
 
                 TotalProgramSize = ProgramSizeInt1 + ProgramSizeInt2;
-                // Only ProgramSizeInt1 goes into the shared interrupt header. When only interrupt
-                // 2 has blocks, the size written here is 0.
-                WriteInitialLadderDownloadInfo_Interrupt(nIO_Interrupt_BlockNumber, ProgramSizeInt1);
+                // TotalProgramSize goes into the shared interrupt header.
+                WriteInitialLadderDownloadInfo_Interrupt(nIO_Interrupt_BlockNumber, TotalProgramSize);
 
                 //***Interrupt 1***
                 if (Interrupt1_ProgramBlockCount != 0)
