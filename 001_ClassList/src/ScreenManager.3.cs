@@ -314,12 +314,23 @@ namespace ClassList
                 scrLstScreens.Add(pScreenList[count]);
 
 
-            // Each entry here must have a screen number that is already in this project and also
-            // in pScreenList. A lookup result of -1 makes RemoveAt or the list indexer throw
-            // ArgumentOutOfRangeException.
+            // Each entry here must have a screen number or name that is already in this project,
+            // and a screen number that is also in pScreenList. A screen matched only by name
+            // replaces the project's screen of that name.
             for (int count = 0; count < pExistingScreenList.Count; count++)
             {
                 nIndexScreenNum = GetScreenIndex(pExistingScreenList[count].ScreenNumber);
+                if (nIndexScreenNum == -1)
+                {
+                    for (int cnt = 0; cnt < _scrManagerScreens.Count; cnt++)
+                    {
+                        if (_scrManagerScreens[cnt].ScreenName == pExistingScreenList[count].ScreenName)
+                        {
+                            nIndexScreenNum = cnt;
+                            break;
+                        }
+                    }
+                }
 
                 // The old screen is removed and the incoming one inserted at the same index, so
                 // the list order holds until the final sort.
