@@ -493,6 +493,9 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[scrCnt].ScreenNumber == scrNumber)
                     {
+                        if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
+                            _scrManagerScreens[scrCnt].GenerateHTMLPages_FP4(strProjectPath);
+                        else
                             _scrManagerScreens[scrCnt].GenerateHTMLPages(strProjectPath);
                     }
                 }
@@ -674,8 +677,8 @@ namespace ClassList
                     
                 }
                 // Falls back to page h11 when the default web screen has no entry in the
-                // sequential map. The map is cleared in GenerateHTMLPages before this page is
-                // written, so on that path the fallback is what gets used.
+                // sequential map. GenerateHTMLPages writes this page after GenerateLinkPage has
+                // filled the map.
                 int nScreenNumber = CommonConstants._htmlWebscreenCnt;
                 if (CommonConstants._sequencialScreenMap.ContainsKey(CommonConstants.DefaultWebscreenNumber))
                 {
