@@ -146,6 +146,10 @@ namespace ClassList
             try
             {
                 string outputFilePath = strHTMLPath + "\\Login.js";
+                if (!Directory.Exists(strHTMLPath))
+                {
+                    Directory.CreateDirectory(strHTMLPath);
+                }
                 sw = new StreamWriter(outputFilePath);
                 sw.WriteLine("function OnSubmit()");
                 sw.WriteLine("{");
@@ -166,10 +170,6 @@ namespace ClassList
                 sw.WriteLine("}");
 
                 //Get the default Screen number....start
-                if (!Directory.Exists(strHTMLPath))
-                {
-                    Directory.CreateDirectory(strHTMLPath);
-                }
                 int iScreenCnt;
                 int iScreenType;
                 for (iScreenCnt = 0; iScreenCnt < _scrManagerScreens.Count; iScreenCnt++)
