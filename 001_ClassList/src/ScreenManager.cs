@@ -428,11 +428,11 @@ namespace ClassList
                     for (alCount = 0; alCount < ((Group)ImportedShape).ShapesInGroup.Count; alCount++)
                     {
 
-                        // Children are converted recursively with the same shared AddObject flag,
-                        // so once a child clears it, that child and every later child in the group
-                        // are left out.
-                        Shape ObjShape = GetImportedShape((Shape)((Group)ImportedShape).ShapesInGroup[alCount], ExistingApplPath, ScreenName, ScreenNumber, ImportErrorsList, ref AddObject, LangCount);
-                        if (AddObject)
+                        // Children are converted recursively, each with its own flag, so a child
+                        // that clears it is left out without affecting the others or the group.
+                        Boolean AddChild = true;
+                        Shape ObjShape = GetImportedShape((Shape)((Group)ImportedShape).ShapesInGroup[alCount], ExistingApplPath, ScreenName, ScreenNumber, ImportErrorsList, ref AddChild, LangCount);
+                        if (AddChild)
                         {
                             // The child shape and its two relative corner entries are copied at
                             // the same index so the three lists stay aligned after children are
