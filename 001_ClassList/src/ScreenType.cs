@@ -641,6 +641,9 @@ namespace ClassList
             
             catch (Exception)
             {
+                tagID = 0;
+                variableID = 0;
+                throw;
             }
             finally
             {
@@ -649,8 +652,8 @@ namespace ClassList
                     // The file is kept and registered only when at least one tag was written,
                     // whether numbered or "v"-prefixed. Otherwise it is closed and deleted, so a
                     // screen with no tags leaves no file and no map entry. An exception partway
-                    // through still reaches this block, and the partial file is kept if any tag
-                    // came before the failure.
+                    // through still reaches this block with both counters reset, so the partial
+                    // file is deleted and the exception passes on to the caller.
                     if (tagID > 0 || variableID > 0)
                     {
                         // The screen number is mapped to the file name, not the full path.
