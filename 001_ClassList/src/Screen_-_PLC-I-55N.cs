@@ -701,7 +701,7 @@ namespace ClassList
                                     // keys ignores the extra columns.
                                     for(int i = 0; i < 24; i++)
                                     {
-                                        if(pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null && i<((Keypad)this._screenShapes[piShapeIndex]).KeysInformation.Length)
+                                        if(i + 1 < pstrLanguageText.Length && i<((Keypad)this._screenShapes[piShapeIndex]).KeysInformation.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
                                         {
                                             // Key captions keep at most 3 characters; "ENTER"
                                             // becomes "ENT".
@@ -765,7 +765,7 @@ namespace ClassList
                                     // there is no check against KeysInformation.Length.
                                     for(int i = 0; i < 100; i++)
                                     {
-                                        if(pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
+                                        if(i + 1 < pstrLanguageText.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
                                         {
                                             if (pstrLanguageText[i + 1][iTagIndex].Length > 3)
                                             {
@@ -825,7 +825,7 @@ namespace ClassList
                                     // KeysInformation.Length.
                                     for(int i = 0; i < 100; i++)
                                     {
-                                        if(pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
+                                        if(i + 1 < pstrLanguageText.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
                                         {
                                             if (pstrLanguageText[i + 1][iTagIndex].Length > 3)
                                             {
