@@ -462,15 +462,20 @@ namespace ClassList
             _shapeDirectAddressOfTag = new byte[6];
             _shapeIndirectAddressOfTag = new byte[6];
 
+            _shapeDirectAddressOfIECLineColorAnimationTag = new byte[6];
+            _shapeInDirectAddressOfIECLineColorAnimationTag = new byte[6];
+            _shapeDirectAddressOfIECFillColorAnimationTag = new byte[6];
+            _shapeInDirectAddressOfIECFillColorAnimationTag = new byte[6];
+
             _TouchActionTagBytes = new byte[6];
 
             _shapeEV3Shape = new EV3Shape();
 
             _shapeTempData = new byte[6];
-            _shapeEV3Shape = pEv3ScreenObject;
 
             //copy default values to local variables.
             SetShapeDefaultValues();
+            _shapeEV3Shape = pEv3ScreenObject;
         }
 
         /// <summary>
