@@ -1633,12 +1633,12 @@ namespace ClassList
         //If brush mode is "Byte"  then call -> FillPattern(BrushType.Byte, BrushValue as Byte);                       
         //If brush mode is "Solid" then call -> FillPattern(BrushType.Solid, BrushValue as Solid); 
         {
-            // This syncs the stored pattern code from the current brush value before the base
-            // class applies the new brush.
+            // The base class applies the new brush first, and the stored pattern code is then
+            // synced from it.
+            base.FillPattern(pBrushType, pBrushValue);
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
                 CommonConstants.SetPatternIndexForQTProducts(_shapeBrushValue, ref this._rectangleFillPattern);
             else CommonConstants.SetPatternIndex(_shapeBrushValue, ref this._rectangleFillPattern);
-            base.FillPattern(pBrushType, pBrushValue);
         }
 
         /// <summary>

@@ -245,6 +245,10 @@ namespace ClassList
             _shapeEV3Shape._ObjectType = Convert.ToByte(21);
             _shapeEV3Shape = pB._shapeEV3Shape;
             _sbargraphTagData = pB._sbargraphTagData;
+            _sbargraphTagData._sbargraphLowLimitTagDirectAddr = CloneBytes(pB._sbargraphTagData._sbargraphLowLimitTagDirectAddr);
+            _sbargraphTagData._sbargraphLowLimitTagIndirectAddr = CloneBytes(pB._sbargraphTagData._sbargraphLowLimitTagIndirectAddr);
+            _sbargraphTagData._sbargraphHighLimitTagDirectAddr = CloneBytes(pB._sbargraphTagData._sbargraphHighLimitTagDirectAddr);
+            _sbargraphTagData._sbargraphHighLimitTagIndirectAddr = CloneBytes(pB._sbargraphTagData._sbargraphHighLimitTagIndirectAddr);
 
             _singlebargraphHighLimitTagid = pB._singlebargraphHighLimitTagid;
 
@@ -294,6 +298,10 @@ namespace ClassList
 
 
             _tagDataForHighLowLimit = pB._tagDataForHighLowLimit;
+            _tagDataForHighLowLimit._sbargraphLowLimitTagDirectAddrLimit = CloneBytes(pB._tagDataForHighLowLimit._sbargraphLowLimitTagDirectAddrLimit);
+            _tagDataForHighLowLimit._sbargraphLowLimitTagIndirectAddrLimit = CloneBytes(pB._tagDataForHighLowLimit._sbargraphLowLimitTagIndirectAddrLimit);
+            _tagDataForHighLowLimit._sbargraphHighLimitTagDirectAddrLimit = CloneBytes(pB._tagDataForHighLowLimit._sbargraphHighLimitTagDirectAddrLimit);
+            _tagDataForHighLowLimit._sbargraphHighLimitTagIndirectAddrLimit = CloneBytes(pB._tagDataForHighLowLimit._sbargraphHighLimitTagIndirectAddrLimit);
 
             _isHighLowLimitSelected = pB._isHighLowLimitSelected;
             SetAnimation(pB);
@@ -1307,17 +1315,16 @@ namespace ClassList
         }
 
         /// <summary>
-        /// This converts the current brush value into a pattern number before the base class
-        /// applies the new brush. As a result, _rectangleFillPattern reflects the brush as it was
-        /// before this call.
+        /// The base class applies the new brush first, and the brush value is then converted into
+        /// a pattern number. As a result, _rectangleFillPattern reflects the new brush.
         /// </summary>
         public override void FillPattern(BrushType pBrushType, object pBrushValue)
         {
+            base.FillPattern(pBrushType, pBrushValue);
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
                 CommonConstants.SetPatternIndexForQTProducts(_shapeBrushValue, ref _rectangleFillPattern);
             else
                 CommonConstants.SetPatternIndex(_shapeBrushValue, ref _rectangleFillPattern);
-            base.FillPattern(pBrushType, pBrushValue);
         }
 
         /// <summary>
@@ -1964,6 +1971,12 @@ namespace ClassList
             pTemparr[2] = Convert.ToByte((pProperty & 0x00FF0000) >> 16);
             pTemparr[1] = Convert.ToByte((pProperty & 0x0000FF00) >> 8);
             pTemparr[0] = Convert.ToByte((pProperty & 0x000000FF));
+        }
+
+        // Returns a separate copy of the given address bytes
+        private static byte[] CloneBytes(byte[] pBytes)
+        {
+            return pBytes == null ? null : (byte[])pBytes.Clone();
         }
 
         public uint SinglebargraphPatternTrueColor
