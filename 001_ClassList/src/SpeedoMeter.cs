@@ -494,6 +494,11 @@ namespace ClassList
             {
                 ListOfMeters[i] = new AnalogMeter(pAnalogMeter.ListOfMeters[i]);
             }
+            MeterM1Show = pAnalogMeter.MeterM1Show;
+            MeterM2Show = pAnalogMeter.MeterM2Show;
+            MeterM3Show = pAnalogMeter.MeterM3Show;
+            MeterM4Show = pAnalogMeter.MeterM4Show;
+            _meterMeterShowSideMeters = pAnalogMeter.MeterShowSideMeters;
 
 
             ShapeBorder = 0; //no border as it is a composite
@@ -1563,11 +1568,11 @@ namespace ClassList
         {
             get
             {
-                return ListOfMeters[3].IndexOfColorPatch[3];
+                return ListOfMeters[3].IndexOfColorPatch[2];
             }
             set
             {
-                ListOfMeters[3].IndexOfColorPatch[3] = value;
+                ListOfMeters[3].IndexOfColorPatch[2] = value;
             }
         }
 
