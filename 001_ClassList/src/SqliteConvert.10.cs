@@ -211,9 +211,12 @@ public partial class SqliteConvert
             // into load mode.
             table.BeginLoadData();
         }
-        // The existence check matches the "MSMIN.fpx*" pattern, but the read uses the exact
-        // "MSMIN.fpx" path. If only a variant name such as "MSMIN.fpx.bak" is present, the check
-        // passes and ReadXml still looks for the exact file, so it throws.
+        // The existence check matches the "MSMIN.fpx*" pattern. The exact "MSMIN.fpx" path is
+        // read when present; otherwise the first variant name found, such as "MSMIN.fpx.bak".
+        if (!File.Exists(loadMSMIN_path))
+        {
+            loadMSMIN_path = files[0];
+        }
         MSMIN_Table.ReadXml(loadMSMIN_path);
         foreach (DataTable table in MSMIN_Table.Tables)
         {
