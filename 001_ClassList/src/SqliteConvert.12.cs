@@ -516,7 +516,7 @@ LogicTagEntry(ScrTg, _ScrnNo);
 // Tag B is handled only when it is nonzero. Its handling matches tag A's, except that
 // LogicTagEntry is passed true.
 if (_TagB != 0)
-if (Convert.ToBoolean(drow["BTgIsTA"]))
+if (!drow.IsNull("BTgIsTA") && Convert.ToBoolean(drow["BTgIsTA"]))
 {
 try
 {
