@@ -123,7 +123,7 @@ public partial class SqliteConvert
                             Logstr.Add(logct);
                         }
                     }
-                    else
+                    else if (_PowerScreenNo != 65535)
                     {
                         // Every other screen is deduplicated only through Logstr, so the same tag
                         // may appear once for each distinct screen number.
@@ -176,6 +176,7 @@ public partial class SqliteConvert
         {
             LogicStruct logct = new LogicStruct();
             isTagArray = 0;
+            _lSMOffset = 0;
             temp = 0;
             isStructorArrayTag = 0;
             int passId = Convert.ToInt32(tagdata["TagID"]);
@@ -196,8 +197,8 @@ public partial class SqliteConvert
             if (!isTagBPresent)
             {
                 // When ATgIsTA is null no index is resolved. passId then stays the base ID and
-                // _lSMOffset keeps its value from the previous loop pass, or 0 on the first pass,
-                // because it is never looked up from dictTagOffset in this overload.
+                // _lSMOffset stays 0, because it is never looked up from dictTagOffset in this
+                // overload.
                 if (!arrayTag.IsNull("ATgIsTA"))
                 {
                     isTagA = Convert.ToBoolean(arrayTag["ATgIsTA"]) ? 1 : 0;
@@ -219,8 +220,8 @@ public partial class SqliteConvert
                     // fetch the attrbuites list for virtual tag ID and offset
                     ArrayList obj1 = new System.Collections.ArrayList();
                     // Each base tag's element list is searched for the computed index. If nothing
-                    // matches, passId and _lSMOffset stay unchanged, so a missing element can
-                    // reuse the previous row's offset.
+                    // matches, passId stays the base ID and _lSMOffset stays 0, so no row is
+                    // written for a missing element.
                     if (this.ArrayTagStructure.TryGetValue((uint)passId, out obj1))
                     {
                         for (int a = 0; a < obj1.Count; a++)
