@@ -663,6 +663,11 @@ namespace ClassList
                      ClearTagId = System.Convert.ToInt32(AlarmBitSingleRow["int_TagID_Clear"]);
                      ClearFlag = 1;
                 }
+                else
+                {
+                     ClearTagId = 0;
+                     ClearFlag = 0;
+                }
                
                //Email
 
@@ -701,7 +706,7 @@ namespace ClassList
                     if (alarm_grp_name != "")
                     {
                         System.Data.DataRow[] alarm_grp_info;
-                        alarm_grp_info = EmailGroup_Table.Select("grpName = '" + alarm_grp_name + "'");
+                        alarm_grp_info = EmailGroup_Table.Select("grpName = '" + alarm_grp_name.Replace("'", "''") + "'");
 
                         // If the name matches several groups, the last grpIndx wins.
                         foreach (System.Data.DataRow AlarmGrNameSingleRow in alarm_grp_info)
@@ -722,7 +727,7 @@ namespace ClassList
                     if (alarm_grp_name_Ack != "")
                     {
                         System.Data.DataRow[] alarm_grp_info;
-                        alarm_grp_info = EmailGroup_Table.Select("grpName = '" + alarm_grp_name_Ack + "'");
+                        alarm_grp_info = EmailGroup_Table.Select("grpName = '" + alarm_grp_name_Ack.Replace("'", "''") + "'");
 
                         foreach (System.Data.DataRow AlarmGrpNameSingleRow in alarm_grp_info)
                         { AckGrp = System.Convert.ToInt16(AlarmGrpNameSingleRow["grpIndx"]); 
@@ -739,7 +744,7 @@ namespace ClassList
                     if (alarm_grp_name_Ack_Clear != "")
                     {
                         System.Data.DataRow[] alarm_grp_info;
-                        alarm_grp_info = EmailGroup_Table.Select("grpName = '" + alarm_grp_name_Ack_Clear + "'");
+                        alarm_grp_info = EmailGroup_Table.Select("grpName = '" + alarm_grp_name_Ack_Clear.Replace("'", "''") + "'");
 
                         foreach (System.Data.DataRow AlarmGrpNameAckClrSingleRow in alarm_grp_info)
                         {
