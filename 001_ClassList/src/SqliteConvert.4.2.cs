@@ -558,8 +558,8 @@ public partial class SqliteConvert
     /// <summary>
     /// Maps an array element to the virtual tag ID stored for its flat index in ArrayTagStructure.
     /// The base TagID is returned when the index is all zeros or any part is out of range. On the
-    /// path that falls through, the method returns DataTagID and not TagID. If no element matches,
-    /// that is whatever DataTagID held before this call.
+    /// path that falls through, the method returns the matched virtual ID. If no element matches,
+    /// that is the base TagID.
     /// </summary>
     public int GetArrayVirtualTagID(int TagID, int indexDim1, int indexDim2, int indexDim3, int MaxDim1, int MaxDim2, int MaxDim3, ref int virtualArrIndex, ref string virtualTagAddress)
     {
@@ -648,7 +648,7 @@ public partial class SqliteConvert
         // virtualArrIndex is set only on the path that falls through. The early returns leave the
         // caller's value untouched.
         virtualArrIndex = indexDim;
-        return DataTagID;
+        return TagID;
     }
 
 
