@@ -34,6 +34,8 @@ namespace ClassList
             // One transaction covers every screen and the final bulk insert. It is committed only
             // after all of them succeed.
             SQLiteTransaction tran = this.m_dbConnection.BeginTransaction();
+            try
+            {
             Dictionary<int, DataSet> d = new Dictionary<int, DataSet>();
 
             UInt32 backup_ScreenNo = 0;
@@ -661,6 +663,11 @@ namespace ClassList
                 insert.ExecuteNonQuery();
             }
             tran.Commit();
+            }
+            finally
+            {
+                tran.Dispose();
+            }
         }
         #endregion ScreenInfo Details
 
