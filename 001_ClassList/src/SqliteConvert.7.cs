@@ -542,6 +542,7 @@ public partial class SqliteConvert
             if (asciiValue > 255)
             {
                 imageName = imageName.Remove(iChar, 1);
+                iChar--;
                 anyAdjustment = true;
             }
         }
