@@ -38,10 +38,10 @@ public partial class SqliteConvert
                 uint IdxBckClr    = Convert.ToUInt32(foundRows[0]["IdxBckClr"]);
                 int tgid;
                 tgid = Convert.ToInt32(foundRows[0]["TgID"]); 
-                // Convert.ToUInt32 throws for a negative or missing MinVal/MaxVal, which leaves
+                // Convert.ToInt32 throws for a missing MinVal/MaxVal, which leaves
                 // the transaction open and uncommitted.
-                uint MinValue     = Convert.ToUInt32(foundRows[0]["MinVal"]);
-                uint MaxValue     = Convert.ToUInt32(foundRows[0]["MaxVal"]);
+                int MinValue     = Convert.ToInt32(foundRows[0]["MinVal"]);
+                int MaxValue     = Convert.ToInt32(foundRows[0]["MaxVal"]);
                 
                 string  BackColor    = "";
                 
@@ -65,8 +65,8 @@ public partial class SqliteConvert
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,(uint)objid));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,(int)tgid));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,(string)BackColor));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MinValue"   ,(uint)MinValue));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MaxValue"   ,(uint)MaxValue));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MinValue"   ,(int)MinValue));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MaxValue"   ,(int)MaxValue));
                 
                 
                 command.Parameters.AddRange(_parameters.ToArray());
@@ -186,10 +186,9 @@ public partial class SqliteConvert
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,(uint)objid));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,(int)tgid));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,(string)BackColor));
-                // Pre-increment: the check box takes the next text id before the Text rows are
-                // written, so with iTextID at 10 the check box gets 11 and the first Text row
-                // below gets 12.
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@IDText"    ,iTextID += 1));
+                // The check box takes the next text id without advancing it, so with iTextID at 10
+                // the check box gets 11 and the first Text row below also gets 11.
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@IDText"    ,iTextID + 1));
                 
                 string _string2 = "INSERT INTO Text (TextID,TextLabel,LanguageID) " +
                                     "VALUES (@TextID,@TextLabel,@LanguageID)";
