@@ -261,7 +261,8 @@ namespace ClassList
         /// </summary>
         public override bool Equals(object obj)
         {
-            TaskArrayIndex taskArrayIndexTa = (TaskArrayIndex)obj;
+            TaskArrayIndex taskArrayIndexTa = obj as TaskArrayIndex;
+            if (taskArrayIndexTa == null) return false;
 
             if (this.IsTagArray == taskArrayIndexTa.IsTagArray &&
                 this.FixedVariable == taskArrayIndexTa.FixedVariable &&
