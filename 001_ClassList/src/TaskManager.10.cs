@@ -107,7 +107,7 @@ namespace ClassList
                     case (byte)TaskFirstKeyCode.FundamentalOperations:
                         task.Tag1 = Convert.ToInt32(drRow[i]["TgA"]);
                         task.NumberType = Convert.ToByte(drRow[i]["NoType"]);
-                        // The number type decides which of the three number fields receives "No".
+                        // The number type decides which of the number fields receives "No".
                         // Only that field is set and the others keep their defaults. Float is
                         // parsed with the invariant culture, so the stored text must use a dot as
                         // the decimal separator whatever the machine's locale.
@@ -115,6 +115,8 @@ namespace ClassList
                             task.UnsignedNumber = Convert.ToUInt32(drRow[i]["No"]);
                         else if (task.NumberType == Convert.ToByte(NumberType.FLOAT))
                             task.FloatNumber = Convert.ToSingle(drRow[i]["No"], CultureInfo.InvariantCulture);
+                        else if (task.NumberType == Convert.ToByte(NumberType.Long_FLOAT))
+                            task.FloatNumber_double = Convert.ToDouble(drRow[i]["No"], CultureInfo.InvariantCulture);
                         else
                             task.SignedNumber = Convert.ToInt32(drRow[i]["No"]);
                         // EnblCtrl is stored as a byte and shown as the strings "Yes" and "No".
@@ -141,6 +143,8 @@ namespace ClassList
                                     task.UnsignedNumber = Convert.ToUInt32(drRow[i]["No"]);
                                 else if (task.NumberType == Convert.ToByte(NumberType.FLOAT))
                                     task.FloatNumber = Convert.ToSingle(drRow[i]["No"], CultureInfo.InvariantCulture);
+                                else if (task.NumberType == Convert.ToByte(NumberType.Long_FLOAT))
+                                    task.FloatNumber_double = Convert.ToDouble(drRow[i]["No"], CultureInfo.InvariantCulture);
                                 else
                                     task.SignedNumber = Convert.ToInt32(drRow[i]["No"]);
                                 iOffset = Convert.ToByte(drRow[i]["EnblCtrl"]);
@@ -201,6 +205,8 @@ namespace ClassList
                                     task.UnsignedNumber = Convert.ToUInt32(drRow[i]["No"]);
                                 else if (task.NumberType == Convert.ToByte(NumberType.FLOAT))
                                     task.FloatNumber = Convert.ToSingle(drRow[i]["No"], CultureInfo.InvariantCulture);
+                                else if (task.NumberType == Convert.ToByte(NumberType.Long_FLOAT))
+                                    task.FloatNumber_double = Convert.ToDouble(drRow[i]["No"], CultureInfo.InvariantCulture);
                                 else
                                     task.SignedNumber = Convert.ToInt32(drRow[i]["No"]);
                                 iOffset = Convert.ToByte(drRow[i]["EnblCtrl"]);
@@ -446,8 +452,7 @@ namespace ClassList
 
         /// <summary>
         /// Writes the number to "No" from the field that matches NumberType. Long_FLOAT writes the
-        /// double field here, but the reader has no Long_FLOAT branch and reads such a value as a
-        /// signed integer.
+        /// double field here, and the reader reads such a value back into the double field.
         /// </summary>
         private static void WriteValueToTagXML(DataRow drRow, Task pTask)
         {
