@@ -689,9 +689,8 @@ namespace ClassList
             pTask.NumberType = Convert.ToByte(pFileStream.ReadByte());
             if (pTask.OperandType == 0)
             {
-                // In this layout float is recognised when the stored number type plus one equals
-                // FLOAT, so the stored code sits one below the enum value used elsewhere.
-                if (pTask.NumberType + 1 == Convert.ToByte(NumberType.FLOAT))// to enable float value
+                // FLOAT and BINARY constants are stored as a float, as WriteWait writes them.
+                if (pTask.NumberType == Convert.ToByte(NumberType.FLOAT) || pTask.NumberType == Convert.ToByte(NumberType.BINARY))// to enable float value
                 {
                     // Wait has no Long_FLOAT case, so the constant is always 4 bytes.
                     pFileStream.Read(btFloatValue, 0, btFloatValue.Length);
@@ -703,8 +702,8 @@ namespace ClassList
                     btValue[2] = Convert.ToByte(pFileStream.ReadByte());
                     btValue[3] = Convert.ToByte(pFileStream.ReadByte());
                 }
-                // BINARY is not in this unsigned list, unlike the add/subtract reader, so here it
-                // is decoded as signed.
+                // BINARY is not in this unsigned list, unlike the add/subtract reader; here it is
+                // decoded as a float.
                 if (pTask.NumberType == Convert.ToByte(NumberType.UNSIGNED) || pTask.NumberType == Convert.ToByte(NumberType.HEXADECIMAL) || pTask.NumberType == Convert.ToByte(NumberType.BCD))
                 {
                     // The unsigned value is decoded with RawDeserialize here, while the
@@ -712,7 +711,7 @@ namespace ClassList
                     uint iValue = (uint)CommonConstants.RawDeserialize(btValue, typeof(uint));
                     pTask.UnsignedNumber = iValue;
                 }
-                else if (pTask.NumberType + 1 == Convert.ToByte(NumberType.FLOAT))// to enable float value
+                else if (pTask.NumberType == Convert.ToByte(NumberType.FLOAT) || pTask.NumberType == Convert.ToByte(NumberType.BINARY))// to enable float value
                 {
                     fValue = (float)CommonConstants.RawDeserialize(btFloatValue, typeof(float));
                     pTask.FloatNumber = fValue;

@@ -592,10 +592,9 @@ namespace ClassList
                 {
                     cnvrtByteBfrFlote = CommonConstants.RawSerialize(pTask.FloatNumber);
                 }
-                // NumberType + 1 is compared with FLOAT, so serialized float bytes are written
-                // only when the type is one below FLOAT. For FLOAT itself the four-byte buffer is
-                // written, and it still holds zeros, because only the float buffer was filled.
-                if (pTask.NumberType + 1 == Convert.ToByte(NumberType.FLOAT))
+                // Serialized float bytes are written for FLOAT and for BINARY, which the wait
+                // readers also take as a float; every other type writes the four-byte buffer.
+                if (pTask.NumberType == Convert.ToByte(NumberType.FLOAT) || pTask.NumberType == Convert.ToByte(NumberType.BINARY))
                     pFileStream.Write(cnvrtByteBfrFlote, 0, cnvrtByteBfrFlote.Length);
                 else
                     pFileStream.Write(cnvrtByteBfr, 0, 4);
