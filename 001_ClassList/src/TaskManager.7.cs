@@ -538,8 +538,8 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Checks the same external start/stop key codes as IsLoggerTaskPresentExternal, not the QT
-        /// logger codes.
+        /// Checks the QT logger start/stop key codes, in the same way as IsLoggerTaskPresentExternal
+        /// checks the external ones.
         /// </summary>
         public static bool IsLoggerTaskPresentQT(int piTaskId, int piGroup)
         {
@@ -547,7 +547,7 @@ namespace ClassList
             if (_taskManagerTasks[piTaskId].TaskCode == Convert.ToInt16(TaskCode.KeySpecificTask))
             {
                 //Logging on/off and Printing on/off is common funcitons selected from the task list properties 
-                if ((_taskManagerTasks[piTaskId].NumericKeyCode == Convert.ToByte(KeyTaskCode.StartExternalLoggerOfGroupNo)) || (_taskManagerTasks[piTaskId].NumericKeyCode == Convert.ToByte(KeyTaskCode.StopExternalLoggerOfGroupNo)))//Numeric Key code for logger on and off
+                if ((_taskManagerTasks[piTaskId].NumericKeyCode == Convert.ToByte(KeyTaskCode.StartQTLoggerOfGroupNo)) || (_taskManagerTasks[piTaskId].NumericKeyCode == Convert.ToByte(KeyTaskCode.StopQTLoggerOfGroupNo)))//Numeric Key code for logger on and off
                 {
                     if (_taskManagerTasks[piTaskId].GroupNumber == piGroup + 1)//'+1' is offset for taskcode
                         return true;
