@@ -317,7 +317,7 @@ namespace ClassList
                                     tmpTask.FloatNumber_double = Convert.ToDouble(dTaskRow[i]["No"], CultureInfo.InvariantCulture);
                                     if (xmlTaskDataSet.Tables[TableName].Columns.Contains("ValRnge"))
                                     {
-                                        tmpTask.ValLimitfloatNumber = Convert.ToSingle(dTaskRow[i]["ValRnge"], CultureInfo.InvariantCulture);
+                                        tmpTask.ValLimitfNumber_double = Convert.ToDouble(dTaskRow[i]["ValRnge"], CultureInfo.InvariantCulture);
                                     }
                                 }
                                 else
