@@ -949,11 +949,13 @@ namespace ClassList
                         break;
                     }
                     // A reply of 0xFF asks for the frame to be sent again. The stream is moved
-                    // back one full frame so the next iteration rereads the same data. Because of
-                    // this, the loop counter i can reach the total before the whole file has been
-                    // sent.
+                    // back by the bytes just sent and the loop counter i is stepped back, so the
+                    // next iteration resends the same frame number and data.
                     if (_serialReceivedByte == 0xFF)
-                        fStream.Seek(fStream.Position - DATAFRAMESIZE, SeekOrigin.Begin);
+                    {
+                        fStream.Seek(fStream.Position - m_Counter, SeekOrigin.Begin);
+                        i--;
+                    }
                 }
 
                 if (!b_DownloadingInterrupted)
@@ -1213,7 +1215,10 @@ namespace ClassList
                         break;
                     }
                     if (_serialReceivedByte == 0xFF)
-                        fStream.Seek(fStream.Position - DATAFRAMESIZE, SeekOrigin.Begin);
+                    {
+                        fStream.Seek(fStream.Position - m_Counter, SeekOrigin.Begin);
+                        i--;
+                    }
                 }
 
                 if (!b_DownloadingInterrupted)
@@ -1598,11 +1603,12 @@ namespace ClassList
                 System.Threading.Thread.Sleep(0);
                 if (!ReceiveReport(1))
                 {
+                    break;
                 }
                 if (_serialSendBuff[0] == 0xDD)
                     break;
 
-                // Each frame writes 64 bytes to the file whatever was received.
+                // Each received frame writes 64 bytes to the file.
                 length = 64;
                 fStream.Write(_serialRecvBuff, 0, length);
 
@@ -1641,6 +1647,7 @@ namespace ClassList
             for (byte i = 0; i < 3; i++)
             {
                 b_USBReadCompleteFlag = false;
+                refCount = 0;
 
                 ThreadStart Child = delegate()
                 {
@@ -1667,8 +1674,8 @@ namespace ClassList
                 }
                 // On products that support a USB port reset, cancelling pending I/O unblocks the
                 // stuck reader thread. On other products refCount is raised instead, so a late
-                // reader thread from a failed attempt will not consume the reply meant for the
-                // next attempt.
+                // reader thread from a failed attempt does not read until the next attempt
+                // begins.
                 if (CommonConstants.IsProductUSBPortReset(CommonConstants.ProductDataInfo.iProductID))
                     obj.USB_CancelPendingIO();
                 else refCount++;
@@ -1681,7 +1688,7 @@ namespace ClassList
         }
         /// <summary>
         /// This runs on the helper thread started by ReadUSBData. It always sends the command byte
-        /// but only reads a reply while refCount is 0, meaning no earlier attempt has failed. It
+        /// but only reads a reply while refCount is 0, meaning the current attempt has not failed. It
         /// sets the flag the polling loop waits on.
         /// </summary>
         void ReadFunction(Byte m_temp_initialByte)
