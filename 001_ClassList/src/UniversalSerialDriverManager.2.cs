@@ -155,9 +155,9 @@ namespace ClassList
             pObj._SettIRDelayTagID = 0;
             pObj._SettRetryCountTagID = 0;
 
-            // These two enable checks read objSerialDriver, not pObj, so whether these fields are
-            // resolved depends on that object's state at the time of the call.
-            if (objSerialDriver._btSettRespToutMSecEnable == Convert.ToByte(1))
+            // These two enable checks read pObj, so whether these fields are resolved depends on
+            // the record being converted.
+            if (pObj._btSettRespToutMSecEnable == Convert.ToByte(1))
             {
                 if (pObj._btSettRespToutMSecNoOfBytesType > 0)
                 {
@@ -174,7 +174,7 @@ namespace ClassList
                 }
             }
 
-            if (objSerialDriver._btSettRespToutBitEnable == Convert.ToByte(1))
+            if (pObj._btSettRespToutBitEnable == Convert.ToByte(1))
             {
                 if (pObj._btSettRespToutBitNoOfBytesType > 0)
                 {
