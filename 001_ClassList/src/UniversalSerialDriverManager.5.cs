@@ -270,8 +270,9 @@ namespace ClassList
             pobjSerialDriver._btRecComplEnable = Convert.ToByte(row["RcComplEnbl"]);
             pobjSerialDriver._btRecComplType = Convert.ToByte(row["RcComplType"]);
             pobjSerialDriver._btRecComplAdjust = Convert.ToByte(row["RcComplAdj"]);
-            // Here only the tag ID is guarded. The completion address field is not filled by this
-            // method at all, so it keeps its earlier value.
+            pobjSerialDriver._usRecComplAddress = Convert.ToUInt16(row["RcComplAddr"]);
+            // Here only the tag ID is guarded. The completion address field is read like the
+            // other address fields above.
             if (row.Table.Columns.Contains("RcComplTagID"))
                 pobjSerialDriver._RecComplTagID = Convert.ToUInt16(row["RcComplTagID"]);
             pobjSerialDriver._btRecChecksumEnable = Convert.ToByte(row["RcChksmEnbl"]);
