@@ -1932,6 +1932,7 @@ namespace ClassList
                     sw.WriteLine("\t\t\t\t\tDrv3Del1S = TimeOut3;");
                     sw.WriteLine("\t\t\t\t\tDrv3Timeout = 0x00;");
                     sw.WriteLine("\t\t\t\t\tSetDirectionPort3();");
+                    sw.WriteLine("\t\t\t\t\tASCII_Transmit3_760(TXD_STX_ARRAY3[0]);");
                     sw.WriteLine("\t\t\t}");
                     sw.WriteLine("\t\t}");
                     sw.WriteLine("\t\telse");

@@ -1131,10 +1131,9 @@ namespace ClassList
                             }
                             else if (universalSerialDriverCommPort2._btRecNoOfByteType == (Byte)DataRegisterGroup.INDEX_REGISTER)
                             {
-                                // TempPtr2 and SpShPtr2 are not declared anywhere in this file,
-                                // and the value is read through SpShPtr1.
-                                strmWriter.WriteLine("\tTempPtr2=(unsigned short *)(Data_Reg_Arry+" + (universalSerialDriverCommPort2._usRecNoOfByteAddress * 2) + ");");
-                                strmWriter.WriteLine("\tSpShPtr2=(unsigned short *)(Data_Reg_Arry+((*TempPtr1)*" + 2 + "));\r\n");
+                                // Port 2 shares the TempPtr1 and SpShPtr1 pair defined at file scope.
+                                strmWriter.WriteLine("\tTempPtr1=(unsigned short *)(Data_Reg_Arry+" + (universalSerialDriverCommPort2._usRecNoOfByteAddress * 2) + ");");
+                                strmWriter.WriteLine("\tSpShPtr1=(unsigned short *)(Data_Reg_Arry+((*TempPtr1)*" + 2 + "));\r\n");
                                 strmWriter.WriteLine("\tVal=*SpShPtr1;");
                                 strmWriter.WriteLine("\tRxNoBytes2=Val;\r\n");
                             }
@@ -1209,9 +1208,16 @@ namespace ClassList
                     
                     bCom3InUse = IsASCIIDriverPresentOnPort(System.Convert.ToByte(3));
 
-                    // This product list is shorter than the ones for COM1 and COM2, so for some
-                    // products a port-3-only setup gets no Val declaration.
+                    // This product list matches the ones for COM1 and COM2, so a port-3-only
+                    // setup still gets its Val declaration.
                     if (!bVariableTypeFlag && bCom3InUse && (CommonConstants.ProductDataInfo.iProductID == 1215
+                    || CommonConstants.ProductDataInfo.iProductID == 1221
+                    || CommonConstants.ProductDataInfo.iProductID == 1222
+                    || CommonConstants.ProductDataInfo.iProductID == 1223
+                    || CommonConstants.ProductDataInfo.iProductID == 1224
+                    || CommonConstants.ProductDataInfo.iProductID == 1225
+                    || CommonConstants.ProductDataInfo.iProductID == 1227
+                    || CommonConstants.ProductDataInfo.iProductID == 1624
                     || CommonConstants.ProductDataInfo.iProductID == 1216
                     || CommonConstants.ProductDataInfo.iProductID == 1218
                     || CommonConstants.ProductDataInfo.iProductID == 1236
@@ -1558,8 +1564,8 @@ namespace ClassList
                             }
                             else if (universalSerialDriverCommPort3._btRecNoOfByteType == (Byte)DataRegisterGroup.INDEX_REGISTER)
                             {
-                                strmWriter.WriteLine("\tTempPtr2=(unsigned short *)(Data_Reg_Arry+" + (universalSerialDriverCommPort3._usRecNoOfByteAddress * 2) + ");");
-                                strmWriter.WriteLine("\tSpShPtr2=(unsigned short *)(Data_Reg_Arry+((*TempPtr1)*" + 2 + "));\r\n");
+                                strmWriter.WriteLine("\tTempPtr1=(unsigned short *)(Data_Reg_Arry+" + (universalSerialDriverCommPort3._usRecNoOfByteAddress * 2) + ");");
+                                strmWriter.WriteLine("\tSpShPtr1=(unsigned short *)(Data_Reg_Arry+((*TempPtr1)*" + 2 + "));\r\n");
                                 strmWriter.WriteLine("\tVal=*SpShPtr1;");
                                 strmWriter.WriteLine("\tRxNoBytes3=Val;\r\n");
                             }
@@ -1924,11 +1930,12 @@ namespace ClassList
                             strmWriter.WriteLine("\t\t\t\t\tDrv3Del1S = TimeOut3;");
                             strmWriter.WriteLine("\t\t\t\t\tDrv3Timeout = 0x00;");
                             strmWriter.WriteLine("\t\t\t\t\tHiLow3=0;");
-                            // For byte format 0 on these products, COM3 sets the direction but
-                            // sends no first byte here, and its STX branch also sends nothing.
+                            // For byte format 0 on these products, COM3 sets the direction and
+                            // sends the first data byte, as ports 1 and 2 do.
                             if (universalSerialDriverCommPort3._btRxEnableBit == 0)
                             {
                                 strmWriter.WriteLine("\t\t\t\t\tSetDirectionPort3();");
+                                strmWriter.WriteLine("\t\t\t\t\tASCII_Transmit3_760(Data_Reg_Arry[((TxStartAdd3))]);");
                             }
                             else if (universalSerialDriverCommPort3._btRxEnableBit == 1)
                             {
@@ -1943,6 +1950,7 @@ namespace ClassList
                             strmWriter.WriteLine("\t\t\t\t\tDrv3Del1S = TimeOut3;");
                             strmWriter.WriteLine("\t\t\t\t\tDrv3Timeout = 0x00;");
                             strmWriter.WriteLine("\t\t\t\t\tSetDirectionPort3();");
+                            strmWriter.WriteLine("\t\t\t\t\tASCII_Transmit3_760(TXD_STX_ARRAY3[0]);");
                             strmWriter.WriteLine("\t\t\t}");
                             strmWriter.WriteLine("\t\t}");
                             strmWriter.WriteLine("\t\telse");
