@@ -86,7 +86,10 @@ namespace ClassList
                 // The driver is found by the position of its port in the port list. This relies on
                 // the native list having been filled in the same order as the port list.
                 listIndex = _serialDriverMgrPortList.IndexOf(pbtPort);
-                _serialDriverMgrList[listIndex] = pobjSerialDriver;
+                if (listIndex >= 0 && listIndex < _serialDriverMgrList.Count)
+                {
+                    _serialDriverMgrList[listIndex] = pobjSerialDriver;
+                }
             }
         }
 
@@ -256,7 +259,10 @@ namespace ClassList
                 // The IEC entry is located through the shared port list, so the IEC list must have
                 // been filled in the same order as the ports.
                 listIndex = _serialDriverMgrPortList.IndexOf(pbtPort);
-                _serialDriverMgrListIEC[listIndex] = pobjSerialDriver;
+                if (listIndex >= 0 && listIndex < _serialDriverMgrListIEC.Count)
+                {
+                    _serialDriverMgrListIEC[listIndex] = pobjSerialDriver;
+                }
             }
         }
 
