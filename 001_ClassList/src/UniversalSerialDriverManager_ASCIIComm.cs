@@ -2108,8 +2108,7 @@ namespace ClassList
                 fp.WriteLine("			AllowTransmit1=1;");
                 i = Convert.ToInt32(Serial_COM1._usTransComplAddr) / 8;
                 j = Convert.ToInt32(Serial_COM1._usTransComplAddr) % 8;
-                // Port 1 clears the transmit-complete tag before starting. Ports 2 and 5 clear the
-                // receive-complete tag instead, and port 3 clears the transmit-complete tag.
+                // Port 1 clears the transmit-complete tag before starting, as do ports 2, 3 and 5.
                 fp.WriteLine("			Tag_Addr =(unsigned short) " + Serial_COM1._usTransComplAddr + ";");
                 fp.WriteLine("			temp_PrizmTagAddress = ReadTwoBytes(Appl_Base_Ptr_BOOL+(Tag_Addr*2));");
                 fp.WriteLine("			*(pBOOL + temp_PrizmTagAddress) = 0;");
@@ -2276,9 +2275,9 @@ namespace ClassList
                 fp.WriteLine("		if(TxNoBytes2!=0)");
                 fp.WriteLine("		{");
                 fp.WriteLine("			AllowTransmit2=1;");
-                i = Convert.ToInt32(Serial_COM2._usRecComplAddress) / 8;
-                j = Convert.ToInt32(Serial_COM2._usRecComplAddress) % 8;
-                fp.WriteLine("			Tag_Addr =(unsigned short) " + Serial_COM2._usRecComplAddress + ";");
+                i = Convert.ToInt32(Serial_COM2._usTransComplAddr) / 8;
+                j = Convert.ToInt32(Serial_COM2._usTransComplAddr) % 8;
+                fp.WriteLine("			Tag_Addr =(unsigned short) " + Serial_COM2._usTransComplAddr + ";");
                 fp.WriteLine("			temp_PrizmTagAddress = ReadTwoBytes(Appl_Base_Ptr_BOOL+(Tag_Addr*2));");
                 fp.WriteLine("			*(pBOOL + temp_PrizmTagAddress) = 0;");
                 switch (pProductID)
@@ -2539,9 +2538,10 @@ namespace ClassList
 
                         fp.WriteLine("					Drv3Del1S = TimeOut3;");
                         fp.WriteLine("					Drv3Timeout = 0x00;");
-                        // In the default branch, port 3's STX path sets direction but never sends
-                        // TXD_STX_ARRAY3[0], unlike the other ports.
+                        // In the default branch, port 3's STX path sets direction and sends
+                        // TXD_STX_ARRAY3[0], like the other ports.
                         fp.WriteLine("					SetDirectionPort3();");
+                        fp.WriteLine("					ASCII_Transmit3_760(TXD_STX_ARRAY3[0]);");
                         fp.WriteLine("			}");
 
                         fp.WriteLine("		}");
@@ -2601,9 +2601,9 @@ namespace ClassList
                 fp.WriteLine("		if(TxNoBytes5!=0)");
                 fp.WriteLine("		{");
                 fp.WriteLine("			AllowTransmit5=1;");
-                i = Convert.ToInt32(Serial_COM5._usRecComplAddress) / 8;
-                j = Convert.ToInt32(Serial_COM5._usRecComplAddress) % 8;
-                fp.WriteLine("			Tag_Addr =(unsigned short) " + Serial_COM5._usRecComplAddress + ";");
+                i = Convert.ToInt32(Serial_COM5._usTransComplAddr) / 8;
+                j = Convert.ToInt32(Serial_COM5._usTransComplAddr) % 8;
+                fp.WriteLine("			Tag_Addr =(unsigned short) " + Serial_COM5._usTransComplAddr + ";");
                 fp.WriteLine("			temp_PrizmTagAddress = ReadTwoBytes(Appl_Base_Ptr_BOOL+(Tag_Addr*2));");
                 fp.WriteLine("			*(pBOOL + temp_PrizmTagAddress) = 0;");
                 switch (pProductID)
