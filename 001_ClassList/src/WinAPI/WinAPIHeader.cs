@@ -12,7 +12,7 @@ namespace WinAPI
     {
         public const UInt32 WS_CHILD = 0x40000000;
         public const UInt32 WS_VISIBLE = 0x10000000;
-        public const UInt32 WS_BORDER = 0x00008000;
+        public const UInt32 WS_BORDER = 0x00800000;
 
         [DllImport("user32.dll", CharSet = CharSet.Ansi, ExactSpelling = false)]
         public static extern IntPtr CreateWindowEx(UInt32 dwExStyle,
