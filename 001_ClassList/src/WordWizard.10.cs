@@ -548,14 +548,15 @@ namespace ClassList
                 
                 FileInfo inf;
                 // Only the file name is saved, never the folder, so the path used for the picture
-                // must be valid here. A null entry for these styles makes FileInfo throw.
-                if ((ButtonStyle[i] == 4)||(ButtonStyle[i] == 6))
+                // must be valid here. A picture style with no picture chosen (null) is stored with
+                // an empty name.
+                if (((ButtonStyle[i] == 4)||(ButtonStyle[i] == 6)) && (_wwPicFileName[i] != null))
                 {
                     inf = new FileInfo(_wwPicFileName[i]);
                     drShapeStateInfo["ImgNm"] = inf.Name;
                 
             }
-                else if ((ButtonStyle[i] == 5) || (ButtonStyle[i] == 7))
+                else if (((ButtonStyle[i] == 5) || (ButtonStyle[i] == 7)) && (_wwFileName[i] != null))
                  {
                      
                      inf = new FileInfo(_wwFileName[i]);
