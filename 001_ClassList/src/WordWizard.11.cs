@@ -119,12 +119,18 @@ namespace ClassList
                 else
                     _wwTextBGColor[stateIndex] = Convert.ToByte(stater["TxtBGColr"]);
 
-                _wwGradientCheck[stateIndex] = Convert.ToBoolean(stater["Gradient"]);
-                _wwOnClickActionCheck[stateIndex] = Convert.ToString(stater["OnClickAction"]);
-                _wwMouseHoverCheck[stateIndex] = Convert.ToBoolean(stater["MouseHover"]);
-                _gradientTrueCol[stateIndex] = Convert.ToUInt32(stater["GradientCol"]);
-                _onClickActionTrueCol[stateIndex] = Convert.ToUInt32(stater["OnClickActionCol"]);
-                _MouseHoverTrueCol[stateIndex] = Convert.ToUInt32(stater["MouseHoverCol"]);
+                if (wwDataSet.Tables["StateInfo"].Columns.Contains("Gradient"))
+                    _wwGradientCheck[stateIndex] = Convert.ToBoolean(stater["Gradient"]);
+                if (wwDataSet.Tables["StateInfo"].Columns.Contains("OnClickAction"))
+                    _wwOnClickActionCheck[stateIndex] = Convert.ToString(stater["OnClickAction"]);
+                if (wwDataSet.Tables["StateInfo"].Columns.Contains("MouseHover"))
+                    _wwMouseHoverCheck[stateIndex] = Convert.ToBoolean(stater["MouseHover"]);
+                if (wwDataSet.Tables["StateInfo"].Columns.Contains("GradientCol"))
+                    _gradientTrueCol[stateIndex] = Convert.ToUInt32(stater["GradientCol"]);
+                if (wwDataSet.Tables["StateInfo"].Columns.Contains("OnClickActionCol"))
+                    _onClickActionTrueCol[stateIndex] = Convert.ToUInt32(stater["OnClickActionCol"]);
+                if (wwDataSet.Tables["StateInfo"].Columns.Contains("MouseHoverCol"))
+                    _MouseHoverTrueCol[stateIndex] = Convert.ToUInt32(stater["MouseHoverCol"]);
                 
                 // Styles 4 and 6 store an image into _wwPicFileName, and styles 5 and 7 into
                 // _wwFileName. Only the file name is kept from the saved path, and it is joined to
@@ -475,9 +481,8 @@ namespace ClassList
                 _wwTextCharOfFaceName[stateIndex] = new short[textr["TxtChrOfFaceNm"].ToString().Length];
                 CommonConstants.StringToShortArray(textr["TxtChrOfFaceNm"].ToString(), _wwTextCharOfFaceName[stateIndex]);
 
-                // Font size and style are read as UInt16 here, so a fractional size such as "8.25"
-                // is rounded to a whole number, and a negative value throws an OverflowException.
-                float _fntSize = Convert.ToUInt16(textr["TxtFntSz"]);
+                // Font style is read as UInt16 here, so a negative value throws an OverflowException.
+                float _fntSize = Convert.ToSingle(textr["TxtFntSz"]);
                 Int32 _fntStyle = Convert.ToUInt16(textr["TxtFntStyle"]);
                 _wwTextMappedFont[stateIndex] = new Font(textr["TxtChrOfFaceNm"].ToString(), _fntSize, (FontStyle)_fntStyle);
 
@@ -509,9 +514,8 @@ namespace ClassList
 
                 LabelCharOfFaceName = new short[lblr["LblFntFaceNm"].ToString().Length];
                 CommonConstants.StringToShortArray(lblr["LblFntFaceNm"].ToString(), LabelCharOfFaceName);
-                // Font size and style are read as UInt16 here, so a fractional size such as "8.25"
-                // is rounded to a whole number, and a negative value throws an OverflowException.
-                float lblSize = Convert.ToUInt16(lblr["LblFntSz"]);
+                // Font style is read as UInt16 here, so a negative value throws an OverflowException.
+                float lblSize = Convert.ToSingle(lblr["LblFntSz"]);
                 Int32 lblStyle = Convert.ToUInt16(lblr["LblFntStyle"]);
                 LabelTextMappedFont = new Font(lblr["LblFntFaceNm"].ToString(), lblSize, (FontStyle)lblStyle);
 
