@@ -167,7 +167,7 @@ namespace ClassList
                 {
                     //Extract each state button ID 
 
-                    if (k < (pWordWizard.PictAddrStateButton.Length / pWordWizard.PictAddrStateButton.GetLength(0) - 1))
+                    if (k < (pWordWizard.PictAddrStateButton.Length / pWordWizard.PictAddrStateButton.GetLength(0)))
                     {
                         PictAddrStateButton[j, k] = pWordWizard.PictAddrStateButton[j, k];
 
@@ -294,8 +294,8 @@ namespace ClassList
 
             LabelTextMappedFont = pWordWizard.LabelTextMappedFont;
             LabelBorderStyle = pWordWizard.LabelBorderStyle;
-            BorderStyle = pWordWizard.BorderStyle;
-            TextBGColor = pWordWizard.TextBGColor;
+            BorderStyle = (RectBorderStyle[])pWordWizard.BorderStyle.Clone();
+            TextBGColor = (byte[])pWordWizard.TextBGColor.Clone();
 
             if (Convert.ToBoolean(_wwComProp.btLabelCheck))
             {
@@ -511,12 +511,6 @@ namespace ClassList
                         else
                             ReleasedTaskID[i][l] = TaskManager.CopyTask(Convert.ToInt32(pWordWizard.ReleasedTaskID[i][l]));
                     }
-                    // This assigns the source's whole file-name arrays rather than single entries,
-                    // so after this the clone and the source share those array instances.
-                    if (_wwPicFileName[i] != null || _wwPicFileName[i] != "")
-                        _wwPicFileName = pWordWizard._wwPicFileName;
-                    if (_wwFileName[i] != null || _wwFileName[i] != "")
-                        _wwFileName = pWordWizard._wwFileName;
                 }
             }
 
