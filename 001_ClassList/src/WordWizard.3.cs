@@ -95,10 +95,6 @@ namespace ClassList
             _wwFrameAllignmentValue = new byte[_wwComProp.btNoOfStates];
             _wwRectangularPixelArray = new byte[_wwComProp.btNoOfStates, Constants.MAX_LANG];
             _wwFrameWidth[0] = 16;
-            // The source's picture address table is replaced with a new array sized to its own
-            // state count. Its old contents are discarded before the per-language copy below reads
-            // from it.
-            pWordWizard.PictAddrStateButton = new int[_wwComProp.btNoOfStates, Constants.MAX_LANG];
 
             // Every state row needs a language array before text is copied or filled in. Otherwise
             // indexing TextChar[state][lang] would throw.
@@ -139,8 +135,8 @@ namespace ClassList
                 for (int lang = 0; lang < _wwComProp.sNoOfLang; lang++)
                 {
                     // The language limit is derived from the source's picture table width. For
-                    // example, a 3 x 4 table gives 12 / 3 - 1 = 3, so languages 0 to 2 are copied.
-                    if (lang < (pWordWizard.PictAddrStateButton.Length / pWordWizard.PictAddrStateButton.GetLength(0)) - 1)
+                    // example, a 3 x 4 table gives 12 / 3 = 4, so languages 0 to 3 are copied.
+                    if (lang < (pWordWizard.PictAddrStateButton.Length / pWordWizard.PictAddrStateButton.GetLength(0)))
                     {
                         PictAddrStateButton[state, lang] = pWordWizard.PictAddrStateButton[state, lang];
                         if (TextCheck[state])
@@ -290,9 +286,9 @@ namespace ClassList
             LabelTextColor = pWordWizard.LabelTextColor;
             LabelTextMappedFont = pWordWizard.LabelTextMappedFont;
             LabelBorderStyle = pWordWizard.LabelBorderStyle;
-            BorderStyle = pWordWizard.BorderStyle;
-            TextBGColor = pWordWizard.TextBGColor;
-            StateTextTrueBackgroundColor = pWordWizard.StateTextTrueBackgroundColor;
+            BorderStyle = (RectBorderStyle[])pWordWizard.BorderStyle.Clone();
+            TextBGColor = (byte[])pWordWizard.TextBGColor.Clone();
+            StateTextTrueBackgroundColor = (uint[])pWordWizard.StateTextTrueBackgroundColor.Clone();
             if (Convert.ToBoolean(_wwComProp.btLabelCheck))
             {
                 // Only the configured languages are copied. The remaining languages keep "Label".
@@ -356,9 +352,9 @@ namespace ClassList
                         ReleasedTaskID[state][task] = TaskManager.CopyTask(Convert.ToInt32(
                             pWordWizard.ReleasedTaskID[state][task]));
                     if (_wwPicFileName[state] != null || _wwPicFileName[state] != "")
-                        _wwPicFileName = pWordWizard._wwPicFileName;
+                        _wwPicFileName[state] = pWordWizard._wwPicFileName[state];
                     if (_wwFileName[state] != null || _wwFileName[state] != "")
-                        _wwFileName = pWordWizard._wwFileName;
+                        _wwFileName[state] = pWordWizard._wwFileName[state];
                 }
             }
             // Each copy takes the next word button or word lamp number.
