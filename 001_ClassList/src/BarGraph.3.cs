@@ -257,13 +257,14 @@ namespace ClassList
             {
                 if (CommonConstants.ProductDataInfo.IsColorReverse)
                 {
-                    // Both label colours are reversed in place, so a second write with colour
-                    // reverse on flips them back to the original indexes.
-                    _bargraphLabelColorIndex = CommonConstants.ReverseByte(_bargraphLabelColorIndex);
-                    _bargraphLabelBackColor = CommonConstants.ReverseByte(_bargraphLabelBackColor);
+                    pFilestream.WriteByte(Convert.ToByte(CommonConstants.ReverseByte(_bargraphLabelColorIndex)));
+                    pFilestream.WriteByte(Convert.ToByte(CommonConstants.ReverseByte(_bargraphLabelBackColor)));
                 }
-                pFilestream.WriteByte(Convert.ToByte(_bargraphLabelColorIndex));
-                pFilestream.WriteByte(Convert.ToByte(_bargraphLabelBackColor));
+                else
+                {
+                    pFilestream.WriteByte(Convert.ToByte(_bargraphLabelColorIndex));
+                    pFilestream.WriteByte(Convert.ToByte(_bargraphLabelBackColor));
+                }
 
                 //'------ write font info
                 WriteFontInfo(pFilestream, _bargraphLblFontInfo);

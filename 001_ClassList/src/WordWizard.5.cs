@@ -256,15 +256,18 @@ namespace ClassList
             byte[] tempArr = new byte[2];
             if (Convert.ToBoolean(ComProp.btLabelCheck))
             {
-                // The reversal is applied to the LabelTextColor and LabelBGColor properties
-                // themselves, not to a local copy.
+                // The reversal is applied only to the bytes written, so the LabelTextColor and
+                // LabelBGColor properties keep their values.
                 if (CommonConstants.ProductDataInfo.IsColorReverse)
                 {
-                    LabelTextColor = CommonConstants.ReverseByte(LabelTextColor);
-                    LabelBGColor = CommonConstants.ReverseByte(LabelBGColor);
+                    fp.WriteByte(Convert.ToByte(CommonConstants.ReverseByte(LabelTextColor)));
+                    fp.WriteByte(Convert.ToByte(CommonConstants.ReverseByte(LabelBGColor)));
                 }
-                fp.WriteByte(Convert.ToByte(LabelTextColor));
-                fp.WriteByte(Convert.ToByte(LabelBGColor));
+                else
+                {
+                    fp.WriteByte(Convert.ToByte(LabelTextColor));
+                    fp.WriteByte(Convert.ToByte(LabelBGColor));
+                }
                 WriteFontInfo(fp, LabelFont);
                 // The label face name uses the same 2-byte character layout as the state text.
                 for (byte btTemp = 0; btTemp < LabelFont._fLenOfFaceName; btTemp++)
