@@ -84,9 +84,9 @@ namespace ClassList
                 // makes the Bitmap constructor throw.
                 Bitmap bitmap = new Bitmap(_shapeBR.X - _shapeTL.X, _shapeBR.Y - _shapeTL.Y);
                 // Each pass reads one 4-byte run record (2 colour bytes, then a 2-byte pixel
-                // count) and the counter advances by 4 to match; the loop runs while the counter
-                // is at most the length, so a length of 8 covers counter values 0, 4 and 8.
-                for (long iLoopCounter = 0; iLoopCounter <= wordwizardlength; iLoopCounter = iLoopCounter + 4)
+                // count) and the counter advances by 4 to match; a length of 8 covers counter
+                // values 0 and 4.
+                for (long iLoopCounter = 0; iLoopCounter < wordwizardlength; iLoopCounter = iLoopCounter + 4)
                 {
                     // Reads the two colour bytes of a run, low byte first.
                     pfilestream.Read(btArrRead, 0, 2);
@@ -130,12 +130,13 @@ namespace ClassList
                         int iGreen = System.Convert.ToInt32((uiColorVal & 0x7c0) >> 5);
                         int iBlue = System.Convert.ToInt32(uiColorVal & 0x1f);
 
-                        // Each field is scaled up by 8; the top field is capped at 0xFF so 0x3E <<
-                        // 3 = 0x1F0 becomes 0xFF.
+                        // Each field is scaled up by 8; the top and middle fields are capped at 0xFF
+                        // so 0x3E << 3 = 0x1F0 becomes 0xFF.
                         iRed = (iRed << 3) > 0xFF ? 0xFF : iRed << 3;
+                        iGreen = (iGreen << 3) > 0xFF ? 0xFF : iGreen << 3;
                         // The low field is passed as the red argument and the capped top field as
                         // the blue argument.
-                        Color clrTemp = Color.FromArgb(iBlue << 3, iGreen << 3, iRed);
+                        Color clrTemp = Color.FromArgb(iBlue << 3, iGreen, iRed);
                         // Columns at or beyond the bitmap width still advance the column counter
                         // so row wrapping stays in step with the stored runs.
                         if (bitmap.Size.Width <= iXAxis)
