@@ -172,8 +172,6 @@ namespace ClassList
                 _wwTextBottamLeftColor[i] = CommonConstants.GetConversionIndex(_wwTextBottamLeftColor[i], colorSource, colorDest);
                 _wwTextBottamRightColor[i] = CommonConstants.GetConversionIndex(_wwTextBottamRightColor[i], colorSource, colorDest);
                 _wwBorderColor[i] = CommonConstants.GetConversionIndex(_wwBorderColor[i], colorSource, colorDest);
-                // A colour replacement also resets the 3D border style for every state.
-                _wwBorder3DStyle[i] = RectBorderStyle.None;
             }
         }
 
@@ -586,9 +584,8 @@ namespace ClassList
 
             Bitmap wordBmp = new Bitmap(iWidth, iHeight);
             // Each run record is four bytes (a 2-byte colour index and a 2-byte count), so the
-            // loop steps by 4 through the byte size read from the header. Because the bound is <=,
-            // it can read one record past the size.
-            for (long i = 0; i <= iSize; i = i + 4)//loop for iSize of document
+            // loop steps by 4 through the byte size read from the header.
+            for (long i = 0; i < iSize; i = i + 4)//loop for iSize of document
             {
                 pfilestream.Read(bTwoBytes, 0, 2);//index of colour to be repeated
 
