@@ -45,7 +45,7 @@ namespace ClassList
                     if (_shapeBrushType == BrushType.Solid)
                         pG.FillRectangle(new SolidBrush(_shapeFillColor), _wwInnerRectangle);
                     else
-                        pG.FillRectangle((Brush)(new HatchBrush((HatchStyle)Convert.ToByte(_shapeBrushValue), _shapePatternColor == _shapeFillColor ? Color.White : _shapePatternColor, _shapePatternColor == _shapeFillColor ? Color.Black : _shapePatternColor)), _wwInnerRectangle);
+                        pG.FillRectangle((Brush)(new HatchBrush((HatchStyle)Convert.ToByte(_shapeBrushValue), _shapePatternColor == _shapeFillColor ? Color.White : _shapePatternColor, _shapePatternColor == _shapeFillColor ? Color.Black : _shapeFillColor)), _wwInnerRectangle);
                     pRect.Width -= 1; pRect.Height -= 1;
 
                     Point[] rPointTopLeft, rPointTopRight, rPointBottamRight, rPointBottomLeft;
