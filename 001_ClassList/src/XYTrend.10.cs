@@ -205,6 +205,16 @@ namespace ClassList
                     _reference_line_control_tagID[i] = newTagID;
                 }
             }
+            if (_arrayIndex_tagID == OldTagID)
+                _arrayIndex_tagID = newTagID;
+            if (LowLimitTagid == OldTagID)
+                LowLimitTagid = newTagID;
+            if (LowLimitTagidY == OldTagID)
+                LowLimitTagidY = newTagID;
+            if (HighLimitTagid == OldTagID)
+                HighLimitTagid = newTagID;
+            if (HighLimitTagidY == OldTagID)
+                HighLimitTagidY = newTagID;
         }
 
         /// <summary>
@@ -225,7 +235,7 @@ namespace ClassList
             {
                 ///Applicable for Master Protocol...
 
-                _TagIDPresent = IsDirIndAddressContainsTagID(piTagID);
+                _TagIDPresent = IsDirIndAddressContainsTagID(piTagID) || _TagIDPresent;
 
                 int i;
 
@@ -234,10 +244,16 @@ namespace ClassList
                 for (i = 0; i < _trendNoofTags; i++)
                 {
                     if (_trendTagid[i] == piTagID)
+                    {
                         _trendTagid[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
 
                     if (_trendTagid_Y[i] == piTagID)
+                    {
                         _trendTagid_Y[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
                 }
 
                 // This pass is bounded by NoofPlotPoint_NEwStyle, while ReplaceTagID uses
@@ -245,42 +261,72 @@ namespace ClassList
                 for (i = 0; i < NoofPlotPoint_NEwStyle; i++)
                 {
                     if (_trendTagidArray_X[i] == piTagID)
+                    {
                         _trendTagidArray_X[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
 
                     if (_trendTagidArray_Y[i] == piTagID)
+                    {
                         _trendTagidArray_Y[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
                 }
                 if (_arrayIndex_tagID == piTagID)
+                {
                     _arrayIndex_tagID = CommonConstants.DefaultRegTagId;
+                    _TagIDPresent = true;
+                }
 
 
                 for (i = 0; i < _trendNoofPointinRefLine; i++)
                 {
                     if (_ReflinetrendTagid[i] == piTagID)
+                    {
                         _ReflinetrendTagid[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
                 }
                 for (i = 0; i < _trendNoofPointinRefLine; i++)
                 {
                     if (_ReflinetrendTagidY[i] == piTagID)
+                    {
                         _ReflinetrendTagidY[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
                 }
                 for (i = 0; i < _trendNoofPointinRefLine; i++)
                 {
                     if (_reference_line_control_tagID[i] == piTagID)
+                    {
                         _reference_line_control_tagID[i] = CommonConstants.DefaultRegTagId;
+                        _TagIDPresent = true;
+                    }
                 }
                 if (LowLimitTagid == piTagID)
+                {
                     LowLimitTagid = CommonConstants.DefaultRegTagId;
+                    _TagIDPresent = true;
+                }
 
                 if (LowLimitTagidY == piTagID)
+                {
                     LowLimitTagidY = CommonConstants.DefaultRegTagId;
+                    _TagIDPresent = true;
+                }
 
                 if (HighLimitTagid == piTagID)
+                {
                     HighLimitTagid = CommonConstants.DefaultRegTagId;
+                    _TagIDPresent = true;
+                }
 
 
                 if (HighLimitTagidY == piTagID)
+                {
                     HighLimitTagidY = CommonConstants.DefaultRegTagId;
+                    _TagIDPresent = true;
+                }
             }
             else
             {
