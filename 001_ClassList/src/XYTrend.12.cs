@@ -564,22 +564,22 @@ namespace ClassList
         /// </summary>
         public override int convertApplication(CommonConstants.ProductConversionParameters prodConvrtPreferences, List<int> lstConvertAppTagId)
         {
-            // Both point tags and reference line tags are visited using the reference line count
-            // as the bound. _trendTagid slots at or beyond NoofRefLine are not checked here.
-            for (int count = 0; count < NoofRefLine; count++)
+            // Point tags are bounded by the point count and reference line tags by the reference
+            // line count; the loop runs to the larger of the two.
+            for (int count = 0; count < Math.Max(NoofRefLine, _trendNoofTags); count++)
             {
                 //Convert If any of XY points or Y axis Tags or Reference Line are AppTagId (array/L tags)
-                if (lstConvertAppTagId.Contains(_trendTagid[count])) //Convert tag is array/L tag X-Axis Tag
+                if (count < _trendNoofTags && lstConvertAppTagId.Contains(_trendTagid[count])) //Convert tag is array/L tag X-Axis Tag
                 {
                     _trendTagid[count] = CommonConstants.DefaultRegTagId;
                     CommonConstants.ConversionLog("On " + ConversionScreenName + ", " + _shapeID.ToString() + "X tag is set to " + CommonConstants.DefaultRegTagName);
                 }
-                if (lstConvertAppTagId.Contains(_trendTagid_Y[count])) //Convert tag is array/L tag Y-Axis Tag
+                if (count < _trendNoofTags && lstConvertAppTagId.Contains(_trendTagid_Y[count])) //Convert tag is array/L tag Y-Axis Tag
                 {
                     _trendTagid_Y[count] = CommonConstants.DefaultRegTagId;
                     CommonConstants.ConversionLog("On " + ConversionScreenName + ", " + _shapeID.ToString() + "Y tag is set to " + CommonConstants.DefaultRegTagName);
                 }
-                if (lstConvertAppTagId.Contains(Convert.ToInt32(_reference_line_control_feature_tagID[count][0]))) //Convert tag is array/L tag Reference Line Tag
+                if (count < NoofRefLine && lstConvertAppTagId.Contains(Convert.ToInt32(_reference_line_control_feature_tagID[count][0]))) //Convert tag is array/L tag Reference Line Tag
                 {
                     // The cross-over detect tag is reset to the default bit tag, not the register
                     // tag, but the log text names the register tag.
@@ -587,7 +587,7 @@ namespace ClassList
                     CommonConstants.ConversionLog("On " + ConversionScreenName + ", " + _shapeID.ToString() + "Reference line tag is set to " + CommonConstants.DefaultRegTagName);
                 }
                 // Convert If Any of Reference Line point's X axis or Y axis Tag (i.e Linetemp pointer *NoofPointinRefLine[RefobjCount]) is array tag
-                for (int i = 0; i < NoofPointinRefLinetemp[count]; i++)
+                for (int i = 0; count < NoofRefLine && i < NoofPointinRefLinetemp[count]; i++)
                 {
                     // The reference point values are truncated to int for the lookup. This runs
                     // even for points whose flag marks the value as a literal rather than a tag.
