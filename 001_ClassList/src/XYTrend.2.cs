@@ -128,11 +128,13 @@ namespace ClassList
                 }
             }
 
-            // The per-point X tag IDs are copied without translation through GetTagID, even when
-            // pasting into another instance.
+            // The per-point X tag IDs are translated through GetTagID when pasting into another
+            // instance.
             for (int i = 0; i < 250; i++)
             {
                 _trendTagidArray_X[i] = pB._trendTagidArray_X[i];
+                if (CommonConstants._isCopyPasteAnotherInstance)
+                    _trendTagidArray_X[i] = CommonConstants.GetTagID(_trendTagidArray_X[i]);
             }
             // The array is sized from the source, but only the first NoofRefLine entries are
             // copied or remapped. The rest stay zero.
@@ -251,10 +253,12 @@ namespace ClassList
                     _trendTagid_Y[i] = tt;
                 }
             }
-            // The per-point Y tag IDs are copied without translation through GetTagID, as for X.
+            // The per-point Y tag IDs are translated through GetTagID, as for X.
             for (int i = 0; i < 250; i++)
             {
                 _trendTagidArray_Y[i] = pB._trendTagidArray_Y[i];
+                if (CommonConstants._isCopyPasteAnotherInstance)
+                    _trendTagidArray_Y[i] = CommonConstants.GetTagID(_trendTagidArray_Y[i]);
             }
             ReferenceLineCheck = pB.ReferenceLineCheck;
             // From here on, loops bound by NoofRefLine use the source's count of reference lines.
@@ -295,10 +299,6 @@ namespace ClassList
             _xyPlotHighLimitTagType = pB._xyPlotHighLimitTagType;
             _xyPlotLowLimitTagType = pB._xyPlotLowLimitTagType;
             _xyPlotX_axisTagLowLimit = pB._xyPlotX_axisTagLowLimit;
-            // From this point the axis label arrays are assigned by reference, so the copy shares
-            // them with the source, even though cloned arrays were made above.
-            _xyPlotLabelTextCharX_axis = pB._xyPlotLabelTextCharX_axis;
-            _xyPlotLabelTextCharY_axis = pB._xyPlotLabelTextCharY_axis;
             _xyPlotLblTextX_Axis = pB._xyPlotLblTextX_Axis;
             _xyPlotLblTextY_Axis = pB._xyPlotLblTextY_Axis;
             _shapeFillColor = pB._shapeFillColor;
@@ -348,8 +348,6 @@ namespace ClassList
             _xyPlotHighLimitTagType = pB._xyPlotHighLimitTagType;
             _xyPlotHighLimitValue_X = pB._xyPlotHighLimitValue_X;
             _xyPlotHighLimitValue_Y = pB._xyPlotHighLimitValue_Y;
-            _xyPlotLabelTextCharX_axis = pB._xyPlotLabelTextCharX_axis;
-            _xyPlotLabelTextCharY_axis = pB._xyPlotLabelTextCharY_axis;
             _xyPlotLblText = pB._xyPlotLblText;
             _xyPlotLblTextX_Axis = pB._xyPlotLblTextX_Axis;
             _xyPlotLblTextY_Axis = pB._xyPlotLblTextY_Axis;
