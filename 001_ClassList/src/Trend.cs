@@ -3921,9 +3921,7 @@ namespace ClassList
                         }
                         else
                         {
-                            if (tempArrayList[i - 1].ToString().Length > tempArrayList[i].ToString().Length)
-                                highlmt = tempArrayList[i-1].ToString();
-                            else
+                            if (tempArrayList[i].ToString().Length >= highlmt.Length)
                                 highlmt = tempArrayList[i].ToString();
                         }
                     }

@@ -506,9 +506,7 @@ namespace ClassList
                                 MaxString = _tempratelistx[i].ToString();
                             else
                             {
-                                if ((_tempratelistx[i - 1].ToString().Length) > (_tempratelistx[i].ToString().Length))
-                                    MaxString = _tempratelistx[i - 1].ToString();
-                                else
+                                if ((_tempratelistx[i].ToString().Length) >= (MaxString.Length))
                                     MaxString = _tempratelistx[i].ToString();
                             }
                         }
@@ -682,9 +680,7 @@ namespace ClassList
                                 MaxString = _tempratelisty[i].ToString();
                             else
                             {
-                                if ((_tempratelisty[i - 1].ToString().Length) > (_tempratelisty[i].ToString().Length))
-                                    MaxString = _tempratelisty[i - 1].ToString();
-                                else
+                                if ((_tempratelisty[i].ToString().Length) >= (MaxString.Length))
                                     MaxString = _tempratelisty[i].ToString();
                             }
                         }
