@@ -338,7 +338,7 @@ namespace ClassList
         }
         /// <summary>
         /// Y counterpart of WriteReflinePointTag_X, taking addresses from the YY arrays. The
-        /// constant encoding is chosen by _trendDataType.
+        /// constant encoding is chosen by _trendDataTypeY.
         /// </summary>
         protected void WriteReflinePointTag_Y(FileStream pfilestream, int i, int j)
         {
@@ -352,13 +352,13 @@ namespace ClassList
                 pfilestream.Write(_xyPlotstTagAddr[i]._RefLineIndirectTagAddrYY[j], 0, 6);
 
             }//for float 
-            else if (_xyPlotstProperties._trendDataType == (int)CommonConstants.LabelTagType.FLOATVAL)
+            else if (_xyPlotstProperties._trendDataTypeY == (int)CommonConstants.LabelTagType.FLOATVAL)
             {
                 s_float_low_X.fLimit = Convert.ToSingle(_tempRefLineHighLimitValue_Y[i][j]);
                 bytes = CommonConstants.RawSerialize(s_float_low_X);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataType == 1)
+            else if (_xyPlotstProperties._trendDataTypeY == 1)
             {
                 byte[] ConstantForLowLimitTagOfXaxis = new byte[4];
                 CommonConstants.BREAKINT(ConstantForLowLimitTagOfXaxis, Convert.ToInt32(_tempRefLineHighLimitValue_Y[i][j]));
@@ -456,7 +456,7 @@ namespace ClassList
                 for (int k = 0; k < b; k++)
                 { _xyPlotstTagAddr[i]._RefLineIndirectTagAddrYY[j][k] = ConstantStartCoilTagOfXaxis[k]; }
             }//for float
-            else if (_xyPlotstProperties._trendDataType == (int)CommonConstants.LabelTagType.FLOATVAL)
+            else if (_xyPlotstProperties._trendDataTypeY == (int)CommonConstants.LabelTagType.FLOATVAL)
             {
                 pfilestream.Read(bytes, 0, bytes.Length);
 
@@ -471,7 +471,7 @@ namespace ClassList
                     s_float_v.fLimit = 1.0E+010f;
                 }
             }//for integer
-            else if (_xyPlotstProperties._trendDataType == 1)//XY-TREND BIT OR INTEGER
+            else if (_xyPlotstProperties._trendDataTypeY == 1)//XY-TREND BIT OR INTEGER
             {
                 pfilestream.Read(ConstantForLowLimitTagOfXaxis, 0, 4);
                 _tempRefLineHighLimitValue_Y[i][j] = CommonConstants.MAKEINT(ConstantForLowLimitTagOfXaxis);
