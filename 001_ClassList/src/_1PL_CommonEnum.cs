@@ -179,7 +179,7 @@ namespace ClassList
     public struct AdIntFloatType
     {
         [FieldOffset(0)]
-        public double _IntFloatTypeFloat;
+        public float _IntFloatTypeFloat;
         [FieldOffset(0)]
         public UInt32 _IntFloatTypeInteger;
     }
