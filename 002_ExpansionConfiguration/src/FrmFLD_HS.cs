@@ -658,6 +658,11 @@ namespace ExpansionConfiguration
             cmbEdge.SelectedIndex = 0;
 
             DataTable dt = dsDigitalExpanInfo.Tables["ExpChannel"];
+            if (dt == null)
+            {
+                this.BeginInvoke(new MethodInvoker(this.Close));
+                return;
+            }
             // ExpId is compared as text, so the XML attribute must hold the plain decimal form of
             // ExpID.
             DataRow[] dr = dt.Select("ExpId ='" + ExpID.ToString() + "'");

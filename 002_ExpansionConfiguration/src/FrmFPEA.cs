@@ -186,6 +186,11 @@ namespace ExpansionConfiguration
                 DataTable dtExpansionInfo;
                 DataRow[] dr;
                 dtExpansionInfo = dsExpansionInfo.Tables["ExpChannel"];
+                if (dtExpansionInfo == null)
+                {
+                    this.BeginInvoke(new MethodInvoker(this.Close));
+                    return;
+                }
                 dr = dtExpansionInfo.Select("ExpId ='" + ExpID.ToString() + "'");
 
                 foreach (DataRow dataRow in dr)

@@ -391,6 +391,11 @@ namespace ExpansionConfiguration
             cmbphysicalResetInput.SelectedIndex = 0;
             cmbEdge.SelectedIndex = 0;
             DataTable dtable = dsDigitalExpanInfo.Tables["ExpChannel"];
+            if (dtable == null)
+            {
+                this.BeginInvoke(new MethodInvoker(this.Close));
+                return;
+            }
             // The filter compares ExpId as text, so the XML value must match ExpID.ToString()
             // exactly. For example, ExpID 3 matches only "3".
             DataRow[] drows = dtable.Select("ExpId ='" + ExpID.ToString() + "'");
