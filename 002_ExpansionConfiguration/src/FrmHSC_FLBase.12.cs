@@ -197,28 +197,30 @@ namespace ExpansionConfiguration
         }
 
         /// <summary>
-        /// Handles the Configure button for the tab currently selected. The confirm flags are
-        /// raised before the completeness check. IsAnyValueRemaintoSet clears the per-tab flag
-        /// again when fields are missing, but the shared IOWiz_HSCFLBase flag keeps the value
-        /// already copied to it.
+        /// Handles the Configure button for the tab currently selected. The completeness check
+        /// runs first, and the confirm flags are raised only when it passes. When fields are
+        /// missing, the per-tab flag is cleared and the shared IOWiz_HSCFLBase flag keeps the
+        /// value of the last confirm.
         /// </summary>
         private void btn_Configure_Click(object sender, EventArgs e)
         {
-            // DirtyFlag and the shared confirm flag are set even when the check below fails and
-            // nothing is saved.
-            blConfirmFlag = true;
-            DirtyFlag = true;
-            IOWiz_HSCFLBase.ConfirmFlag = blConfirmFlag;
+            bool blAllValuesSet = !IsAnyValueRemaintoSet();
+            if (blAllValuesSet)
+            {
+                blConfirmFlag = true;
+                DirtyFlag = true;
+                IOWiz_HSCFLBase.ConfirmFlag = blConfirmFlag;
+            }
             switch (TBC_ChannelNo.SelectedIndex)
             {
                 case 0:
-                    btnConfigFlag0 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase0 = btnConfigFlag0;
+                    btnConfigFlag0 = blAllValuesSet;
                     // Neighbour-tab validation and saving run only when every required field on
                     // this tab has a value. Otherwise the user gets the error message and the
                     // values are not stored.
-                    if (!IsAnyValueRemaintoSet())
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase0 = btnConfigFlag0;
                         // Runs before AddConfigureValueForTab0 so that tabs blocked by this
                         // channel's reset and mode choice are already disabled when the value is
                         // saved.
@@ -227,12 +229,12 @@ namespace ExpansionConfiguration
                     }
                     break;
                 case 1:
-                    btnConfigFlag1 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase1 = btnConfigFlag1;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag1 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
-                        // ValidationTab1 can re-enable tab 0. It may therefore undo a disable made
-                        // earlier for another reason, such as a hardware interrupt on channel 1.
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase1 = btnConfigFlag1;
+                        // ValidationTab1 can re-enable tab 0, but not while channel 1 is a hardware
+                        // interrupt.
                         ValidationTab1();
                         AddConfigureValueForTab1();
                     }
@@ -240,55 +242,55 @@ namespace ExpansionConfiguration
                 // Tabs 2 to 7 call their own ValidationTab method. Only tabs 0 and 1 have their
                 // neighbour rules shown here.
                 case 2:
-                    btnConfigFlag2 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase2 = btnConfigFlag2;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag2 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase2 = btnConfigFlag2;
                         ValidationTab2();
                         AddConfigureValueForTab2();
                     }
                     break;
                 case 3:
-                    btnConfigFlag3 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase3 = btnConfigFlag3;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag3 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase3 = btnConfigFlag3;
                         ValidationTab3();
                         AddConfigureValueForTab3();
                     }
                     break;
                 case 4:
-                    btnConfigFlag4 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase4 = btnConfigFlag4;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag4 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase4 = btnConfigFlag4;
                         ValidationTab4();
                         AddConfigureValueForTab4();
                     }
                     break;
                 case 5:
-                    btnConfigFlag5 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase5 = btnConfigFlag5;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag5 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase5 = btnConfigFlag5;
                         ValidationTab5();
                         AddConfigureValueForTab5();
                     }
                     break;
                 case 6:
-                    btnConfigFlag6 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase6 = btnConfigFlag6;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag6 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase6 = btnConfigFlag6;
                         ValidationTab6();
                         AddConfigureValueForTab6();
                     }
                     break;
                 case 7:
-                    btnConfigFlag7 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase7 = btnConfigFlag7;
-                    if (!IsAnyValueRemaintoSet())
+                    btnConfigFlag7 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase7 = btnConfigFlag7;
                         ValidationTab7();
                         AddConfigureValueForTab7();
                     }
@@ -976,7 +978,7 @@ namespace ExpansionConfiguration
         /// Disables or re-enables tabs 1 and 4 depending on channel 0's reset selection and mode.
         /// With reset on 2 and mode 2 or 3, both tabs are disabled. With reset on 2 and mode 1,
         /// only tab 1 is disabled. With any other reset, modes 2 and 3 disable tab 1 alone. In
-        /// every other case both tabs are re-enabled.
+        /// every other case both tabs are re-enabled. Tabs the product lacks stay disabled.
         /// </summary>
         private void ValidationTab0()
         {
@@ -990,9 +992,8 @@ namespace ExpansionConfiguration
                 else
                     if ((cmb_ConfigurationModeX0.SelectedIndex == 1))
                     {
-                        // Enabling here can undo a disable made by EnableDisableTabAsPID or
-                        // HW_IntrptBlockList_Validation on the same tab, because no earlier cause
-                        // is checked.
+                        // Enabling here can undo a disable made by HW_IntrptBlockList_Validation
+                        // on the same tab, because that cause is not checked.
                         tabpage_X4.Enabled = true;
                         tabPage_X1.Enabled = false;
                     }
@@ -1013,11 +1014,23 @@ namespace ExpansionConfiguration
                     tabpage_X4.Enabled = true;
                     tabPage_X1.Enabled = true;
                 }
+            ReapplyDisableAsPID(1);
+            ReapplyDisableAsPID(4);
+        }
+
+        /// <summary>
+        /// Runs EnableDisableTabAsPID for the given tab without changing blUnUsedTab.
+        /// </summary>
+        private void ReapplyDisableAsPID(int pTabindex)
+        {
+            bool unUsedTab = blUnUsedTab;
+            EnableDisableTabAsPID(pTabindex);
+            blUnUsedTab = unUsedTab;
         }
 
         /// <summary>
         /// Disables tab 0 only when channel 1 has reset selection 2 together with mode 1. Any other
-        /// combination re-enables tab 0, including one disabled earlier for a hardware interrupt on
+        /// combination re-enables tab 0, unless it was disabled earlier for a hardware interrupt on
         /// channel 1.
         /// </summary>
         private void ValidationTab1()
@@ -1027,10 +1040,10 @@ namespace ExpansionConfiguration
                 if ((cmb_ConfigurationModeX1.SelectedIndex == 1))
                     tabpage_X0.Enabled = false;
                 else
-                    tabpage_X0.Enabled = true;
+                    tabpage_X0.Enabled = !IsHW_inrruptDefineForCH1;
             }
             else
-                tabpage_X0.Enabled = true;
+                tabpage_X0.Enabled = !IsHW_inrruptDefineForCH1;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace ExpansionConfiguration
         /// mode 2 or 3 locks both X3 and X6. With mode 1 it locks only X3, and with any other mode
         /// it locks neither. When reset selection is not 2, modes 2 and 3 lock only X3. Every
         /// branch assigns both tabs, so calling this again always fully replaces the previous lock
-        /// state.
+        /// state. Tabs the product lacks stay disabled.
         /// </summary>
         private void ValidationTab2()
         {
@@ -48,6 +48,8 @@ namespace ExpansionConfiguration
                     this.tabpage_X6.Enabled = true;
                 }
             }
+            ReapplyDisableAsPID(3);
+            ReapplyDisableAsPID(6);
         }
         /// <summary>
         /// Channel X3 locks X2 only when its reset selection is index 2 and its mode is index 1. In
@@ -104,6 +106,7 @@ namespace ExpansionConfiguration
                     this.tabpage_X0.Enabled = true;
                 }
             }
+            ReapplyDisableAsPID(5);
         }
         /// <summary>
         /// Channel X5 locks X4 only for reset index 2 with mode index 1, and otherwise re-enables
@@ -120,6 +123,7 @@ namespace ExpansionConfiguration
             }
             else
                 this.tabpage_X4.Enabled = true;
+            ReapplyDisableAsPID(4);
         }
         /// <summary>
         /// Mirrors ValidationTab2 for channel X6, with X2 and X7 as the paired tabs. Mode 1 with
@@ -159,6 +163,7 @@ namespace ExpansionConfiguration
                     this.tabpage_X7.Enabled = true;
                 }
             }
+            ReapplyDisableAsPID(7);
         }
         /// <summary>
         /// Channel X7 locks X6 only for reset index 2 with mode index 1. X6 is also written by
@@ -175,6 +180,7 @@ namespace ExpansionConfiguration
             }
             else
                 this.tabpage_X6.Enabled = true;
+            ReapplyDisableAsPID(6);
         }
         /// <summary>
         /// Copies every control on the channel 0 tab into its stored fields, then marks the
