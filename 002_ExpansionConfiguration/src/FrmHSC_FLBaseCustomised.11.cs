@@ -162,55 +162,59 @@ namespace ExpansionConfiguration
 
         #region Button click and validation function normal channel
         /// <summary>
-        /// The confirm flags are set before the completeness check. If a parameter is missing,
-        /// IsAnyValueRemaintoSet clears the per-channel flag again, but blConfirmFlag, DirtyFlag
-        /// and the IOWiz_HSCFLBase.ConfirmFlagFLBaseN copy stay true.
+        /// The completeness check runs first. The confirm flags are set only when every
+        /// parameter is chosen; otherwise the per-channel flag is cleared and its
+        /// IOWiz_HSCFLBase copy keeps the value of the last confirm.
         /// </summary>
         private void btn_Configure_Click(object sender, System.EventArgs e)
         {
-            blConfirmFlag = true;
-            DirtyFlag = true;
-            IOWiz_HSCFLBase.ConfirmFlag = blConfirmFlag;
+            bool blAllValuesSet = IsAnyValueRemaintoSet() == false;
+            if (blAllValuesSet)
+            {
+                blConfirmFlag = true;
+                DirtyFlag = true;
+                IOWiz_HSCFLBase.ConfirmFlag = blConfirmFlag;
+            }
             switch (TBC_ChannelNo.SelectedIndex)
             {
                 case 0:
-                    btnConfigFlag0 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase0 = btnConfigFlag0;
+                    btnConfigFlag0 = blAllValuesSet;
                     // Tab-enabling logic and saving run only when every required setting is
                     // chosen. ValidationTabN runs before AddConfigureValueForTabN, so neighbouring
                     // tabs are updated before the values are stored.
-                    if (IsAnyValueRemaintoSet() == false)
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase0 = btnConfigFlag0;
                         ValidationTab0();
                         AddConfigureValueForTab0();
 
                     }
                     break;
                 case 1:
-                    btnConfigFlag1 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase1 = btnConfigFlag1;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag1 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase1 = btnConfigFlag1;
                         ValidationTab1();
                         AddConfigureValueForTab1();
 
                     }
                     break;
                 case 2:
-                    btnConfigFlag2 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase2 = btnConfigFlag2;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag2 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase2 = btnConfigFlag2;
                         ValidationTab2();
                         AddConfigureValueForTab2();
 
                     }
                     break;
                 case 3:
-                    btnConfigFlag3 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase3 = btnConfigFlag3;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag3 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase3 = btnConfigFlag3;
                         // ValidationTab4 to ValidationTab7 are called in the same pattern as the
                         // others; only tabs 0 to 3 have their bodies in this file.
                         ValidationTab3();
@@ -219,40 +223,40 @@ namespace ExpansionConfiguration
                     }
                     break;
                 case 4:
-                    btnConfigFlag4 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase4 = btnConfigFlag4;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag4 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase4 = btnConfigFlag4;
                         ValidationTab4();
                         AddConfigureValueForTab4();
 
                     }
                     break;
                 case 5:
-                    btnConfigFlag5 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase5 = btnConfigFlag5;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag5 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase5 = btnConfigFlag5;
                         ValidationTab5();
                         AddConfigureValueForTab5();
 
                     }
                     break;
                 case 6:
-                    btnConfigFlag6 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase6 = btnConfigFlag6;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag6 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase6 = btnConfigFlag6;
                         ValidationTab6();
                         AddConfigureValueForTab6();
 
                     }
                     break;
                 case 7:
-                    btnConfigFlag7 = true;
-                    IOWiz_HSCFLBase.ConfirmFlagFLBase7 = btnConfigFlag7;
-                    if (IsAnyValueRemaintoSet() == false)
+                    btnConfigFlag7 = blAllValuesSet;
+                    if (blAllValuesSet)
                     {
+                        IOWiz_HSCFLBase.ConfirmFlagFLBase7 = btnConfigFlag7;
                         ValidationTab7();
                         AddConfigureValueForTab7();
                     }
