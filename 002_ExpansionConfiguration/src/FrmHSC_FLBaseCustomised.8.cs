@@ -187,8 +187,10 @@ namespace ExpansionConfiguration
                         if(this.IOWiz_HSCFLBase.ConfirmFlagFLBase4&&iHSC_ConfigratnMode4!=3)
                         this.cmb_ConfigurationModeX4.SelectedIndex = iHSC_ConfigratnMode4;
                         else
+                        {
                             this.cmb_ConfigurationModeX4.SelectedIndex = 0;
-                        btn_Reset_Click_Tab4();
+                            btn_Reset_Click_Tab4();
+                        }
                         return;
 
                     }
@@ -490,6 +492,7 @@ namespace ExpansionConfiguration
                 lbl_ModeInput4.Text = "";
                 lbl_direction4.Text = "";
             }
+            if (this.btnConfigFlag4 || this.IOWiz_HSCFLBase.ConfirmFlagFLBase4) this.btnConfigFlag4 = false;
         }
 
         void cmbBx_PresetValueX4_SelectedIndexChanged(object sender, EventArgs e)

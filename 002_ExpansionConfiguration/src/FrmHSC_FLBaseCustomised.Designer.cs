@@ -481,8 +481,10 @@ namespace ExpansionConfiguration
                         if (IOWiz_HSCFLBase.ConfirmFlagFLBase6 && iHSC_ConfigratnMode6 != 3)
                             cmb_ConfigurationModeX6.SelectedIndex = iHSC_ConfigratnMode6;
                         else
+                        {
                             cmb_ConfigurationModeX6.SelectedIndex = 0;
-                        btn_Reset_Click_Tab6();
+                            btn_Reset_Click_Tab6();
+                        }
                         return;
                     }
                 }

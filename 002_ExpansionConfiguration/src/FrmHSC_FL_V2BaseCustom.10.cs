@@ -632,10 +632,14 @@ namespace ExpansionConfiguration
                         if (IOWiz_HSCFLBase.ConfirmFlagFLBase6 && iHSC_ConfigratnMode6 != 3)
                             cmb_ConfigurationModeX6.SelectedIndex = iHSC_ConfigratnMode6;
                         else
+                        {
                             cmb_ConfigurationModeX6.SelectedIndex = 0;
-                        // The tab is reset after the index change. The return skips the quadrature
-                        // setup because the mode is no longer quadrature.
-                        btn_Reset_Click_Tab6();
+                            // Without a confirmed mode to go back to, the tab is reset after the
+                            // index change.
+                            btn_Reset_Click_Tab6();
+                        }
+                        // The return skips the quadrature setup because the mode is no longer
+                        // quadrature.
                         return;
                         
                     }

@@ -203,11 +203,14 @@ namespace ExpansionConfiguration
                         if (IOWiz_HSCFLBase.ConfirmFlagFLBase4 && iHSC_ConfigratnMode4 != 3)
                             cmb_ConfigurationModeX4.SelectedIndex = iHSC_ConfigratnMode4;
                         else
+                        {
                             cmb_ConfigurationModeX4.SelectedIndex = 0;
 
-                        // Clears the rest of the tab after the rejection. The return then stops
-                        // the quadrature layout from being applied on top.
-                        btn_Reset_Click_Tab4();
+                            // Without a confirmed mode to go back to, the rest of the tab is
+                            // cleared after the rejection.
+                            btn_Reset_Click_Tab4();
+                        }
+                        // The return stops the quadrature layout from being applied on top.
                         return;
                     }
 
