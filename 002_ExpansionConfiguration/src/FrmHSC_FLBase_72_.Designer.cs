@@ -331,7 +331,7 @@ namespace ExpansionConfiguration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(530, 601);
+            this.ClientSize = new System.Drawing.Size(530, 630);
             this.Controls.Add(this.btn_Close);
             this.Controls.Add(this.btn_Reset);
             this.Controls.Add(this.TBC_ChannelNo);
