@@ -36,9 +36,7 @@ namespace ExpansionConfiguration
                         {
                             
                             {
-                                // The default starts the channel in low-frequency mode. The line
-                                // after the if/else chain still checks high-frequency before the
-                                // case ends.
+                                // The default starts the channel in low-frequency mode.
                                 rbtn_LowFreqMode.Checked = true;
                                 cmbBx_EdgeSelectionX0.SelectedIndex = 0;
                                 cmbBx_CountingDirectionX0.SelectedIndex = 0;
@@ -199,9 +197,13 @@ namespace ExpansionConfiguration
                             tabpage_X0.Enabled = true;
 
                         }
-                        // Runs after both branches and after the lock check, so tab 0 always ends
-                        // with high-frequency mode checked.
-                        rbtn_HighFreqMode.Checked = true;
+                        // Runs after both branches and after the lock check, so a restored setup
+                        // ends with its saved frequency mode checked.
+                        if (!btnConfigFlag0 && IOWiz_HSCFLBase.ConfirmFlagFLBase0)
+                        {
+                            rbtn_HighFreqMode.Checked = btFreqMode == 1;
+                            rbtn_LowFreqMode.Checked = btFreqMode != 1;
+                        }
                         // Refreshes the interrupt-block choices for the channel now shown. It runs
                         // after the logic-block combo was set above.
                         HW_IntrptBlockList_Validation(TBC_ChannelNo.SelectedIndex);
@@ -537,9 +539,13 @@ namespace ExpansionConfiguration
                             tabpage_X2.Enabled = true;
 
                         }
-                        // Runs after either branch, so tab 2 always ends with high-frequency mode
-                        // checked.
-                        rbtn_HighFreqMode2.Checked = true;
+                        // Runs after either branch, so a restored setup ends with its saved
+                        // frequency mode checked.
+                        if (!btnConfigFlag2 && IOWiz_HSCFLBase.ConfirmFlagFLBase2)
+                        {
+                            rbtn_HighFreqMode2.Checked = btFreqMode2 == 1;
+                            rbtn_LowFreqMode2.Checked = btFreqMode2 != 1;
+                        }
                         HW_IntrptBlockList_Validation(TBC_ChannelNo.SelectedIndex);
                         break;
                     }
@@ -868,9 +874,13 @@ namespace ExpansionConfiguration
 
                         }
 
-                        // Runs after either branch, so tab 4 always ends with high-frequency mode
-                        // checked.
-                        rbtn_HighFreqMode4.Checked = true;
+                        // Runs after either branch, so a restored setup ends with its saved
+                        // frequency mode checked.
+                        if (!btnConfigFlag4 && IOWiz_HSCFLBase.ConfirmFlagFLBase4)
+                        {
+                            rbtn_HighFreqMode4.Checked = btFreqMode4 == 1;
+                            rbtn_LowFreqMode4.Checked = btFreqMode4 != 1;
+                        }
                         HW_IntrptBlockList_Validation(TBC_ChannelNo.SelectedIndex);
 
                         break;
@@ -1214,9 +1224,13 @@ namespace ExpansionConfiguration
                             tabpage_X6.Enabled = true;
 
                         }
-                        // Runs after either branch, so tab 6 always ends with high-frequency mode
-                        // checked.
-                        rbtn_HighFreqMode6.Checked = true;
+                        // Runs after either branch, so a restored setup ends with its saved
+                        // frequency mode checked.
+                        if (!btnConfigFlag6 && IOWiz_HSCFLBase.ConfirmFlagFLBase6)
+                        {
+                            rbtn_HighFreqMode6.Checked = btFreqMode6 == 1;
+                            rbtn_LowFreqMode6.Checked = btFreqMode6 != 1;
+                        }
                         HW_IntrptBlockList_Validation(TBC_ChannelNo.SelectedIndex);
                         break;
                     }
