@@ -140,25 +140,28 @@ namespace ExpansionConfiguration
         /// </summary>
         private void btn_Configure_Click(object sender, EventArgs e)
         {
-            // The shared confirm and dirty flags are raised before the checks run. They stay
-            // raised even when the parameters turn out incomplete.
-            blConfirmFlag = true;
-            DirtyFlag = true;
-            IOWiz_HSCFLBase.ConfirmFlag = blConfirmFlag;
+            // The shared confirm and dirty flags are raised only when every parameter is set.
+            bool blAllValuesSet = !IsAnyValueRemaintoSet();
+            if (blAllValuesSet)
+            {
+                blConfirmFlag = true;
+                DirtyFlag = true;
+                IOWiz_HSCFLBase.ConfirmFlag = blConfirmFlag;
+            }
 
             switch (TBC_ChannelNo.SelectedIndex)
             {
                 case 0:
                     {
-                        // The per-tab flag is set true here, and IsAnyValueRemaintoSet clears it
-                        // if a parameter is missing. Because the flag is copied to IOWiz_HSCFLBase
-                        // before that check, the copy holds the earlier true.
-                        btnConfigFlag0 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase0 = btnConfigFlag0;
+                        // The per-tab flag follows the check. It is copied to IOWiz_HSCFLBase
+                        // only when the check passes, so a failed Configure leaves the copy as
+                        // the last confirm set it.
+                        btnConfigFlag0 = blAllValuesSet;
                         // When something is missing the message is shown inside the check, and
                         // neither the tab rules nor the value store run.
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase0 = btnConfigFlag0;
                             // ValidationTab0 enables or disables the paired tabs before the values
                             // are stored. AddConfigureValueForTab0 therefore runs with the tab
                             // states already settled.
@@ -170,10 +173,10 @@ namespace ExpansionConfiguration
 
                 case 1:
                     {
-                        btnConfigFlag1 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase1 = btnConfigFlag1;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag1 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase1 = btnConfigFlag1;
                             ValidationTab1();
                             AddConfigureValueForTab1();
                         }
@@ -182,10 +185,10 @@ namespace ExpansionConfiguration
 
                 case 2:
                     {
-                        btnConfigFlag2 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase2 = btnConfigFlag2;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag2 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase2 = btnConfigFlag2;
                             ValidationTab2();
                             AddConfigureValueForTab2();
                         }
@@ -194,10 +197,10 @@ namespace ExpansionConfiguration
 
                 case 3:
                     {
-                        btnConfigFlag3 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase3 = btnConfigFlag3;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag3 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase3 = btnConfigFlag3;
                             ValidationTab3();
                             AddConfigureValueForTab3();
                         }
@@ -206,10 +209,10 @@ namespace ExpansionConfiguration
 
                 case 4:
                     {
-                        btnConfigFlag4 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase4 = btnConfigFlag4;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag4 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase4 = btnConfigFlag4;
                             ValidationTab4();
                             AddConfigureValueForTab4();
                         }
@@ -218,10 +221,10 @@ namespace ExpansionConfiguration
 
                 case 5:
                     {
-                        btnConfigFlag5 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase5 = btnConfigFlag5;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag5 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase5 = btnConfigFlag5;
                             ValidationTab5();
                             AddConfigureValueForTab5();
 
@@ -231,10 +234,10 @@ namespace ExpansionConfiguration
 
                 case 6:
                     {
-                        btnConfigFlag6 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase6 = btnConfigFlag6;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag6 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase6 = btnConfigFlag6;
                             ValidationTab6();
                             AddConfigureValueForTab6();
                         }
@@ -243,10 +246,10 @@ namespace ExpansionConfiguration
 
                 case 7:
                     {
-                        btnConfigFlag7 = true;
-                        IOWiz_HSCFLBase.ConfirmFlagFLBase7 = btnConfigFlag7;
-                        if (!IsAnyValueRemaintoSet())// 1=> any Parameter Have 0 value
+                        btnConfigFlag7 = blAllValuesSet;
+                        if (blAllValuesSet)
                         {
+                            IOWiz_HSCFLBase.ConfirmFlagFLBase7 = btnConfigFlag7;
                             ValidationTab7();
                             AddConfigureValueForTab7();
                         }
