@@ -375,6 +375,7 @@ namespace ClassList
                 }
                 myBrush1.Dispose();
                 myBrush2.Dispose();
+                blackPen.Dispose();
             }
 
             // This first value is always overwritten by the screen-width branch below. For
@@ -395,6 +396,8 @@ namespace ClassList
                 fs = (int)(pGraphics.PageScale * 7);
                 k = 35;
             }
+            Font drawFont = new Font("MS Sans Serif", fs);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
             Pen drawPen = null;
             // Any mode other than these three leaves drawPen null, and the DrawRectangle call
             // below would then throw.
@@ -444,13 +447,13 @@ namespace ClassList
                     strText = "DCR";
                     break;
             }
-            szText = pGraphics.MeasureString(strText, new Font("MS Sans Serif", fs));
+            szText = pGraphics.MeasureString(strText, drawFont);
             Topy = (int)(this.Rectangle().Top + this.Rectangle().Height / 2) - Convert.ToInt32(szText.Height) / 2;
             rcTxt = new Rectangle(_shapeTL.X, Topy, this.Rectangle().Width / 2, Convert.ToInt32(szText.Height));
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
             drawFormat.LineAlignment = StringAlignment.Center;
-            pGraphics.DrawString(strText, new Font("MS Sans Serif", fs), new SolidBrush(Color.Black), rcTxt, drawFormat);
+            pGraphics.DrawString(strText, drawFont, blackBrush, rcTxt, drawFormat);
             j = (int)szText.Height;
             string strNumber = "";
 
@@ -480,11 +483,11 @@ namespace ClassList
             {
                 strNumber = intConstantA.ToString();
             }
-            szText = pGraphics.MeasureString(strNumber, new Font("MS Sans Serif", fs));
+            szText = pGraphics.MeasureString(strNumber, drawFont);
             i = (int)szText.Height;
             Topy = (int)(this.Rectangle().Top + this.Rectangle().Height / 2) - Convert.ToInt32(szText.Height) / 2;
             rcTxt = new Rectangle(this.Rectangle().Left + (this.Rectangle().Width / 2) - 2, Topy, this.Rectangle().Width / 2, Convert.ToInt32(szText.Height));
-            pGraphics.DrawString(strNumber, new Font("MS Sans Serif", fs), new SolidBrush(Color.Black), rcTxt, drawFormat);
+            pGraphics.DrawString(strNumber, drawFont, blackBrush, rcTxt, drawFormat);
             // The hit box needs at least 40 px of measured width so that short or empty text can
             // still be clicked. For example, "D00000" measuring 38 px is treated as 40 px.
             if ((int)szText.Width < 40)
@@ -510,7 +513,7 @@ namespace ClassList
 
             // The tag name sits one text line below the address, and its hit box is centred with
             // the same 40 px minimum width.
-            szText = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", fs));
+            szText = pGraphics.MeasureString(_strTagNameRegA, drawFont);
             rcTxt = new Rectangle(this.Rectangle().Left + (this.Rectangle().Width / 2) - 2, Topy + i, this.Rectangle().Width / 2, Convert.ToInt32(szText.Height));
             if ((int)szText.Width < 40)
                 szText.Width = 40;
@@ -521,7 +524,7 @@ namespace ClassList
             _rectTagNameOperand1.Width = (int)szText.Width;
 
             strTagName = GetDisplayTagNameString(_strTagNameRegA);
-            pGraphics.DrawString(strTagName, new Font("MS Sans Serif", fs), new SolidBrush(Color.Black), _rectTagNameOperand1, drawFormat);
+            pGraphics.DrawString(strTagName, drawFont, blackBrush, _rectTagNameOperand1, drawFormat);
 
             // The value is shown only for a real address. In online mode it is wrapped in
             // parentheses, and "( ! )" stands in when the controller link is down. Constants never
@@ -551,12 +554,16 @@ namespace ClassList
             if (_intAddressTypeRegA == 1)
                 strValue = "";
 
-            szText = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", fs));
+            szText = pGraphics.MeasureString(strValue, drawFont);
 
             // The value is drawn one text line above the address, using i, the height of the
             // address text.
             rcTxt = new Rectangle(this.Rectangle().Left + (this.Rectangle().Width / 2), Topy - i, this.Rectangle().Width / 2, Convert.ToInt32(szText.Height));
-            pGraphics.DrawString(strValue, new Font("MS Sans Serif", fs), new SolidBrush(CommonConstants.ColorOperandVale), rcTxt, drawFormat);
+            using (SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale))
+                pGraphics.DrawString(strValue, drawFont, valueBrush, rcTxt, drawFormat);
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            drawPen.Dispose();
 
         }
 
