@@ -246,11 +246,17 @@ namespace ClassList
 
             #endregion
 
+            Font drawFont = new Font("MS Sans Serif", AddressTextFont_Width);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
+
             #region --- Setting Pen ----
 
             // The pen colour depends on editor mode. Offline and online edit always draw black and
             // pull the current value from the data monitor, so the value shown offline is the last
             // monitored one.
+            if (pen != null && CommonConstants.ActiveLadderMode != LadderEditorMode.MODE_DEBUG)
+                pen.Dispose();
             switch (CommonConstants.ActiveLadderMode)
             {
                 case LadderEditorMode.MODE_OFFLINE:
@@ -409,8 +415,9 @@ namespace ClassList
                     pGraphics.DrawLine(pen, p1, p2);
 
                     // The end-of-coil tick uses a separate two-pixel black pen regardless of state
-                    // colour. The coloured pen created earlier is replaced without disposal at
-                    // this point.
+                    // colour. The coloured pen created earlier is disposed and replaced at this
+                    // point.
+                    pen.Dispose();
                     pen = new Pen(Color.Black, 2);
                     p1.X = _shapeBR.X;
                     p1.Y = _shapeTL.Y + cellHeight / 2 - 4;
@@ -464,7 +471,7 @@ namespace ClassList
                     p3.Y = p2.Y;
                     pGraphics.DrawLine(pen, p2, p3);
                     WriteString = "End";
-                    sizef = pGraphics.MeasureString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width));
+                    sizef = pGraphics.MeasureString(WriteString, drawFont);
                     // Text is centred vertically on the element's rectangle, using the measured
                     // string height.
                     int txtTop = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sizef.Height) / 2;
@@ -472,7 +479,7 @@ namespace ClassList
                     strfmt = new StringFormat();
                     strfmt.Alignment = StringAlignment.Center;
                     strfmt.LineAlignment = StringAlignment.Center;
-                    pGraphics.DrawString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), rectAddress, strfmt);
+                    pGraphics.DrawString(WriteString, drawFont, blackBrush, rectAddress, strfmt);
                     break;
 
                 case InstructionType.RisingEdge:
@@ -664,13 +671,13 @@ namespace ClassList
                         p3.Y = p2.Y;
                         pGraphics.DrawLine(pen, p2, p3);
                     }
-                    SizeF sz = pGraphics.MeasureString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width));
+                    SizeF sz = pGraphics.MeasureString(WriteString, drawFont);
                     int topY = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sz.Height) / 2;
                     Rectangle rect = new Rectangle(_shapeTL.X, topY, this.Rectangle().Width, System.Convert.ToInt32(sz.Height));
                     StringFormat strfmt1 = new StringFormat();
                     strfmt1.Alignment = StringAlignment.Center;
                     strfmt1.LineAlignment = StringAlignment.Center;
-                    pGraphics.DrawString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), rect, strfmt1);
+                    pGraphics.DrawString(WriteString, drawFont, blackBrush, rect, strfmt1);
                     
                     break;
 
@@ -709,7 +716,7 @@ namespace ClassList
                     p3.X = p2.X - margin;
                     p3.Y = p2.Y;
                     pGraphics.DrawLine(pen, p2, p3);
-                    sizef = pGraphics.MeasureString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width));
+                    sizef = pGraphics.MeasureString(WriteString, drawFont);
                     txtTop = this.Rectangle().Top + this.Rectangle().Height / 2 - System.Convert.ToInt32(sizef.Height) / 2;
                     // The X is shifted left by offset1 plus five pixels from the cell rectangle,
                     // not centred on the element.
@@ -717,7 +724,7 @@ namespace ClassList
                     strfmt = new StringFormat();
                     strfmt.Alignment = StringAlignment.Center;
                     strfmt.LineAlignment = StringAlignment.Center;
-                    pGraphics.DrawString(WriteString, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), rectAddress, strfmt);
+                    pGraphics.DrawString(WriteString, drawFont, blackBrush, rectAddress, strfmt);
                     
                     break;
                
@@ -739,7 +746,7 @@ namespace ClassList
                 case InstructionType.PositivePulseCoil:
                 case InstructionType.NegativePulseCoil:
 
-                    sizef = pGraphics.MeasureString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width));
+                    sizef = pGraphics.MeasureString(_TagAddress, drawFont);
                     rectAddress = new Rectangle(_shapeTL.X, _shapeTL.Y, cellWidth, System.Convert.ToInt32(sizef.Height));
                     strfmt = new StringFormat();
                     strfmt.Alignment = StringAlignment.Center;
@@ -749,7 +756,7 @@ namespace ClassList
                     // clickable area never collapses to zero.
                     if (_TagAddress.Length == 0)
                     {
-                        sizef = pGraphics.MeasureString(rStr, new Font("MS Sans Serif", AddressTextFont_Width));
+                        sizef = pGraphics.MeasureString(rStr, drawFont);
 
                     }
 
@@ -774,18 +781,20 @@ namespace ClassList
                             // online so forcing is visible at a glance.
                             if (CommonConstants.objListForceIO.Contains(_TagAddress))
                             {
-                                pGraphics.FillRectangle(new SolidBrush(CommonConstants.ColorForceVar),
+                                using (SolidBrush forceBrush = new SolidBrush(CommonConstants.ColorForceVar))
+                                    pGraphics.FillRectangle(forceBrush,
                                      (int)_rectAddress.X + 2,
                                     _rectAddress.Y + 2, _rectAddress.Width - 6, _rectAddress.Height - 2);
 
-                                pGraphics.DrawString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.White), (float)_rectAddress.X, (float)_rectAddress.Y);
+                                using (SolidBrush whiteBrush = new SolidBrush(Color.White))
+                                    pGraphics.DrawString(_TagAddress, drawFont, whiteBrush, (float)_rectAddress.X, (float)_rectAddress.Y);
                             }
                             else
-                                pGraphics.DrawString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), (float)_rectAddress.X, (float)_rectAddress.Y);
+                                pGraphics.DrawString(_TagAddress, drawFont, blackBrush, (float)_rectAddress.X, (float)_rectAddress.Y);
 
                         }
                         else
-                            pGraphics.DrawString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), (float)_rectAddress.X, (float)_rectAddress.Y);
+                            pGraphics.DrawString(_TagAddress, drawFont, blackBrush, (float)_rectAddress.X, (float)_rectAddress.Y);
 
                         _AddressFontSize = AddressTextFont_Width;
 
@@ -817,21 +826,23 @@ namespace ClassList
                         {
                             if (CommonConstants.objListForceIO.Contains(_TagAddress))
                             {
-                                pGraphics.FillRectangle(new SolidBrush(Color.Red),
+                                using (SolidBrush forceBrush = new SolidBrush(Color.Red))
+                                    pGraphics.FillRectangle(forceBrush,
                                     (int)_rectAddress.X + 1,
                                    _rectAddress.Y + 1, _rectAddress.Width - 2, _rectAddress.Height - 2);
 
-                                pGraphics.DrawString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.White), (float)_rectAddress.X, (float)_rectAddress.Y);
+                                using (SolidBrush whiteBrush = new SolidBrush(Color.White))
+                                    pGraphics.DrawString(_TagAddress, drawFont, whiteBrush, (float)_rectAddress.X, (float)_rectAddress.Y);
                             }
                             else
                             {
-                                pGraphics.DrawString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), (float)_rectAddress.X, (float)_rectAddress.Y);
+                                pGraphics.DrawString(_TagAddress, drawFont, blackBrush, (float)_rectAddress.X, (float)_rectAddress.Y);
                             }
 
                         }
                         else
                         {
-                            pGraphics.DrawString(_TagAddress, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), (float)_rectAddress.X, (float)_rectAddress.Y);
+                            pGraphics.DrawString(_TagAddress, drawFont, blackBrush, (float)_rectAddress.X, (float)_rectAddress.Y);
                         }
 
                         _AddressFontSize = AddressTextFont_Width;
@@ -855,14 +866,14 @@ namespace ClassList
                         case LadderEditorMode.MODE_OFFLINE:
                         case LadderEditorMode.MODE_ONLINE_EDIT:
                             //-----------
-                            sizef = pGraphics.MeasureString(TagName, new Font("MS Sans Serif", AddressTextFont_Width));
+                            sizef = pGraphics.MeasureString(TagName, drawFont);
                             strfmt = new StringFormat();
                             strfmt.Alignment = StringAlignment.Center;
                             strfmt.LineAlignment = StringAlignment.Center;
 
                             if (TagName.Length == 0)
                             {
-                                sizef = pGraphics.MeasureString(rStr, new Font("MS Sans Serif", AddressTextFont_Width));
+                                sizef = pGraphics.MeasureString(rStr, drawFont);
 
                             }
 
@@ -878,7 +889,7 @@ namespace ClassList
                             _rectTagName.Height = (int)sizef.Height;
                             strName = "";
                             strName = GetDisplayTagNameString(TagName);
-                            pGraphics.DrawString(strName, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), _rectTagName, strfmt);
+                            pGraphics.DrawString(strName, drawFont, blackBrush, _rectTagName, strfmt);
 
                             // The value is shown offline only once a real address replaces the
                             // default placeholder.
@@ -886,12 +897,12 @@ namespace ClassList
                             {
                                 strValue = FormatTagValueString(0, 0, _TagValue);
 
-                                sizef = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", AddressTextFont_Width));
+                                sizef = pGraphics.MeasureString(strValue, drawFont);
                                 Rectangle rectOperand1 = new Rectangle(_shapeTL.X + 1, _shapeTL.Y - 4, cellWidth, System.Convert.ToInt32(sizef.Height));
                                 strfmt = new StringFormat();
                                 strfmt.Alignment = StringAlignment.Center;
                                 strfmt.LineAlignment = StringAlignment.Center;
-                                pGraphics.DrawString(strValue.ToString(), new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(CommonConstants.ColorOperandVale), rectOperand1, strfmt);
+                                pGraphics.DrawString(strValue.ToString(), drawFont, valueBrush, rectOperand1, strfmt);
                             }
                             break;
                         //--------------------------
@@ -900,21 +911,21 @@ namespace ClassList
                                 strValue = FormatTagValueString(0, 0, _TagValue);
                             else
                                 strValue = "!";
-                            sizef = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", AddressTextFont_Width));
+                            sizef = pGraphics.MeasureString(strValue, drawFont);
                             Rectangle rectOperand2 = new Rectangle(_shapeTL.X + 1, _shapeTL.Y - 3, cellWidth, System.Convert.ToInt32(sizef.Height));
                             strfmt = new StringFormat();
                             strfmt.Alignment = StringAlignment.Center;
                             strfmt.LineAlignment = StringAlignment.Center;
-                            pGraphics.DrawString(strValue.ToString(), new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(CommonConstants.ColorOperandVale), rectOperand2, strfmt);
+                            pGraphics.DrawString(strValue.ToString(), drawFont, valueBrush, rectOperand2, strfmt);
                             //---------------
-                            sizef = pGraphics.MeasureString(TagName, new Font("MS Sans Serif", AddressTextFont_Width));
+                            sizef = pGraphics.MeasureString(TagName, drawFont);
                             strfmt = new StringFormat();
                             strfmt.Alignment = StringAlignment.Center;
                             strfmt.LineAlignment = StringAlignment.Center;
 
                             if (TagName.Length == 0)
                             {
-                                sizef = pGraphics.MeasureString(rStr, new Font("MS Sans Serif", AddressTextFont_Width));
+                                sizef = pGraphics.MeasureString(rStr, drawFont);
 
                             }
 
@@ -928,7 +939,7 @@ namespace ClassList
                             _rectTagName.Height = (int)sizef.Height;
                             strName = "";
                             strName = GetDisplayTagNameString(TagName);
-                            pGraphics.DrawString(strName, new Font("MS Sans Serif", AddressTextFont_Width), new SolidBrush(Color.Black), _rectTagName, strfmt);
+                            pGraphics.DrawString(strName, drawFont, blackBrush, _rectTagName, strfmt);
                             break;
                     }
 
@@ -942,6 +953,9 @@ namespace ClassList
 
             #endregion
 
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
             pen.Dispose();
 
         }

@@ -259,6 +259,7 @@ namespace ClassList
 
                 myBrushY.Dispose();
                 myBrushR.Dispose();
+                pBreakPoint.Dispose();
             }
 
             // This first value of sx is always overwritten by the resolution branch just below.
@@ -279,6 +280,9 @@ namespace ClassList
                 dx = 40;
             }
 
+            System.Drawing.Font drawFont = new System.Drawing.Font("MS Sans Serif", sx);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             System.Drawing.Pen myPen = null;
 
             // If the mode is none of the three listed, myPen stays null and the DrawRectangle
@@ -311,24 +315,24 @@ namespace ClassList
             pGraphics.DrawLine(myPen, ptOutputStart, ptOutputEnd);
 
             strString = "COPY-BLK";
-            stringSize = pGraphics.MeasureString(strString, new System.Drawing.Font("MS Sans Serif", sx));
+            stringSize = pGraphics.MeasureString(strString, drawFont);
             ey = (Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2);
             rect = new Rectangle(_shapeTL.X + 2, ey - 3, Rectangle().Width, Convert.ToInt32(stringSize.Height));
             sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;//Horizantal Center
             sf.LineAlignment = StringAlignment.Center;//Vertical Center
-            pGraphics.DrawString(strString, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(Color.Black), rect, sf);
+            pGraphics.DrawString(strString, drawFont, blackBrush, rect, sf);
 
             int tmpHeightOfname = (int)stringSize.Height;
 
             strString = "( n=" + _intTableSize.ToString() + " )";
-            stringSize = pGraphics.MeasureString(strString, new System.Drawing.Font("MS Sans Serif", sx));
+            stringSize = pGraphics.MeasureString(strString, drawFont);
             ey = (Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2);
             rect = new Rectangle(_shapeTL.X + 2, ey + tmpHeightOfname - 3, Rectangle().Width, Convert.ToInt32(stringSize.Height));
             sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;//Horizantal Center
             sf.LineAlignment = StringAlignment.Center;//Vertical Center
-            pGraphics.DrawString(strString, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(Color.Black), rect, sf);
+            pGraphics.DrawString(strString, drawFont, blackBrush, rect, sf);
             /*************** input *********************/
             string strInputAddr = "";
 
@@ -359,7 +363,7 @@ namespace ClassList
                 strInputAddr = intConstantA.ToString();
             }            
 
-            stringSize = pGraphics.MeasureString(strInputAddr, new System.Drawing.Font("MS Sans Serif", sx));
+            stringSize = pGraphics.MeasureString(strInputAddr, drawFont);
             tmpHeightOfname = (int)stringSize.Height;
             ey = (Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2);
 
@@ -369,7 +373,7 @@ namespace ClassList
                 rect = new Rectangle(Rectangle().Left - 8, ey, Rectangle().Width / 2 - 5, Convert.ToInt32(stringSize.Height));
             else
                 rect = new Rectangle(Rectangle().Left - 8, ey, Rectangle().Width / 2 - 5, Convert.ToInt32(stringSize.Height));
-            pGraphics.DrawString(strInputAddr, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(Color.Black), rect, sf);
+            pGraphics.DrawString(strInputAddr, drawFont, blackBrush, rect, sf);
 
             // Hit areas are at least 40 units wide, so short or empty text can still be clicked.
             // For example, text measured 12 wide is centred in a 40-wide area at dx minus 20.
@@ -401,7 +405,7 @@ namespace ClassList
             // it. Its X and Y are left stale.
             if (_intAddressTypeRegA == 0)
             {
-                stringSize = pGraphics.MeasureString(_strTagNameRegA, new System.Drawing.Font("MS Sans Serif", sx));
+                stringSize = pGraphics.MeasureString(_strTagNameRegA, drawFont);
                 rect = new Rectangle(Rectangle().Left - 8, ey + tmpHeightOfname, Rectangle().Width / 2 - 5, Convert.ToInt32(stringSize.Height));
                 if ((int)stringSize.Width < 40)
                     stringSize.Width = 40;
@@ -411,7 +415,7 @@ namespace ClassList
                 _rectTagNameOperand1.Width = (int)stringSize.Width;
 
                 string strCName = GetDisplayTagNameString(_strTagNameRegA);
-                pGraphics.DrawString(strCName, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(Color.Black), _rectTagNameOperand1, sf);
+                pGraphics.DrawString(strCName, drawFont, blackBrush, _rectTagNameOperand1, sf);
             }
             else
             {
@@ -439,9 +443,9 @@ namespace ClassList
                 // The first character is only checked when the address is non-empty.
                 if ((_intAddressTypeRegA == 1) || (_strAddressRegA.Length > 0 && _strAddressRegA[0] == '4'))
                     strTag = "";
-                stringSize = pGraphics.MeasureString(strTag, new System.Drawing.Font("MS Sans Serif", sx));
+                stringSize = pGraphics.MeasureString(strTag, drawFont);
                 rect = new Rectangle(Rectangle().Left - 8, ey - tmpHeightOfname, Rectangle().Width / 2 - 5, Convert.ToInt32(stringSize.Height));
-                pGraphics.DrawString(strTag, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(CommonConstants.ColorOperandVale), rect, sf);
+                pGraphics.DrawString(strTag, drawFont, valueBrush, rect, sf);
             }
 
             /***************** output*************************/
@@ -463,14 +467,14 @@ namespace ClassList
                 }
             }
 
-            stringSize = pGraphics.MeasureString(strOutput, new System.Drawing.Font("MS Sans Serif", sx));
+            stringSize = pGraphics.MeasureString(strOutput, drawFont);
             tmpHeightOfname = (int)stringSize.Height;
             ey = (Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2);
             // Operand B's text sits in the right half, starting 15 units right of centre, while
             // its tag name and value use an offset of 12. Its hit rect is re-centred on this wider
             // box.
             rect = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 15, ey, Rectangle().Width / 2, Convert.ToInt32(stringSize.Height));
-            pGraphics.DrawString(strOutput, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(Color.Black), rect, sf);
+            pGraphics.DrawString(strOutput, drawFont, blackBrush, rect, sf);
 
             if ((int)stringSize.Width < 40)
                 stringSize.Width = 40;
@@ -479,7 +483,7 @@ namespace ClassList
             _rectAddressOperand2.X = dx - ((int)stringSize.Width / 2);
             _rectAddressOperand2.Width = (int)stringSize.Width;
 
-            stringSize = pGraphics.MeasureString(_strTagNameRegB, new System.Drawing.Font("MS Sans Serif", sx));
+            stringSize = pGraphics.MeasureString(_strTagNameRegB, drawFont);
             rect = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 12, ey + tmpHeightOfname, Rectangle().Width / 2, Convert.ToInt32(stringSize.Height));
             if ((int)stringSize.Width < 40)
                 stringSize.Width = 40;
@@ -488,7 +492,7 @@ namespace ClassList
             _rectTagNameOperand2.X = dx - ((int)stringSize.Width / 2);
             _rectTagNameOperand2.Width = (int)stringSize.Width;
             string strDName = GetDisplayTagNameString(_strTagNameRegB);
-            pGraphics.DrawString(strDName, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(Color.Black), _rectTagNameOperand2, sf);
+            pGraphics.DrawString(strDName, drawFont, blackBrush, _rectTagNameOperand2, sf);
 
             if (strAddressRegB != CommonConstants.strDefaultTagAddress)
             {
@@ -507,10 +511,14 @@ namespace ClassList
                 // no value text, and the first character is only checked when the address is non-empty.
                 if ((_intAddressTypeRegB == 1) || (_strAddressRegB.Length > 0 && _strAddressRegB[0] == '4'))
                     strTag = "";
-                stringSize = pGraphics.MeasureString(strTag, new System.Drawing.Font("MS Sans Serif", sx));
+                stringSize = pGraphics.MeasureString(strTag, drawFont);
                 rect = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 12, ey - tmpHeightOfname, Rectangle().Width / 2, Convert.ToInt32(stringSize.Height));
-                pGraphics.DrawString(strTag, new System.Drawing.Font("MS Sans Serif", sx), new SolidBrush(CommonConstants.ColorOperandVale), rect, sf);
+                pGraphics.DrawString(strTag, drawFont, valueBrush, rect, sf);
             }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            myPen.Dispose();
         }
 
         /// <summary>

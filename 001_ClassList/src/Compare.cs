@@ -322,6 +322,7 @@ namespace ClassList
 
                 brushYellow.Dispose();
                 brushRed.Dispose();
+                p1.Dispose();
 
               
             }
@@ -348,6 +349,9 @@ namespace ClassList
 
             #endregion
             #region Draw Inner Shape
+            Font drawFont = new Font("MS Sans Serif", FontSize);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen Operandpen = null;
             switch (CommonConstants.ActiveLadderMode)
             {
@@ -413,13 +417,13 @@ namespace ClassList
                     }
                 // The operator symbol is centred both ways in a band as tall as its text, across
                 // the whole element width.
-                SizeF orSizeF = pGraphics.MeasureString(InstructionName, new Font("MS Sans Serif", FontSize));
+                SizeF orSizeF = pGraphics.MeasureString(InstructionName, drawFont);
                 ypos = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(orSizeF.Height) / 2;
                 Rectangle orRect = new Rectangle(_shapeTL.X + 2, ypos, this.Rectangle().Width, Convert.ToInt32(orSizeF.Height));
                 StringFormat orStringFormat = new StringFormat(); 
                 orStringFormat.Alignment = StringAlignment.Center; 
                 orStringFormat.LineAlignment = StringAlignment.Center;
-                 pGraphics.DrawString(InstructionName, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), orRect, orStringFormat);
+                 pGraphics.DrawString(InstructionName, drawFont, blackBrush, orRect, orStringFormat);
 				 
 				string OperandAddr = string.Empty ;
                 string tempstrAddress3= string.Empty ;
@@ -494,11 +498,11 @@ namespace ClassList
 
 
          
-            orSizeF = pGraphics.MeasureString(OperandAddr, new Font("MS Sans Serif", FontSize));
+            orSizeF = pGraphics.MeasureString(OperandAddr, drawFont);
             OperandHeight1 = (int)orSizeF.Height;
                 ypos = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(orSizeF.Height) / 2;
                 orRect = new Rectangle(this.Rectangle().Left - (8), ypos, this.Rectangle().Width / 2 - 5, Convert.ToInt32(orSizeF.Height));
-                pGraphics.DrawString(OperandAddr, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), orRect, orStringFormat);
+                pGraphics.DrawString(OperandAddr, drawFont, blackBrush, orRect, orStringFormat);
                 // Hit rectangles are widened to at least 40 pixels and centred on the text band,
                 // so short operands such as "0" can still be clicked.
                 if ((Int32)orSizeF.Width < (40))
@@ -524,7 +528,7 @@ namespace ClassList
                            CommonConstants.objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
                     if (_intAddressTypeRegA == (Int32)CommonConstants.AddressType.DIRECT_ADDRESS)
                     {
-                        orSizeF = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", FontSize));
+                        orSizeF = pGraphics.MeasureString(_strTagNameRegA, drawFont);
                         orRect = new Rectangle(this.Rectangle().Left - (8), ypos + OperandHeight1, this.Rectangle().Width / 2 - 5, Convert.ToInt32(orSizeF.Height));
                         if ((Int32)orSizeF.Width < (40))
                         {
@@ -535,7 +539,7 @@ namespace ClassList
                         _rectTagNameOperand1.X = point_x - ((Int32)orSizeF.Width / 2);
                         _rectTagNameOperand1.Width = (Int32)orSizeF.Width;
                         Blanks = GetDisplayTagNameString(_strTagNameRegA);
-                        pGraphics.DrawString(Blanks, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), _rectTagNameOperand1, orStringFormat);
+                        pGraphics.DrawString(Blanks, drawFont, blackBrush, _rectTagNameOperand1, orStringFormat);
                     }
                     else
                     {
@@ -568,9 +572,9 @@ namespace ClassList
                         }
                         if (_intAddressTypeRegA == 1)
                             Blanks = "";
-                        orSizeF = pGraphics.MeasureString(Blanks, new Font("MS Sans Serif", FontSize));
+                        orSizeF = pGraphics.MeasureString(Blanks, drawFont);
                         orRect = new Rectangle(this.Rectangle().Left - (8), ypos - OperandHeight1, this.Rectangle().Width / 2 - 5, Convert.ToInt32(orSizeF.Height));
-                        pGraphics.DrawString(Blanks, new Font("MS Sans Serif", FontSize), new SolidBrush(CommonConstants.ColorOperandVale), orRect, orStringFormat);
+                        pGraphics.DrawString(Blanks, drawFont, valueBrush, orRect, orStringFormat);
                     }
 
 
@@ -578,7 +582,7 @@ namespace ClassList
                     //----------------------------------------------------------------------------------------------- Operand 2
 
 
-                    orSizeF = pGraphics.MeasureString(tempstrAddress3, new Font("MS Sans Serif", FontSize));
+                    orSizeF = pGraphics.MeasureString(tempstrAddress3, drawFont);
                     OperandHeight2 = (int)orSizeF.Height;
                     ypos = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(orSizeF.Height) / 2;
                     // Operand B is right-aligned in a band a quarter of the element width plus 30
@@ -586,7 +590,7 @@ namespace ClassList
                     // at the right edge.
                     var ShiftX = (this.Rectangle().Width / 4) + 30;
                     orRect = new Rectangle(this.Rectangle().Right - (ShiftX), ypos, ShiftX, Convert.ToInt32(orSizeF.Height));
-                    pGraphics.DrawString(tempstrAddress3, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), orRect, orStringFormat);
+                    pGraphics.DrawString(tempstrAddress3, drawFont, blackBrush, orRect, orStringFormat);
                     if ((Int32)orSizeF.Width < (40))
                     {
                         orSizeF.Width = (40);
@@ -598,7 +602,7 @@ namespace ClassList
                     _intOperandFontSize = FontSize;
 
                     // Tag Name
-                    orSizeF = pGraphics.MeasureString(_strTagNameRegB, new Font("MS Sans Serif", FontSize));
+                    orSizeF = pGraphics.MeasureString(_strTagNameRegB, drawFont);
                     orRect = new Rectangle(this.Rectangle().Right - (ShiftX), ypos + OperandHeight2, ShiftX, Convert.ToInt32(orSizeF.Height));
 
                     // Unlike operand A, the tag name rectangle of operand B is not collapsed when
@@ -615,7 +619,7 @@ namespace ClassList
                         _rectTagNameOperand2.X = point_x - ((Int32)orSizeF.Width / 2);
                         _rectTagNameOperand2.Width = (Int32)orSizeF.Width;
                         Blanks = GetDisplayTagNameString(_strTagNameRegB);
-                        pGraphics.DrawString(Blanks, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), _rectTagNameOperand2, orStringFormat);
+                        pGraphics.DrawString(Blanks, drawFont, blackBrush, _rectTagNameOperand2, orStringFormat);
                     }
 
                     if (strAddressRegB != CommonConstants.strDefaultTagAddress)
@@ -638,10 +642,14 @@ namespace ClassList
                         }
                         if (_intAddressTypeRegB == 1)
                             Blanks = "";
-                        orSizeF = pGraphics.MeasureString(Blanks, new Font("MS Sans Serif", FontSize));
+                        orSizeF = pGraphics.MeasureString(Blanks, drawFont);
                         orRect = new Rectangle(this.Rectangle().Left + ((this.Rectangle().Width / 2)) + 10, ypos - OperandHeight2, (this.Rectangle().Width / 2), Convert.ToInt32(orSizeF.Height));
-                        pGraphics.DrawString(Blanks, new Font("MS Sans Serif", FontSize), new SolidBrush(CommonConstants.ColorOperandVale), orRect, orStringFormat);
+                        pGraphics.DrawString(Blanks, drawFont, valueBrush, orRect, orStringFormat);
                     }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            Operandpen.Dispose();
                     
                 
         }

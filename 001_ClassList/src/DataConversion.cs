@@ -372,8 +372,8 @@ namespace ClassList
 
             #region DEBUGGING_INFO 
 
-            // The step highlight and breakpoint marker are drawn only in debug mode. The pen is
-            // created without a using block, and the brushes are disposed here.
+            // The step highlight and breakpoint marker are drawn only in debug mode. The pen and
+            // the brushes are disposed here.
             if (CommonConstants.g_debugMode > 0)
             {
                 // Draw object id and breakpoint info
@@ -405,6 +405,7 @@ namespace ClassList
                 }
 
                 llow.Dispose(); lred.Dispose();
+                ID_Pen.Dispose();
             }
             #endregion
 
@@ -431,6 +432,9 @@ namespace ClassList
                 
 
             // Draw box
+            Font drawFont = new Font("MS Sans Serif", cnt);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen pen = null;
 
             // Offline and in online-edit mode, values come from the data-monitor cache. In ONLINE
@@ -522,7 +526,7 @@ namespace ClassList
 
             if (IsDataSizeSupported())
             {
-                MeasureWidth = pGraphics.MeasureString(strDataConversion, new Font("MS Sans Serif", cnt));
+                MeasureWidth = pGraphics.MeasureString(strDataConversion, drawFont);
                 tmpY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MeasureWidth.Height) / 2;
                 rect = new Rectangle(
                     _shapeTL.X + 2,
@@ -536,8 +540,8 @@ namespace ClassList
 
                 pGraphics.DrawString(
                     strDataConversion,
-                    new Font("MS Sans Serif", cnt),
-                    new SolidBrush(Color.Black),
+                    drawFont,
+                    blackBrush,
                     rect, format);
 
                 inst_name_fontsize = (int)MeasureWidth.Height;
@@ -545,7 +549,7 @@ namespace ClassList
                 // strShowTagName is reused here as a scratch string for the size label. It is
                 // reassigned before any tag name is drawn.
                 strShowTagName = "( n=" + _intDataSize.ToString() + " )";
-                MeasureWidth = pGraphics.MeasureString(strShowTagName, new Font("MS Sans Serif", cnt));
+                MeasureWidth = pGraphics.MeasureString(strShowTagName, drawFont);
                 tmpY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MeasureWidth.Height) / 2;
 
                 rect = new Rectangle(
@@ -560,15 +564,15 @@ namespace ClassList
 
                 pGraphics.DrawString(
                     strShowTagName,
-                    new Font("MS Sans Serif", cnt),
-                    new SolidBrush(Color.Black),
+                    drawFont,
+                    blackBrush,
                     rect, format);
 
                 
             }
             else
             {
-                MeasureWidth = pGraphics.MeasureString(strDataConversion, new Font("MS Sans Serif", cnt));
+                MeasureWidth = pGraphics.MeasureString(strDataConversion, drawFont);
                 tmpY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MeasureWidth.Height) / 2;
                 rect = new Rectangle(
                 _shapeTL.X + 2,
@@ -581,8 +585,8 @@ namespace ClassList
                 format.LineAlignment = StringAlignment.Center;
                 pGraphics.DrawString(
                     strDataConversion,
-                    new Font("MS Sans Serif", cnt),
-                    new SolidBrush(Color.Black),
+                    drawFont,
+                    blackBrush,
                     rect, format);
 
                 inst_name_fontsize = (int)MeasureWidth.Height;
@@ -628,7 +632,7 @@ namespace ClassList
 
 
 
-            MeasureWidth = pGraphics.MeasureString(str, new Font("MS Sans Serif", cnt));
+            MeasureWidth = pGraphics.MeasureString(str, drawFont);
             operand_1_height = (int)MeasureWidth.Height;
 
             tmpY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MeasureWidth.Height) / 2;
@@ -649,8 +653,8 @@ namespace ClassList
 
             // format is the object last assigned in the name-drawing block, so it centres the text
             // both ways.
-            pGraphics.DrawString(str, new Font("MS Sans Serif", cnt),
-                new SolidBrush(Color.Black), rect, format);
+            pGraphics.DrawString(str, drawFont,
+                blackBrush, rect, format);
 
             // Set Draw Rectangle
             if(MeasureWidth.Width<operand_width)
@@ -676,7 +680,7 @@ namespace ClassList
 
             if (_intAddressTypeRegA == 0)
             {
-                MeasureWidth = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", cnt));
+                MeasureWidth = pGraphics.MeasureString(_strTagNameRegA, drawFont);
                 rect = new Rectangle(
                     this.Rectangle().Left - 8,
                     tmpY + operand_1_height,
@@ -694,8 +698,8 @@ namespace ClassList
                 _rectTagNameOperand1.Width = (int)MeasureWidth.Width;
 
                 strShowTagName = GetDisplayTagNameString(_strTagNameRegA);
-                pGraphics.DrawString(strShowTagName, new Font("MS Sans Serif", cnt),
-                    new SolidBrush(Color.Black), _rectTagNameOperand1, format);
+                pGraphics.DrawString(strShowTagName, drawFont,
+                    blackBrush, _rectTagNameOperand1, format);
             }
             else
             {
@@ -757,14 +761,14 @@ namespace ClassList
             if (_intAddressTypeRegA == 1)
                 regA = "";
             // Draw RegA Tag Value
-            MeasureWidth = pGraphics.MeasureString(regA, new Font("MS Sans Serif", cnt));
+            MeasureWidth = pGraphics.MeasureString(regA, drawFont);
             rect = new Rectangle(
                 this.Rectangle().Left - 8,
                 tmpY - operand_1_height,
                 (this.Rectangle().Width / 2) - 5,
                 Convert.ToInt32(MeasureWidth.Height));
-            pGraphics.DrawString(regA, new Font("MS Sans Serif", cnt),
-                    new SolidBrush(CommonConstants.ColorOperandVale), rect, format);
+            pGraphics.DrawString(regA, drawFont,
+                    valueBrush, rect, format);
 
 
             //************* Operand RegB **********             
@@ -789,7 +793,7 @@ namespace ClassList
                 }
             }
 
-            MeasureWidth = pGraphics.MeasureString(strB, new Font("MS Sans Serif", cnt));
+            MeasureWidth = pGraphics.MeasureString(strB, drawFont);
             operand_2_height = (int)MeasureWidth.Height;
 
             tmpY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MeasureWidth.Height) / 2;
@@ -799,8 +803,8 @@ namespace ClassList
                 (this.Rectangle().Width / 2),
                 Convert.ToInt32(MeasureWidth.Height));
           
-            pGraphics.DrawString(strB, new Font("MS Sans Serif", cnt),
-                new SolidBrush(Color.Black), rect, format);
+            pGraphics.DrawString(strB, drawFont,
+                blackBrush, rect, format);
 
             //Set Draw Rectangle
 
@@ -814,7 +818,7 @@ namespace ClassList
             _intOperandFontSize = cnt;
 
             // Set TagName Rectangle
-            MeasureWidth = pGraphics.MeasureString(_strTagNameRegB, new Font("MS Sans Serif", cnt));
+            MeasureWidth = pGraphics.MeasureString(_strTagNameRegB, drawFont);
             rect = new Rectangle(
                 this.Rectangle().Left + (this.Rectangle().Width / 2) + 12,
                 tmpY + operand_2_height,
@@ -830,8 +834,8 @@ namespace ClassList
             _rectTagNameOperand2.Width = (int)MeasureWidth.Width;
 
             strShowTagName = GetDisplayTagNameString(_strTagNameRegB);
-            pGraphics.DrawString(strShowTagName, new Font("MS Sans Serif", cnt),
-                    new SolidBrush(Color.Black), _rectTagNameOperand2, format);
+            pGraphics.DrawString(strShowTagName, drawFont,
+                    blackBrush, _rectTagNameOperand2, format);
 
             if (strAddressRegB != CommonConstants.strDefaultTagAddress)
             {
@@ -871,15 +875,19 @@ namespace ClassList
                     regB = "";
 
                 // Draw RegB Tag Value
-                MeasureWidth = pGraphics.MeasureString(regB, new Font("MS Sans Serif", cnt));
+                MeasureWidth = pGraphics.MeasureString(regB, drawFont);
                 rect = new Rectangle(
                     this.Rectangle().Left + (this.Rectangle().Width / 2) + 12,
                     tmpY - operand_2_height,
                     (this.Rectangle().Width / 2),
                     Convert.ToInt32(MeasureWidth.Height));
-                pGraphics.DrawString(regB, new Font("MS Sans Serif", cnt),
-                    new SolidBrush(CommonConstants.ColorOperandVale), rect, format);
+                pGraphics.DrawString(regB, drawFont,
+                    valueBrush, rect, format);
             }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            pen.Dispose();
         }
 
         

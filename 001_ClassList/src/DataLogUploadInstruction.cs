@@ -457,6 +457,7 @@ namespace ClassList
                 }
                 objYellowBrush.Dispose();
                 objRedBrush.Dispose();
+                myPen.Dispose();
             }
 
             // This first width is overwritten right below in both branches. It has no effect on
@@ -478,6 +479,9 @@ namespace ClassList
 				_iRequiredLeftColOpsCX = 40;
 			}
 
+			Font drawFont = new Font("MS Sans Serif", _iFontWidth);
+			SolidBrush blackBrush = new SolidBrush(Color.Black);
+			SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 			Pen _pen = null;
 
 			// Cached values are refreshed from the data monitor only in offline and online-edit
@@ -527,15 +531,13 @@ namespace ClassList
 				    break;
 			}
 
-			// A new Font and SolidBrush are created for every measure and draw call in this method
-			// and are not disposed here.
-			szMeasure = pGraphics.MeasureString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strOpearndValue, drawFont);
 			iMiddleY = (this.Rectangle().Top + this.Rectangle().Height / 2) - System.Convert.ToInt32(szMeasure.Height) / 2;
 			rect = new Rectangle(_shapeTL.X + 30, iMiddleY + 1, this.Rectangle().Width, System.Convert.ToInt32(szMeasure.Height));
 			strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Center;
 			strFormat.LineAlignment = StringAlignment.Center;
-			pGraphics.DrawString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), rect, strFormat);
+			pGraphics.DrawString(strOpearndValue, drawFont, blackBrush, rect, strFormat);
 
 			_iLeft = (int)szMeasure.Height;
 
@@ -545,13 +547,13 @@ namespace ClassList
 			string strTempName2 = string.Empty;
 			strAddress = "";
 			strAddress = strAddressRegA;
-			szMeasure = pGraphics.MeasureString(strAddress, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strAddress, drawFont);
 			strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Near;
 			strFormat.LineAlignment = StringAlignment.Near;
 			_iLeftColOpsCX = (int)szMeasure.Height;
 			rect = new Rectangle(this.Rectangle().Left + 1 + _iLegLengthCX, iMiddleY - _iLeftColOpsCX / 2, (this.Rectangle().Width / 2) - 5, System.Convert.ToInt32(szMeasure.Height));
-			pGraphics.DrawString(strAddress, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), rect, strFormat);
+			pGraphics.DrawString(strAddress, drawFont, blackBrush, rect, strFormat);
 			// Narrow address text is widened to 35 for the hit area only. The text itself is
 			// already drawn with the measured width, so this only makes short addresses easier to
 			// click.
@@ -586,7 +588,7 @@ namespace ClassList
 				strTempName2 += ")";
 			}
 
-			szMeasure = pGraphics.MeasureString(strTempName2, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strTempName2, drawFont);
 			// The tag-name hit area is at least 40 pixels plus 6 padding, so an empty "()" name
 			// stays clickable.
 			if ((int)szMeasure.Width < 40)
@@ -600,7 +602,7 @@ namespace ClassList
 
 			_rectTagNameOperand1.Width = (int)szMeasure.Width + 6;
 
-			pGraphics.DrawString(strTempName2, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), _rectTagNameOperand1, strFormat);
+			pGraphics.DrawString(strTempName2, drawFont, blackBrush, _rectTagNameOperand1, strFormat);
 
 			strOpearndValue = "";
 
@@ -620,16 +622,16 @@ namespace ClassList
 					strOpearndValue += FormatTagValueString(0, 0, _doubleTagValueRegA);
 				}
 
-				txtSize = pGraphics.MeasureString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth));
+				txtSize = pGraphics.MeasureString(strOpearndValue, drawFont);
 				// This rectangle takes its height from the tag-name measurement in szMeasure, not
 				// from txtSize. The value sits above the operand, two cells wide.
 				rect = new Rectangle(this.Rectangle().Left + _iLegLengthCX, this.Rectangle().Top + 3, _iCellWidth * 2, System.Convert.ToInt32(szMeasure.Height));
 				strFormat.Alignment = StringAlignment.Center;
-				pGraphics.DrawString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(CommonConstants.ColorOperandVale), rect, strFormat);
+				pGraphics.DrawString(strOpearndValue, drawFont, valueBrush, rect, strFormat);
 			}
 
 			strAddress = strAddressRegB;
-			szMeasure = pGraphics.MeasureString(strAddress, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strAddress, drawFont);
 			_iLeft = (int)szMeasure.Height;
 			strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Near;
@@ -637,7 +639,7 @@ namespace ClassList
 			// B is anchored to the bottom of the shape: Bottom - text height - 2, so its position
 			// follows the shape height rather than the middle line.
 			rect = new Rectangle(this.Rectangle().Left + 1 + _iLegLengthCX, this.Rectangle().Bottom - _iLeft - 2, (this.Rectangle().Width / 2) - 5, System.Convert.ToInt32(szMeasure.Height));
-			pGraphics.DrawString(strAddress, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), rect, strFormat);
+			pGraphics.DrawString(strAddress, drawFont, blackBrush, rect, strFormat);
 			if ((int)szMeasure.Width < 30)
 				szMeasure.Width = 35;
 
@@ -655,7 +657,7 @@ namespace ClassList
 				strTempName2 += GetDisplayTagNameString(_strTagNameRegB);
 				strTempName2 += ")";
 			}
-			szMeasure = pGraphics.MeasureString(strTempName2, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strTempName2, drawFont);
 			if ((int)szMeasure.Width < 40)
 				szMeasure.Width = 40;
 
@@ -666,7 +668,7 @@ namespace ClassList
 				_rectTagNameOperand2.X = rect.X - 3;
 			_rectTagNameOperand2.Width = (int)szMeasure.Width + 6;
 
-			pGraphics.DrawString(strTempName2, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), rect, strFormat);
+			pGraphics.DrawString(strTempName2, drawFont, blackBrush, rect, strFormat);
 
 			strOpearndValue = "";
 
@@ -684,15 +686,15 @@ namespace ClassList
 					strOpearndValue += FormatTagValueString(0, 0, _doubleTagValueRegB);
 				}
 
-				txtSize = pGraphics.MeasureString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth));
+				txtSize = pGraphics.MeasureString(strOpearndValue, drawFont);
 				rect = new Rectangle(this.Rectangle().Left + _iLegLengthCX, iMiddleY + _iLeft / 2, _iCellWidth * 2, System.Convert.ToInt32(szMeasure.Height));
 				strFormat.Alignment = StringAlignment.Center;
-				pGraphics.DrawString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(CommonConstants.ColorOperandVale), rect, strFormat);
+				pGraphics.DrawString(strOpearndValue, drawFont, valueBrush, rect, strFormat);
 			}
 
 			strAddress = strAddressRegC;
 
-			szMeasure = pGraphics.MeasureString(strAddress, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strAddress, drawFont);
 			_iLeft = (int)szMeasure.Height;
 			strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Center;
@@ -704,7 +706,7 @@ namespace ClassList
 			int requiredWidth1 = this.Rectangle().Width / 4 + 20;
 			iMiddleY = (this.Rectangle().Top + this.Rectangle().Height / 2) - System.Convert.ToInt32(szMeasure.Height) / 2;		
 			rect = new Rectangle(this.Rectangle().Left + requiredWidth1 - 30, iMiddleY, requiredWidth1, System.Convert.ToInt32(szMeasure.Height));
-			pGraphics.DrawString(strAddress, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), rect, strFormat);
+			pGraphics.DrawString(strAddress, drawFont, blackBrush, rect, strFormat);
 			if ((int)szMeasure.Width < 40)
 				szMeasure.Width = 40;
 
@@ -717,7 +719,7 @@ namespace ClassList
 		
 			// This measure is immediately replaced below. Only its height feeds the rectangle on
 			// the next line. With a null tag name, MeasureString still returns a line height.
-			szMeasure = pGraphics.MeasureString(_strTagNameRegC, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(_strTagNameRegC, drawFont);
 			rect = new Rectangle(this.Rectangle().Left + requiredWidth1 , iMiddleY + (int)_iLeft , 40, System.Convert.ToInt32(szMeasure.Height));
 
 			strTempName2 = "";
@@ -728,7 +730,7 @@ namespace ClassList
 				strTempName2 += ")";
 			}
 
-			szMeasure = pGraphics.MeasureString(strTempName2, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strTempName2, drawFont);
 			if ((int)szMeasure.Width < 40)
 				szMeasure.Width = 40;
 			_rectTagNameOperand3 = rect;
@@ -736,7 +738,7 @@ namespace ClassList
 			_rectTagNameOperand3.X = iMiddleX - (int)szMeasure.Width/2;
 			_rectTagNameOperand3.Width = (int)szMeasure.Width;
 
-			pGraphics.DrawString(strTempName2, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), _rectTagNameOperand3, strFormat);
+			pGraphics.DrawString(strTempName2, drawFont, blackBrush, _rectTagNameOperand3, strFormat);
 
 			strOpearndValue = "";
 
@@ -754,17 +756,17 @@ namespace ClassList
 					strOpearndValue = FormatTagValueString(0, 0, _doubleTagValueRegC);
 				}
 
-				txtSize = pGraphics.MeasureString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth));
+				txtSize = pGraphics.MeasureString(strOpearndValue, drawFont);
 			
 				// The value of C is placed one text line above the middle, and its tag name one
 				// line below it.
 				rect = new Rectangle(this.Rectangle().Left + requiredWidth1, iMiddleY - (int)_iLeft, 40, System.Convert.ToInt32(txtSize.Height));
-				pGraphics.DrawString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(CommonConstants.ColorOperandVale), rect, strFormat);
+				pGraphics.DrawString(strOpearndValue, drawFont, valueBrush, rect, strFormat);
 			}
 
 			strAddress = strAddressRegD;
 
-			szMeasure = pGraphics.MeasureString(strAddress, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strAddress, drawFont);
 			_iLeft = (int)szMeasure.Height;
 			strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Center;
@@ -773,7 +775,7 @@ namespace ClassList
 			int requiredWidth2 = this.Rectangle().Width / 4 + 20;
 			iMiddleY = (this.Rectangle().Top + this.Rectangle().Height / 2) - System.Convert.ToInt32(szMeasure.Height) / 2;		
 			rect = new Rectangle(this.Rectangle().Right - requiredWidth2, iMiddleY, requiredWidth2, System.Convert.ToInt32(szMeasure.Height));
-			pGraphics.DrawString(strAddress, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), rect, strFormat);
+			pGraphics.DrawString(strAddress, drawFont, blackBrush, rect, strFormat);
 			if ((int)szMeasure.Width < 40)
 				szMeasure.Width = 40;
 
@@ -782,7 +784,7 @@ namespace ClassList
 			_rectAddressOperand4.X = iMiddleX - (int)szMeasure.Width / 2;
 			_rectAddressOperand4.Width = (int)szMeasure.Width;
 		
-			szMeasure = pGraphics.MeasureString(_strTagNameRegD, new Font("MS Sans Serif", _iFontWidth));		
+			szMeasure = pGraphics.MeasureString(_strTagNameRegD, drawFont);		
 			rect = new Rectangle(this.Rectangle().Right - requiredWidth2, iMiddleY + (int)_iLeft , requiredWidth2, System.Convert.ToInt32(szMeasure.Height));
 
 			strTempName2 = "";
@@ -793,7 +795,7 @@ namespace ClassList
 				strTempName2 += ")";
 			}
 
-			szMeasure = pGraphics.MeasureString(strTempName2, new Font("MS Sans Serif", _iFontWidth));
+			szMeasure = pGraphics.MeasureString(strTempName2, drawFont);
 			if ((int)szMeasure.Width < 40)
 				szMeasure.Width = 40;
 
@@ -802,7 +804,7 @@ namespace ClassList
 			_rectTagNameOperand4.X = iMiddleX - (int)szMeasure.Width/2;
 			_rectTagNameOperand4.Width = (int)szMeasure.Width;
 
-			pGraphics.DrawString(strTempName2, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(Color.Black), _rectTagNameOperand4, strFormat);
+			pGraphics.DrawString(strTempName2, drawFont, blackBrush, _rectTagNameOperand4, strFormat);
 
 			strOpearndValue = "";
 
@@ -818,12 +820,16 @@ namespace ClassList
 				else
 					strOpearndValue = FormatTagValueString(0, 0, _doubleTagValueRegD);
 
-				txtSize = pGraphics.MeasureString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth));
+				txtSize = pGraphics.MeasureString(strOpearndValue, drawFont);
 				// The value of D is placed from the horizontal centre + 25 to the right edge, one
 				// line above the middle.
 				rect = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 25, iMiddleY - (int)_iLeft, this.Rectangle().Width / 2, System.Convert.ToInt32(txtSize.Height));
-				pGraphics.DrawString(strOpearndValue, new Font("MS Sans Serif", _iFontWidth), new SolidBrush(CommonConstants.ColorOperandVale), rect, strFormat);
+				pGraphics.DrawString(strOpearndValue, drawFont, valueBrush, rect, strFormat);
 			}
+			drawFont.Dispose();
+			blackBrush.Dispose();
+			valueBrush.Dispose();
+			_pen.Dispose();
 		}
 
 		/// <summary>

@@ -379,6 +379,7 @@ namespace ClassList
                     }
             RectbrushYellow.Dispose();
             RectbrushRed.Dispose();
+            redPen.Dispose();
 
             }
 
@@ -396,6 +397,9 @@ namespace ClassList
                 nFontSize = (int)(pGraphics.PageScale * 8);
             }
 
+            Font drawFont = new Font("MS Sans Serif", nFontSize);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
                 Pen mypen = null;
 
             // No other editor mode sets a pen, so mypen stays null in that case and the
@@ -486,7 +490,6 @@ namespace ClassList
                 if (IsTableSizeSupported() == true)
                 {
 
-                    Font drawFont = new Font("MS Sans Serif", nFontSize);
                     strDimension = pGraphics.MeasureString(strOperation, drawFont);
                     operand1Y = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(strDimension.Height) / 2;
                     if (IsOperandBSupported() == true)
@@ -498,14 +501,14 @@ namespace ClassList
                     drawFormat = new StringFormat();
                     drawFormat.Alignment = StringAlignment.Center;
                     drawFormat.LineAlignment = StringAlignment.Center;
-                    pGraphics.DrawString(strOperation, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                    pGraphics.DrawString(strOperation, drawFont, blackBrush, layOut
                         , drawFormat);
                     noOfSpaces = (int)strDimension.Height;
 
                     // Draw Table Size
                     strValue = "( n=" + _intTableSize.ToString() + " )";
 
-                    strDimension = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", nFontSize));
+                    strDimension = pGraphics.MeasureString(strValue, drawFont);
                     operand1Y = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(strDimension.Height) / 2;
                     layOut = new Rectangle(_shapeTL.X + 2, operand1Y + noOfSpaces - 3, Rectangle().Width, Convert.ToInt32(strDimension.Height));
 
@@ -514,7 +517,7 @@ namespace ClassList
                     drawFormat = new StringFormat();
                     drawFormat.Alignment = StringAlignment.Center;
                     drawFormat.LineAlignment = StringAlignment.Center;
-                    pGraphics.DrawString(strValue, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                    pGraphics.DrawString(strValue, drawFont, blackBrush, layOut
                         , drawFormat);
 
                 }
@@ -522,7 +525,6 @@ namespace ClassList
                 {
 
                         // Draw Data Processing Operation
-                        Font drawFont = new Font("MS Sans Serif", nFontSize);
                         strDimension = pGraphics.MeasureString(strOperation, drawFont);
                         operand1Y = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(strDimension.Height) / 2;
                         if (IsOperandBSupported() == true)
@@ -534,7 +536,7 @@ namespace ClassList
                         drawFormat = new StringFormat();
                         drawFormat.Alignment = StringAlignment.Center;
                         drawFormat.LineAlignment = StringAlignment.Center;
-                        pGraphics.DrawString(strOperation, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                        pGraphics.DrawString(strOperation, drawFont, blackBrush, layOut
                             , drawFormat);
                         noOfSpaces = (int)strDimension.Height;
 
@@ -576,7 +578,7 @@ namespace ClassList
                 }
 
 
-                strDimension = pGraphics.MeasureString(keyBuffer, new Font("MS Sans Serif", nFontSize));
+                strDimension = pGraphics.MeasureString(keyBuffer, drawFont);
 
                 addrHeight = (int)strDimension.Height;
 
@@ -588,7 +590,7 @@ namespace ClassList
 
                 // drawFormat is the centered format last built in one of the title branches above;
                 // both branches always assign it before this point.
-                pGraphics.DrawString(keyBuffer, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                pGraphics.DrawString(keyBuffer, drawFont, blackBrush, layOut
                     , drawFormat);
 
                 // Hit rectangles are at least 40 units wide so that short or empty text can still
@@ -615,7 +617,7 @@ namespace ClassList
                 CommonConstants.objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
 
                  // Draw Tag Name
-                strDimension = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", nFontSize));
+                strDimension = pGraphics.MeasureString(_strTagNameRegA, drawFont);
                 if (IsOperandBSupported() == true)
                     layOut = new Rectangle(this.Rectangle().Left - 8, operand1Y + addrHeight, Rectangle().Width / 2 - 5, Convert.ToInt32(strDimension.Height));
                 else
@@ -630,7 +632,7 @@ namespace ClassList
                     _rectTagNameOperand1.X = centerX - (int)strDimension.Width / 2;
                     _rectTagNameOperand1.Width = (int)strDimension.Width;
                     tagName = GetDisplayTagNameString(_strTagNameRegA);
-                    pGraphics.DrawString(tagName, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                    pGraphics.DrawString(tagName, drawFont, blackBrush, layOut
                     , drawFormat);
 
                 }
@@ -684,14 +686,14 @@ namespace ClassList
                         strValue = "";
                     }
 
-                    strDimension = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", nFontSize));
+                    strDimension = pGraphics.MeasureString(strValue, drawFont);
 
                     if (IsOperandBSupported() == true)
                         layOut = new Rectangle(this.Rectangle().Left - 8, operand1Y - addrHeight, Rectangle().Width / 2 - 5, Convert.ToInt32(strDimension.Height));
                     else
                         layOut = new Rectangle(this.Rectangle().Left + Rectangle().Width / 2, operand1Y - addrHeight, Rectangle().Width / 2, Convert.ToInt32(strDimension.Height));
 
-                    pGraphics.DrawString(strValue, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(CommonConstants.ColorOperandVale), layOut
+                    pGraphics.DrawString(strValue, drawFont, valueBrush, layOut
                         , drawFormat);
 
                 }
@@ -723,7 +725,7 @@ namespace ClassList
 
                 if (IsOperandBSupported() == true)
                 {
-                    strDimension = pGraphics.MeasureString(keyBuffer, new Font("MS Sans Serif", nFontSize));
+                    strDimension = pGraphics.MeasureString(keyBuffer, drawFont);
 
                     addrHeight = (int)strDimension.Height;
                     operand1Y = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(strDimension.Height) / 2;
@@ -731,7 +733,7 @@ namespace ClassList
                     // Operand B is laid out on the right half. Its address box is shifted 15 and
                     // its tag name and value 12, so the centers of the B rectangles differ by 1.5.
                     layOut = new Rectangle(this.Rectangle().Left + Rectangle().Width / 2 + 15, operand1Y, Rectangle().Width / 2, Convert.ToInt32(strDimension.Height));
-                    pGraphics.DrawString(keyBuffer, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                    pGraphics.DrawString(keyBuffer, drawFont, blackBrush, layOut
                         , drawFormat);
 
                     if ((int)strDimension.Width < 40)
@@ -742,7 +744,7 @@ namespace ClassList
                     _rectAddressOperand2.Width = (int)strDimension.Width;
 
                     // Draw Tag Name
-                    strDimension = pGraphics.MeasureString(_strTagNameRegB, new Font("MS Sans Serif", nFontSize));
+                    strDimension = pGraphics.MeasureString(_strTagNameRegB, drawFont);
                     layOut = new Rectangle(this.Rectangle().Left + Rectangle().Width / 2 + 12, operand1Y + addrHeight, Rectangle().Width / 2, Convert.ToInt32(strDimension.Height));
                     if ((int)strDimension.Width < 40)
                         strDimension.Width = 40;
@@ -756,7 +758,7 @@ namespace ClassList
                     tagName = GetDisplayTagNameString(_strTagNameRegB);
                     // Unlike operand A, the tag name is drawn into the hit rectangle with its 40
                     // minimum width, not into the wider layout rectangle.
-                    pGraphics.DrawString(tagName, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), _rectTagNameOperand2
+                    pGraphics.DrawString(tagName, drawFont, blackBrush, _rectTagNameOperand2
                     , drawFormat);
                     // Draw Value
                     if (strAddressRegB != CommonConstants.strDefaultTagAddress)
@@ -776,9 +778,9 @@ namespace ClassList
                         {
                             strValue = "";
                         }
-                        strDimension = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", nFontSize));
+                        strDimension = pGraphics.MeasureString(strValue, drawFont);
                         layOut = new Rectangle(this.Rectangle().Left + Rectangle().Width / 2 + 12, operand1Y - addrHeight, Rectangle().Width / 2, Convert.ToInt32(strDimension.Height));
-                        pGraphics.DrawString(strValue, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(CommonConstants.ColorOperandVale), layOut
+                        pGraphics.DrawString(strValue, drawFont, valueBrush, layOut
                             , drawFormat);
 
                     }
@@ -833,7 +835,6 @@ namespace ClassList
                 pGraphics.DrawLine(mypen, upPtEnd, downPtEnd);
 
                 // Draw Title
-                Font drawFont = new Font("MS Sans Serif", nFontSize);
                 strDimension = pGraphics.MeasureString(strOperation, drawFont);
                 operand1Y = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(strDimension.Height) / 2;
                 layOut = new Rectangle(_shapeTL.X + 1, operand1Y, Rectangle().Width, Convert.ToInt32(strDimension.Height));
@@ -842,7 +843,7 @@ namespace ClassList
                 drawFormat = new StringFormat();
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Center;
-                pGraphics.DrawString(strOperation, new Font("MS Sans Serif", nFontSize), new System.Drawing.SolidBrush(Color.Black), layOut
+                pGraphics.DrawString(strOperation, drawFont, blackBrush, layOut
                     , drawFormat);
 
 
@@ -850,6 +851,10 @@ namespace ClassList
 
 
             }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            mypen.Dispose();
         }
 
         /// <summary>

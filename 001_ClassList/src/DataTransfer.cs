@@ -439,6 +439,7 @@ namespace ClassList
                 }
                 dbrY.Dispose();
                 dbrR.Dispose();
+                pTempPen.Dispose();
             }
             #endregion
 
@@ -463,6 +464,9 @@ namespace ClassList
             }
 
 
+            Font drawFont = new Font("MS Sans Serif", (float)text_height);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen TmrPen = null;
             // In offline and online-edit modes the displayed values are pulled from the data
             // monitor for each register address on every draw. In online mode they come only from
@@ -543,36 +547,36 @@ namespace ClassList
             // mnemonic centred alone.
             if(IsBlockSizeSupported())
             {
-                tStringLength = pGraphics.MeasureString(strNameToDraw, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+                tStringLength = pGraphics.MeasureString(strNameToDraw, drawFont);
                 text_Y = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(tStringLength.Height) / 2;
                 Rectangle = new System.Drawing.Rectangle(_shapeTL.X + 2, text_Y - _defaultFontSize/2, this.Rectangle().Width, Convert.ToInt32(tStringLength.Height));
                 format = new System.Drawing.StringFormat();
                 format.Alignment = System.Drawing.StringAlignment.Center;
                 format.LineAlignment = System.Drawing.StringAlignment.Center;
                 
-                pGraphics.DrawString(strNameToDraw, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+                pGraphics.DrawString(strNameToDraw, drawFont, blackBrush,
                 Rectangle, format);
                 TXT_HEIGHT = (int)tStringLength.Height;
 
                 strNameToDraw = "( n=" + _intTableSize.ToString() + " )";
-                tStringLength = pGraphics.MeasureString(strNameToDraw, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+                tStringLength = pGraphics.MeasureString(strNameToDraw, drawFont);
                 text_Y = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(tStringLength.Height) / 2;
                 Rectangle = new System.Drawing.Rectangle(_shapeTL.X + 2, text_Y + TXT_HEIGHT - _defaultFontSize/2, this.Rectangle().Width, Convert.ToInt32(tStringLength.Height));
                 format = new System.Drawing.StringFormat();
                 format.Alignment = System.Drawing.StringAlignment.Center;
                 format.LineAlignment = System.Drawing.StringAlignment.Center;
-                pGraphics.DrawString(strNameToDraw, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+                pGraphics.DrawString(strNameToDraw, drawFont, blackBrush,
                 Rectangle, format);
             }
             else
             {
-                tStringLength = pGraphics.MeasureString(strNameToDraw, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+                tStringLength = pGraphics.MeasureString(strNameToDraw, drawFont);
                 text_Y = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(tStringLength.Height) / 2;
                 Rectangle = new System.Drawing.Rectangle(_shapeTL.X + 2, text_Y, this.Rectangle().Width, Convert.ToInt32(tStringLength.Height));
                 format = new System.Drawing.StringFormat();
                 format.Alignment = System.Drawing.StringAlignment.Center;
                 format.LineAlignment = System.Drawing.StringAlignment.Center;
-                pGraphics.DrawString(strNameToDraw, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+                pGraphics.DrawString(strNameToDraw, drawFont, blackBrush,
                 Rectangle, format);
                 TXT_HEIGHT = (int)tStringLength.Height;
             }
@@ -611,7 +615,7 @@ namespace ClassList
                 strOP = _intConstantA.ToString();
             }
 
-            tStringLength = pGraphics.MeasureString( strOP , new System.Drawing.Font("MS Sans Serif", (float)text_height));
+            tStringLength = pGraphics.MeasureString( strOP , drawFont);
             _operand_1_Height = (int)tStringLength.Height;
             text_Y = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(tStringLength.Height) / 2;
             if (_intAddressTypeRegA == 0) //// Address Type
@@ -621,7 +625,7 @@ namespace ClassList
 
             // The StringFormat here is the centred one created for the label above, so operand
             // text is centred in its half of the block.
-            pGraphics.DrawString(strOP, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+            pGraphics.DrawString(strOP, drawFont, blackBrush,
                 Rectangle, format);
 
             // Hit areas are at least 40 units wide, centred on the text, so short operands such as
@@ -654,7 +658,7 @@ namespace ClassList
             // and adds an empty area to the rectangle list.
             if (_intAddressTypeRegA == 0) // Address Type
             {
-                tStringLength = pGraphics.MeasureString(strNameToDraw = _strTagNameRegA, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+                tStringLength = pGraphics.MeasureString(strNameToDraw = _strTagNameRegA, drawFont);
 
                 Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left - 8, text_Y + _operand_1_Height, (this.Rectangle().Width / 2) - 5, Convert.ToInt32(tStringLength.Height));
 
@@ -671,7 +675,7 @@ namespace ClassList
                 DisplayTagNameString = GetDisplayTagNameString(_strTagNameRegA);
 
                 //print tag name of operand
-                pGraphics.DrawString(DisplayTagNameString, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+                pGraphics.DrawString(DisplayTagNameString, drawFont, blackBrush,
                     _rectTagNameOperand1, format);
             }
             else
@@ -703,12 +707,12 @@ namespace ClassList
                 if (_intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_CONST)
                     temp_str = "";
 
-                tStringLength = pGraphics.MeasureString(temp_str, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+                tStringLength = pGraphics.MeasureString(temp_str, drawFont);
                 // The value is drawn one text line above the operand, and the tag name one line
                 // below it.
                 Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left - 8, text_Y - _operand_1_Height, (this.Rectangle().Width / 2) - 5, Convert.ToInt32(tStringLength.Height));
 
-                pGraphics.DrawString(temp_str, new Font("MS Sans Serif", (float)text_height), new SolidBrush(CommonConstants.ColorOperandVale),
+                pGraphics.DrawString(temp_str, drawFont, valueBrush,
               Rectangle, format);
             }
 
@@ -740,13 +744,13 @@ namespace ClassList
                 }
             }
 
-            tStringLength = pGraphics.MeasureString(strOP, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+            tStringLength = pGraphics.MeasureString(strOP, drawFont);
             _operand_2_Height = (int)tStringLength.Height;
             
 
             text_Y = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(tStringLength.Height) / 2;
             Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left + (this.Rectangle().Width / 2) + 15, text_Y, this.Rectangle().Width / 2, Convert.ToInt32(tStringLength.Height));
-            pGraphics.DrawString(strOP, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+            pGraphics.DrawString(strOP, drawFont, blackBrush,
                 Rectangle, format);
 
 
@@ -762,7 +766,7 @@ namespace ClassList
             #endregion
 
             #region print tag name of operand B
-            tStringLength = pGraphics.MeasureString(strNameToDraw = _strTagNameRegB, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+            tStringLength = pGraphics.MeasureString(strNameToDraw = _strTagNameRegB, drawFont);
 
             Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left + (this.Rectangle().Width / 2) + 12, text_Y + _operand_2_Height, this.Rectangle().Width / 2, Convert.ToInt32(tStringLength.Height));
 
@@ -779,7 +783,7 @@ namespace ClassList
             DisplayTagNameString = GetDisplayTagNameString(_strTagNameRegB);
 
             //print tag name of operand
-            pGraphics.DrawString(DisplayTagNameString, new Font("MS Sans Serif", (float)text_height), new SolidBrush(Color.Black),
+            pGraphics.DrawString(DisplayTagNameString, drawFont, blackBrush,
                 _rectTagNameOperand2, format);
             #endregion
 
@@ -804,11 +808,11 @@ namespace ClassList
                 if (_intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_CONST)
                     temp_str = "";
 
-                tStringLength = pGraphics.MeasureString(temp_str, new System.Drawing.Font("MS Sans Serif", (float)text_height));
+                tStringLength = pGraphics.MeasureString(temp_str, drawFont);
 
 
                 Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 12, text_Y - _operand_2_Height, this.Rectangle().Width / 2, Convert.ToInt32(tStringLength.Height));
-                pGraphics.DrawString(temp_str, new Font("MS Sans Serif", (float)text_height), new SolidBrush(CommonConstants.ColorOperandVale),
+                pGraphics.DrawString(temp_str, drawFont, valueBrush,
               Rectangle, format);
             }
             #endregion
@@ -817,6 +821,10 @@ namespace ClassList
 
 
             #endregion
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            TmrPen.Dispose();
         }
 
 

@@ -192,6 +192,7 @@ namespace ClassList
                 }
                 brush1.Dispose();
                 brush2.Dispose();
+                debugPen.Dispose();
             }
             //End Debug print
 
@@ -214,6 +215,9 @@ namespace ClassList
                 intJMPSize = 35;
             }
 
+            Font drawFont = new Font("MS Sans Serif", txtHeight);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen pen = null;
             switch (CommonConstants.ActiveLadderMode)
             {
@@ -244,7 +248,7 @@ namespace ClassList
             pGraphics.DrawLine(pen, MiddleTopElementTL, MiddleTopElementBR);
 
             //Center the caption in the box
-            SizeF strSize = pGraphics.MeasureString(strAdd, new Font("MS Sans Serif", txtHeight));
+            SizeF strSize = pGraphics.MeasureString(strAdd, drawFont);
             // The caption is centred vertically on the block: top plus half the height minus half
             // the text height.
             yTxt = Rectangle().Top + Rectangle().Height/2 - Convert.ToInt32(strSize.Height) /2;
@@ -254,21 +258,21 @@ namespace ClassList
             drawFormat.Alignment = StringAlignment.Center;
             drawFormat.LineAlignment = StringAlignment.Center;
 
-            pGraphics.DrawString(strAdd, new Font("MS Sans Serif", txtHeight), new SolidBrush(Color.Black), rect,drawFormat);
+            pGraphics.DrawString(strAdd, drawFont, blackBrush, rect,drawFormat);
 
             // S labels the set input, Q the output at the right, R the reset input; the R text is
             // measured once and reused to place both Q and R.
-            pGraphics.DrawString(strBruteValF, new Font("MS Sans Serif", txtHeight), new SolidBrush(Color.Black), LeftElementBR.X, LeftElementTL.Y - Convert.ToInt32(strSize.Height) / 2);
+            pGraphics.DrawString(strBruteValF, drawFont, blackBrush, LeftElementBR.X, LeftElementTL.Y - Convert.ToInt32(strSize.Height) / 2);
 
             //Q at the right connector, R at the reset connector
-            strSize = pGraphics.MeasureString(strTagName, new Font("MS Sans Serif", txtHeight));
-            pGraphics.DrawString(strBruteValR, new Font("MS Sans Serif", txtHeight), new SolidBrush(Color.Black), RightElementTL.X - Convert.ToInt32(strSize.Width), RightElementTL.Y - Convert.ToInt32(strSize.Height) / 2);
+            strSize = pGraphics.MeasureString(strTagName, drawFont);
+            pGraphics.DrawString(strBruteValR, drawFont, blackBrush, RightElementTL.X - Convert.ToInt32(strSize.Width), RightElementTL.Y - Convert.ToInt32(strSize.Height) / 2);
 
-            pGraphics.DrawString(strTagName, new Font("MS Sans Serif", txtHeight), new SolidBrush(Color.Black), MiddleTopElementBR.X, MiddleTopElementTL.Y - Convert.ToInt32(strSize.Height) / 2);
+            pGraphics.DrawString(strTagName, drawFont, blackBrush, MiddleTopElementBR.X, MiddleTopElementTL.Y - Convert.ToInt32(strSize.Height) / 2);
             //Operand 1 Address
-            strSize = pGraphics.MeasureString(_strAddressRegA, new Font("MS Sans Serif", txtHeight));
+            strSize = pGraphics.MeasureString(_strAddressRegA, drawFont);
             rect = new Rectangle(this.Rectangle().Left - 10, (this.Rectangle().Top + cellHeight/10), Rectangle().Width, Convert.ToInt32(strSize.Height));
-            pGraphics.DrawString(_strAddressRegA, new Font("MS Sans Serif", txtHeight), new SolidBrush(Color.Black), rect,drawFormat);
+            pGraphics.DrawString(_strAddressRegA, drawFont, blackBrush, rect,drawFormat);
 
             //Save_Position for Edit By User
             _rectAddressOperand2 = rect;
@@ -287,7 +291,7 @@ namespace ClassList
             CommonConstants.objLadderOperandInfo.intOperandType = 0;
             //'
             //Operand 2 Address
-            strSize = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", txtHeight));
+            strSize = pGraphics.MeasureString(_strTagNameRegA, drawFont);
             rect = new Rectangle(this.Rectangle().Left - 10,(this.Rectangle().Top + cellHeight/3 + 3), Rectangle().Width, Convert.ToInt32(strSize.Height));
             // The tag-name hit box is at least 40 units wide, so an empty or short name can still
             // be clicked to edit it.
@@ -302,7 +306,7 @@ namespace ClassList
 
             strTagName = GetDisplayTagNameString(_strTagNameRegA);
 
-            pGraphics.DrawString(strTagName, new Font("MS Sans Serif", txtHeight), new SolidBrush(Color.Black), rect, drawFormat);
+            pGraphics.DrawString(strTagName, drawFont, blackBrush, rect, drawFormat);
             //Output 1 Address
             if (_strAddressRegA != CommonConstants.strDefaultTagAddress)
             {
@@ -328,7 +332,7 @@ namespace ClassList
                     strBruteValR += FormatTagValueString(0, 0, _doubleTagValueRegA);
                     strBruteValR += " )";
                 }
-                strSize = pGraphics.MeasureString(strBruteValR, new Font("MS Sans Serif", txtHeight));
+                strSize = pGraphics.MeasureString(strBruteValR, drawFont);
                 // The value sits just right of the address text, overlapping it by the padding, on
                 // the same row as the address.
                 rect = new Rectangle(_rectAddressOperand2.X + _rectAddressOperand2.Width - disPad,
@@ -336,8 +340,12 @@ namespace ClassList
                                     Convert.ToInt32(strSize.Width) + disPad,
                                     Convert.ToInt32(strSize.Height));
 
-                pGraphics.DrawString(strBruteValR, new Font("MS Sans Serif", txtHeight), new SolidBrush(CommonConstants.ColorOperandVale), rect, drawFormat);
+                pGraphics.DrawString(strBruteValR, drawFont, valueBrush, rect, drawFormat);
             }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            pen.Dispose();
         }
 
         /// <summary>

@@ -219,6 +219,7 @@ namespace ClassList
 				}
 				stepBrush.Dispose();
 				breakBrush.Dispose();
+				drawPen.Dispose();
 
 			}
 
@@ -237,6 +238,9 @@ namespace ClassList
 			}
 
 
+			Font drawFont = new Font("MS Sans Serif", FontSize);
+			SolidBrush blackBrush = new SolidBrush(Color.Black);
+			SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 			Pen pen = null;
 			switch (CommonConstants.ActiveLadderMode)
 			{
@@ -273,12 +277,12 @@ namespace ClassList
 					break;
 			}
 			//Start drawing Title
-			stringSize = pGraphics.MeasureString(title, new Font("MS Sans Serif", FontSize));
+			stringSize = pGraphics.MeasureString(title, drawFont);
 			h1 = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2;
 			layout = new Rectangle(_shapeTL.X + 2, h1, Rectangle().Width, Convert.ToInt32((stringSize.Height)));
 			format.Alignment = StringAlignment.Center;
 			format.LineAlignment = StringAlignment.Center;
-			pGraphics.DrawString(title, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), layout, format);
+			pGraphics.DrawString(title, drawFont, blackBrush, layout, format);
 
 			
 
@@ -318,7 +322,7 @@ namespace ClassList
 				else
                     operand1 = intConstantA.ToString();
 			}
-			stringSize = pGraphics.MeasureString(operand1, new Font("MS Sans Serif", FontSize));
+			stringSize = pGraphics.MeasureString(operand1, drawFont);
             nextYPos = (int)stringSize.Height;
 			h1 = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2;
 			if (_intAddressTypeRegA == 0)
@@ -326,7 +330,7 @@ namespace ClassList
 			else
 				layout = new Rectangle(Rectangle().Left - 8, h1, Rectangle().Width / 2 - 5, Convert.ToInt32((stringSize.Height)));
 
-			pGraphics.DrawString(operand1, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), layout, format);
+			pGraphics.DrawString(operand1, drawFont, blackBrush, layout, format);
 
 			// The hit rectangle is at least 40 wide, so a short operand text still gives a
 			// clickable area centred on the text.
@@ -354,7 +358,7 @@ namespace ClassList
             if (_intAddressTypeRegA == 0)
             {
                 //Display Tag Name of Operand 1 below Operand 1 box
-                stringSize = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", FontSize));
+                stringSize = pGraphics.MeasureString(_strTagNameRegA, drawFont);
                 layout = new Rectangle(Rectangle().Left - 8, h1 + nextYPos, Rectangle().Width / 2 - 5, Convert.ToInt32((stringSize.Height)));
                 if ((int)stringSize.Width < 40)
                     stringSize.Width = 40;
@@ -364,7 +368,7 @@ namespace ClassList
                 _rectTagNameOperand1.X = w1 - (int)stringSize.Width / 2;
                 _rectTagNameOperand1.Width = (int)stringSize.Width;
                 strV = GetDisplayTagNameString(_strTagNameRegA);
-                pGraphics.DrawString(strV, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), _rectTagNameOperand1, format);
+                pGraphics.DrawString(strV, drawFont, blackBrush, _rectTagNameOperand1, format);
             }
             else
             {
@@ -399,11 +403,11 @@ namespace ClassList
 				if (_intAddressTypeRegA == 1)
 					str = "";
 
-				stringSize = pGraphics.MeasureString(str, new Font("MS Sans Serif", FontSize));
+				stringSize = pGraphics.MeasureString(str, drawFont);
 				// The live value is drawn one text height above the operand address, and the tag
 				// name one text height below it.
 				layout = new Rectangle(Rectangle().Left - 8, h1 - nextYPos, Rectangle().Width / 2 - 5, Convert.ToInt32((stringSize.Height)));
-				pGraphics.DrawString(str, new Font("MS Sans Serif", FontSize), new SolidBrush(CommonConstants.ColorOperandVale), layout, format);
+				pGraphics.DrawString(str, drawFont, valueBrush, layout, format);
 			}
 			//Start Drawing Operand 2 Individual rectangleler
 			if (intIndexTypeB == 0)
@@ -427,11 +431,11 @@ namespace ClassList
 				}
 			}
 
-			stringSize = pGraphics.MeasureString(operand1, new Font("MS Sans Serif", FontSize));
+			stringSize = pGraphics.MeasureString(operand1, drawFont);
 			nextYPos = (int)stringSize.Height;
 			h1 = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(stringSize.Height) / 2;
 			layout = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 15, h1, Rectangle().Width / 2, Convert.ToInt32((stringSize.Height)));
-			pGraphics.DrawString(operand1, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), layout, format);
+			pGraphics.DrawString(operand1, drawFont, blackBrush, layout, format);
 
 			if ((int)stringSize.Width < 40)
 				stringSize.Width = 40;
@@ -442,7 +446,7 @@ namespace ClassList
 			_rectAddressOperand2.Width = (int)stringSize.Width;
 
 			//Display Tag Name of Operand 2 below Operand 2 box
-			stringSize = pGraphics.MeasureString(_strTagNameRegB, new Font("MS Sans Serif", FontSize));
+			stringSize = pGraphics.MeasureString(_strTagNameRegB, drawFont);
 			layout = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 12, h1 + nextYPos, Rectangle().Width / 2, Convert.ToInt32((stringSize.Height)));
 			if ((int)stringSize.Width < 40)
 				stringSize.Width = 40;
@@ -453,7 +457,7 @@ namespace ClassList
 			_rectTagNameOperand2.Width = (int)stringSize.Width;
 
 			strV = GetDisplayTagNameString(_strTagNameRegB);
-			pGraphics.DrawString(strV, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), _rectTagNameOperand2, format);
+			pGraphics.DrawString(strV, drawFont, blackBrush, _rectTagNameOperand2, format);
 
 			if (strAddressRegB != CommonConstants.strDefaultTagAddress)
 			{
@@ -477,10 +481,14 @@ namespace ClassList
 				if (_intAddressTypeRegB == 1)
 					str = "";
 
-				stringSize = pGraphics.MeasureString(str, new Font("MS Sans Serif", FontSize));
+				stringSize = pGraphics.MeasureString(str, drawFont);
 				layout = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 12, h1 - nextYPos, Rectangle().Width / 2, Convert.ToInt32((stringSize.Height)));
-				pGraphics.DrawString(str, new Font("MS Sans Serif", FontSize), new SolidBrush(CommonConstants.ColorOperandVale), layout, format);
+				pGraphics.DrawString(str, drawFont, valueBrush, layout, format);
 			}
+			drawFont.Dispose();
+			blackBrush.Dispose();
+			valueBrush.Dispose();
+			pen.Dispose();
 		}
 
 		public override void WriteInstruction(FileStream pFilestream, NodeManager objNodeManager, TagManager objTagManager)

@@ -607,6 +607,7 @@ namespace ClassList
 
 				sbr.Dispose();
 				bbr.Dispose();
+				p.Dispose();
 			}
 
 			// end part of debug point
@@ -629,6 +630,9 @@ namespace ClassList
                 rowht = 40;
             }
 
+			Font drawFont = new Font("MS Sans Serif", (float)istatus);
+			SolidBrush blackBrush = new SolidBrush(Color.Black);
+			SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 			Pen p5 = null;
 
 			// Offline and online-edit modes pull values from the data monitor on every draw.
@@ -742,7 +746,7 @@ namespace ClassList
 			if(IsTableSizeSupported())
 			{
 				// to draw name
-				iText = pGraphics.MeasureString(ft, new Font("MS Sans Serif",(float)istatus));
+				iText = pGraphics.MeasureString(ft, drawFont);
 				textrow = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(iText.Height) /2;
 
 				// Blocks with two or three operands centre the text across the full width, nudged
@@ -767,8 +771,8 @@ namespace ClassList
                 }
 
 				// draw name
-				pGraphics.DrawString(ft, new Font("MS Sans Serif",(float)istatus),
-					new SolidBrush(Color.Black), 
+				pGraphics.DrawString(ft, drawFont,
+					blackBrush, 
                     rectText, drawFormat);
 
 				// j holds the mnemonic text height; the table-size line is offset by it.
@@ -776,7 +780,7 @@ namespace ClassList
 
                 str2 = "( n=" + _intDataSize.ToString() + " )";
 				// to draw the table..
-                iText = pGraphics.MeasureString(str2, new Font("MS Sans Serif", (float)istatus));
+                iText = pGraphics.MeasureString(str2, drawFont);
 
 				textrow = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(iText.Height) /2;
             
@@ -798,14 +802,14 @@ namespace ClassList
                     drawFormat.LineAlignment = StringAlignment.Center;
                 }
 				// draw A, B table sizes..
-				pGraphics.DrawString(str2, new Font("MS Sans Serif",(float)istatus),
-					new SolidBrush(Color.Black), 
+				pGraphics.DrawString(str2, drawFont,
+					blackBrush, 
                      rectText, drawFormat);
 
 			}
 			else
 			{
-				iText = pGraphics.MeasureString(ft, new Font("MS Sans Serif",(float)istatus));
+				iText = pGraphics.MeasureString(ft, drawFont);
 				textrow = Rectangle().Top + Rectangle().Height / 2 - Convert.ToInt32(iText.Height) /2;
 
 				if(IsOperandABCSupported() || IsOperandABSupported())
@@ -817,8 +821,8 @@ namespace ClassList
                 drawFormat.LineAlignment = StringAlignment.Center;
 
 				// draw name
-				pGraphics.DrawString(ft, new Font("MS Sans Serif",(float)istatus),
-					new SolidBrush(Color.Black), 
+				pGraphics.DrawString(ft, drawFont,
+					blackBrush, 
                    rectText, drawFormat);
 
 				j = (int)iText.Height;
@@ -872,7 +876,7 @@ namespace ClassList
                     strOperand1 = intConstantA.ToString();
             }
 
-            iText2 = pGraphics.MeasureString(strOperand1, new Font("MS Sans Serif",(float)istatus));
+            iText2 = pGraphics.MeasureString(strOperand1, drawFont);
 
             int texthei = (int)iText2.Height;
 
@@ -893,8 +897,8 @@ namespace ClassList
                 rectText = new Rectangle(Rectangle().Left + 1 + border, textrow - texthei / 2, Rectangle().Width / 2 - 5, Convert.ToInt32(iText2.Height));
 				
                 // draw Address of A
-                pGraphics.DrawString(strOperand1, new Font("MS Sans Serif", (float)istatus),
-				    new SolidBrush(Color.Black), 
+                pGraphics.DrawString(strOperand1, drawFont,
+				    blackBrush, 
 				    rectText);
 			}
 			else if(IsOperandABSupported())
@@ -903,8 +907,8 @@ namespace ClassList
                 drawFormat2.Alignment = StringAlignment.Center;
                 drawFormat2.LineAlignment = StringAlignment.Center;
                 rectText = new Rectangle(Rectangle().Left - 8, textrow , Rectangle().Width / 2 - 5, Convert.ToInt32(iText2.Height));
-                pGraphics.DrawString(strOperand1, new Font("MS Sans Serif",(float)istatus),
-				    new SolidBrush(Color.Black), 
+                pGraphics.DrawString(strOperand1, drawFont,
+				    blackBrush, 
                     rectText, drawFormat2);
                    
             }
@@ -914,8 +918,8 @@ namespace ClassList
 				drawFormat2.Alignment = StringAlignment.Center;
                 drawFormat2.LineAlignment = StringAlignment.Center;
 				// draw Address of A
-				pGraphics.DrawString(strOperand1, new Font("MS Sans Serif",(float)istatus),
-					new SolidBrush(Color.Black), 
+				pGraphics.DrawString(strOperand1, drawFont,
+					blackBrush, 
                     rectText,drawFormat2);
 			}
 
@@ -965,7 +969,7 @@ namespace ClassList
                 if (_intAddressTypeRegA == 0)
                 {
                     rectText = new Rectangle(Rectangle().Left + border + (int)iText2.Width + 4, textrow - texthei / 2, Rectangle().Width / 4 + 6, Convert.ToInt32(iText2.Height));
-                    iText2 = pGraphics.MeasureString(strTagNameRegA, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(strTagNameRegA, drawFont);
                 }
 			}
 			else if(IsOperandABSupported())
@@ -974,12 +978,12 @@ namespace ClassList
                 drawFormat2.Alignment = StringAlignment.Center;
                 drawFormat2.LineAlignment = StringAlignment.Center;
                 rectText = new Rectangle(Rectangle().Left - 8, textrow + texthei, Rectangle().Width / 2 - 5, Convert.ToInt32(iText2.Height));
-                iText2 = pGraphics.MeasureString(strTagNameRegA, new Font("MS Sans Serif", (float)istatus));
+                iText2 = pGraphics.MeasureString(strTagNameRegA, drawFont);
 			}
 			else if(IsOperandASupported())
             {
                 rectText = new Rectangle(Rectangle().Left + Rectangle().Width / 2 - 2, textrow + texthei, Rectangle().Width / 2, Convert.ToInt32(iText2.Height));
-				iText2 = pGraphics.MeasureString(strTagNameRegA, new Font("MS Sans Serif",(float)istatus));
+				iText2 = pGraphics.MeasureString(strTagNameRegA, drawFont);
             }
 
             // Tag-name rectangles are at least 40 wide, so an empty name can still be clicked.
@@ -1005,8 +1009,8 @@ namespace ClassList
             // The tag name is drawn only when operand A is an address; constants have no tag.
             if (_intAddressTypeRegA == 0)
             {
-                pGraphics.DrawString(strDisplayText1, new Font("MS Sans Serif", (float)istatus),
-                    new SolidBrush(Color.Black),
+                pGraphics.DrawString(strDisplayText1, drawFont,
+                    blackBrush,
                     _rectTagNameOperand1, drawFormat2);
             }
 
@@ -1056,7 +1060,7 @@ namespace ClassList
                 }
                 else if (IsOperandABSupported())
                 {
-                    iText2 = pGraphics.MeasureString(displayString, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(displayString, drawFont);
                     rectText = new Rectangle(Rectangle().Left -8, textrow - texthei, Rectangle().Width / 2-5, Convert.ToInt32(iText2.Height));
                 }
                 else if (IsOperandASupported())
@@ -1064,8 +1068,8 @@ namespace ClassList
                     rectText = new Rectangle(Rectangle().Left + Rectangle().Width / 2-2, textrow - texthei, Rectangle().Width / 2, Convert.ToInt32(iText2.Height));
                 }
 
-                pGraphics.DrawString(displayString, new Font("MS Sans Serif", (float)istatus),
-                    new SolidBrush(CommonConstants.ColorOperandVale),
+                pGraphics.DrawString(displayString, drawFont,
+                    valueBrush,
                     rectText, drawFormat2);
             }
 
@@ -1104,7 +1108,7 @@ namespace ClassList
 				// With three operands, B is left-aligned along the bottom edge of the block.
 				if(IsOperandABCSupported())
 				{
-                    iText2 = pGraphics.MeasureString(strOperand1, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(strOperand1, drawFont);
 
                     texthei = (int)iText2.Height;
 
@@ -1124,7 +1128,7 @@ namespace ClassList
 				}
 				else if(IsOperandABSupported())
                 {
-                    iText2 = pGraphics.MeasureString(strOperand1, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(strOperand1, drawFont);
 
                     texthei = (int)iText2.Height;
 
@@ -1143,8 +1147,8 @@ namespace ClassList
                 p4.X = Rectangle().Left;
                 p4.Y = textrow + texthei / 2 + 3;
 
-                pGraphics.DrawString(strOperand1, new Font("MS Sans Serif", (float)istatus),
-                                     new SolidBrush(Color.Black),
+                pGraphics.DrawString(strOperand1, drawFont,
+                                     blackBrush,
                     rectText, drawFormat2);
 
                 if (iText2.Width < 30) iText2.Width = 40;
@@ -1179,7 +1183,7 @@ namespace ClassList
                         strDisplayText2 += GetDisplayTagNameString(_strTagNameRegB);
                         strDisplayText2 += " )";
                     }
-                    iText2 = pGraphics.MeasureString(strDisplayText2, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(strDisplayText2, drawFont);
                     if (iText2.Width < 40) iText2.Width = 40;
 
                     _rectTagNameOperand2 = rectText;
@@ -1192,14 +1196,14 @@ namespace ClassList
                     // The tag name is drawn only when B is an address.
                     if (_intAddressTypeRegB == 0)
                     {
-						pGraphics.DrawString(strDisplayText2, new Font("MS Sans Serif", (float)istatus) ,
-                                            new SolidBrush(Color.Black), 
+						pGraphics.DrawString(strDisplayText2, drawFont ,
+                                            blackBrush, 
                                             _rectTagNameOperand2, drawFormat2);
 					}
 				}
                 else if (IsOperandABSupported())
                 {
-                    iText2 = pGraphics.MeasureString(_strTagNameRegB, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(_strTagNameRegB, drawFont);
 
 					rectText = new Rectangle(Rectangle().Left + Rectangle().Width/2 + 12,
 												textrow + texthei,
@@ -1230,8 +1234,8 @@ namespace ClassList
                 if (IsOperandABSupported())
                 {
                     strDisplayText1 = GetDisplayTagNameString(_strTagNameRegB);
-                    pGraphics.DrawString(strDisplayText1, new Font("MS Sans Serif", (float)istatus),
-                                        new SolidBrush(Color.Black),
+                    pGraphics.DrawString(strDisplayText1, drawFont,
+                                        blackBrush,
                                         rectText, drawFormat2);
                 }
                 displayString = "";
@@ -1271,17 +1275,17 @@ namespace ClassList
 
                         drawFormat2.Alignment = StringAlignment.Center;
 
-                        pGraphics.DrawString(displayString, new Font("MS Sans Serif", (float)istatus),
-                                        new SolidBrush(CommonConstants.ColorOperandVale),
+                        pGraphics.DrawString(displayString, drawFont,
+                                        valueBrush,
                                         rectText, drawFormat2);
                     }
                     else if (IsOperandABSupported())
                     {
-                        iText2 = pGraphics.MeasureString(displayString, new Font("MS Sans Serif", (float)istatus));
+                        iText2 = pGraphics.MeasureString(displayString, drawFont);
                         rectText = new Rectangle(Rectangle().Left + Rectangle().Width / 2 + 12, textrow - texthei, Rectangle().Width / 2, Convert.ToInt32(iText2.Height));
 
-                        pGraphics.DrawString(displayString, new Font("MS Sans Serif", (float)istatus),
-                        new SolidBrush(CommonConstants.ColorOperandVale),
+                        pGraphics.DrawString(displayString, drawFont,
+                        valueBrush,
                         rectText, drawFormat2);
                     }
                 }
@@ -1316,7 +1320,7 @@ namespace ClassList
                 {
                     strOperand1 = intConstantC.ToString();
                 }
-                iText2 = pGraphics.MeasureString(strOperand1, new Font("MS Sans Serif", (float)istatus));
+                iText2 = pGraphics.MeasureString(strOperand1, drawFont);
 
                 texthei = (int)iText2.Height;
 
@@ -1333,8 +1337,8 @@ namespace ClassList
 											   resultWidth, 
 											   System.Convert.ToInt32(iText2.Height));
 
-                pGraphics.DrawString(strOperand1, new Font("MS Sans Serif", (float)istatus),
-                                    new SolidBrush(Color.Black),
+                pGraphics.DrawString(strOperand1, drawFont,
+                                    blackBrush,
                     rectText, drawFormat2);
 
 
@@ -1347,7 +1351,7 @@ namespace ClassList
                 _intOperandFontSize = istatus;
 
                 // draw results output
-                iText2 = pGraphics.MeasureString(_strTagNameRegC, new Font("MS Sans Serif", (float)istatus));
+                iText2 = pGraphics.MeasureString(_strTagNameRegC, drawFont);
 
                 rectText = new Rectangle(Rectangle().Right - resultWidth, textrow + texthei, resultWidth, Convert.ToInt32(iText2.Height));
 				
@@ -1362,7 +1366,7 @@ namespace ClassList
                         strDisplayText2 += GetDisplayTagNameString(_strTagNameRegC);
                     }
 
-                    iText2 = pGraphics.MeasureString(_strTagNameRegC, new Font("MS Sans Serif", (float)istatus));
+                    iText2 = pGraphics.MeasureString(_strTagNameRegC, drawFont);
                     if (iText2.Width < 40) iText2.Width = 40;
 
                     _rectTagNameOperand3 = rectText;
@@ -1370,8 +1374,8 @@ namespace ClassList
                     _rectTagNameOperand3.X = (midpt - (int)iText2.Width / 2);
                     _rectTagNameOperand3.Width = (int)iText2.Width + 1;
 
-                    pGraphics.DrawString(strDisplayText2, new Font("MS Sans Serif", (float)istatus),
-                     new SolidBrush(Color.Black),
+                    pGraphics.DrawString(strDisplayText2, drawFont,
+                     blackBrush,
                      _rectTagNameOperand3, drawFormat2);
                 }
                 else
@@ -1403,13 +1407,17 @@ namespace ClassList
                     if (_intAddressTypeRegC == 1)
                         displayString = "";
 
-					iText2 = pGraphics.MeasureString(displayString, new Font("MS Sans Serif", (float)istatus));
+					iText2 = pGraphics.MeasureString(displayString, drawFont);
 					rectText = new Rectangle(Rectangle().Right - resultWidth, textrow - texthei, resultWidth, Convert.ToInt32(iText2.Height));
-                    pGraphics.DrawString(displayString, new Font("MS Sans Serif", (float)istatus),
-                                        new SolidBrush(CommonConstants.ColorOperandVale),
+                    pGraphics.DrawString(displayString, drawFont,
+                                        valueBrush,
                                         rectText, drawFormat2);
                 }
             }
+			drawFont.Dispose();
+			blackBrush.Dispose();
+			valueBrush.Dispose();
+			p5.Dispose();
 		}
 		#endregion
 

@@ -253,6 +253,7 @@ namespace ClassList
 
                 objBrushYellow.Dispose();
                 objBrushRed.Dispose();
+                objBreakPen.Dispose();
             }
             #endregion
             // This first size is always replaced below; the font size depends only on page scale
@@ -269,6 +270,9 @@ namespace ClassList
                 FontSize = (int)(pGraphics.PageScale * 8);
             }
             
+            Font drawFont = new Font("MS Sans Serif", FontSize);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen pen = null;
             // In offline and online-edit modes the values are pulled from the data-monitor store
             // on each draw; in online mode they arrive through RefreshTagValues instead.
@@ -326,14 +330,14 @@ namespace ClassList
                     break;
             }
 
-            stringSize = pGraphics.MeasureString(strShapeName, new Font("MS Sans Serif", FontSize));
+            stringSize = pGraphics.MeasureString(strShapeName, drawFont);
 
             y = this.Rectangle().Top + (this.Rectangle().Height / 2) - (System.Convert.ToInt32(stringSize.Height) / 2);
             rect = new Rectangle(_shapeTL.X + 2, y, this.Rectangle().Width, System.Convert.ToInt32(stringSize.Height));
             rectStringFormat = new StringFormat();
             rectStringFormat.Alignment = StringAlignment.Center;
             rectStringFormat.LineAlignment = StringAlignment.Center;
-            pGraphics.DrawString(strShapeName, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), rect, rectStringFormat);
+            pGraphics.DrawString(strShapeName, drawFont, blackBrush, rect, rectStringFormat);
 
             //Word Addresses
 
@@ -368,7 +372,7 @@ namespace ClassList
                 // A constant in A is shown as its formatted float value instead of an address.
                 strAddress = FormatTagValueString(4, 1, floatConstantA);
             }
-            stringSize = pGraphics.MeasureString(strAddress, new Font("MS Sans Serif", FontSize));
+            stringSize = pGraphics.MeasureString(strAddress, drawFont);
             dy1 = (int)stringSize.Height;
 
             y = this.Rectangle().Top + (this.Rectangle().Height / 2) - (System.Convert.ToInt32(stringSize.Height) / 2);
@@ -377,7 +381,7 @@ namespace ClassList
             else
                 rect = new Rectangle((this.Rectangle().Left - 8), y, (this.Rectangle().Width / 2 - 5), System.Convert.ToInt32(stringSize.Height));
 
-            pGraphics.DrawString(strAddress, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), rect, rectStringFormat);
+            pGraphics.DrawString(strAddress, drawFont, blackBrush, rect, rectStringFormat);
 
             // Hit rectangles are at least 40 pixels wide so short addresses and empty tag names
             // can still be clicked; the drawn text rectangle keeps its own width.
@@ -409,7 +413,7 @@ namespace ClassList
             if (_intAddressTypeRegA == 0)
             {
                 strTagName = _strTagNameRegA;
-                stringSize = pGraphics.MeasureString(strTagName, new Font("MS Sans Serif", FontSize));
+                stringSize = pGraphics.MeasureString(strTagName, drawFont);
                 rect = new Rectangle((this.Rectangle().Left - 8), y + dy1, (this.Rectangle().Width / 2 - 5), System.Convert.ToInt32(stringSize.Height));
 
                 if ((int)stringSize.Width < 40)
@@ -421,7 +425,7 @@ namespace ClassList
                 _rectTagNameOperand1.Width = (int)stringSize.Width;
 
                 string strDisplayName = GetDisplayTagNameString(strTagName);
-                pGraphics.DrawString(strDisplayName, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), _rectTagNameOperand1, rectStringFormat);
+                pGraphics.DrawString(strDisplayName, drawFont, blackBrush, _rectTagNameOperand1, rectStringFormat);
             }
             else
             {
@@ -452,11 +456,11 @@ namespace ClassList
                 if (_intAddressTypeRegA == 1)
                     strTagValueRegA = "";
 
-                stringSize = pGraphics.MeasureString(strTagValueRegA, new Font("MS Sans Serif", FontSize));
+                stringSize = pGraphics.MeasureString(strTagValueRegA, drawFont);
                 // Value text sits one text height above the address line, and the tag name one
                 // height below it.
                 rect = new Rectangle((this.Rectangle().Left - 8), y - dy1, (this.Rectangle().Width / 2 - 5), System.Convert.ToInt32(stringSize.Height));
-                pGraphics.DrawString(strTagValueRegA, new Font("MS Sans Serif", FontSize), new SolidBrush(CommonConstants.ColorOperandVale), rect, rectStringFormat);
+                pGraphics.DrawString(strTagValueRegA, drawFont, valueBrush, rect, rectStringFormat);
             }
 
             //--------------------REGISTER B--------------------------------------------//
@@ -482,7 +486,7 @@ namespace ClassList
                 }
             }
 
-            stringSize = pGraphics.MeasureString(strAddress, new Font("MS Sans Serif", FontSize));
+            stringSize = pGraphics.MeasureString(strAddress, drawFont);
             dy1 = (int)stringSize.Height;
 
             y = this.Rectangle().Top + (this.Rectangle().Height / 2) - (System.Convert.ToInt32(stringSize.Height) / 2);
@@ -490,7 +494,7 @@ namespace ClassList
             // its tag name and value use a 12 px offset.
             rect = new Rectangle((this.Rectangle().Left + this.Rectangle().Width / 2 + 15), y, (this.Rectangle().Width / 2), System.Convert.ToInt32(stringSize.Height));
 
-            pGraphics.DrawString(strAddress, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), rect, rectStringFormat);
+            pGraphics.DrawString(strAddress, drawFont, blackBrush, rect, rectStringFormat);
 
             if ((int)stringSize.Width < 40)
                 stringSize.Width = 40;
@@ -501,7 +505,7 @@ namespace ClassList
             _rectAddressOperand2.Width = (int)stringSize.Width;
 
             strTagName = _strTagNameRegB;
-            stringSize = pGraphics.MeasureString(strTagName, new Font("MS Sans Serif", FontSize));
+            stringSize = pGraphics.MeasureString(strTagName, drawFont);
             rect = new Rectangle((this.Rectangle().Left + this.Rectangle().Width / 2 + 12), y + dy1, (this.Rectangle().Width / 2), System.Convert.ToInt32(stringSize.Height));
 
             if ((int)stringSize.Width < 40)
@@ -513,7 +517,7 @@ namespace ClassList
             _rectTagNameOperand2.Width = (int)stringSize.Width;
 
             string strTagName1 = GetDisplayTagNameString(strTagName);
-            pGraphics.DrawString(strTagName1, new Font("MS Sans Serif", FontSize), new SolidBrush(Color.Black), _rectTagNameOperand2, rectStringFormat);
+            pGraphics.DrawString(strTagName1, drawFont, blackBrush, _rectTagNameOperand2, rectStringFormat);
 
             if (strAddressRegB != CommonConstants.strDefaultTagAddress)
             {
@@ -532,10 +536,14 @@ namespace ClassList
                 if (_intAddressTypeRegB == 1)
                     strTagValueRegB = "";
 
-                stringSize = pGraphics.MeasureString(strTagValueRegB, new Font("MS Sans Serif", FontSize));
+                stringSize = pGraphics.MeasureString(strTagValueRegB, drawFont);
                 rect = new Rectangle((this.Rectangle().Left + this.Rectangle().Width / 2 + 12), y - dy1, (this.Rectangle().Width / 2), System.Convert.ToInt32(stringSize.Height));
-                pGraphics.DrawString(strTagValueRegB, new Font("MS Sans Serif", FontSize), new SolidBrush(CommonConstants.ColorOperandVale), rect, rectStringFormat);
+                pGraphics.DrawString(strTagValueRegB, drawFont, valueBrush, rect, rectStringFormat);
             }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            pen.Dispose();
         }
 
         /// <summary>

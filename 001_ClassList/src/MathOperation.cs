@@ -441,6 +441,7 @@ namespace ClassList
                 }
                 CyanBrush.Dispose();
                 RedBrush.Dispose();
+                objPen.Dispose();
            }
 
             //Draw Operands
@@ -461,6 +462,9 @@ namespace ClassList
                 intSize = (int)(pGraphics.PageScale * 7);
                 intY = 35;
             }
+            Font drawFont = new Font("MS Sans Serif", intSize);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen pPen = null ;
             // Offline and in online edit, values are pulled from the data monitor store on each
             // paint. In online mode they come only through RefreshTagValues, and the pen turns to
@@ -545,7 +549,7 @@ namespace ClassList
             		strText = "EXP-" + strDataType;
             		break;
             }
-            SizeValue = pGraphics.MeasureString(strText, new Font("MS Sans Serif", intSize));
+            SizeValue = pGraphics.MeasureString(strText, drawFont);
             intY = (Rectangle().Top) + Rectangle().Height / 2 - Convert.ToInt32(SizeValue.Height) / 2;
             // 4-byte labels are shifted 10 pixels further right than 2-byte ones, from +2 to +12.
             if (intDataSize == CommonConstants.DATA_SIZE_4_BYTES)objRectangle = new Rectangle(_shapeTL.X + 12, intY + 4, Rectangle().Width , Convert.ToInt32(SizeValue.Height));
@@ -553,7 +557,7 @@ namespace ClassList
             objStringFormat = new StringFormat();
             objStringFormat.Alignment = StringAlignment.Center;
             objStringFormat.LineAlignment = StringAlignment.Center;
-            pGraphics.DrawString(strText, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), objRectangle, objStringFormat);
+            pGraphics.DrawString(strText, drawFont, blackBrush, objRectangle, objStringFormat);
 
             Yy3 = (int) SizeValue.Height;
 
@@ -579,7 +583,7 @@ namespace ClassList
             	// constants print with the default ToString.
             	if(intDataType == CommonConstants.REGISTER_TYPE_FLOAT) strValue = FormatTagValueString(intDataType,1,_floatConstantA); else strValue = intConstantA.ToString();
             }
-            SizeValue = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", intSize));
+            SizeValue = pGraphics.MeasureString(strValue, drawFont);
             objStringFormat = new StringFormat();
             objStringFormat.Alignment = StringAlignment.Near;
             objStringFormat.LineAlignment = StringAlignment.Near;
@@ -587,7 +591,7 @@ namespace ClassList
 
             intY = (Rectangle().Top) + Rectangle().Height / 2 - Convert.ToInt32(SizeValue.Height) / 2;
             objRectangle = new Rectangle(Rectangle().Left + 1 + R, intY - Yy3 / 2, Rectangle().Width / 2 - 5, Convert.ToInt32(SizeValue.Height));
-            pGraphics.DrawString(strValue, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), objRectangle, objStringFormat);
+            pGraphics.DrawString(strValue, drawFont, blackBrush, objRectangle, objStringFormat);
             // Hit rectangles are widened to at least 35 pixels so that short addresses and
             // constants remain clickable. Text is drawn before the widening, so the visible text
             // is not affected.
@@ -624,7 +628,7 @@ namespace ClassList
                     strText += GetDisplayTagNameString(_strTagNameRegA);
                     strText += " )";
                 }
-                SizeValue = pGraphics.MeasureString(strText, new Font("MS Sans Serif", intSize));
+                SizeValue = pGraphics.MeasureString(strText, drawFont);
                 if ((int)SizeValue.Width < 40)
                 {
                     //adjust min size
@@ -638,7 +642,7 @@ namespace ClassList
                 else
                     _rectTagNameOperand1.X = objRectangle.X - 5;
                 _rectTagNameOperand1.Width = (((int)SizeValue.Width) + 6);
-                pGraphics.DrawString(strText, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), _rectTagNameOperand1, objStringFormat);
+                pGraphics.DrawString(strText, drawFont, blackBrush, _rectTagNameOperand1, objStringFormat);
             }
             else
             {
@@ -673,10 +677,10 @@ namespace ClassList
                 // layout still runs.
                 if (_intAddressTypeRegA == CommonConstants.CONSTANT_TYPE) strT1 = "";
 
-                ValueSize = pGraphics.MeasureString(strT1, new Font("MS Sans Serif", intSize));
+                ValueSize = pGraphics.MeasureString(strT1, drawFont);
                 objRectangle = new Rectangle(Rectangle().Left + R, Rectangle().Top + 1, intCellWidth * 2, Convert.ToInt32(SizeValue.Height));
                 objStringFormat.Alignment = StringAlignment.Center;
-                pGraphics.DrawString(strT1, new Font("MS Sans Serif", intSize), new SolidBrush(CommonConstants.ColorOperandVale), objRectangle, objStringFormat);
+                pGraphics.DrawString(strT1, drawFont, valueBrush, objRectangle, objStringFormat);
             }
 
             // B1
@@ -698,14 +702,14 @@ namespace ClassList
             {
             	if(intDataType == CommonConstants.REGISTER_TYPE_FLOAT) strValue = FormatTagValueString(intDataType,1, _floatConstantB); else strValue = intConstantB.ToString(); 
             }
-            SizeValue = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", intSize));
+            SizeValue = pGraphics.MeasureString(strValue, drawFont);
             Yy3 = (int)SizeValue.Height;
             objStringFormat = new StringFormat();
             objStringFormat.Alignment = StringAlignment.Near;
             objStringFormat.LineAlignment = StringAlignment.Near;
 
             objRectangle = new Rectangle(Rectangle().Left + 1 + R, Rectangle().Bottom - Yy3 - 2, Rectangle().Width / 2 - 5, Convert.ToInt32(SizeValue.Height));
-            pGraphics.DrawString(strValue, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), objRectangle, objStringFormat);
+            pGraphics.DrawString(strValue, drawFont, blackBrush, objRectangle, objStringFormat);
             if ((int)SizeValue.Width < 30)
             {
                 //adjust min size
@@ -727,7 +731,7 @@ namespace ClassList
                     strText += GetDisplayTagNameString(_strTagNameRegB);
                     strText += " )";
                 }
-                SizeValue = pGraphics.MeasureString(strText, new Font("MS Sans Serif", intSize));
+                SizeValue = pGraphics.MeasureString(strText, drawFont);
                 if ((int)SizeValue.Width < 40)
                 {
                     //adjust min size
@@ -739,7 +743,7 @@ namespace ClassList
                 else
                     _rectTagNameOperand2.X = objRectangle.X - 5;
                 _rectTagNameOperand2.Width = (((int)SizeValue.Width) + 6);
-                 pGraphics.DrawString(strText, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), _rectTagNameOperand2, objStringFormat);
+                 pGraphics.DrawString(strText, drawFont, blackBrush, _rectTagNameOperand2, objStringFormat);
             }
             else
             {
@@ -771,14 +775,14 @@ namespace ClassList
                     if (InstType == InstructionType.Division_DoubleWord)  strT1 += FormatTagValueString(0, CommonConstants.DATA_SIZE_2_BYTES , _doubleTagValueRegB);
                     else    strT1 += FormatTagValueString(intDataType, intDataSize, _doubleTagValueRegB);
                 }
-                ValueSize = pGraphics.MeasureString(strT1, new Font("MS Sans Serif", intSize));
+                ValueSize = pGraphics.MeasureString(strT1, drawFont);
 
                 objRectangle = new Rectangle(Rectangle().Left + R, intY + Yy3 / 2, intCellWidth * 2 , Convert.ToInt32(SizeValue.Height));
 
                 if (_intAddressTypeRegB == CommonConstants.CONSTANT_TYPE) strT1 = "";
 
                 objStringFormat.Alignment = StringAlignment.Center;
-                pGraphics.DrawString(strT1, new Font("MS Sans Serif", intSize), new SolidBrush(CommonConstants.ColorOperandVale), objRectangle, objStringFormat);
+                pGraphics.DrawString(strT1, drawFont, valueBrush, objRectangle, objStringFormat);
             }
 
             // C1
@@ -801,7 +805,7 @@ namespace ClassList
                 // The result is never a float constant, so it always shows the integer constant.
                 strValue = intConstantC.ToString();
             }
-            SizeValue = pGraphics.MeasureString(strValue, new Font("MS Sans Serif", intSize));
+            SizeValue = pGraphics.MeasureString(strValue, drawFont);
             Yy3 = (int)SizeValue.Height;
             objStringFormat = new StringFormat();
             objStringFormat.Alignment = StringAlignment.Center;
@@ -809,7 +813,7 @@ namespace ClassList
             int resultWidth = intCellWidth * 2;
             intY = (Rectangle().Top) + Rectangle().Height / 2 - Convert.ToInt32(SizeValue.Height) / 2;
             objRectangle = new Rectangle(Rectangle().Right - resultWidth, intY, resultWidth, Convert.ToInt32(SizeValue.Height));
-            pGraphics.DrawString(strValue, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), objRectangle, objStringFormat);
+            pGraphics.DrawString(strValue, drawFont, blackBrush, objRectangle, objStringFormat);
             // The result hit area has a 40-pixel minimum and is re-centred on the drawn text. For
             // example, with a 64-wide cell centred at x=132 and text 20 wide, the rectangle runs
             // from 112 to 152.
@@ -823,7 +827,7 @@ namespace ClassList
             _rectAddressOperand3.X = xx - (int)SizeValue.Width / 2;
             _rectAddressOperand3.Width = (int)SizeValue.Width;
             //Draw C1 Tag Name
-            SizeValue = pGraphics.MeasureString(_strTagNameRegC, new Font("MS Sans Serif", intSize));
+            SizeValue = pGraphics.MeasureString(_strTagNameRegC, drawFont);
             objRectangle = new Rectangle(Rectangle().Right - resultWidth, intY + Yy3, resultWidth, Convert.ToInt32(SizeValue.Height));
             strText = "";
             if (_intAddressTypeRegC == CommonConstants.DIRECT_TYPE)
@@ -832,7 +836,7 @@ namespace ClassList
                 {
                     strText += GetDisplayTagNameString(_strTagNameRegC);
                 }
-                SizeValue = pGraphics.MeasureString(_strTagNameRegC, new Font("MS Sans Serif", intSize));
+                SizeValue = pGraphics.MeasureString(_strTagNameRegC, drawFont);
                 if ((int)SizeValue.Width < 40)
                 {
                     //adjust min size
@@ -842,7 +846,7 @@ namespace ClassList
                 xx = (int)(objRectangle.X + objRectangle.Width / 2);
                 _rectTagNameOperand3.X = xx - (int)SizeValue.Width / 2;
                 _rectTagNameOperand3.Width = (int)SizeValue.Width;
-                pGraphics.DrawString(strText, new Font("MS Sans Serif", intSize), new SolidBrush(Color.Black), _rectTagNameOperand3, objStringFormat);
+                pGraphics.DrawString(strText, drawFont, blackBrush, _rectTagNameOperand3, objStringFormat);
             }
             else
             {
@@ -901,10 +905,14 @@ namespace ClassList
                 }
                 if (_intAddressTypeRegC == CommonConstants.CONSTANT_TYPE) strT1 = "";
 
-                SizeValue = pGraphics.MeasureString(strT1, new Font("MS Sans Serif", intSize));
+                SizeValue = pGraphics.MeasureString(strT1, drawFont);
                 objRectangle = new Rectangle(Rectangle().Right - resultWidth, intY - Yy3, resultWidth, Convert.ToInt32(SizeValue.Height));
-                pGraphics.DrawString(strT1, new Font("MS Sans Serif", intSize), new SolidBrush(CommonConstants.ColorOperandVale), objRectangle, objStringFormat);
+                pGraphics.DrawString(strT1, drawFont, valueBrush, objRectangle, objStringFormat);
             }
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            pPen.Dispose();
         }
         /// <summary>
         /// Writes the instruction in the version 3 layout: common properties, data type, data size,

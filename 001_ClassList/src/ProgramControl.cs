@@ -349,6 +349,7 @@ namespace ClassList
 
                 yb.Dispose();
                 rb.Dispose();
+                p.Dispose();
 			}
 
 			// This first font size is always overwritten by the screen-width branch below.
@@ -369,6 +370,9 @@ namespace ClassList
 				constantwidth = 35;
 			}
 
+			Font drawFont = new Font("MS Sans Serif", fontsize);
+			SolidBrush blackBrush = new SolidBrush(Color.Black);
+			SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 			// The pen is black in every draw mode, matching the text, and is passed to the
 			// DrawRectangle and DrawLine calls below.
 			if (m_DrawMode == 0)
@@ -443,7 +447,7 @@ namespace ClassList
 				pGraphics.DrawLine(P_pen, pt1, pt2);
 				pGraphics.DrawLine(P_pen, pt3, pt4);
 
-				r = pGraphics.MeasureString(strInstrName, new Font("MS Sans Serif", fontsize, FontStyle.Regular));
+				r = pGraphics.MeasureString(strInstrName, drawFont);
 
 				H = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(r.Height) / 2;
 				if (IsNumberSupported())
@@ -461,7 +465,7 @@ namespace ClassList
 					s.LineAlignment = StringAlignment.Center;
 				}
 				
-				pGraphics.DrawString(strInstrName, new Font("MS Sans Serif",fontsize, FontStyle.Regular),new SolidBrush(Color.Black), rec, s);
+				pGraphics.DrawString(strInstrName, drawFont,blackBrush, rec, s);
 
 				// At most one of these is true for a given type: data size for STIZ, extend time
 				// for WDT, block name for CALL and SUBR. The later checks still win if that ever
@@ -481,7 +485,7 @@ namespace ClassList
 						strConstant = "( " + strBlockName + " )";
 					}
 
-					r = pGraphics.MeasureString(strConstant, new Font("MS Sans Serif",fontsize,FontStyle.Regular));
+					r = pGraphics.MeasureString(strConstant, drawFont);
 
 					NumberHeight = (int)(r.Height);
 					H = this.Rectangle().Top+this.Rectangle().Height/2 - Convert.ToInt32(r.Height)/2;
@@ -503,7 +507,7 @@ namespace ClassList
 						s.LineAlignment = StringAlignment.Center;
 					}
 
-					pGraphics.DrawString(strConstant, new Font("MS Sans Serif",fontsize, FontStyle.Regular), new SolidBrush(Color.Black), rec, s);
+					pGraphics.DrawString(strConstant, drawFont, blackBrush, rec, s);
 				}
 				
 				if (IsNumberSupported())
@@ -536,7 +540,7 @@ namespace ClassList
 							}
 						}
 						s.Alignment = StringAlignment.Center;
-						r = pGraphics.MeasureString(strOp, new Font("MS Sans Serif", fontsize));
+						r = pGraphics.MeasureString(strOp, drawFont);
 						NumberY = (int)(r.Height);
 
 						H = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(r.Height) / 2;
@@ -546,21 +550,21 @@ namespace ClassList
 						// centre line so that the tag name or value fits below it.
 						rec = new Rectangle(this.Rectangle().Left - 10 + this.Rectangle().Width / 2 + 10, H - NumberY/2, this.Rectangle().Width / 2, Convert.ToInt32(r.Height));
 
-						pGraphics.DrawString(strOp, new Font("MS Sans Serif", fontsize), new SolidBrush(Color.Black), rec, s);
+						pGraphics.DrawString(strOp, drawFont, blackBrush, rec, s);
 						
 					}
 					else
 					{
 						s.Alignment = StringAlignment.Center;
 						strOp = _intConstantA.ToString();
-						r = pGraphics.MeasureString(strOp, new Font("MS Sans Serif", fontsize));
+						r = pGraphics.MeasureString(strOp, drawFont);
 						NumberY = (int)(r.Height);
 
 						H = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(r.Height) / 2;
 
 						rec = new Rectangle(this.Rectangle().Left - 10 + this.Rectangle().Width / 2 + 10, H - NumberY / 2, this.Rectangle().Width / 2, Convert.ToInt32(r.Height));
 
-						pGraphics.DrawString(strOp, new Font("MS Sans Serif", fontsize), new SolidBrush(Color.Black), rec, s);
+						pGraphics.DrawString(strOp, drawFont, blackBrush, rec, s);
 					}
 					
 					// This hit-box is later used by IsPtInOperandAddressArea, GetOperandInfo and
@@ -600,13 +604,12 @@ namespace ClassList
 								strTagName = GetDisplayTagNameString(_strTagNameRegA);
 								
 								pGraphics.DrawString(strTagName, 
-									new System.Drawing.Font("MS Sans Serif", 
-									(float)fontsize), 
-									new SolidBrush(Color.Black), 
+									drawFont, 
+									blackBrush, 
 									rec, 
 									s);
 
-								r = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", fontsize));
+								r = pGraphics.MeasureString(_strTagNameRegA, drawFont);
 								// Names narrower than 40 px still get a 40 px wide clickable area,
 								// so short or empty names can be clicked.
 								if (r.Width < 40) r.Width = 40;
@@ -650,12 +653,12 @@ namespace ClassList
 							if (IsOperandSupported())
 							{
 								rec = new System.Drawing.Rectangle(this.Rectangle().Left - 10 + this.Rectangle().Width / 2 + 10, H + NumberY / 2, this.Rectangle().Width / 2, System.Convert.ToInt32(r.Height));
-								pGraphics.DrawString(strValue, new Font("MS Sans Serif", fontsize), new SolidBrush(CommonConstants.ColorOperandVale), rec, s);
+								pGraphics.DrawString(strValue, drawFont, valueBrush, rec, s);
 							}
 							else
 							{
 								rec = new System.Drawing.Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 2, H + NumberY / 2, this.Rectangle().Width / 2, System.Convert.ToInt32(r.Height));
-								pGraphics.DrawString(strValue, new Font("MS Sans Serif", fontsize), new SolidBrush(Color.Black), rec, s);
+								pGraphics.DrawString(strValue, drawFont, blackBrush, rec, s);
 							}
 							break;
 					}	
@@ -718,7 +721,7 @@ namespace ClassList
 
 				pGraphics.DrawLine(P_pen, pt9, pt8);
 
-				r = pGraphics.MeasureString(strInstrName, new Font("MS Sans Serif", fontsize, FontStyle.Regular));
+				r = pGraphics.MeasureString(strInstrName, drawFont);
 				
 				int iStartY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(r.Height) / 2;
 				rec = new Rectangle(_shapeTL.X + 1, iStartY, this.Rectangle().Width, Convert.ToInt32(r.Height));
@@ -727,8 +730,12 @@ namespace ClassList
 				sf.Alignment = StringAlignment.Center;
 				sf.LineAlignment = StringAlignment.Center;
 
-				pGraphics.DrawString(strInstrName, new Font("MS Sans Serif", fontsize, FontStyle.Regular), new SolidBrush(Color.Black), rec, sf);
+				pGraphics.DrawString(strInstrName, drawFont, blackBrush, rec, sf);
 			}			
+			drawFont.Dispose();
+			blackBrush.Dispose();
+			valueBrush.Dispose();
+			P_pen.Dispose();
 		}
 
 		// Write object to file.

@@ -332,6 +332,7 @@ namespace ClassList {
 				}
 				bs1.Dispose();
 				bs2.Dispose();
+				BoxPen.Dispose();
 			}
 
 			// This first font size is always overwritten by one of the two branches below, so only
@@ -348,6 +349,9 @@ namespace ClassList {
 				iFontSize = (int)(pGraphics.PageScale * 8);
 				iHW = 40;
 			}
+			Font drawFont = new Font("MS Sans Serif", iFontSize);
+			SolidBrush blackBrush = new SolidBrush(Color.Black);
+			SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
 			Pen pDrawPen = null;
 			// Only the offline and online-edit modes pull operand values from the data monitor
 			// cache during drawing. In online mode the values come from RefreshTagValues instead.
@@ -393,27 +397,27 @@ namespace ClassList {
 			}
 
 			SizeF objSize = new SizeF();
-			objSize = pGraphics.MeasureString(strTemp, new Font("MS Sans Serif", iFontSize));
+			objSize = pGraphics.MeasureString(strTemp, drawFont);
 			iTopY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(objSize.Height) / 2;
 			Rectangle rectDrawingArea = new Rectangle(_shapeTL.X + 2, iTopY - 3, this.Rectangle().Width, Convert.ToInt32(objSize.Height));
 			StringFormat drawFormat = new StringFormat();
 			drawFormat.Alignment = StringAlignment.Center;
 			drawFormat.LineAlignment = StringAlignment.Center;
-			pGraphics.DrawString(strTemp, new Font("MS Sans Serif", iFontSize),
-				 new SolidBrush(Color.Black), rectDrawingArea, drawFormat);
+			pGraphics.DrawString(strTemp, drawFont,
+				 blackBrush, rectDrawingArea, drawFormat);
 			iHeight = (int)objSize.Height;
 
 			// The bit count appears on a second text line, drawn one text height below the
 			// mnemonic.
 			strTemp = "( n=" + _intBits.ToString() + " )";
-			objSize = pGraphics.MeasureString(strTemp, new Font("MS Sans Serif", iFontSize));
+			objSize = pGraphics.MeasureString(strTemp, drawFont);
 			iTopY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(objSize.Height) / 2;
 			rectDrawingArea = new Rectangle(_shapeTL.X + 2, iTopY + iHeight - 3, this.Rectangle().Width, Convert.ToInt32(objSize.Height));
 			drawFormat = new StringFormat();
 			drawFormat.Alignment = StringAlignment.Center;
 			drawFormat.LineAlignment = StringAlignment.Center;
-			pGraphics.DrawString(strTemp, new Font("MS Sans Serif", iFontSize),
-				 new SolidBrush(Color.Black), rectDrawingArea, drawFormat);
+			pGraphics.DrawString(strTemp, drawFont,
+				 blackBrush, rectDrawingArea, drawFormat);
 
 			string _strTemp = "";
 			if (_intAddressTypeRegA == (int)AddressType.ADDRESS_TYPE_TAG_ADDRESS) {
@@ -437,14 +441,14 @@ namespace ClassList {
 			else {
 				_strTemp = intConstantA.ToString();
 			}
-			objSize = pGraphics.MeasureString(_strTemp, new Font("MS Sans Serif", iFontSize));
+			objSize = pGraphics.MeasureString(_strTemp, drawFont);
 			iHeight = (int)objSize.Height;
 			iTopY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(objSize.Height) / 2;
 			// Operand A is centred in the left half of the box. Its value is drawn one text height
 			// above it, and its tag name one text height below it.
 			rectDrawingArea = new Rectangle(this.Rectangle().Left - 8, iTopY, this.Rectangle().Width / 2 - 5, Convert.ToInt32(objSize.Height));
-			pGraphics.DrawString(_strTemp, new Font("MS Sans Serif", iFontSize),
-				 new SolidBrush(Color.Black), rectDrawingArea, drawFormat);
+			pGraphics.DrawString(_strTemp, drawFont,
+				 blackBrush, rectDrawingArea, drawFormat);
 			// Every hit rectangle is at least 40 pixels wide, so short texts such as a one-digit
 			// constant can still be clicked. For example, text 22 pixels wide gets a 40 pixel
 			// rectangle centred on the same midpoint.
@@ -466,7 +470,7 @@ namespace ClassList {
 			CommonConstants.objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
 
 			if (_intAddressTypeRegA == (int)AddressType.ADDRESS_TYPE_TAG_ADDRESS) {
-				objSize = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", iFontSize));
+				objSize = pGraphics.MeasureString(_strTagNameRegA, drawFont);
 				rectDrawingArea = new Rectangle(this.Rectangle().Left - 8, iTopY + iHeight, this.Rectangle().Width / 2 - 5, Convert.ToInt32(objSize.Height));
 				if ((int)objSize.Width < 40) objSize.Width = 40;
 				// store address operand text and rectangle
@@ -476,8 +480,8 @@ namespace ClassList {
 				_rectTagNameOperand1.Width = (int)objSize.Width;
 
 				strTemp = GetDisplayTagNameString(_strTagNameRegA);
-				pGraphics.DrawString(strTemp, new Font("MS Sans Serif", iFontSize),
-					 new SolidBrush(Color.Black), _rectTagNameOperand1, drawFormat);
+				pGraphics.DrawString(strTemp, drawFont,
+					 blackBrush, _rectTagNameOperand1, drawFormat);
 			}
 			else {
 				// A constant operand has no tag name. Zeroing its size keeps Contains from ever
@@ -501,10 +505,10 @@ namespace ClassList {
 				if (_intAddressTypeRegA == (int)AddressType.ADDRESS_TYPE_RETENTIVEFAST)
 					strTemp = "";
 				// determine bounding rectangle for given text using current font
-				objSize = pGraphics.MeasureString(strTemp, new Font("MS Sans Serif", iFontSize));
+				objSize = pGraphics.MeasureString(strTemp, drawFont);
 				rectDrawingArea = new Rectangle(this.Rectangle().Left - 8, iTopY - iHeight, this.Rectangle().Width / 2 - 5, Convert.ToInt32(objSize.Height));
-				pGraphics.DrawString(strTemp, new Font("MS Sans Serif", iFontSize),
-					 new SolidBrush(CommonConstants.ColorOperandVale), rectDrawingArea, drawFormat);
+				pGraphics.DrawString(strTemp, drawFont,
+					 valueBrush, rectDrawingArea, drawFormat);
 			}
 
 			// Unlike operand A, operand B is always formatted as an address and given a tag name
@@ -523,14 +527,14 @@ namespace ClassList {
 						break;
 				}
 			}
-			objSize = pGraphics.MeasureString(_strTemp, new Font("MS Sans Serif", iFontSize));
+			objSize = pGraphics.MeasureString(_strTemp, drawFont);
 			iHeight = (int)objSize.Height;
 			iTopY = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(objSize.Height) / 2;
 			// Operand B is placed in the right half of the box, 15 pixels right of the centre
 			// line. Its tag name and value rows are placed 12 pixels right of it.
 			rectDrawingArea = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 15, iTopY, this.Rectangle().Width / 2, Convert.ToInt32(objSize.Height));
-			pGraphics.DrawString(_strTemp, new Font("MS Sans Serif", iFontSize),
-				 new SolidBrush(Color.Black), rectDrawingArea, drawFormat);
+			pGraphics.DrawString(_strTemp, drawFont,
+				 blackBrush, rectDrawingArea, drawFormat);
 			if ((int)objSize.Width < 40) objSize.Width = 40;
 			// store address operand text and rectangle
 			_rectAddressOperand2 = rectDrawingArea;
@@ -539,7 +543,7 @@ namespace ClassList {
 			_rectAddressOperand2.Width = (int)objSize.Width;
 			_intOperandFontSize = iFontSize;
 
-			objSize = pGraphics.MeasureString(_strTagNameRegB, new Font("MS Sans Serif", iFontSize));
+			objSize = pGraphics.MeasureString(_strTagNameRegB, drawFont);
 			rectDrawingArea = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 12, iTopY + iHeight, this.Rectangle().Width / 2, Convert.ToInt32(objSize.Height));
 			if ((int)objSize.Width < 40) objSize.Width = 40;
 			// store address operand text and rectangle
@@ -549,8 +553,8 @@ namespace ClassList {
 			_rectTagNameOperand2.Width = (int)objSize.Width;
 
 			strTemp = GetDisplayTagNameString(_strTagNameRegB);
-			pGraphics.DrawString(strTemp, new Font("MS Sans Serif", iFontSize),
-				 new SolidBrush(Color.Black), _rectTagNameOperand2, drawFormat);
+			pGraphics.DrawString(strTemp, drawFont,
+				 blackBrush, _rectTagNameOperand2, drawFormat);
 
 			if (strAddressRegB != CommonConstants.strDefaultTagAddress) {
 				if (CommonConstants.ActiveLadderMode == LadderEditorMode.MODE_ONLINE) {
@@ -564,11 +568,15 @@ namespace ClassList {
 				if (_intAddressTypeRegB == (int)AddressType.ADDRESS_TYPE_RETENTIVEFAST)
 					strTemp = "";
 				// determine bounding rectangle for given text using current font
-				objSize = pGraphics.MeasureString(strTemp, new Font("MS Sans Serif", iFontSize));
+				objSize = pGraphics.MeasureString(strTemp, drawFont);
 				rectDrawingArea = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 12, iTopY - iHeight, this.Rectangle().Width / 2, Convert.ToInt32(objSize.Height));
-				pGraphics.DrawString(strTemp, new Font("MS Sans Serif", iFontSize),
-					 new SolidBrush(CommonConstants.ColorOperandVale), rectDrawingArea, drawFormat);
+				pGraphics.DrawString(strTemp, drawFont,
+					 valueBrush, rectDrawingArea, drawFormat);
 			}
+			drawFont.Dispose();
+			blackBrush.Dispose();
+			valueBrush.Dispose();
+			pDrawPen.Dispose();
 		}
 
 		/// <summary>

@@ -326,6 +326,7 @@ namespace ClassList
                 redbrush.Dispose();
 
                 yellowbrush.Dispose();
+                objPen.Dispose();
             }
 
 
@@ -344,6 +345,9 @@ namespace ClassList
                 j = 40;
             }
 
+            Font drawFont = new Font("MS Sans Serif", (float)i);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             Pen drawPen = null;
             // Offline and in online edit, the shown value is read from the data monitor on every
             // draw. In online mode it comes only from RefreshTagValues.
@@ -376,7 +380,7 @@ namespace ClassList
             pGraphics.DrawLine(drawPen, X4, Y4, X5, Y5);
 
             // Drawing Shift Register as function name
-            stringSize = pGraphics.MeasureString(OperandName, new Font("MS Sans Serif", i));
+            stringSize = pGraphics.MeasureString(OperandName, drawFont);
 
             // The title is drawn in a box half its measured width plus 12, and two text lines
             // tall, so a long name wraps to two centred lines.
@@ -387,13 +391,13 @@ namespace ClassList
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
 
-            pGraphics.DrawString(OperandName, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), stringRect, format);
+            pGraphics.DrawString(OperandName, drawFont, blackBrush, stringRect, format);
 
             //Drawing ( Size=0 )
 
            int height_h= System.Convert.ToInt32(stringSize.Height * 2) ;
             strData = "( Size=" + _intDeviceSize.ToString() + " )";
-            stringSize = pGraphics.MeasureString(strData, new Font("MS Sans Serif", (float)i));
+            stringSize = pGraphics.MeasureString(strData, drawFont);
 
            
             // The size label is placed under the title block, using the title height measured just
@@ -404,40 +408,40 @@ namespace ClassList
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
 
-            pGraphics.DrawString(strData, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), stringRect, format);
+            pGraphics.DrawString(strData, drawFont, blackBrush, stringRect, format);
 
 
             //Drawing D
-            stringSize = pGraphics.MeasureString(OperandTypeS, new Font("MS Sans Serif", (float)i));
-            pGraphics.DrawString(OperandTypeS, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), X0, Y0 - System.Convert.ToInt32(stringSize.Height) / 2);
+            stringSize = pGraphics.MeasureString(OperandTypeS, drawFont);
+            pGraphics.DrawString(OperandTypeS, drawFont, blackBrush, X0, Y0 - System.Convert.ToInt32(stringSize.Height) / 2);
 
             //Drawing S
-            stringSize = pGraphics.MeasureString(OperandTypeD, new Font("MS Sans Serif", (float)i));
-            pGraphics.DrawString(OperandTypeD, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), X2, Y2 - System.Convert.ToInt32(stringSize.Height) / 2);
+            stringSize = pGraphics.MeasureString(OperandTypeD, drawFont);
+            pGraphics.DrawString(OperandTypeD, drawFont, blackBrush, X2, Y2 - System.Convert.ToInt32(stringSize.Height) / 2);
 
             //Dwraing E
-            stringSize = pGraphics.MeasureString(OperandTypeE, new Font("MS Sans Serif", (float)i));
-            pGraphics.DrawString(OperandTypeE, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), A1, B1 - System.Convert.ToInt32(stringSize.Height) / 2);
+            stringSize = pGraphics.MeasureString(OperandTypeE, drawFont);
+            pGraphics.DrawString(OperandTypeE, drawFont, blackBrush, A1, B1 - System.Convert.ToInt32(stringSize.Height) / 2);
 
             if (InstType == InstructionType.ShiftBidirectionalRegister)
             {
             //Drawing L
-            stringSize = pGraphics.MeasureString(OperandTypeL, new Font("MS Sans Serif", (float)i));
-            pGraphics.DrawString(OperandTypeL, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), A3, B3 - System.Convert.ToInt32(stringSize.Height) / 2);
+            stringSize = pGraphics.MeasureString(OperandTypeL, drawFont);
+            pGraphics.DrawString(OperandTypeL, drawFont, blackBrush, A3, B3 - System.Convert.ToInt32(stringSize.Height) / 2);
             }
 
             //Drawing Q
-            stringSize = pGraphics.MeasureString(OperandTypeQ, new Font("MS Sans Serif", (float)i));
-            pGraphics.DrawString(OperandTypeQ, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), X4 - System.Convert.ToInt32(stringSize.Width), Y4 - System.Convert.ToInt32(stringSize.Height) / 2);
+            stringSize = pGraphics.MeasureString(OperandTypeQ, drawFont);
+            pGraphics.DrawString(OperandTypeQ, drawFont, blackBrush, X4 - System.Convert.ToInt32(stringSize.Width), Y4 - System.Convert.ToInt32(stringSize.Height) / 2);
 
             // Address Name
-            stringSize = pGraphics.MeasureString(strAddressRegA, new Font("MS Sans Serif", (float)i));
+            stringSize = pGraphics.MeasureString(strAddressRegA, drawFont);
             // The address text uses the full block width, but the hit rectangle below is narrowed
             // to the measured text width and centred on the same midpoint. Clicks beside the text
             // therefore do not select it.
             stringRect = new Rectangle(this.Rectangle().Left - 10, this.Rectangle().Top + h / 10, this.Rectangle().Width, Convert.ToInt32(stringSize.Height));
 
-            pGraphics.DrawString(strAddressRegA, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), stringRect, format);
+            pGraphics.DrawString(strAddressRegA, drawFont, blackBrush, stringRect, format);
             _rectAddressOperand1 = stringRect;
 
             k = stringRect.X + stringRect.Width / 2;
@@ -458,7 +462,7 @@ namespace ClassList
             CommonConstants.objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
 
             //Drawing TagName
-            stringSize = pGraphics.MeasureString(_strTagNameRegA, new Font("MS Sans Serif", (float)i));
+            stringSize = pGraphics.MeasureString(_strTagNameRegA, drawFont);
             stringRect = new Rectangle(this.Rectangle().Left - 10, this.Rectangle().Top + h / 3+3, this.Rectangle().Width, System.Convert.ToInt32(stringSize.Height));
             // Enforces a hit area at least 40 pixels wide, so an empty or short tag name can still
             // be clicked. Only the hit rectangle is widened; the drawn text box is not.
@@ -474,7 +478,7 @@ namespace ClassList
 
 
             strAddress = GetDisplayTagNameString(_strTagNameRegA);
-            pGraphics.DrawString(strAddress, new Font("MS Sans Serif", (float)i), new SolidBrush(Color.Black), stringRect, format);
+            pGraphics.DrawString(strAddress, drawFont, blackBrush, stringRect, format);
 
             // The value stays blank for the default placeholder address. Online, a lost connection
             // shows "( ! )", and a constant operand (address type 1) shows nothing.
@@ -504,11 +508,15 @@ namespace ClassList
                 }
             }
 
-            stringSize = pGraphics.MeasureString(strData, new Font("MS Sans Serif", (float)i));
+            stringSize = pGraphics.MeasureString(strData, drawFont);
             // The value is placed just right of the address text, overlapping it by 6 pixels, on
             // the same row as the address.
             stringRect = new Rectangle(_rectAddressOperand1.X + _rectAddressOperand1.Width - 6, this.Rectangle().Top + h / 10, Convert.ToInt32(stringSize.Width) + 6, Convert.ToInt32(stringSize.Height));
-            pGraphics.DrawString(strData, new Font("MS Sans Serif", (float)i), new SolidBrush(CommonConstants.ColorOperandVale), stringRect, format);
+            pGraphics.DrawString(strData, drawFont, valueBrush, stringRect, format);
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
+            drawPen.Dispose();
         }
         #endregion
 

@@ -347,6 +347,7 @@ namespace ClassList
 
                 BkBrush1.Dispose();
                 BkBrush2.Dispose();
+                debugPen.Dispose();
             }
 
 
@@ -367,6 +368,9 @@ namespace ClassList
                 intTagAddressTextPointX = 40;
             }
 
+            Font drawFont = new Font("MS Sans Serif", intFontSize1);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+            SolidBrush valueBrush = new SolidBrush(CommonConstants.ColorOperandVale);
             // Offline and in online edit, values are pulled from data monitor data on every paint.
             // Online, the values pushed in through RefreshTagValues are drawn as they are. Modes
             // not listed leave dataPen null.
@@ -416,14 +420,14 @@ namespace ClassList
             
             // The mnemonic is centred vertically in the box. InstType values other than the three
             // timers draw an empty label.
-            SizeF FunctionDescriptionSize = pGraphics.MeasureString(strGenTagDescription, new Font("MS Sans Serif", intFontSize1));
+            SizeF FunctionDescriptionSize = pGraphics.MeasureString(strGenTagDescription, drawFont);
             y1 = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(FunctionDescriptionSize.Height) / 2;
             Rectangle layoutRectangle1 = new Rectangle(_shapeTL.X + 2, y1, this.Rectangle().Width, Convert.ToInt32(FunctionDescriptionSize.Height));
 
             StringFormat format1 = new StringFormat();
             format1.Alignment = StringAlignment.Center;
             format1.LineAlignment = StringAlignment.Center;
-            pGraphics.DrawString(strGenTagDescription, new Font("MS Sans Serif", intFontSize1), new SolidBrush(Color.Black), layoutRectangle1, format1);
+            pGraphics.DrawString(strGenTagDescription, drawFont, blackBrush, layoutRectangle1, format1);
 
             string strPresetTagCommentDescription1 = "";
             // In constant mode the preset shows the number instead of the address, with no index
@@ -447,9 +451,9 @@ namespace ClassList
                 strPresetTagCommentDescription1 = _intPresetConstant.ToString();
             }
 
-            MessageStringSize = pGraphics.MeasureString(strPresetTagCommentDescription1, new Font("MS Sans Serif", intFontSize1));
+            MessageStringSize = pGraphics.MeasureString(strPresetTagCommentDescription1, drawFont);
             if (strPresetTagCommentDescription1.Length == 0)
-                MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, new Font("MS Sans Serif", intFontSize1));
+                MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, drawFont);
 
             GenTagAdd1FontHeight = (int)MessageStringSize.Height;
             y1 = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MessageStringSize.Height) / 2;
@@ -463,7 +467,7 @@ namespace ClassList
                 layoutRectangle1 = new Rectangle(this.Rectangle().Left - 5, y1, this.Rectangle().Width / 2 - 5, Convert.ToInt32(MessageStringSize.Height));
             }
 
-            pGraphics.DrawString(strPresetTagCommentDescription1, new Font("MS Sans Serif", intFontSize1), new SolidBrush(Color.Black), layoutRectangle1, format1);
+            pGraphics.DrawString(strPresetTagCommentDescription1, drawFont, blackBrush, layoutRectangle1, format1);
 
             // Each hit area is centred on its text and is at least 40 px wide, so short text stays
             // clickable. For example, with a layout X of 100 and a width of 60, the centre is 130;
@@ -487,13 +491,13 @@ namespace ClassList
             CommonConstants.objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
             CommonConstants.objLadderOperandInfo.intOperandType = _intAddressTypePresetReg;
 
-            MessageStringSize = pGraphics.MeasureString(_strTagNamePresetReg, new Font("MS Sans Serif", intFontSize1));
+            MessageStringSize = pGraphics.MeasureString(_strTagNamePresetReg, drawFont);
             // A tag name row exists only in register mode. In constant mode the name rectangle is
             // set to zero size, which keeps hit tests and name lookups off it.
             if (intAddressTypePresetReg == 0)
             {
                 if (_strTagNamePresetReg.Length == 0)
-                    MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, new Font("MS Sans Serif", intFontSize1));
+                    MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, drawFont);
 
                 layoutRectangle1 = new Rectangle(this.Rectangle().Left - 5, y1 + GenTagAdd1FontHeight, this.Rectangle().Width / 2 - 5, Convert.ToInt32(MessageStringSize.Height));
 
@@ -505,7 +509,7 @@ namespace ClassList
                 _rectTagNameOperand1.Width = (int)MessageStringSize.Width;
                 strPresetTagAddressDescription = GetDisplayTagNameString(_strTagNamePresetReg);
 
-                pGraphics.DrawString(strPresetTagAddressDescription, new Font("MS Sans Serif", intFontSize1), new SolidBrush(Color.Black), _rectTagNameOperand1, format1);
+                pGraphics.DrawString(strPresetTagAddressDescription, drawFont, blackBrush, _rectTagNameOperand1, format1);
             }
             else
             {
@@ -538,20 +542,20 @@ namespace ClassList
                 if (_intAddressTypePresetReg == 1)
                     strPresetTagAddressDescription = "";
                 
-                MessageStringSize = pGraphics.MeasureString(strPresetTagAddressDescription, new Font("MS Sans Serif", intFontSize1));
+                MessageStringSize = pGraphics.MeasureString(strPresetTagAddressDescription, drawFont);
                 layoutRectangle1 = new Rectangle(this.Rectangle().Left - 5, y1 - GenTagAdd1FontHeight, this.Rectangle().Width / 2 - 5, Convert.ToInt32(MessageStringSize.Height));
 
-                pGraphics.DrawString(strPresetTagAddressDescription, new Font("MS Sans Serif", intFontSize1), new SolidBrush(CommonConstants.ColorOperandVale), layoutRectangle1, format1);
+                pGraphics.DrawString(strPresetTagAddressDescription, drawFont, valueBrush, layoutRectangle1, format1);
             }
             
-            MessageStringSize = pGraphics.MeasureString(_strTagAddressTimerReg, new Font("MS Sans Serif", intFontSize1));
-            if (_strTagAddressTimerReg.Length == 0) MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, new Font("MS Sans Serif", intFontSize1));
+            MessageStringSize = pGraphics.MeasureString(_strTagAddressTimerReg, drawFont);
+            if (_strTagAddressTimerReg.Length == 0) MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, drawFont);
             intPresetTagAdd2FontHeight = (int)MessageStringSize.Height;
             // Timer rows are laid out from their own text height, independent of the preset rows.
             y1 = this.Rectangle().Top + this.Rectangle().Height / 2 - Convert.ToInt32(MessageStringSize.Height) / 2;
 
             layoutRectangle1 = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 10, y1, this.Rectangle().Width / 2, Convert.ToInt32(MessageStringSize.Height));
-            pGraphics.DrawString(_strTagAddressTimerReg, new Font("MS Sans Serif", intFontSize1), new SolidBrush(Color.Black), layoutRectangle1, format1);
+            pGraphics.DrawString(_strTagAddressTimerReg, drawFont, blackBrush, layoutRectangle1, format1);
 
             _rectAddressOperand2 = layoutRectangle1;
             intTagAddressTextPointX = layoutRectangle1.X + (layoutRectangle1.Width / 2);
@@ -559,8 +563,8 @@ namespace ClassList
             _rectAddressOperand2.Width = (int)MessageStringSize.Width;
             _intOperandFontSize = intFontSize1;
 
-            MessageStringSize = pGraphics.MeasureString(_strTagNameTimerReg, new Font("MS Sans Serif", intFontSize1));
-            if (_strTagNameTimerReg.Length == 0) MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, new Font("MS Sans Serif", intFontSize1));
+            MessageStringSize = pGraphics.MeasureString(_strTagNameTimerReg, drawFont);
+            if (_strTagNameTimerReg.Length == 0) MessageStringSize = pGraphics.MeasureString(strCurrentTagAddress2, drawFont);
             layoutRectangle1 = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 10, y1 + intPresetTagAdd2FontHeight, this.Rectangle().Width / 2, Convert.ToInt32(MessageStringSize.Height));
 
             if ((int)MessageStringSize.Width < 40)
@@ -571,7 +575,7 @@ namespace ClassList
             _rectTagNameOperand2.Width = (int)MessageStringSize.Width;
             strPresetTagAddressDescription = GetDisplayTagNameString(_strTagNameTimerReg);
 
-            pGraphics.DrawString(strPresetTagAddressDescription, new Font("MS Sans Serif", intFontSize1), new SolidBrush(Color.Black), _rectTagNameOperand2, format1);
+            pGraphics.DrawString(strPresetTagAddressDescription, drawFont, blackBrush, _rectTagNameOperand2, format1);
 
             // The timer register value row follows the same rules as the preset value row but is
             // always shown, because the timer has no constant mode.
@@ -592,12 +596,15 @@ namespace ClassList
                 {
                     strPresetTagAddressDescription = FormatTagValueString(0, 0, _doubleValueTimerReg);
                 }
-                MessageStringSize = pGraphics.MeasureString(strPresetTagAddressDescription, new Font("MS Sans Serif", intFontSize1));
+                MessageStringSize = pGraphics.MeasureString(strPresetTagAddressDescription, drawFont);
                 layoutRectangle1 = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 10, y1 - intPresetTagAdd2FontHeight, this.Rectangle().Width / 2, Convert.ToInt32(MessageStringSize.Height));
 
-                pGraphics.DrawString(strPresetTagAddressDescription, new Font("MS Sans Serif", intFontSize1), new SolidBrush(CommonConstants.ColorOperandVale), layoutRectangle1, format1);
+                pGraphics.DrawString(strPresetTagAddressDescription, drawFont, valueBrush, layoutRectangle1, format1);
             }
 
+            drawFont.Dispose();
+            blackBrush.Dispose();
+            valueBrush.Dispose();
             dataPen.Dispose();
         }
 
