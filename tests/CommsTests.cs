@@ -191,6 +191,22 @@ namespace Tests
                 Assert.Equal(t[1], Query(db, "select distinct ObjectType from Object where ObjectID in (select ObjectID from " + t[0] + ") order by ObjectType"));
         }
 
+        /// <summary>J29: an image name loses its characters above code 255, also two next to each other.</summary>
+        [Fact]
+        public void J29_ImageNameDropsAdjacentWideCharacters()
+        {
+            Assert.Equal("ab.png", new SqliteConvert().FilterImageName("ab\u4e00\u4e01.png"));
+        }
+
+        /// <summary>J29: an array element that is not in the array structure resolves to the given tag itself.</summary>
+        [Fact]
+        public void J29_ArrayVirtualTagIdWithoutElementIsTheTag()
+        {
+            int index = 0;
+            string address = "";
+            Assert.Equal(7, new SqliteConvert().GetArrayVirtualTagID(7, 1, 0, 0, 4, 0, 0, ref index, ref address));
+        }
+
         [Fact]
         public void J30_DownloadToPanel_Tcp()
         {

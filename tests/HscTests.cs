@@ -92,6 +92,29 @@ namespace Tests
             }).IOWiz_HSCFLBase;
             Assert.Equal(new[] { "Please select all the parameters." }, Ui.Messages);
             Assert.Equal(0, s.usHSC_ConfigratnMode);
+            Assert.False(s.ConfirmFlagFLBase0);
+        }
+
+        [Fact]
+        public void Rules_RefusedHighFrequencyQuadratureKeepsTheConfirmedMode()
+        {
+            IOConfigurationSetting s = Ui.Run(() => { var f = new FrmHSC_FLBaseCustomised(); f.GetProductID(1310); return f; }, f =>
+            {
+                f.C<TabControl>("TBC_ChannelNo").SelectedIndex = 4;
+                f.Pick("cmb_ConfigurationModeX4", 1);
+                f.Pick("cmbBx_HSInputControl4", 2);
+                f.Pick("cmbBx_ResetSel4", 1);
+                f.Pick("cmbBx_EdgeSelectionX4", 1);
+                f.Pick("cmbBx_CountingDirectionX4", 1);
+                f.Press("btn_Configure");
+                f.C<RadioButton>("rbtn_HighFreqMode4").Checked = true;
+                f.Pick("cmb_ConfigurationModeX4", 3);
+                Assert.Equal(1, f.C<ComboBox>("cmb_ConfigurationModeX4").SelectedIndex);
+                f.Press("btn_Close");
+            }).IOWiz_HSCFLBase;
+            Assert.Equal(new[] { "High frequency quadrature mode is not supported for this channel." }, Ui.Messages);
+            Assert.True(s.ConfirmFlagFLBase4);
+            Assert.Equal(1, s.usHSC_ConfigratnMode4);
         }
 
         [Fact]

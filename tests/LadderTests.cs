@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -284,6 +285,37 @@ namespace Tests
             });
             Assert.Equal(new byte[] { 111, 0, 32, 0, 0, 0, 3, 0 }, bin.Skip(30).Take(8));   // first JCS: 32 bytes, 3 rungs
             Assert.Equal(new byte[] { 111, 0, 18, 0, 0, 0, 2, 0 }, bin.Skip(78).Take(8));   // second JCS: 18 bytes, 2 rungs
+        }
+
+        /// <summary>
+        /// The IO interrupt section (type 4, after the main section) of a project whose second
+        /// block is an empty interrupt 2 block carries the same size as with an interrupt 1 block.
+        /// </summary>
+        [Fact]
+        public void Compile_InterruptTwoSectionCarriesItsSize()
+        {
+            List<byte[]> bins = new List<byte[]>();
+            Run(f =>
+            {
+                foreach (int type in new[] { 4, 5 })
+                {
+                    Ladder l = new Ladder(f);
+                    l.App.AddNewLadderScreen(l.Pid, new CommonConstants.ScreenInfo { strScrName = "Intr", btScrType = 0x80, usScrNumber = Ladder.Block + 1, sWidth = 800, sHeight = 600 }, type, 0, "Intr");
+                    l.App.AddEndInstruction(l.Pid, Ladder.Block);
+                    ArrayList errs;
+                    bins.Add(l.Compile(out errs));
+                }
+            });
+            foreach (byte[] bin in bins)
+                Assert.Equal(new byte[] { 4, 0, 20, 0, 0, 0, 2, 0 }, bin.Skip(2 + 2 + 4 + BitConverter.ToInt32(bin, 4)).Take(8));
+        }
+
+        /// <summary>A bare index register operand ("I", no number) gives the register's offset.</summary>
+        [Fact]
+        public void Compile_BareIndexRegisterGivesItsOffset()
+        {
+            int bit = 0;
+            Assert.Equal(15122, new ScreenManager().GetOffset("I", new CommonConstants.PlcModuleHeaderInfo(), new ArrayList(), ref bit));
         }
 
         /// <summary>

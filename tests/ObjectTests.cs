@@ -169,6 +169,154 @@ namespace Tests
             }
         }
 
+        /// <summary>Selects the objects of screen 1 at the given places, as clicks with Ctrl do.</summary>
+        static void Select(ClassList.Screen scr, params int[] pIndices)
+        {
+            scr.SelectedShapes.Clear();
+            foreach (int i in pIndices) scr.SelectedShapes.Add(i);
+        }
+
+        /// <summary>J13: a group made of a group and a shape holds the shapes of both, and the shape before them stays first.</summary>
+        [Fact]
+        public void J13_GroupOfAGroupAndAShape()
+        {
+            int id; ClassList.Screen scr;
+            ClassList.Application app = Start(NewFolder(), out id, out scr);
+            Shape[] s = Enumerable.Range(0, 4).Select(i => (Shape)new RectangleShape(10 + 30 * i, 10, 30 + 30 * i, 30) { _shapeZLevel = i + 1 }).ToArray();
+            scr.ScreenShapes.AddRange(s);
+            Select(scr, 1, 2);
+            app.MakeGroup(id, 1);
+            Select(scr, 1, 2);
+            app.MakeGroup(id, 1);
+            Assert.Equal(2, scr.ScreenShapes.Count);
+            Assert.Same(s[0], scr.ScreenShapes[0]);
+            Assert.Equal(s.Skip(1), ((Group)scr.ScreenShapes[1]).ShapesInGroup.Cast<Shape>().OrderBy(x => x._shapeZLevel));
+        }
+
+        /// <summary>J13: spacing evenly (vertically, horizontally) is undone; equal width takes a reversed line's width.</summary>
+        [Fact]
+        public void J13_SpaceEvenlyUndoAndEqualWidthOfReversedLine()
+        {
+            int id; ClassList.Screen scr;
+            ClassList.Application app = Start(NewFolder(), out id, out scr);
+            Func<string> places = () => string.Join(" ", scr.ScreenShapes.Cast<Shape>().Select(x => x.ShapeTL + "" + x.ShapeBR));
+            scr.ScreenShapes.AddRange(new[] { new RectangleShape(10, 10, 40, 30), new RectangleShape(10, 50, 40, 70), new RectangleShape(10, 150, 40, 170) });
+            string before = places();
+            Select(scr, 2, 0, 1);
+            app.SpaceEvenVertically(id, 1);
+            Assert.Equal(new Point(10, 80), ((Shape)scr.ScreenShapes[1]).ShapeTL);
+            app.UndoAction(id, 1);
+            Assert.Equal(before, places());
+
+            scr.ScreenShapes.Clear();
+            scr.ScreenShapes.AddRange(new[] { new RectangleShape(150, 10, 170, 40), new RectangleShape(10, 10, 30, 40), new RectangleShape(50, 10, 70, 40) });
+            before = places();
+            Select(scr, 0, 1, 2);
+            app.SpaceEvenHorizontally(id, 1);
+            Assert.Equal(new Point(80, 10), ((Shape)scr.ScreenShapes[2]).ShapeTL);
+            app.UndoAction(id, 1);
+            Assert.Equal(before, places());
+
+            scr.ScreenShapes.Clear();
+            scr.ScreenShapes.AddRange(new Shape[] { new Line(100, 10, 40, 10), new RectangleShape(10, 50, 30, 70) });
+            Select(scr, 0, 1);
+            app.MakeEqualWidth(id, 1);
+            Assert.Equal(new[] { new Point(10, 50), new Point(70, 70) }, new[] { ((Shape)scr.ScreenShapes[1]).ShapeTL, ((Shape)scr.ScreenShapes[1]).ShapeBR });
+        }
+
+        /// <summary>Places the objects side by side in a new row of screen 1 and groups them with the editor's Group command.</summary>
+        static void AddGroup(ClassList.Application app, int id, ClassList.Screen scr, params Shape[] pShapes)
+        {
+            for (int i = 0; i < pShapes.Length; i++)
+            {
+                pShapes[i].SetTopLeft(10 + 100 * i, 10 + 60 * scr.ScreenShapes.Count);
+                pShapes[i].SetBottomRight(70 + 100 * i, 50 + 60 * scr.ScreenShapes.Count);
+            }
+            scr.SelectedShapes.Clear();
+            foreach (Shape o in pShapes) scr.SelectedShapes.Add(scr.ScreenShapes.Add(o));
+            app.MakeGroup(id, 1);
+        }
+
+        /// <summary>J14: a group counts as one key of the screen record when it holds a button or a lamp, not when it holds only text and shapes.</summary>
+        [Fact]
+        public void J14_GroupIsAKeyOnlyWithAButtonOrLamp()
+        {
+            int id; ClassList.Screen scr;
+            ClassList.Application app = Start(NewFolder(), out id, out scr);
+            AddGroup(app, id, scr, Template(DrawingObjects.TEXTWIZARD, null), Template(DrawingObjects.RECTANGLE, null));
+            AddGroup(app, id, scr, Template(DrawingObjects.TEXTWIZARD, null), Template(DrawingObjects.BITBUTTON, null));
+            AddGroup(app, id, scr, Template(DrawingObjects.BITLAMP, null), Template(DrawingObjects.RECTANGLE, null));
+            Assert.Equal(3, scr.ScreenShapes.OfType<Group>().Count());
+            scr.FillScreenInformation(1243, false);
+            Assert.Equal(2, scr.Prizm3ScreenStructure._TotalKeys);
+        }
+
+        /// <summary>J14: a transparent data entry inside a group is saved and loaded as transparent.</summary>
+        [Fact]
+        public void J14_GroupedTransparentEntrySavesTransparent_Binary()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            ClassList.Application app = Start(dir, out id, out scr);
+            RegisterDataEntry entry = (RegisterDataEntry)Template(DrawingObjects.DATAENTRYREGISTER, null);
+            entry.Transparency = true;
+            AddGroup(app, id, scr, entry, Template(DrawingObjects.RECTANGLE, null));
+            using (Form form = new Form { Size = new Size(1400, 900) })
+            using (Bitmap bmp = new Bitmap(1280, 720))
+            using (Graphics g = Graphics.FromImage(bmp))
+                app.DrawShapes(g, id, 1, form);
+            string file = Path.Combine(dir, "scr.bin");
+            scr.FillScreenInformation(1243, false);
+            Bytes(file, fs => scr.WriteScreenInfo(fs, 1243));
+            ClassList.Screen back = new ClassList.Screen();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadScreenInfo(fs, 0, 1243);
+            Assert.True(back.ScreenShapes.Cast<Shape>().SelectMany(x => x is Group ? ((Group)x).ShapesInGroup.Cast<Shape>() : new[] { x }).OfType<RegisterDataEntry>().Single().Transparency);
+        }
+
+        /// <summary>J14: on a colour-reversed product a word button with a label writes the same label colours on every save.</summary>
+        [Fact]
+        public void J14_WordButtonLabelColoursSameOnEverySave_ColourReversed()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            WordWizard w = (WordWizard)Template(DrawingObjects.WORDBUTTON, null);
+            WordWizard.CommonProperties cp = w.ComProp;
+            cp.btLabelCheck = 1;
+            w.ComProp = cp;
+            w.LabelTextColor = 1;
+            w.LabelBGColor = 6;
+            bool reverse = CommonConstants.ProductDataInfo.IsColorReverse;
+            CommonConstants.ProductDataInfo.IsColorReverse = true;
+            try
+            {
+                string file = Path.Combine(dir, "ww.bin");
+                Assert.Equal(BitConverter.ToString(Bytes(file, w.Write)), BitConverter.ToString(Bytes(file, w.Write)));
+                Assert.Equal(new[] { 1, 6 }, new[] { (int)w.LabelTextColor, (int)w.LabelBGColor });
+            }
+            finally { CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
+        }
+
+        /// <summary>J14: an XY plot with integer X and float Y keeps a reference line's fractional Y constant through its record.</summary>
+        [Fact]
+        public void J14_XYPlotFloatYReferenceConstantSavesAndLoads_Binary()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            XYTrend x = (XYTrend)Template(DrawingObjects.XYTREND, null);
+            x.SetBottomRight(300, 200);
+            x.DataType = 1;
+            x.DataTypeY = (byte)CommonConstants.LabelTagType.FLOATVAL;
+            x.ReferenceLineCheck = 1;
+            x.NoofRefLine = 1;
+            x.NoofPointinRefLinetemp[0] = 1;
+            x._temp_RefLineHighLimitValue_Y[0][0] = 2.5;
+            using (Bitmap bmp = new Bitmap(640, 480)) using (Graphics g = Graphics.FromImage(bmp)) x.Draw(g);
+            string file = Path.Combine(dir, "xy.bin");
+            Bytes(file, x.Write);
+            XYTrend back = new XYTrend();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.Read(fs);
+            Assert.Equal(2.5, back._temp_RefLineHighLimitValue_Y[0][0]);
+        }
+
         static byte[] Bytes(string pFile, Action<FileStream> pWrite)
         {
             using (FileStream fs = new FileStream(pFile, FileMode.Create, FileAccess.ReadWrite)) pWrite(fs);
@@ -331,6 +479,22 @@ namespace Tests
             scr.SetObjectsPropertiesOnTagUpdate(new CommonConstants.Prizm3TagStructure { _TagTagID = 7, _NoOfBytes = (byte)TagDataType.WORD });
             Assert.Equal(0, entry.LowLimit);
             Bytes(Path.Combine(Directory.CreateDirectory(NewFolder()).FullName, "entry.bin"), entry.Write);
+        }
+
+        /// <summary>J15: an XY plot's point tag is found as used also under the master protocol, and its limit tag follows a tag replace.</summary>
+        [Fact]
+        public void J15_XYPlotPointTagFoundAndLimitTagReplaced()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            XYTrend x = new XYTrend();
+            x.Tagid[0] = 4711;
+            x.LowLimitTagid = 4713;
+            bool master = CommonConstants._g_MasterProtocol;
+            CommonConstants._g_MasterProtocol = true;
+            try { Assert.True(x.IsShapeContainsTagID(4711)); }
+            finally { CommonConstants._g_MasterProtocol = master; }
+            x.ReplaceTagID(4713, 4714);
+            Assert.Equal(4714, x.LowLimitTagid);
         }
 
         [Fact]

@@ -117,6 +117,51 @@ namespace Tests
             Assert.Equal(4, Names(objApp, iID).Length);
         }
 
+        /// <summary>An imported screen that takes the name of a screen in the project replaces that screen.</summary>
+        [Fact]
+        public void J12_ImportedScreenWithTakenNameReplacesIt()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            objApp.AddNewScreen(iID, Info(2, "Second"));
+            objApp.AddImportedScreen(iID, new Screen(), "Main", 3, new ArrayList(), 1);
+            Assert.Equal(new[] { "2 Second", "3 Main" }, Names(objApp, iID));
+        }
+
+        /// <summary>A key's write-value, add and subtract tasks with a Long_FLOAT constant keep their value through the keys XML.</summary>
+        [Theory]
+        [InlineData(TaskCode.WriteValueToTag)]
+        [InlineData(TaskCode.AddaConstValueToTag)]
+        [InlineData(TaskCode.SubaConstValueFromTag)]
+        public void J12_KeyTaskLongFloatConstantSavesAndLoads_Xml(TaskCode pCode)
+        {
+            int iTask = TaskManager.AddTask(pCode, 3, (byte)NumberType.Long_FLOAT, 1234567.25, "No", 0, 0, 0);
+            System.Data.DataSet ds = new System.Data.DataSet();
+            ds.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLTemplate", "Keys.xml"));
+            string strFile = Path.Combine(NewFolder(), "keys.xml");
+            using (FileStream fs = new FileStream(strFile, FileMode.Create))
+            {
+                TaskManager.WriteKeyTaskXML(fs, ds, new List<int> { iTask }, "Press", strFile, 1, 2);
+                int iBack = TaskManager.ReadKeysTaskXML(fs, ds, "Press", 1, 2).Single();
+                Assert.Equal(1234567.25, TaskManager.GetTaskList().Single(t => t.TaskID == iBack).FloatNumber_double);
+            }
+        }
+
+        /// <summary>A wait task whose constant is a FLOAT keeps its value through the binary screen file.</summary>
+        [Fact]
+        public void J12_WaitTaskFloatConstantSavesAndLoads_Binary()
+        {
+            int iTask = TaskManager.AddTask(TaskCode.Wait, 0, 0, (byte)OperandType.NUMBER, 2.5f, (byte)NumberType.FLOAT);
+            using (FileStream fs = new FileStream(Path.Combine(NewFolder(), "task.bin"), FileMode.Create))
+            {
+                TaskManager.WriteTask(fs, iTask);
+                fs.Position = 0;
+                int iBack = TaskManager.ReadTask(fs);
+                Assert.Equal(2.5f, TaskManager.GetTaskList().Single(t => t.TaskID == iBack).FloatNumber);
+            }
+        }
+
         /// <summary>
         /// The factory screens of a 4030 product end at 64957, those of a 4020 product at 64961.
         /// The panel's system screens 64977-64980 are laid out from the product's table that
@@ -278,6 +323,22 @@ namespace Tests
             Assert.Equal(new Point(150, 90), objRect.ShapeBR);
         }
 
+        /// <summary>Converting a project to 256 colours turns every monochrome bitmap into an advanced picture, also two next to each other.</summary>
+        [Fact]
+        public void J25_ConversionTo256ColoursTurnsAdjacentBitmapsToPictures()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            string strImage = Path.Combine(NewFolder(), "img.bmp");
+            using (Bitmap b = new Bitmap(16, 16)) b.Save(strImage, System.Drawing.Imaging.ImageFormat.Bmp);
+            Screen objScreen = objApp.GetScreenDataForHistorical(iID, 1);
+            objScreen.ScreenShapes.Add(new Picture(10, 10, 60, 60, strImage));
+            objScreen.ScreenShapes.Add(new Picture(100, 10, 160, 60, strImage));
+            objApp.ConvertColorValues(iID, 2, 256);
+            Assert.Equal("ADVANCEDPICTURE ADVANCEDPICTURE", string.Join(" ", objScreen.ScreenShapes.Cast<Shape>().Select(s => s._shapeID)));
+        }
+
         /// <summary>
         /// Panels of the QT family get the FP4 page writer and j4.js, the others j3.js; the tag
         /// file holds the address bytes of a data entry's tag (FP4: its tag ID, {0}).
@@ -313,6 +374,9 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(strHtml, pScript)));
             // a page without tags carries its own navigation script
             Assert.Contains("function NavigateToPage", File.ReadAllText(Path.Combine(strHtml, "h12.html")));
+            // the first page alone, written again after the whole site
+            objApp.GenerateHTMLPages(strDir, iID, 64000);
+            Assert.EndsWith("</html>", File.ReadAllText(Path.Combine(strHtml, "h11.html")).TrimEnd());
         }
     }
 }

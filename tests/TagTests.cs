@@ -143,6 +143,47 @@ namespace Tests
             Assert.Contains("TxStartAdd1=(unsigned short)(((100)*2));", c);
         }
 
+        /// <summary>COM2's receive byte count from an index register reads through the pointer pair that ASCIIComm.c declares.</summary>
+        [Fact]
+        public void J16_ASCIICommCom2ByteCountFromIndexRegisterUsesDeclaredPointers()
+        {
+            int id; string dir;
+            NewProject(out id, out dir, 1311);
+            UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
+            CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
+            drv._btRecNoOfByteEnable = 1; drv._btRecNoOfByteType = (byte)DataRegisterGroup.INDEX_REGISTER; drv._usRecNoOfByteAddress = 5;
+            usd.SetSerialDriverList(new CC.UniversalSerialDriver(), 1);
+            usd.SetSerialDriverList(drv, 2);
+            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1311) ? CC.GetFolderName(1311) : CC.GetProductName(1311));
+            Directory.CreateDirectory(obj);
+            usd.CreateASCIICommunicationFile_New(1311);
+            string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+            Assert.Contains("TempPtr1=(unsigned short *)(Data_Reg_Arry+10);", c);
+            Assert.DoesNotContain("TempPtr2", c);
+        }
+
+        /// <summary>The IEC serial driver settings keep the receive-complete address through the project file.</summary>
+        [Fact]
+        public void J16_IecSerialDriverKeepsReceiveCompleteAddress()
+        {
+            int id; string dir;
+            NewProject(out id, out dir);
+            Directory.CreateDirectory(Path.Combine(dir, "P", CC.XProjectData));
+            bool iec = CC.g_Support_IEC_Ladder;
+            CC.g_Support_IEC_Ladder = true;
+            try
+            {
+                UniversalSerialDriverManager usd = new UniversalSerialDriverManager(), back = new UniversalSerialDriverManager();
+                CC.UniversalSerialDriverIEC drv = new CC.UniversalSerialDriverIEC();
+                drv._btRecComplEnable = 1; drv._usRecComplAddress = 77;
+                usd.SetSerialDriverListIEC(drv, 1);
+                using (FileStream fs = new FileStream(Path.Combine(dir, "P.xprj"), FileMode.Create)) usd.WriteXML(fs);
+                using (FileStream fs = new FileStream(Path.Combine(dir, "P.xprj"), FileMode.Open)) back.ReadXML(fs, new ArrayList { (byte)1 });
+                Assert.Equal(77, back.GetSerialDriverListIEC()[0]._usRecComplAddress);
+            }
+            finally { CC.g_Support_IEC_Ladder = iec; }
+        }
+
         [Fact]
         public void J17_AlarmsAddEditDeleteImportExport()
         {
