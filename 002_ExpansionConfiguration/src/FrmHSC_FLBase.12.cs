@@ -1014,18 +1014,8 @@ namespace ExpansionConfiguration
                     tabpage_X4.Enabled = true;
                     tabPage_X1.Enabled = true;
                 }
-            ReapplyDisableAsPID(1);
-            ReapplyDisableAsPID(4);
-        }
-
-        /// <summary>
-        /// Runs EnableDisableTabAsPID for the given tab without changing blUnUsedTab.
-        /// </summary>
-        private void ReapplyDisableAsPID(int pTabindex)
-        {
-            bool unUsedTab = blUnUsedTab;
-            EnableDisableTabAsPID(pTabindex);
-            blUnUsedTab = unUsedTab;
+            EnableDisableTabAsPID(1);
+            EnableDisableTabAsPID(4);
         }
 
         /// <summary>

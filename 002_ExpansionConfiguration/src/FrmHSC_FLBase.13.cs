@@ -48,8 +48,8 @@ namespace ExpansionConfiguration
                     this.tabpage_X6.Enabled = true;
                 }
             }
-            ReapplyDisableAsPID(3);
-            ReapplyDisableAsPID(6);
+            EnableDisableTabAsPID(3);
+            EnableDisableTabAsPID(6);
         }
         /// <summary>
         /// Channel X3 locks X2 only when its reset selection is index 2 and its mode is index 1. In
@@ -106,7 +106,7 @@ namespace ExpansionConfiguration
                     this.tabpage_X0.Enabled = true;
                 }
             }
-            ReapplyDisableAsPID(5);
+            EnableDisableTabAsPID(5);
         }
         /// <summary>
         /// Channel X5 locks X4 only for reset index 2 with mode index 1, and otherwise re-enables
@@ -123,7 +123,7 @@ namespace ExpansionConfiguration
             }
             else
                 this.tabpage_X4.Enabled = true;
-            ReapplyDisableAsPID(4);
+            EnableDisableTabAsPID(4);
         }
         /// <summary>
         /// Mirrors ValidationTab2 for channel X6, with X2 and X7 as the paired tabs. Mode 1 with
@@ -163,7 +163,7 @@ namespace ExpansionConfiguration
                     this.tabpage_X7.Enabled = true;
                 }
             }
-            ReapplyDisableAsPID(7);
+            EnableDisableTabAsPID(7);
         }
         /// <summary>
         /// Channel X7 locks X6 only for reset index 2 with mode index 1. X6 is also written by
@@ -180,7 +180,7 @@ namespace ExpansionConfiguration
             }
             else
                 this.tabpage_X6.Enabled = true;
-            ReapplyDisableAsPID(6);
+            EnableDisableTabAsPID(6);
         }
         /// <summary>
         /// Copies every control on the channel 0 tab into its stored fields, then marks the
