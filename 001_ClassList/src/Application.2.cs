@@ -145,7 +145,7 @@ namespace ClassList
 
         private bool ProjectPrizm3__evntAddTagInStratonVMDB(String pstrPrefix, byte btStratonBlockType, String InitialValue, String GroupName, CommonConstants.Prizm3TagStructure pobjTagdata)
         {
-            return ch.Invoke(pstrPrefix, btStratonBlockType, InitialValue,GroupName,pobjTagdata);
+            return AddTagInStratonVMDBHandler.Invoke(pstrPrefix, btStratonBlockType, InitialValue,GroupName,pobjTagdata);
         }
 
         #endregion

@@ -686,7 +686,7 @@ namespace ClassList
 
         public void GetPercentage(Single pPercentage)
         {
-            bx(pPercentage);
+            DownloadPercentageHandler(pPercentage);
         }
 
         public void OnMouseMove(object pSender, MouseEventArgs pEvent, int pScreenNumber, int pProjectID, Form f)

@@ -524,11 +524,11 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Relays the import event that adds a node status tag on to ci.
+        /// Relays the import event that adds a node status tag on to AddNodeStatusTagOnImportHandler.
         /// </summary>
         private void ProjectPrizm3__evntAddNodeStatusTagOnImport(string pNodename)
         {
-            this.ci(pNodename);
+            this.AddNodeStatusTagOnImportHandler(pNodename);
         }
 
         /// <summary>
@@ -618,28 +618,28 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Relays the serial download status code to bz.
+        /// Relays the serial download status code to DownloadStatusHandler.
         /// </summary>
         public void serial__deviceDownloadStatus(int pMessage)
         {
-            this.bz(pMessage);
+            this.DownloadStatusHandler(pMessage);
         }
 
         /// <summary>
-        /// Relays the QT download status code to ca.
+        /// Relays the QT download status code to DownloadStatusForQTHandler.
         /// </summary>
         public void StatusMsgQT__deviceDownloadStatusForQT(int pMessage)
         {
-            this.ca(pMessage);
+            this.DownloadStatusForQTHandler(pMessage);
         }
 
         /// <summary>
         /// Relays import progress, given as the current value and the total of nodes and tags, to
-        /// ce.
+        /// ImportProgressValueHandler.
         /// </summary>
         private void ProjectPrizm3__projectprizm3ImportProgressValue(int piProgressValue, int piTotalNodeTag)
         {
-            this.ce(piProgressValue, piTotalNodeTag);
+            this.ImportProgressValueHandler(piProgressValue, piTotalNodeTag);
         }
 
         /// <summary>

@@ -99,42 +99,42 @@ namespace ClassList
         /// raise the Application events of the same signature through these names; like the
         /// other relays they raise them without a null check.
         /// </summary>
-        private DownloadPercentage bx
+        private DownloadPercentage DownloadPercentageHandler
         {
             get
             {
                 return _applicationDownloadPercentage;
             }
         }
-        private DownloadStatus bz
+        private DownloadStatus DownloadStatusHandler
         {
             get
             {
                 return _applicationDownloadStatus;
             }
         }
-        private DownloadStatusForQT ca
+        private DownloadStatusForQT DownloadStatusForQTHandler
         {
             get
             {
                 return _applicationDownloadStatusForQT;
             }
         }
-        private ImportProgressValue ce
+        private ImportProgressValue ImportProgressValueHandler
         {
             get
             {
                 return _applicationImportProgressValue;
             }
         }
-        private AddTagInStratonVMDB ch
+        private AddTagInStratonVMDB AddTagInStratonVMDBHandler
         {
             get
             {
                 return _evntAddTagInStratonVMDB;
             }
         }
-        private AddNodeStatusTagOnImport ci
+        private AddNodeStatusTagOnImport AddNodeStatusTagOnImportHandler
         {
             get
             {

@@ -107,7 +107,7 @@ namespace ClassList
             Shape s = null;
             _screenSelectedShapes.Clear();
             _screenPastingTime++;
-            int iWebCount = dv();
+            int iWebCount = GetDataLoggerSetting();
 
             // These globals are filled before the loop so that every createObject call below sees
             // the source's tags, tasks and node info.
@@ -275,10 +275,10 @@ namespace ClassList
 
                 // These cases create the object but never add it: data entry on a popup screen,
                 // PLC-to-block copy on a template screen, and historical trends on a template
-                // screen when dz() holds.
+                // screen when DataLoggerHasAllPLCTags() holds.
                 if (IsPopupScreen(CommonConstants.iActiveScreenNumber) && (s._shapeID == DrawingObjects.DATAENTRYCOIL || s._shapeID == DrawingObjects.DATAENTRYREGISTER)
                     || IsTemplateScreen(CommonConstants.iActiveScreenNumber) && s._shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK
-                    || ((IsTemplateScreen(CommonConstants.iActiveScreenNumber) && dz())
+                    || ((IsTemplateScreen(CommonConstants.iActiveScreenNumber) && DataLoggerHasAllPLCTags())
                             && s._shapeID == DrawingObjects.HISTORICALTRENDS))
                 {
 
@@ -286,10 +286,10 @@ namespace ClassList
                 else
                 {
 
-                    // Block copy objects of either direction go on only when du accepts both
+                    // Block copy objects of either direction go on only when IsTagIdPresent accepts both
                     // TagID1 and TagID2. All other shape types pass this test.
-                    if (((s._shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK) && du(((BitWizard)(Object)s).TagID1) && du(((BitWizard)(Object)s).TagID2))
-                        || ((s._shapeID == DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK) && du(((BitWizard)(Object)s).TagID1) && du(((BitWizard)(Object)s).TagID2))
+                    if (((s._shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK) && IsTagIdPresent(((BitWizard)(Object)s).TagID1) && IsTagIdPresent(((BitWizard)(Object)s).TagID2))
+                        || ((s._shapeID == DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK) && IsTagIdPresent(((BitWizard)(Object)s).TagID1) && IsTagIdPresent(((BitWizard)(Object)s).TagID2))
                         || !(s._shapeID == DrawingObjects.COPY_PLCBLOCKTOPRIZMBLOCK
                         || s._shapeID == DrawingObjects.COPY_PRIZMBLOCKTOPLCBLOCK))
                     {
@@ -557,8 +557,8 @@ namespace ClassList
                             e.Effect = DragDropEffects.None;
                             return;
                         }
-                        // On screen type 3, historical trends are refused when dz() holds.
-                        if (((_screenType == 3 && dz())
+                        // On screen type 3, historical trends are refused when DataLoggerHasAllPLCTags() holds.
+                        if (((_screenType == 3 && DataLoggerHasAllPLCTags())
                              && ((Shape)((Group)list[5]).ShapesInGroup[j])._shapeID == DrawingObjects.HISTORICALTRENDS))
                         {
                             e.Effect = DragDropEffects.None;

@@ -61,7 +61,7 @@ namespace ClassList
                 {
                     if (((Shape)_screenShapes[index]).IsScreenNumberNotPresent(ref screenName))
                     {
-                        if (!dp((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
+                        if (!IsScreenNumberPresent((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
                             errorInfoList.Add(FillErrorStructure((_screenShapes[index] as Shape).ObjectID, (_screenShapes[index] as Shape).ShapeName, screenName, Convert.ToByte(ErrorType.SCREEN_NOT_DEFINED), Convert.ToByte(WarningType.NONE)));
 
                     }
@@ -71,7 +71,7 @@ namespace ClassList
                 {
                     if ((_screenShapes[index] as Shape).IsKeyPadPresent())
                     {
-                        if (!dp((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
+                        if (!IsScreenNumberPresent((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
                             errorInfoList.Add(FillErrorStructure((_screenShapes[index] as Shape).ObjectID, (_screenShapes[index] as Shape).ShapeName, screenName, Convert.ToByte(ErrorType.SCREEN_NOT_DEFINED), Convert.ToByte(WarningType.NONE)));
                     }
                 }
@@ -79,7 +79,7 @@ namespace ClassList
                 {
                     if (((Shape)_screenShapes[index]).IsScreenNumberNotPresent(ref screenName))
                     {
-                        if (!dp((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
+                        if (!IsScreenNumberPresent((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
                             errorInfoList.Add(FillErrorStructure((_screenShapes[index] as Shape).ObjectID, (_screenShapes[index] as Shape).ShapeName, screenName, Convert.ToByte(ErrorType.POPUP_SCREEN_NOT_DEFINED), Convert.ToByte(WarningType.NONE)));
                     }
                 }
@@ -90,7 +90,7 @@ namespace ClassList
                     {
                         if (!((Trend)_screenShapes[index]).IsTagSelected())
                         {
-                            if (!dp((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
+                            if (!IsScreenNumberPresent((_screenShapes[index] as Shape).GetScreenNumber(ref screenName)))
                                 errorInfoList.Add(FillErrorStructure((_screenShapes[index] as Shape).ObjectID, (_screenShapes[index] as Shape).ShapeName, screenName, Convert.ToByte(ErrorType.NO_TAG_ASSIGNED), Convert.ToByte(WarningType.NONE)));
                         }
                     }
@@ -760,7 +760,7 @@ namespace ClassList
             Shape objShape = (Shape)_screenShapes[piIndex];
             if (!objShape.IsShapeContainNoUserDefineTag())
                 return false;
-            return !du(((BitWizard)objShape).TagID1) || !du(((BitWizard)objShape).TagID2);
+            return !IsTagIdPresent(((BitWizard)objShape).TagID1) || !IsTagIdPresent(((BitWizard)objShape).TagID2);
         }
 
         /// <summary>

@@ -299,7 +299,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagid = piTagID;
-                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = ea(piTagID);
+                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = GetTagTypeOfTag(piTagID);
                         }
                     }
                 }
@@ -310,7 +310,7 @@ namespace ClassList
                     {
                         ((Trend)_screenShapes[i]).LowLimitTagid = piTagID;
 
-                        ((Trend)_screenShapes[i]).LowLimitTagType = ea(piTagID);
+                        ((Trend)_screenShapes[i]).LowLimitTagType = GetTagTypeOfTag(piTagID);
                         // Returns after the first top-level Trend match.
                         return;
                     }
@@ -335,7 +335,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagid = piTagID;
-                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = ea(piTagID);
+                            ((Trend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = GetTagTypeOfTag(piTagID);
                         }
                     }
                 }
@@ -344,7 +344,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((Trend)_screenShapes[i]).HighLimitTagid = piTagID;
-                        ((Trend)_screenShapes[i]).HighLimitTagType = ea(piTagID);
+                        ((Trend)_screenShapes[i]).HighLimitTagType = GetTagTypeOfTag(piTagID);
                         // Stops at the first top-level match. Grouped matches never stop the scan.
                         return;
                     }
@@ -512,7 +512,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagid = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = GetTagTypeOfTag(piTagID);
                         }
                     }
                 }
@@ -521,7 +521,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).LowLimitTagid = piTagID;
-                        ((XYTrend)_screenShapes[i]).LowLimitTagType = ea(piTagID);
+                        ((XYTrend)_screenShapes[i]).LowLimitTagType = GetTagTypeOfTag(piTagID);
                         // Ends the scan after the first top-level XYTrend.
                         return;
                     }
@@ -580,7 +580,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagid = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = GetTagTypeOfTag(piTagID);
                         }
                     }
                 }
@@ -589,7 +589,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).HighLimitTagid = piTagID;
-                        ((XYTrend)_screenShapes[i]).HighLimitTagType = ea(piTagID); return;
+                        ((XYTrend)_screenShapes[i]).HighLimitTagType = GetTagTypeOfTag(piTagID); return;
                     }
                 }
             }
@@ -645,7 +645,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagidY = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).LowLimitTagType = GetTagTypeOfTag(piTagID);
                         }
                     }
                 }
@@ -654,7 +654,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).LowLimitTagidY = piTagID;
-                        ((XYTrend)_screenShapes[i]).LowLimitTagType = ea(piTagID);
+                        ((XYTrend)_screenShapes[i]).LowLimitTagType = GetTagTypeOfTag(piTagID);
                         // Only the first top-level match is updated.
                         return;
                     }
@@ -712,7 +712,7 @@ namespace ClassList
                         if ((((Shape)(((Group)_screenShapes[i]).ShapesInGroup[j])).ObjectID) == piShapeID)
                         {
                             ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagidY = piTagID;
-                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = ea(piTagID);
+                            ((XYTrend)(((Group)_screenShapes[i]).ShapesInGroup[j])).HighLimitTagType = GetTagTypeOfTag(piTagID);
                         }
                     }
                 }
@@ -721,7 +721,7 @@ namespace ClassList
                     if ((((Shape)_screenShapes[i]).ObjectID) == Convert.ToUInt32(piShapeID))
                     {
                         ((XYTrend)_screenShapes[i]).HighLimitTagidY = piTagID;
-                        ((XYTrend)_screenShapes[i]).HighLimitTagType = ea(piTagID);
+                        ((XYTrend)_screenShapes[i]).HighLimitTagType = GetTagTypeOfTag(piTagID);
                         return;
                     }
                 }

@@ -565,10 +565,10 @@ namespace ClassList
             // Every default object starts with a fixed 56 x 13 size, measured from the given
             // point.
             Point ptBottomRight = new Point(piX + 56, piY + 13);
-            // If dm returns a type not listed below, a RegisterDataEntry is returned as it was
+            // If GetObjectTypeOfTag returns a type not listed below, a RegisterDataEntry is returned as it was
             // made, with no shape ID, position or tag set.
             Shape pShape = new RegisterDataEntry();
-            switch (dm(PiTagId))
+            switch (GetObjectTypeOfTag(PiTagId))
             {
                 case DrawingObjects.DATAENTRYREGISTER:
                     pShape = new RegisterDataEntry();
@@ -680,7 +680,7 @@ namespace ClassList
                         iProgressMax = _screenShapes.Count;
                     // Progress is counted only for exported shapes, so the count may never reach
                     // the maximum.
-                    dl(iProgress, iProgressMax, _screenName);//progress bar increment
+                    ReportExportProgress(iProgress, iProgressMax, _screenName);//progress bar increment
                 }
             }
         }

@@ -198,9 +198,9 @@ namespace ClassList
           {
             //Checks if the shape is Button/Toggle and the tag id is present in the address table
             iIndirectAdd = ((Shape)act.ActionData[iSnCnt]).ShapeIdirectAddressTagID;
-            // When du returns false for the shape's indirect tag id, the shape falls back to a
+            // When IsTagIdPresent returns false for the shape's indirect tag id, the shape falls back to a
             // default tag below.
-            blStatus = du(iIndirectAdd);
+            blStatus = IsTagIdPresent(iIndirectAdd);
             if (!blStatus)
             {
               //Checks whether the Tag is Array and make it as single element and set the default tag id to the object.

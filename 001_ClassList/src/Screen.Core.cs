@@ -193,7 +193,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getHistoricaltagId: the data logger setting (0 when nobody listens).
         /// </summary>
-        private int dv()
+        private int GetDataLoggerSetting()
         {
             IsDataLoggerPresent handler = _getHistoricaltagId;
             return handler == null ? 0 : handler();
@@ -202,7 +202,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getTagId: whether the tag exists (false when nobody listens).
         /// </summary>
-        private bool du(int piTagId)
+        private bool IsTagIdPresent(int piTagId)
         {
             IsTagIDPresent handler = _getTagId;
             return handler == null ? false : handler(piTagId);
@@ -212,7 +212,7 @@ namespace ClassList
         /// Raises _isScreenPresent: whether a screen with this number exists (false when nobody
         /// listens).
         /// </summary>
-        private bool dp(int piScreenNumber)
+        private bool IsScreenNumberPresent(int piScreenNumber)
         {
             IsScreenPresent handler = _isScreenPresent;
             return handler == null ? false : handler(piScreenNumber);
@@ -221,7 +221,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getIsDataLoggerHasAllPLCTags (false when nobody listens).
         /// </summary>
-        private bool dz()
+        private bool DataLoggerHasAllPLCTags()
         {
             IsDataLoggerHasAllPLCTags handler = _getIsDataLoggerHasAllPLCTags;
             return handler == null ? false : handler();
@@ -230,7 +230,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getTagType (TagType.Invalid when nobody listens).
         /// </summary>
-        private TagType ea(int piTagId)
+        private TagType GetTagTypeOfTag(int piTagId)
         {
             GetTagTypefromTagId handler = _getTagType;
             return handler == null ? TagType.Invalid : handler(piTagId);
@@ -240,7 +240,7 @@ namespace ClassList
         /// Raises _getTagTypeForObjects: the kind of object that shows this tag (NOOBJECT when
         /// nobody listens).
         /// </summary>
-        private DrawingObjects dm(int piTagId)
+        private DrawingObjects GetObjectTypeOfTag(int piTagId)
         {
             GetTagTypeForObjects handler = _getTagTypeForObjects;
             return handler == null ? DrawingObjects.NOOBJECT : handler(piTagId);
@@ -249,7 +249,7 @@ namespace ClassList
         /// <summary>
         /// Raises _exportObjectsProgressBar (nothing happens when nobody listens).
         /// </summary>
-        private void dl(int piObjectCount, int piTotalObjects, string pstrScreenName)
+        private void ReportExportProgress(int piObjectCount, int piTotalObjects, string pstrScreenName)
         {
             ExportObjectsProgressBar handler = _exportObjectsProgressBar;
             if (handler != null)

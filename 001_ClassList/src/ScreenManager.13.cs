@@ -362,7 +362,7 @@ namespace ClassList
 
         void ScreenManager__exportObjectsProgressBar(int piObjectCount, int piTotalObjects, string pstrScreenName)
         {
-            gw(piObjectCount, piTotalObjects, pstrScreenName);
+            ReportExportProgress(piObjectCount, piTotalObjects, pstrScreenName);
         }
 
         /// <summary>
@@ -388,32 +388,32 @@ namespace ClassList
 
         TagType pobjScreen__getTagType(int piTagId)
         {
-            return hd(piTagId);
+            return GetTagTypeOfTag(piTagId);
         }
 
         bool pobjScreen__getIsDataLoggerHasAllPLCTags()
         {
-            return hc();
+            return DataLoggerHasAllPLCTags();
         }
 
         int pobjScreen__getHistoricaltagId()
         {
-            return ha();
+            return GetDataLoggerSetting();
         }
 
         List<int> pobjScreen__getLoggedTagID()
         {
-            return hb();
+            return GetLoggedTagIds();
         }
 
         bool pobjScreen__getTagId(int piTagId)
         {
-            return gz(piTagId);
+            return IsTagIdPresent(piTagId);
         }
 
         void pobjScreen__getTagAdderessandNameFromTagId(int piTagId, ref string pstrTagName, ref string pstrTagAdderess)
         {
-            gy(piTagId, ref pstrTagName, ref pstrTagAdderess);
+            GetTagAddressAndName(piTagId, ref pstrTagName, ref pstrTagAdderess);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace ClassList
 
         DrawingObjects pobjScreen__getTagTypeForObjects(int piTagId)
         {
-            return gx(piTagId);
+            return GetObjectTypeOfTag(piTagId);
         }
 
         /// <summary>

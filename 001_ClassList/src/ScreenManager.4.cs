@@ -461,7 +461,7 @@ namespace ClassList {
                 //For Alarm Parameter
                 if (AlarmList.Count > 0) {
                     List<CommonConstants.AlarmParameters> eventAlarmACKDelay = new List<CommonConstants.AlarmParameters>();
-                    eventAlarmACKDelay = he();
+                    eventAlarmACKDelay = GetAlarmParameters();
                     alarmTextWizard = new TextWizard();
                     alarmTextWizard.IsAlarmParameters = true;
                     // IsAlarmParameters is set only around this call, so the same TextWizard type

@@ -34,7 +34,7 @@ namespace ClassList
                 if (AlarmList.Count > 0)
                 {
                     List<CommonConstants.AlarmParameters> lcAlarmParameters = new List<CommonConstants.AlarmParameters>();
-                    lcAlarmParameters = he();
+                    lcAlarmParameters = GetAlarmParameters();
                     lcTextWizard = new TextWizard();
                     // IsAlarmParameters is raised only for this one call and cleared again right
                     // after it. That way later use of the wizard does not take the parameter path.

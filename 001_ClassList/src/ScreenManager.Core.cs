@@ -247,7 +247,7 @@ namespace ClassList
         /// <summary>
         /// Raises _exportObjectsProgressBar (nothing happens when nobody listens).
         /// </summary>
-        private void gw(int piObjectCount, int piTotalObjects, string pstrScreenName)
+        private void ReportExportProgress(int piObjectCount, int piTotalObjects, string pstrScreenName)
         {
             ExportObjectsProgressBar handler = _exportObjectsProgressBar;
             if (handler != null)
@@ -258,7 +258,7 @@ namespace ClassList
         /// Raises _getTagAdderessandNameFromTagId (name and address stay unchanged when nobody
         /// listens).
         /// </summary>
-        private void gy(int piTagId, ref string pstrTagName, ref string pstrTagAdderess)
+        private void GetTagAddressAndName(int piTagId, ref string pstrTagName, ref string pstrTagAdderess)
         {
             GetTagAdderessandNameFromTagId handler = _getTagAdderessandNameFromTagId;
             if (handler != null)
@@ -268,7 +268,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getTagTypeForObjects (NOOBJECT when nobody listens).
         /// </summary>
-        private DrawingObjects gx(int piTagId)
+        private DrawingObjects GetObjectTypeOfTag(int piTagId)
         {
             GetTagTypeForObjects handler = _getTagTypeForObjects;
             return handler == null ? DrawingObjects.NOOBJECT : handler(piTagId);
@@ -277,7 +277,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getTagId: whether the tag exists (false when nobody listens).
         /// </summary>
-        private bool gz(int piTagId)
+        private bool IsTagIdPresent(int piTagId)
         {
             IsTagIDPresent handler = _getTagId;
             return handler == null ? false : handler(piTagId);
@@ -287,7 +287,7 @@ namespace ClassList
         /// Raises _getHistoricaltagId: the data logger setting of the project (0, no logger, when
         /// nobody listens).
         /// </summary>
-        private int ha()
+        private int GetDataLoggerSetting()
         {
             IsDataLoggerPresent handler = _getHistoricaltagId;
             return handler == null ? 0 : handler();
@@ -296,7 +296,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getLoggedTagID: the tags the data logger logs (none when nobody listens).
         /// </summary>
-        private List<int> hb()
+        private List<int> GetLoggedTagIds()
         {
             IsLoggedTagPresent handler = _getLoggedTagID;
             return handler == null ? new List<int>() : handler();
@@ -305,7 +305,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getIsDataLoggerHasAllPLCTags (false when nobody listens).
         /// </summary>
-        private bool hc()
+        private bool DataLoggerHasAllPLCTags()
         {
             IsDataLoggerHasAllPLCTags handler = _getIsDataLoggerHasAllPLCTags;
             return handler == null ? false : handler();
@@ -314,7 +314,7 @@ namespace ClassList
         /// <summary>
         /// Raises _getTagTypeByTagId (TagType.Invalid when nobody listens).
         /// </summary>
-        private TagType hd(int piTagId)
+        private TagType GetTagTypeOfTag(int piTagId)
         {
             GetTagTypeByTagId handler = _getTagTypeByTagId;
             return handler == null ? TagType.Invalid : handler(piTagId);
@@ -324,7 +324,7 @@ namespace ClassList
         /// Raises _getAlarmParametersInfo: the alarm parameters of the project (none when nobody
         /// listens).
         /// </summary>
-        private List<CommonConstants.AlarmParameters> he()
+        private List<CommonConstants.AlarmParameters> GetAlarmParameters()
         {
             GeAlarmParametersInfo handler = _getAlarmParametersInfo;
             return handler == null ? new List<CommonConstants.AlarmParameters>() : handler();

@@ -91,7 +91,7 @@ namespace ClassList
 
         public int Screen__getHistoricaltagId()
         {
-            return dv();
+            return GetDataLoggerSetting();
         }
         #region Methods
 
@@ -247,16 +247,16 @@ namespace ClassList
                         case KeyTaskCode.StartLoggerOfGroupNo:
                         case KeyTaskCode.StopLoggerOfGroupNo:
                             // Logger tasks are kept only when the destination model supports a
-                            // data logger and dv() returns more than zero. Otherwise false is
+                            // data logger and GetDataLoggerSetting() returns more than zero. Otherwise false is
                             // returned so the caller can drop the task.
-                            if (CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) && dv() > 0)
+                            if (CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) && GetDataLoggerSetting() > 0)
                                 Val = true;
                             else
                                 Val = false;
                             break;
 
                         // Clearing log memory depends only on the model supporting a data logger,
-                        // not on dv().
+                        // not on GetDataLoggerSetting().
                         case KeyTaskCode.ClearLogMemory:
                             if(CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo))
                             Val = true;
@@ -273,7 +273,7 @@ namespace ClassList
                         case KeyTaskCode.StopExternalLogger:
                         case KeyTaskCode.StartExternalLoggerOfGroupNo:
                         case KeyTaskCode.StopExternalLoggerOfGroupNo:
-                            if (CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) && dv() > 0)
+                            if (CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) && GetDataLoggerSetting() > 0)
                                 Val = true;
                             else
                                 Val = false;
@@ -284,7 +284,7 @@ namespace ClassList
                         case KeyTaskCode.StopQTLogger:
                         case KeyTaskCode.StartQTLoggerOfGroupNo:
                         case KeyTaskCode.StopQTLoggerOfGroupNo:
-                            if (CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) && dv() > 0)
+                            if (CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) && GetDataLoggerSetting() > 0)
                                 Val = true;
                             else
                                 Val = false;

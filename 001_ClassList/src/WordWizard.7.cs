@@ -386,9 +386,9 @@ namespace ClassList
                                 case KeyTaskCode.StartQTLoggerOfGroupNo:
                                 case KeyTaskCode.StopQTLoggerOfGroupNo:
                                     // Logger tasks are deleted when the destination has no data
-                                    // logger, or when hw() is zero or less. Log memory clearing
+                                    // logger, or when GetDataLoggerSetting() is zero or less. Log memory clearing
                                     // depends only on logger support.
-                                    if (!CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) || hw() <= 0)
+                                    if (!CommonConstants.IsProductSupportsDataLogger(prodConvrtPreferences.destination.ModelNo) || GetDataLoggerSetting() <= 0)
                                     {
                                         if (!stateFlag)
                                         {

@@ -199,7 +199,7 @@ namespace ClassList
 		/// Raises _getHistoricaltagId: the number the screen returns for the data logger setup
 		/// (0 when nothing is subscribed).
 		/// </summary>
-		private int hw()
+		private int GetDataLoggerSetting()
 		{
 			IsDataLoggerPresent handler = _historicalTagIdHandler;
 			return handler == null ? 0 : handler();
