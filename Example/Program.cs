@@ -78,10 +78,10 @@ namespace Example
         }
 
         /// <summary>
-        /// Starts the application model as the configuration program does (J10), makes a project
+        /// Starts the application model as the configuration program does, makes a project
         /// for the product with one screen and a few objects, saves it, then opens the analog
         /// expansion dialog for slot 1 of the project and stores what it hands back in the
-        /// project (J27), which is saved again.
+        /// project, which is saved again.
         /// </summary>
         private static int RunProject(int product, string file)
         {

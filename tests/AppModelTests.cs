@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The application model started as the configuration program starts it (J10), and the jobs
+    /// The application model started as the configuration program starts it, and the jobs
     /// that go through it for whole projects.
     /// </summary>
     public class AppModelTests
@@ -96,7 +96,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J10_StartModel_ApplicationAndLoginFiles()
+        public void StartModel_ApplicationAndLoginFiles()
         {
             KeepAppFiles(() =>
             {
@@ -120,7 +120,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J20_UsersAccessLevelsAuditTrail()
+        public void UsersAccessLevelsAuditTrail()
         {
             KeepAppFiles(() =>
             {
@@ -164,7 +164,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J27_ExpansionSettingsOfASlotStoredInProject()
+        public void ExpansionSettingsOfASlotStoredInProject()
         {
             ClassList.Application app = Start();
             string file = Path.Combine(NewFolder(), "Exp.pzm");
@@ -207,7 +207,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_NewProjectSaveOpenSaveForDownload()
+        public void NewProjectSaveOpenSaveForDownload()
         {
             ClassList.Application app = Start();
             string dir = NewFolder(), file = Path.Combine(dir, "Plant.pzm"), download = Path.Combine(dir, "Plant.bin");
@@ -240,7 +240,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J28_ProjectZippedIntoDownloadFile_OpenedFromUpload()
+        public void ProjectZippedIntoDownloadFile_OpenedFromUpload()
         {
             ClassList.Application app = Start();
             string dir = NewFolder(), download = Path.Combine(dir, "Unit.bin");

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Recipes (J19), bootup/splash and recipe download to the panel stand-in (J32), simulation launch (J33).
+    /// Recipes, bootup/splash and recipe download to the panel stand-in, simulation launch.
     /// </summary>
     public class BootupRecipeTests
     {
@@ -47,7 +47,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J19_RecipeCsvsToRecipeDatabase()
+        public void RecipeCsvsToRecipeDatabase()
         {
             ClassList.Application app = AppModelTests.Start();
             app.OnProjectNew(ProjectType.Prizm3, 996, Path.Combine(NewFolder(), "R.pzm"), false);
@@ -90,7 +90,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J32_BootupAndRecipeDownloadToPanel()
+        public void BootupAndRecipeDownloadToPanel()
         {
             List<int> status = new List<int>();
             ClassList.Application app = StartWithStatus(status);
@@ -120,7 +120,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J33_SimulationStartsSimulatorOnTheProject()
+        public void SimulationStartsSimulatorOnTheProject()
         {
             ClassList.Application app = AppModelTests.Start();
             string dir = NewFolder(), file = Path.Combine(dir, "Sim.pzm");

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// P9: the panel's SQLite databases, download and upload through the panel stand-in
+    /// The panel's SQLite databases, download and upload through the panel stand-in
     /// (stubs/Panel).
     /// </summary>
     public class CommsTests
@@ -119,7 +119,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J29_ConvertProjectToPanelDatabases()
+        public void ConvertProjectToPanelDatabases()
         {
             int id;
             string file;
@@ -191,16 +191,16 @@ namespace Tests
                 Assert.Equal(t[1], Query(db, "select distinct ObjectType from Object where ObjectID in (select ObjectID from " + t[0] + ") order by ObjectType"));
         }
 
-        /// <summary>J29: an image name loses its characters above code 255, also two next to each other.</summary>
+        /// <summary>An image name loses its characters above code 255, also two next to each other.</summary>
         [Fact]
-        public void J29_ImageNameDropsAdjacentWideCharacters()
+        public void ImageNameDropsAdjacentWideCharacters()
         {
             Assert.Equal("ab.png", new SqliteConvert().FilterImageName("ab\u4e00\u4e01.png"));
         }
 
-        /// <summary>J29: an array element that is not in the array structure resolves to the given tag itself.</summary>
+        /// <summary>An array element that is not in the array structure resolves to the given tag itself.</summary>
         [Fact]
-        public void J29_ArrayVirtualTagIdWithoutElementIsTheTag()
+        public void ArrayVirtualTagIdWithoutElementIsTheTag()
         {
             int index = 0;
             string address = "";
@@ -208,7 +208,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_DownloadToPanel_Tcp()
+        public void DownloadToPanel_Tcp()
         {
             int id;
             string file;
@@ -222,7 +222,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_DownloadToPanel_UsbSerial()
+        public void DownloadToPanel_UsbSerial()
         {
             int id;
             string file;
@@ -235,7 +235,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_DownloadToPanel_Ftp()
+        public void DownloadToPanel_Ftp()
         {
             int id;
             string file;
@@ -250,7 +250,7 @@ namespace Tests
 
         /// <summary>Older panel on USB (HID reports through TestVCDLL): the product's firmware (HIO\Object\&lt;product&gt;\firmware.abs of the working folder), then the download file, in 60-byte frames, each checked by its XOR byte.</summary>
         [Fact]
-        public void J30_DownloadToPanel_OlderUsbHid()
+        public void DownloadToPanel_OlderUsbHid()
         {
             int id;
             string file;
@@ -272,7 +272,7 @@ namespace Tests
 
         /// <summary>An expansion module's file to an older panel over USB (file ID SERIAL_EXP_DNLD_FILEID).</summary>
         [Fact]
-        public void J30_ExpansionDownloadToPanel_OlderUsbHid()
+        public void ExpansionDownloadToPanel_OlderUsbHid()
         {
             int id;
             string file;
@@ -293,7 +293,7 @@ namespace Tests
 
         /// <summary>Older panel on a serial port (Serial.cs on the pseudo-terminal): the download file in 60-byte frames, and back by upload in 64-byte frames.</summary>
         [Fact]
-        public void J30_DownloadToPanel_OlderSerial()
+        public void DownloadToPanel_OlderSerial()
         {
             int id;
             string file;
@@ -314,7 +314,7 @@ namespace Tests
 
         /// <summary>Older panel over Ethernet: the PLC information frame (product check), then the product's firmware (HIO\Object\&lt;product&gt;\firmware.abs of the working folder), the download file (whole, as ProjectPrizm3.Write makes it) and the compiled ladder (Ladder.bin of the working folder) in 1400-byte frames, each asked for with "OK".</summary>
         [Fact]
-        public void J30_DownloadToPanel_OlderEthernet()
+        public void DownloadToPanel_OlderEthernet()
         {
             int id;
             string file;
@@ -344,7 +344,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J31_UploadApplicationFromPanel()
+        public void UploadApplicationFromPanel()
         {
             int id;
             string file;
@@ -363,7 +363,7 @@ namespace Tests
 
         /// <summary>A QT panel over Ethernet: it answers the start frame with "QE" and the upload goes on over TCP (TCPEthernetQT).</summary>
         [Fact]
-        public void J31_UploadApplicationFromPanel_Ethernet()
+        public void UploadApplicationFromPanel_Ethernet()
         {
             int id;
             string file;
@@ -383,7 +383,7 @@ namespace Tests
 
         /// <summary>Historical alarms (request 3) over USB serial, logged data (request 2, then its -wal and -shm: 4, 5) over Ethernet; each database is exported beside it.</summary>
         [Fact]
-        public void J31_UploadLogsAndAlarmsFromPanel()
+        public void UploadLogsAndAlarmsFromPanel()
         {
             int id;
             string file;
@@ -418,7 +418,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_Tcp_NoPanelAtTheAddress_TimesOut()
+        public void Tcp_NoPanelAtTheAddress_TimesOut()
         {
             int id;
             string file;
@@ -437,7 +437,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_UsbSerial_NoSuchPort_Aborts()
+        public void UsbSerial_NoSuchPort_Aborts()
         {
             int id;
             string file;
@@ -450,7 +450,7 @@ namespace Tests
         [Theory]
         [InlineData(null, DownloadingStatusMessagesForQT.strApplicationNotPresent)]
         [InlineData("pw12", DownloadingStatusMessagesForQT.strVerifyingPassword)]
-        public void J31_UploadRefusedByPanel(string pPassword, DownloadingStatusMessagesForQT pState)
+        public void UploadRefusedByPanel(string pPassword, DownloadingStatusMessagesForQT pState)
         {
             int id;
             string file;

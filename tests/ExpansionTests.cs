@@ -4,11 +4,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J06-J09: the expansion modules (digital FL/FP, analog FP, load cell) and their rules.</summary>
+    /// <summary>The expansion modules (digital FL/FP, analog FP, load cell) and their rules.</summary>
     public class ExpansionTests
     {
         [Fact]
-        public void J06_FLDigital_ConfiguresCounterAndNormalPwm()
+        public void FLDigital_ConfiguresCounterAndNormalPwm()
         {
             FrmFLD_HS form = Ui.Run(() => { var f = new FrmFLD_HS(); f._expID(10); return f; }, f =>
             {
@@ -49,7 +49,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J07_FPDigital_ConfiguresCounterFixedPulseAndNormalPwm()
+        public void FPDigital_ConfiguresCounterFixedPulseAndNormalPwm()
         {
             IOConfigurationSetting s = FPDigital(2, 150, "NUDMinFreq");
             Assert.Equal(new long[] { 1, 99, 2, 150, 3000, 1 }, new long[] { s.usHSCConfigCH2, s.uiHSCPresetCH2, s.usPWMConfigCH1,
@@ -66,7 +66,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J08_FPAnalog_ConfiguresInputWithFactorAndOutputKeepsTheOthers()
+        public void FPAnalog_ConfiguresInputWithFactorAndOutputKeepsTheOthers()
         {
             FrmFPEA form = Ui.Run(() =>
             {
@@ -91,7 +91,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J09_LoadCell_ConfiguresChannel2_AverageRaisedToModuleMinimum()
+        public void LoadCell_ConfiguresChannel2_AverageRaisedToModuleMinimum()
         {
             LoadCell form = Ui.Run(() => { var f = new LoadCell(); f._expID(25); return f; }, f =>
             {

@@ -4,11 +4,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J01-J03: the high-speed counter inputs of the base (three dialogs) and their rules.</summary>
+    /// <summary>The high-speed counter inputs of the base (three dialogs) and their rules.</summary>
     public class HscTests
     {
         [Fact]
-        public void J01_FLBase_ConfiguresQuadratureWithPhysicalReset()
+        public void FLBase_ConfiguresQuadratureWithPhysicalReset()
         {
             FrmHSC_FLBase form = Ui.Run(() => { var f = new FrmHSC_FLBase(); f.GetProductID(996); return f; }, f =>
             {
@@ -46,7 +46,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J02_Customised_ConfiguresHighFrequencyQuadrature()
+        public void Customised_ConfiguresHighFrequencyQuadrature()
         {
             IOConfigurationSetting s = CustomisedX4(996).IOWiz_HSCFLBase;
             Assert.True(s.ConfirmFlagFLBase4);
@@ -55,7 +55,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J03_V2_ConfiguresSinglePhaseCounterWithPreset()
+        public void V2_ConfiguresSinglePhaseCounterWithPreset()
         {
             FrmHSC_FL_V2BaseCustom form = Ui.Run(() => { var f = new FrmHSC_FL_V2BaseCustom(); f.GetProductID(1310); return f; }, f =>
             {

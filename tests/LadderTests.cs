@@ -119,12 +119,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// J23: two rungs (X0 or X15 to coil Y0; X1 starting an on-delay timer T3 with preset 100)
+        /// Two rungs (X0 or X15 to coil Y0; X1 starting an on-delay timer T3 with preset 100)
         /// and the block's END, compiled through Application; the mnemonic listing and every
         /// record of Ladder.bin. The END stays in the block after the compile.
         /// </summary>
         [Fact]
-        public void J23_LadderCompile_ContactsCoilTimer()
+        public void LadderCompile_ContactsCoilTimer()
         {
             ArrayList errs = null;
             byte[] bin = null;
@@ -160,12 +160,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// J31 (ladder part): the panel returns the logic image it was given (UpldLadder.bin, the
+        /// Ladder upload: the panel returns the logic image it was given (UpldLadder.bin, the
         /// section typed as main program); the upload rebuilds it as a new logic block of a fresh
         /// project, and that block compiles to the same program again.
         /// </summary>
         [Fact]
-        public void J31_LadderUpload_RebuildsBlockFromDeviceImage()
+        public void LadderUpload_RebuildsBlockFromDeviceImage()
         {
             byte[] bin = null, again = null;
             string[] upload = null;
@@ -355,14 +355,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// J23, IEC path: the timer-interrupt lookup tables list the expansion slots whose XW / YW
+        /// IEC path: the timer-interrupt lookup tables list the expansion slots whose XW / YW
         /// tags the timer interrupt uses, and BlockType.xml lists each block under its type. With
         /// the APPLI.XTI that the IEC workbench leaves in the IEC folder, Ladder.bin holds the logic
         /// with its length, the two tables, then (after K5.Cmp.CleanProject, the K5 stand-in) the
         /// zipped IEC folder with its length.
         /// </summary>
         [Fact]
-        public void J23_IecLadder_TimerLookupTablesAndBlockTypes()
+        public void IecLadder_TimerLookupTablesAndBlockTypes()
         {
             string dir = Path.Combine(Path.GetTempPath(), "iec" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J13, J14: screen objects of every kind, through ClassList.Application and the screen's editor code.</summary>
+    /// <summary>Screen objects of every kind, through ClassList.Application and the screen's editor code.</summary>
     public class ObjectTests
     {
         static readonly DrawingObjects[] Kinds = {
@@ -105,7 +105,7 @@ namespace Tests
         static string NewFolder() { return Path.Combine(Path.GetTempPath(), "obj_" + Guid.NewGuid().ToString("N")); }
 
         [Fact]
-        public void J13_ObjectsPlaceDrawMoveResizeAlignGroupUndoRedo()
+        public void ObjectsPlaceDrawMoveResizeAlignGroupUndoRedo()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = Start(dir, out id, out scr);
@@ -176,9 +176,9 @@ namespace Tests
             foreach (int i in pIndices) scr.SelectedShapes.Add(i);
         }
 
-        /// <summary>J13: a group made of a group and a shape holds the shapes of both, and the shape before them stays first.</summary>
+        /// <summary>A group made of a group and a shape holds the shapes of both, and the shape before them stays first.</summary>
         [Fact]
-        public void J13_GroupOfAGroupAndAShape()
+        public void GroupOfAGroupAndAShape()
         {
             int id; ClassList.Screen scr;
             ClassList.Application app = Start(NewFolder(), out id, out scr);
@@ -193,9 +193,9 @@ namespace Tests
             Assert.Equal(s.Skip(1), ((Group)scr.ScreenShapes[1]).ShapesInGroup.Cast<Shape>().OrderBy(x => x._shapeZLevel));
         }
 
-        /// <summary>J13: spacing evenly (vertically, horizontally) is undone; equal width takes a reversed line's width.</summary>
+        /// <summary>Spacing evenly (vertically, horizontally) is undone; equal width takes a reversed line's width.</summary>
         [Fact]
-        public void J13_SpaceEvenlyUndoAndEqualWidthOfReversedLine()
+        public void SpaceEvenlyUndoAndEqualWidthOfReversedLine()
         {
             int id; ClassList.Screen scr;
             ClassList.Application app = Start(NewFolder(), out id, out scr);
@@ -237,9 +237,9 @@ namespace Tests
             app.MakeGroup(id, 1);
         }
 
-        /// <summary>J14: a group counts as one key of the screen record when it holds a button or a lamp, not when it holds only text and shapes.</summary>
+        /// <summary>A group counts as one key of the screen record when it holds a button or a lamp, not when it holds only text and shapes.</summary>
         [Fact]
-        public void J14_GroupIsAKeyOnlyWithAButtonOrLamp()
+        public void GroupIsAKeyOnlyWithAButtonOrLamp()
         {
             int id; ClassList.Screen scr;
             ClassList.Application app = Start(NewFolder(), out id, out scr);
@@ -251,9 +251,9 @@ namespace Tests
             Assert.Equal(2, scr.Prizm3ScreenStructure._TotalKeys);
         }
 
-        /// <summary>J14: a transparent data entry inside a group is saved and loaded as transparent.</summary>
+        /// <summary>A transparent data entry inside a group is saved and loaded as transparent.</summary>
         [Fact]
-        public void J14_GroupedTransparentEntrySavesTransparent_Binary()
+        public void GroupedTransparentEntrySavesTransparent_Binary()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = Start(dir, out id, out scr);
@@ -272,9 +272,9 @@ namespace Tests
             Assert.True(back.ScreenShapes.Cast<Shape>().SelectMany(x => x is Group ? ((Group)x).ShapesInGroup.Cast<Shape>() : new[] { x }).OfType<RegisterDataEntry>().Single().Transparency);
         }
 
-        /// <summary>J14: on a colour-reversed product a word button with a label writes the same label colours on every save.</summary>
+        /// <summary>On a colour-reversed product a word button with a label writes the same label colours on every save.</summary>
         [Fact]
-        public void J14_WordButtonLabelColoursSameOnEverySave_ColourReversed()
+        public void WordButtonLabelColoursSameOnEverySave_ColourReversed()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             Start(dir, out id, out scr);
@@ -295,9 +295,9 @@ namespace Tests
             finally { CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
         }
 
-        /// <summary>J14: an XY plot with integer X and float Y keeps a reference line's fractional Y constant through its record.</summary>
+        /// <summary>An XY plot with integer X and float Y keeps a reference line's fractional Y constant through its record.</summary>
         [Fact]
-        public void J14_XYPlotFloatYReferenceConstantSavesAndLoads_Binary()
+        public void XYPlotFloatYReferenceConstantSavesAndLoads_Binary()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             Start(dir, out id, out scr);
@@ -351,7 +351,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_EveryKindSavesAndLoadsUnchanged_Binary()
+        public void EveryKindSavesAndLoadsUnchanged_Binary()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = StartWithAll(dir, out id, out scr);
@@ -372,7 +372,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_EveryKindSavesAndLoadsUnchanged_Xml()
+        public void EveryKindSavesAndLoadsUnchanged_Xml()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             ClassList.Application app = StartWithAll(dir, out id, out scr);
@@ -410,7 +410,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_MeterOnPopupScreenWritesTheSameNeedleEachTime()
+        public void MeterOnPopupScreenWritesTheSameNeedleEachTime()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             StartWithAll(dir, out id, out scr);
@@ -425,7 +425,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_AsciiKeypadKeyLabelsSaveAndLoadUnchanged_Binary()
+        public void AsciiKeypadKeyLabelsSaveAndLoadUnchanged_Binary()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             Start(dir, out id, out scr);
@@ -441,9 +441,9 @@ namespace Tests
             Assert.Equal(k.KeysInformation.Take(k.NumberOfKeys).Select(x => x.KeyLabel), back.KeysInformation.Take(back.NumberOfKeys).Select(x => x.KeyLabel));
         }
 
-        /// <summary>J14: an e-mail log object with the grid on and a grid colour of its own keeps both through its XML file (106.xml).</summary>
+        /// <summary>An e-mail log object with the grid on and a grid colour of its own keeps both through its XML file (106.xml).</summary>
         [Fact]
-        public void J14_EmailLogGridSavesAndLoads_Xml()
+        public void EmailLogGridSavesAndLoads_Xml()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             Start(dir, out id, out scr);
@@ -455,9 +455,9 @@ namespace Tests
             Assert.Equal(0xFF00FF00, back.LogEmailGridTrueCol);
         }
 
-        /// <summary>J13: a copied scale keeps its own patches, also with fewer than five patches.</summary>
+        /// <summary>A copied scale keeps its own patches, also with fewer than five patches.</summary>
         [Fact]
-        public void J13_ScaleCopyKeepsItsPatches()
+        public void ScaleCopyKeepsItsPatches()
         {
             CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
             Scale scale = new Scale();
@@ -467,9 +467,9 @@ namespace Tests
             Assert.Equal(new byte[] { 7, 8, 9 }, copy.IndexOfColorPatch);
         }
 
-        /// <summary>J15: a tag edit that makes an unsigned entry's WORD tag resets a negative low limit, so the entry still writes.</summary>
+        /// <summary>A tag edit that makes an unsigned entry's WORD tag resets a negative low limit, so the entry still writes.</summary>
         [Fact]
-        public void J15_UnsignedEntryOnWordTagDropsNegativeLowLimit()
+        public void UnsignedEntryOnWordTagDropsNegativeLowLimit()
         {
             CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
             RegisterDataEntry entry = new RegisterDataEntry();
@@ -481,9 +481,9 @@ namespace Tests
             Bytes(Path.Combine(Directory.CreateDirectory(NewFolder()).FullName, "entry.bin"), entry.Write);
         }
 
-        /// <summary>J15: an XY plot's point tag is found as used also under the master protocol, and its limit tag follows a tag replace.</summary>
+        /// <summary>An XY plot's point tag is found as used also under the master protocol, and its limit tag follows a tag replace.</summary>
         [Fact]
-        public void J15_XYPlotPointTagFoundAndLimitTagReplaced()
+        public void XYPlotPointTagFoundAndLimitTagReplaced()
         {
             CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
             XYTrend x = new XYTrend();
@@ -498,7 +498,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J30_BitmapButtonPictureDownloads()
+        public void BitmapButtonPictureDownloads()
         {
             int id; ClassList.Screen scr; string dir = NewFolder();
             Start(dir, out id, out scr);
@@ -517,9 +517,9 @@ namespace Tests
             Assert.Equal(rec.Length - 8, BitConverter.ToInt32(rec, 4));
         }
 
-        /// <summary>J30: a colour picture is downloaded as run records that cover every pixel once, after a length that counts them.</summary>
+        /// <summary>A colour picture is downloaded as run records that cover every pixel once, after a length that counts them.</summary>
         [Fact]
-        public void J30_ColourPictureRunsCoverEveryPixel()
+        public void ColourPictureRunsCoverEveryPixel()
         {
             CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
             BitWizard button = new BitWizard();

@@ -3,11 +3,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J04-J05: the PWM outputs of the base (two dialogs) and their rule.</summary>
+    /// <summary>The PWM outputs of the base (two dialogs) and their rule.</summary>
     public class PwmTests
     {
         [Fact]
-        public void J04_FLBase_ConfiguresFixedPulseOutputKeepsTheOthers()
+        public void FLBase_ConfiguresFixedPulseOutputKeepsTheOthers()
         {
             FrmPWM_FLBase form = Ui.Run(() =>
             {
@@ -37,7 +37,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J05_Customised_ConfiguresCwCcwOutputY6()
+        public void Customised_ConfiguresCwCcwOutputY6()
         {
             FrmPWM_FLBaseCustomised form = Ui.Run(() => { var f = new FrmPWM_FLBaseCustomised(); f.GetProductID(1310); return f; }, f =>
             {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J12, J24-J26: the screens of a project, started through ClassList.Application.</summary>
+    /// <summary>The screens of a project, started through ClassList.Application.</summary>
     public class ScreenTests
     {
         /// <summary>A new project for the product, with the product data (palette, display size)
@@ -67,7 +67,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_ScreensAddDuplicateRenameDelete()
+        public void ScreensAddDuplicateRenameDelete()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -87,7 +87,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J12_DeleteScreen_RefusesScreensInUse()
+        public void DeleteScreen_RefusesScreensInUse()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -119,7 +119,7 @@ namespace Tests
 
         /// <summary>An imported screen that takes the name of a screen in the project replaces that screen.</summary>
         [Fact]
-        public void J12_ImportedScreenWithTakenNameReplacesIt()
+        public void ImportedScreenWithTakenNameReplacesIt()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -134,7 +134,7 @@ namespace Tests
         [InlineData(TaskCode.WriteValueToTag)]
         [InlineData(TaskCode.AddaConstValueToTag)]
         [InlineData(TaskCode.SubaConstValueFromTag)]
-        public void J12_KeyTaskLongFloatConstantSavesAndLoads_Xml(TaskCode pCode)
+        public void KeyTaskLongFloatConstantSavesAndLoads_Xml(TaskCode pCode)
         {
             int iTask = TaskManager.AddTask(pCode, 3, (byte)NumberType.Long_FLOAT, 1234567.25, "No", 0, 0, 0);
             System.Data.DataSet ds = new System.Data.DataSet();
@@ -150,7 +150,7 @@ namespace Tests
 
         /// <summary>A wait task whose constant is a FLOAT keeps its value through the binary screen file.</summary>
         [Fact]
-        public void J12_WaitTaskFloatConstantSavesAndLoads_Binary()
+        public void WaitTaskFloatConstantSavesAndLoads_Binary()
         {
             int iTask = TaskManager.AddTask(TaskCode.Wait, 0, 0, (byte)OperandType.NUMBER, 2.5f, (byte)NumberType.FLOAT);
             using (FileStream fs = new FileStream(Path.Combine(NewFolder(), "task.bin"), FileMode.Create))
@@ -171,7 +171,7 @@ namespace Tests
         [Theory]
         [InlineData(1200, "64957 Display Result1", 8)]
         [InlineData(1154, "64961 Temp_Test", 12)]
-        public void J12_SystemAndFactoryScreens(int pProductID, string pLast, int pFactoryCount)
+        public void SystemAndFactoryScreens(int pProductID, string pLast, int pFactoryCount)
         {
             int iID;
             Application objApp = NewProject(pProductID, out iID);
@@ -230,7 +230,7 @@ namespace Tests
             "TurnBitOff S00039,TurnBitOn S00040,TurnBitOn S00041", "1:GoToNextScreen 7:GoToPreviousScreen 13:WriteValueToTag SW0116=204")]
         [InlineData(1154, 64952, "15:WriteValueToTag SW0116=170,GoToScreen 64951 17:WriteValueToTag SW0116=204",
             "TurnBitOff S00039,TurnBitOn S00040,TurnBitOff S00041", "15:GoToNextScreen 16:GoToPreviousScreen 17:WriteValueToTag SW0116=204")]
-        public void J12_FactoryScreenKeyTasksFromSystemTags(int pProductID, int pRegisterScreen, string pMenuKeys, string pFhwt1BeforeShowing, string pFhwt1Keys)
+        public void FactoryScreenKeyTasksFromSystemTags(int pProductID, int pRegisterScreen, string pMenuKeys, string pFhwt1BeforeShowing, string pFhwt1Keys)
         {
             int iID;
             Func<int, string> Task;
@@ -245,7 +245,7 @@ namespace Tests
 
         /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
         [Fact]
-        public void J12_FactoryMenuButtonTasksFromSystemTags()
+        public void FactoryMenuButtonTasksFromSystemTags()
         {
             int iID;
             Func<int, string> Task;
@@ -256,7 +256,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J24_CompileReportsUndefinedPopupOfDataEntry()
+        public void CompileReportsUndefinedPopupOfDataEntry()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -273,7 +273,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J24_CompileWithoutBaseScreen()
+        public void CompileWithoutBaseScreen()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -294,7 +294,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J25_ProductConversionScalesScreens()
+        public void ProductConversionScalesScreens()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -309,7 +309,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J25_PopupThatFitsSmallerProductOnlyMoves()
+        public void PopupThatFitsSmallerProductOnlyMoves()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -325,7 +325,7 @@ namespace Tests
 
         /// <summary>Converting a project to 256 colours turns every monochrome bitmap into an advanced picture, also two next to each other.</summary>
         [Fact]
-        public void J25_ConversionTo256ColoursTurnsAdjacentBitmapsToPictures()
+        public void ConversionTo256ColoursTurnsAdjacentBitmapsToPictures()
         {
             int iID;
             Application objApp = NewProject(1243, out iID);
@@ -346,7 +346,7 @@ namespace Tests
         [Theory]
         [InlineData(1243, "j3.js", "<DA>1,1,0,12,0,0</DA>")]
         [InlineData(1556, "j4.js", "<TagID>{0}</TagID>")]
-        public void J26_WebScreenExport(int pProductID, string pScript, string pTag)
+        public void WebScreenExport(int pProductID, string pScript, string pTag)
         {
             int iID;
             Application objApp = NewProject(pProductID, out iID);

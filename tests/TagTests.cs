@@ -10,7 +10,7 @@ using CC = ClassList.CommonConstants;
 namespace Tests
 {
     /// <summary>
-    /// J15–J18, J21, J22: tags, nodes, alarms, loggers, network settings and import/export, each
+    /// Tags, nodes, alarms, loggers, network settings and import/export, each
     /// through Application on a new project (the panel node added as the program adds it).
     /// </summary>
     public class TagTests
@@ -76,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J15_TagsAddEditDeleteFindUsage()
+        public void TagsAddEditDeleteFindUsage()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -97,7 +97,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J16_NodesAddEditDeleteSaveOpen()
+        public void NodesAddEditDeleteSaveOpen()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -126,7 +126,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J16_UniversalSerialDriverWritesASCIIComm()
+        public void UniversalSerialDriverWritesASCIIComm()
         {
             int id; string dir;
             NewProject(out id, out dir, 1311);
@@ -145,7 +145,7 @@ namespace Tests
 
         /// <summary>COM2's receive byte count from an index register reads through the pointer pair that ASCIIComm.c declares.</summary>
         [Fact]
-        public void J16_ASCIICommCom2ByteCountFromIndexRegisterUsesDeclaredPointers()
+        public void ASCIICommCom2ByteCountFromIndexRegisterUsesDeclaredPointers()
         {
             int id; string dir;
             NewProject(out id, out dir, 1311);
@@ -164,7 +164,7 @@ namespace Tests
 
         /// <summary>The IEC serial driver settings keep the receive-complete address through the project file.</summary>
         [Fact]
-        public void J16_IecSerialDriverKeepsReceiveCompleteAddress()
+        public void IecSerialDriverKeepsReceiveCompleteAddress()
         {
             int id; string dir;
             NewProject(out id, out dir);
@@ -185,7 +185,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J17_AlarmsAddEditDeleteImportExport()
+        public void AlarmsAddEditDeleteImportExport()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -216,7 +216,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J17_AlarmImportOfOtherAlarmTypeKeepsAlarmsAndLogs()
+        public void AlarmImportOfOtherAlarmTypeKeepsAlarmsAndLogs()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -233,7 +233,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J18_LoggersTotalizerSaveOpen()
+        public void LoggersTotalizerSaveOpen()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -260,7 +260,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J18_LoggerBinaryWriteRead_KeepsGroupsAndPrintProperties()
+        public void LoggerBinaryWriteRead_KeepsGroupsAndPrintProperties()
         {
             DataLogger log = new DataLogger();
             CC.LoggerGroupInfo g = new CC.LoggerGroupInfo();
@@ -290,7 +290,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J21_EmailFtpMqttBluetoothSaveOpen()
+        public void EmailFtpMqttBluetoothSaveOpen()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -317,7 +317,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J21_EmailRecordWriteThenReadKeepsBodyAndNextRecord()
+        public void EmailRecordWriteThenReadKeepsBodyAndNextRecord()
         {
             string f = Path.GetTempFileName();
             Email e = new Email { EmailNumber = 1, EmailName = "Mail1", EmailSubject = "S", EmailBody = "Hello" };
@@ -333,7 +333,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J22_TagNodeExportImportCsv()
+        public void TagNodeExportImportCsv()
         {
             int id; string dir;
             App app = NewProject(out id, out dir);
@@ -362,7 +362,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J22_ObjectTextExportImport()
+        public void ObjectTextExportImport()
         {
             // The program's product list gives the palette the objects take their colours from.
             int[,] pal = new int[256, 3];

@@ -50,7 +50,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Passed where the builders take a border (S7 in the screen note): the sibling titles pass 0
+    /// Passed where the builders take a border: the sibling titles pass 0
     /// and the sibling buttons and labels 1.
     /// </summary>
     public enum eAlignment
