@@ -40,7 +40,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.uiRateSpanRegister = this.uiRateSpanRegister;
                 this.IOWiz_HSCFLBase.btActionOnPreset = this.btActionOnPreset;
                 // The preset appears three times per channel: as a ushort, as the value held in
-                // uiKPreset_TxtValue, and as the value held in uiRegPreset_TxtValue cast to uint.
+                // uiKPreset_TxtValue, and as the value held in uiRegPreset_TxtValue.
                 // All three are copied on every save, so the record can hold a stale value in
                 // whichever field the channel is not currently using.
                 this.IOWiz_HSCFLBase.usPreset_Value = (ushort)this.iPreset_Value;
@@ -48,7 +48,7 @@ namespace ExpansionConfiguration
                 // In this first group the register preset is copied before the output settings,
                 // while groups 1 to 7 copy it last. The order has no effect, because each
                 // assignment touches a separate field.
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue = (uint)this.uiRegPreset_TxtValue;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue = this.uiRegPreset_TxtValue;
                 this.IOWiz_HSCFLBase.btForceOutpt_Control = this.btForceOutpt_Control;
                 this.IOWiz_HSCFLBase.btTurnOn_PresetReach = this.btTurnOn_PresetReach;
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach = this.btTurnOff_PresetReach;
@@ -71,7 +71,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach1 = this.btTurnOff_PresetReach1;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic1 = this.btExecuteInterruptLogic1;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic1 = (ushort)this.iExecuteInterruptLogic1;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue1 = (uint)this.uiRegPreset_TxtValue1;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue1 = this.uiRegPreset_TxtValue1;
 
                 this.IOWiz_HSCFLBase.usHSC_EnableContrl2 = (ushort)this.iHSC_EnableContrl2;
                 this.IOWiz_HSCFLBase.usHSC_ConfigratnMode2 = (ushort)this.iHSC_ConfigratnMode2;
@@ -89,7 +89,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach2 = this.btTurnOff_PresetReach2;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic2 = this.btExecuteInterruptLogic2;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic2 = (ushort)this.iExecuteInterruptLogic2;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue2 = (uint)this.uiRegPreset_TxtValue2;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue2 = this.uiRegPreset_TxtValue2;
 
                 this.IOWiz_HSCFLBase.usHSC_EnableContrl3 = (ushort)this.iHSC_EnableContrl3;
                 this.IOWiz_HSCFLBase.usHSC_ConfigratnMode3 = (ushort)this.iHSC_ConfigratnMode3;
@@ -107,7 +107,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach3 = this.btTurnOff_PresetReach3;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic3 = this.btExecuteInterruptLogic3;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic3 = (ushort)this.iExecuteInterruptLogic3;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue3 = (uint)this.uiRegPreset_TxtValue3;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue3 = this.uiRegPreset_TxtValue3;
 
                 this.IOWiz_HSCFLBase.usHSC_EnableContrl4 = (ushort)this.iHSC_EnableContrl4;
                 this.IOWiz_HSCFLBase.usHSC_ConfigratnMode4 = (ushort)this.iHSC_ConfigratnMode4;
@@ -125,7 +125,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach4 = this.btTurnOff_PresetReach4;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic4 = this.btExecuteInterruptLogic4;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic4 = (ushort)this.iExecuteInterruptLogic4;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue4 = (uint)this.uiRegPreset_TxtValue4;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue4 = this.uiRegPreset_TxtValue4;
 
                 this.IOWiz_HSCFLBase.usHSC_EnableContrl5 = (ushort)this.iHSC_EnableContrl5;
                 this.IOWiz_HSCFLBase.usHSC_ConfigratnMode5 = (ushort)this.iHSC_ConfigratnMode5;
@@ -143,7 +143,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach5 = this.btTurnOff_PresetReach5;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic5 = this.btExecuteInterruptLogic5;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic5 = (ushort)this.iExecuteInterruptLogic5;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue5 = (uint)this.uiRegPreset_TxtValue5;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue5 = this.uiRegPreset_TxtValue5;
 
                 this.IOWiz_HSCFLBase.usHSC_EnableContrl6 = (ushort)this.iHSC_EnableContrl6;
                 this.IOWiz_HSCFLBase.usHSC_ConfigratnMode6 = (ushort)this.iHSC_ConfigratnMode6;
@@ -161,7 +161,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach6 = this.btTurnOff_PresetReach6;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic6 = this.btExecuteInterruptLogic6;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic6 = (ushort)this.iExecuteInterruptLogic6;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue6 = (uint)this.uiRegPreset_TxtValue6;
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue6 = this.uiRegPreset_TxtValue6;
 
                 this.IOWiz_HSCFLBase.usHSC_EnableContrl7 = (ushort)this.iHSC_EnableContrl7;
                 this.IOWiz_HSCFLBase.usHSC_ConfigratnMode7 = (ushort)this.iHSC_ConfigratnMode7;
@@ -179,7 +179,7 @@ namespace ExpansionConfiguration
                 this.IOWiz_HSCFLBase.btTurnOff_PresetReach7 = this.btTurnOff_PresetReach7;
                 this.IOWiz_HSCFLBase.btExecuteInterruptLogic7 = this.btExecuteInterruptLogic7;
                 this.IOWiz_HSCFLBase.usExecuteInterruptLogic7 = (ushort)this.iExecuteInterruptLogic7;
-                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue7 = (uint)this.uiRegPreset_TxtValue7;                    
+                this.IOWiz_HSCFLBase.uiRegPreset_TxtValue7 = this.uiRegPreset_TxtValue7;                    
             }
 
             // IsFormOpen is cleared before Close so that code checking it sees the dialog as shut
