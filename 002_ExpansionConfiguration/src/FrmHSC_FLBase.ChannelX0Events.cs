@@ -53,9 +53,7 @@ namespace ExpansionConfiguration
 
                             for (int k = 0; k < localArry.Count; k++)
                             {
-                                byte val = Convert.ToByte(localArry[k]);
-
-                                if (val == 2)
+                                if (Convert.ToByte(localArry[k]) == 2)
                                 {
                                     // The error box and the revert to index 0 happen only while
                                     // the form is open, so loading saved settings returns quietly
@@ -728,9 +726,7 @@ namespace ExpansionConfiguration
 
                                     for (int k = 0; k < localArry.Count; k++)
                                     {
-                                        byte val = Convert.ToByte(localArry[k]);
-
-                                        if (val == 2)
+                                        if (Convert.ToByte(localArry[k]) == 2)
                                         {
                                             if (IsFormOpen)
                                             {

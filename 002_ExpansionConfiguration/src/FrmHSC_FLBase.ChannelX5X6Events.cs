@@ -211,8 +211,7 @@ namespace ExpansionConfiguration
                         HWArray = (ArrayList)HW_IntrptChanelInfo[k];
                         for (int j = 0; j < HWArray.Count; j++)
                         {
-                            byte r5 = Convert.ToByte(HWArray[j]);
-                            if (r5 == 5)
+                            if (Convert.ToByte(HWArray[j]) == 5)
                             {
                                 if (IsFormOpen)
                                 {
@@ -463,8 +462,7 @@ namespace ExpansionConfiguration
                         HWArray = (ArrayList)HW_IntrptChanelInfo[k];
                         for (int j = 0; j < HWArray.Count; j++)
                         {
-                            byte r5 = Convert.ToByte(HWArray[j]);
-                            if (r5 == 8)
+                            if (Convert.ToByte(HWArray[j]) == 8)
                             {
                                 if (IsFormOpen)
                                 {

@@ -42,9 +42,7 @@ namespace ExpansionConfiguration
                              {
                                 // Convert.ToByte throws on any entry that is not numeric or lies
                                 // outside 0..255, and nothing here catches it.
-                                byte value = Convert.ToByte(obj[i]);
-
-                                if (value == 2)
+                                if (Convert.ToByte(obj[i]) == 2)
                                 {
                                     // With the form not yet open, the clash still stops the
                                     // handler, but there is no message and the mode is not reset.
@@ -663,9 +661,7 @@ namespace ExpansionConfiguration
                   
                                     for (int i = 0; i < obj.Count; i++)//Available items
                                     {
-                                        byte value = Convert.ToByte(obj[i]);
-
-                                        if (value == 2)
+                                        if (Convert.ToByte(obj[i]) == 2)
                                         {
                                             if (IsFormOpen)
                                             {

@@ -236,8 +236,7 @@ namespace ExpansionConfiguration
                         for (int h = 0; h < arrChlList.Count; h++)
                         {
 
-                            byte newval = Convert.ToByte(arrChlList[h]);
-                            if (newval == 1)
+                            if (Convert.ToByte(arrChlList[h]) == 1)
                             {
                                 // While the form is loading there is no message and no revert; the
                                 // return still leaves the physical reset labels hidden.
@@ -498,8 +497,7 @@ namespace ExpansionConfiguration
                         for (int h = 0; h < arrChlList.Count; h++)
                         {
 
-                            byte newval = Convert.ToByte(arrChlList[h]);
-                            if (newval == 4)
+                            if (Convert.ToByte(arrChlList[h]) == 4)
                             {
                                 if (IsFormOpen)
                                 {

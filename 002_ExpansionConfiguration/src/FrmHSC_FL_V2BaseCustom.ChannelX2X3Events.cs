@@ -210,8 +210,7 @@ namespace ExpansionConfiguration
                             innerList = (ArrayList)HW_IntrptChanelInfo[modeInfoIndex];
                             for (int innerData = 0; innerData < innerList.Count; innerData++)
                             {
-                                byte data = Convert.ToByte(innerList[innerData]);
-                                if (data == 4)
+                                if (Convert.ToByte(innerList[innerData]) == 4)
                                 {
                                     if (IsFormOpen)
                                     {
@@ -617,8 +616,7 @@ namespace ExpansionConfiguration
                         innerList = (ArrayList)HW_IntrptChanelInfo[modeInfoIndex];
                         for (int innerData = 0; innerData < innerList.Count; innerData++)
                         {
-                            byte data = Convert.ToByte(innerList[innerData]);
-                            if (data == 3)
+                            if (Convert.ToByte(innerList[innerData]) == 3)
                             {
                                 if (IsFormOpen)
                                 {

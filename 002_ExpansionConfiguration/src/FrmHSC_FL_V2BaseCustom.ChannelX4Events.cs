@@ -44,9 +44,7 @@ namespace ExpansionConfiguration
                         al = (ArrayList) HW_IntrptChanelInfo[j];
                         for (int i = 0; i < al.Count; i++)
                         {
-                            byte value1 = Convert.ToByte(al[i]);
-
-                            if (value1 == 6)
+                            if (Convert.ToByte(al[i]) == 6)
                             {
                                 if (IsFormOpen)
                                 {
@@ -656,9 +654,7 @@ namespace ExpansionConfiguration
                             al = (ArrayList) HW_IntrptChanelInfo[j];
                             for (int i = 0; i < al.Count; i++)
                             {
-                                byte value1 = Convert.ToByte(al[i]);
-
-                                if (value1 == 6)
+                                if (Convert.ToByte(al[i]) == 6)
                                 {
                                     if (IsFormOpen)
                                     {

@@ -238,8 +238,7 @@ namespace ExpansionConfiguration
                         // whatever it returns.
                         btnConfigFlagY6 = true;
                         IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY6 = btnConfigFlagY6;
-                        bool blRetVal = IsAnyValueRemaintoSet();
-                        if (!blRetVal)
+                        if (!IsAnyValueRemaintoSet())
                         {
                             AddConfigureValueForTabY6();
                             SetConfigurationModeIndexFlagY6();
