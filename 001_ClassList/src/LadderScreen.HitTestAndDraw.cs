@@ -172,7 +172,7 @@ namespace ClassList
                             // The Select action is pushed before delete() so undo can restore the
                             // selection together with the deleted object.
                             _screenUndoActionStack.PushAction(ActionID.Select);
-                            SelectErrorObject(((uint)(obj_screenShape.ObjectID)));
+                            SelectErrorObject((obj_screenShape.ObjectID));
                             delete();
                             DirtyFlag = true;
                             m_bCompileLadder = true;
@@ -276,7 +276,7 @@ namespace ClassList
                 ptRail.X = (rect.Left);
                 // ptRail is the left-edge midpoint of the cell, where a wire meets the previous
                 // cell's right pin.
-                ptRail.Y = (rect.Top + (int)(m_Obj_RungManager.CellHeight / 2));
+                ptRail.Y = (rect.Top + (m_Obj_RungManager.CellHeight / 2));
                 // Only counters and shift registers are checked here. The counter check uses Which
                 // 1, the right-side output pin.
                 if ((IsCounterDefinedOnLine(ptTLOutput) == true))
@@ -332,7 +332,7 @@ namespace ClassList
                     return true;
                 }
                 ptRail.X = (rect.Left);
-                ptRail.Y = (rect.Top + (int)(m_Obj_RungManager.CellHeight / 2));
+                ptRail.Y = (rect.Top + (m_Obj_RungManager.CellHeight / 2));
             }
             return false;
         }
@@ -702,7 +702,7 @@ namespace ClassList
                 Y = rungArea.Top + (Loop1 * m_Obj_RungManager.CellHeight);
 
                 //left
-                pt1.Y = Y + (int)(m_Obj_RungManager.CellHeight / 2);
+                pt1.Y = Y + (m_Obj_RungManager.CellHeight / 2);
                 pt2.Y = pt1.Y;
 
                 pt1.X = rungArea.Left;
@@ -952,16 +952,16 @@ namespace ClassList
                 if ((obj_screenShape._shapeID == DrawingObjects.COUNTER_INSTRUCTION))
                 {
                     ptR.X = obj_screenShape.Rectangle().Left;
-                    ptR.Y = obj_screenShape.Rectangle().Top + (int)(objRungManager.CellHeight / 2);
+                    ptR.Y = obj_screenShape.Rectangle().Top + (objRungManager.CellHeight / 2);
 
                     ptI.X = obj_screenShape.Rectangle().Right;
-                    ptI.Y = obj_screenShape.Rectangle().Top + (int)(objRungManager.CellHeight / 2);
+                    ptI.Y = obj_screenShape.Rectangle().Top + (objRungManager.CellHeight / 2);
 
                     ptI1.X = obj_screenShape.Rectangle().Left;
-                    ptI1.Y = obj_screenShape.Rectangle().Bottom - (int)(objRungManager.CellHeight / 2);
+                    ptI1.Y = obj_screenShape.Rectangle().Bottom - (objRungManager.CellHeight / 2);
 
                     ptDand.X = obj_screenShape.Rectangle().Left;
-                    ptDand.Y = obj_screenShape.Rectangle().Top + (int)(obj_screenShape.Rectangle().Height / 2);
+                    ptDand.Y = obj_screenShape.Rectangle().Top + (obj_screenShape.Rectangle().Height / 2);
 
                     if ((Which == 0))
                     {
@@ -1023,7 +1023,7 @@ namespace ClassList
                 {
 
                     ptO.X = obj_screenShape.Rectangle().Right;
-                    ptO.Y = obj_screenShape.Rectangle().Top + (int)(objRungManager.CellHeight / 2);
+                    ptO.Y = obj_screenShape.Rectangle().Top + (objRungManager.CellHeight / 2);
 
                     if ((pt.Y >= obj_screenShape.Rectangle().Top && pt.Y <= obj_screenShape.Rectangle().Bottom))
                     {

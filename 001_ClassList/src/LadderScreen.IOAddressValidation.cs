@@ -671,7 +671,7 @@ namespace ClassList
                     objinfo.RungNo = nRungNo + 1;
                     objinfo.BlockName = BlockName;
                     objinfo.InstName = (((LadderInstruction)_screenShapes[i]).InstType).ToString();
-                    objinfo.LineNo = (int)nLineNumber;
+                    objinfo.LineNo = nLineNumber;
                     objList.Add(objinfo);
                 }
             }

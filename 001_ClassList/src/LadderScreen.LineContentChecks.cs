@@ -686,7 +686,7 @@ namespace ClassList
                         // that starts in the line counts even if it reaches past it.
                         if (l_rect_Line.Contains(((Shape)_screenShapes[i]).ShapeTL))
                         {
-                            uint l_pErrorSourceID = (UInt32)((Shape)_screenShapes[i]).ObjectID;
+                            uint l_pErrorSourceID = ((Shape)_screenShapes[i]).ObjectID;
                             // Rung numbers in errors are one-based for display; internal rung
                             // indexes are zero-based.
                             arrErrorList.Add(FillErrorStructure(l_pErrorSourceID, (RungNumber + 1).ToString(), BlockName, Convert.ToByte(ErrorType.LADDER_ERROR_INSTRUCTION_IN_NEXTINSTRUCTION), Convert.ToByte(WarningType.NONE)));
@@ -751,7 +751,7 @@ namespace ClassList
                     {
                         if (l_rect_Line.Contains(((Shape)_screenShapes[i]).ShapeTL))
                         {
-                            uint l_pErrorSourceID = (UInt32)((Shape)_screenShapes[i]).ObjectID;
+                            uint l_pErrorSourceID = ((Shape)_screenShapes[i]).ObjectID;
                             arrErrorList.Add(FillErrorStructure(l_pErrorSourceID, (RungNumber + 1).ToString(), BlockName, Convert.ToByte(ErrorType.LADDER_ERROR_INSTRUCTION_IN_MCR_INSTRUCTION), Convert.ToByte(WarningType.NONE)));
                         }
                     }
@@ -815,7 +815,7 @@ namespace ClassList
                     {
                         if (l_rect_Line.Contains(((Shape)_screenShapes[i]).ShapeTL))
                         {
-                            uint l_pErrorSourceID = (UInt32)((Shape)_screenShapes[i]).ObjectID;
+                            uint l_pErrorSourceID = ((Shape)_screenShapes[i]).ObjectID;
                             arrErrorList.Add(FillErrorStructure(l_pErrorSourceID, (RungNumber + 1).ToString(), BlockName, Convert.ToByte(ErrorType.LADDER_ERROR_INSTRUCTION_IN_JCR_INSTRUCTION), Convert.ToByte(WarningType.NONE)));
                         }
                     }
@@ -872,7 +872,7 @@ namespace ClassList
                         // verdict.
                         if (l_int_BlockType != 2)
                         {
-                            uint l_pErrorSourceID = (UInt32)((Shape)_screenShapes[i]).ObjectID;
+                            uint l_pErrorSourceID = ((Shape)_screenShapes[i]).ObjectID;
                             arrErrorList.Add(FillErrorStructure(l_pErrorSourceID, (l_int_RungNumber + 1).ToString(), BlockName, Convert.ToByte(ErrorType.LADDER_ERROR_INSTRUCTION_RETURN_IN_OTHER_BLOCK), Convert.ToByte(WarningType.NONE)));
                         }
                     }
@@ -927,7 +927,7 @@ namespace ClassList
                         // Return check.
                         if (l_int_BlockType != 1)
                         {
-                            uint l_pErrorSourceID = (UInt32)((Shape)_screenShapes[i]).ObjectID;
+                            uint l_pErrorSourceID = ((Shape)_screenShapes[i]).ObjectID;
                             arrErrorList.Add(FillErrorStructure(l_pErrorSourceID, (l_int_RungNumber + 1).ToString(), BlockName, Convert.ToByte(ErrorType.LADDER_ERROR_INSTRUCTION_ENABLE_DISABLE_IN_OTHER_BLOCK), Convert.ToByte(WarningType.NONE)));
                         }
                     }
@@ -978,7 +978,7 @@ namespace ClassList
                     {
                         if (l_int_BlockType == 2)
                         {
-                            uint l_pErrorSourceID = (UInt32)((Shape)_screenShapes[i]).ObjectID;
+                            uint l_pErrorSourceID = ((Shape)_screenShapes[i]).ObjectID;
                             arrErrorList.Add(FillErrorStructure(l_pErrorSourceID, (l_int_RungNumber + 1).ToString(), BlockName, Convert.ToByte(ErrorType.LADDER_ERROR_INSTRUCTION_END_IN_SUBROUTINE_BLOCK), Convert.ToByte(WarningType.NONE)));
                         }
                     }

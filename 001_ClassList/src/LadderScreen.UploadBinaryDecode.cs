@@ -423,8 +423,8 @@ namespace ClassList
                             /*READ THE IMMIDIATE DATA AND JUMP THE BYTES AGAINST THE INSTRUCTION LENGTH
                             AS THE IMMIDIATE DATA ISNOT GIVEN IN BYTES FOR DOUBLE WORD TYPE INSTRUECTION
                             */
-                            ULImmidiateData = (int)ReadFourBytes(f_Obj);
-                            ULImmidiateData1 = (int)ReadFourBytes(f_Obj);
+                            ULImmidiateData = ReadFourBytes(f_Obj);
+                            ULImmidiateData1 = ReadFourBytes(f_Obj);
 
                             //READ THE FIRST OPERAND VALUE WHICH IS EITHER ADDRESS OR IMMIDIATE DATA
                             MemoryType = ReadTwoBytes(f_Obj);
@@ -1282,7 +1282,7 @@ namespace ClassList
 
                             // For PACK and UNPACK, ReferenceNumber is not read by this
                             // instruction. It holds the value left by an earlier instruction.
-                            IsRegorConstant(s_wrt, (int)ReferenceNumber, ULImmidiateData);
+                            IsRegorConstant(s_wrt, ReferenceNumber, ULImmidiateData);
                             s_wrt.Write(",");
 
                             // The second operand is always printed as a register address, whatever

@@ -612,7 +612,7 @@ namespace ClassList
                     iValue1 = (addr - ioffsetVal) / 2;
 
                     //For FP-L004
-                    if (CommonConstants.IsProductSupported_FL004((int)CommonConstants.ProductDataInfo.iProductID))
+                    if (CommonConstants.IsProductSupported_FL004(CommonConstants.ProductDataInfo.iProductID))
                     {
                         // On FL004 products, word indexes from 1600 upward are renamed into a
                         // fixed "17" block with no module index. Example: word 1602 becomes word
@@ -959,7 +959,7 @@ namespace ClassList
                 iValue1 = (addr - iValue2) / 2;
 
                 //For FP-L004
-                if(CommonConstants.IsProductSupported_FL004((int)CommonConstants.ProductDataInfo.iProductID))
+                if(CommonConstants.IsProductSupported_FL004(CommonConstants.ProductDataInfo.iProductID))
                 {
                     // On FL004 products, MW word indexes from 1600 are renumbered from 1700 and
                     // written after the prefix with no module index. Example: 1605 gives 1700 + 5

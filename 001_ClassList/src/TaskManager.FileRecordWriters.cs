@@ -123,7 +123,7 @@ namespace ClassList
             byte[] cnvrtByteBfr = new byte[4];
             float flNum = 10.10f;
             double flNum1 = 10.10;
-            byte[] cnvrtByteBfrFlote = new byte[(Int32)Marshal.SizeOf(flNum)];
+            byte[] cnvrtByteBfrFlote = new byte[Marshal.SizeOf(flNum)];
             pFileStream.Write(pTask.TagADirectAddBytes, 0, pTask.TagADirectAddBytes.Length);
             pFileStream.WriteByte(pTask.NumberType);
             pFileStream.WriteByte(Convert.ToByte(0));
@@ -141,14 +141,14 @@ namespace ClassList
                     // bytes are written unchanged, rather than being converted to an integer.
                     cnvrtByteBfrFlote = CommonConstants.RawSerialize(pTask.FloatNumber);
                     flNum1 = pTask.FloatNumber;
-                    byte[] cnvrtByteBfrFlote1 = new byte[(Int32)Marshal.SizeOf(flNum1)];
+                    byte[] cnvrtByteBfrFlote1 = new byte[Marshal.SizeOf(flNum1)];
                     cnvrtByteBfrFlote1 = CommonConstants.RawSerialize(pTask.FloatNumber);
                 }
                 else if (pTask.NumberType == Convert.ToByte(NumberType.Long_FLOAT))
                 {
                     cnvrtByteBfrFlote = CommonConstants.RawSerialize(pTask.FloatNumber_double);
                     flNum1 = pTask.FloatNumber_double;
-                    byte[] cnvrtByteBfrFlote1 = new byte[(Int32)Marshal.SizeOf(flNum1)];
+                    byte[] cnvrtByteBfrFlote1 = new byte[Marshal.SizeOf(flNum1)];
                     cnvrtByteBfrFlote1 = CommonConstants.RawSerialize(pTask.FloatNumber_double);
                 }
                 else
@@ -185,7 +185,7 @@ namespace ClassList
         {
             byte[] cnvrtByteBfr = new byte[4];
             float flNum = 10.10f;
-            byte[] cnvrtByteBfrFlote = new byte[(Int32)Marshal.SizeOf(flNum)];
+            byte[] cnvrtByteBfrFlote = new byte[Marshal.SizeOf(flNum)];
 
             pFileStream.Write(pTask.TagADirectAddBytes, 0, pTask.TagADirectAddBytes.Length);
             pFileStream.WriteByte(pTask.NumberType);
@@ -231,7 +231,7 @@ namespace ClassList
         {
             byte[] cnvrtByteBfr = new byte[4];
             float flNum = 10.10f;
-            byte[] cnvrtByteBfrFlote = new byte[(Int32)Marshal.SizeOf(flNum)];
+            byte[] cnvrtByteBfrFlote = new byte[Marshal.SizeOf(flNum)];
             pFileStream.Write(pTask.TagADirectAddBytes, 0, pTask.TagADirectAddBytes.Length);
             pFileStream.Write(pTask.TagAIndirectAddBytes, 0, pTask.TagAIndirectAddBytes.Length);
 
@@ -567,7 +567,7 @@ namespace ClassList
         {
             byte[] cnvrtByteBfr = new byte[4];
             float flNum = 10.10f;
-            byte[] cnvrtByteBfrFlote = new byte[(Int32)Marshal.SizeOf(flNum)];
+            byte[] cnvrtByteBfrFlote = new byte[Marshal.SizeOf(flNum)];
             pFileStream.Write(pTask.TagADirectAddBytes, 0, pTask.TagADirectAddBytes.Length);
             pFileStream.Write(pTask.TagAIndirectAddBytes, 0, pTask.TagAIndirectAddBytes.Length);
 

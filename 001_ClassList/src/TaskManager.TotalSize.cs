@@ -218,7 +218,7 @@ namespace ClassList
             // only on the switch below.
             byte[] arrBytes = new byte[2];
 
-            CommonConstants.BREAKWORD(arrBytes, (short)_taskManagerTasks[nIndex].TaskCode);
+            CommonConstants.BREAKWORD(arrBytes, _taskManagerTasks[nIndex].TaskCode);
 
             TaskCode temp = (TaskCode)_taskManagerTasks[nIndex].TaskCode;
             switch (temp)
