@@ -1000,12 +1000,9 @@ namespace ClassList
         /// </summary>
         public int ReadWord(FileStream pFileStream)
         {
-            int intValue = 0;
             Byte[] barr = new byte[2];
             pFileStream.Read(barr, 0, 2);
-            intValue = CommonConstants.MAKEWORD(barr);
-
-            return intValue;
+            return CommonConstants.MAKEWORD(barr);
         }
         #endregion
 
@@ -1024,12 +1021,9 @@ namespace ClassList
         #region Read DWord from File
         public int ReadDWord(FileStream pFileStream)
         {
-            int intValue = 0;
             Byte[] barr = new byte[4];
             pFileStream.Read(barr, 0, 4);
-            intValue = CommonConstants.MAKEINT(barr);
-
-            return intValue;
+            return CommonConstants.MAKEINT(barr);
         }
         #endregion
         #endregion

@@ -441,15 +441,12 @@ namespace ClassList
             string strPrefix = "";
             string strTemp1 = "";
             string strTemp2 = "";
-            int nSlotNumber = 0;
             strPrefix = GetPrefix(strOperand);
             strTemp1 = strOperand.Remove(0, strPrefix.Length);
             for (int i = 0; i < 2; i++)
                 strTemp2 += strTemp1[i];
 
-            nSlotNumber = System.Convert.ToInt32(strTemp2);
-
-            return nSlotNumber;
+            return System.Convert.ToInt32(strTemp2);
         }
 
         /// <summary>

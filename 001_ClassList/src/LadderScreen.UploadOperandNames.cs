@@ -80,10 +80,8 @@ namespace ClassList
         public int ReadTwoBytes(FileStream f_Obj)
         {
             Byte[] bArrTwobytes = new Byte[2];
-            int _addr = 0;
             f_Obj.Read(bArrTwobytes, 0, 2);
-            _addr = CommonConstants.MAKEWORD(bArrTwobytes[0], bArrTwobytes[1]);
-            return _addr;
+            return CommonConstants.MAKEWORD(bArrTwobytes[0], bArrTwobytes[1]);
         }
 
         /// <summary>
@@ -92,10 +90,8 @@ namespace ClassList
         public int ReadFourBytes(FileStream f_Obj)
         {
             Byte[] bArrFourbytes = new Byte[4];
-            int iValue = 0;
             f_Obj.Read(bArrFourbytes, 0, 4);
-            iValue = CommonConstants.MAKEINT(bArrFourbytes);
-            return iValue;
+            return CommonConstants.MAKEINT(bArrFourbytes);
         }
 
         /// <summary>
@@ -104,10 +100,8 @@ namespace ClassList
         public UInt32 ReadFourBytes_UnSigned(FileStream f_Obj)
         {
             Byte[] bArrFourbytes = new Byte[4];
-            UInt32 iValue = 0;
             f_Obj.Read(bArrFourbytes, 0, 4);
-            iValue = CommonConstants.MAKEUINT(bArrFourbytes);
-            return iValue;
+            return CommonConstants.MAKEUINT(bArrFourbytes);
         }
 
         /// <summary>
@@ -116,10 +110,8 @@ namespace ClassList
         public uint ReadTwoBytes_UnSigned(FileStream f_Obj)
         {
             Byte[] bArrTwobytes = new Byte[2];
-            UInt32 iValue = 0;
             f_Obj.Read(bArrTwobytes, 0, 2);
-            iValue = CommonConstants.MAKEUWORD(bArrTwobytes[0], bArrTwobytes[1]);
-            return iValue;          
+            return CommonConstants.MAKEUWORD(bArrTwobytes[0], bArrTwobytes[1]);
         }
 
         /// <summary>
