@@ -19,7 +19,7 @@ namespace ClassList
             else if (registerTypeA == (int)RegisterType.CONSTANT)
             {
                 strOperand1 = constntA.ToString();
-                m_i_SourceTagIndex = 4;
+                m_i_SourceTagIndex = m_i_ConstantTagIndex;
             }
             if (registerTypeB == (int)RegisterType.OPERAND)
             {
@@ -29,7 +29,7 @@ namespace ClassList
             else if (registerTypeB == (int)RegisterType.CONSTANT)
             {
                 strOperand2 = constantB.ToString();
-                m_i_DestinationTagIndex = 4;
+                m_i_DestinationTagIndex = m_i_ConstantTagIndex;
             }
         }
 
@@ -46,7 +46,7 @@ namespace ClassList
             else if (registerTypeA == (int)RegisterType.CONSTANT)
             {
                 strOperand1 = constntA.ToString();
-                m_i_SourceTagIndex = 4;
+                m_i_SourceTagIndex = m_i_ConstantTagIndex;
             }
         }
         /// <summary>
@@ -660,7 +660,7 @@ namespace ClassList
                 op == TDevice_Prefix || op == CDevice_Prefix ||
                 op == XW_Prefix || op == YW_Prefix || op == RW_Prefix || op == SW_Prefix || op == MW_Prefix ||
                 op == "M" || op == "T" || op == "C" || op == "D" || op == "I" || op == "J" || op == "K"
-                || constantIndex == 4 || op == "R")
+                || constantIndex == m_i_ConstantTagIndex || op == "R")
             {
                 return true;
             }

@@ -676,7 +676,7 @@ namespace ClassList
                         // decimal bytes joined by colons. Example: 1 2 3 4 5 6 prints
                         // "1:2:3:4:5:6". The second and fourth groups are read only to move past
                         // them.
-                        case 152:
+                        case BLOCKCOPY:
                             s_wrt.Write(strBlockCopy);
                             string Value = "";
                             BitAddress = ReadTwoBytes(f_Obj);
