@@ -758,11 +758,11 @@ namespace ClassList
                 m_buffer1 = new byte[shortConstant_restore.Length + 1];
 
 
-            for (int str = 0; str < shortConstant_restore.Length; str++)
+            for (int charIndex = 0; charIndex < shortConstant_restore.Length; charIndex++)
             {
                 // Convert.ToByte on a char throws OverflowException for code points above 255, so
                 // only 8-bit characters are accepted.
-                m_buffer1[str] = Convert.ToByte(shortConstant_restore[str]);
+                m_buffer1[charIndex] = Convert.ToByte(shortConstant_restore[charIndex]);
             }
 
 

@@ -44,7 +44,7 @@ namespace ClassList
         /// </summary>
         public static uint SetIndirectAddress_FromSymbolTable(string strTagName, FileStream pfilestream)
         {
-            uint hexValNotIn_SYB = 0;
+            uint symbolAddress = 0;
             string line = "";
             string sybPath = ""; var subStrLength = CommonConstants.ProjectExtension.Length;
             // The project file extension is stripped from the project path and "\APPLI.SYB" is
@@ -84,14 +84,14 @@ namespace ClassList
                         // Example: a line beginning with two characters followed by "0001A2F0"
                         // gives 0x0001A2F0 = 107248. Non-hex characters in that slice make
                         // Convert.ToUInt32 throw.
-                        hexValNotIn_SYB = Convert.ToUInt32(strtemp, 16);
+                        symbolAddress = Convert.ToUInt32(strtemp, 16);
                     }
                 }
                 // The reader is closed only on the normal path; an exception while parsing leaves
                 // the file handle open until finalization.
                 reader.Close();
             }
-            return hexValNotIn_SYB;
+            return symbolAddress;
         }
 
         private static void WriteTagAddTurnToggleBit(FileStream pFilestream, Task pTask)

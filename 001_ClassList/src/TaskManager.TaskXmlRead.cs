@@ -24,7 +24,7 @@ namespace ClassList
             ushort posScrnNo = 0;
             Task tmpTask;
             Int16 wTskCode;
-            byte bo1 = 0;
+            byte tskType = 0;
             byte tskControl = 0;
             byte control = 0;
             byte adjByte = 0;
@@ -63,17 +63,17 @@ namespace ClassList
                 // not carry over.
                 adjByte = 0;
                 tskControl = tmpArr[0];
-                bo1 = tmpArr[1];
+                tskType = tmpArr[1];
 
                 // Types 14 and 9 keep a zero in place of the control byte in the stored code, so
                 // every task of these types gets the same code whatever control value the file
                 // held. All other types keep the control byte as it was read.
-                if (bo1 == 14 || bo1 == 9) wTskCode = CommonConstants.MAKEWORD(0, bo1);
-                else wTskCode = CommonConstants.MAKEWORD(tskControl, bo1);
+                if (tskType == 14 || tskType == 9) wTskCode = CommonConstants.MAKEWORD(0, tskType);
+                else wTskCode = CommonConstants.MAKEWORD(tskControl, tskType);
 
                 // Task types not listed here get no fields from the row. They still receive a
                 // code, an adjust byte and an id, and are added to the list.
-                switch (bo1)
+                switch (tskType)
                 {
                     #region CHECK EXP SCN TASKS
                     // Display Screen Task

@@ -852,10 +852,10 @@ namespace ClassList
             foundRows = dt.Select();
             if (foundRows.Length > 0)
             {
-                bool col1EqCol2 = foundRows[0]["TskID"].ToString() == "";
-                bool col2EqCol3 = foundRows[0]["TskCode"].ToString() == "";
-                bool allEq = col1EqCol2 && col2EqCol3;
-                if (allEq == true)
+                bool tskIdEmpty = foundRows[0]["TskID"].ToString() == "";
+                bool tskCodeEmpty = foundRows[0]["TskCode"].ToString() == "";
+                bool bothEmpty = tskIdEmpty && tskCodeEmpty;
+                if (bothEmpty == true)
                     dt.Rows.Clear();
             }
             //Checking no of entries in  Task List passed to xml function writetasklist
