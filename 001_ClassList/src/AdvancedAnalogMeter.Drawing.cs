@@ -130,7 +130,7 @@ namespace ClassList
                                         {
                                             using (Image img = Image.FromFile(_bwAdPict.ImageName))
                                             {
-                                                Rectangle imgCoord = new Rectangle((int)(tx1), (int)(ty1), (int)(_shapeWidth), (int)(_shapeHeight));
+                                                Rectangle imgCoord = new Rectangle(tx1, ty1, _shapeWidth, _shapeHeight);
                                                 using (Bitmap b = new Bitmap(img, imgCoord.Width, imgCoord.Height))
                                                     g.DrawImage(img, tx1, ty1, imgCoord.Width, imgCoord.Height);
                                             }
@@ -147,19 +147,19 @@ namespace ClassList
                                             g.FillRectangle(backgrndbrush, pRect);
                                         else
                                         {
-                                            Rectangle lRect = new Rectangle((int)(tx1), (int)(ty1), (int)(_shapeWidth), (int)(_shapeHeight));
+                                            Rectangle lRect = new Rectangle(tx1, ty1, _shapeWidth, _shapeHeight);
                                             // An angle of 270 runs the blend vertically between
                                             // BgColor and the gradient fill color.
                                             LinearGradientBrush linearGradientBrush = new LinearGradientBrush(lRect, BgColor, _shapeGradientFillTrueColor, 270 /*FlowDirection*/, true);
                                             g.FillRectangle(linearGradientBrush, lRect);
                                             //Fetch Border
                                             if (System.Convert.ToBoolean(_amCommonInfo._btMeterBorder) == true)
-                                                g.DrawRectangle(Pens.Black, tx1 - 1, ty1 - 1, (int)_shapeWidth, (int)_shapeHeight);
+                                                g.DrawRectangle(Pens.Black, tx1 - 1, ty1 - 1, _shapeWidth, _shapeHeight);
                                         }
                                     }
                                 }
                                 if (System.Convert.ToBoolean(_amCommonInfo._btMeterBorder) == true)
-                                    g.DrawRectangle(Pens.Black, tx1 - 1, ty1 - 1, (int)_shapeWidth, (int)_shapeHeight);
+                                    g.DrawRectangle(Pens.Black, tx1 - 1, ty1 - 1, _shapeWidth, _shapeHeight);
                             }
                             int yy = 0;_amVerticalGap = 0;
                             int font_height=0, font_width =0;

@@ -158,7 +158,7 @@ namespace ClassList
 
                 // The label font is scaled by PageScale so the title keeps its look when the page
                 // is zoomed.
-                meterLabelFont = new Font(labelCharOfFaceName, (float)LabelMappedFont.Size * pG.PageScale, LabelMappedFont.Style, LabelMappedFont.Unit);
+                meterLabelFont = new Font(labelCharOfFaceName, LabelMappedFont.Size * pG.PageScale, LabelMappedFont.Style, LabelMappedFont.Unit);
                 SizeF size = pG.MeasureString(CommonConstants.UShortArrayToString(LabelTextChar[CommonInfo._btSimulateLanguage]), meterLabelFont);
                 this.meterTitleBarHeight = Convert.ToInt32(size.Height);
 
@@ -377,7 +377,7 @@ namespace ClassList
                         // calls, and the two steps must stay paired.
                         if (CommonInfo._btDispRangeCheck == 1 && CommonInfo._btMeterBgCheck == 1)
                         {
-                            Font meterFont = new Font(meterDisplayRangeFont.FontFamily, ((float)meterDisplayRangeFont.Size * pG.PageScale), meterDisplayRangeFont.Style);
+                            Font meterFont = new Font(meterDisplayRangeFont.FontFamily, (meterDisplayRangeFont.Size * pG.PageScale), meterDisplayRangeFont.Style);
                             meterDisplayRangeFont = meterFont;
                             if (CommonConstants.IsProductIsTextAndGraphicsBased(CommonConstants.ProductDataInfo.iProductID))
                             {
@@ -396,7 +396,7 @@ namespace ClassList
                                     pG.DrawString(str, meterDisplayRangeFont, Brushes.Black, Convert.ToInt32(x3 - xFac - str.Length * 3 - 5), Convert.ToInt32(y3 - yFac));
                                 else pG.DrawString(str, meterDisplayRangeFont, Brushes.Black, Convert.ToInt32(x3 + 3), Convert.ToInt32(y3 - 0));
                             }
-                            meterFont = new Font(meterDisplayRangeFont.FontFamily, ((float)meterDisplayRangeFont.Size / pG.PageScale), meterDisplayRangeFont.Style);
+                            meterFont = new Font(meterDisplayRangeFont.FontFamily, (meterDisplayRangeFont.Size / pG.PageScale), meterDisplayRangeFont.Style);
                             meterDisplayRangeFont = meterFont;
                         }
 
@@ -443,7 +443,7 @@ namespace ClassList
                     // begins at the start angle, whatever that value is. Each entry starts a band;
                     // the next entry ends it, and the last band runs to _sMaxDispRange.
                     // ColorRanges must have at least one element.
-                    double colorPatchBase = (double)ColorRanges[0];
+                    double colorPatchBase = ColorRanges[0];
 
                     for (int i = 0; i < ColorRanges.Length; i++)
                     {
@@ -473,8 +473,8 @@ namespace ClassList
 
                             double m_ColorPatchLowerDegree = Convert.ToDouble(m_ColorPatchLower * m_ColorDegreePerInDegree) + _amCommonInfo._sStartAngle;
                             double m_ColorPatchSweep = Convert.ToDouble((m_ColorPatchUpper - m_ColorPatchLower) * m_ColorDegreePerInDegree);
-                            double m_PatTopLeftX = (double)Math.Round(m_ColorPatchLowerDegree);
-                            double m_PatWidth = (double)Math.Round((i + 1 == ColorRanges.Length) ? (m_ColorPatchSweep) : (m_ColorPatchSweep + 2f));
+                            double m_PatTopLeftX = Math.Round(m_ColorPatchLowerDegree);
+                            double m_PatWidth = Math.Round((i + 1 == ColorRanges.Length) ? (m_ColorPatchSweep) : (m_ColorPatchSweep + 2f));
 
                             Color clr = Color.FromArgb((int)_TrueColorPatch[i]);
 
@@ -505,16 +505,16 @@ namespace ClassList
                         // Ticks are drawn only for style 3.
                         for (int index = 0; index <= _amCommonInfo._btMajorDivision; index++)
                         {
-                            if (((float)array[index * 2].X + 1.0f) == ((float)array[index * 2 + 1].X))
+                            if ((array[index * 2].X + 1.0f) == (array[index * 2 + 1].X))
                                 array[index * 2].X += 1;
 
-                            if (((float)array[index * 2].X) == ((float)array[index * 2 + 1].X + 1.0f))
+                            if ((array[index * 2].X) == (array[index * 2 + 1].X + 1.0f))
                                 array[index * 2 + 1].X += 1;
 
-                            if (((float)array[index * 2].Y + 1.0f) == ((float)array[index * 2 + 1].Y))
+                            if ((array[index * 2].Y + 1.0f) == (array[index * 2 + 1].Y))
                                 array[index * 2].Y += 1;
 
-                            if (((float)array[index * 2].Y) == ((float)array[index * 2 + 1].Y + 1.0f))
+                            if ((array[index * 2].Y) == (array[index * 2 + 1].Y + 1.0f))
                                 array[index * 2 + 1].Y += 1;
 
                             Pen pen = new Pen(Brushes.White, 2);

@@ -689,7 +689,7 @@ namespace ClassList
 
                         // Colour band limits are measured from the first range value and mapped
                         // onto the sweep.
-                        double dbCurAngle = (double)ColorRanges[0];
+                        double dbCurAngle = ColorRanges[0];
                         for (int k = 0; k < ColorRanges.Length; k++)
                         {
                             if (CommonInfo._btColorRangeheck == 1 && CommonInfo._btMeterBgCheck == 1 &&
@@ -716,10 +716,10 @@ namespace ClassList
                                 // 50 to start + 45 with a sweep of 45.
                                 Double iStartAngle = Convert.ToDouble(dbStartAngle * iRange) + _amCommonInfo._sStartAngle;
                                 Double usAngle = Convert.ToDouble((dbEndAngle - dbStartAngle) * iRange);
-                                double startangle = (double)Math.Round(iStartAngle);
+                                double startangle = Math.Round(iStartAngle);
                                 // Every band except the last is widened by 2 degrees so that
                                 // rounding leaves no gap before the next band.
-                                double sweepangle = (double)Math.Round(k + 1 ==
+                                double sweepangle = Math.Round(k + 1 ==
                                     ColorRanges.Length ? usAngle : usAngle + 2.0);
 
                                 Color colorPatch = Color.FromArgb(

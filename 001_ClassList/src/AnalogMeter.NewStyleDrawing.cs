@@ -344,7 +344,7 @@ namespace ClassList
                             c = _amCommonInfo._sStartAngle + k1 * _amTotalAngle / _amCommonInfo._btMajorDivision;
 
                             DDRadius = w.Width / 2F;
-                            DDStartY = DDStartX = (double)DDRadius - 5;
+                            DDStartY = DDStartX = DDRadius - 5;
                             // Taking center minus r*cos(c+180) is the same as center plus
                             // r*cos(c). The result is the point at GDI+ angle c, measured
                             // clockwise from 3 o'clock. The inner end sits 5 px inside w.
@@ -354,7 +354,7 @@ namespace ClassList
                             DDStartY = w.Y + w.Height / 2F - DDStartY;
 
                             DSRadius = v.Width / 2F;
-                            DSEndY = DSEndX = (double)DSRadius;
+                            DSEndY = DSEndX = DSRadius;
                             DSEndX = DSEndX * Math.Cos((c + 180) * 3.141592653589793 / 180);
                             DSEndY = DSEndY * Math.Sin((c + 180) * 3.141592653589793 / 180);
                             DSEndX = v.X + v.Width / 2F - DSEndX;
@@ -478,14 +478,14 @@ namespace ClassList
 
                                 RectangleF PieRect1 = new Rectangle(w.X - _amMeterWidth / 2, w.Y - _amMeterWidth / 2, w.Width + _amMeterWidth, w.Height + _amMeterWidth);
                                 DDRadius = PieRect1.Width / 2;
-                                DDStartY = DDStartX = (double)DDRadius;
+                                DDStartY = DDStartX = DDRadius;
                                 DDStartX = DDStartX * Math.Cos((e + 180) * 3.141592653589793 / 180);
                                 DDStartY = DDStartY * Math.Sin((e + 180) * 3.141592653589793 / 180);
                                 DDStartX = PieRect1.X + PieRect1.Width / 2 - DDStartX;
                                 DDStartY = PieRect1.Y + PieRect1.Height / 2 - DDStartY;
 
                                 DSRadius = v.Width / 2F;
-                                DSEndY = DSEndX = (double)DSRadius;
+                                DSEndY = DSEndX = DSRadius;
                                 DSEndX = DSEndX * Math.Cos((e + 180) * 3.141592653589793 / 180);
                                 DSEndY = DSEndY * Math.Sin((e + 180) * 3.141592653589793 / 180);
                                 DSEndX = v.X + v.Width / 2F - DSEndX;
@@ -499,7 +499,7 @@ namespace ClassList
 
                         // Color band limits are taken relative to the first band value. The last
                         // band runs up to the max display value.
-                        double temp1 = (double)ColorRanges[0];
+                        double temp1 = ColorRanges[0];
                         for (int xt = 0; xt < ColorRanges.Length; xt++)
                         {
                             if (CommonInfo._btColorRangeheck == 1 && CommonInfo._btMeterBgCheck == 1 && xt < _amCommonInfo._btNoOfColorPatches)

@@ -345,7 +345,7 @@ namespace ClassList
                         fAngle = _amCommonInfo._sStartAngle + j * _amTotalAngle / _amCommonInfo._btMajorDivision;
                         fm = innerRec.Width / 2f;
                         // The inner tick end lies 5 pixels inside the inner ring.
-                        fx = fy = (double)fm - 5;
+                        fx = fy = fm - 5;
 
                         // Adding 180 and then subtracting from the centre works out to centre +
                         // r·cos(angle) and centre + r·sin(angle), in GDI+ angle order.
@@ -356,7 +356,7 @@ namespace ClassList
                         fy = innerRec.Y + innerRec.Height / 2f - fy;
 
                         fm = outerRec.Width / 2f;
-                        departPoint = m = (double)fm;
+                        departPoint = m = fm;
 
                         // those values are calculated proportionaly
                         m = m * System.Math.Cos((fAngle + 180) * System.Math.PI / 180);
@@ -465,7 +465,7 @@ namespace ClassList
                             // Integer halving here, unlike the float halving used for the major
                             // ticks.
                             fm = HalfC.Width / 2;
-                            fx = fy = (double)fm;
+                            fx = fy = fm;
 
                             fx = fx * System.Math.Cos((fb + 180) * System.Math.PI / 180);
                             fy = fy * System.Math.Sin((fb + 180) * System.Math.PI / 180);
@@ -474,7 +474,7 @@ namespace ClassList
                             fy = HalfC.Y + HalfC.Height / 2 - fy;
 
                             fm = outerRec.Width / 2f;
-                            departPoint = m = (double)fm;
+                            departPoint = m = fm;
 
 
                             m = m * System.Math.Cos((fb + 180) * System.Math.PI / 180);
@@ -521,10 +521,10 @@ namespace ClassList
                             // degrees.
                             double kk = Convert.ToDouble(ox * value) + _amCommonInfo._sStartAngle;
                             double kk1 = Convert.ToDouble((oy - ox) * value);
-                            double temp1 = (double)Math.Round(kk);
+                            double temp1 = Math.Round(kk);
                             // Every band except the last is drawn 2 degrees wider so that no gap
                             // shows where it meets the next band.
-                            double temp2 = (double)Math.Round(i + 1 == ColorRanges.Length ? kk1 : kk1 + 2);
+                            double temp2 = Math.Round(i + 1 == ColorRanges.Length ? kk1 : kk1 + 2);
 
 
 
@@ -802,7 +802,7 @@ namespace ClassList
                 // the sweep.
                 fa = _amCommonInfo._sEndAngle < _amCommonInfo._sStartAngle ? _amCommonInfo._sEndAngle + 360 : _amCommonInfo._sEndAngle;
                 departPoint = m = ((double)ListOfMeters[2].MeterRectangle.Width / 1.8);
-                fm = (double)m;
+                fm = m;
                 sngWidth = 0;
 
                 RectangleF halfD = new RectangleF(ListOfMeters[2].MeterRectangle.X - sngWidth, ListOfMeters[2].MeterRectangle.Y - sngWidth, ListOfMeters[2].MeterRectangle.Width + sngWidth * 2, ListOfMeters[2].MeterRectangle.Height + sngWidth * 2);
@@ -900,7 +900,7 @@ namespace ClassList
                     sngWidth = ListOfMeters[2].MeterRectangle.Width / div;
                     halfD = new RectangleF(ListOfMeters[2].MeterRectangle.X - sngWidth, ListOfMeters[2].MeterRectangle.Y - sngWidth, ListOfMeters[2].MeterRectangle.Width + sngWidth * 2, ListOfMeters[2].MeterRectangle.Height + sngWidth * 2);
                     departPoint = m = (double)(halfD.Width / 1.8);
-                    fm = (double)m;
+                    fm = m;
                     tx1 = Convert.ToInt32(halfD.X);
                     ty1 = Convert.ToInt32(halfD.Y);
                     tx2 = Convert.ToInt32(halfD.Right);
@@ -966,7 +966,7 @@ namespace ClassList
                     halfD = new RectangleF(ListOfMeters[2].MeterRectangle.X - sngWidth, ListOfMeters[2].MeterRectangle.Y - sngWidth, ListOfMeters[2].MeterRectangle.Width + sngWidth * 2, ListOfMeters[2].MeterRectangle.Height + sngWidth * 2);
 
                     departPoint = m = (double)(halfD.Width / 1.8);
-                    fm = (double)m;
+                    fm = m;
                     tx1 = Convert.ToInt32(halfD.X);
                     ty1 = Convert.ToInt32(halfD.Y);
                     tx2 = Convert.ToInt32(halfD.Right);
@@ -1039,7 +1039,7 @@ namespace ClassList
             // sweep, plus 6.
             departPoint = m = fm - (fa - _amCommonInfo._sStartAngle) / 6 + 6;
 
-            fm = (double)departPoint;
+            fm = departPoint;
             num = Convert.ToInt32(fm / 50);
             innerRec = new Rectangle(
                 Convert.ToInt32(innerRec.X - num),
