@@ -56,7 +56,7 @@ namespace ClassList
                     temp7[j] = _bargraphIndirectTagAddress[i, j];
                 pFilestream.Write(temp7, 0, 6);
                 //data type= float
-                if (_bargraphDataType == 4)
+                if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
                 {
                     fdata.fData1 = _bargraphMinTagValue[i];
                     fdata.fData2 = _bargraphMaxTagValue[i];
@@ -64,7 +64,7 @@ namespace ClassList
                     pFilestream.Write(frrbyte, 0, frrbyte.Length);
 
                 }
-                else if (_bargraphDataType == 1)
+                else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
                 {
                     byte[] temp8 = new byte[4];
                     // A signed bound that Convert.ToInt32 cannot represent, such as a value above
@@ -147,7 +147,7 @@ namespace ClassList
                     (short)(_bargraphBottomRightY[i] + PopUpScreenTop));
                 pFilestream.Write(temp13, 0, 2);
             }
-            if (_bargraphDataType == 4)
+            if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
             {
                 fdata.fData1 = _bargraphMinValY;
                 fdata.fData2 = _bargraphMaxValY;
@@ -155,7 +155,7 @@ namespace ClassList
                 pFilestream.Write(frrbyte, 0, frrbyte.Length);
 
             }
-            else if (_bargraphDataType == 1)
+            else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] temp14 = new byte[4];
                 // The Y-axis range follows the per-bar bounds: int.MaxValue is the fallback when a

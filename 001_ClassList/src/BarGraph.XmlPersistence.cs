@@ -237,12 +237,12 @@ namespace ClassList
                 // 32-bit integer, and every other type as an unsigned 32-bit integer. The same
                 // rule is used for the bar ranges and simulation values below, and when reading
                 // them back.
-                if (_bargraphDataType == 4)
+                if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
                 {
                     objRow["MinValY"] = _bargraphMinValY;
                     objRow["MaxValY"] = _bargraphMaxValY;
                 }
-                else if (_bargraphDataType == 1)
+                else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
                 {
                     if (Convert.ToInt32(_bargraphMinValY) > Int32.MaxValue)
                         objRow["MinValY"] = Int32.MaxValue;
@@ -297,13 +297,13 @@ namespace ClassList
                     BGraphRow["BrLblBckColr"] = _bargraphBarLabelBackColor[i];
                     BGraphRow["LblXTxtColr"] = _bargraphLabelXTextIndex[i];
                     BGraphRow["BrLineColr"] = _bargraphBarLineColorIndex[i];
-                    if (_bargraphDataType == 4)
+                    if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
                     {
                         BGraphRow["MinTgVal"] = _bargraphMinTagValue[i];
                         BGraphRow["MaxTgVal"] = _bargraphMaxTagValue[i];
 
                     }
-                    else if (_bargraphDataType == 1)
+                    else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
                     {
                         if (Convert.ToInt32(_bargraphMinTagValue[i]) > Int32.MaxValue)
                             BGraphRow["MinTgVal"] = Int32.MaxValue;
@@ -337,11 +337,11 @@ namespace ClassList
                     BGraphRow["BRY"] = _bargraphBottomRightY[i];
 
                     // Simulation values follow the same data type rule as the tag ranges above.
-                    if (_bargraphDataType == 4)
+                    if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
                     {
                         BGraphRow["BrSimVal"] = Simulation[i];
                     }
-                    else if (_bargraphDataType == 1)
+                    else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
                     {
                         if (Convert.ToInt64(Math.Truncate(Simulation[i])) > Int32.MaxValue)
                             BGraphRow["BrSimVal"] = Int32.MaxValue;
@@ -467,12 +467,12 @@ namespace ClassList
                                 _bargraphMajorDivY = Convert.ToByte(row[0]["MjrDivY"]);
                                 _bargraphYaxisDivisionCheck = Convert.ToByte(row[0]["YaxsDisp"]);
                                 _bargraphYaxisDisplayCheck = Convert.ToByte(row[0]["YaxsDiv"]);
-                                if (_bargraphDataType == 4)
+                                if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
                                 {
                                     _bargraphMinValY = Convert.ToSingle(row[0]["MinValY"]);
                                     _bargraphMaxValY = Convert.ToSingle(row[0]["MaxValY"]);
                                 }
-                                else if (_bargraphDataType == 1)
+                                else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
                                 {
                                     _bargraphMinValY = Convert.ToInt32(row[0]["MinValY"]);
                                     _bargraphMaxValY = Convert.ToInt32(row[0]["MaxValY"]);
@@ -512,14 +512,14 @@ namespace ClassList
                                         _bargraphLabelXTextIndex[i] = Convert.ToInt32(barRow["LblXTxtColr"]);
                                         _bargraphBarLineColorIndex[i] = Convert.ToInt32(barRow["BrLineColr"]);
                                     }
-                                    if (_bargraphDataType == 4)
+                                    if (_bargraphDataType == (byte)ClassList.DataType.FLOAT)
                                     {
                                         _bargraphMinTagValue[i] = Convert.ToSingle(barRow["MinTgVal"]);
                                         _bargraphMaxTagValue[i] = Convert.ToSingle(barRow["MaxTgVal"]);
                                         Simulation[i] = Convert.ToSingle(barRow["BrSimVal"]);
 
                                     }
-                                    else if (_bargraphDataType == 1)
+                                    else if (_bargraphDataType == (byte)ClassList.DataType.SIGNED)
                                     {
                                         _bargraphMinTagValue[i] = Convert.ToInt32(barRow["MinTgVal"]);
                                         _bargraphMaxTagValue[i] = Convert.ToInt32(barRow["MaxTgVal"]);

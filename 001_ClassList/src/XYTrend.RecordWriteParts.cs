@@ -217,7 +217,7 @@ namespace ClassList
                 bytes = CommonConstants.RawSerialize(s_float_high_X);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataType == 1)
+            else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] ConstantForHighLimitTagOfXaxis = new byte[4];
                 // Convert.ToInt32 rounds half to even, so 2.5 is stored as 2 and 3.5 as 4.
@@ -252,7 +252,7 @@ namespace ClassList
                 bytes = CommonConstants.RawSerialize(s_float_high_Y);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataTypeY == 1)
+            else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] ConstantForHighLimitTagOfYaxis = new byte[4];
                 CommonConstants.BREAKINT(ConstantForHighLimitTagOfYaxis, Convert.ToInt32(_xyPlotHighLimitValue_Y));
@@ -286,7 +286,7 @@ namespace ClassList
                 bytes = CommonConstants.RawSerialize(s_float_low_X);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataType == 1)
+            else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] ConstantForLowLimitTagOfXaxis = new byte[4];
                 CommonConstants.BREAKINT(ConstantForLowLimitTagOfXaxis, Convert.ToInt32(_xyPlotLowLimitValue_X));
@@ -322,7 +322,7 @@ namespace ClassList
                 bytes = CommonConstants.RawSerialize(s_float_low_X);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataType == 1)
+            else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] ConstantForLowLimitTagOfXaxis = new byte[4];
                 CommonConstants.BREAKINT(ConstantForLowLimitTagOfXaxis, Convert.ToInt32(_tempRefLineHighLimitValue_X[i][j]));
@@ -358,7 +358,7 @@ namespace ClassList
                 bytes = CommonConstants.RawSerialize(s_float_low_X);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataTypeY == 1)
+            else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] ConstantForLowLimitTagOfXaxis = new byte[4];
                 CommonConstants.BREAKINT(ConstantForLowLimitTagOfXaxis, Convert.ToInt32(_tempRefLineHighLimitValue_Y[i][j]));
@@ -420,7 +420,7 @@ namespace ClassList
                     s_float_v.fLimit = 1.0E+010f;
                 }
             }//for integer
-            else if (_xyPlotstProperties._trendDataType == 1)//XY-TREND BIT OR INTEGER
+            else if (_xyPlotstProperties._trendDataType == (byte)ClassList.DataType.SIGNED)//XY-TREND BIT OR INTEGER
             {
                 pfilestream.Read(ConstantForLowLimitTagOfXaxis, 0, 4);
                 _tempRefLineHighLimitValue_X[i][j] = CommonConstants.MAKEINT(ConstantForLowLimitTagOfXaxis);
@@ -471,7 +471,7 @@ namespace ClassList
                     s_float_v.fLimit = 1.0E+010f;
                 }
             }//for integer
-            else if (_xyPlotstProperties._trendDataTypeY == 1)//XY-TREND BIT OR INTEGER
+            else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.SIGNED)//XY-TREND BIT OR INTEGER
             {
                 pfilestream.Read(ConstantForLowLimitTagOfXaxis, 0, 4);
                 _tempRefLineHighLimitValue_Y[i][j] = CommonConstants.MAKEINT(ConstantForLowLimitTagOfXaxis);
@@ -503,7 +503,7 @@ namespace ClassList
                 bytes = CommonConstants.RawSerialize(s_float_low_Y);
                 pfilestream.Write(bytes, 0, bytes.Length);
             }//for integer
-            else if (_xyPlotstProperties._trendDataTypeY == 1)
+            else if (_xyPlotstProperties._trendDataTypeY == (byte)ClassList.DataType.SIGNED)
             {
                 byte[] ConstantForLowLimitTagOfXaxis = new byte[4];
                 CommonConstants.BREAKINT(ConstantForLowLimitTagOfXaxis, Convert.ToInt32(_xyPlotLowLimitValue_Y));
