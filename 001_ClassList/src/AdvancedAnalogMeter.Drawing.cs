@@ -180,9 +180,9 @@ namespace ClassList
                             string str = maxvalue_length > minvalue_length ? _amCommonInfo._sMaxDispRange.ToString() : _amCommonInfo._sMinDispRange.ToString();
                             str += Convert.ToString(0);
                             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-                            SizeF gy = g.MeasureString(str, mfont, -1, StringFormat.GenericTypographic);
-                            font_height = (int)Math.Round(gy.Height);
-                            font_width = (int)Math.Round(gy.Width);
+                            SizeF rangeTextSize = g.MeasureString(str, mfont, -1, StringFormat.GenericTypographic);
+                            font_height = (int)Math.Round(rangeTextSize.Height);
+                            font_width = (int)Math.Round(rangeTextSize.Width);
                             // The drawable area is inset so that range numbers at the arc's ends
                             // stay inside the shape. The inset is half the text width per side, or
                             // a quarter for some start/end positions when the sweep exceeds 90.
@@ -221,9 +221,9 @@ namespace ClassList
                             str = maxvalue_length1 > minvalue_length1 ? _amCommonInfo._sEndValue.ToString() : _amCommonInfo._sStartValue.ToString();
                             str += Convert.ToString(0);
                             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-                            gy = g.MeasureString(str, mfont, -1, StringFormat.GenericTypographic);
-                            font_height = (int)Math.Round(gy.Height);
-                            font_width = (int)Math.Round(gy.Width);
+                            rangeTextSize = g.MeasureString(str, mfont, -1, StringFormat.GenericTypographic);
+                            font_height = (int)Math.Round(rangeTextSize.Height);
+                            font_width = (int)Math.Round(rangeTextSize.Width);
                             // Arcs held in one half of the circle get a bounding area shortened
                             // and shifted by one text height. Short arcs also lose width, so the
                             // used part of the dial fills more of the shape.

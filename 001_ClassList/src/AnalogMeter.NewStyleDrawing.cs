@@ -315,26 +315,26 @@ namespace ClassList
                             // The value at major tick k1 is spread evenly between min and max. For
                             // example, min 0, max 100 and 5 divisions give 0, 20, 40, 60, 80, 100.
                             double majorDisplayValue = _amCommonInfo._sMinDispRange + k1 * (_amCommonInfo._sMaxDispRange - _amCommonInfo._sMinDispRange) / _amCommonInfo._btMajorDivision;
-                            string mand = majorDisplayValue.ToString();
+                            string majorValueText = majorDisplayValue.ToString();
 
                             if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.FLOAT))
                             {
                                 // Whole float values get a ".0" suffix, so 40 shows as 40.0.
                                 if (majorDisplayValue == Math.Floor(majorDisplayValue))
-                                    mand += ".0";
+                                    majorValueText += ".0";
                             }
                             else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.HEXADECIMAL))
-                                mand = Microsoft.VisualBasic.Conversion.Hex(majorDisplayValue);
+                                majorValueText = Microsoft.VisualBasic.Conversion.Hex(majorDisplayValue);
                             else
                             {
                                 majorDisplayValue = _amCommonInfo._sMinDispRange + k1 * ((_amCommonInfo._sMaxDispRange - _amCommonInfo._sMinDispRange) / _amCommonInfo._btMajorDivision);
                                 double num = Convert.ToDouble(_amCommonInfo._sMinDispRange + k1 * (_amCommonInfo._sMaxDispRange - _amCommonInfo._sMinDispRange) / _amCommonInfo._btMajorDivision);
                                 if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.BCD) || CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.UNSIGNED))
-                                    mand = Convert.ToUInt64(num).ToString();
+                                    majorValueText = Convert.ToUInt64(num).ToString();
                                 else if (CommonInfo._btMeterDataTytpe == Convert.ToByte(DataType.SIGNED))
-                                    mand = Convert.ToInt64(num).ToString();
+                                    majorValueText = Convert.ToInt64(num).ToString();
                                 else
-                                    mand = num.ToString();
+                                    majorValueText = num.ToString();
                             }
 
                             // The tick angle uses integer division because the total and the
@@ -402,7 +402,7 @@ namespace ClassList
                                 // Style 3 places each number on a circle just inside the ring. The
                                 // radius is reduced by about a third of the text width, and the
                                 // text is then centered on that point.
-                                SizeF strSize = pG.MeasureString(mand, new Font("Tahoma", Convert.ToSingle(_spFontSize * pG.PageScale), FontStyle.Regular));
+                                SizeF strSize = pG.MeasureString(majorValueText, new Font("Tahoma", Convert.ToSingle(_spFontSize * pG.PageScale), FontStyle.Regular));
                                 double debug = (_amMeterRectangle.Width / 2F + w.Width / 2F - v.Width / 2F - strSize.Width / 2.9F);
                                 double cordx = (debug) * Math.Cos((c) * 3.141592653589793 / 180) + _amMeterRectangle.X + _amMeterRectangle.Width / 2F;
                                 double cordy = (debug) * Math.Sin((c) * 3.141592653589793 / 180) + _amMeterRectangle.Y + _amMeterRectangle.Height / 2F;
@@ -410,7 +410,7 @@ namespace ClassList
                                 double strSizeWidth = strSize.Width / 2;
                                 double strSizeHeight = strSize.Height / 2;
 
-                                pG.DrawString(mand, new Font("Tahoma", Convert.ToSingle(_spFontSize * pG.PageScale), FontStyle.Regular), new SolidBrush(meterNumberStringColor), Convert.ToInt32(cordx - strSizeWidth), Convert.ToInt32(cordy - strSizeHeight));
+                                pG.DrawString(majorValueText, new Font("Tahoma", Convert.ToSingle(_spFontSize * pG.PageScale), FontStyle.Regular), new SolidBrush(meterNumberStringColor), Convert.ToInt32(cordx - strSizeWidth), Convert.ToInt32(cordy - strSizeHeight));
                             }
                             // Small offsets get a minimum push so short labels do not sit on the
                             // tick end.
@@ -442,19 +442,19 @@ namespace ClassList
                                         // On text-and-graphics products with a full-circle dial,
                                         // the last label is blanked when it is "0", so it does not
                                         // print over the first.
-                                        if (k1 == _amCommonInfo._btMajorDivision && mand == "0")
+                                        if (k1 == _amCommonInfo._btMajorDivision && majorValueText == "0")
                                         {
-                                            mand = "";
+                                            majorValueText = "";
                                         }
                                     }
-                                    pG.DrawString(mand, meterDisplayRangeFont, System.Drawing.Brushes.Black, Convert.ToInt32((DSEndX - dYgap - mand.Length * 3) + 1) + dYgap / 3, Convert.ToInt32(DSEndY - dDlen) + dDlen / 3 - 2);
+                                    pG.DrawString(majorValueText, meterDisplayRangeFont, System.Drawing.Brushes.Black, Convert.ToInt32((DSEndX - dYgap - majorValueText.Length * 3) + 1) + dYgap / 3, Convert.ToInt32(DSEndY - dDlen) + dDlen / 3 - 2);
                                 }
                                 else
                                 {
                                     if (_amCommonInfo._btAdjustingByte == 4)
-                                        pG.DrawString(mand, meterDisplayRangeFont, System.Drawing.Brushes.Black, Convert.ToInt32(DSEndX - dYgap - mand.Length * 3 - 5), Convert.ToInt32(DSEndY - dDlen));
+                                        pG.DrawString(majorValueText, meterDisplayRangeFont, System.Drawing.Brushes.Black, Convert.ToInt32(DSEndX - dYgap - majorValueText.Length * 3 - 5), Convert.ToInt32(DSEndY - dDlen));
                                     else
-                                        pG.DrawString(mand, meterDisplayRangeFont, System.Drawing.Brushes.Black, Convert.ToInt32(DSEndX + 3), Convert.ToInt32(DSEndY - 0));
+                                        pG.DrawString(majorValueText, meterDisplayRangeFont, System.Drawing.Brushes.Black, Convert.ToInt32(DSEndX + 3), Convert.ToInt32(DSEndY - 0));
                                 }
 
                                 _font = new Font(meterDisplayRangeFont.FontFamily, meterDisplayRangeFont.Size / pG.PageScale, meterDisplayRangeFont.Style);

@@ -147,9 +147,9 @@ namespace ClassList
             // A width of 0 or 1 draws only the centre line and records no extra positions.
             if (_shapeLineWidth > 1)
             {
-                // Despite the names, dsy holds the x difference and dsx holds the y difference.
-                int dsy = tx2 - tx1;
-                int dsx = ty2 - ty1;
+                // The needle's x and y differences.
+                int deltaX = tx2 - tx1;
+                int deltaY = ty2 - ty1;
                 float m = 0;
 
                 float abs_m = 0;
@@ -159,7 +159,7 @@ namespace ClassList
 
                 // A zero x difference means a vertical needle, so the extra lines are offset
                 // sideways in x.
-                if (dsy == 0)
+                if (deltaX == 0)
                 {
                     pGraphics.DrawLine(new Pen(tempCol), tx1, ty1, tx2, ty2);
                     // The centre line already counts as one pixel of width, so only the remaining
@@ -208,7 +208,7 @@ namespace ClassList
                 {
                     // This guard always holds inside this branch, because a zero x difference was
                     // handled above.
-                    if (dsy != 0)
+                    if (deltaX != 0)
                         m = ((float)(ty2 - ty1) / (tx2 - tx1)); //to get slope of needle
 
                     // Absolute slope. For example, a rise of -6 over 2 gives m = -3 and abs_m = 3.
@@ -294,7 +294,7 @@ namespace ClassList
                     // A horizontal needle has m = 0, so it has already taken the shallow branch.
                     // This block draws the same y-offset lines again and rewrites the same array
                     // slots.
-                    if (dsx == 0)
+                    if (deltaY == 0)
                     {
                         if (needleThickness % 2 == 0)
                         {

@@ -174,8 +174,8 @@ namespace ClassList
 
             // The end label is the last element of _trendstMajorXLabel, so its value uses the
             // array length, not the division count.
-            int tgtx = _trendstMajorXLabel.Length; tgtx -= 1;
-            double endXValue = Convert.ToDouble(_xyPlotLowLimitValue_X + tgtx * ((_xyPlotHighLimitValue_X - _xyPlotLowLimitValue_X) / (_xyPlotstProperties._trendMajorDivX + 1)));
+            int lastXLabelIndex = _trendstMajorXLabel.Length; lastXLabelIndex -= 1;
+            double endXValue = Convert.ToDouble(_xyPlotLowLimitValue_X + lastXLabelIndex * ((_xyPlotHighLimitValue_X - _xyPlotLowLimitValue_X) / (_xyPlotstProperties._trendMajorDivX + 1)));
             String sDigitsAfterDecimalEnd = Convert.ToString(endXValue);
 
             // Long end values are pulled left by their text length plus 5. Example: "1234.5" has 6
@@ -183,14 +183,14 @@ namespace ClassList
             // right.
             if (sDigitsAfterDecimalEnd.Length > 5)
             {
-                _xyPlotTopLeftXofEndXlbltext = Convert.ToInt16((_trendstMajorXLabel[tgtx]._trendTopleftXofMajorXGridLbltext - (sDigitsAfterDecimalEnd.Length + 5)));
+                _xyPlotTopLeftXofEndXlbltext = Convert.ToInt16((_trendstMajorXLabel[lastXLabelIndex]._trendTopleftXofMajorXGridLbltext - (sDigitsAfterDecimalEnd.Length + 5)));
             }
             else
             {
-                _xyPlotTopLeftXofEndXlbltext = Convert.ToInt16((_trendstMajorXLabel[tgtx]._trendTopleftXofMajorXGridLbltext + 5));
+                _xyPlotTopLeftXofEndXlbltext = Convert.ToInt16((_trendstMajorXLabel[lastXLabelIndex]._trendTopleftXofMajorXGridLbltext + 5));
             }
 
-            _xyPlotTopLeftYofEndXlbltext = _trendstMajorXLabel[tgtx]._trendTopleftYofMajorXGridLbltext;
+            _xyPlotTopLeftYofEndXlbltext = _trendstMajorXLabel[lastXLabelIndex]._trendTopleftYofMajorXGridLbltext;
             CommonConstants.BREAKWORD(temp, Convert.ToInt16(_xyPlotTopLeftXofEndXlbltext + PopUpScreenLeft));
             pfilestream.Write(temp, 0, 2);
             CommonConstants.BREAKWORD(temp, Convert.ToInt16(_xyPlotTopLeftYofEndXlbltext + PopUpScreenTop));
