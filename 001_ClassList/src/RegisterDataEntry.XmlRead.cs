@@ -114,7 +114,7 @@ namespace ClassList
 					{
 						// For ASCII the operands carry the bottom-right corner unless
 						// SecondOperand is 65535. In that case the shape's own corner is used.
-						if (SecondOperand == 65535) //add for SPR#5322
+						if (SecondOperand == 65535)
 						{
 							_shapeBR.X = (int)_shapeEV3Shape._BottomRightX;
 							_shapeBR.Y = (int)_shapeEV3Shape._BottomRightY;
@@ -136,7 +136,7 @@ namespace ClassList
 					// A thickness of 3 or less grows the bottom-right corner outward, and a
 					// thicker outline shrinks it inward. For example, BottomRightX 100 with offset
 					// 4 gives 104 or 96.
-					if (_shapeEV3Shape._Thickness <= 3) //Modified for SPR#5322
+					if (_shapeEV3Shape._Thickness <= 3)
 					{
 						_shapeBR.X = (int)Convert.ToInt16(_shapeEV3Shape._BottomRightX + _shapetempborderdiff);
 						_shapeBR.Y = (int)Convert.ToInt16(_shapeEV3Shape._BottomRightY + _shapetempborderdiff);
@@ -228,9 +228,9 @@ namespace ClassList
 						// ArgumentException when emSize is 0 or less.
 						if (fontFamily != null && fontFamily != "") MappedFont = new Font(fontFamily, emSize, (FontStyle)fontStyle);
                         if (xmlDataSet.Tables["ObjInfo"].Columns.Contains("TxtAlign")) _rdeTextAlignment = System.Convert.ToByte(drArr[0]["TxtAlign"]);
-						//SPR 69711 - Transparency
+						// Transparency
 						if (xmlDataSet.Tables["ObjInfo"].Columns.Contains("Trans")) _rdeTransparency = System.Convert.ToBoolean(drArr[0]["Trans"]);
-						#region for SPR#83807 SPR-84050 SPR-84051 SPR-84052 SPR-83808 SPR-83810
+						#region Barcode entry
 						if (xmlDataSet.Tables["ObjInfo"].Columns.Contains("BEntry")) m_barcodeEntry = System.Convert.ToBoolean(drArr[0]["BEntry"]);
 						if (xmlDataSet.Tables["ObjInfo"].Columns.Contains("BMode")) m_barcodeMode = System.Convert.ToInt32(drArr[0]["BMode"]);
 						if (xmlDataSet.Tables["ObjInfo"].Columns.Contains("BTgIDKeypad")) m_barcode_tagID_Keypad = System.Convert.ToInt32(drArr[0]["BTgIDKeypad"]);
@@ -273,7 +273,7 @@ namespace ClassList
 					{
 						// For ASCII the operands carry the bottom-right corner unless
 						// SecondOperand is 65535. In that case the shape's own corner is used.
-						if (SecondOperand == 65535) //add for SPR#5322
+						if (SecondOperand == 65535)
 						{
 							_shapeBR.X = (int)_shapeEV3Shape._BottomRightX;
 							_shapeBR.Y = (int)_shapeEV3Shape._BottomRightY;
@@ -285,7 +285,7 @@ namespace ClassList
 						}
 
 					}
-					// SPR-84432: default limits for float types
+					// Default limits for float types
 					if (_rdeDataType == System.Convert.ToByte((int)NumberType.FLOAT)
 						|| _rdeDataType == System.Convert.ToByte((int)NumberType.Long_FLOAT)) {
 						// Float and long-float types replace these stored defaults with a
@@ -307,7 +307,7 @@ namespace ClassList
 					// A thickness of 3 or less grows the bottom-right corner outward, and a
 					// thicker outline shrinks it inward. For example, BottomRightX 100 with offset
 					// 4 gives 104 or 96.
-					if (_shapeEV3Shape._Thickness <= 3) //Modified for SPR#5322
+					if (_shapeEV3Shape._Thickness <= 3)
 					{
 						_shapeBR.X = (int)Convert.ToInt16(_shapeEV3Shape._BottomRightX + _shapetempborderdiff);
 						_shapeBR.Y = (int)Convert.ToInt16(_shapeEV3Shape._BottomRightY + _shapetempborderdiff);
@@ -415,9 +415,8 @@ namespace ClassList
 			{
 				screenObjectTask.ReadXml(pFilePath);
 				oTask = screenObjectTask.Tables[elementName];
-                // SPR-71939 : Task id cleared in other shape's tasks. 
+                // Task id cleared in other shape's tasks. 
 				oTask.Rows.Clear();
-				//added for SPR #3572
 				tdttable = screenObjectTask.Tables["Press"];
 					tdttable.Rows.Clear();
 					tdttable = screenObjectTask.Tables["Pressed"];
@@ -446,9 +445,7 @@ namespace ClassList
 			// The screen numbers go into the task entry before WriteTaskXML, so they are saved
 			// with it. The first Press task ID must exist here too.
 			int indexNo = TaskManager.GetTaskIDIndex(_rdePressTaskID[0]);
-			//Fix for SPR-48368
 			TaskManager.TaskManagerTasks[indexNo].ScreenNumber = PopUpScreenNumber;
-			//Fix :  For SPR-25800.
 			TaskManager.TaskManagerTasks[indexNo].ObjectNumberOfDataEntry = ev3ScreenObject._ObjectNumber;
 			TaskManager.TaskManagerTasks[indexNo].ScreenNumberOfDataEntry = ScreenNumber;
 			List<int> id = new List<int>(_rdePressTaskID);
