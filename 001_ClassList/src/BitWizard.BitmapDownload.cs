@@ -245,10 +245,10 @@ namespace ClassList
 
             // The EV3 record keeps the corners as stored, before the swap, and each must fit in a
             // short or Convert.ToInt16 throws.
-            _shapeEV3Shape._TopLeftX = (short)(Convert.ToInt16(_shapeTL.X));
-            _shapeEV3Shape._TopLeftY = (short)(Convert.ToInt16(_shapeTL.Y));
-            _shapeEV3Shape._BottomRightX = (short)Convert.ToInt16(_shapeBR.X);
-            _shapeEV3Shape._BottomRightY = (short)Convert.ToInt16(_shapeBR.Y);
+            _shapeEV3Shape._TopLeftX = Convert.ToInt16(_shapeTL.X);
+            _shapeEV3Shape._TopLeftY = Convert.ToInt16(_shapeTL.Y);
+            _shapeEV3Shape._BottomRightX = Convert.ToInt16(_shapeBR.X);
+            _shapeEV3Shape._BottomRightY = Convert.ToInt16(_shapeBR.Y);
 
             _shapeLineColor = prevShapeLineColor;
             linePen.Dispose();
@@ -355,10 +355,10 @@ namespace ClassList
         /// </summary>
         private void DrawLabel(System.Drawing.Graphics pG, System.Drawing.Rectangle pRect)
         {
-            _shapeTextColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoTxtColIndex,0], (int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoTxtColIndex,1], (int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoTxtColIndex,2]);
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtBgColIndex,0], (int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtBgColIndex,1], (int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtBgColIndex, 2]);
+            _shapeTextColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoTxtColIndex,0], CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoTxtColIndex,1], CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoTxtColIndex,2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtBgColIndex,0], CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtBgColIndex,1], CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtBgColIndex, 2]);
             
-            _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtPatternColIndex,0], (int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtPatternColIndex,1], (int)CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtPatternColIndex, 2]);
+            _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtPatternColIndex,0], CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtPatternColIndex,1], CommonConstants.ProductDataInfo.ColorArray[LblTextInfo._txtinfoLblTxtPatternColIndex, 2]);
             GetPatternBrush(LblTextInfo._txtinfoLblTxtPatternIndex);
 
             String lblStrText = CommonConstants.UShortArrayToString(this.LblTextChar[IndexSimLang]);
@@ -693,9 +693,9 @@ namespace ClassList
             {
                 // Each component is rounded to the nearest multiple of 16, with halves rounding
                 // up. 199 becomes 192, and 200 becomes 208.
-                px = ((int)(red / 16)) * 16; if ((red - px) >= 8) px = px + 16;
-                py = ((int)(green / 16)) * 16; if ((green - py) >= 8) py = py + 16;
-                pz = ((int)(blue / 16)) * 16; if ((blue - pz) >= 8) pz = pz + 16;
+                px = (red / 16) * 16; if ((red - px) >= 8) px = px + 16;
+                py = (green / 16) * 16; if ((green - py) >= 8) py = py + 16;
+                pz = (blue / 16) * 16; if ((blue - pz) >= 8) pz = pz + 16;
                 colr = Color.FromArgb(px, py, pz).ToArgb();
                 flag = returnIndex(colr);
 
@@ -826,7 +826,7 @@ namespace ClassList
             int bmpWidth = _shapeBR.X - _shapeTL.X;
             int bmpHeight = _shapeBR.Y - _shapeTL.Y;
 
-            int ByteOfPixels = (int)CommonConstants.MAKEWORD((byte)buff[0], (byte)buff[1]);
+            int ByteOfPixels = (int)CommonConstants.MAKEWORD(buff[0], buff[1]);
             ByteOfPixels += ((((int)buff[2]) & 0x00FF) << 16) + ((((int)buff[3]) & 0x00FF) << 24);
 
             long CurrPos = pfilestream.Position + ByteOfPixels;
@@ -870,7 +870,7 @@ namespace ClassList
                     }
                     else
                     {
-                        Color clr = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iColorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[iColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[iColorIndex, 2]);
+                        Color clr = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[iColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[iColorIndex, 2]);
                         advPictBmp.SetPixel(i++, j , ((clr == Color.FromArgb(240,240,240)) ? clr : clr));
 
                     }
@@ -942,10 +942,10 @@ namespace ClassList
             // corners: (height + 1) * (width + 1).
             _bitWizardOffTextPixelArray = new byte[(ShapeBR.Y - ShapeTL.Y + 1) * (ShapeBR.X - ShapeTL.X + 1)];
 
-            _shapeEV3Shape._TopLeftX = (short)(Convert.ToInt16(_shapeTL.X));
-            _shapeEV3Shape._TopLeftY = (short)(Convert.ToInt16(_shapeTL.Y));
-            _shapeEV3Shape._BottomRightX = (short)Convert.ToInt16(_shapeBR.X);
-            _shapeEV3Shape._BottomRightY = (short)Convert.ToInt16(_shapeBR.Y);
+            _shapeEV3Shape._TopLeftX = Convert.ToInt16(_shapeTL.X);
+            _shapeEV3Shape._TopLeftY = Convert.ToInt16(_shapeTL.Y);
+            _shapeEV3Shape._BottomRightX = Convert.ToInt16(_shapeBR.X);
+            _shapeEV3Shape._BottomRightY = Convert.ToInt16(_shapeBR.Y);
 
             pFileStream.Read(buff, 0, buff.Length);       
             // The run count is the declared byte size / 4. Trailing bytes that do not make a whole
@@ -958,9 +958,9 @@ namespace ClassList
                 if (!pFileStream.CanRead)
                     return;
                 pFileStream.Read(buff, 0, 2);
-                intCount = (short)(CommonConstants.MAKEWORD((byte)buff[0], (byte)buff[1]));
+                intCount = CommonConstants.MAKEWORD(buff[0], buff[1]);
                 pFileStream.Read(buff, 0, 2);
-                intSize = (short)(CommonConstants.MAKEWORD((byte)buff[0], (byte)buff[1]));
+                intSize = CommonConstants.MAKEWORD(buff[0], buff[1]);
 
                 for (int i1 = 0; i1 < intSize; i1++, uCounter++)
                 {

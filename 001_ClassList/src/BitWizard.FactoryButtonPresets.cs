@@ -45,15 +45,15 @@ namespace ClassList
                 // The background colour comes from row 15 of the product colour table, one column
                 // per red, green and blue channel. Each entry must fit 0 to 255, or Color.FromArgb
                 // throws ArgumentException.
-                _bwScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
+                _bwScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
             }
             else if ((CommonConstants.IsProductCompatibleWith4043(piProductId)) || (CommonConstants.IsProductCompatibleWith4070(piProductId)))
             {
                 // Row 26 of the same table serves both compatibility families. The explicit ids
                 // above are tested first, so they win if a product also matches a family.
                 Int32 objColorIndex = 26;
-                _bwScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
+                _bwScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
             }
 
             //bitwizardObjProp
@@ -262,17 +262,17 @@ namespace ClassList
             else if ((piProductId == 5706) || (piProductId == 3801) || (piProductId == 5710))
             {
                 int objColorIndex = 15;
-                _bwScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0],
-                             (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1],
-                             (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
+                _bwScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0],
+                             CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1],
+                             CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
             }
             else if ((CommonConstants.IsProductCompatibleWith4043(piProductId)) || (CommonConstants.IsProductCompatibleWith4070(piProductId)) ||
                 (CommonConstants.IsProductSupportsEthernet(piProductId) && !CommonConstants.IsProductPLC(piProductId)))
             {
                 int objColorIndex = 26;
-                _bwScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
+                _bwScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[objColorIndex, 2]);
             }
 
             //_bitwizardObjProp

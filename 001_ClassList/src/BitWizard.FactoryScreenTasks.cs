@@ -539,21 +539,21 @@ namespace ClassList
                 _bitwizardNoOfPressTasks = (short)objList.Count;
                 _bitwizardPressTaskID = new int[objList.Count];
                 for (int i = 0; i < objList.Count; i++)
-                    _bitwizardPressTaskID[i] = TaskManager.CopyTask((int)Convert.ToInt32(objList[i]));
+                    _bitwizardPressTaskID[i] = TaskManager.CopyTask(Convert.ToInt32(objList[i]));
             }
             else if (type == 1)
             {
                 _bitwizardNoOfPressedTasks = (short)objList.Count;
                 _bitwizardPressedTaskID = new int[objList.Count];
                 for (int i = 0; i < objList.Count; i++)
-                    _bitwizardPressedTaskID[i] = TaskManager.CopyTask((int)Convert.ToInt32(objList[i]));
+                    _bitwizardPressedTaskID[i] = TaskManager.CopyTask(Convert.ToInt32(objList[i]));
             }
             else if (type == 2)
             {
                 _bitwizardNoOfReleaseTasks = (short)objList.Count;
                 _bitwizardReleaseTaskID = new int[objList.Count];
                 for (int i = 0; i < objList.Count; i++)
-                    _bitwizardReleaseTaskID[i] = TaskManager.CopyTask((int)Convert.ToInt32(objList[i]));
+                    _bitwizardReleaseTaskID[i] = TaskManager.CopyTask(Convert.ToInt32(objList[i]));
             }
         }
         /// <summary>

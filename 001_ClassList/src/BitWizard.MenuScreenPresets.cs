@@ -39,30 +39,30 @@ namespace ClassList
             // keeps the previous _bwScreenBGColor. The 4043/4070 test is checked last, so a
             // product ID listed in the first group keeps white even if it is also 4043- or
             // 4070-compatible.
-            if (piProductId == (int)CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
+            if (piProductId == CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
                 || piProductId == 5708
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER)
+                || piProductId == CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER)
             {
                 _bwScreenBGColor = System.Drawing.Color.White;
             }
-            else if (piProductId == (int)CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
+            else if (piProductId == CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
             {
-                Int32 iBgColorIndex = (int)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                Int32 iBgColorIndex = CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
                 // ColorArray holds one row per palette index, and columns 0, 1 and 2 are read as
                 // red, green and blue. Color.FromArgb with three arguments sets alpha to 255.
-                _bwScreenBGColor = System.Drawing.Color.FromArgb((Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 0],
-                    (Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 1], (Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 2]);
+                _bwScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 2]);
             }
             else if (CommonConstants.IsProductCompatibleWith4043(piProductId) || CommonConstants.IsProductCompatibleWith4070(piProductId)) 
             {
-                Int32 iBgColorIndex = (int)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_CYAN_INDEX_26;
-                _bwScreenBGColor = System.Drawing.Color.FromArgb((Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 0],
-                    (Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 1],
-                    (Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 2]);
+                Int32 iBgColorIndex = CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_LIGHT_CYAN_INDEX_26;
+                _bwScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 2]);
             }
             // Access levels 0 and 0 apply to both editing and showing. The menu buttons have no
             // label (_opObjLabel = 0), while the date/time buttons set 1.
@@ -95,11 +95,11 @@ namespace ClassList
             // Unlike the screen-background test above, this group also takes the 4043- and
             // 4070-compatible products. Those products therefore get per-caption colours here
             // instead of the 5706/3801/5710 colours below.
-            if (piProductId == (int)CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
+            if (piProductId == CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
                 || piProductId == 5708
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER
                 || CommonConstants.IsProductCompatibleWith4043(piProductId)
                 || CommonConstants.IsProductCompatibleWith4070(piProductId))
             {
@@ -202,9 +202,9 @@ namespace ClassList
                     _bitwizardOnTextInfo._txtinfoTxtColIndex = 0;
                 }
             }
-            else if (piProductId == (int)CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
+            else if (piProductId == CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
             {
 
                 // This is the same toggle as above, but for the 5706/3801/5710 group. It uses
@@ -293,17 +293,17 @@ namespace ClassList
             // The on-text font is chosen by product group. A product that matches no branch keeps
             // the previous _bwOnTextMappedFont. A new Font is created on every call, and the old
             // one is replaced without being disposed here.
-            if (piProductId == (int)CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
+            if (piProductId == CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
             {
                 _bwOnTextMappedFont = new System.Drawing.Font("Arial", 9, System.Drawing.FontStyle.Regular);
             }
-            else if (piProductId == (int)CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
+            else if (piProductId == CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
                 || piProductId == 5708
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER)
+                || piProductId == CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER)
             {
                 // This inner test reads the global CommonConstants.ProductIdentifier, not
                 // piProductId, so the font size here follows the currently selected product and
@@ -383,17 +383,17 @@ namespace ClassList
                 }
                 // The off-text font follows the same product groups as the on-text font. This
                 // block has no inner 4070/4121 test, so the 3503 group always gets 10 pt here.
-                if (piProductId == (int)CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
-                    || piProductId == (int)CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
+                if (piProductId == CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
+                    || piProductId == CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
                 {
                     _bwOffTextMappedFont = new System.Drawing.Font("Arial", 9, System.Drawing.FontStyle.Regular);
                 }
-                else if (piProductId == (int)CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
+                else if (piProductId == CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
                 || piProductId == 5708
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER)
+                || piProductId == CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER)
                 {
                     _bwOffTextMappedFont = new System.Drawing.Font("Arial", 10, System.Drawing.FontStyle.Regular);
                 }
@@ -441,24 +441,24 @@ namespace ClassList
             // Here the 4043 and 4070 products share white with the first group. In the menu method
             // they got light cyan instead. A product in neither group keeps the previous
             // background.
-            if (piProductId == (int)CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
+            if (piProductId == CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
                 || piProductId == 5708
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER
                 || CommonConstants.IsProductCompatibleWith4043(piProductId)
                 || CommonConstants.IsProductCompatibleWith4070(piProductId))
             {
                 _bwScreenBGColor = System.Drawing.Color.White;
             }
-            else if (piProductId == (int)CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
+            else if (piProductId == CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
             {
-                Int32 iBgColorIndex = (int)CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
-                _bwScreenBGColor = System.Drawing.Color.FromArgb((Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 0],
-                    (Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 1],
-                    (Int32)CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 2]);
+                Int32 iBgColorIndex = CommonConstants.ProductDataInfo.WindowsColor.PALETTERELATIVE_WHITE_INDEX_15;
+                _bwScreenBGColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[iBgColorIndex, 2]);
             }
             
             _bitwizardObjProp._opAccessLevelToEdit = 0;
@@ -468,11 +468,11 @@ namespace ClassList
             // The label and on-text colours, and the font, follow the same two product groups as
             // the background. An unlisted product keeps all earlier values, including
             // _bwOnTextMappedFont.
-            if (piProductId == (int)CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
+            if (piProductId == CommonConstants.ProductDataInfo.P3503_MICRO24_PROGRAM_IDENTIFIER
                 || piProductId == 5708
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5712_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P1230_TINY10_PROGRAM_IDENTIFIER
                 || CommonConstants.IsProductCompatibleWith4043(piProductId)
                 || CommonConstants.IsProductCompatibleWith4070(piProductId))
             {
@@ -491,9 +491,9 @@ namespace ClassList
                 else
                     _bwOnTextMappedFont = new System.Drawing.Font("Arial", 9, System.Drawing.FontStyle.Regular);
             }
-            else if (piProductId == (int)CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
-                || piProductId == (int)CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
+            else if (piProductId == CommonConstants.ProductDataInfo.P5706_SERIES_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P3801_MICRO24_PROGRAM_IDENTIFIER
+                || piProductId == CommonConstants.ProductDataInfo.P5710_PROGRAM_IDENTIFIER)
             {
                 // On the 5706/3801/5710 group the on-text is white on background 0, matching the
                 // menu "OK" style for these products.

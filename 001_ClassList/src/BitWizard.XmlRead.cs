@@ -317,33 +317,33 @@ namespace ClassList
                 // The three-argument FromArgb gives an opaque colour. An index outside the palette
                 // throws IndexOutOfRangeException, and a component outside 0 to 255 throws
                 // ArgumentException.
-                OnTextBottomRightColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                OnTextBottomRightColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                 colorIndex = Convert.ToInt32(curRow["TLColr"]);
 
-                OnTextTopLeftColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                OnTextTopLeftColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
                 Convert.ToInt32(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1]),
                 Convert.ToInt32(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]));
 
                 colorIndex = Convert.ToInt32(curRow["BLColr"]);
 
-                OnTextBottomLeftColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                OnTextBottomLeftColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                 colorIndex = Convert.ToInt32(curRow["TRColr"]);
 
-                OnTextTopRightColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                OnTextTopRightColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                 colorIndex = Convert.ToInt32(curRow["ShpLineColr"]);
 
-                ShapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                ShapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                 // Zero selects TopLeft_BottomRight; any other value selects TopRight_BottomLeft.
                 if (OnTextFrameAlignmentValue == 0x00)
                     OnTextFrameAlignment = FrameAlignment.TopLeft_BottomRight;
@@ -359,27 +359,27 @@ namespace ClassList
 
                     colorIndex = Convert.ToInt32(curRow["OffBRColr"]);
 
-                    OffTextBottomRightColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    OffTextBottomRightColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                     colorIndex = Convert.ToInt32(curRow["OffTLColr"]);
 
-                    OffTextTopLeftColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    OffTextTopLeftColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                     colorIndex = Convert.ToInt32(curRow["OffBLColr"]);
 
-                    OffTextBottomLeftColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    OffTextBottomLeftColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                     colorIndex = Convert.ToInt32(curRow["OffTRColr"]);
 
-                    OffTextTopRightColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
-                        (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    OffTextTopRightColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1],
+                        CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
                     if (OffTextFrameAlignmentValue == 0x00)
                         OffTextFrameAlignment = FrameAlignment.TopLeft_BottomRight;

@@ -684,9 +684,9 @@ namespace ClassList
 
             // The colour indexes must be valid rows of ColorArray, or an index exception is
             // thrown.
-            _shapePatternColor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
-            _shapeLineColor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
-            _shapeFillColor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+            _shapePatternColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+            _shapeLineColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+            _shapeFillColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
 
             CommonConstants.GetPatternIndex(ref _shapeBrushValue, _rectangleFillPattern);
             // Any non-zero pattern is treated as a hatch brush; zero means a solid fill.

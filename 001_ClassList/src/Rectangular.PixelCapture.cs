@@ -367,7 +367,7 @@ namespace ClassList
                     if (_shapeID != DrawingObjects.ADVANCEDPICTURE && _shapeID != DrawingObjects.CURSOR)
                     {
                         /* The club library always writes logical 0 as '00'H, and Prizm reversed this. */
-                        _rectanglePixelArray[iCount++] = (byte)Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
+                        _rectanglePixelArray[iCount++] = Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
                     }
                     else
                         /* Just add the pixel data to the bitmap. */
@@ -687,7 +687,7 @@ namespace ClassList
                         targetColor = System.Drawing.Color.FromArgb(targetColor.B, targetColor.G, targetColor.R);
 
                         if (_shapeID != DrawingObjects.BITMAP && _shapeID != DrawingObjects.ADVANCEDPICTURE && _shapeID != DrawingObjects.CURSOR)
-                            _rectanglePixelArray[iCount++] = (byte)Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
+                            _rectanglePixelArray[iCount++] = Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
                         else
                             //Just add the pixel data to the bitmap.
                             dImage.SetPixel(j - iLeft, a - iTop, targetColor);
@@ -802,7 +802,7 @@ namespace ClassList
                         if (_shapeID != DrawingObjects.BITMAP && _shapeID != DrawingObjects.ADVANCEDPICTURE && _shapeID != DrawingObjects.CURSOR)
                         {
                             /* The club library always writes logical 0 as '00'H, and Prizm reversed this. */
-                            _rectanglePixelArray[iCount++] = (byte)Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
+                            _rectanglePixelArray[iCount++] = Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
                             // For BITBUTTON, every pixel that is not 0xFF is replaced with the
                             // index of the shape's text color. The result has only two values.
                             if (_shapeID == DrawingObjects.BITBUTTON)
@@ -810,7 +810,7 @@ namespace ClassList
                                 if (_rectanglePixelArray[iCount - 1] != 0xFF)
                                 {
                                     targetColor = System.Drawing.Color.FromArgb(_shapeTextColor.R, _shapeTextColor.G, _shapeTextColor.B);
-                                    _rectanglePixelArray[iCount - 1] = (byte)Convert.ToByte((CommonConstants.GetPrizmPixels(targetColor) & 255));
+                                    _rectanglePixelArray[iCount - 1] = Convert.ToByte((CommonConstants.GetPrizmPixels(targetColor) & 255));
                                 }
                             }
                         }

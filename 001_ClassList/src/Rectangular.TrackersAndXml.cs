@@ -36,7 +36,7 @@ namespace ClassList
         public int M_Resize_IsPoint_OnTracker(int X, int Y)
 		{
             //14 and 15 belongs to the pie control points, 12 and 13 belongs to the arc control points.
-            int Offset = CommonConstants.SHAPE_TRACKER_SIZE+ (Int32)16;
+            int Offset = CommonConstants.SHAPE_TRACKER_SIZE+ 16;
             int retId = -1;            
 
             //Top Left
@@ -60,22 +60,22 @@ namespace ClassList
                 return 4;
             }            
             //Middle Right
-            else if (X >= _shapeBR.X && X <= _shapeBR.X + Offset && Y >= _shapeTL.Y - (int)Offset / 2 + (int)(_shapeBR.Y - _shapeTL.Y) / 2 && Y <= _shapeTL.Y - (int)Offset / 2 + (int)(_shapeBR.Y - _shapeTL.Y) / 2 + Offset)
+            else if (X >= _shapeBR.X && X <= _shapeBR.X + Offset && Y >= _shapeTL.Y - Offset / 2 + (_shapeBR.Y - _shapeTL.Y) / 2 && Y <= _shapeTL.Y - Offset / 2 + (_shapeBR.Y - _shapeTL.Y) / 2 + Offset)
             {
                 return 5;
             }
             //Middle left
-            else if (X >= _shapeTL.X - Offset && X <= _shapeTL.X - Offset + Offset && Y >= _shapeTL.Y - (int)Offset / 2 + (int)(_shapeBR.Y - _shapeTL.Y) / 2 && Y <= _shapeTL.Y - (int)Offset / 2 + (int)(_shapeBR.Y - _shapeTL.Y) / 2 + Offset)
+            else if (X >= _shapeTL.X - Offset && X <= _shapeTL.X - Offset + Offset && Y >= _shapeTL.Y - Offset / 2 + (_shapeBR.Y - _shapeTL.Y) / 2 && Y <= _shapeTL.Y - Offset / 2 + (_shapeBR.Y - _shapeTL.Y) / 2 + Offset)
             {
                 return 6;
             }
             //Middle Top
-            else if (X >= _shapeTL.X - (int)Offset / 2 + (int)(_shapeBR.X - _shapeTL.X) / 2 && X <= _shapeTL.X - (int)Offset / 2 + (int)(_shapeBR.X - _shapeTL.X) / 2 + Offset && Y >= _shapeTL.Y - Offset && Y <= _shapeTL.Y - Offset + Offset)
+            else if (X >= _shapeTL.X - Offset / 2 + (_shapeBR.X - _shapeTL.X) / 2 && X <= _shapeTL.X - Offset / 2 + (_shapeBR.X - _shapeTL.X) / 2 + Offset && Y >= _shapeTL.Y - Offset && Y <= _shapeTL.Y - Offset + Offset)
             {
                 return 7;
             }
             //Middle bottom
-            else if (X >= _shapeTL.X - (int)Offset / 2 + (int)(_shapeBR.X - _shapeTL.X) / 2 && X <= _shapeTL.X - (int)Offset / 2 + (int)(_shapeBR.X - _shapeTL.X) / 2 + Offset && Y >= _shapeBR.Y && Y <= _shapeBR.Y + Offset)
+            else if (X >= _shapeTL.X - Offset / 2 + (_shapeBR.X - _shapeTL.X) / 2 && X <= _shapeTL.X - Offset / 2 + (_shapeBR.X - _shapeTL.X) / 2 + Offset && Y >= _shapeBR.Y && Y <= _shapeBR.Y + Offset)
             {
                 return 8;
             }
@@ -292,7 +292,7 @@ namespace ClassList
             {
                 // Picture-type shapes get a byte per pixel of the enlarged area,
                 // (height+1)*(width+2). A 10x5 shape gives 6*12 = 72 bytes.
-                this._rectanglePixelArray = new byte[(((int)bottom - top) + (int)1) * ((((int)right + (int)1) - left) + (int)1)];
+                this._rectanglePixelArray = new byte[((bottom - top) + 1) * (((right + 1) - left) + 1)];
             }
             if (left > right)
             {
@@ -504,10 +504,10 @@ namespace ClassList
                     // The palette indices are used as row numbers into ColorArray. An index beyond
                     // the palette throws IndexOutOfRangeException. That is why 100 is mapped back
                     // to 1 first.
-                    _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 2]);
+                    _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 2]);
 
-                    _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 2]);
-                    _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 2]);
+                    _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 2]);
+                    _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 2]);
 
                     if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
                         CommonConstants.GetPatternIndexForQtProducts(ref _shapeBrushValue, _rectangleFillPattern);
@@ -584,9 +584,9 @@ namespace ClassList
                         if (this._rectanglePatternColor == 100)
                             this._rectanglePatternColor = 1;
                     }
-                    _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 2]);
-                    _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 2]);
-                    _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 2]);
+                    _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_rectanglePatternColor, 2]);
+                    _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 2]);
+                    _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 2]);
 
                     if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
                         CommonConstants.GetPatternIndexForQtProducts(ref _shapeBrushValue, _rectangleFillPattern);

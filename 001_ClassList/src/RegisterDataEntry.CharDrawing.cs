@@ -123,12 +123,12 @@ namespace ClassList
             }
             else
             {
-                bkColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
-                textColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
-                                                     (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
-                                                     (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
+                bkColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
+                textColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
+                                                     CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
+                                                     CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
             }
 
 
@@ -276,12 +276,12 @@ namespace ClassList
             }
             else
             {
-                bkColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
-                textColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
-                                                     (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
-                                                     (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
+                bkColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
+                textColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
+                                                     CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
+                                                     CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
             }
 
             pG.FillRectangle(Brushes.White, i1, j1, (k1 - i1) + 1, (l1 - j1) + 1);
@@ -374,9 +374,9 @@ namespace ClassList
                 _shapeSize.Width = _shapeSize.Width + 1;
             }
 
-            _shapeFillColor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
-                                                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
-                                                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
+            _shapeFillColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
+                                                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
+                                                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
 
             Rectangle r1 = new Rectangle(i1, j1, _shapeSize.Width, _shapeSize.Height);
             pG.FillRectangle(new System.Drawing.SolidBrush(_shapeFillColor), r1);
@@ -433,9 +433,9 @@ namespace ClassList
 
             SizeF textSize = pG.MeasureString(st, newFont);
 
-            _shapeTextColor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
-                                    (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
-                                    (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
+            _shapeTextColor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
+                                    CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
+                                    CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
 
             Brush b = new System.Drawing.SolidBrush(_shapeTextColor);
 
@@ -554,20 +554,20 @@ namespace ClassList
             else
             {
                 // Background Color
-                bkColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
+                bkColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
                 // Foreground Color
-                textColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
-                                                     (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
-                                                     (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
+                textColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
+                                                     CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
+                                                     CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
                 if (Transparency)
                 {
                     // Transparent
                     // Background Color
-                    bkColorValue = Color.FromArgb(_Transparency_Key, (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
-                                                   (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
+                    bkColorValue = Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
+                                                   CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
                 }
             }
 

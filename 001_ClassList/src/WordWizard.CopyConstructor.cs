@@ -374,8 +374,8 @@ namespace ClassList
                                     // copy, so setting Tag1 and Tag2 also changes the entry held
                                     // in ArrCopyPasteTask.
                                     copyPasteTask = arrCopypasteTask[counter];
-                                    tag1Id = (int)CommonConstants.GetTagID(arrCopypasteTask[counter].Tag1);
-                                    tag2Id = (int)CommonConstants.GetTagID(arrCopypasteTask[counter].Tag2);
+                                    tag1Id = CommonConstants.GetTagID(arrCopypasteTask[counter].Tag1);
+                                    tag2Id = CommonConstants.GetTagID(arrCopypasteTask[counter].Tag2);
                                     copyPasteTask.Tag1 = tag1Id;
                                     copyPasteTask.Tag2 = tag2Id;
                                     // 02-Mar-2016 - To avoid copy paste chip tag based task
@@ -385,8 +385,8 @@ namespace ClassList
                                         CommonConstants.Prizm3TagStructure Tag1Info = new CommonConstants.Prizm3TagStructure();
                                         CommonConstants.Prizm3TagStructure Tag2Info = new CommonConstants.Prizm3TagStructure();
 
-                                        Tag1Info = ProjectTagInformation.GetTagInformation((int)CommonConstants.SelectedProjectID, tag1Id);
-                                        Tag2Info = ProjectTagInformation.GetTagInformation((int)CommonConstants.SelectedProjectID, tag2Id);
+                                        Tag1Info = ProjectTagInformation.GetTagInformation(CommonConstants.SelectedProjectID, tag1Id);
+                                        Tag2Info = ProjectTagInformation.GetTagInformation(CommonConstants.SelectedProjectID, tag2Id);
 
                                         //copy the tasklist if it contains defaulttaggroup
                                         if ((Tag1Info._TagBy == (int)TaggingStatus.DefaultTagGroup) &&
@@ -426,8 +426,8 @@ namespace ClassList
                                     int tag2Id = 0;
                                     Task copyPasteTask = new Task();
                                     copyPasteTask = arrCopypasteTask[counter];
-                                    tag1Id = (int)CommonConstants.GetTagID(arrCopypasteTask[counter].Tag1);
-                                    tag2Id = (int)CommonConstants.GetTagID(arrCopypasteTask[counter].Tag2);
+                                    tag1Id = CommonConstants.GetTagID(arrCopypasteTask[counter].Tag1);
+                                    tag2Id = CommonConstants.GetTagID(arrCopypasteTask[counter].Tag2);
                                     copyPasteTask.Tag1 = tag1Id;
                                     copyPasteTask.Tag2 = tag2Id;
                                     // 02-Mar-2016 - To avoid copy paste chip tag based task
@@ -437,8 +437,8 @@ namespace ClassList
                                         CommonConstants.Prizm3TagStructure Tag1Info = new CommonConstants.Prizm3TagStructure();
                                         CommonConstants.Prizm3TagStructure Tag2Info = new CommonConstants.Prizm3TagStructure();
 
-                                        Tag1Info = ProjectTagInformation.GetTagInformation((int)CommonConstants.SelectedProjectID, tag1Id);
-                                        Tag2Info = ProjectTagInformation.GetTagInformation((int)CommonConstants.SelectedProjectID, tag2Id);
+                                        Tag1Info = ProjectTagInformation.GetTagInformation(CommonConstants.SelectedProjectID, tag1Id);
+                                        Tag2Info = ProjectTagInformation.GetTagInformation(CommonConstants.SelectedProjectID, tag2Id);
 
                                         //copy the tasklist if it contains defaulttaggroup
                                         if ((Tag1Info._TagBy == (int)TaggingStatus.DefaultTagGroup) &&
@@ -478,8 +478,8 @@ namespace ClassList
                                     int tag2Id = 0;
                                     Task copyPasteTask = new Task();
                                     copyPasteTask = arrCopypasteTask[counter];
-                                    tag1Id = (int)CommonConstants.GetTagID(arrCopypasteTask[counter].Tag1);
-                                    tag2Id = (int)CommonConstants.GetTagID(arrCopypasteTask[counter].Tag2);
+                                    tag1Id = CommonConstants.GetTagID(arrCopypasteTask[counter].Tag1);
+                                    tag2Id = CommonConstants.GetTagID(arrCopypasteTask[counter].Tag2);
                                     copyPasteTask.Tag1 = tag1Id;
                                     copyPasteTask.Tag2 = tag2Id;
                                     // 02-Mar-2016 - To avoid copy paste chip tag based task
@@ -489,8 +489,8 @@ namespace ClassList
                                         CommonConstants.Prizm3TagStructure Tag1Info = new CommonConstants.Prizm3TagStructure();
                                         CommonConstants.Prizm3TagStructure Tag2Info = new CommonConstants.Prizm3TagStructure();
 
-                                        Tag1Info = ProjectTagInformation.GetTagInformation((int)CommonConstants.SelectedProjectID, tag1Id);
-                                        Tag2Info = ProjectTagInformation.GetTagInformation((int)CommonConstants.SelectedProjectID, tag2Id);
+                                        Tag1Info = ProjectTagInformation.GetTagInformation(CommonConstants.SelectedProjectID, tag1Id);
+                                        Tag2Info = ProjectTagInformation.GetTagInformation(CommonConstants.SelectedProjectID, tag2Id);
 
                                         //copy the tasklist if it contains defaulttaggroup
                                         if ((Tag1Info._TagBy == (int)TaggingStatus.DefaultTagGroup) &&
@@ -526,7 +526,7 @@ namespace ClassList
 
                 // For a cross-instance paste, the indirect-address tag ID is translated into this
                 // project's tag ID.
-                counter = (Int32)CommonConstants.GetTagID(ShapeIdirectAddressTagID);
+                counter = CommonConstants.GetTagID(ShapeIdirectAddressTagID);
                 ShapeIdirectAddressTagID = counter;
             }
             ShapeIndirectAddressTag = pWordWizard.ShapeIndirectAddressTag;

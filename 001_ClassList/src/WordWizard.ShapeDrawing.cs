@@ -90,48 +90,48 @@ namespace ClassList
                         // The stored colour is turned into a row of the product colour table.
                         // Columns 0, 1 and 2 of that row are read as red, green and blue.
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextTopLeftColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopLeft);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                     CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                     CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopLeft);
 
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextTopLeftColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopRight);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                     CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                     CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopRight);
 
                         
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextBottamRightColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottomLeft);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottomLeft);
 
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextBottamRightColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottamRight);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottamRight);
                     }
                     else 
                     {
                         // In this arrangement the left and bottom bands share one colour, which
                         // reverses the light and dark sides compared with the branch above.
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextBottamLeftColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                 (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                 (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopLeft);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                 CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                 CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopLeft);
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextBottamLeftColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                 (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                 (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottamRight);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                 CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                 CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottamRight);
 
 
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextTopRightColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopRight);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointTopRight);
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwTextTopRightColor[iState]);
-                        pG.FillPolygon(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottomLeft);
+                        pG.FillPolygon(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2])), rPointBottomLeft);
                     }
                             
 
@@ -140,9 +140,9 @@ namespace ClassList
                     if (Convert.ToBoolean(this.ComProp.btBorder))
                     {
                         iStateNo = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), _wwBorderColor[iState]);
-                        _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
-                                                                    (int)CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2]);
+                        _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iStateNo, 0],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 1],
+                                                                    CommonConstants.ProductDataInfo.ColorArray[iStateNo, 2]);
                         Pen pen = new Pen(_shapeLineColor);
                         pG.DrawRectangle(pen, _wwInnerRectangle);
                         pG.DrawLine(pen, pRect.X, pRect.Y, _wwInnerRectangle.X, _wwInnerRectangle.Y);
@@ -431,9 +431,9 @@ namespace ClassList
             
             // The screen background is painted two pixels wider and taller than the bounds so the
             // corners outside the ellipse show the background colour.
-            pG.FillRectangle(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 0],
-                                                                       (int)CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 1],
-                                                                       (int)CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 2])), pRect.X, pRect.Y, pRect.Width + 2, pRect.Height + 2);
+            pG.FillRectangle(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 0],
+                                                                       CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 1],
+                                                                       CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 2])), pRect.X, pRect.Y, pRect.Width + 2, pRect.Height + 2);
              pG.FillEllipse(new SolidBrush(_shapeFillColor), pRect);
             
             // As in the other shapes, a transparent pen replaces the black outline when the border
@@ -485,9 +485,9 @@ namespace ClassList
             }
             else
             {
-                pG.FillRectangle(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 0],
-                                                                        (int)CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 1],
-                                                                        (int)CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 2])), pRect.X, pRect.Y, pRect.Width + 2, pRect.Height + 2);
+                pG.FillRectangle(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 0],
+                                                                        CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 1],
+                                                                        CommonConstants.ProductDataInfo.ColorArray[(int)ScreenBackGroundColor, 2])), pRect.X, pRect.Y, pRect.Width + 2, pRect.Height + 2);
 
                 m_RoundRect.ShapeFillColor = _shapeFillColor;
                 if (Convert.ToBoolean(ComProp.btBorder))

@@ -122,9 +122,9 @@ namespace ClassList
 					{
 						if (Transparency)
 						{
-							_shapeFillColor = Color.FromArgb(_Transparency_Key, (int)CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 0],
-															  (int)CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 1],
-															  (int)CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 2]
+							_shapeFillColor = Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 0],
+															  CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 1],
+															  CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 2]
 															 );
 						}
 					}
@@ -197,9 +197,9 @@ namespace ClassList
 					{
 						if (Transparency)
 						{
-							_shapeFillColor = Color.FromArgb(_Transparency_Key, (int)CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 0],
-															  (int)CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 1],
-															  (int)CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 2]
+							_shapeFillColor = Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 0],
+															  CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 1],
+															  CommonConstants.ProductDataInfo.ColorArray[TextBGColor[CurrState], 2]
 															 );
 						}
 					}

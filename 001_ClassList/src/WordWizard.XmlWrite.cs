@@ -460,7 +460,7 @@ namespace ClassList
                         // named "C:\\P\\Demo.prj" this gives the folder "C:\\P" and substr1
                         // "Demo", so the picture goes to "C:\\P\\Demo\\" plus the file name.
                         String substr = st.Substring(st.LastIndexOf("\\") + 1);
-                        FileInfo finfo = new FileInfo((String)(substr));
+                        FileInfo finfo = new FileInfo(substr);
                         String substr1 = substr.Remove(substr.LastIndexOf(finfo.Extension));
 
                         FileInfo inf = new FileInfo(st);
@@ -501,7 +501,7 @@ namespace ClassList
                     if (TextPicFileName[i].Contains("\\"))
                     {
                         String substr = st.Substring(st.LastIndexOf("\\") + 1);
-                        FileInfo finfo = new FileInfo((String)(substr));
+                        FileInfo finfo = new FileInfo(substr);
                         String substr1 = substr.Remove(substr.LastIndexOf(finfo.Extension));
 
                         FileInfo inf = new FileInfo(st);
