@@ -620,8 +620,7 @@ namespace ClassList
             Bitmap bmp = new Bitmap(pBRX - pTLX + 2, pBRY - pTLY + 1);
             IntPtr hdc = CreateCompatibleDC((IntPtr)0);
             SelectObject(hdc, bmp.GetHbitmap());
-            Graphics dc = Graphics.FromHdc(hdc);
-            return dc;
+            return Graphics.FromHdc(hdc);
         }
 
 
