@@ -70,15 +70,15 @@ namespace ClassList
             LabelPosition = pWordWizard.LabelPosition;
 
             //Creating temporary memory to accomodate language strings
-            _wwLabelTextChar = new UInt16[9][];
-            _wwLabelTextLength = new Byte[9];
+            _wwLabelTextChar = new UInt16[Constants.MAX_LANG][];
+            _wwLabelTextLength = new Byte[Constants.MAX_LANG];
             // These per-language tables have a fixed size of 128 rows by 9 columns, whatever
             // btNoOfStates is. Rows are indexed by state and columns by language.
-            PictAddrStateButton = new Int32[128, 9];
+            PictAddrStateButton = new Int32[Constants.MAX_NO_OF_STATES, Constants.MAX_LANG];
 
             TextCheck = new Boolean[_wwComProp.btNoOfStates];
 
-            TextChar = new UInt16[128][][];
+            TextChar = new UInt16[Constants.MAX_NO_OF_STATES][][];
             StateTextTrueColor = new UInt32[_wwComProp.btNoOfStates];
             StateTextTrueBackgroundColor = new UInt32[_wwComProp.btNoOfStates];
             TextColor = new Byte[_wwComProp.btNoOfStates];
@@ -95,7 +95,7 @@ namespace ClassList
             OnClickActionTrueCol = new UInt32[_wwComProp.btNoOfStates];
             MouseHoverTrueCol = new UInt32[_wwComProp.btNoOfStates];
 
-            TextLength = new Byte[128, 9];
+            TextLength = new Byte[Constants.MAX_NO_OF_STATES, Constants.MAX_LANG];
 
             TextMappedFont = new Font[_wwComProp.btNoOfStates];
             TextFont = new CommonConstants.FontInfo[_wwComProp.btNoOfStates];
@@ -115,15 +115,15 @@ namespace ClassList
             _wwFrameAllignmentValue = new Byte[_wwComProp.btNoOfStates];
 
             // This table has one row per state and 9 columns.
-            _wwRectangularPixelArray = new Byte[_wwComProp.btNoOfStates, 9];
+            _wwRectangularPixelArray = new Byte[_wwComProp.btNoOfStates, Constants.MAX_LANG];
 
             _wwFrameWidth[0] = 16;
 
             // Every one of the 128 rows gets its inner array here. The default-text pass further
             // down reads TextChar[j][k] for all 128 rows, so none of them can be a null row.
-            for (Int32 i = 0; i < 128; i++)
+            for (Int32 i = 0; i < Constants.MAX_NO_OF_STATES; i++)
             {
-                TextChar[i] = new UInt16[9][];
+                TextChar[i] = new UInt16[Constants.MAX_LANG][];
             }
 
             for (Int32 j = 0; j < pWordWizard.ComProp.btNoOfStates; j++)
@@ -268,9 +268,9 @@ namespace ClassList
             }
             // Any slot in the 128 by 9 grid still without text is filled with the default string
             // for this shape ID. Its length must fit in a byte for Convert.ToByte to succeed.
-            for (int j = 0; j < 128; j++)
+            for (int j = 0; j < Constants.MAX_NO_OF_STATES; j++)
             {
-                for (int k = 0; k < 9; k++)
+                for (int k = 0; k < Constants.MAX_LANG; k++)
                 {
                     if ((TextChar[j][k]) == null)
                     {
@@ -280,7 +280,7 @@ namespace ClassList
                     }
                 }
             }
-            for (int k = 0; k < 9; k++)
+            for (int k = 0; k < Constants.MAX_LANG; k++)
             {
                 // Every one of the 9 languages first gets the default label "Label". When the
                 // label flag is set, the loop below replaces these with the source's label texts.

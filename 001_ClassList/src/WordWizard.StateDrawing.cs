@@ -10,7 +10,7 @@ namespace ClassList
 		{
 			// Every per-state array is sized by btNoOfStates, so CurrState must stay below that
 			// count wherever these arrays are indexed.
-			_wwPictStateButtonAddr = new int[ComProp.btNoOfStates, 9];
+			_wwPictStateButtonAddr = new int[ComProp.btNoOfStates, Constants.MAX_LANG];
 			_wwLowLimit = new ushort[ComProp.btNoOfStates];
 			_wwHighLimit = new ushort[ComProp.btNoOfStates];
 
@@ -38,12 +38,12 @@ namespace ClassList
 
 			// The text and length tables are sized for 128 states whatever btNoOfStates is, each
 			// with 9 language slots. The label tables have 9 language slots.
-			_wwTextChar = new UInt16[128][][];
+			_wwTextChar = new UInt16[Constants.MAX_NO_OF_STATES][][];
 			_wwTextCharOfFaceName = new Int16[ComProp.btNoOfStates][];
 			_wwTextFont = new CommonConstants.FontInfo[_wwComProp.btNoOfStates];
-			_wwTextLength = new byte[128, 9];
-			_wwLabelTextLength = new byte[9];
-			_wwLabelTextChar = new UInt16[9][];
+			_wwTextLength = new byte[Constants.MAX_NO_OF_STATES, Constants.MAX_LANG];
+			_wwLabelTextLength = new byte[Constants.MAX_LANG];
+			_wwLabelTextChar = new UInt16[Constants.MAX_LANG][];
 			_wwTextMappedFont = new Font[ComProp.btNoOfStates];
 			_wwTL4ES = new CommonConstants.TaskListInfo4ES[ComProp.btNoOfStates];
 			_wwReleaseTaskID = new int[ComProp.btNoOfStates][];
@@ -65,9 +65,9 @@ namespace ClassList
 			}
 			// Only the outer level is created here. The inner array for each language slot is left
 			// null until text is assigned.
-			for (int i = 0; i < 128; i++)
+			for (int i = 0; i < Constants.MAX_NO_OF_STATES; i++)
 			{
-				_wwTextChar[i] = new UInt16[9][];
+				_wwTextChar[i] = new UInt16[Constants.MAX_LANG][];
 			}
 			_wwCondTL.btIndirectAddrOfTask = new byte[6];
 

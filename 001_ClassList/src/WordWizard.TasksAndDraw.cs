@@ -602,7 +602,7 @@ namespace ClassList
 
             // Missing label text for each of the 9 languages gets the default text "Label" so the
             // sizes below have a length to count.
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < Constants.MAX_LANG; i++)
             {
                 if (LabelTextChar[i] == null)
                 {
@@ -614,14 +614,14 @@ namespace ClassList
 
             // Text arrays cover 128 states by 9 languages; missing entries get the default "Word
             // Button" or "Word Lamp" text.
-            for (int i = 0; i < 128; i++)
+            for (int i = 0; i < Constants.MAX_NO_OF_STATES; i++)
             {
-                if (TextChar[i].Length != 9)
-                    TextChar[i] = new ushort[9][];
+                if (TextChar[i].Length != Constants.MAX_LANG)
+                    TextChar[i] = new ushort[Constants.MAX_LANG][];
             }
-            for (int i = 0; i < 128; i++)
+            for (int i = 0; i < Constants.MAX_NO_OF_STATES; i++)
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < Constants.MAX_LANG; j++)
                 {
                     if (TextChar[i][j] == null)
                     {
@@ -635,7 +635,7 @@ namespace ClassList
             _wwComProp.sNoOfLang = System.Convert.ToInt16(CommonConstants.LanguageIdList.Count);
 
             //Changes from v2.0135_#07 wordwizard is raw drawn and 'pict address dialog box' for changeable bmp is not available
-            PictAddrStateButton = new int[_wwComProp.btNoOfStates, 9];
+            PictAddrStateButton = new int[_wwComProp.btNoOfStates, Constants.MAX_LANG];
 
             // Header, animation and per-state blocks: 4 bytes of picture address per language, 2 +
             // 2 for the limits, 4 for the task list, 1 each for style and text check.
