@@ -29,7 +29,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineStartXDirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineStartXDirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -48,7 +48,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineStartYDirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineStartYDirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -67,7 +67,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineEndXDirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineEndXDirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -86,7 +86,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineEndYDirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineEndYDirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -105,7 +105,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineStartXIndirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineStartXIndirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -124,7 +124,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineStartYIndirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineStartYIndirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -143,7 +143,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineEndXIndirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineEndXIndirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -162,7 +162,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        ((Screen)_scrManagerScreens[liScreenCount]).SetLineEndYIndirectAddTagID(piTagID, piShapeID);
+                        _scrManagerScreens[liScreenCount].SetLineEndYIndirectAddTagID(piTagID, piShapeID);
                         break;
                     }
                 }
@@ -181,7 +181,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineStartXDirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineStartXDirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -199,7 +199,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineStartYDirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineStartYDirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -217,7 +217,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineEndXDirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineEndXDirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -235,7 +235,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineEndYDirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineEndYDirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -253,7 +253,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineStartXIndirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineStartXIndirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -271,7 +271,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineStartYIndirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineStartYIndirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -289,7 +289,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineEndXIndirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineEndXIndirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -307,7 +307,7 @@ namespace ClassList
                 {
                     if (_scrManagerScreens[liScreenCount].IsScreenContainsShape(piShapeID))
                     {
-                        lbytDirectAddress = ((Screen)_scrManagerScreens[liScreenCount]).GetLineEndYIndirectAddBytes(piShapeID);
+                        lbytDirectAddress = _scrManagerScreens[liScreenCount].GetLineEndYIndirectAddBytes(piShapeID);
                     }
                 }
             }
@@ -323,7 +323,7 @@ namespace ClassList
                 {
                     // Each screen appends to the same list it is handed, so the result holds IDs
                     // from all non-ladder screens in screen order.
-                    larrLineIDList = ((Screen)_scrManagerScreens[liScreenCount]).GetLineShapeIDList(larrLineIDList);
+                    larrLineIDList = _scrManagerScreens[liScreenCount].GetLineShapeIDList(larrLineIDList);
                 }
             }
 

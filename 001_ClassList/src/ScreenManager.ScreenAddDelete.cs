@@ -93,7 +93,7 @@ namespace ClassList {
 			// Linear search; the first screen with an equal name, compared case-sensitively, gives
 			// true.
 			for(int i = 0; i < _scrManagerScreens.Count; ++i) {
-				if(((Screen)_scrManagerScreens[i]).ScreenName == pScreenName) {
+				if(_scrManagerScreens[i].ScreenName == pScreenName) {
 					return true;
 				}
 			}
@@ -108,7 +108,7 @@ namespace ClassList {
 		/// <remarks></remarks>
 		public bool IsScreenNumberPresent(int pintScreenNumber) {
 			for(int i = 0; i < _scrManagerScreens.Count; ++i) {
-				if(((Screen)_scrManagerScreens[i]).ScreenNumber == ((int)pintScreenNumber)) {
+				if(_scrManagerScreens[i].ScreenNumber == pintScreenNumber) {
 					return true;
 				}
 			}
@@ -125,9 +125,9 @@ namespace ClassList {
 			for(int i = 0; i < _scrManagerScreens.Count; i++) {
 				// Only type "0" (base) screens are collected, and screen number 0 is always
 				// excluded.
-				if(((Screen)_scrManagerScreens[i]).ScreenType == "0") {
-					if(((Screen)_scrManagerScreens[i]).ScreenNumber != 0)
-						oArrayList.Add(((Screen)_scrManagerScreens[i]).ScreenNumber);
+				if(_scrManagerScreens[i].ScreenType == "0") {
+					if(_scrManagerScreens[i].ScreenNumber != 0)
+						oArrayList.Add(_scrManagerScreens[i].ScreenNumber);
 				}
 			}
 			return oArrayList;
@@ -211,8 +211,8 @@ namespace ClassList {
 			for (int i = 0; i < _scrManagerScreens.Count; ++i) {
 				// Screen number 0 and factory screens keep their text, but every screen is still
 				// marked dirty.
-				if (((Screen)_scrManagerScreens[i]).ScreenNumber != 0 && ((Screen)_scrManagerScreens[i]).ScreenType != Convert.ToInt32(ScreenType.Factory).ToString()) {
-					((Screen)_scrManagerScreens[i]).UpdateTextForLanguage();
+				if (_scrManagerScreens[i].ScreenNumber != 0 && _scrManagerScreens[i].ScreenType != Convert.ToInt32(ScreenType.Factory).ToString()) {
+					_scrManagerScreens[i].UpdateTextForLanguage();
 				}
 				_scrManagerScreens[i].DirtyFlag = true;
 			}
@@ -226,9 +226,9 @@ namespace ClassList {
             for (int i = 0; i < _scrManagerScreens.Count; ++i)
             {
                 // The same screens as in the language text update are skipped here.
-                if (((Screen)_scrManagerScreens[i]).ScreenNumber != 0 && ((Screen)_scrManagerScreens[i]).ScreenType != Convert.ToInt32(ScreenType.Factory).ToString())
+                if (_scrManagerScreens[i].ScreenNumber != 0 && _scrManagerScreens[i].ScreenType != Convert.ToInt32(ScreenType.Factory).ToString())
                 {
-                    ((Screen)_scrManagerScreens[i]).SetLanguageID(pLanguageInfoList);
+                    _scrManagerScreens[i].SetLanguageID(pLanguageInfoList);
                 }
             }
         }
@@ -307,7 +307,7 @@ namespace ClassList {
                 // Previously screen name/desc with blank values were over-writing screen counter value name/desc - check screen name not blank
                 if (strScreenInfo.Trim() != "")
                     if (i < this._scrManagerScreens.Count)
-                        ((Screen)this._scrManagerScreens[i]).ScreenName = strScreenInfo;
+                        this._scrManagerScreens[i].ScreenName = strScreenInfo;
 				
                 // The description is cut at its first null in the same way, over the 101-byte
                 // buffer.
@@ -317,7 +317,7 @@ namespace ClassList {
                     strScreenInfo = strScreenInfo.Remove(iIndexOfNull, 101 - iIndexOfNull);
 
                 if (i < this._scrManagerScreens.Count)
-					((Screen)this._scrManagerScreens[i]).ScreenDescription = strScreenInfo;
+					this._scrManagerScreens[i].ScreenDescription = strScreenInfo;
 
 				// The buffers are zeroed between records so that a shorter record does not keep
 				// the tail bytes of the previous one. The null search above depends on those
@@ -346,7 +346,7 @@ namespace ClassList {
 					// on the screen list and the folder lists being in the same order.
 					string ScreenPath = ScrPath + "\\" + arRetrUnsortedScrnNoList[i1].ToString() + ".obj";
 					if (File.Exists(ScreenPath)) {
-						((Screen)_scrManagerScreens[i1]).ScreenName = arRetrUnsortedScreenNameList[i1].ToString();
+						_scrManagerScreens[i1].ScreenName = arRetrUnsortedScreenNameList[i1].ToString();
 					} else {
 						arRetrUnsortedScreenNameList.RemoveAt(i1);
 						arRetrUnsortedScrnNoList.RemoveAt(i1);
@@ -371,16 +371,16 @@ namespace ClassList {
 			int iIndex2 = -1;
 			iIndex = GetScreenIndex(pScreenNumber);
 			if (iIndex != -1) {
-				if (((Screen)_scrManagerScreens[iIndex]).AsscoiatedScreenNumberList.Count > 0) {
-					for (int i = 0; i < ((Screen)_scrManagerScreens[iIndex]).AsscoiatedScreenNumberList.Count; i++) {
-						iIndex2 = GetAssociatedScreenIndex(Convert.ToInt32(((Screen)_scrManagerScreens[iIndex]).AsscoiatedScreenNumberList[i]));
+				if (_scrManagerScreens[iIndex].AsscoiatedScreenNumberList.Count > 0) {
+					for (int i = 0; i < _scrManagerScreens[iIndex].AsscoiatedScreenNumberList.Count; i++) {
+						iIndex2 = GetAssociatedScreenIndex(Convert.ToInt32(_scrManagerScreens[iIndex].AsscoiatedScreenNumberList[i]));
 						if (iIndex2 != -1)
-							((Screen)_scrManagerScreens[iIndex2]).DrawShapes(pG, pFormObject, false);
+							_scrManagerScreens[iIndex2].DrawShapes(pG, pFormObject, false);
 					}
 
 				}
 				iIndex = GetScreenIndex(pScreenNumber);
-				((Screen)_scrManagerScreens[iIndex]).DrawShapes(pG, pFormObject, true);
+				_scrManagerScreens[iIndex].DrawShapes(pG, pFormObject, true);
 			}
 		}
 		/// <summary>
@@ -400,12 +400,12 @@ namespace ClassList {
 					for (int i = 0; i < pPreviewAssociatedList.Count; i++) {
 						iIndex2 = GetAssociatedScreenIndex(Convert.ToInt32(pPreviewAssociatedList[i]));
 						if (iIndex2 != -1)
-							((Screen)_scrManagerScreens[iIndex2]).DrawShapes(pG, pFormObject, false);
+							_scrManagerScreens[iIndex2].DrawShapes(pG, pFormObject, false);
 					}
 
 				}
 				iIndex = GetScreenIndex(pScreenNumber);
-				((Screen)_scrManagerScreens[iIndex]).DrawShapes(pG, pFormObject, true);
+				_scrManagerScreens[iIndex].DrawShapes(pG, pFormObject, true);
 			}
 		}
 		#endregion
@@ -417,7 +417,7 @@ namespace ClassList {
 		public int GetTotalNumberOfScreens() {
 			int iTotalScreens = 0;
 			for (int i = 0; i < _scrManagerScreens.Count; ++i) {
-				int tempSTyp = Convert.ToInt32(((Screen)_scrManagerScreens[i]).ScreenType);
+				int tempSTyp = Convert.ToInt32(_scrManagerScreens[i].ScreenType);
 				// The screen type keeps its kind in the top two bits, so shifting by 6 isolates
 				// it. GSM and SMS screens are created with 0x80, and 0x80 >> 6 = 2, so they are
 				// left out of the total.
@@ -445,13 +445,13 @@ namespace ClassList {
 			// The first screen with a matching number gets the event; an unknown number ignores
 			// it.
 			for (i = 0; i < _scrManagerScreens.Count; ++i) {
-				if (((Screen)_scrManagerScreens[i]).ScreenNumber == pScreenNumber) {
+				if (_scrManagerScreens[i].ScreenNumber == pScreenNumber) {
 					iIndex = i;
 					break;
 				}
 			}
 			if (iIndex != -1) {
-				((Screen)_scrManagerScreens[iIndex]).OnMouseMove(sender, e, f);
+				_scrManagerScreens[iIndex].OnMouseMove(sender, e, f);
 			}
 		}
 		/// <summary>
@@ -464,7 +464,7 @@ namespace ClassList {
 			int i;
 			int iIndex = -1;
 			for (i = 0; i < _scrManagerScreens.Count; ++i) {
-				if (((Screen)_scrManagerScreens[i]).ScreenNumber == pScreenNumber) {
+				if (_scrManagerScreens[i].ScreenNumber == pScreenNumber) {
 					iIndex = i;
 					break;
 				}
@@ -480,7 +480,7 @@ namespace ClassList {
 					CommonConstants.DRAWOBJECT = DrawingObjects.NOOBJECT;
 					CommonConstants.DRAWOPERATION = DrawingOperations.NONE;
 				} else {
-					((Screen)_scrManagerScreens[iIndex]).OnMouseDown(sender, e, f);
+					_scrManagerScreens[iIndex].OnMouseDown(sender, e, f);
 				}
 			}
 		}
@@ -494,13 +494,13 @@ namespace ClassList {
 			int i;
 			int iIndex = -1;
 			for (i = 0; i < _scrManagerScreens.Count; ++i) {
-				if (((Screen)_scrManagerScreens[i]).ScreenNumber == pScreenNumber) {
+				if (_scrManagerScreens[i].ScreenNumber == pScreenNumber) {
 					iIndex = i;
 					break;
 				}
 			}
 			if (iIndex != -1) {
-				((Screen)_scrManagerScreens[iIndex]).OnMouseUp(sender, e);
+				_scrManagerScreens[iIndex].OnMouseUp(sender, e);
 			}
 		}
 
@@ -897,7 +897,7 @@ namespace ClassList {
                     int iIndex1 = GetScreenIndex(pScreenNumber);
                     if (iIndex1 != -1)
                     {
-                        if (!((Screen)_scrManagerScreens[iIndex1]).IsScreenUsedInAnyTask(pScreenNumber))
+                        if (!_scrManagerScreens[iIndex1].IsScreenUsedInAnyTask(pScreenNumber))
                         {
                             _scrManagerScreens.RemoveAt(iIndex1);
                             DirtyFlag = true;
@@ -1020,7 +1020,7 @@ namespace ClassList {
 			int iIndex = GetScreenIndex(pScreenNumber);
 			// An unknown screen number selects nothing.
 			if (iIndex != -1)
-				((Screen)_scrManagerScreens[iIndex]).SelectErrorObject(pErrorSourceID);
+				_scrManagerScreens[iIndex].SelectErrorObject(pErrorSourceID);
 		}
 	}
 	#endregion
