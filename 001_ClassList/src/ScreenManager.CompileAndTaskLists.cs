@@ -977,30 +977,26 @@ namespace ClassList
             }
             else
             {
-                String strScreenName = "";
                 System.Text.ASCIIEncoding objAscEncoding = new System.Text.ASCIIEncoding();
                 // ReadByte returns -1 at end of stream, and Convert.ToByte(-1) throws
                 // OverflowException.
                 byte btScreenNameLength = Convert.ToByte(pFileStream.ReadByte());
                 Byte[] btArrScreenName = new Byte[btScreenNameLength];
                 pFileStream.Read(btArrScreenName, 0, btArrScreenName.Length);
-                strScreenName = objAscEncoding.GetString(btArrScreenName);
 
-                return strScreenName;
+                return objAscEncoding.GetString(btArrScreenName);
             }
         }
         private string ReadTemplateName(System.IO.FileStream pFileStream, string strDot)
         {
-            String strTemplateName = "";
             System.Text.ASCIIEncoding objAscEncoding = new System.Text.ASCIIEncoding();
             // Template names always use the one-byte-length ASCII layout, whatever the file
             // version.
             byte btTemplateNameLength = Convert.ToByte(pFileStream.ReadByte());
             Byte[] btArrTemplateName = new Byte[btTemplateNameLength];
             pFileStream.Read(btArrTemplateName, 0, btArrTemplateName.Length);
-            strTemplateName = objAscEncoding.GetString(btArrTemplateName);
 
-            return strTemplateName;
+            return objAscEncoding.GetString(btArrTemplateName);
         }
         /// <summary>
         /// This method replaces the undefined tag Id created with defined tag Id 

@@ -433,7 +433,6 @@ namespace ClassList
             /// </summary>
             public string GetBitAddress_Expansion(string pStr)
             {
-                int str = 0;
                 int str1 = 0;
                 int str2 = 0;
                 // Leading zeros are dropped by the integer round trip, so "00" becomes "0", which
@@ -443,8 +442,7 @@ namespace ClassList
 
                 str1 = System.Convert.ToInt32(strAdd);
                 str2 = System.Convert.ToInt32(strAddr);
-                str = str2 ;
-                return (str.ToString());
+                return (str2.ToString());
 
             }
             /// <summary>
@@ -452,7 +450,6 @@ namespace ClassList
             /// </summary>
             public string GetRegisterAddress_Expansion(string pStr)
             {
-                int str = 0;
                 int str1 = 0;
                 int str2 = 0;
                 String strAddr = pStr[0].ToString() + pStr[1].ToString();
@@ -460,8 +457,7 @@ namespace ClassList
 
                 str1 = System.Convert.ToInt32(strAdd);
                 str2 = System.Convert.ToInt32(strAddr);
-                str = str2;
-                return (str.ToString());
+                return (str2.ToString());
 
             }
 

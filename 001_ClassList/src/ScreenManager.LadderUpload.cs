@@ -1105,19 +1105,16 @@ namespace ClassList
         {
             // When the screen number is unknown this returns a new empty list, never null.
             int pScrPos = -1;
-            ArrayList ObjList;
 
             pScrPos = GetScreenIndex(pScreenNumber);
 
             if (pScrPos != -1)
             {
-                ObjList = ((LadderScreen)_scrManagerScreens[pScrPos]).GetObjectList_InRectangle(objRectArea);
-                return ObjList;
+                return ((LadderScreen)_scrManagerScreens[pScrPos]).GetObjectList_InRectangle(objRectArea);
             }
             else
             {
-                ObjList = new ArrayList();
-                return ObjList;
+                return new ArrayList();
             }
         }
 
