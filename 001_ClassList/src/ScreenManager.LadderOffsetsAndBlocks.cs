@@ -433,16 +433,16 @@ namespace ClassList
             /// </summary>
             public string GetBitAddress_Expansion(string pStr)
             {
-                int str1 = 0;
-                int str2 = 0;
+                int iSubAddress = 0;
+                int iModuleNumber = 0;
                 // Leading zeros are dropped by the integer round trip, so "00" becomes "0", which
                 // callers treat as the base unit.
                 String strAddr = pStr[0].ToString() + pStr[1].ToString();
                 String strAdd = pStr[2].ToString() + pStr[3].ToString() + pStr[4].ToString();
 
-                str1 = System.Convert.ToInt32(strAdd);
-                str2 = System.Convert.ToInt32(strAddr);
-                return (str2.ToString());
+                iSubAddress = System.Convert.ToInt32(strAdd);
+                iModuleNumber = System.Convert.ToInt32(strAddr);
+                return (iModuleNumber.ToString());
 
             }
             /// <summary>
@@ -450,14 +450,14 @@ namespace ClassList
             /// </summary>
             public string GetRegisterAddress_Expansion(string pStr)
             {
-                int str1 = 0;
-                int str2 = 0;
+                int iSubAddress = 0;
+                int iModuleNumber = 0;
                 String strAddr = pStr[0].ToString() + pStr[1].ToString();
                 String strAdd = pStr[2].ToString() + pStr[3].ToString();
 
-                str1 = System.Convert.ToInt32(strAdd);
-                str2 = System.Convert.ToInt32(strAddr);
-                return (str2.ToString());
+                iSubAddress = System.Convert.ToInt32(strAdd);
+                iModuleNumber = System.Convert.ToInt32(strAddr);
+                return (iModuleNumber.ToString());
 
             }
 

@@ -269,19 +269,19 @@ namespace ClassList
             _scrHeader._CharactersToPrint = Convert.ToUInt16(CommonConstants.ProductDataInfo.NoOfCharactersToPrint);
             _scrHeader._ScreenPrintColumns = Convert.ToUInt16(CommonConstants.ProductDataInfo.ScreenColumns);
 
-            Screen PL = new Screen(_scrHeader, _shape);
-            PL.ProductID = (ProductID)this.ProductID;
+            Screen webScreen = new Screen(_scrHeader, _shape);
+            webScreen.ProductID = (ProductID)this.ProductID;
             // This is set after the Screen is built. The header is then assigned again below so
             // the screen holds the header with this value.
             _scrHeader._BytesForWaitForPLCData = 1;
 
-            PL.Prizm3ScreenStructure = _scrHeader;
+            webScreen.Prizm3ScreenStructure = _scrHeader;
             // The name counts from the start of the web range. 64000 gives "Webscreen1" and 64004
             // gives "Webscreen5".
-            PL.ScreenName = "Webscreen" + (_scrHeader.usScreenNumber - 64000 + 1);
-            PL.NewlyCreatedScreen = Convert.ToByte(true);
-            this._scrManagerScreens.Add(PL);
-            ExportObjProgressEvent(PL);
+            webScreen.ScreenName = "Webscreen" + (_scrHeader.usScreenNumber - 64000 + 1);
+            webScreen.NewlyCreatedScreen = Convert.ToByte(true);
+            this._scrManagerScreens.Add(webScreen);
+            ExportObjProgressEvent(webScreen);
             // Keeps the list sorted by screen number. The link page and the number search rely on
             // that order.
             this._scrManagerScreens.Sort(CompareScreenNumber);
