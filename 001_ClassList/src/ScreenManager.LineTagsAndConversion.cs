@@ -366,7 +366,7 @@ namespace ClassList
             _scrManagerScreens.Sort(CompareScreenNumber);
         }
 
-        //SPR#968 : for ethernet setting change , screen needs to be downloaded
+        //for ethernet setting change , screen needs to be downloaded
         public void UpdateScreen_DirtyFlag()
         {
             // Every screen is flagged, ladder screens included, so the next download sends them
@@ -845,7 +845,7 @@ namespace ClassList
         {
             // No screen saver is added when the current product is DISPLAY_GTUV2. The check reads
             // the current global product, not iProductID.
-            if (CommonConstants.ProductDataInfo.iProductID == (int)CommonConstants.ProductCategory.DISPLAY_GTUV2) return; //SPR#3015
+            if (CommonConstants.ProductDataInfo.iProductID == (int)CommonConstants.ProductCategory.DISPLAY_GTUV2) return;
             int iScreenSaverScreenNumber = (int)CommonConstants.ReservedScreensNumbers.ScreenSaverScreen;
 
             Screen.Prizm3ScreenHeader Prizm3ScreenStructure = new Screen.Prizm3ScreenHeader();
@@ -868,7 +868,7 @@ namespace ClassList
             Screen pNewScreenInstance = new Screen(Prizm3ScreenStructure, lobjEV3Shape);
             pNewScreenInstance.ProductID = (ProductID)ProductID; //1 763 Conversion : Validation Dialog
             
-            //HMI Pro Circle : SPR672 change for 0th bits of frame attributes and 2nd bit of screen atributes for Font toggle : SPR #971
+            //HMI Pro Circle : change for 0th bits of frame attributes and 2nd bit of screen atributes for Font toggle
             //NA69
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID) == true)
             {
@@ -892,7 +892,7 @@ namespace ClassList
             ExportObjProgressEvent(pNewScreenInstance);            
             // Objects are added only after the screen is in the list and reported to the progress
             // event.
-            pNewScreenInstance.AddObjectsOn_ScreenSaverPswScreen(iProductID); //NA69 SPR991
+            pNewScreenInstance.AddObjectsOn_ScreenSaverPswScreen(iProductID); //NA69
             pNewScreenInstance.ScreenName = "Screen saver screen";
             CommonConstants.ProductData loProductData = new CommonConstants.ProductData();
 
@@ -998,7 +998,6 @@ namespace ClassList
                 }
             }
 
-            //SPR#2978
             if (CommonConstants.IsProductCompatibleWithFP3035(DestID) == true)
             {
                 // On FP3035-compatible destinations every ladder screen is deleted, including

@@ -15,7 +15,7 @@ namespace ClassList {
 
         /// <summary>
 		/// This method is used to update template screen info to import screen .When Import screen is Deleted 
-		/// from EV.Pls refer to INPASS2623 for more info
+		/// from EV.
 		/// </summary>
         /// <param name="objScreen">Screen obj  which has its associated screen numbers to be renamed</param>
         /// <remarks></remarks>
@@ -300,7 +300,7 @@ namespace ClassList {
                 // and leaves a 7-character name.
                 iIndexOfNull = strScreenInfo.IndexOf('\0');
 
-                // Fix for INPASS-6897 - Extract screen name only upto length valid till null character
+                // Extract screen name only upto length valid till null character
                 if (iIndexOfNull != -1) 
                     strScreenInfo = strScreenInfo.Remove(iIndexOfNull, 21 - iIndexOfNull);
                 
@@ -534,7 +534,6 @@ namespace ClassList {
 			tempScreenHdr._BytesForWaitForPLCData = 1;
 
 			Screen scr = new Screen(tempScreenHdr, tempShape);
-			//Fix for issue 2317 CP_ST_68-2043
 			scr.Prizm3ScreenStructure = tempScreenHdr;
 
             scr.ProductID = (ProductID)this.ProductID;
@@ -554,7 +553,7 @@ namespace ClassList {
 			scr.ScreenName = pScreenInfo.strScrName;
 			scr.ScreenDescription = pScreenInfo.strDescription;
 			scr.NewlyCreatedScreen = pScreenInfo.btNewlyCreatedScreen;
-			//Fix for issue 2317 Setting dummy intial value licence, serial number
+			//Setting dummy intial value licence, serial number
 			scr.setTempData(30);
 			_scrManagerScreens.Add(scr);
 			// Sorting after each add keeps the list in ascending screen-number order, which
@@ -617,7 +616,6 @@ namespace ClassList {
 			scr.uiScreenBgTrueColor = pScreenInfo.uiScreenBgTrueColor;
 
 
-            //INMAC00000008839: [Description for defect]
             // We need to give facility to attach the screens to email forwarding tasks 
             scr.ScreenAttachment = pScreenInfo.scrnAttach;
             scr.ScreenSubjectPro = pScreenInfo.strScrSubject;
@@ -723,7 +721,6 @@ namespace ClassList {
             tempScreenHdr._HBNoOfObectAndScreenType = 0x80;
 
             Screen scr = new Screen(tempScreenHdr, tempShape);
-			//Fix for issue 2317 CP_ST_68-2043
 			scr.Prizm3ScreenStructure = tempScreenHdr;
 
             scr.ProductID = (ProductID)this.ProductID;
@@ -741,7 +738,7 @@ namespace ClassList {
             scr.ScreenDescription = pScreenInfo.strDescription;
 
             scr.NewlyCreatedScreen = pScreenInfo.btNewlyCreatedScreen;
-			//Fix for issue 2317 Setting dummy intial value licence, serial number
+			//Setting dummy intial value licence, serial number
 			scr.setTempData(30);
 			_scrManagerScreens.Add(scr);
 			_scrManagerScreens.Sort(CompareScreenNumber);
@@ -776,8 +773,6 @@ namespace ClassList {
             tempScreenHdr._HBNoOfObectAndScreenType = 0x80;
 
             Screen scr = new Screen(tempScreenHdr, tempShape);
-			//INMAC00000006433: [Description for defect]
-			//Fix for issue 2317 CP_ST_68-2043
 			scr.Prizm3ScreenStructure = tempScreenHdr;
             scr.ProductID = (ProductID)this.ProductID;
                         
@@ -793,7 +788,7 @@ namespace ClassList {
             scr.ScreenDescription = pScreenInfo.strDescription;
 
             scr.NewlyCreatedScreen = pScreenInfo.btNewlyCreatedScreen;
-			//Fix for issue 2317 Setting dummy intial value licence, serial number
+			//Setting dummy intial value licence, serial number
 			scr.setTempData(30);
 			_scrManagerScreens.Add(scr);
 			_scrManagerScreens.Sort(CompareScreenNumber);

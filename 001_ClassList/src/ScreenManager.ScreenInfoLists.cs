@@ -530,7 +530,6 @@ namespace ClassList
                     objScreen.ScreenName = _scrManagerScreens[lstScreenIndex].ScreenName;
                     objScreen.ScreenDescription = _scrManagerScreens[lstScreenIndex].ScreenDescription;
 
-                    //Bug fix 0003049
                     objScreen.NewlyCreatedScreen = _scrManagerScreens[lstScreenIndex].NewlyCreatedScreen;
 
                     // The shape list is cleared after setTempData so the copy starts with no
