@@ -538,14 +538,14 @@ namespace ClassList
 
                     // '1. 10Line failure -  bitsmap of the text should eb displayed when scrolling  
 
-                    CommonConstants.BitMapObjectAddress.Add((long)(pfilestream.Position));
+                    CommonConstants.BitMapObjectAddress.Add(pfilestream.Position);
                     pfilestream.Read(btAlmTxtPictAddrTemparr, 0, 4);
                     _AlmTextPictAddr[count] = CommonConstants.MAKEINT(btAlmTxtPictAddrTemparr);
 
 
                     byte[] btAlmTxtPictSizeTemparr = new byte[4];
 
-                    CommonConstants.BitMapObjectAddress.Add((long)(pfilestream.Position));
+                    CommonConstants.BitMapObjectAddress.Add(pfilestream.Position);
                     pfilestream.Read(btAlmTxtPictSizeTemparr, 0, 4);
                     _AlmTextPictSize[count] = CommonConstants.MAKEINT(btAlmTxtPictSizeTemparr);
 
@@ -749,10 +749,10 @@ namespace ClassList
                     break;
                 }
                 pfilestream.Read(btInt32Value, 0, 2);
-                _BlkBytes = (short)CommonConstants.MAKEWORD(btInt32Value[0], btInt32Value[1]);
+                _BlkBytes = CommonConstants.MAKEWORD(btInt32Value[0], btInt32Value[1]);
 
                 pfilestream.Read(btInt32Value, 0, 2);
-                _Rpt = (short)CommonConstants.MAKEWORD(btInt32Value[0], btInt32Value[1]);
+                _Rpt = CommonConstants.MAKEWORD(btInt32Value[0], btInt32Value[1]);
 
                 // The inner loop checks the bound as well, so one long run is cut off at the end
                 // of the buffer. A run with a count of zero or less writes nothing.

@@ -62,11 +62,11 @@ public partial class SqliteConvert
                     Write_ScreenTag(Screen_no,DataTagID);
                 }
                 
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,(uint)objid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,(int)tgid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,(string)BackColor));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MinValue"   ,(int)MinValue));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MaxValue"   ,(int)MaxValue));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,objid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,tgid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,BackColor));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MinValue"   ,MinValue));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@MaxValue"   ,MaxValue));
                 
                 
                 command.Parameters.AddRange(_parameters.ToArray());
@@ -122,11 +122,11 @@ public partial class SqliteConvert
                 Write_ScreenTag(Screen_no,tgidmin);
                 Write_ScreenTag(Screen_no,tgidwd);
                 
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"       ,(uint)objid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagIDHr"        ,(int)tgidhr));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagIDMin"       ,(int)tgidmin));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagIDWeekDay"   ,(int)tgidwd));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"      ,(string)BackColor));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"       ,objid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagIDHr"        ,tgidhr));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagIDMin"       ,tgidmin));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagIDWeekDay"   ,tgidwd));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"      ,BackColor));
                 
                 
                 command.Parameters.AddRange(_parameters.ToArray());
@@ -183,9 +183,9 @@ public partial class SqliteConvert
                 
                 BackColor = TrueRGBSupportColor(IdxBckClr);
                 
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,(uint)objid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,(int)tgid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,(string)BackColor));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,objid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,tgid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,BackColor));
                 // The check box takes the next text id without advancing it, so with iTextID at 10
                 // the check box gets 11 and the first Text row below also gets 11.
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@IDText"    ,iTextID + 1));
@@ -230,7 +230,7 @@ public partial class SqliteConvert
           
           //Insert Text into Database
             _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TextID",iTextID += 1));
-            _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TextLabel",(string)_txt));
+            _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TextLabel",_txt));
             _parameters.Add(new System.Data.SQLite.SQLiteParameter("@LanguageID",langid));
             
             return _parameters;
@@ -284,9 +284,9 @@ public partial class SqliteConvert
                     Write_ScreenTag(Screen_no,DataTagID);
                 }
                 
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,(uint)objid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,(int)tgid));
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,(string)BackColor));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,objid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,tgid));
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,BackColor));
                 // StartIDText is the next id, and the TxtInfo loop below then increments iTextID
                 // again for each row it writes; with iTextID at 20 the combo box records 21 and
                 // its first text row gets whatever id ComboText_Entry assigns next.

@@ -387,9 +387,9 @@ break;
 _TargMode = _DestPLCType;
 // Packed value: bits 0–7 hold tag A's type, bits 8–15 tag B's type, and bits 16 and up hold
 // NoType. For example, 0x12, 0x10 and NoType 2 give 0x021012.
-_TargMode |= (uint)((uint)(_TargMode1) << 8);
+_TargMode |= (uint)(_TargMode1) << 8;
 uint _tskid1 = Convert.ToUInt32(NoType);
-_TargMode |= (uint)((uint)(_tskid1) << 16);
+_TargMode |= _tskid1 << 16;
 // Constant tasks (0x100) are kept in _Path, not appended at once. Only the last one survives, and
 // it is appended after every other task row.
 if (TskCode == 0x100) // In Case of Constant

@@ -85,7 +85,7 @@ public partial class SqliteConvert
                         taskid = Convert.ToByte(Rowdata["NumKeyCode"]);
                 }
                 ObjID = GrpNo;
-                TskCode = (UInt16)CommonConstants.MAKEUWORD(taskid, 14);
+                TskCode = CommonConstants.MAKEUWORD(taskid, 14);
             }
 
 

@@ -664,7 +664,7 @@ public partial class SqliteConvert
                     }
                 }
             }
-            uint _TskDatatype = (uint)Tag1_Datatype;
+            uint _TskDatatype = Tag1_Datatype;
             _TskDatatype |= (Tag2_Datatype << 8);
             uint taskType = Convert.ToUInt32(NoType);
             // Packed layout: byte 0 is tag A's type code, byte 1 is tag B's, bits 16 and up hold

@@ -1103,7 +1103,7 @@ namespace ClassList
                                         _TEMPPLCArray.BaseTagID = Convert.ToInt32(tagId);
                                         _TEMPPLCArray.VirtualTagID = DataTagID;
                                         _TEMPPLCArray.DataType = PLCdatatype;
-                                        _TEMPPLCArray.offset = (double)element.SToffset;
+                                        _TEMPPLCArray.offset = element.SToffset;
                                         // Duplicates are detected by comparing all four fields, so
                                         // the same element is written to strArraySMem only once
                                         // across calls.
