@@ -279,7 +279,7 @@ namespace ClassList
                                     {
                                         switch (ObjType)
                                         {
-                                            case (5):
+                                            case (FS_DISPLAY_DATA):
                                             case ((int)ScreenObjectType.TEXTWIZARD):
                                             case ((int)ScreenObjectType.TREND):
                                             case ((int)ScreenObjectType.HISTORICALTRENDS):
@@ -354,23 +354,23 @@ namespace ClassList
                                             BgClr = objtextdata.BGcol;
                                             FgClr = objtextdata.FGCol;
                                             break;
-                                        case 96:
-                                            d.TryGetValue(96, out useddataset);
+                                        case FS_PICTURE:
+                                            d.TryGetValue(FS_PICTURE, out useddataset);
                                             Write_Picture_Object(useddataset, backup_ScreenNo, ObjectID);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 5:
-                                            d.TryGetValue(5, out useddataset);
+                                        case FS_DISPLAY_DATA:
+                                            d.TryGetValue(FS_DISPLAY_DATA, out useddataset);
                                             Write_Display_Data(useddataset, backup_ScreenNo, ObjType, FgClr, PresenceMask, ObjectID);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 3:
-                                            d.TryGetValue(3, out useddataset);
+                                        case FS_DATA_ENTRY:
+                                            d.TryGetValue(FS_DATA_ENTRY, out useddataset);
                                             Write_Data_Entry(useddataset, backup_ScreenNo, ObjType, FgClr, PresenceMask, ObjectID);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 61:
-                                            d.TryGetValue(61, out useddataset);
+                                        case FS_BTNWIZARD:
+                                            d.TryGetValue(FS_BTNWIZARD, out useddataset);
                                             int oninxml = 0;
                                             int offinxml = 0;
                                             int labelinxml = 0;
@@ -391,8 +391,8 @@ namespace ClassList
                                             // of these calls matters.
                                             Border = Borderindx;
                                             break;
-                                        case 63:
-                                            d.TryGetValue(63, out useddataset);
+                                        case FS_WORDBTNWIZARD:
+                                            d.TryGetValue(FS_WORDBTNWIZARD, out useddataset);
                                             int Worddata = 0;
                                             UInt16 Wordtextid = 0;
                                             Word_Button(useddataset, backup_ScreenNo, ObjType, ObjectID, ref Wordtextid);
@@ -405,23 +405,23 @@ namespace ClassList
                                             }
                                             Border = Borderindx;
                                             break;
-                                        case 4:
-                                            d.TryGetValue(4, out useddataset);
+                                        case FS_BITDATA_DISPLAY:
+                                            d.TryGetValue(FS_BITDATA_DISPLAY, out useddataset);
                                             Bit_Data_Entry(useddataset, ObjectID, backup_ScreenNo, FgClr, PresenceMask);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 2:
-                                            d.TryGetValue(2, out useddataset);
+                                        case FS_BITDATA_ENTRY:
+                                            d.TryGetValue(FS_BITDATA_ENTRY, out useddataset);
                                             Bit_Data_Entry(useddataset, ObjectID, backup_ScreenNo, FgClr, PresenceMask);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 6:
-                                            d.TryGetValue(6, out useddataset);
+                                        case FS_Text_Property:
+                                            d.TryGetValue(FS_Text_Property, out useddataset);
                                             Write_Text_Property(useddataset, backup_ScreenNo, ObjType, ObjectID, FgClr, PresenceMask);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 13:
-                                            d.TryGetValue(13, out useddataset);
+                                        case FS_Static_Line:
+                                            d.TryGetValue(FS_Static_Line, out useddataset);
                                             FlashTagid = 0;
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 1);
@@ -429,40 +429,40 @@ namespace ClassList
                                             // as the border.
                                             Border = PresenceMask;
                                             break;
-                                        case 10:
-                                            d.TryGetValue(10, out useddataset);
+                                        case FS_Static_Rect:
+                                            d.TryGetValue(FS_Static_Rect, out useddataset);
                                             FlashTagid = 0;
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 2);
                                             break;
-                                        case 21:
-                                            d.TryGetValue(21, out useddataset);
+                                        case FS_BARGRAPH:
+                                            d.TryGetValue(FS_BARGRAPH, out useddataset);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 3);
 
                                             Bar_Implimentation(useddataset, ObjectID, FgClr, backup_ScreenNo);
                                             break;
-                                        case 108:// Advanced Bargraph
-                                            d.TryGetValue(108, out useddataset);
+                                        case FS_ADVANED_BARGRAPH:// Advanced Bargraph
+                                            d.TryGetValue(FS_ADVANED_BARGRAPH, out useddataset);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 3);
                                             Write_Advanced_Bargraph(useddataset, ObjectID, FgClr, backup_ScreenNo);
                                             break;
-                                        case 109://scale
-                                            d.TryGetValue(109, out useddataset);
+                                        case FS_SCALE://scale
+                                            d.TryGetValue(FS_SCALE, out useddataset);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 3);
                                             Write_Scale(useddataset, ObjectID, FgClr, backup_ScreenNo);
                                             break;
-                                        case 107://Advance Analog Meter
-                                            d.TryGetValue(107, out useddataset);
+                                        case FS_ADV_AnalogMeter://Advance Analog Meter
+                                            d.TryGetValue(FS_ADV_AnalogMeter, out useddataset);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 0);
                                             Write_AdvanceAnalogMeter(useddataset, backup_ScreenNo, ObjectID, PresenceMask);
                                             Border = Borderindx;
                                             break;
-                                        case 65:
-                                            d.TryGetValue(65, out useddataset);
+                                        case FS_Analog_Meter:
+                                            d.TryGetValue(FS_Analog_Meter, out useddataset);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             Write_Static_ObjectProperty(useddataset, backup_ScreenNo, PresenceMask, FgClr, ObjectID, 0);
                                             Write_Meter(useddataset, backup_ScreenNo, ObjectID, PresenceMask);
@@ -496,8 +496,8 @@ namespace ClassList
                                             // written only for type 69.
                                             if (ObjType == (int)ScreenObjectType.HISTORICALTRENDS) HisTrendGrpSet_SrNoDateTime(useddataset, ObjectID, backup_ScreenNo, ObjType);
                                             break;
-                                        case 16:
-                                            d.TryGetValue(16, out useddataset);
+                                        case FS_Alarm:
+                                            d.TryGetValue(FS_Alarm, out useddataset);
                                             bool isHistAlm = false;
                                             Write_Alarm_Object(backup_ScreenNo, ObjectID, FgClr, PresenceMask, useddataset, out isHistAlm);
                                             Write_Alarm_Coil_Info(ObjectID, useddataset);
@@ -510,40 +510,40 @@ namespace ClassList
                                                 BRY = Convert.ToUInt16(BRY - 28);
                                             }
                                             break;
-                                        case 100://slider
-                                            d.TryGetValue(100, out useddataset);
+                                        case FS_SLIDER://slider
+                                            d.TryGetValue(FS_SLIDER, out useddataset);
                                             Write_Slider_Object(OneObjectfullPath, backup_ScreenNo, ObjectID);
                                             break;
-                                        case 101:
-                                            d.TryGetValue(101, out useddataset);
+                                        case FS_COMBOBOX:
+                                            d.TryGetValue(FS_COMBOBOX, out useddataset);
                                             Write_ComboBox_Object(OneObjectfullPath, backup_ScreenNo, ObjectID);
                                             break;
-                                        case 102:
-                                            d.TryGetValue(102, out useddataset);
+                                        case FS_CHECKBOX:
+                                            d.TryGetValue(FS_CHECKBOX, out useddataset);
                                             Write_CheckBox_Object(OneObjectfullPath, backup_ScreenNo, ObjectID);
                                             break;
-                                        case 103:
-                                            d.TryGetValue(103, out useddataset);
+                                        case FS_DTPICKER:
+                                            d.TryGetValue(FS_DTPICKER, out useddataset);
                                             Write_DTPicker_Object(OneObjectfullPath, backup_ScreenNo, ObjectID);
                                             break;
-                                        case 7:
-                                            d.TryGetValue(7, out useddataset);
+                                        case FS_TIME:
+                                            d.TryGetValue(FS_TIME, out useddataset);
                                             FlashTagid = 0;
                                             Write_Time_Object(useddataset, ObjectID);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 8:
-                                            d.TryGetValue(8, out useddataset);
+                                        case FS_DATE:
+                                            d.TryGetValue(FS_DATE, out useddataset);
                                             FlashTagid = 0;
                                             Write_Date_Object(useddataset, ObjectID);
                                             Animation_Table(useddataset, Animation, ColrAnimation, FlshScrollSpd, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 97:
-                                            d.TryGetValue(97, out useddataset);
+                                        case FS_XYPLOT:
+                                            d.TryGetValue(FS_XYPLOT, out useddataset);
                                             XYPLOT_Implementation(useddataset, ObjectID, backup_ScreenNo);
                                             break;
-                                        case 106: //Email Log Configurator
-                                            d.TryGetValue(106, out useddataset);
+                                        case FS_EMAILLOG: //Email Log Configurator
+                                            d.TryGetValue(FS_EMAILLOG, out useddataset);
                                             // Border and FgClr are passed by ref, so this object's
                                             // Object row uses the log's grid settings.
                                             EmailLog_Implementation(useddataset, ObjectID, ref Border, ref FgClr);
