@@ -500,7 +500,7 @@ public partial class SqliteConvert
      {
         string _lblpos = "";
         string _fclr = "";
-        int _isOrn = 0;
+        int _fontIndex = 0;
         int isBold = 0;
         double _dataFormatValue = 0;
         ushort _etagtyp = 0;
@@ -655,14 +655,14 @@ public partial class SqliteConvert
              }
             _fclr = TrueRGBSupportColor(_fgClr);
             isTransparent = Convert.ToString(_drd[0]["Trans"]);
-            // Despite its name, _isOrn receives the font ID that is written in the font column.
+            // _fontIndex receives the font ID that is written in the font column.
             // The label position is always empty and fills two columns.
-            _isOrn = FontIndexcalc(_charfacenm);
+            _fontIndex = FontIndexcalc(_charfacenm);
             Dispdatabuilder.Append
             (
             "(" + "'" + ObjectID + "'" + "," + "'" + _DType + "'" + "," + "'" + _cmrPtLocRight + "'" + "," + "'" + _dataFormatValue + "'" + "," + "'" + _HdDflg + "'" + "," +
             "'" + _loLmt + "'" + "," + "'" + _hiLmt + "'" + "," + "'" + FirstOper + "'" + "," + "'" + FirstOperand + "'" + "," + "'" + ScndOper + "'" + "," + "'" + ScndOperand + "'" + "," +
-            "'" + _fclr + "'" + "," + "'" + _fntsz + "'" + "," + "'" + _isOrn + "'" + "," + "'" + lenofstr + "'" + "," + "'" + _lblpos + "'" + "," + "'" + _lblpos + "'" + "," +
+            "'" + _fclr + "'" + "," + "'" + _fntsz + "'" + "," + "'" + _fontIndex + "'" + "," + "'" + lenofstr + "'" + "," + "'" + _lblpos + "'" + "," + "'" + _lblpos + "'" + "," +
             "'" + isBold + "'" + "," + "'" + _endalgnment + "'" + "," + "'" + _isbyteorderset + "'" + "," + "'" + valDTP + "'" + "," + "'" + _BEntry + "'" + "," + "'" + _BMode + "'" + "," + "'" + _BTagIDKeypad + "'" + "," + "'" + _BTagIDAuto + "'" + "," + "'" + _BTagIDTrigger + "'" +
             "),"
             );

@@ -451,14 +451,14 @@ public partial class SqliteConvert
             valueCfOfFc = FontIndexcalc(valueFace);
             valueTextSize = FontSzFormat(System.Convert.ToString(curObject1[0]["SclFntSz"]));
 
-            int showvalueFieldColorField = 0;
+            int showvalueFontIndex = 0;
             int showvalueFieldStyleField = 0;
             string showvalueFntChrOfFaceNm = string.Empty;
             string showstyleText = string.Empty;
             showvalueFntChrOfFaceNm = System.Convert.ToString(curObject1[0]["ShowValFntChrOfFaceNm"]);
             showvalueFieldStyleField = System.Convert.ToInt32(curObject1[0]["ShowValFntStyle"]);
-            // Despite its name, this holds the font index of the show-value face, not a colour.
-            showvalueFieldColorField = FontIndexcalc(showvalueFntChrOfFaceNm);
+            // This holds the font index of the show-value face.
+            showvalueFontIndex = FontIndexcalc(showvalueFntChrOfFaceNm);
             showstyleText = FontSzFormat(System.Convert.ToString(curObject1[0]["ShowValFntSz"]));
             int minorNum = 0;
             int majorNum = 0;
@@ -523,7 +523,7 @@ public partial class SqliteConvert
             // construct the string
             string constructstr = "('" + _ObjID + "','" + Style + "','" + Dirtn + "','" + ObjType + "','" + UpperLimit + "','" + LowerLimit + "','" + Lolmt + "','" + Hilmt
             + "','" + loval + "'," + "'" + hival + "'" + ",'" + ForeColor + "','" + noteched + "','" + NoOfSections + "','" + Majordiv + "','" + fonFamilyField + "','" + Minordiv + "','" + minorColor + "','" + majorColor +
-            "','" + scaledefaultfontSize + "','" + ObjfillColorStr + "','" + majorNum + "','" + minorNum + "','" + majorcolorField + "','" + minorcolorField + "','" + tickstyle + "','" + tickinterval + "','" + scalemark + "','" + scaleColorStr + "','" + valueshow + "','" + valueCfOfFc + "','" + valueTextSize + "','" + valueSty + "','" + showvalueFieldColorField + "','" + showstyleText + "','" + showvalueFieldStyleField + "','" + textColor + "','" + tickposition + "','" + glow + "','" + bordersize + "','" + transparent + "','" + textUnit.Replace("'", "''") + "')";
+            "','" + scaledefaultfontSize + "','" + ObjfillColorStr + "','" + majorNum + "','" + minorNum + "','" + majorcolorField + "','" + minorcolorField + "','" + tickstyle + "','" + tickinterval + "','" + scalemark + "','" + scaleColorStr + "','" + valueshow + "','" + valueCfOfFc + "','" + valueTextSize + "','" + valueSty + "','" + showvalueFontIndex + "','" + showstyleText + "','" + showvalueFieldStyleField + "','" + textColor + "','" + tickposition + "','" + glow + "','" + bordersize + "','" + transparent + "','" + textUnit.Replace("'", "''") + "')";
             // Rows are deduplicated by substring search over everything built so far. An identical
             // row for the same object is skipped, and the whole builder is rescanned on every
             // call.
@@ -609,12 +609,12 @@ public partial class SqliteConvert
             valueCfOfFc = FontIndexcalc(valueFace);
             valueTextSize = FontSzFormat(System.Convert.ToString(curObject1[0]["SclFntSz"]));
 
-            int showvalueFieldColorField = 0;
+            int showvalueFontIndex = 0;
             int showvalueFieldStyleField = 0;
             string showvalueFntChrOfFaceNm = string.Empty;
             showvalueFntChrOfFaceNm = System.Convert.ToString(curObject1[0]["ShowValFntChrOfFaceNm"]);
             showvalueFieldStyleField = System.Convert.ToInt32(curObject1[0]["ShowValFntStyle"]);
-            showvalueFieldColorField = FontIndexcalc(showvalueFntChrOfFaceNm);
+            showvalueFontIndex = FontIndexcalc(showvalueFntChrOfFaceNm);
             int minorNum = 0;
             int majorNum = 0;
             minorNum = System.Convert.ToInt32(curObject1[0]["MinorDiv"]);
@@ -652,7 +652,7 @@ public partial class SqliteConvert
 
             // The scale row puts minorcolorField before majorcolorField, the reverse of the
             // advanced bar graph row. Column order must match the scale table.
-            string constructstr = "('" + _ObjID + "','" + Dirtn + "','" + UpperLimit + "','" + LowerLimit + "','" + ForeColor + "','" + noteched + "','" + NoOfSections + "','" + Majordiv + "','" + fonFamilyField + "','" + Minordiv + "','" + minorColor + "','" + majorColor + "','" + scaledefaultfontSize + "','" + ObjfillColorStr + "','" + majorNum + "','" + minorNum + "','" + minorcolorField + "','" + majorcolorField + "','" + tickstyle + "','" + tickinterval + "','" + scalemark + "','" + scaleColorStr + "','" + valueCfOfFc + "','" + valueTextSize + "','" + showvalueFieldColorField + "','" + tickposition + "','" + glow + "','" + bordersize + "','" + transparent + "')";
+            string constructstr = "('" + _ObjID + "','" + Dirtn + "','" + UpperLimit + "','" + LowerLimit + "','" + ForeColor + "','" + noteched + "','" + NoOfSections + "','" + Majordiv + "','" + fonFamilyField + "','" + Minordiv + "','" + minorColor + "','" + majorColor + "','" + scaledefaultfontSize + "','" + ObjfillColorStr + "','" + majorNum + "','" + minorNum + "','" + minorcolorField + "','" + majorcolorField + "','" + tickstyle + "','" + tickinterval + "','" + scalemark + "','" + scaleColorStr + "','" + valueCfOfFc + "','" + valueTextSize + "','" + showvalueFontIndex + "','" + tickposition + "','" + glow + "','" + bordersize + "','" + transparent + "')";
 
             // The same substring deduplication as the advanced bar graph applies, so a repeated
             // identical scale row is skipped.
