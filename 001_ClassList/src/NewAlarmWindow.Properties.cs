@@ -1123,7 +1123,7 @@ namespace ClassList
                     // The heading slot is replaced when its length is less than or equal to the
                     // heading size. For example, a default slot of 14 is replaced when HdngSz is
                     // 14 or more.
-                    if (_alarmHeadingTextCore[_alarmSequenceID[i]].Length <= _alarmHeadingSize[i]) //added for 73 issue
+                    if (_alarmHeadingTextCore[_alarmSequenceID[i]].Length <= _alarmHeadingSize[i])
                         _alarmHeadingTextCore[_alarmSequenceID[i]] = new string[_alarmHeadingSize[i]];
                     CommonConstants.StringToShortArray(Convert.ToString(ColResult[0]["HdngTxtChr"]), _alarmHeadingTextChar[i]);
                     // Only element 0 of the slot receives the decoded text. HdngTxtChr is first
