@@ -440,7 +440,7 @@ namespace ClassList
         private void Write_Time_Object(System.Data.DataSet xmlPicObjDataSet, uint ObjectID)
         {
 
-            string _ForeColrNm = "";
+            string _fontFaceName = "";
             int _ForeColr = 0;
             int _FontStyle = 0;
             double _FontSz = 0.0;
@@ -453,14 +453,13 @@ namespace ClassList
             if (ObjInfo_info.Length > 0)
             {
                 ushort m_dispTimeFormat = System.Convert.ToUInt16(ObjInfo_info[0]["TimeFrmt"]);             
-                // _ForeColrNm holds the font face name here, and the font index is derived from
-                // it.
-                _ForeColrNm = System.Convert.ToString(ObjInfo_info[0]["ChrOfFaceNm"]);
+                // The font index is derived from the face name.
+                _fontFaceName = System.Convert.ToString(ObjInfo_info[0]["ChrOfFaceNm"]);
                 _FontStyle = System.Convert.ToInt32(ObjInfo_info[0]["FntStyle"]);
                 isTransparent =System.Convert.ToString(ObjInfo_info[0]["Trans"]);
                 FntSz = System.Convert.ToString(ObjInfo_info[0]["FntSz"]);
                 FntSz = FontSzFormat(FntSz);
-                m_FntInx = FontIndexcalc(_ForeColrNm);
+                m_FntInx = FontIndexcalc(_fontFaceName);
                 // The third field is the local Trans byte, which is always 0 in this method. The
                 // value read into isTransparent is not used in this tuple.
                 TimeVal.Append("('" + ObjectID + "','" + m_dispTimeFormat + "','" + Trans + "','" + 0 + "','" + FntSz + "','" + m_FntInx + "','" + _FontStyle + "'),");
@@ -476,7 +475,7 @@ namespace ClassList
         private void Write_Date_Object(System.Data.DataSet xmlPicObjDataSet, uint ObjectID)
         {
           
-            string _ForeColrNm = "";
+            string _fontFaceName = "";
             int _ForeColr = 0;
             int _FontStyle = 0;
             ushort _FontSz = 0;
@@ -494,13 +493,13 @@ namespace ClassList
                
                  ushort DtDay = System.Convert.ToUInt16(ObjInfo_info[0]["DtDay"]);
 
-                _ForeColrNm = System.Convert.ToString(ObjInfo_info[0]["ChrOfFaceNm"]);
+                _fontFaceName = System.Convert.ToString(ObjInfo_info[0]["ChrOfFaceNm"]);
                 _FontStyle = System.Convert.ToInt32(ObjInfo_info[0]["FntStyle"]);
                              
                 isTransparent = System.Convert.ToString(ObjInfo_info[0]["Trans"]);
                 FntSz = System.Convert.ToString(ObjInfo_info[0]["FntSz"]);
                 FntSz = FontSzFormat(FntSz);
-                m_FntInx = FontIndexcalc(_ForeColrNm);
+                m_FntInx = FontIndexcalc(_fontFaceName);
                 // _Trans is always 0 in this method.
                 TimeVal.Append("('" + ObjectID + "','" + _Trans + "','" + ObjDateFormat + "','" + DtDay + "','" + FntSz + "','" + m_FntInx + "','" + _FontStyle + "'),");
             }
