@@ -450,13 +450,13 @@ namespace ClassList
                     // _ScreenBgColorIndex is used as a row index into ColorArray, so it must be
                     // below ColorArray.GetLength(0).
                     if ((_screenShapes[p] as Shape)._shapeID == DrawingObjects.BITLAMP)
-                        (_screenShapes[p] as BitWizard).ScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 2]);
+                        (_screenShapes[p] as BitWizard).ScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 2]);
                     else if ((_screenShapes[p] as Shape)._shapeID == DrawingObjects.WORDBUTTON)
                         (_screenShapes[p] as WordWizard).ScreenBackGroundColor = (_screenPrizm3._ScreenBgColorIndex);
                     else if ((_screenShapes[p] as Shape)._shapeID == DrawingObjects.WORDLAMP)
                         (_screenShapes[p] as WordWizard).ScreenBackGroundColor = (_screenPrizm3._ScreenBgColorIndex);
                     else if ((_screenShapes[p] as Shape).IsShapeTypeisNotAllowedOverlappedobjects() && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.TREND) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.KEYPAD) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.HISTORICALTRENDS) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.DISPLAYDATACOIL) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.DISPLAYDATAREGISTER) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.ASCIIKEYPAD) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.DATAENTRYCOIL) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.DATAENTRYREGISTER) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.TEXTWIZARD) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.TEXTOBJECT) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.DISPLAYDATAREGISTERTEXT) && ((_screenShapes[p] as Shape)._shapeID != DrawingObjects.ALARM))
-                        (_screenShapes[p] as BitWizard).ScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 2]);
+                        (_screenShapes[p] as BitWizard).ScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[(int)_screenPrizm3._ScreenBgColorIndex, 2]);
                 }
             }
 

@@ -25,10 +25,10 @@ namespace ClassList
             // Every shape below draws into this one memory graphics context, which spans the
             // panel's full screen rectangle. It is disposed only after the last shape is drawn, so
             // no Draw call may come after the Dispose at the end.
-            System.Drawing.Graphics l_Graphics = CommonConstants.CreateMemoryDC((short)Prizm3ScreenStructure._TopLeftX,
-                                                                                       (short)Prizm3ScreenStructure._TopLeftY,
-                                                                                       (short)Prizm3ScreenStructure._BottomRightX,
-                                                                                       (short)Prizm3ScreenStructure._BottomRightY);
+            System.Drawing.Graphics l_Graphics = CommonConstants.CreateMemoryDC(Prizm3ScreenStructure._TopLeftX,
+                                                                                       Prizm3ScreenStructure._TopLeftY,
+                                                                                       Prizm3ScreenStructure._BottomRightX,
+                                                                                       Prizm3ScreenStructure._BottomRightY);
             #region Ethernet Heading
             //  TextObject Object EV3 - 19 , EV3_Sheet 1.22 ,Total Objects = 41
             // Here the parameters passed are top left x coordinate,top left y coordinate,bottom right x coordinate,bottom right y coordinate

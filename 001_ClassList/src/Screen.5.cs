@@ -696,7 +696,7 @@ namespace ClassList
             ev3._TopLeftX = ((Shape)_screenShapes[iCount]).ev3ScreenObject._TopLeftX;
             ev3._TopLeftY = ((Shape)_screenShapes[iCount]).ev3ScreenObject._TopLeftY;
 
-            tempGroup.ev3ScreenObject = (Shape.EV3Shape)ev3;
+            tempGroup.ev3ScreenObject = ev3;
 
             return tempGroup;
         }

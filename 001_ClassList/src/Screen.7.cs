@@ -468,7 +468,7 @@ namespace ClassList
 
             for (int i = 0; i < act.ActionData.Count; i++)
             {
-              ((LadderScreen)(object)this).objRungManager.ListRungInfo.Add((RungInfo)act.ActionData[(int)i]);
+              ((LadderScreen)(object)this).objRungManager.ListRungInfo.Add((RungInfo)act.ActionData[i]);
             }
 
             ((LadderScreen)(object)this).objRungManager.RefreshDrawingRect();
