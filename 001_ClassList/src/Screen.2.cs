@@ -558,8 +558,8 @@ namespace ClassList
         private void ArrangeZOrderForDataEntry()
         {
             int swap;
-            int bz = 0;
-            int sz = 0;
+            int iBehindZLevel = 0;
+            int iParentZLevel = 0;
             for (int i = 0; i < _screenShapes.Count; i++)
             {
                 if (((_screenShapes[i] as Shape)._shapeID == DrawingObjects.DATAENTRYCOIL) || ((_screenShapes[i] as Shape)._shapeID == DrawingObjects.DATAENTRYREGISTER) || ((_screenShapes[i] as Shape)._shapeID == DrawingObjects.GROUP))
@@ -570,14 +570,14 @@ namespace ClassList
                         // bound guards its use as an index.
                         if (swap < (_screenShapes.Count))
                         {
-                            bz = ((Shape)_screenShapes[swap])._shapeZLevel;
-                            sz = ((Shape)_screenShapes[i])._shapeZLevel;
+                            iBehindZLevel = ((Shape)_screenShapes[swap])._shapeZLevel;
+                            iParentZLevel = ((Shape)_screenShapes[i])._shapeZLevel;
                             Shape _parent, _behined;
                             _parent = (_screenShapes[i] as Shape);
                             _behined = (_screenShapes[swap] as Shape);
 
-                            _parent._shapeZLevel = bz;
-                            _behined._shapeZLevel = sz;
+                            _parent._shapeZLevel = iBehindZLevel;
+                            _behined._shapeZLevel = iParentZLevel;
                             // Removing and then inserting at the same index replaces the item in
                             // place, so indices i and swap stay valid for the second replacement.
                             _screenShapes.RemoveAt(swap);

@@ -539,10 +539,10 @@ namespace ClassList
             CommonConstants.CurrenmtScreenStartPosition = Convert.ToInt32(pFileStream.Position);
             // Buffer sizes come from the marshalled struct sizes, so the header read consumes
             // exactly one Prizm3ScreenHeader.
-            byte[] s5 = new byte[Marshal.SizeOf(screenHeaderInfo)];
-            byte[] s6 = new byte[Marshal.SizeOf(cShape)];
-            pFileStream.Read(s5, 0, s5.Length);
-            screenHeaderInfo = (Prizm3ScreenHeader)CommonConstants.RawDeserialize(s5, screenHeaderInfo.GetType());
+            byte[] btHeaderBytes = new byte[Marshal.SizeOf(screenHeaderInfo)];
+            byte[] btShapeBytes = new byte[Marshal.SizeOf(cShape)];
+            pFileStream.Read(btHeaderBytes, 0, btHeaderBytes.Length);
+            screenHeaderInfo = (Prizm3ScreenHeader)CommonConstants.RawDeserialize(btHeaderBytes, screenHeaderInfo.GetType());
 
             _screenType = Convert.ToByte(screenHeaderInfo._BasePopupType);
             // The object count is 14 bits wide: the low byte plus the low 6 bits of the high byte
@@ -601,8 +601,8 @@ namespace ClassList
                 _accessLevelScreen = Convert.ToUInt32(CommonConstants.MAKEUSHORT(screenHeaderInfo._Reserved[2], screenHeaderInfo._Reserved[3]));
             }
             SetTransparentProperty(screenHeaderInfo._ScreenBgColorIndex);
-            s5 = null;
-            s6 = null;
+            btHeaderBytes = null;
+            btShapeBytes = null;
             this.DirtyFlag = true;
 
             // _ScreenBytes does not count 4 bytes at the start of the screen. For example, with a
@@ -625,10 +625,10 @@ namespace ClassList
             Prizm3ScreenHeader screenHeaderInfo = new Prizm3ScreenHeader();
             Shape.EV3Shape cShape = new Shape.EV3Shape();
 
-            byte[] s5 = new byte[Marshal.SizeOf(screenHeaderInfo)];
-            byte[] s6 = new byte[Marshal.SizeOf(cShape)];
-            pFileStream.Read(s5, 0, s5.Length);
-            screenHeaderInfo = (Prizm3ScreenHeader)CommonConstants.RawDeserialize(s5, screenHeaderInfo.GetType());
+            byte[] btHeaderBytes = new byte[Marshal.SizeOf(screenHeaderInfo)];
+            byte[] btShapeBytes = new byte[Marshal.SizeOf(cShape)];
+            pFileStream.Read(btHeaderBytes, 0, btHeaderBytes.Length);
+            screenHeaderInfo = (Prizm3ScreenHeader)CommonConstants.RawDeserialize(btHeaderBytes, screenHeaderInfo.GetType());
 
             _screenType = Convert.ToByte(screenHeaderInfo._BasePopupType);
             // The object count is taken as in ReadScreenInfo: the low byte plus the low 6 bits of
@@ -679,8 +679,8 @@ namespace ClassList
                 _accessLevelScreen = Convert.ToUInt32(CommonConstants.MAKEUSHORT(screenHeaderInfo._Reserved[2], screenHeaderInfo._Reserved[3]));
             }
             SetTransparentProperty(screenHeaderInfo._ScreenBgColorIndex);
-            s5 = null;
-            s6 = null;
+            btHeaderBytes = null;
+            btShapeBytes = null;
             this.DirtyFlag = true;
         }
         #endregion Extract A Screen From The BackUp File
