@@ -916,7 +916,7 @@ namespace ClassList
         /// </summary>
         private void ReadBitWizardObjectInfoXML(FileStream pFileStream, Shape.EV3Shape pEV3ScreenObject, DataSet pdsBitWizard, string pstrFilePath, int piObjectID)
         {
-            if (pEV3ScreenObject._ObjectType != 61 && pEV3ScreenObject._ObjectType != 62)
+            if (pEV3ScreenObject._ObjectType != (byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD && pEV3ScreenObject._ObjectType != (byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD_REGISTER)
                 return;
             BitWizard bitWizard = new BitWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
             bitWizard.SetDefaultProperties();
@@ -931,7 +931,7 @@ namespace ClassList
             bitWizard.ev3ScreenObject = objectType;
             _screenShapes.Add(bitWizard);
 
-            if (pEV3ScreenObject._ObjectType == 62)
+            if (pEV3ScreenObject._ObjectType == (byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD_REGISTER)
             {
                 bitWizard._shapeID = DrawingObjects.BITLAMP;
                 bitWizard.ShapeName = CommonConstants.StrBitlamp;
@@ -995,14 +995,14 @@ namespace ClassList
         /// </summary>
         private void ReadWordWizardObjectInfoXML(FileStream pFileStream, Shape.EV3Shape pEV3ScreenObject, DataSet pdsWordWizard, string pstrFilePath, int piObjectID)
         {
-            if (pEV3ScreenObject._ObjectType != 63 && pEV3ScreenObject._ObjectType != 64)
+            if (pEV3ScreenObject._ObjectType != (byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD && pEV3ScreenObject._ObjectType != (byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD_REGISTER)
                 return;
             WordWizard wordWizard = new WordWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
             wordWizard.ev3ScreenObject = pEV3ScreenObject;
             wordWizard.PopUpScreenLeft = Prizm3ScreenStructure._TopLeftX;
             wordWizard.PopUpScreenTop = Prizm3ScreenStructure._TopLeftY;
             wordWizard.ReadXML(pFileStream, pdsWordWizard, pstrFilePath, piObjectID);
-            DrawingObjects shapeID = pEV3ScreenObject._ObjectType == 63 ? DrawingObjects.WORDBUTTON : DrawingObjects.WORDLAMP;
+            DrawingObjects shapeID = pEV3ScreenObject._ObjectType == (byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD ? DrawingObjects.WORDBUTTON : DrawingObjects.WORDLAMP;
             wordWizard._shapeID = shapeID;
             wordWizard.getDrawData();
             _screenShapes.Add(wordWizard);

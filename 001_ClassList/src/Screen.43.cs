@@ -16,7 +16,7 @@ namespace ClassList
             Shape.EV3Shape objectType = new Shape.EV3Shape();
             // Type 61 is loaded as a bit button and type 62 as a bit lamp. Any other type leaves
             // the screen unchanged and reads nothing from the stream.
-            if (pEV3ScreenObject._ObjectType == 61)
+            if (pEV3ScreenObject._ObjectType == (byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD)
             {
                 BitWizard bitWizard;
                 bitWizard = new BitWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
@@ -235,7 +235,7 @@ namespace ClassList
                 // the palette, or the lookup throws.
                 bitWizard.ScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 2]);
             }
-            else if (pEV3ScreenObject._ObjectType == 62)
+            else if (pEV3ScreenObject._ObjectType == (byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD_REGISTER)
             {
                 BitWizard bitWizard;
 
@@ -274,7 +274,7 @@ namespace ClassList
 
             // Type 63 becomes a word button and type 64 a word lamp. Other types are ignored and
             // nothing is read from the stream.
-            if (pEV3ScreenObject._ObjectType == 63)
+            if (pEV3ScreenObject._ObjectType == (byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD)
             {
                 WordWizard wordWizard;
                 wordWizard = new WordWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
@@ -302,7 +302,7 @@ namespace ClassList
 
                 ((Shape)_screenShapes[_screenShapes.Count - 1]).ShapeName = CommonConstants.StrWordbutton;
             }
-            else if (pEV3ScreenObject._ObjectType == 64)
+            else if (pEV3ScreenObject._ObjectType == (byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD_REGISTER)
             {
                 WordWizard wordWizard;
                 wordWizard = new WordWizard(Convert.ToInt32(pEV3ScreenObject._TopLeftX), Convert.ToInt32(pEV3ScreenObject._TopLeftY), Convert.ToInt32(pEV3ScreenObject._BottomRightX), Convert.ToInt32(pEV3ScreenObject._BottomRightY));
