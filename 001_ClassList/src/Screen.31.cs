@@ -90,7 +90,7 @@ namespace ClassList
         {
             int lang, subId, index, state, stateId;
             string sourceFileName = "";
-            string strErrorMe = "";
+            string strTypeFolder = "";
             string strOnOff = "";
             for (lang = 0; lang < CommonConstants.LanguageIdList.Count; lang++)
             {
@@ -103,7 +103,7 @@ namespace ClassList
                 strOnOff = "";
                 for (index = 0; index < this._screenShapes.Count; index++)
                 {
-                    strErrorMe = "";
+                    strTypeFolder = "";
                     // Only one level of grouping is walked. A group nested inside a group is
                     // checked by its own object type, not entered.
                     if (((Shape)_screenShapes[index])._shapeID == DrawingObjects.GROUP)
@@ -113,10 +113,10 @@ namespace ClassList
                             sourceFileName = "";
                             if (((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD))
                             {
-                                strErrorMe = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD));
-                                if (!Directory.Exists(strErrorMe))
-                                    Directory.CreateDirectory(strErrorMe);
-                                sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", subId) + ".png";
+                                strTypeFolder = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD));
+                                if (!Directory.Exists(strTypeFolder))
+                                    Directory.CreateDirectory(strTypeFolder);
+                                sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", subId) + ".png";
                                 ((TextWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).Convert_To_Image(sourceFileName, lang);
                             }
                             else if (((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD) || ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD_REGISTER))
@@ -127,9 +127,9 @@ namespace ClassList
                                     // Both the bit wizard and the bit wizard register type write
                                     // into the OBJECT_BIT_WIZARD folder, so their ObjectIDs share
                                     // one namespace for file names.
-                                    strErrorMe = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD));
-                                    if (!Directory.Exists(strErrorMe))
-                                        Directory.CreateDirectory(strErrorMe);
+                                    strTypeFolder = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD));
+                                    if (!Directory.Exists(strTypeFolder))
+                                        Directory.CreateDirectory(strTypeFolder);
                                     // With FBTag set, two images are written per language: the OFF
                                     // file rendered with true and the ON file rendered with false.
                                     // Without it, only the OFF file is written, still rendered
@@ -137,16 +137,16 @@ namespace ClassList
                                     if (((BitWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).FBTag)
                                     {
                                         strOnOff = "OFF";
-                                        sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
+                                        sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
                                         ((BitWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).Convert_To_Image(sourceFileName, lang, true);
                                         strOnOff = "ON";
-                                        sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
+                                        sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
                                         ((BitWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).Convert_To_Image(sourceFileName, lang, false);
                                     }
                                     else
                                     {
                                         strOnOff = "OFF";
-                                        sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
+                                        sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
                                         ((BitWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).Convert_To_Image(sourceFileName, lang, true);
                                     }
                                 }
@@ -157,9 +157,9 @@ namespace ClassList
                                 stateId = 0;
                                 // Both word wizard types share the OBJECT_WORD_WIZARD folder, as
                                 // the bit wizard types share theirs.
-                                strErrorMe = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD));
-                                if (!Directory.Exists(strErrorMe))
-                                    Directory.CreateDirectory(strErrorMe);
+                                strTypeFolder = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD));
+                                if (!Directory.Exists(strTypeFolder))
+                                    Directory.CreateDirectory(strTypeFolder);
                                 // States that don't support text are skipped, so the state numbers
                                 // in the written files can have gaps. The file number is the
                                 // 1-based state, so state 0 of object 12 in language 1 becomes
@@ -169,7 +169,7 @@ namespace ClassList
                                     if (((WordWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).IsWizardSupport_Text((byte)state))
                                     {
                                         stateId = state + 1;
-                                        sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", stateId) + "_" + string.Format("{0}", subId) + ".png";
+                                        sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)((Group)_screenShapes[index]).ShapesInGroup[group]).ObjectID) + "_" + string.Format("{0}", stateId) + "_" + string.Format("{0}", subId) + ".png";
                                         ((WordWizard)((Group)_screenShapes[index]).ShapesInGroup[group]).Convert_To_Image(sourceFileName, lang, (byte)state);
                                     }
                                 }
@@ -182,10 +182,10 @@ namespace ClassList
                         // naming must stay identical in both places.
                         if (((Shape)_screenShapes[index]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD))
                         {
-                            strErrorMe = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD));
-                            if (!Directory.Exists(strErrorMe))
-                                Directory.CreateDirectory(strErrorMe);
-                            sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)this._screenShapes[index]).ObjectID) + "_" + string.Format("{0}", subId) + ".png";
+                            strTypeFolder = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_TEXT_WIZARD));
+                            if (!Directory.Exists(strTypeFolder))
+                                Directory.CreateDirectory(strTypeFolder);
+                            sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)this._screenShapes[index]).ObjectID) + "_" + string.Format("{0}", subId) + ".png";
                             ((TextWizard)_screenShapes[index]).Convert_To_Image(sourceFileName, lang);
                         }
                         else if (((Shape)_screenShapes[index]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD) || ((Shape)_screenShapes[index]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD_REGISTER))
@@ -193,22 +193,22 @@ namespace ClassList
                             if (((BitWizard)_screenShapes[index]).IsWizardSupport_Text())
                             {
                                 strOnOff = "";
-                                strErrorMe = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD));
-                                if (!Directory.Exists(strErrorMe))
-                                    Directory.CreateDirectory(strErrorMe);
+                                strTypeFolder = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_BIT_WIZARD));
+                                if (!Directory.Exists(strTypeFolder))
+                                    Directory.CreateDirectory(strTypeFolder);
                                 if (((BitWizard)_screenShapes[index]).FBTag)
                                 {
                                     strOnOff = "OFF";
-                                    sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
+                                    sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
                                     ((BitWizard)_screenShapes[index]).Convert_To_Image(sourceFileName, lang, true);
                                     strOnOff = "ON";
-                                    sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
+                                    sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
                                     ((BitWizard)_screenShapes[index]).Convert_To_Image(sourceFileName, lang, false);
                                 }
                                 else
                                 {
                                     strOnOff = "OFF";
-                                    sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
+                                    sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", strOnOff) + "_" + string.Format("{0}", subId) + ".png";
                                     ((BitWizard)_screenShapes[index]).Convert_To_Image(sourceFileName, lang, true);
                                 }
                             }
@@ -217,15 +217,15 @@ namespace ClassList
                         else if (((Shape)_screenShapes[index]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD) || ((Shape)_screenShapes[index]).ev3ScreenObject._ObjectType == ((byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD_REGISTER))
                         {
                             stateId = 0;
-                            strErrorMe = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD));
-                            if (!Directory.Exists(strErrorMe))
-                                Directory.CreateDirectory(strErrorMe);
+                            strTypeFolder = strScreenFolder + "\\" + string.Format("{0}", ((byte)CommonConstants.ObjectType.OBJECT_WORD_WIZARD));
+                            if (!Directory.Exists(strTypeFolder))
+                                Directory.CreateDirectory(strTypeFolder);
                             for (state = 0; state < ((WordWizard)_screenShapes[index]).ComProp.btNoOfStates; state++)
                             {
                                 if (((WordWizard)_screenShapes[index]).IsWizardSupport_Text((byte)state))
                                 {
                                     stateId = state + 1;
-                                    sourceFileName = strErrorMe + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", stateId) + "_" + string.Format("{0}", subId) + ".png";
+                                    sourceFileName = strTypeFolder + "\\" + string.Format("{0}", ((Shape)_screenShapes[index]).ObjectID) + "_" + string.Format("{0}", stateId) + "_" + string.Format("{0}", subId) + ".png";
                                     ((WordWizard)_screenShapes[index]).Convert_To_Image(sourceFileName, lang, (byte)state);
                                 }
                             }

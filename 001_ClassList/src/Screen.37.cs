@@ -452,7 +452,7 @@ namespace ClassList
             // to be removed unchanged. With 2 and 5 selected, removing 2 first would shift 5 to 4.
             IComparer myComparer = new myDescendingClass();
             _screenSelectedShapes.Sort(0, _screenSelectedShapes.Count, myComparer);
-            ArrayList h = new ArrayList();
+            ArrayList arrDeletedShapes = new ArrayList();
 
             // While a polygon or polyline is being drawn, delete finishes it through the
             // double-click handler instead of removing the selection.
@@ -477,19 +477,19 @@ namespace ClassList
                                 ((Group)_screenShapes[iShapeCount]).IsPolyLineGroup == false)
                         {
                             for (int m = 0; m < ((Group)_screenShapes[iShapeCount]).ShapesInGroup.Count; m++)
-                                h.Add(((Group)_screenShapes[iShapeCount]).ShapesInGroup[m]);
+                                arrDeletedShapes.Add(((Group)_screenShapes[iShapeCount]).ShapesInGroup[m]);
                         }
                         else
-                            h.Add(_screenShapes[iShapeCount]);
+                            arrDeletedShapes.Add(_screenShapes[iShapeCount]);
                     }
                     else
-                        h.Add(_screenShapes[iShapeCount]);
+                        arrDeletedShapes.Add(_screenShapes[iShapeCount]);
 
                     _screenShapes.RemoveAt(iShapeCount);
                 }
 
                 // The undo entry lists the removed shapes in descending index order.
-                _screenUndoActionStack.PushAction(ActionID.Delete, h);
+                _screenUndoActionStack.PushAction(ActionID.Delete, arrDeletedShapes);
                 _screenSelectedShapes.Clear();
                 if (IsScreenContainsHistoricalTrend())
                     _isHistoricalTrendPresent = true;
