@@ -17,7 +17,7 @@ namespace ClassList
 
         /// <summary>
         /// Builds a 16-bit word from two bytes, low byte first: MAKEWORD(0x34, 0x12) gives 0x1234
-        /// (the order the readers use, e.g. TaskManager.10.cs and LadderScreen.15.cs ReadWord).
+        /// (the order the readers use, e.g. TaskManager.KeyTasksXml.cs and LadderScreen.FileReadWrite.cs ReadWord).
         /// </summary>
         public static short MAKEWORD(byte pLow, byte pHigh)
         {
@@ -77,7 +77,7 @@ namespace ClassList
 
         /// <summary>
         /// Builds a 32-bit value from the first four bytes of the array, little-endian (the
-        /// inverse of BREAKINT, LadderScreen.15.cs WriteDWord/ReadDWord).
+        /// inverse of BREAKINT, LadderScreen.FileReadWrite.cs WriteDWord/ReadDWord).
         /// </summary>
         public static int MAKEINT(byte[] pBytes)
         {
@@ -90,7 +90,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Splits a 32-bit value into little-endian bytes, as the local copy in AnalogMeter.7.cs
+        /// Splits a 32-bit value into little-endian bytes, as the local copy in AnalogMeter.Properties.cs
         /// does: 0x12345678 gives [0x78, 0x56, 0x34, 0x12]. The array must hold at least 4 bytes.
         /// </summary>
         public static void BREAKUINT(byte[] pTemparr, uint pProperty)
@@ -112,7 +112,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Low byte of a value (BitWizard.17.cs LOBYTE).
+        /// Low byte of a value (BitWizard.Properties.cs LOBYTE).
         /// </summary>
         public static byte LOBYTE(int pValue)
         {
@@ -120,7 +120,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Bits 8 to 15 of a value (BitWizard.17.cs HIBYTE).
+        /// Bits 8 to 15 of a value (BitWizard.Properties.cs HIBYTE).
         /// </summary>
         public static byte HIBYTE(int pValue)
         {
@@ -129,7 +129,7 @@ namespace ClassList
 
         /// <summary>
         /// The four bytes of a 32-bit value for the ladder download, low byte first
-        /// (LadderScreen.16.cs writes data[0] as LL).
+        /// (LadderScreen.RungCompile.cs writes data[0] as LL).
         /// </summary>
         public static byte[] GetWord(long pValue)
         {
@@ -204,7 +204,7 @@ namespace ClassList
         /// The colour-index transform of products with IsColorReverse set: the bit order of the
         /// byte is reversed (bit 0 becomes bit 7), which is how the tree's readers and writers
         /// describe it ("stored bit-reversed", KeypadPassword.cs, HistoricalTrend.cs,
-        /// AdvancedPicture.cs). Applying it twice gives the original byte (BarGraph.3.cs).
+        /// AdvancedPicture.cs). Applying it twice gives the original byte (BarGraph.RecordWrite.cs).
         /// </summary>
         public static byte ReverseByte(byte pValue)
         {
@@ -250,7 +250,7 @@ namespace ClassList
         /// <summary>
         /// The white row of a palette of the given size: 1 of the two-entry palette and 3 of the
         /// four-entry one (AdvancedAnalogMeter.cs background indexes), 26 of the full palette
-        /// (Screen.41.cs resets the background to 1 for 2 colours and 26 for 256). Black is row 0
+        /// (Screen.DownloadSizes.cs resets the background to 1 for 2 colours and 26 for 256). Black is row 0
         /// in every palette. For other sizes the last row is taken (a guess).
         /// </summary>
         private static int GetPaletteWhiteIndex(int pPaletteRows)
@@ -316,7 +316,7 @@ namespace ClassList
         /// <summary>
         /// The pixel byte written for a captured colour: its row in the current palette. On a
         /// two-colour palette the byte has every bit of the pixel's row set, 0x00 for row 0 and
-        /// 0xFF for row 1 ("the club library always writes logical 0 as 00H", Rectangular.3.cs,
+        /// 0xFF for row 1 ("the club library always writes logical 0 as 00H", Rectangular.PixelCapture.cs,
         /// where 0xFF marks the background pixels of a bit button).
         /// </summary>
         public static int GetPrizmPixels(Color pColor)
@@ -329,8 +329,8 @@ namespace ClassList
 
         /// <summary>
         /// The default screen background row of a product: white of its palette (26 of the full
-        /// palette, 1 of a two-colour one), as the screen headers set it (Screen.41.cs,
-        /// ScreenManager.19.cs uses 97 only for the screen-saver screen).
+        /// palette, 1 of a two-colour one), as the screen headers set it (Screen.DownloadSizes.cs,
+        /// ScreenManager.LadderBlocksAndBreakpoints.cs uses 97 only for the screen-saver screen).
         /// </summary>
         public static int GetDefaultScreenColorIndex(int pProductID)
         {
@@ -341,7 +341,7 @@ namespace ClassList
 
         /// <summary>
         /// A Graphics for off-screen drawing, on a bitmap two pixels wider than BR - TL and one
-        /// pixel taller (Rectangular.5.cs CreateMemoryDC). The bitmap is drawn on through
+        /// pixel taller (Rectangular.PictureDownload.cs CreateMemoryDC). The bitmap is drawn on through
         /// Graphics.FromImage, which gives the same memory surface as CreateCompatibleDC plus
         /// SelectObject and also works where gdi32 is missing (Mono).
         /// </summary>
@@ -642,7 +642,7 @@ namespace ClassList
 
         /// <summary>
         /// One byte per character, as the screen header writes the reserved bytes (ASCII,
-        /// Screen.33.cs).
+        /// Screen.ScreenInfoXml.cs).
         /// </summary>
         public static void StringToByteArray(string pString, byte[] pArray)
         {
@@ -703,7 +703,7 @@ namespace ClassList
 
         /// <summary>
         /// Hex digits of a value, upper case and without a prefix; callers add "0x" and emit C
-        /// source (UniversalSerialDriverManager.3.cs).
+        /// source (UniversalSerialDriverManager.ASCIICommFileIEC.cs).
         /// </summary>
         public static string convert_From_DecToHex(int pValue)
         {
@@ -1027,7 +1027,7 @@ namespace ClassList
 
         /// <summary>
         /// A copy of the array index, so the owner does not share the caller's instance (the copy
-        /// TaskManager.4.cs makes for tasks).
+        /// TaskManager.AddTaskOverloads.cs makes for tasks).
         /// </summary>
         public static TaskArrayIndex SetArrayIndexValue(TaskArrayIndex pTaskArrayIndex)
         {
@@ -1147,7 +1147,7 @@ namespace ClassList
         #region Screens and objects
 
         /// <summary>
-        /// Ladder screens take the numbers 50000 to 60000 (ScreenManager.7.cs
+        /// Ladder screens take the numbers 50000 to 60000 (ScreenManager.WebEmailScreens.cs
         /// GetDefaultNewScreenNumber).
         /// </summary>
         public static bool IsLadderScreen(int pScreenNumber)
@@ -1156,7 +1156,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Web screens take the numbers 64000 to 64900 (ScreenManager.7.cs, BitWizard.2.cs).
+        /// Web screens take the numbers 64000 to 64900 (ScreenManager.WebEmailScreens.cs, BitWizard.ProjectCopyAndDefaults.cs).
         /// </summary>
         public static bool IsWebScreen(int pScreenNumber)
         {
@@ -1164,8 +1164,8 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Factory screens are built at the numbers 64901 to 64961 (ScreenManager.9.cs,
-        /// ScreenManager.12.cs); the system screens from 64977 on are not factory screens.
+        /// Factory screens are built at the numbers 64901 to 64961 (ScreenManager.FactoryScreenCreation.cs,
+        /// ScreenManager.FactoryTestScreens.cs); the system screens from 64977 on are not factory screens.
         /// </summary>
         public static bool IsFactoryScreen(int pScreenNumber)
         {
@@ -1173,7 +1173,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Pop-up screens are numbered 65001 to 65534 (Screen.37.cs IsPopupScreen).
+        /// Pop-up screens are numbered 65001 to 65534 (Screen.PasteAndDelete.cs IsPopupScreen).
         /// </summary>
         public static bool IsPopUpScreen(int pScreenNumber)
         {
@@ -1181,7 +1181,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Template screens are numbered 64991 to 65000 (Screen.49.cs, ScreenManager.7.cs).
+        /// Template screens are numbered 64991 to 65000 (Screen.AlarmWindowAddressTags.cs, ScreenManager.WebEmailScreens.cs).
         /// </summary>
         public static bool IsTemplateScreen(int pScreenNumber)
         {
@@ -1189,7 +1189,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// E-mail screens are numbered 63950 to 63965 (ScreenManager.7.cs).
+        /// E-mail screens are numbered 63950 to 63965 (ScreenManager.WebEmailScreens.cs).
         /// </summary>
         public static bool IsEmailScreen(int pScreenNumber)
         {
@@ -1215,7 +1215,7 @@ namespace ClassList
 
         /// <summary>
         /// True for the button and lamp objects drawn by BitWizard (the list of
-        /// Screen.49.cs IsBitWizardObject).
+        /// Screen.AlarmWindowAddressTags.cs IsBitWizardObject).
         /// </summary>
         public static bool IsBitWizardObject(DrawingObjects pShapeId)
         {
@@ -1287,56 +1287,56 @@ namespace ClassList
         // file:line after each is where the group stands. Predicates are built from them.
 
         // 4035-size panels: 1330/1331/1333 are folded into 1230 and 4035-compatible products are
-        // treated as 1230 (BITWIZARD.8.cs:15-28); 1231-1233 are its variants (BITWIZARD.8.cs:597,
-        // Screen.25.cs:684-747).
+        // treated as 1230 (BitWizard.SystemMenuTasks.cs:15-28); 1231-1233 are its variants (BitWizard.SystemMenuTasks.cs:597,
+        // Screen.FHWTTestPage2.cs:684-747).
         private static readonly int[] _ccP3_4035 = { 1230, 1231, 1232, 1233, 1330, 1331, 1333 };
         // 4043-size panels (the IDs tested inside IsProductCompatibleWith4043 branches,
-        // Screen.22.cs:49, Screen.23.cs:33).
+        // Screen.EthernetSettings.cs:49, Screen.FHWTSerialLevelTest.cs:33).
         private static readonly int[] _ccP3_4043 = { 1240, 1241, 1242, 1243 };
         // 4057-size panels: 1350/1351/1354 fold into 1250 and 4057-compatible products are treated
-        // as 1250 (BITWIZARD.8.cs:19-31); 1251-1254 are its variants (BITWIZARD.8.cs:601,
-        // Screen.25.cs:728-879, ID_1252_P3_Mono, ID_1253_P3_Compact).
+        // as 1250 (BitWizard.SystemMenuTasks.cs:19-31); 1251-1254 are its variants (BitWizard.SystemMenuTasks.cs:601,
+        // Screen.FHWTTestPage2.cs:728-879, ID_1252_P3_Mono, ID_1253_P3_Compact).
         private static readonly int[] _ccP3_4057 = { 1250, 1251, 1252, 1253, 1254, 1350, 1351, 1354 };
         // 4070 and 4121 panels (the IDs tested inside the IsProductCompatibleWith4070/4121
-        // branches of Screen.25.cs, Screen.22.cs, BITWIZARD.8.cs:1102-1133).
+        // branches of Screen.FHWTTestPage2.cs, Screen.EthernetSettings.cs, BitWizard.SystemMenuTasks.cs:1102-1133).
         private static readonly int[] _ccP3_4070 = { 1270, 1271, 1272, 1273 };
         private static readonly int[] _ccP3_4121 = { 1280, 1281, 1282 };
-        // P3 models with an Ethernet port (Screen.25.cs:684-830, BITWIZARD.8.cs:1457).
+        // P3 models with an Ethernet port (Screen.FHWTTestPage2.cs:684-830, BitWizard.SystemMenuTasks.cs:1457).
         private static readonly int[] _ccP3Ethernet = { 1232, 1233, 1242, 1243, 1253, 1254, 1272, 1273, 1281, 1333, 1354 };
         // P3 models with an expansion port (the IDs tested inside IsProductSupports_ExpansionPort,
-        // Screen.25.cs:818).
+        // Screen.FHWTTestPage2.cs:818).
         private static readonly int[] _ccP3ExpansionPort = { 1233, 1243, 1254, 1273, 1354 };
         // The older text and graphics panels that take 720-style screen keys, monochrome IDs and
-        // their colour variants (Screen.2.cs:469, Screen.22.cs:284 colours 5711/5713 fully;
-        // Screen.2.cs:35 the colour Prizm has the circuit of the mono one).
+        // their colour variants (Screen.PrizmObjectRead.cs:469, Screen.EthernetSettings.cs:284 colours 5711/5713 fully;
+        // Screen.PrizmObjectRead.cs:35 the colour Prizm has the circuit of the mono one).
         private static readonly int[] _ccClassicMono = { 688, 3503, 5706, 5708, 5710, 5712 };
         private static readonly int[] _ccClassicColour = { 721, 3504, 3801, 5707, 5709, 5711, 5713 };
-        // Old keypad panels: 500/509 read plain screen keys (Screen.2.cs:463) and the rest of the
-        // old series of Application.2.cs:575 and UniversalSerialDriverManager.3.cs:1547.
+        // Old keypad panels: 500/509 read plain screen keys (Screen.PrizmObjectRead.cs:463) and the rest of the
+        // old series of Application.ProjectOpenSave.cs:575 and UniversalSerialDriverManager.ASCIICommFileIEC.cs:1547.
         private static readonly int[] _ccOldKeypad = { 500, 501, 502, 503, 505, 507, 508, 509, 522, 523, 525, 526, 646, 647, 686, 687 };
         // FP panels: the IDs the ASCII-driver code generator lists together
-        // (UniversalSerialDriverManager.3.cs:200/261, UniversalSerialDriverManager_ASCIIComm.cs:204).
+        // (UniversalSerialDriverManager.ASCIICommFileIEC.cs:200/261, UniversalSerialDriverManager_ASCIIComm.cs:204).
         private static readonly int[] _ccFP = { 1215, 1216, 1217, 1218, 1219, 1220, 1221, 1222, 1223, 1224, 1225, 1226, 1227, 1228, 1229, 1235, 1236, 1261, 1262, 1263, 1264, 1301, 1302, 1303, 1623, 1624, 1909, 1910 };
-        // FP 4020 text panels with the FP_4020 password-screen keys (Screen.3.cs:16) and 1154,
-        // tested inside IsProductCompatibleWith4020 (Screen.28.cs:280).
+        // FP 4020 text panels with the FP_4020 password-screen keys (Screen.PasswordScreenKeys.cs:16) and 1154,
+        // tested inside IsProductCompatibleWith4020 (Screen.FactoryTestScreens.cs:280).
         private static readonly int[] _ccFP4020 = { 1154, 1171, 1172, 1173, 1174, 1175, 1176, 1581, 1582, 1583 };
         // The text and graphics panels that share the 4020/4030 ladder memory map
-        // (LadderScreen.4.cs:593, LadderScreen.11.cs:470).
+        // (LadderScreen.ContactInsertion.cs:593, LadderScreen.AddressRangeChecks.cs:470).
         private static readonly int[] _cc4030 = { 914, 931, 942, 1200, 1209, 1210, 1211, 1212, 1531, 1532, 1612, 1613, 1621, 1908 };
         // FL PLC bases and their panels: the ASCII-driver list of UniversalSerialDriverManager_ASCIIComm.cs:231
         // and the HSC bases of FrmHSC_FLBase (1310-1312, 1872, 1873, 1876).
         private static readonly int[] _ccFL = { 1528, 1533, 1545, 1547, 1548, 1549, 1743, 1744, 1745, 1746, 1747, 1748, 1749, 1750, 1751, 1752, 1753, 1754, 1755, 1756, 1757, 1758, 1759, 1760, 1761, 1762, 1763, 1764, 1765, 1766, 1767, 1768, 1769, 1770, 1771, 1772, 1773, 1874, 1875 };
         private static readonly int[] _ccFLBase = { 1310, 1311, 1312, 1751, 1753, 1757, 1758, 1759, 1760, 1761, 1762, 1763, 1768, 1769, 1872, 1873, 1876 };
         // FL004/FL055 products (the IDs tested inside IsProductSupported_FL004/FL055,
-        // LadderScreen.10.cs:634).
+        // LadderScreen.OperandErrorChecks.cs:634).
         private static readonly int[] _ccFL004 = { 969, 989, 990, 992 };
         private static readonly int[] _ccFL055 = { 1311, 1872 };
         // MX panels (USB2.cs:1045-1059, DataLogger.cs:196 "FL100 and V120 special case").
         private static readonly int[] _ccMXOld = { 920, 970, 1016 };
         private static readonly int[] _ccMX257 = { 964, 965, 991, 994, 995, 997, 999, 1886, 1887, 5000, 5001, 5002 };
-        // Gateways (Application.2.cs:548, Screen.37.cs:370).
+        // Gateways (Application.ProjectOpenSave.cs:548, Screen.PasteAndDelete.cs:370).
         private static readonly int[] _ccGateway = { 2001, 2002, 2003 };
-        // Panels whose SQLite databases carry the expansion data (SqliteConvert.2.cs:434) and
+        // Panels whose SQLite databases carry the expansion data (SqliteConvert.SchemaAndConversionRun.cs:434) and
         // 1860, grouped with 992 (TagInformation.cs:233).
         private static readonly int[] _ccQT = { 934, 1556, 1558, 1570, 1855, 1856, 1857, 1858, 1859, 1860, 1870, 1881, 1882, 1883 };
 
@@ -1353,7 +1353,7 @@ namespace ClassList
 
         // The FP size series carry the screen diagonal in their names (35 = 3.5", 43 = 4.3",
         // 57 = 5.7", 70 = 7", 121 = 12.1"), as the P3 layouts do (4043 480x272, 4070 800 wide,
-        // 4121 600 high: Screen.14.cs, Screen.15.cs). The tree names no FP ID per size, so an FP
+        // 4121 600 high: Screen.SystemSetupMenu1.cs, Screen.SystemSetupMenu2.cs). The tree names no FP ID per size, so an FP
         // panel is taken to be of a size series when the current product data has that screen
         // (a guess).
         private static bool IsFPOfScreenSize(int pProductID, int pWidth, int pHeight)
@@ -1414,14 +1414,14 @@ namespace ClassList
 
         /// <summary>
         /// The true-colour panels that download over TCP/FTP and convert to SQLite (guess: the
-        /// group of SqliteConvert.2.cs:434; the tree names no QT ID elsewhere).
+        /// group of SqliteConvert.SchemaAndConversionRun.cs:434; the tree names no QT ID elsewhere).
         /// </summary>
         public static bool IsProductSupportQTProduct(int pProductID) { return IsIn(_ccQT, pProductID); }
 
         public static bool IsProductSupportsEthernet(int pProductID)
         {
             // P3 Ethernet models, the classic IDs that get the Ethernet settings screen
-            // (Screen_CreateConfigurableScreens_Ext.cs:229), the MX panels whose Ethernet settings
+            // (Screen.EthernetTest.cs:229), the MX panels whose Ethernet settings
             // are reset (BootupEthernet.cs:790) and the TCP-downloaded panels.
             return IsIn(_ccP3Ethernet, pProductID) || pProductID == 3503 || pProductID == 3504 || pProductID == 5708 || pProductID == 5709
                 || pProductID == 964 || pProductID == 965 || pProductID == 991 || IsIn(_ccQT, pProductID);
@@ -1442,18 +1442,18 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Text panels, with the FP_4020 password screen (ScreenManager.15.cs:124, Screen.3.cs).
+        /// Text panels, with the FP_4020 password screen (ScreenManager.PasswordScreens.cs:124, Screen.PasswordScreenKeys.cs).
         /// </summary>
         public static bool IsProductIsTextBased(int pProductID) { return IsIn(_ccFP4020, pProductID); }
 
         /// <summary>
         /// Text and graphics panels: the FP panels and the 4030 group ("text-and-graphics models
-        /// compatible with 4030MT", ScreenManager.15.cs).
+        /// compatible with 4030MT", ScreenManager.PasswordScreens.cs).
         /// </summary>
         public static bool IsProductIsTextAndGraphicsBased(int pProductID) { return IsIn(_ccFP, pProductID) || IsIn(_cc4030, pProductID); }
 
         /// <summary>
-        /// Products whose objects are stored in grid cells (Screen.2.cs:35, Screen.32.cs:125):
+        /// Products whose objects are stored in grid cells (Screen.PrizmObjectRead.cs:35, Screen.ScreenObjectsXml.cs:125):
         /// the text panels (guess).
         /// </summary>
         public static bool IsFixedGridSizeProduct(int pProductID) { return IsProductIsTextBased(pProductID); }
@@ -1463,12 +1463,12 @@ namespace ClassList
         public static bool IsProductSupportsTouchscreenOnly(int pProductID) { return IsP3Model(pProductID) || IsIn(_ccFP, pProductID) || IsIn(_ccQT, pProductID); }
 
         /// <summary>
-        /// Vertical product: only 1256 (Application.2.cs:563).
+        /// Vertical product: only 1256 (Application.ProjectOpenSave.cs:563).
         /// </summary>
         public static bool IsVerticalProduct(int pProductID) { return pProductID == 1256; }
 
         /// <summary>
-        /// Portrait panels whose width and height are swapped (ScreenManager.19.cs:521,
+        /// Portrait panels whose width and height are swapped (ScreenManager.LadderBlocksAndBreakpoints.cs:521,
         /// KeypadKeys.cs:1494).
         /// </summary>
         public static bool IsProductRotatedClockWise(int pProductID) { return pProductID == 1301 || pProductID == 1302 || pProductID == 1303; }
@@ -1576,7 +1576,7 @@ namespace ClassList
 
         /// <summary>
         /// The series ID of a model: 4035 models fold into 1230 and 4057, 4070 and 4121 models into
-        /// 1250 (BITWIZARD.8.cs:15-31 and the 1250 branches that test 4070/4121); any other ID is
+        /// 1250 (BitWizard.SystemMenuTasks.cs:15-31 and the 1250 branches that test 4070/4121); any other ID is
         /// its own series.
         /// </summary>
         public static int GetModelSeriesProductId(int pProductID)
@@ -1626,7 +1626,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Default size of a shape dropped without dragging (Rectangular.3.cs OnMouseUp); the tree
+        /// Default size of a shape dropped without dragging (Rectangular.PixelCapture.cs OnMouseUp); the tree
         /// gives no per-shape table, so every shape takes 100 x 50 (a guess).
         /// </summary>
         public static int GetShapeDefaultWidthSize(byte pShapeID)

@@ -178,8 +178,8 @@ namespace ClassList
 
         /// <summary>
         /// Font record written raw (RawSerialize) in screen and ladder files; the face name follows it
-        /// as a 16-bit length and 16-bit characters (LadderScreen.15.cs WriteFontInfo/ReadFontInfo).
-        /// The order is the LOGFONT order the callers fill (TextWizard.cs:195-209, BitWizard.9.cs:410-440):
+        /// as a 16-bit length and 16-bit characters (LadderScreen.FileReadWrite.cs WriteFontInfo/ReadFontInfo).
+        /// The order is the LOGFONT order the callers fill (TextWizard.cs:195-209, BitWizard.FactoryScreenTasks.cs:410-440):
         /// the LONG members as int, the BYTE members as byte, then the point size (always set as a short),
         /// the face-name length (set as a byte) and the adjust byte that pads the record to 32 bytes.
         /// The widths are a guess from those assignments; nothing in the tree reads the record field by field.
@@ -343,7 +343,7 @@ namespace ClassList
         /// Universal serial (ASCII) driver settings of one node, written raw, one record per node
         /// (UniversalSerialDriverManager.cs:151, .5.cs:362-406). The tree shows the order nowhere else, so the
         /// fields follow the order the transmit, receive and settings fills set them
-        /// (UniversalSerialDriverManager.5.cs:22-140): each setting as enable/type/adjust bytes and a 16-bit
+        /// (UniversalSerialDriverManager.XmlRowReading.cs:22-140): each setting as enable/type/adjust bytes and a 16-bit
         /// address.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -848,7 +848,7 @@ namespace ClassList
             public int iPopUpScreenHeight;
             public WindowsColorIndex WindowsColor;
 
-            // Product IDs that callers read through the instance (BitWizard.6.cs:44-54); the ID is the number
+            // Product IDs that callers read through the instance (BitWizard.MenuScreenPresets.cs:44-54); the ID is the number
             // in each name.
             public int P1230_TINY10_PROGRAM_IDENTIFIER { get { return 1230; } }
             public int P1250_MICRO24_DB9PORTS_PROGRAM_IDENTIFIER { get { return 1250; } }
@@ -1064,7 +1064,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Touch-key task header shared by all states, written raw (WordWizard.6.cs). Same 26-byte record
+        /// Touch-key task header shared by all states, written raw (WordWizard.TasksAndDraw.cs). Same 26-byte record
         /// that KeypadKeys.cs:332-365 reads by hand and SetTouchKeyByteSize counts (4 + 11 * 2): the
         /// touch-key byte count, the four corners, the three task counts, the three task byte totals and
         /// the key length word.
@@ -1136,7 +1136,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Per-state task header of a word button or lamp, written raw after each state (WordWizard.6.cs:375).
+        /// Per-state task header of a word button or lamp, written raw after each state (WordWizard.TasksAndDraw.cs:375).
         /// SetTouchKeyByteSize counts it as 1 + 1 + 9 * 2 = 20 bytes: the state number, an adjust byte and
         /// nine words. The order of the nine words is a guess (touch-key bytes, limits, counts, totals, in
         /// the order of the 4AS record).
@@ -1211,7 +1211,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Conditional task of a word button or lamp, written raw (WordWizard.5.cs:380-390). SetTouchKeyByteSize
+        /// Conditional task of a word button or lamp, written raw (WordWizard.BinaryBlocks.cs:380-390). SetTouchKeyByteSize
         /// counts it as 1 + 1 + 2 + 6 + 1 + 2 + 1 = 14 bytes; the fields are laid out in that pattern (task
         /// code, operation value, operand number, the 6-byte indirect address, number of states, byte count
         /// of the conditional task and a trailing adjust byte). The placement is a guess from that count.
@@ -1476,7 +1476,7 @@ namespace ClassList
 
         /// <summary>
         /// Analog input channel settings kept by the project. Nothing in the tree reads or writes the fields
-        /// beyond copying them (Application.9.cs:600-680); the field types are a guess from their names.
+        /// beyond copying them (Application.HelpersAndPortFormats.cs:600-680); the field types are a guess from their names.
         /// </summary>
         public struct AnalogInputConfiguration
         {
@@ -1704,7 +1704,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Ladder block settings written raw after the block's font (LadderScreen.15.cs:217-233), in the order they
+        /// Ladder block settings written raw after the block's font (LadderScreen.FileReadWrite.cs:217-233), in the order they
         /// are filled and read back.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -1720,7 +1720,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// One rung's settings, written raw before its comment (LadderScreen.15.cs:294-313). The comment height
+        /// One rung's settings, written raw before its comment (LadderScreen.FileReadWrite.cs:294-313). The comment height
         /// is kept in cell units.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -17,7 +17,7 @@ namespace ClassList
 
         /// <summary>
         /// Product IDs of the panel groups whose clock-setting screen has its own layout
-        /// (Screen1.cs). The tree names the groups but not their IDs, so these are placeholders
+        /// (Screen.RTCSetting.cs). The tree names the groups but not their IDs, so these are placeholders
         /// outside the product IDs the code compares with.
         /// </summary>
         public enum ProductIDCodes
@@ -74,7 +74,7 @@ namespace ClassList
 
         /// <summary>
         /// Instruction codes stored by version 2 and later ladder block files in place of the
-        /// drawing object ID (LadderScreen.15.cs). The writer (GetInstructionID_FromShapeID) and the
+        /// drawing object ID (LadderScreen.FileReadWrite.cs). The writer (GetInstructionID_FromShapeID) and the
         /// reader (GetShapeID_FromInstructionID) of LadderScreen both take them from this enum; 0
         /// stands for "not an instruction". The numbers are a guess.
         /// </summary>
@@ -202,7 +202,7 @@ namespace ClassList
 
         /// <summary>
         /// Object type byte of wizard objects on a screen: 61 bit button, 62 bit lamp, 63 word
-        /// button, 64 word lamp (BitWizard.cs, WordWizard.3.cs), text wizard as its drawing object
+        /// button, 64 word lamp (BitWizard.cs, WordWizard.ProjectCopyAndDefaults.cs), text wizard as its drawing object
         /// ID (TextWizard.cs).
         /// </summary>
         public enum ObjectType
@@ -224,7 +224,7 @@ namespace ClassList
 
         /// <summary>
         /// Program block types of an uploaded ladder program, in the order of the upload switch
-        /// (ScreenManager.18.cs); Subroutine is the highest accepted value.
+        /// (ScreenManager.LadderUpload.cs); Subroutine is the highest accepted value.
         /// </summary>
         public enum ProgramBlockType
         {
@@ -338,7 +338,7 @@ namespace ClassList
 
         /// <summary>
         /// Frame style of a word wizard state. It is tested on the same ButtonStyle byte that
-        /// WordWizard.8.cs reads as WizardDrawStyle, so the values follow that enum: the flat,
+        /// WordWizard.StateDrawing.cs reads as WizardDrawStyle, so the values follow that enum: the flat,
         /// raised and inset frames are the shape styles 0-2, the picture styles are BITMAP (4)
         /// and FROMPICTURELIBRARY (6), which draw the picture file name, and the text pixmap is
         /// USERDEFINEDIMAGES (5), which draws the user file name.
@@ -560,7 +560,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Object type byte of a touch object; the default buttons use 61 (BitWizard.3.cs).
+        /// Object type byte of a touch object; the default buttons use 61 (BitWizard.ButtonTypeDefaults.cs).
         /// </summary>
         public enum ObjectTypes
         {
@@ -647,11 +647,11 @@ namespace ClassList
         #region Ladder operation codes
 
         // Operation codes of the compiled ladder program. They are the codes the compiler emits
-        // (LadderScreen.cs) and the upload decoder switches on (LadderScreen.21.cs).
+        // (LadderScreen.cs) and the upload decoder switches on (LadderScreen.UploadBinaryDecode.cs).
 
         /// <summary>
         /// Bit instructions of an uploaded program; LD, LDNOT, AND, ANDNOT and OUT carry a
-        /// memory type and an address (LadderScreen.21.cs).
+        /// memory type and an address (LadderScreen.UploadBinaryDecode.cs).
         /// </summary>
         public const int LDTR_LD = 1;
         public const int LDTR_LDNOT = 2;
@@ -864,14 +864,14 @@ namespace ClassList
         public const int ZoomFactor = 1;
 
         /// <summary>
-        /// Screen widths at which the ladder cell size changes (LadderScreen.15.cs).
+        /// Screen widths at which the ladder cell size changes (LadderScreen.FileReadWrite.cs).
         /// </summary>
         public const int SCREENWIDTH800 = 800;
         public const int SCREENWIDTH1024 = 1024;
 
         /// <summary>
         /// Header strings written before every block and every instruction of a saved ladder
-        /// block and checked when it is read back (LadderScreen.15.cs).
+        /// block and checked when it is read back (LadderScreen.FileReadWrite.cs).
         /// </summary>
         public const string BlockStartHeader = "BLOCKSTART";
         public const string InstructionStartHeader = "INSTSTART";
@@ -929,7 +929,7 @@ namespace ClassList
         // ladder 4, application with ladder 6); the serial IDs are its "Serial File IDs"
         // (ladder 0x77, font 0x88, firmware 0x99, application 0xEE, Ethernet settings 0x44,
         // logged data 0xAA, historical alarms 0x22). The application upload ID 0xBB is the byte
-        // Application.10.cs sends for it.
+        // Application.LadderEditAndUpload.cs sends for it.
 
         public const byte ETHER_FIRMWARE_LADD_DNLD_FILEID = 0x01;
         public const byte ETHER_APPLICATION_DNLD_FILEID = 0x02;
@@ -1210,7 +1210,7 @@ namespace ClassList
         public const string AcknowledgeAllAlarms = "Acknowledge All Alarms";
 
         /// <summary>
-        /// Bit button border setting ("Yes" draws the border, BitWizard.15.cs).
+        /// Bit button border setting ("Yes" draws the border, BitWizard.ShapeDrawing.cs).
         /// </summary>
         public const string BitButtonBorder = "Yes";
 
@@ -1346,7 +1346,7 @@ namespace ClassList
 
         /// <summary>
         /// Cell size of the fixed-grid products; coordinates of those products are stored in
-        /// grid cells and multiplied by these when a screen is read (Screen.2.cs). The 6 x 8
+        /// grid cells and multiplied by these when a screen is read (Screen.PrizmObjectRead.cs). The 6 x 8
         /// character cell is a guess.
         /// </summary>
         public const short FixedGridWidth = 6;
@@ -1354,14 +1354,14 @@ namespace ClassList
 
         /// <summary>
         /// Sizes of the property blocks of old analog meter files: a 4-byte touch key and 2-byte
-        /// words (AnalogMeter.7.cs).
+        /// words (AnalogMeter.Properties.cs).
         /// </summary>
         public const int PROPSIZE32 = 4;
         public static int PROPSIZE16 = 2;
 
         /// <summary>
         /// Screen numbers of the configurable Ethernet settings screen and of the numeric keypad
-        /// it opens (Screen_CreateConfigurableScreens_Ext.cs uses 64923 and 65001).
+        /// it opens (Screen.EthernetTest.cs uses 64923 and 65001).
         /// </summary>
         public const ushort SCREEN_NUMBER_64923 = 64923;
         public const ushort SCREEN_NUMBER_65001 = 65001;
@@ -1378,7 +1378,7 @@ namespace ClassList
 
         /// <summary>
         /// Size of the keypad pop-up screens 65001 (numeric), 65002 (hex), 65003 (bit) and 65004
-        /// (ASCII) by product group (ScreenManager.4.cs). Guessed sizes; the ASCII keypad of the
+        /// (ASCII) by product group (ScreenManager.ScreenInfoDownload.cs). Guessed sizes; the ASCII keypad of the
         /// vertical products is 227 x 243 in the tree.
         /// </summary>
         public static int DEFAULT_NUMKEYPAD_SCREENWIDTH_ALLPRODUCTS = 200;
@@ -1515,7 +1515,7 @@ namespace ClassList
 
         /// <summary>
         /// Sample texts that size an alarm window column (AlarmWindow.cs): time format 0 is
-        /// HH:MM:SS and 1 HH:MM (NewAlarmWindow.2.cs takes 8 and 5 characters for them).
+        /// HH:MM:SS and 1 HH:MM (NewAlarmWindow.Drawing.cs takes 8 and 5 characters for them).
         /// </summary>
         public const string AlarmAlarmNumberDisplay = "????";
         public const string AlarmOtherDisplay = "?";
@@ -1541,12 +1541,12 @@ namespace ClassList
 
         /// <summary>
         /// Register of the selected language ("SW0001" is the selected-language register,
-        /// SqliteConvert.13.cs).
+        /// SqliteConvert.LogicTags.cs).
         /// </summary>
         public const string LanguageTagAddr = "SW0001";
 
         /// <summary>
-        /// Size of the web screens in pixels (the web header page is 1024 wide, ScreenManager.6.cs)
+        /// Size of the web screens in pixels (the web header page is 1024 wide, ScreenManager.TagUsageAndWebPages.cs)
         /// and the default web screen (a guess).
         /// </summary>
         public const string WEB_SCREEN_WIDTH = "1024";
@@ -1733,7 +1733,7 @@ namespace ClassList
 
         /// <summary>
         /// Panel fonts of the alarm window, in the ShapeFont numbering (0 5x7, 1 10x14, 2 20x24,
-        /// 3 7x14, then 4-6): the widths NewAlarmWindow.3.cs gives them (6, -, 24, 9, 18, 22, 30)
+        /// 3 7x14, then 4-6): the widths NewAlarmWindow.FileRead.cs gives them (6, -, 24, 9, 18, 22, 30)
         /// follow that order.
         /// </summary>
         public const int FONT_SYSTEM1 = 0;

@@ -149,7 +149,7 @@ namespace ClassList
         /// </summary>
         Block_Copy = 123,
         /// <summary>
-        /// Single-cell instructions the compile helpers of LadderScreen.16.cs know (compare
+        /// Single-cell instructions the compile helpers of LadderScreen.RungCompile.cs know (compare
         /// contacts, timer, blink, IO refresh, moving average, off-delay). No shape of this editor
         /// has these types; they take the numbers after Block_Copy.
         /// </summary>

@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace ClassList
 {
     /// <summary>
-    /// Cell codes the upload decoder (LadderScreen.24.cs) writes into the grid it rebuilds from
-    /// the uploaded mnemonics. CreateLadderBlock_FromMnemonics (LadderScreen.23.cs) then switches
+    /// Cell codes the upload decoder (LadderScreen.UploadCellDecode.cs) writes into the grid it rebuilds from
+    /// the uploaded mnemonics. CreateLadderBlock_FromMnemonics (LadderScreen.UploadBlockBuild.cs) then switches
     /// on the same numbers as InstructionType values, so each member is the InstructionType of the
     /// instruction whose mnemonic the decoder stores under that name (the names themselves do not
     /// match the instructions). PASSING is a horizontal link.
@@ -174,7 +174,7 @@ namespace ClassList
 
     /// <summary>
     /// Data type of a ladder instruction (Datatype of a compile cell): 0 unsigned, 1 signed,
-    /// 4 float, as the upload decoder sets them (LadderScreen.24.cs).
+    /// 4 float, as the upload decoder sets them (LadderScreen.UploadCellDecode.cs).
     /// </summary>
     public enum ProjectDatatypeName
     {
@@ -195,7 +195,7 @@ namespace ClassList
 
     /// <summary>
     /// Ladder block type of the hardware interrupt (pulse accumulator) block, the one that keeps
-    /// its channel list (block type 7, ScreenManager.20.cs).
+    /// its channel list (block type 7, ScreenManager.LadderDownloadInfo.cs).
     /// </summary>
     public enum LadderBlockType
     {

@@ -553,7 +553,7 @@ namespace ClassList
                             break;
                         case InstructionType.WatchDogTimerReset:
                             // The extension goes out in hundreds; the upload divides it back by
-                            // 100 (LadderScreen.24.cs).
+                            // 100 (LadderScreen.UploadCellDecode.cs).
                             LadderInfo_SingleCell(iRow, iCol, iType, 0, iRungIndex, string.Empty);
                             objGrid[iRow, iCol].TableSize = objControl.intExtendTime * 100;
                             break;

@@ -465,7 +465,7 @@ namespace ClassList
 
         /// <summary>
         /// Program types of a block as BlockType holds them: 1 main, 2 subroutine, 3 timer
-        /// (fixed scan) interrupt, 4 fast logic (IO) interrupt (ScreenManager.18.cs/.20.cs; 0 is
+        /// (fixed scan) interrupt, 4 fast logic (IO) interrupt (ScreenManager.LadderUpload.cs/.20.cs; 0 is
         /// power-up, 5 the second IO interrupt, 7 the hardware interrupt). HSTimer takes 6, the
         /// number those leave free (a guess).
         /// </summary>

@@ -2,7 +2,7 @@ namespace ClassList
 {
     /// <summary>
     /// CUSTOM_METER is 0 and is the default. The other members follow as 1 to 5 (New3 is the
-    /// literal 5 that AnalogMeter.3 lists beside New1 and New2). METER_STYLE0 to METER_STYLE5 name
+    /// literal 5 that AnalogMeter.SubMeterRecord lists beside New1 and New2). METER_STYLE0 to METER_STYLE5 name
     /// the same style bytes 0 to 5 that AnalogMeter compares as literals. The digital style is
     /// byte 1 (AdvanceMeterStyle.DIGITAL_METER, drawn by DrawDigitalMeter). Linear is a guess:
     /// the next free style byte.

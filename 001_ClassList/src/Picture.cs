@@ -15,7 +15,7 @@ namespace ClassList
     public class Picture : AdvancedPicture
     {
         /// <summary>
-        /// Object type byte of a bitmap object in the screen object header (Screen.42 sets it with
+        /// Object type byte of a bitmap object in the screen object header (Screen.ColorConversion sets it with
         /// SeObjectType(0), and the XML screen reader builds a Picture for type 0).
         /// </summary>
         private const byte PICTURE_OBJECT_TYPE = 0;

@@ -143,7 +143,7 @@ namespace ClassList
 
         /// <summary>
         /// Makes the product the project's and the current one (CommonConstants and the screen
-        /// manager), the way the screen builders switch the product (ScreenManager.4.cs).
+        /// manager), the way the screen builders switch the product (ScreenManager.ScreenInfoDownload.cs).
         /// </summary>
         private void MakeCurrentProduct(int piProductID)
         {

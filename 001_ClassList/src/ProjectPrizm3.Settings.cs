@@ -158,7 +158,7 @@ namespace ClassList
 
         /// <summary>
         /// Stores the orientation and makes it the current product's orientation, which the screen
-        /// code reads from ProductDataInfo (ScreenManager.4.cs).
+        /// code reads from ProductDataInfo (ScreenManager.ScreenInfoDownload.cs).
         /// </summary>
         public void SetOrientation(bool pblOrientation)
         {

@@ -212,7 +212,7 @@ namespace ClassList
 
         /// <summary>
         /// The global keys a new project of a keypad product starts with: the data entry keys, on
-        /// the key numbers the password screen gives the same keys (Screen.2.cs
+        /// the key numbers the password screen gives the same keys (Screen.PrizmObjectRead.cs
         /// CreateDefaultScreenKeyTaskForPasswordScreen); the product's own key layout is not in
         /// this tree, so the key numbers are taken from there (a guess).
         /// </summary>

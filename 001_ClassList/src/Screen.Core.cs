@@ -137,7 +137,7 @@ namespace ClassList
             _screenWSTaskIDList = new List<int>();
             _screenAHTaskIDList = new List<int>();
             _screenArrAssScreenNo = new ArrayList();
-            // Ten template slots; "None" marks an empty slot (ScreenManager.2.cs).
+            // Ten template slots; "None" marks an empty slot (ScreenManager.ScreenAddDelete.cs).
             _screenTemplates = new string[10];
             for (int i = 0; i < _screenTemplates.Length; i++)
                 _screenTemplates[i] = "None";

@@ -8,7 +8,7 @@ namespace ClassList
 {
     /// <summary>
     /// Built-in system/factory screens: the tasks ScreenManager.SetFactoryScreenTaskList hands
-    /// to their objects (the per-caption work is BitWizard.SetTaskId in BITWIZARD.8.cs), the
+    /// to their objects (the per-caption work is BitWizard.SetTaskId in BitWizard.SystemMenuTasks.cs), the
     /// builders of the screens not built elsewhere, the default pop-up keypad screens and the
     /// Ethernet configuration screen.
     /// </summary>
@@ -18,7 +18,7 @@ namespace ClassList
 
         /// <summary>
         /// Bit tags that drive an on/off button of a system screen, with the caption of that
-        /// button (S00009 and S00010 are named in BITWIZARD.8.cs; the order S00009, S00016,
+        /// button (S00009 and S00010 are named in BitWizard.SystemMenuTasks.cs; the order S00009, S00016,
         /// S00017 against the three beeper buttons is a guess).
         /// </summary>
         private static readonly string[,] _factoryToggleButtons =

@@ -2,14 +2,14 @@ using System;
 
 namespace ClassList
 {
-    // Names the screen builders (Screen.13 ... Screen.30, Screen_CreateConfigurableScreens_Ext)
+    // Names the screen builders (Screen.ModeSelectionMenu, Screen.EthernetTest and the other screen-building pieces)
     // and ScreenManager use and nothing else declares. The values are those the sibling builders
     // write as literals for the same object; where no sibling shows one, the value is marked as a
     // guess.
 
     /// <summary>
-    /// System screen numbers of the erase screens (ScreenManager.9.cs builds 64919/64921,
-    /// ScreenManager.10.cs 0xFD58/0xFD5A). Which of each pair is the "2"/"ONLY" variant is a guess.
+    /// System screen numbers of the erase screens (ScreenManager.FactoryScreenCreation.cs builds 64919/64921,
+    /// ScreenManager.SystemSetupScreens.cs 0xFD58/0xFD5A). Which of each pair is the "2"/"ONLY" variant is a guess.
     /// </summary>
     public enum ScreenNumber
     {
@@ -21,7 +21,7 @@ namespace ClassList
 
     /// <summary>
     /// Screen numbers of the serial-port setting screens: 0xFD53/0xFD54 are port 1/2 of
-    /// ScreenManager.10.cs, 64925/64923 the port-2 screens of ScreenManager.9.cs. Which of the
+    /// ScreenManager.SystemSetupScreens.cs, 64925/64923 the port-2 screens of ScreenManager.FactoryScreenCreation.cs. Which of the
     /// last two is SCP3 is a guess.
     /// </summary>
     public enum ControllerMenuEncoding
@@ -33,11 +33,11 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Palette rows used by the serial-port screens (Screen.18). Black 0 and white 26 are the
+    /// Palette rows used by the serial-port screens (Screen.SerialPortParameters). Black 0 and white 26 are the
     /// rows of the full palette; LightGrey 240 is the "System Setup Menu" button colour of the
-    /// sibling screens (Screen.16/17); GreyscaleLevel4 takes the title background 26 of the
+    /// sibling screens (Screen.ScreenSaverTime, Screen.BrightnessControl); GreyscaleLevel4 takes the title background 26 of the
     /// sibling titles; GreyscaleLevel1 (the light grey of bit buttons, 19) and LightBlue (101,
-    /// the "OK" buttons of Screen.21) are a guess.
+    /// the "OK" buttons of Screen.EraseRetentiveMemory) are a guess.
     /// </summary>
     public enum eColor
     {
@@ -61,7 +61,7 @@ namespace ClassList
 
     /// <summary>
     /// Fonts of the serial-port screens, as TextObject cells: 0 is 6x8, 3 is 8x16 (the 16-pixel
-    /// title boxes of Screen.18), 1 the 12-pixel-wide cell (guess for 12x24). Font_8x16Bold is
+    /// title boxes of Screen.SerialPortParameters), 1 the 12-pixel-wide cell (guess for 12x24). Font_8x16Bold is
     /// passed as the button style, where the sibling buttons pass 2.
     /// </summary>
     public enum eFonts
@@ -73,7 +73,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Fonts of the Ethernet setting screen (Screen.22), from its box sizes: the 19-character
+    /// Fonts of the Ethernet setting screen (Screen.EthernetSettings), from its box sizes: the 19-character
     /// heading fills 24x32 cells with Font_8x16 and 12x16 cells with Font_6x8.
     /// </summary>
     public enum FontType
@@ -101,8 +101,8 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Fonts of the erase-retentive screen (Screen.21). Font912 is the 1 of the siblings'
-    /// message lines (Screen.20); Font13X22 and FontSegmentedStyle are a guess.
+    /// Fonts of the erase-retentive screen (Screen.EraseRetentiveMemory). Font912 is the 1 of the siblings'
+    /// message lines (Screen.EraseApplication); Font13X22 and FontSegmentedStyle are a guess.
     /// </summary>
     public enum DisplayTextFont
     {
@@ -138,7 +138,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Backgrounds of the erase-application screen (Screen.20): white 26, light grey 19.
+    /// Backgrounds of the erase-application screen (Screen.EraseApplication): white 26, light grey 19.
     /// </summary>
     public enum Color_Value
     {
@@ -147,7 +147,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Backgrounds of the brightness screen (Screen.26): white 26, light grey 19.
+    /// Backgrounds of the brightness screen (Screen.USBLoopbackTest): white 26, light grey 19.
     /// </summary>
     public enum TrackColorIndex
     {
@@ -164,7 +164,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// LCD fonts of the factory screens (Screen.13) as TextObject fonts: the 16-pixel cells 1
+    /// LCD fonts of the factory screens (Screen.ModeSelectionMenu) as TextObject fonts: the 16-pixel cells 1
     /// (12x16) and 3 (8x16), the 32-pixel bold title 2 (guess).
     /// </summary>
     public enum ConstantsLcdFont
@@ -201,7 +201,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Button styles of the loop-back screen (Screen.23), assigned to the byte ButtonStyle.
+    /// Button styles of the loop-back screen (Screen.FHWTSerialLevelTest), assigned to the byte ButtonStyle.
     /// SoftKeyboard 2 is the 3D style of the siblings, BitButton 0 the plain one (guess).
     /// </summary>
     public static class DrawingItemButton
@@ -226,7 +226,7 @@ namespace ClassList
 
     /// <summary>
     /// SetPropertiesOfRegTextDisplayData picks the data-bit texts when the colour is ForestGreen
-    /// and the stop-bit texts when it is Red; Screen.18 passes eColor.White and
+    /// and the stop-bit texts when it is Red; Screen.SerialPortParameters passes eColor.White and
     /// eColor.GreyscaleLevel1 for those two, so they share those values.
     /// </summary>
     public static class ControlConstants
@@ -239,7 +239,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Kind of editor that copied objects to the clipboard (Screen.37 paste: 2 IEC ladder, 1
+    /// Kind of editor that copied objects to the clipboard (Screen.PasteAndDelete paste: 2 IEC ladder, 1
     /// normal).
     /// </summary>
     public enum SDcDevice
@@ -268,7 +268,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Products whose touch area is one pixel smaller than the screen (Screen.40). The tree shows
+    /// Products whose touch area is one pixel smaller than the screen (Screen.Compile). The tree shows
     /// no id for them: the numbers are a guess that no other product uses.
     /// </summary>
     public enum ProductList
@@ -289,7 +289,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Unit type of a product (ProductData.UnitType); 0 is the panel itself (ScreenManager.7.cs
+    /// Unit type of a product (ProductData.UnitType); 0 is the panel itself (ScreenManager.WebEmailScreens.cs
     /// treats any value above 0 as another unit). The others are a guess.
     /// </summary>
     public enum eUnits
@@ -320,7 +320,7 @@ namespace ClassList
 
     /// <summary>
     /// Type byte of the screen-saver screen. The screen-saver password screen is built with 4
-    /// (ScreenManager.19.cs); the one without password takes the same type (guess).
+    /// (ScreenManager.LadderBlocksAndBreakpoints.cs); the one without password takes the same type (guess).
     /// </summary>
     public enum BasePopupType
     {
@@ -349,7 +349,7 @@ namespace ClassList
     }
 
     /// <summary>
-    /// Border styles the serial-port screen (Screen.18) gives its buttons, by the name the code
+    /// Border styles the serial-port screen (Screen.SerialPortParameters) gives its buttons, by the name the code
     /// uses for them.
     /// </summary>
     public static class Constants

@@ -43,7 +43,7 @@ namespace ClassList
     /// <summary>
     /// Product IDs of the text and graphics panels, compared with the product ID the screen
     /// builders get. They are the IDs ProductVersions names: the erase-application screen
-    /// (Screen.20.cs) and the erase-retentive screen (Screen.21.cs) place the same objects for
+    /// (Screen.EraseApplication.cs) and the erase-retentive screen (Screen.EraseRetentiveMemory.cs) place the same objects for
     /// GRAPH95/GRAPH95_ES1 as for 5712/5710, and split the other six products into the same
     /// groups (white and coloured backgrounds, the large-screen text of 1250/1230). The pairs
     /// within a group (PRIZM/BURNABY, MANHATTAN_CAS/BURNABY_ES4, CASSIOPEE/PRIMEPLUS_CAS) are a
@@ -109,7 +109,7 @@ namespace ClassList
         // Guesses from the tree's own numbers: SpecialRangePLC gives the DF1 codes 27 and 178;
         // Block.cs builds part addresses for 27 and 134; AddNode allows at most 32 nodes per port
         // for code 6, the size of a USS bus; the Modbus-register codes are 9, 90, 132, 201 and 44
-        // (SqliteConvert.5.2.cs, SqliteConvert.6.cs), 90 being a Modbus master (NodeManager.cs).
+        // (SqliteConvert.ScreenTasks.cs, SqliteConvert.PressTasksAndButtons.cs), 90 being a Modbus master (NodeManager.cs).
         ALLEN_BRADLEY_RSLOGIX_SERIAL = 27,
         ALLEN_BRADLEY_RSLOGIX = 178,
         ALLEN_BRADLEY_ETHERNET = 134,
@@ -145,7 +145,7 @@ namespace ClassList
 
     /// <summary>
     /// Address type of a ladder instruction operand, written to the ladder file as a word.
-    /// 0 is a register/tag address (1 is a constant, see LadderScreen.25.cs).
+    /// 0 is a register/tag address (1 is a constant, see LadderScreen.UploadGridHelpers.cs).
     /// </summary>
     public enum AddressType
     {
@@ -158,8 +158,8 @@ namespace ClassList
 
     /// <summary>
     /// Object type numbers of the screen objects (the ObjType of the object files and of the
-    /// SQLite conversion). Screen.32.cs reads 109 as a Scale, 68 as a Trend and 69 as a
-    /// Historical Trend; SqliteConvert.5.cs converts them under the same numbers.
+    /// SQLite conversion). Screen.ScreenObjectsXml.cs reads 109 as a Scale, 68 as a Trend and 69 as a
+    /// Historical Trend; SqliteConvert.ScreenInfo.cs converts them under the same numbers.
     /// </summary>
     public enum ObjectType
     {

@@ -342,7 +342,7 @@ namespace ClassList
 
         /// <summary>
         /// Text colour of the factory screens on colour panels: palette entry 0x39, the colour the
-        /// other factory texts take (Screen.13, RegisterTextDisplayData). pText names the text to
+        /// other factory texts take (Screen.ModeSelectionMenu, RegisterTextDisplayData). pText names the text to
         /// colour; the object has one text colour, so it is applied when pText is part of the
         /// text shown.
         /// </summary>
@@ -373,7 +373,7 @@ namespace ClassList
 
         /// <summary>
         /// Applied to text read from a factory screen: the factory default font id 1 is kept in
-        /// the panel's external fonts, whose id there is 104 (the note at Screen.2.cs:163).
+        /// the panel's external fonts, whose id there is 104 (the note at Screen.PrizmObjectRead.cs:163).
         /// </summary>
         public void SetDefaultValuesofTextobject(ref short pProductID)
         {

@@ -2,7 +2,7 @@
  * Stand-in for the operator panel (the device) that the download/upload code of 001_ClassList
  * talks to. A panel can't be had here; this one answers the protocols as the code expects a panel
  * to answer and keeps what it receives, so that a test can check it:
- *   - QT panels over a serial port (USBSerialQT, RecipeUSB, BootupUSB, Application.3.cs) and over
+ *   - QT panels over a serial port (USBSerialQT, RecipeUSB, BootupUSB, Application.RecipeAndBootupTransfer.cs) and over
  *     TCP (TCPEthernetQT, RecipeTCPEthernetQT, BootupTCPEthernetQT): RunQtSession below, on a
  *     pseudo-terminal (PanelSerialPort.cs) or on 127.0.0.1 (PanelTcpServer.cs);
  *   - older panels over TCP, the frame protocol of BootupEthernet (start frame, 1400-byte frames,
@@ -61,7 +61,7 @@ namespace Stubs
     /// </summary>
     public class Panel : IDisposable
     {
-        // QT protocol bytes (USBSerialQT.cs, TCPEthernetQT.cs, Recipe*, Bootup*, Application.3.cs).
+        // QT protocol bytes (USBSerialQT.cs, TCPEthernetQT.cs, Recipe*, Bootup*, Application.RecipeAndBootupTransfer.cs).
         private const byte QT_FRAME = 0x04;
         private const byte ACK_DONE = 0xDD;
         private const byte SELECTOR_DEVICE_INFO = 0x08;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the USB serial port (CDC, 115200 8N1) of a QT panel, which the code opens with
- * System.IO.Ports.SerialPort: USBSerialQT, RecipeUSB, BootupUSB and Application.3.cs (upload,
+ * System.IO.Ports.SerialPort: USBSerialQT, RecipeUSB, BootupUSB and Application.RecipeAndBootupTransfer.cs (upload,
  * recipe and bootup requests). Linux only: the panel side is the master of a pseudo-terminal and
  * the code opens the slave, whose name (PortName, e.g. /dev/pts/3) is given to the code where it
  * takes its COM port name. The panel answers on it with Panel.RunQtSession or, when

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the simulator program that Application._appBatchProcess_Exited (Application.5.cs)
+ * Stand-in for the simulator program that Application._appBatchProcess_Exited (Application.UsersTagsEmail.cs)
  * starts after the project's simulation batch step: "Simulation.exe" from the working folder, with
  * no arguments (ProjectPrizm3.ExecuteBatchFile prepares what it runs on). The simulator itself
  * can't be had here. This one reports what it was handed and ends: its arguments, its working

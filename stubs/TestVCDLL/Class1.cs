@@ -1,7 +1,7 @@
 /*
  * Stand-in for the native USB-HID driver wrapper TestVCDLL.dll (class TestVCDLL.Class1) that
- * USB2.cs uses to talk to the older panels (Screens.cs, Screen.49.cs, BluetoothConfigManager.cs
- * and SqliteConvert.11.cs only import the namespace). Only the members USB2 calls: OpenUSB_Dev,
+ * USB2.cs uses to talk to the older panels (Screens.cs, Screen.AlarmWindowAddressTags.cs, BluetoothConfigManager.cs
+ * and SqliteConvert.AnimationAndGlobalTask.cs only import the namespace). Only the members USB2 calls: OpenUSB_Dev,
  * WriteUSB_Device, ReadUSB_Device, USB_CancelPendingIO, USB_CLose and ProductName. The device it
  * finds is the panel stand-in plugged in with Panel.PlugUsb (stubs/Panel/PanelUsbDevice.cs); with
  * none plugged in, opening fails and writes and reads do nothing, as the driver does without a
