@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Excel interop types that AlarmManager.cs calls (alarm export
  * ExportFiletoExcelusingDatatable and import ReadExcel) and that the tree's own six interop files
- * (001_ClassList/src/Microsoft/Office/Interop/Excel: Font, Range, Sheets, Workbooks, XlPlatform,
+ * (ClassList/src/Microsoft/Office/Interop/Excel: Font, Range, Sheets, Workbooks, XlPlatform,
  * _Workbook) do not declare: Application, Workbook, Worksheet, XlSaveAsAccessMode and the type of
  * Worksheet.Range. Only the members the tree calls are declared. No Excel is started: the CoClass
  * of Application is ApplicationClass (Stubs.Excel), which does the work with ClosedXML, so

@@ -1,6 +1,6 @@
 /*
  * Part of the Excel stand-in (see ApplicationClass.cs). The tree's six interop files
- * (001_ClassList/src/Microsoft/Office/Interop/Excel/*.cs, built in this project unchanged) carry
+ * (ClassList/src/Microsoft/Office/Interop/Excel/*.cs, built in this project unchanged) carry
  * [TypeIdentifier], the mark of interop types embedded from Excel's interop assembly. A compiler
  * that meets such a type in a referenced assembly (here: ClassList referencing Stubs) treats it as
  * an embedded copy, hides it and looks for the interop assembly it came from (error CS1748). This

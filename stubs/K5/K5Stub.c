@@ -1,10 +1,10 @@
 /*
  * Stand-in for the native IEC engine libraries K5Cmp.dll and K5XREF.DLL, which can't be had here.
  * It gives the two entry points the jobs reach through the declarations in
- * 001_ClassList/src/K5/Cmp.cs (K5.Cmp.CleanProject, K5.Cmp.FindUsedVar); no other export of those
+ * ClassList/src/K5/Cmp.cs (K5.Cmp.CleanProject, K5.Cmp.FindUsedVar); no other export of those
  * libraries is provided.
  *
- * 001_ClassList/ClassList.csproj builds it beside ClassList.dll under the names Mono probes for the
+ * ClassList/ClassList.csproj builds it beside ClassList.dll under the names Mono probes for the
  * DllImport names:
  *     cc -shared -fPIC -o libK5Cmp.so K5Stub.c && cp libK5Cmp.so libK5XREF.DLL.so
  * (Mono drops a lower-case ".dll" when it probes, so K5Cmp.dll finds libK5Cmp.so; "K5XREF.DLL"

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the operator panel (the device) that the download/upload code of 001_ClassList
+ * Stand-in for the operator panel (the device) that the download/upload code of ClassList
  * talks to. A panel can't be had here; this one answers the protocols as the code expects a panel
  * to answer and keeps what it receives, so that a test can check it:
  *   - QT panels over a serial port (USBSerialQT, RecipeUSB, BootupUSB, Application.RecipeAndBootupTransfer.cs) and over
