@@ -562,7 +562,7 @@ namespace ClassList
             else
                 width = 10;
 
-            // Bug-9817 - Inverse format
+            // Inverse format
             if (CommonConstants.IsProductSupportedFP5070(CommonConstants.ProductDataInfo.iProductID) && CommonConstants._isProductVertical)
             {
                 // The label X is the key centre minus the offset, stored as two bytes with the low
@@ -1257,7 +1257,7 @@ namespace ClassList
             if (!KeyShown)
                 return;
 
-            //Bug-10200 - Key color, key width and height are wrongly created for inverted buttons
+            //Key color, key width and height are wrongly created for inverted buttons
             if (tLX > bRX)
             {
                 int temp = tLX;

@@ -247,11 +247,10 @@ namespace ClassList
                 {
                     for (int col = 1; col <= 2; col++, j++)
                     {
-                        //7288
 
                         KeysInformation[j].ButtonHorizontalGap = gapW;
                         KeysInformation[j].ButtonVerticalGap = gapH;
-                        KeysInformation[j].KeyShown = true; //7288
+                        KeysInformation[j].KeyShown = true;
 
                         if (KeysInformation[j].KeyStyleForEachKey == (int)KeyStyle.ONE)
                         {

@@ -1647,7 +1647,7 @@ namespace ClassList
             return _projectScreenManager.GetTotalScreens();
         }
 
-        //Bug#408405: count of Web Screens added to a project.
+        //Count of Web Screens added to a project.
         public Int32 GetTotalWebScreens()
         {
             return _projectScreenManager.GetTotalWebScreens();

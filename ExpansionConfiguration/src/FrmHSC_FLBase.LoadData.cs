@@ -201,7 +201,7 @@ namespace ExpansionConfiguration
             DataRow[] rows = confInfo.Select("ProductID ='" + ProductID.ToString() + "'");
 
             //Load Gnral Settings
-            //00122 ,007598: Since only X0 and X1 are configurable in HSC ,so no X2 and X3 row
+            //Since only X0 and X1 are configurable in HSC ,so no X2 and X3 row
             //wud be sent to the dll rather all configuration mode woud be added irrespective of
             //the combination box
             foreach (DataRow row in rows)
@@ -231,7 +231,7 @@ namespace ExpansionConfiguration
             // is out of range.
             cmb_ConfigurationModeX0.SelectedIndex = 0;
 
-            /// SPr#: 18450 :Execute Logic Block to be Internal flags
+            /// Execute Logic Block to be Internal flags
             cmb_ExecuteLogicBlock.Items.Clear();
             // The logic-block combos are cleared before they are filled, so calling FillData again
             // does not repeat their entries. The configuration-mode combos above are not cleared,
