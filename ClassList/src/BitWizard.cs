@@ -559,9 +559,9 @@ namespace ClassList
 							arrTempTask = arrTask[j];
 							arrTempTask.Tag1 = tag1;
 							arrTempTask.Tag2 = tag2;
-							// Task codes 4352 and 4096 are added only when both remapped tags have
+							// Recipe block copy tasks (CopyRecipeToPLCBlock, CopyPLCBlockToRecipe) are added only when both remapped tags have
 							// _TagBy == 1. Otherwise the slot stays 0.
-							if (arrTempTask.TaskCode == 4352 || arrTempTask.TaskCode == 4096)
+							if (arrTempTask.TaskCode == (short)TaskCode.CopyRecipeToPLCBlock || arrTempTask.TaskCode == (short)TaskCode.CopyPLCBlockToRecipe)
 							{
 								CommonConstants.Prizm3TagStructure tg3Tag1 = new CommonConstants.Prizm3TagStructure();
 								CommonConstants.Prizm3TagStructure tg3Tag2 = new CommonConstants.Prizm3TagStructure();
@@ -606,7 +606,7 @@ namespace ClassList
 							arrTempTask = arrTask[j];
 							arrTempTask.Tag1 = tag1;
 							arrTempTask.Tag2 = tag2;
-							if (arrTempTask.TaskCode == 4352 || arrTempTask.TaskCode == 4096)
+							if (arrTempTask.TaskCode == (short)TaskCode.CopyRecipeToPLCBlock || arrTempTask.TaskCode == (short)TaskCode.CopyPLCBlockToRecipe)
 							{
 								CommonConstants.Prizm3TagStructure tg3Tag1 = new CommonConstants.Prizm3TagStructure();
 								CommonConstants.Prizm3TagStructure tg3Tag2 = new CommonConstants.Prizm3TagStructure();
@@ -649,7 +649,7 @@ namespace ClassList
 							arrTempTask = arrTask[j];
 							arrTempTask.Tag1 = tag1;
 							arrTempTask.Tag2 = tag2;
-							if (arrTempTask.TaskCode == 4352 || arrTempTask.TaskCode == 4096)
+							if (arrTempTask.TaskCode == (short)TaskCode.CopyRecipeToPLCBlock || arrTempTask.TaskCode == (short)TaskCode.CopyPLCBlockToRecipe)
 							{
 								CommonConstants.Prizm3TagStructure tg3Tag1 = new CommonConstants.Prizm3TagStructure();
 								CommonConstants.Prizm3TagStructure tg3Tag2 = new CommonConstants.Prizm3TagStructure();
