@@ -1315,7 +1315,7 @@ namespace ClassList
         // old series of Application.ProjectOpenSave.cs:575 and UniversalSerialDriverManager.ASCIICommFileIEC.cs:1547.
         private static readonly int[] _ccOldKeypad = { 500, 501, 502, 503, 505, 507, 508, 509, 522, 523, 525, 526, 646, 647, 686, 687 };
         // FP panels: the IDs the ASCII-driver code generator lists together
-        // (UniversalSerialDriverManager.ASCIICommFileIEC.cs:200/261, UniversalSerialDriverManager_ASCIIComm.cs:204).
+        // (UniversalSerialDriverManager.ASCIICommFileIEC.cs:200/261, UniversalSerialDriverManager.ASCIIComm.cs:204).
         private static readonly int[] _ccFP = { 1215, 1216, 1217, 1218, 1219, 1220, 1221, 1222, 1223, 1224, 1225, 1226, 1227, 1228, 1229, 1235, 1236, 1261, 1262, 1263, 1264, 1301, 1302, 1303, 1623, 1624, 1909, 1910 };
         // FP 4020 text panels with the FP_4020 password-screen keys (Screen.PasswordScreenKeys.cs:16) and 1154,
         // tested inside IsProductCompatibleWith4020 (Screen.FactoryTestScreens.cs:280).
@@ -1323,7 +1323,7 @@ namespace ClassList
         // The text and graphics panels that share the 4020/4030 ladder memory map
         // (LadderScreen.ContactInsertion.cs:593, LadderScreen.AddressRangeChecks.cs:470).
         private static readonly int[] _cc4030 = { 914, 931, 942, 1200, 1209, 1210, 1211, 1212, 1531, 1532, 1612, 1613, 1621, 1908 };
-        // FL PLC bases and their panels: the ASCII-driver list of UniversalSerialDriverManager_ASCIIComm.cs:231
+        // FL PLC bases and their panels: the ASCII-driver list of UniversalSerialDriverManager.ASCIIComm.cs:231
         // and the HSC bases of FrmHSC_FLBase (1310-1312, 1872, 1873, 1876).
         private static readonly int[] _ccFL = { 1528, 1533, 1545, 1547, 1548, 1549, 1743, 1744, 1745, 1746, 1747, 1748, 1749, 1750, 1751, 1752, 1753, 1754, 1755, 1756, 1757, 1758, 1759, 1760, 1761, 1762, 1763, 1764, 1765, 1766, 1767, 1768, 1769, 1770, 1771, 1772, 1773, 1874, 1875 };
         private static readonly int[] _ccFLBase = { 1310, 1311, 1312, 1751, 1753, 1757, 1758, 1759, 1760, 1761, 1762, 1763, 1768, 1769, 1872, 1873, 1876 };

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native USB-HID driver wrapper TestVCDLL.dll (class TestVCDLL.Class1) that
- * USB2.cs uses to talk to the older panels (Screens.cs, Screen.AlarmWindowAddressTags.cs, BluetoothConfigManager.cs
+ * USB2.cs uses to talk to the older panels (Screen.EventsAndTaskConversion.cs, Screen.AlarmWindowAddressTags.cs, BluetoothConfigManager.cs
  * and SqliteConvert.AnimationAndGlobalTask.cs only import the namespace). Only the members USB2 calls: OpenUSB_Dev,
  * WriteUSB_Device, ReadUSB_Device, USB_CancelPendingIO, USB_CLose and ProductName. The device it
  * finds is the panel stand-in plugged in with Panel.PlugUsb (stubs/Panel/PanelUsbDevice.cs); with
