@@ -521,7 +521,7 @@ namespace ClassList
                 objLadderOperandInfo.intOperandNumber = intOperandNumber;
                 objLadderOperandInfo.intOperandType = intOperandType;
                 objLadderOperandInfo.strOperandText = strAddress;
-                objLadderOperandInfo.intTxtFontSize = (int)_intOperandFontSize;
+                objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
 
                 // The stored boxes are in drawing coordinates, so both corners are converted to
                 // the zoomed view before the width and height are taken.

@@ -41,13 +41,13 @@ namespace ClassList
 			this._shapeBR.Y = 10;
 			this._shapeID = DrawingObjects.ROUNDRECT;
 			uint colorIndex = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 0));
-            this._shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
-            this._shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+            this._shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+            this._shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 		    this._shapeFgTrueCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
             this._shapeBgTrueCol = (uint)Color.FromArgb(255, 255, 255, 255).ToArgb();
             this._rectangleTruePatternCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
 			 colorIndex = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 26));
-			 this._shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+			 this._shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 			this._shapeLineWidth = 1;
 			this._shapeMinimumWidth = 13;
 			this._shapeMinimumHeight = 13;
@@ -101,8 +101,8 @@ namespace ClassList
 			}
 			else
 			{
-		        this._shapeEV3Shape._BGColor = (byte) CommonConstants.GetColorIndex(this._shapeFillColor);
-		        this._shapeEV3Shape._FGColor = (byte) CommonConstants.GetColorIndex(this._shapeLineColor);
+		        this._shapeEV3Shape._BGColor = CommonConstants.GetColorIndex(this._shapeFillColor);
+		        this._shapeEV3Shape._FGColor = CommonConstants.GetColorIndex(this._shapeLineColor);
 			}
 		    this._shapeGradientFillTrueColor = pR._shapeGradientFillTrueColor;
 		    this._shapegradient = pR._shapegradient;
@@ -128,13 +128,13 @@ namespace ClassList
 			this._shapeID = DrawingObjects.ROUNDRECT;
 			this.ShapeName = CommonConstants.StrRoundRectangle;
 			uint colorIndex = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 0));
-            this._shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
-            this._shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+            this._shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+            this._shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 		    this._shapeFgTrueCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
             this._shapeBgTrueCol = (uint)Color.FromArgb(255, 255, 255, 255).ToArgb();
             this._rectangleTruePatternCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
 		    colorIndex = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 26));
-			this._shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex,0],(int)CommonConstants.ProductDataInfo.ColorArray[colorIndex,1],(int)CommonConstants.ProductDataInfo.ColorArray[colorIndex,2]);
+			this._shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex,0],CommonConstants.ProductDataInfo.ColorArray[colorIndex,1],CommonConstants.ProductDataInfo.ColorArray[colorIndex,2]);
 			this._rectangleFillPattern = 0;
 			this._shapeEV3Shape._ObjectType = Convert.ToByte(12);
 			this._shapeEV3Shape._ScreenObjectSize = Convert.ToByte(Marshal.SizeOf(this._shapeEV3Shape) + ShapeIndirectAddressTag.Length - 4 + 4);

@@ -3742,7 +3742,7 @@ namespace ClassList
             if (CommonConstants._intOldArrayTagID.Contains(_tagID))
             {
                 int iIndex = CommonConstants._intOldArrayTagID.IndexOf(_tagID);
-                CommonConstants.oldArrayInformation _checkarrayinfo = (CommonConstants.oldArrayInformation)CommonConstants._oldArrayDataList[iIndex];
+                CommonConstants.oldArrayInformation _checkarrayinfo = CommonConstants._oldArrayDataList[iIndex];
 
                 taskArrayIndexTagA.IsTagArray = true;
                 taskArrayIndexTagA.FixedVariable = true;

@@ -448,7 +448,7 @@ namespace ClassList
                     break;
             }
             szText = pGraphics.MeasureString(strText, drawFont);
-            Topy = (int)(this.Rectangle().Top + this.Rectangle().Height / 2) - Convert.ToInt32(szText.Height) / 2;
+            Topy = (this.Rectangle().Top + this.Rectangle().Height / 2) - Convert.ToInt32(szText.Height) / 2;
             rcTxt = new Rectangle(_shapeTL.X, Topy, this.Rectangle().Width / 2, Convert.ToInt32(szText.Height));
             drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
@@ -485,7 +485,7 @@ namespace ClassList
             }
             szText = pGraphics.MeasureString(strNumber, drawFont);
             i = (int)szText.Height;
-            Topy = (int)(this.Rectangle().Top + this.Rectangle().Height / 2) - Convert.ToInt32(szText.Height) / 2;
+            Topy = (this.Rectangle().Top + this.Rectangle().Height / 2) - Convert.ToInt32(szText.Height) / 2;
             rcTxt = new Rectangle(this.Rectangle().Left + (this.Rectangle().Width / 2) - 2, Topy, this.Rectangle().Width / 2, Convert.ToInt32(szText.Height));
             pGraphics.DrawString(strNumber, drawFont, blackBrush, rcTxt, drawFormat);
             // The hit box needs at least 40 px of measured width so that short or empty text can
