@@ -2911,8 +2911,7 @@ namespace ClassList
                 }
                 catch (Exception ex)
                 {
-                    string ss = CoreConstStrings.ExWrPrntLoggerInfo;
-                    ExceptionLogger.log(ex, ss, CoreConstStrings.ExWrLoggerHdr, exceptionpath);
+                    ExceptionLogger.log(ex, CoreConstStrings.ExWrPrntLoggerInfo, CoreConstStrings.ExWrLoggerHdr, exceptionpath);
                 }
             }
             
