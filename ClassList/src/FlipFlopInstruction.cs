@@ -175,15 +175,15 @@ namespace ClassList
 
                 int xS = _shapeTL.X + 2;
                 int yS = _shapeTL.Y + 2;
-                int wY = _shapeBR.X - _shapeTL.X - 2;
+                int wW = _shapeBR.X - _shapeTL.X - 2;
                 int wH = _shapeBR.Y - _shapeTL.Y - 2;
 
-                pt.X = _shapeTL.X + wY / 2 - intRectWidth / 2;
+                pt.X = _shapeTL.X + wW / 2 - intRectWidth / 2;
                 pt.Y = _shapeTL.Y + wH / 2 - intRectHeight / 2 - 8;
 
                 if (m_bShowStep)
                 {
-                    pGraphics.FillRectangle(brush1, xS, yS, wY, wH);
+                    pGraphics.FillRectangle(brush1, xS, yS, wW, wH);
                 }
                 if (m_bShowBreakPoint)
                 {

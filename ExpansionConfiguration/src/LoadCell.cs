@@ -340,11 +340,11 @@ namespace ExpansionConfiguration
             // This path is relative to the process working directory, not to the executable's
             // folder. If the program starts from another directory, the file is not found and
             // nothing is translated.
-            string strLanguageCode = Directory.GetCurrentDirectory() + "\\tr-TR\\LoadCell.txt";
+            string strLanguageFile = Directory.GetCurrentDirectory() + "\\tr-TR\\LoadCell.txt";
 
-            if (File.Exists(strLanguageCode))
+            if (File.Exists(strLanguageFile))
             {
-                using (StreamReader reader = new StreamReader(strLanguageCode))
+                using (StreamReader reader = new StreamReader(strLanguageFile))
                 {
                     string line;
 
