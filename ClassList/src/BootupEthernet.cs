@@ -255,10 +255,10 @@ namespace ClassList
                     _ethernetSendBuff[BuffCounter++] = CommonConstants.PLC_STATUS_FILEID;
                 else
                     _ethernetSendBuff[BuffCounter++] = _deviceFileID;
-                _ethernetSendBuff.SetValue((byte)(UnitHaltMode), BuffCounter++);
-                _ethernetSendBuff.SetValue((byte)(UnitRunMode), BuffCounter++);
-                _ethernetSendBuff.SetValue((byte)(_arrdwnlsetupframe[2]), BuffCounter++);
-                _ethernetSendBuff.SetValue((byte)(_arrdwnlsetupframe[3]), BuffCounter++);
+                _ethernetSendBuff.SetValue(UnitHaltMode, BuffCounter++);
+                _ethernetSendBuff.SetValue(UnitRunMode, BuffCounter++);
+                _ethernetSendBuff.SetValue(_arrdwnlsetupframe[2], BuffCounter++);
+                _ethernetSendBuff.SetValue(_arrdwnlsetupframe[3], BuffCounter++);
 
                 for (int i = 0; i < 23; i++)
                 {

@@ -1336,7 +1336,7 @@ namespace ClassList
 
                 objTmp.intOperandType = 1;
                 objTmp.strOperandText = strAddressRegA;
-                objTmp.intOperandNumber = (int)CommonConstants.ADDRESS_A;
+                objTmp.intOperandNumber = CommonConstants.ADDRESS_A;
                 objTmp.intShapeID = (int)_shapeID;
                 objTmp.intObjectID = (int)ObjectID;
                 objTmp.InstType = _InstType;
@@ -1368,7 +1368,7 @@ namespace ClassList
 
                 objTmp.intOperandType = 1;
                 objTmp.strOperandText = strAddressRegB;
-                objTmp.intOperandNumber = (int)CommonConstants.ADDRESS_B;
+                objTmp.intOperandNumber = CommonConstants.ADDRESS_B;
                 objTmp.intShapeID = (int)_shapeID;
                 objTmp.intObjectID = (int)ObjectID;
                 objTmp.InstType = _InstType;
@@ -1618,7 +1618,7 @@ namespace ClassList
                     if (_strTagNameRegA == strName)
                     {
                         
-                        if(IsAddressValid(strAddress,(int)CommonConstants.ADDRESS_A))
+                        if(IsAddressValid(strAddress,CommonConstants.ADDRESS_A))
                         {
                             intTagIDRegA = TagID;
                             strAddressRegA = strAddress;
@@ -1633,7 +1633,7 @@ namespace ClassList
                     if (_strTagNameRegB == strName)
                     {
                         
-                        if (IsAddressValid(strAddress, (int)CommonConstants.ADDRESS_B))
+                        if (IsAddressValid(strAddress, CommonConstants.ADDRESS_B))
                         {
                             intTagIDRegB = TagID;
                             strAddressRegB = strAddress;

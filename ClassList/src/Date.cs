@@ -306,16 +306,16 @@ namespace ClassList
 				// from the indexed palette entry.
 				if (this.Transparency)
 				{
-					bgbrush = new SolidBrush(Color.FromArgb(_Transparency_Key, (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 2]));
+					bgbrush = new SolidBrush(Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 2]));
 				}
 				pG.FillRectangle(bgbrush, datedotmatrixrectangle);
 			}
 			else
 			{
-				System.Drawing.SolidBrush bgbrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 2]));
+				System.Drawing.SolidBrush bgbrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 2]));
 				if (this.Transparency)
 				{
-					bgbrush = new SolidBrush(Color.FromArgb(_Transparency_Key, (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 2]));
+					bgbrush = new SolidBrush(Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._BGColor, 2]));
 				}
 				pG.FillRectangle(bgbrush, datedotmatrixrectangle);
 			}
@@ -358,7 +358,7 @@ namespace ClassList
 			}
 			else
 			{
-				System.Drawing.SolidBrush forebrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._FGColor, 2]));
+				System.Drawing.SolidBrush forebrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)this.ev3ScreenObject._FGColor, 2]));
 				pG.DrawString(strdate, new Font(_dateFont, _datefontsize * pG.PageScale), forebrush, datedotmatrixrectangle, objformat);
 			}
 			// The shape bounds are taken from the rectangle actually drawn, which replaces the
@@ -467,8 +467,8 @@ namespace ClassList
 			}
 			else
 			{
-				bgcolor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
-				fgcolor = System.Drawing.Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
+				bgcolor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]);
+				fgcolor = System.Drawing.Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
 			}
 			Rectangle theRect = new Rectangle(x1, y1, _shapeSize.Width, _shapeSize.Height);
 			// Border code 1 means single and 2 means double, matching the inset widths of 2 and 4
@@ -484,7 +484,7 @@ namespace ClassList
 			if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
 				_shapeTextColor = Color.FromArgb((int)_shapeFgTrueCol);
 			else
-				_shapeTextColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
+				_shapeTextColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]);
 			Brush textBrush = new System.Drawing.SolidBrush(_shapeTextColor);
 			objformat.LineAlignment = StringAlignment.Near;
 			objformat.Alignment = StringAlignment.Near;
@@ -633,7 +633,7 @@ namespace ClassList
 				rect1.Width = clsWidth;
 				rect1.Height = clsHeight;
 			}
-			SolidBrush brush1 = new SolidBrush((Color)BG);
+			SolidBrush brush1 = new SolidBrush(BG);
 			pG.FillRectangle(brush1, rect1);
 
 			int temp = 0;
@@ -663,7 +663,7 @@ namespace ClassList
 							startIndex = 32256 + 16 * temp;
 							break;
 					}
-					displayPrizmchar(p1.X + (x * charwidth), p1.Y + (y * charHeight), charwidth, charHeight, (Color)FG, (Color)BG, startIndex, pG);
+					displayPrizmchar(p1.X + (x * charwidth), p1.Y + (y * charHeight), charwidth, charHeight, FG, BG, startIndex, pG);
 					k = k + 1;
 					if (k >= TextObjectText.Length)
 						break;

@@ -548,7 +548,7 @@ namespace ClassList
                 // marker so the header check below matches.
                 if (_strStringTokens[0].Length == 2)
                 {
-                    _tumIntValue = (int)Convert.ToInt32(_strStringTokens[0][0]);
+                    _tumIntValue = Convert.ToInt32(_strStringTokens[0][0]);
                     if (_tumIntValue == 65279)
                         _strStringTokens[0] = CommonConstants.strImportTagsFileStartCharacter;
                 }

@@ -27,9 +27,9 @@ namespace ClassList
             _pieObjectCount = ++_pieObjectID;
             int index = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0),
                         26);
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[index, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[index, 1],
-                (int)CommonConstants.ProductDataInfo.ColorArray[index, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[index, 0],
+                CommonConstants.ProductDataInfo.ColorArray[index, 1],
+                CommonConstants.ProductDataInfo.ColorArray[index, 2]);
 
             // The size is the shape struct plus the indirect address tag plus 12 bytes for the six
             // 16-bit words that Write appends (two angles and four control coordinates). The
@@ -246,12 +246,12 @@ namespace ClassList
             byte[] byti = new byte[2];
             ReadAnimation(pfilestream);
             pfilestream.Read(ShapeIndirectAddressTag, 0, ShapeIndirectAddressTag.Length);
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 1],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 2]);
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 1],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 1],
+                CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._BGColor, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 1],
+                CommonConstants.ProductDataInfo.ColorArray[(int)_shapeEV3Shape._FGColor, 2]);
             _shapeLineWidth = _shapeEV3Shape._Thickness;
             pfilestream.Read(byti, 0, byti.Length);
             // The angles are set before the control points. Their setters move control points that

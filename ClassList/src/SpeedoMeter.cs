@@ -621,8 +621,8 @@ namespace ClassList
             ListOfMeters[3].ShapeTL = new Point(ShapeTL.X, ShapeTL.Y);
             ListOfMeters[3].ShapeBR = new Point(ShapeBR.X, ShapeBR.Y);
 
-            pG.FillRectangle(new SolidBrush(Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ListOfMeters[2].CommonInfo._btMeterColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[ListOfMeters[2].CommonInfo._btMeterColor, 1],
-                                            (int)CommonConstants.ProductDataInfo.ColorArray[ListOfMeters[2].CommonInfo._btMeterColor, 2])),
+            pG.FillRectangle(new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ListOfMeters[2].CommonInfo._btMeterColor, 0], CommonConstants.ProductDataInfo.ColorArray[ListOfMeters[2].CommonInfo._btMeterColor, 1],
+                                            CommonConstants.ProductDataInfo.ColorArray[ListOfMeters[2].CommonInfo._btMeterColor, 2])),
                                             _shapeTL.X, _shapeTL.Y, _shapeWidth + 1, _shapeHeight + 1);
             // getDrawData may change the center gauge's PicturByteFlag, so the value is saved here
             // and restored afterwards.
