@@ -139,8 +139,7 @@ namespace ClassList
         {
             // Reads NoOfPoints without checking the index, so an out-of-range channel index throws
             // ArgumentOutOfRangeException from the ArrayList.
-            int pTotalPoints = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).NoOfPoints.ToString());
-            return pTotalPoints;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).NoOfPoints.ToString());
         }
         /// <summary>
         /// This function sets the Mode.
@@ -155,8 +154,7 @@ namespace ClassList
         /// </summary>
         public int GetMode(int pChannelIndex)
         {
-            int pMode = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).Mode.ToString());
-            return pMode;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).Mode.ToString());
         }
         /// <summary>
         /// This function sets the Data Type.
@@ -171,8 +169,7 @@ namespace ClassList
         /// </summary>
         public int GetDataType(int pChannelIndex)
         {
-            int pDataType = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).DataType.ToString());
-            return pDataType;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).DataType.ToString());
         }
 
         /// <summary>
@@ -188,8 +185,7 @@ namespace ClassList
         /// </summary>
         public int GetITagType(int pChannelIndex)
         {
-            int pITagType = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).ITagType.ToString());
-            return pITagType;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).ITagType.ToString());
         }
 
         /// <summary>
@@ -205,8 +201,7 @@ namespace ClassList
         /// </summary>
         public int GetOTagType(int pChannelIndex)
         {
-            int pOTagType = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).OTagType.ToString());
-            return pOTagType;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).OTagType.ToString());
         }
 
         /// <summary>
@@ -222,8 +217,7 @@ namespace ClassList
         /// </summary>
         public int GetITagValue(int pChannelIndex)
         {
-            int pITagValue = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).ITagValue.ToString());
-            return pITagValue;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).ITagValue.ToString());
         }
 
         /// <summary>
@@ -239,8 +233,7 @@ namespace ClassList
         /// </summary>
         public int GetOTagValue(int pChannelIndex)
         {
-            int pOTagValue = Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).OTagValue.ToString());
-            return pOTagValue;
+            return Convert.ToInt32(((ChannelData)_channelInfoStructures[pChannelIndex]).OTagValue.ToString());
         }
     }
 }

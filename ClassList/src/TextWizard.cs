@@ -1867,8 +1867,7 @@ namespace ClassList
                 if (_shapeWidth != 0 && _shapeHeight != 0)
                 {
                     pG.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
-                    String testText = pStrText;
-                    SizeF longword = pG.MeasureString(testText, MappedFont);
+                    SizeF longword = pG.MeasureString(pStrText, MappedFont);
                     short oneCharacterWidth = (short)(longword.Width - ((MappedFont.Size / 2)) + ((MappedFont.Size / 2)) + MappedFont.Size - 1);
                     objectRectangle.Width = System.Convert.ToInt32(_shapeWidth);
                     objectRectangle.Height = _shapeHeight;
