@@ -590,7 +590,7 @@ namespace ClassList
             // Operand A can be a register address (type 0) or a constant. An index type of 1, 2 or
             // 3 appends " +  I ", " +  J " or " +  K " to the address. Any other non-zero index
             // type leaves the text from before.
-            if (_intAddressTypeRegA == 0) // Address Type
+            if (_intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS) // Address Type
             {
                 if (intIndexTypeA == 0) //Index type
                     strOP = strAddressRegA;
@@ -618,7 +618,7 @@ namespace ClassList
             tStringLength = pGraphics.MeasureString( strOP , drawFont);
             _operand_1_Height = (int)tStringLength.Height;
             text_Y = this.Rectangle().Top + (this.Rectangle().Height / 2) - Convert.ToInt32(tStringLength.Height) / 2;
-            if (_intAddressTypeRegA == 0) //// Address Type
+            if (_intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS) //// Address Type
                 Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left - 8, text_Y, (this.Rectangle().Width / 2) - 5, Convert.ToInt32(tStringLength.Height));
             else
                 Rectangle = new System.Drawing.Rectangle(this.Rectangle().Left - 8, text_Y, (this.Rectangle().Width / 2) - 5, Convert.ToInt32(tStringLength.Height));
@@ -656,7 +656,7 @@ namespace ClassList
             // A tag name is shown and clickable only when A is an address. For a constant, the
             // tag-name rectangle is collapsed to zero size so it can never contain a click point
             // and adds an empty area to the rectangle list.
-            if (_intAddressTypeRegA == 0) // Address Type
+            if (_intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS) // Address Type
             {
                 tStringLength = pGraphics.MeasureString(strNameToDraw = _strTagNameRegA, drawFont);
 
@@ -1280,7 +1280,7 @@ namespace ClassList
             GetActualRectForZoomLevel(ref objTempRect);
             objRectList.Add(objTempRect);
 
-            if (_intAddressTypeRegA == 0) // Address Type
+            if (_intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS) // Address Type
             {
 
                 //get rect of name operand
@@ -1330,7 +1330,7 @@ namespace ClassList
         public override void GetAddressList(ref System.Collections.ArrayList objList, string InstructionName, int Add, ref System.Collections.ArrayList objFindList)
         {
             CommonConstants.LadderAddressListInfo objTmp;
-            if (intAddressTypeRegA == 0)
+            if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
             {
                 objTmp = new CommonConstants.LadderAddressListInfo();
 
@@ -1362,7 +1362,7 @@ namespace ClassList
                         objFindList.Add(objTmp);
                 }
             }
-            if (intAddressTypeRegB == 0)
+            if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
             {
                 objTmp = new CommonConstants.LadderAddressListInfo();
 
@@ -1419,7 +1419,7 @@ namespace ClassList
         public override bool IsTagIDUsedInLadderInstructions(int TagID)
         {
 
-            if (intAddressTypeRegA == 0)
+            if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
             {
                 if (intTagIDRegA == TagID)
                     return true;
@@ -1427,7 +1427,7 @@ namespace ClassList
 
             if (intTagIDRegB == TagID)
             {
-                if (intAddressTypeRegB == 0)
+                if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                     return true;
             }
 
@@ -1702,7 +1702,7 @@ namespace ClassList
             if (Type == 0)
             {
 
-                if (intAddressTypeRegA == 0)
+                if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (str == strAddressRegA)
                     {
@@ -1712,7 +1712,7 @@ namespace ClassList
                         objList.Add(objTempRect);
                     }
                 }
-                if (intAddressTypeRegB == 0)
+                if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (str == strAddressRegB)
                     {
@@ -1725,7 +1725,7 @@ namespace ClassList
             }
             else
             {
-                if (intAddressTypeRegA == 0)
+                if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (str == strTagNameRegA)
                     {
@@ -1735,7 +1735,7 @@ namespace ClassList
                         objList.Add(objTempRect);
                     }
                 }
-                if (intAddressTypeRegB == 0)
+                if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (str == strTagNameRegB)
                     {
@@ -1757,7 +1757,7 @@ namespace ClassList
         public override bool Find_In_Instruction(string strFind, uint flags)
         {
             bool bIsStringFound = false;
-            if (intAddressTypeRegA == 0)
+            if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
             {
                 bIsStringFound = Find(strAddressRegA, strFind, flags);
                 if (bIsStringFound == false)
@@ -1767,7 +1767,7 @@ namespace ClassList
             }
             if (bIsStringFound == false)
             {
-                if (intAddressTypeRegB == 0)
+                if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     bIsStringFound = Find(strAddressRegB, strFind, flags);
                     if (bIsStringFound == false)
@@ -1793,7 +1793,7 @@ namespace ClassList
             //operand
             if (Type == 0)
             {
-                if (intAddressTypeRegA == 0)
+                if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (strFind == strAddressRegA)
                     {
@@ -1805,7 +1805,7 @@ namespace ClassList
                         }
                     }
                 }
-                if (intAddressTypeRegB == 0)
+                if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (strFind == strAddressRegB)
                     {
@@ -1820,7 +1820,7 @@ namespace ClassList
             }
             else
             {
-                if (intAddressTypeRegA == 0)
+                if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (strFind == strTagNameRegA)
                     {
@@ -1832,7 +1832,7 @@ namespace ClassList
                         }
                     }
                 }
-                if (intAddressTypeRegB == 0)
+                if (intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
                 {
                     if (strFind == strTagNameRegB)
                     {
@@ -1862,7 +1862,7 @@ namespace ClassList
             CommonConstants.LadderTagAddressInfo objTmp;
 
             //OPERAND A
-            if (intAddressTypeRegA == 0)
+            if (intAddressTypeRegA == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
             {
                 objTmp = new CommonConstants.LadderTagAddressInfo();
 
@@ -1884,7 +1884,7 @@ namespace ClassList
 						
 			}
             //OPERAND B
-            if (_intAddressTypeRegB == 0)
+            if (_intAddressTypeRegB == (int)CommonConstants.ADDRESS_TYPE.ADDR_TYPE_ADDRESS)
             {
                 objTmp = new CommonConstants.LadderTagAddressInfo();
 

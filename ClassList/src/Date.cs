@@ -473,11 +473,11 @@ namespace ClassList
 			Rectangle theRect = new Rectangle(x1, y1, _shapeSize.Width, _shapeSize.Height);
 			// Border code 1 means single and 2 means double, matching the inset widths of 2 and 4
 			// used elsewhere.
-			if (ev3ScreenObject._Border == 1)
+			if (ev3ScreenObject._Border == (byte)BorderType.SINGLE)
 			{
 				iWidth = 2;
 			}
-			else if (ev3ScreenObject._Border == 2)
+			else if (ev3ScreenObject._Border == (byte)BorderType.DOUBLE)
 			{
 				iWidth = 4;
 			}
@@ -910,7 +910,7 @@ namespace ClassList
 				// unchanged.
 				if (tblAnimation == null)
 				{
-					if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3 || _shapeEV3Shape._ColorAnimation == 1)
+					if (_shapeEV3Shape._Animation == (byte)Animation.SHOWHIDEANIMATION || _shapeEV3Shape._Animation == (byte)Animation.FLASH || _shapeEV3Shape._Animation == (byte)Animation.BOTH || _shapeEV3Shape._ColorAnimation == (byte)Animation.COLORANIMATION)
 					{
 						dsIndTag.ReadXml(resIndTagName);
 						tblAnimation = dsIndTag.Tables["Animation"].Copy();
@@ -930,7 +930,7 @@ namespace ClassList
 				dstemplate.Tables.Add(tblAnimation);
 			}
 
-			if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3 || _shapeEV3Shape._ColorAnimation == 1)
+			if (_shapeEV3Shape._Animation == (byte)Animation.SHOWHIDEANIMATION || _shapeEV3Shape._Animation == (byte)Animation.FLASH || _shapeEV3Shape._Animation == (byte)Animation.BOTH || _shapeEV3Shape._ColorAnimation == (byte)Animation.COLORANIMATION)
 				this.WriteAnimationXML(pFileStream, tblAnimation);
 
 			DataRow drtemplate = tblObjInfo.NewRow();

@@ -3746,7 +3746,7 @@ namespace ClassList
                                     }
 
                                     if (gdataset.Tables["Prizm3Tag"].Rows[i]["DType"].ToString() == "BOOL")
-                                        gdataset.Tables["Prizm3Tag"].Rows[i]["TgType"] = 49;
+                                        gdataset.Tables["Prizm3Tag"].Rows[i]["TgType"] = (int)TagTypeList.Bit;
 
                                 }
 

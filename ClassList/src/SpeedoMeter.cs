@@ -1034,7 +1034,7 @@ namespace ClassList
                 // with its rows cleared, only when this object has animation type 1, 2 or 3.
                 if (pobjectAnimation == null)
                 {
-                    if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3)
+                    if (_shapeEV3Shape._Animation == (byte)Animation.SHOWHIDEANIMATION || _shapeEV3Shape._Animation == (byte)Animation.FLASH || _shapeEV3Shape._Animation == (byte)Animation.BOTH)
                     {
                         pDataSetXMLRead.ReadXml(pObjectAnimationXMLTemplatePath);
                         pobjectAnimation = pDataSetXMLRead.Tables["Animation"].Copy();
@@ -1067,7 +1067,7 @@ namespace ClassList
                 myDataSet.Tables.Add(pobjectAnimation);
             }
 
-            if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3)
+            if (_shapeEV3Shape._Animation == (byte)Animation.SHOWHIDEANIMATION || _shapeEV3Shape._Animation == (byte)Animation.FLASH || _shapeEV3Shape._Animation == (byte)Animation.BOTH)
                 WriteAnimationXML(pFileStream, pobjectAnimation);
 
             // One CommnInfo row per object, keyed by ObjectID, which is the key ReadXML selects

@@ -385,13 +385,13 @@ namespace ClassList
                             switch (pDatatypes[j].ToString())
                             {
                                 case "Coil":
-                                    bytTagType = 49;
+                                    bytTagType = (byte)TagTypeList.Bit;
                                     break;
                                 case "Register":
-                                    bytTagType = 50;
+                                    bytTagType = (byte)TagTypeList.Word;
                                     break;
                                 case "Register-Bit":
-                                    bytTagType = 51;
+                                    bytTagType = (byte)TagTypeList.Mapped;
                                     break;
                             }
                             if (lstAllTags[i]._TagType == bytTagType) lstFilterTags.Add(lstAllTags[i]);

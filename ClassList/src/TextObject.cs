@@ -405,7 +405,7 @@ namespace ClassList
                 tblObjInfo = dstemplate.Tables["ObjInfo"];
                 if (tblAnimation == null)
                 {
-                    if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3 || _shapeEV3Shape._ColorAnimation == 1)
+                    if (_shapeEV3Shape._Animation == (byte)Animation.SHOWHIDEANIMATION || _shapeEV3Shape._Animation == (byte)Animation.FLASH || _shapeEV3Shape._Animation == (byte)Animation.BOTH || _shapeEV3Shape._ColorAnimation == (byte)Animation.COLORANIMATION)
                     {
                         dsAnimation.ReadXml(resAnimationName);
                         tblAnimation = dsAnimation.Tables["Animation"].Copy();
@@ -425,7 +425,7 @@ namespace ClassList
                 dstemplate.Tables.Add(tblAnimation);
             }
 
-            if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3 || _shapeEV3Shape._ColorAnimation == 1)
+            if (_shapeEV3Shape._Animation == (byte)Animation.SHOWHIDEANIMATION || _shapeEV3Shape._Animation == (byte)Animation.FLASH || _shapeEV3Shape._Animation == (byte)Animation.BOTH || _shapeEV3Shape._ColorAnimation == (byte)Animation.COLORANIMATION)
                 WriteAnimationXML(pFileStream, tblAnimation);
 
             DataRow drObjInfo = tblObjInfo.NewRow();
