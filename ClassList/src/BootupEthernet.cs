@@ -572,7 +572,7 @@ namespace ClassList
 
                     SocketError errorCode = SocketError.Success;
                     CommonConstants.EthernetMainThreadExitForUploadPassword = true;
-                    bool ssds = _ethernetServerSock.IsBound;
+                    bool isBound = _ethernetServerSock.IsBound;
                     byteread = _ethernetServerSock.Receive(_ethernetRecvBuff, 0, 1401, SocketFlags.None);
 
                     if (byteread < 1401)
