@@ -950,11 +950,11 @@ namespace ClassList
                     // not a packed RGB value. An index outside the table's first dimension would
                     // throw.
                     int colorValue = (ushort)((temparray[0]) + (temparray[1]) * 256);
-                    int iRepeatCnt = (int)(pfilestream.ReadByte());
-                    iRepeatCnt += (int)(pfilestream.ReadByte()) * 256;
+                    int iRepeatCnt = pfilestream.ReadByte();
+                    iRepeatCnt += pfilestream.ReadByte() * 256;
                     for (int cnt = 0; cnt < iRepeatCnt; cnt++, j++)
                     {
-                        Color c1 = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[colorValue, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[colorValue, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[colorValue, 2]));
+                        Color c1 = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorValue, 0], CommonConstants.ProductDataInfo.ColorArray[colorValue, 1], CommonConstants.ProductDataInfo.ColorArray[colorValue, 2]);
                         bitmap1.SetPixel(xValue, yValue, (c1 == Color.FromArgb(240, 240, 240)) ? c1 : c1);
                         xValue++;
                     }

@@ -116,9 +116,9 @@ namespace ClassList
             // color table.
             int InitializationColorIndex = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0),26));
             _shapeFillColor= System.Drawing.Color.FromArgb(
-                (int)CommonConstants.ProductDataInfo.ColorArray[InitializationColorIndex, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[InitializationColorIndex, 1],
-                (int)CommonConstants.ProductDataInfo.ColorArray[InitializationColorIndex, 2]
+                CommonConstants.ProductDataInfo.ColorArray[InitializationColorIndex, 0],
+                CommonConstants.ProductDataInfo.ColorArray[InitializationColorIndex, 1],
+                CommonConstants.ProductDataInfo.ColorArray[InitializationColorIndex, 2]
             );
 
             _alarmTotalNoOfColumn = 1;
@@ -433,9 +433,9 @@ namespace ClassList
             }
 
             _shapeFillColor = System.Drawing.Color.FromArgb(
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]
+                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 1],
+                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._BGColor, 2]
             );
 
             // Create font and brush.
@@ -469,9 +469,9 @@ namespace ClassList
             System.Drawing.StringFormat DrawFormat = new System.Drawing.StringFormat( System.Drawing.StringFormatFlags.NoWrap );
 
             _shapeTextColor = System.Drawing.Color.FromArgb(
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
-                (int)CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]
+                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 1],
+                CommonConstants.ProductDataInfo.ColorArray[(int)ev3ScreenObject._FGColor, 2]
             );
 
             System.Drawing.Brush br1 = new System.Drawing.SolidBrush(_shapeTextColor);

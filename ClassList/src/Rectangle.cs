@@ -81,7 +81,7 @@ namespace ClassList
             // GetInitializationColorIndex, which is given the palette row count. The matching
             // palette index is kept in the screen object.
             var initializationColorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIfore_Standard);
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 2]);
             _shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
 
             _shapeFgTrueCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
@@ -89,12 +89,12 @@ namespace ClassList
             _rectangleTruePatternCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
 
             initializationColorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIbackd_Status);
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[initializationColorIndex, 2]);
             _shapeEV3Shape._BGColor = GetColorIndex(_shapeFillColor);
             // This palette row is taken directly by enum value, without going through
             // GetInitializationColorIndex, so ElementIndex.exUIfore_Standard must be a valid row
             // in ColorArray.
-            _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[(int)ElementIndex.exUIfore_Standard, 0], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ElementIndex.exUIfore_Standard, 1], (int)CommonConstants.ProductDataInfo.ColorArray[(int)ElementIndex.exUIfore_Standard, 2]);
+            _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[(int)ElementIndex.exUIfore_Standard, 0], CommonConstants.ProductDataInfo.ColorArray[(int)ElementIndex.exUIfore_Standard, 1], CommonConstants.ProductDataInfo.ColorArray[(int)ElementIndex.exUIfore_Standard, 2]);
             // Convert.ToByte throws OverflowException if the marshalled struct size plus the tag
             // length and padding is more than 255.
             _shapeEV3Shape._ScreenObjectSize = Convert.ToByte(System.Runtime.InteropServices.Marshal.SizeOf(_shapeEV3Shape) + ShapeIndirectAddressTag.Length - 4 + 4);
@@ -132,7 +132,7 @@ namespace ClassList
             _shapeLineWidth = 1;
 
             int colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIfore_Standard);
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
             _shapeEV3Shape._FGColor = this.GetColorIndex(_shapeLineColor);
 
             _shapeFgTrueCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
@@ -140,7 +140,7 @@ namespace ClassList
             _rectangleTruePatternCol = (uint)Color.FromArgb(255, 0, 0, 0).ToArgb();
 
             colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIbackd_Status);
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
             _shapeEV3Shape._BGColor = this.GetColorIndex(_shapeFillColor);
 
             // / object identifier
@@ -496,19 +496,19 @@ namespace ClassList
                 if (ipScreenNo == 64917 || ipScreenNo == 64918)
                 {
                     colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIfore_Error);
-                    _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                     _shapeEV3Shape._BGColor = GetColorIndex(_shapeFillColor);
                     colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIbackd_Control);
-                    _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                     _shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
                 }
                 else
                 {
                     colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIbackd_Status);
-                    _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                     _shapeEV3Shape._BGColor = GetColorIndex(_shapeFillColor);
                     colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), ElementIndex.exUIbackd_Control);
-                    _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                    _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                     _shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
                 }
             }
@@ -517,11 +517,11 @@ namespace ClassList
                 // A fixed palette row is used instead of an ElementIndex lookup, so ColorArray
                 // must have more than 15 rows.
                 colorIndex = 15;
-                _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                 _shapeEV3Shape._BGColor = GetColorIndex(_shapeFillColor);
                 _shapeLineColor = Color.Black;
                 colorIndex = (int)ElementIndex.exUIfore_Standard;
-                _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+                _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
                 _shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
             }
 
@@ -536,12 +536,12 @@ namespace ClassList
             int ColorArrayIndex = 0;
             //BackGround color
             ColorArrayIndex = indexFill;
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 0], CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 1], CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 2]);
             _shapeEV3Shape._BGColor = GetColorIndex(_shapeFillColor);
             _shapeLineColor = Color.Black;
             //Line color
             ColorArrayIndex = indexLine;
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 0], CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 1], CommonConstants.ProductDataInfo.ColorArray[ColorArrayIndex, 2]);
             _shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
         }
         #endregion

@@ -264,11 +264,11 @@ namespace ClassList
             }
             else
             {
-                bkColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
-                textColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]);
+                bkColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
+                textColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]);
                 if (Transparency)
                 {
-                    bkColorValue = Color.FromArgb(_Transparency_Key, (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
+                    bkColorValue = Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
                 }
             }
 

@@ -465,7 +465,7 @@ namespace ClassList
                     _trendTagid[i] = pB._trendTagid[i];
                     if (CommonConstants._isCopyPasteAnotherInstance)
                     {
-                        piTagID = CommonConstants.GetTagID((Int32)_trendTagid[i]);
+                        piTagID = CommonConstants.GetTagID(_trendTagid[i]);
                         _trendTagid[i] = piTagID;
                     }
                 }
@@ -616,14 +616,14 @@ namespace ClassList
                 Int32 sideheight = 20;
 
                 fileName = "play.bmp";
-                Bitmap bitmap = new Bitmap((string)fileName);
+                Bitmap bitmap = new Bitmap(fileName);
                 Rectangle rect = new Rectangle(tx1 + 45, ty2 + 5, sidegap, sideheight);
                 pG.DrawImage(bitmap, rect);
 
                 if ((tx1 + (100 + sidegap)) < _shapeBR.X)
                 {
                     fileName = "zoomin.bmp";
-                    bitmap = new Bitmap((string)fileName);
+                    bitmap = new Bitmap(fileName);
                     rect = new Rectangle(tx1 + 90, ty2 + 5, sidegap, sideheight);
                     pG.DrawImage(bitmap, rect);
                 }
@@ -631,7 +631,7 @@ namespace ClassList
                 if ((tx1 + (150 + sidegap)) < _shapeBR.X)
                 {
                     fileName = "refrresh.bmp";
-                    bitmap = new Bitmap((string)fileName);
+                    bitmap = new Bitmap(fileName);
                     rect = new Rectangle(tx1 + 140, ty2 + 5, sidegap, sideheight);
                     pG.DrawImage(bitmap, rect);
                 }
@@ -639,7 +639,7 @@ namespace ClassList
                 if ((tx1 + (200 + sidegap)) < _shapeBR.X)
                 {
                     fileName = "zoomout.bmp";
-                    bitmap = new Bitmap((string)fileName);
+                    bitmap = new Bitmap(fileName);
                     rect = new Rectangle(tx1 + 190, ty2 + 5, sidegap, sideheight);
                     pG.DrawImage(bitmap, rect);
                 }
@@ -1542,7 +1542,7 @@ namespace ClassList
         {
             get
             {
-                return (byte)(_trendstProperties._trendSpanTimeTag);
+                return _trendstProperties._trendSpanTimeTag;
             }
             set
             {
@@ -1580,7 +1580,7 @@ namespace ClassList
         {
             get
             {
-                return (byte)(_trendstProperties._trendDataType);
+                return _trendstProperties._trendDataType;
             }
             set
             {
@@ -1592,7 +1592,7 @@ namespace ClassList
         {
             get
             {
-                return (byte)(_trendstProperties._trendBackground);
+                return _trendstProperties._trendBackground;
             }
             set
             {
@@ -1604,7 +1604,7 @@ namespace ClassList
         {
             get
             {
-                return (byte)(_trendstProperties._trendBackgroundTheme);
+                return _trendstProperties._trendBackgroundTheme;
             }
             set
             {
@@ -1616,7 +1616,7 @@ namespace ClassList
         {
             get
             {
-                return (byte)(_trendstProperties._trendErrTxtColorIndex);
+                return _trendstProperties._trendErrTxtColorIndex;
             }
             set
             {
