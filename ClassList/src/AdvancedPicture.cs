@@ -688,8 +688,7 @@ namespace ClassList
                     // Replace would not match the single-separator paths.
                     if (strOldFileFolderpath.Contains(@"\\"))
                     {
-                        string Oldpathreplace = strOldFileFolderpath.Replace(@"\\", "\\");
-                        strOldFileFolderpath = Oldpathreplace;
+                        strOldFileFolderpath = strOldFileFolderpath.Replace(@"\\", "\\");
                     }
                     AdvancedPictureOriganlCopyFilenameWithPath = AdvancedPictureOriganlCopyFilenameWithPath.Replace(strOldFileFolderpath, fileNamewithoutExt);
                 }
@@ -1903,18 +1902,14 @@ namespace ClassList
         /// </summary>
         private string GetFilePathWithOutFileNmae(string strFilePath)
         {                          
-            string strFileName;
                 FileInfo finfo = new FileInfo(strFilePath);
-                strFileName = strFilePath.Remove(strFilePath.LastIndexOf(finfo.Extension));
-                       return strFileName ;
+                return strFilePath.Remove(strFilePath.LastIndexOf(finfo.Extension));
         }
 
         private string GetFilePathOnlyFolderpath(string strFilePath)
         {
-            string strFileName;
             FileInfo finfo = new FileInfo(strFilePath);
-            strFileName = finfo.Directory.ToString();
-            return strFileName;
+            return finfo.Directory.ToString();
         }
 
         /// <summary>
@@ -1923,8 +1918,7 @@ namespace ClassList
         /// </summary>
         private string GetOnlyFileName(string strFilePath)
         {
-            string strFileName = strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
-            return strFileName;
+            return strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
         }
 
         /// <summary>

@@ -830,8 +830,7 @@ namespace ClassList
         public void DatabaseConnection() 
         {
             listOfTables = new List<DataTable>();
-            string _fileNameDatabase = _fileName;
-            string connectionString = String.Format("Data Source={0}.db;Version=3;New=True;Compress=True;", _fileNameDatabase);
+            string connectionString = String.Format("Data Source={0}.db;Version=3;New=True;Compress=True;", _fileName);
             m_dbConnection = new SQLiteConnection(connectionString);
 
             using (m_dbConnection)
