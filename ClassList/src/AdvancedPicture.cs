@@ -710,8 +710,8 @@ namespace ClassList
                 {
                     // Animation types 1 to 3 need an Animation table. An older file without one
                     // gets an empty copy of the template table.
-                    if(_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2
-                        || _shapeEV3Shape._Animation == 3)
+                    if(_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation || _shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation
+                        || _shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation)
                     {
                         dsAnimation.ReadXml(tempAnimationXMLFile);
                         animationTable = dsAnimation.Tables["Animation"].Copy();
@@ -735,7 +735,7 @@ namespace ClassList
 
             //Animation part
            
-            if (_shapeEV3Shape._Animation == 1 || _shapeEV3Shape._Animation == 2 || _shapeEV3Shape._Animation == 3)
+            if (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation || _shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation || _shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation)
                 WriteAnimationXML(pfilestream, animationTable);
 
             DataRow dRow = objInfoTable.NewRow();

@@ -134,7 +134,7 @@ namespace ClassList
             if( CommonConstants.IsFixedGridSizeProduct( CommonConstants.ProductDataInfo.iProductID ) )
             {
                 // Fixed grid products start with the border off.
-                _shapeEV3Shape._Border = 0; //0 = border off in fixed grid products
+                _shapeEV3Shape._Border = (byte)BorderType.NONE; //0 = border off in fixed grid products
             }
         }
 
@@ -383,11 +383,11 @@ namespace ClassList
                     TempDisplayString += " ";
             }
 
-            if ( ev3ScreenObject._Border == 1 )
+            if ( ev3ScreenObject._Border == (byte)BorderType.SINGLE )
             {
                 ilinewidthcorrectionX = 2;
             }
-            else if ( ev3ScreenObject._Border == 2 )
+            else if ( ev3ScreenObject._Border == (byte)BorderType.DOUBLE )
             {
                 ilinewidthcorrectionX = 4;
             }
@@ -451,11 +451,11 @@ namespace ClassList
 
             se.LineAlignment = System.Drawing.StringAlignment.Center;
 
-            if ( ev3ScreenObject._Border == 1 )
+            if ( ev3ScreenObject._Border == (byte)BorderType.SINGLE )
             {
                 pG.DrawRectangle( System.Drawing.Pens.Black, rect1 );
             }
-            else if ( ev3ScreenObject._Border == 2 )
+            else if ( ev3ScreenObject._Border == (byte)BorderType.DOUBLE )
             {
                 // The double border draws an outer frame two pixels wider and an inner frame inset
                 // by two, then restores the rectangle.

@@ -452,14 +452,14 @@ namespace ClassList
             LogWriter.WriteLogForUpload("Upload data Information : " + deviceInfo);
             switch (deviceInfo)
             {
-                case 512:
+                case (int)DataUploadInfo.UploadRecipeData:
                     {
                         _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strUploadingRecipe));
 
                         if (!CheckDeviceFileStatusOnDevice(9))
                             return;
 
-                        if (!uploadApplication(512))// 9 Recipe upload
+                        if (!uploadApplication((int)DataUploadInfo.UploadRecipeData))// 9 Recipe upload
                         {
                             return;
                         }
@@ -495,7 +495,7 @@ namespace ClassList
 
                 if (!Directory.Exists(_fwDeployLocation + "\\" + CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME)) Directory.CreateDirectory(_fwDeployLocation + "\\" + CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME);
 
-                if (uploadInformation == 512)
+                if (uploadInformation == (int)DataUploadInfo.UploadRecipeData)
                 {
                     _updateLocation = _fwDeployLocation + "\\" + CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME + "\\" + CommonConstants.UPLOAD_RECIPE_FILE_NAME + ".db";
                     LogWriter.WriteLogForUpload("Upload File name " + _updateLocation);
@@ -614,7 +614,7 @@ namespace ClassList
                     Close();
                     return false;
                 }
-                if (_UploadComplete && uploadInformation == 512)
+                if (_UploadComplete && uploadInformation == (int)DataUploadInfo.UploadRecipeData)
                 {
                     string fileName = CommonConstants.INSTALLED_FLEXISOFT_LOCATION + @"\" + CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME + @"\" + CommonConstants.UPLOAD_RECIPE_FILE_NAME;
                     string rawDataFileName = fileName + ".db";

@@ -288,7 +288,7 @@ namespace ClassList
             KeyBGColor = brBuffer[0];
             pFileStream.Read(brBuffer, 0, 1);
             // Password keys always take the single-key style.
-            KeyStyleForEachKey = 1;
+            KeyStyleForEachKey = (byte)KeyStyle.ONE;
             // The button size comes from the stored key area. For example, with TLX 10 and BRX 35,
             // the width is 25.
             _keyPadKeysButtonWidth = KeyAreaBottomRightX - KeyAreaTopLeftX;

@@ -491,7 +491,7 @@ namespace ClassList
             // leaves the colours unchanged. Within the first group, the two listed screen numbers
             // get the error foreground colour as their fill, and every other screen gets the
             // status background.
-            if (ipProductId == 3503 || ipProductId == 5708 || ipProductId == 5712)
+            if (ipProductId == ProductVersions.PV3503 || ipProductId == ProductVersions.PRIZM5708 || ipProductId == ProductVersions.PRIZM5712)
             {
                 if (ipScreenNo == 64917 || ipScreenNo == 64918)
                 {
@@ -512,7 +512,7 @@ namespace ClassList
                     _shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
                 }
             }
-            else if (ipProductId == 3801 || ipProductId == 5706 || ipProductId == 5710)
+            else if (ipProductId == ProductVersions.PRIZM3801 || ipProductId == ProductVersions.PRIZM5706 || ipProductId == ProductVersions.PRIZM5710)
             {
                 // A fixed palette row is used instead of an ElementIndex lookup, so ColorArray
                 // must have more than 15 rows.

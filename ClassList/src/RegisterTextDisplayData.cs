@@ -302,21 +302,21 @@ namespace ClassList
                     _shapeBR.Y = Convert.ToInt32(_shapeTL.Y + _measuredsize.Height - border_width1/3);
                     // A single border adds 2 pixels per side and a double border 4 per side, hence
                     // 4 and 8 in total.
-                    if (ShapeBorder == 1)
+                    if (ShapeBorder == (byte)BorderType.SINGLE)
                     {
                         _shapeBR.X += 4;
                         _shapeBR.Y += 4;
                     }
-                    else if (ShapeBorder == 2)
+                    else if (ShapeBorder == (byte)BorderType.DOUBLE)
                     {
                         _shapeBR.X += 8;
                         _shapeBR.Y += 8;
                     }
                     
                     int _borderOffset = 0;
-                    if (ShapeBorder == 1)
+                    if (ShapeBorder == (byte)BorderType.SINGLE)
                         _borderOffset = 2;
-                    if (ShapeBorder == 2)
+                    if (ShapeBorder == (byte)BorderType.DOUBLE)
                         _borderOffset = 4;
                     SolidBrush _sb = new SolidBrush(bkColorValue);
                     pG.FillRectangle(_sb, _shapeTL.X + _borderOffset, _shapeTL.Y + _borderOffset, _shapeBR.X - _shapeTL.X - _borderOffset*2 , _shapeBR.Y - _shapeTL.Y - _borderOffset * 2);
@@ -330,7 +330,7 @@ namespace ClassList
                         _yid = border_width1 / 20;
                     Command = new Font(_fontName, border_width1 * pG.PageScale, _style); 
                     int _wid = _shapeBR.X - _shapeTL.X;
-                    if (ShapeBorder == 0)
+                    if (ShapeBorder == (byte)BorderType.NONE)
                         _wid += 4;
                     _wid += 2;
                     // Draws without anti-aliasing so the preview shows hard pixel edges.
@@ -346,9 +346,9 @@ namespace ClassList
                     Rectangle rect = new Rectangle(_shapeTL.X, _shapeTL.Y, _shapeBR.X - _shapeTL.X + 1, _shapeBR.Y - _shapeTL.Y);
                     pG.DrawString(_demoStr, Command, new SolidBrush(textColorValue), rect, _rstringFormat);
                     pG.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
-                    if (ShapeBorder == 1)
+                    if (ShapeBorder == (byte)BorderType.SINGLE)
                         pG.DrawRectangle(Pens.Black, _shapeTL.X, _shapeTL.Y, _shapeBR.X-_shapeTL.X, _shapeBR.Y - _shapeTL.Y);
-                    if (ShapeBorder == 2)
+                    if (ShapeBorder == (byte)BorderType.DOUBLE)
                     {
                         pG.DrawRectangle(Pens.Black, _shapeTL.X, _shapeTL.Y, _shapeBR.X - _shapeTL.X, _shapeBR.Y - _shapeTL.Y);
                         pG.DrawRectangle(Pens.Black, _shapeTL.X + 2, 2 + _shapeTL.Y, _shapeBR.X - _shapeTL.X - 4, _shapeBR.Y - _shapeTL.Y - 4); 
@@ -366,11 +366,11 @@ namespace ClassList
             _rstringFormat.LineAlignment = StringAlignment.Center;
             _rstringFormat.Alignment = StringAlignment.Center;
 
-            if (ShapeBorder == 1)
+            if (ShapeBorder == (byte)BorderType.SINGLE)
             {
                 _shapetempborderdiff = 2;
             }
-            else if (ShapeBorder == 2)
+            else if (ShapeBorder == (byte)BorderType.DOUBLE)
             {
                 _shapetempborderdiff = 4;
             }
@@ -433,9 +433,9 @@ namespace ClassList
             Pen bor1 = new Pen(System.Drawing.Color.Black, 1.0F);
 
             Borderoffset = 0;
-            if (border == 1)
+            if (border == (int)BorderType.SINGLE)
                 Borderoffset = 2;
-            if (border == 2)
+            if (border == (int)BorderType.DOUBLE)
                 Borderoffset = 4;
 
             // Text area starts inside the border: 2 pixels for a single border, 4 for a double
@@ -443,7 +443,7 @@ namespace ClassList
             Rectangle rectframe = new Rectangle(_shapeTL.X + Borderoffset, _shapeTL.Y + Borderoffset, Convert.ToInt32(borderWidth * _rtddstring.Length), borderHeight);
             Rectangle rectborder;
  
-            if (border == 1)
+            if (border == (int)BorderType.SINGLE)
             {
                 start = _shapeTL;
                 end = _shapeBR;
@@ -461,7 +461,7 @@ namespace ClassList
                 _shapeBR.X = rectborder.Right;
                 _shapeBR.Y = rectborder.Bottom;
             }
-            else if (border == 2)
+            else if (border == (int)BorderType.DOUBLE)
             {
                 start = _shapeTL;
                 end = _shapeBR;
@@ -647,11 +647,11 @@ namespace ClassList
                     pFileStream.ReadByte();
             }
 
-            if (ShapeBorder == 1)
+            if (ShapeBorder == (byte)BorderType.SINGLE)
             {
                 _shapetempborderdiff = 2;
             }
-            else if (ShapeBorder == 2)
+            else if (ShapeBorder == (byte)BorderType.DOUBLE)
             {
                 _shapetempborderdiff = 4;
             }
@@ -1035,11 +1035,11 @@ namespace ClassList
                     }
             }
 
-            if (ShapeBorder == 1)
+            if (ShapeBorder == (byte)BorderType.SINGLE)
             {
                 _shapetempborderdiff = 2;
             }
-            else if (ShapeBorder == 2)
+            else if (ShapeBorder == (byte)BorderType.DOUBLE)
             {
                 _shapetempborderdiff = 4;
             }
@@ -1142,11 +1142,11 @@ namespace ClassList
                 }
             }
 
-            if (ShapeBorder == 1)
+            if (ShapeBorder == (byte)BorderType.SINGLE)
             {
                 _shapetempborderdiff = 2;
             }
-            else if (ShapeBorder == 2)
+            else if (ShapeBorder == (byte)BorderType.DOUBLE)
             {
                 _shapetempborderdiff = 4;
             }

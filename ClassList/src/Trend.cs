@@ -4175,14 +4175,14 @@ namespace ClassList
 
 
             byte[] btArr = new byte[2];
-            if (_trendMajorXFontSizeLblTxt == 3)
+            if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofStartLblTxtX + 10 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftYofStartLblTxtX + PopUpScreenTop));
                 pfilestream.Write(btArr, 0, 2);
             }
-            else if (_trendMajorXFontSizeLblTxt == 1)
+            else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofStartLblTxtX + 20 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
@@ -4197,14 +4197,14 @@ namespace ClassList
                 pfilestream.Write(btArr, 0, 2);
             }
 
-            if (_trendMajorXFontSizeLblTxt == 3)
+            if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofStartLblTxtX + 10 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendstMajorXLabel[1]._trendTopleftYofMajorXGridLbltext + 13 + PopUpScreenTop));
                 pfilestream.Write(btArr, 0, 2);
             }
-            else if (_trendMajorXFontSizeLblTxt == 1)
+            else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofStartLblTxtX + 20 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
@@ -4219,14 +4219,14 @@ namespace ClassList
                 pfilestream.Write(btArr, 0, 2);
             }
 
-            if (_trendMajorXFontSizeLblTxt == 3)
+            if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofEndXlbltext - 25 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendstMajorXLabel[2]._trendTopleftYofMajorXGridLbltext + PopUpScreenTop));
                 pfilestream.Write(btArr, 0, 2);
             }
-            else if (_trendMajorXFontSizeLblTxt == 1)
+            else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofEndXlbltext - 55 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
@@ -4241,14 +4241,14 @@ namespace ClassList
                 pfilestream.Write(btArr, 0, 2);
             }
 
-            if (_trendMajorXFontSizeLblTxt == 3)
+            if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofEndXlbltext - 25 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftYofEndXlbltext + (Convert.ToInt16(13)) + PopUpScreenTop));
                 pfilestream.Write(btArr, 0, 2);
             }
-            else if (_trendMajorXFontSizeLblTxt == 1)
+            else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofEndXlbltext - 55 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
@@ -4283,14 +4283,14 @@ namespace ClassList
 
 
             byte[] btArr = new byte[2];
-            if (_trendMajorXFontSizeLblTxt == 3)
+            if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofStartLblTxtX + 10 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftYofStartLblTxtX - 2 + PopUpScreenTop));
                 pfilestream.Write(btArr, 0, 2);
             }
-            else if (_trendMajorXFontSizeLblTxt == 1)
+            else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofStartLblTxtX + 15 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
@@ -4306,14 +4306,14 @@ namespace ClassList
             }
             for (int i = 1; i <= _trendstProperties._trendMajorDivX; i++)
             {
-                if (_trendMajorXFontSizeLblTxt == 3)
+                if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
                 {
                     CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendstMajorXLabel[i]._trendTopleftXofMajorXGridLbltext  -2 + PopUpScreenLeft));
                     pfilestream.Write(btArr, 0, 2);
                     CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendstMajorXLabel[i]._trendTopleftYofMajorXGridLbltext - 2 + PopUpScreenTop));
                     pfilestream.Write(btArr, 0, 2);
                 }
-                else if (_trendMajorXFontSizeLblTxt == 1)
+                else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
                 {
                     CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendstMajorXLabel[i]._trendTopleftXofMajorXGridLbltext  -1 + PopUpScreenLeft));
                     pfilestream.Write(btArr, 0, 2);
@@ -4328,14 +4328,14 @@ namespace ClassList
                     pfilestream.Write(btArr, 0, 2);
                 }
             }
-            if (_trendMajorXFontSizeLblTxt == 3)
+            if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.SEVENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofEndXlbltext - 15 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftYofEndXlbltext - 2 + PopUpScreenTop));
                 pfilestream.Write(btArr, 0, 2);
             }
-            else if (_trendMajorXFontSizeLblTxt == 1)
+            else if (_trendMajorXFontSizeLblTxt == (int)PrizmFont.TENxFOURTEEN)
             {
                 CommonConstants.BREAKWORD(btArr, Convert.ToInt16(_trendTopLeftXofEndXlbltext - 50 + PopUpScreenLeft));
                 pfilestream.Write(btArr, 0, 2);
