@@ -961,7 +961,7 @@ namespace ClassList
                 yValue++;
             }
 
-                _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(pfilestream.Name);
+                _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(pfilestream.Name);
                 _advancedPictureOriganlFilenameWithOutExtension = GetOnlyFileNameWithoutExtension(pfilestream.Name);
                 string saveName = _advancedPictureOriganlSaveFilepathWithoutFileName + "\\" + SavingFileName1 + _advancedPictureObjectID.ToString();
                 string saveNamePzpFile = _advancedPictureOriganlSaveFilepathWithoutFileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedPictureOriganlFilenameWithOutExtension + SavingFileExtPrizmCode;
@@ -1051,7 +1051,7 @@ namespace ClassList
                     tmpWidth = this.Rectangle().Width;
                     tmpHeight = this.Rectangle().Height;
 
-                    generateStringdir = GetFilePathWithOutFileNmae(pfilestream.Name);
+                    generateStringdir = GetFilePathWithoutExtension(pfilestream.Name);
                     if (Directory.Exists(generateStringdir))
                     {
 
@@ -1092,7 +1092,7 @@ namespace ClassList
                 k += pfilestream.ReadByte() * 65536;
                 k += pfilestream.ReadByte() * 16777216;
                 //After this the file pointer points to the starting of Width x Height Data
-                int rrrr = 0;
+                int pixelByteIndex = 0;
                 int xValue = 0, yValue = 0;
                 Bitmap bitmap1 = new Bitmap(((_shapeBR.X - _shapeTL.X))
                     , ((_shapeBR.Y - _shapeTL.Y)));
@@ -1116,10 +1116,10 @@ namespace ClassList
                     int cnt = 0;
                     // The pixel buffer stores 2 bytes per pixel and stops filling once it is full,
                     // so an oversized count cannot write past the array.
-                    while (cnt < temp && _rectanglePixelArray.Length > rrrr + 1)
+                    while (cnt < temp && _rectanglePixelArray.Length > pixelByteIndex + 1)
                     {
-                        _rectanglePixelArray[rrrr++] = Convert.ToByte(colorValue & 0xff);
-                        _rectanglePixelArray[rrrr++] = Convert.ToByte((colorValue >> 8) & 0xff);
+                        _rectanglePixelArray[pixelByteIndex++] = Convert.ToByte(colorValue & 0xff);
+                        _rectanglePixelArray[pixelByteIndex++] = Convert.ToByte((colorValue >> 8) & 0xff);
                         // When x passes the shape width, the row advances. Past the last row, the
                         // whole read is ended by forcing i and cnt to their limits.
                         if (xValue > (_shapeBR.X - _shapeTL.X))
@@ -1155,7 +1155,7 @@ namespace ClassList
                     }
                 }
 
-                _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(pfilestream.Name);
+                _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(pfilestream.Name);
                 _advancedPictureOriganlFilenameWithOutExtension = GetOnlyFileNameWithoutExtension(pfilestream.Name);
                 string saveName = _advancedPictureOriganlSaveFilepathWithoutFileName + "\\" + SavingFileName1 + _advancedPictureObjectID.ToString();
                 string saveNamePzpFile = _advancedPictureOriganlSaveFilepathWithoutFileName + "\\" + CommonConstants.PictureFolder + "\\" + _advancedPictureOriganlFilenameWithOutExtension + SavingFileExtPrizmCode;
@@ -1360,10 +1360,10 @@ namespace ClassList
             long Difference = 0;
             string ScreenFileName = GetOnlyFileName(WtPct.Name);
             _advancedPictureOriganlSaveFilenameWithPath = WtPct.Name;
-            _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(_advancedPictureOriganlSaveFilenameWithPath);
+            _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(_advancedPictureOriganlSaveFilenameWithPath);
 
 			_advancedPictureOriganlFilename = GetOnlyFileNameWithoutExtension(_advancedPictureFileName);
-            _advancedPictureFileName = GetFilePathWithOutFileNmae(_advancedPictureFileName);
+            _advancedPictureFileName = GetFilePathWithoutExtension(_advancedPictureFileName);
             string destExt = CommonConstants.OnlyDotPzp;
             if (_advancedPictureFileName == CommonConstants.NoImageDotBmp)
             {
@@ -1556,7 +1556,7 @@ namespace ClassList
             long Difference = 0;
             string ScreenFileName = GetOnlyFileName(WtPct.Name);
             _advancedPictureOriganlSaveFilenameWithPath = WtPct.Name;
-            _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(_advancedPictureOriganlSaveFilenameWithPath);
+            _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(_advancedPictureOriganlSaveFilenameWithPath);
 			_advancedPictureOriganlFilename = GetOnlyFileNameWithoutExtension(_advancedPictureFileName);
             // For ordinary screen files the picture is taken from the Picture folder beside the
             // screen file. The download and simulation files keep the image's own folder.
@@ -1566,7 +1566,7 @@ namespace ClassList
             }
             else
             {
-                _advancedPictureFileName = GetFilePathWithOutFileNmae(_advancedPictureFileName);
+                _advancedPictureFileName = GetFilePathWithoutExtension(_advancedPictureFileName);
             }
             string destExt = CommonConstants.OnlyDotPzp;
             if (_advancedPictureFileName == CommonConstants.NoImageDotBmp)
@@ -1739,7 +1739,7 @@ namespace ClassList
             long Difference = 0;
             string ScreenFileName = GetOnlyFileName(WtPct.Name);
             _advancedPictureOriganlSaveFilenameWithPath = WtPct.Name;
-            _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(_advancedPictureOriganlSaveFilenameWithPath);
+            _advancedPictureOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(_advancedPictureOriganlSaveFilenameWithPath);
 			_advancedPictureOriganlFilename = GetOnlyFileNameWithoutExtension(_advancedPictureFileName);
             if (ScreenFileName != "Dwnl" + CommonConstants.ProjectExtension && ScreenFileName != "___Sim___" + CommonConstants.ProjectExtension)
             {
@@ -1747,7 +1747,7 @@ namespace ClassList
             }
             else
             {
-                _advancedPictureFileName = GetFilePathWithOutFileNmae(_advancedPictureFileName);
+                _advancedPictureFileName = GetFilePathWithoutExtension(_advancedPictureFileName);
             }
             string destExt = CommonConstants.OnlyDotPzp;
             if (_advancedPictureFileName == CommonConstants.NoImageDotBmp)
@@ -1900,7 +1900,7 @@ namespace ClassList
         /// This returns the full path with only the extension removed. For example, "C:\a\b.bmp"
         /// gives "C:\a\b". The extension is removed at its last occurrence.
         /// </summary>
-        private string GetFilePathWithOutFileNmae(string strFilePath)
+        private string GetFilePathWithoutExtension(string strFilePath)
         {                          
                 FileInfo finfo = new FileInfo(strFilePath);
                 return strFilePath.Remove(strFilePath.LastIndexOf(finfo.Extension));

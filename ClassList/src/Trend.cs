@@ -2731,11 +2731,11 @@ namespace ClassList
 
                 if (Convert.ToBoolean(_trendLabelMajorX))
                 {
-                    SolidBrush browm;
+                    SolidBrush xLabelBrush;
                     if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
-                        browm = new SolidBrush(Color.FromArgb((int)_trendTimeScaleTrueCol));
+                        xLabelBrush = new SolidBrush(Color.FromArgb((int)_trendTimeScaleTrueCol));
                     else
-                        browm = new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_trendMajorXLabelTextColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[_trendMajorXLabelTextColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[_trendMajorXLabelTextColorIndex, 2]));
+                        xLabelBrush = new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_trendMajorXLabelTextColorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[_trendMajorXLabelTextColorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[_trendMajorXLabelTextColorIndex, 2]));
 
                     // Labels run from 0 to div + 1 inclusive, covering both ends of the axis.
                     for (k = 0; k <= _trendstProperties._trendMajorDivX + 1; k++)
@@ -2755,7 +2755,7 @@ namespace ClassList
                         if (ShapeFont == (int)PrizmFont.TENxFOURTEEN)
                             _datefontsize = (float)14.3;
 
-                        pG.DrawString(strLabelMajorX, new Font("Arial Narrow", (_datefontsize * pG.PageScale)), browm, _trendstMajorXLabel[k]._trendTopleftXofMajorXGridLbltext, _trendstMajorXLabel[k]._trendTopleftYofMajorXGridLbltext);
+                        pG.DrawString(strLabelMajorX, new Font("Arial Narrow", (_datefontsize * pG.PageScale)), xLabelBrush, _trendstMajorXLabel[k]._trendTopleftXofMajorXGridLbltext, _trendstMajorXLabel[k]._trendTopleftYofMajorXGridLbltext);
                     }
 
                 }
