@@ -1725,7 +1725,6 @@ namespace ClassList
             }
         }
 
-        //fix -030
         public void WriteStratonTagInfo(object _blockTag, FileStream pFileStream)
         {
             CommonConstants.StratonTagStructure stratonInfo = new CommonConstants.StratonTagStructure();
@@ -2237,8 +2236,8 @@ namespace ClassList
 
             // A double word placed at the last address of a block with more than two slots extends
             // the block by one, so its second word stays inside the block.
-            if (BlockSize > 2 && IsLastTaginBlock(pTagStructure._TagValue)    //fix - 004
-                && pTagStructure._NoOfBytes == (byte)CommonConstants.TagDataType.DoubleWORD)    //fix - 005
+            if (BlockSize > 2 && IsLastTaginBlock(pTagStructure._TagValue)
+                && pTagStructure._NoOfBytes == (byte)CommonConstants.TagDataType.DoubleWORD)
             {
                 BlockSize += Convert.ToByte(1);
                 MaxAddressValue += 1;
@@ -2289,7 +2288,7 @@ namespace ClassList
 
             if (CommonConstants.g_Support_IEC_Ladder && pTagStructure._NodeID == 0 && pblUpdateTagId)
             {
-                //fix-030 and remember this does not work on ExpandISTegrated project
+                //remember this does not work on ExpandISTegrated project
                 pTagStructure._TagTagID = piNewTagID;
             }
 
@@ -2300,7 +2299,6 @@ namespace ClassList
         {
             string strLocalTagAddress;
 
-            //fix - 007
             strLocalTagAddress = pstrTagAddress;
             byte iBitNumber = 0;
             if (pTagStructure._TagType == (int)CommonConstants.DataTypeFlag.BITADDRREGTYPE)
@@ -2313,12 +2311,10 @@ namespace ClassList
                 // non-numeric or negative bit part makes Convert.ToByte throw.
                 iBitNumber = System.Convert.ToByte(pstrTagAddress.Substring(pstrTagAddress.IndexOf("_") + 1, pstrTagAddress.Length - pstrTagAddress.IndexOf("_") - 1));
             }
-            //end f..-007
 
             for (int i = 0; i < _blockTags.Count; i++)
             {
 
-                //fix-number 026
                 if ((CommonConstants.g_Support_IEC_Ladder && pTagStructure._IsExpansionTag == 1)
                     || (CommonConstants.g_Support_IEC_Ladder && pTagStructure._TagBy == 0))
                 {
@@ -2352,7 +2348,6 @@ namespace ClassList
                         && ((Tag)_blockTags[i])._TagStructure._NoOfBytes == pTagStructure._NoOfBytes)
                         return true;
                 }
-                //end f..-026
             }
             return false;
         }
@@ -2419,7 +2414,6 @@ namespace ClassList
         {
             string strLocalTagAddress;
 
-            //fix - 007
             strLocalTagAddress = pstrTagAddress;
             byte iBitNumber = 0;
             if (pstrTagAddress.Contains("_"))
@@ -2427,7 +2421,6 @@ namespace ClassList
                 strLocalTagAddress = pstrTagAddress.Substring(0, pstrTagAddress.IndexOf("_"));
                 iBitNumber = System.Convert.ToByte(pstrTagAddress.Substring(pstrTagAddress.IndexOf("_") + 1, pstrTagAddress.Length - pstrTagAddress.IndexOf("_") - 1));
             }
-            //end f..-007
             for (int i = 0; i < _blockTags.Count; i++)
             {
                 if (((Tag)_blockTags[i]).TagAddress == strLocalTagAddress
@@ -2441,7 +2434,6 @@ namespace ClassList
         {
             string strLocalTagAddress;
 
-            //fix - 007
             strLocalTagAddress = pstrTagAddress;
             byte iBitNumber = 0;
             if (pstrTagAddress.Contains("_"))
@@ -2449,7 +2441,6 @@ namespace ClassList
                 strLocalTagAddress = pstrTagAddress.Substring(0, pstrTagAddress.IndexOf("_"));
                 iBitNumber = System.Convert.ToByte(pstrTagAddress.Substring(pstrTagAddress.IndexOf("_") + 1, pstrTagAddress.Length - pstrTagAddress.IndexOf("_") - 1));
             }
-            //end f..-007
             
             for (int i = 0; i < _blockTags.Count; i++)
             {
@@ -2465,7 +2456,6 @@ namespace ClassList
         {
             string strLocalTagAddress;
 
-            //fix - 007
             strLocalTagAddress = pstrTagAddress;
             byte iBitNumber = 0;
             if (pstrTagAddress.Contains("_"))
@@ -2473,7 +2463,6 @@ namespace ClassList
                 strLocalTagAddress = pstrTagAddress.Substring(0, pstrTagAddress.IndexOf("_"));
                 iBitNumber = System.Convert.ToByte(pstrTagAddress.Substring(pstrTagAddress.IndexOf("_") + 1, pstrTagAddress.Length - pstrTagAddress.IndexOf("_") - 1));
             }
-            //end f..-007
 
             for (int i = 0; i < _blockTags.Count; i++)
             {
@@ -2529,7 +2518,6 @@ namespace ClassList
                 localTagObject._IsExpansionTag = Convert.ToByte(((Tag)_blockTags[iLoop]).IsExpansionTag);
                 localTagObject._IsRetentiveRegister = Convert.ToByte(((Tag)_blockTags[iLoop]).IsRetentiveRegister);
 
-                //fix - 029
                 localTagObject._slotNo = ((Tag)_blockTags[iLoop]).SlotNo;
                 localTagObject._nativePrefix = ((Tag)_blockTags[iLoop]).NativePrefix;
                 localTagObject._nativeAddrVal = ((Tag)_blockTags[iLoop]).NativeAddrVal;
@@ -2599,7 +2587,6 @@ namespace ClassList
                 localTagObject._IsExpansionTag = Convert.ToByte(((Tag)_blockTags[iLoop]).IsExpansionTag);
                 localTagObject._IsRetentiveRegister = Convert.ToByte(((Tag)_blockTags[iLoop]).IsRetentiveRegister);
 
-                //fix - 029
                 localTagObject._slotNo = ((Tag)_blockTags[iLoop]).SlotNo;
                 localTagObject._nativePrefix = ((Tag)_blockTags[iLoop]).NativePrefix;
                 localTagObject._nativeAddrVal = ((Tag)_blockTags[iLoop]).NativeAddrVal;
@@ -2644,18 +2631,15 @@ namespace ClassList
                 iBitNumber = 0;
             }
 
-            //fix - 007
             for (int i = 0; i < _blockTags.Count; i++)
             {
                 if (((Tag)_blockTags[i]).TagAddress == strLocalTagAddress && ((Tag)_blockTags[i]).BitNumber == iBitNumber
                     && ((Tag)_blockTags[i]).TagName == pstrTagName)
                     piTagIndex = i;
             }
-            //end - fix-007
 
             if (piTagIndex != -1)
             {
-                //fix - 007
                 _blockTags.RemoveAt(piTagIndex);
                 // NoOfTags is a byte, so Convert.ToByte throws once the block holds more than 255
                 // tags.
@@ -2692,10 +2676,8 @@ namespace ClassList
                     && ((Tag)_blockTags[i]).TagName == pstrTagName)
                     piTagIndex = i;
             }
-            //end f..-007
             if (piTagIndex != -1)
             {
-                //fix - 007
                 _blockTags.RemoveAt(piTagIndex);
                 _blockNoOfTags = Convert.ToByte(_blockTags.Count);
                 return true;
@@ -2748,7 +2730,6 @@ namespace ClassList
             string strLocalTagAddress;
             byte iBitNumber = 0;
 
-            //fix - 007
             if (pstrTagAddress.Contains("_"))
             {
                 strLocalTagAddress = pstrTagAddress.Substring(0, pstrTagAddress.IndexOf("_"));
@@ -2796,7 +2777,6 @@ namespace ClassList
                     localTagStructure._IsExpansionTag = Convert.ToByte(((Tag)_blockTags[i]).IsExpansionTag);
                     localTagStructure._IsRetentiveRegister = Convert.ToByte(((Tag)_blockTags[i]).IsRetentiveRegister);
 
-                    //fix - 029
                     localTagStructure._slotNo = ((Tag)_blockTags[i]).SlotNo;
                     localTagStructure._nativePrefix = ((Tag)_blockTags[i]).NativePrefix;
                     localTagStructure._nativeAddrVal = ((Tag)_blockTags[i]).NativeAddrVal;
@@ -2812,7 +2792,6 @@ namespace ClassList
                     localTagStructure._TagGroup = ((Tag)_blockTags[i]).TagGroup;
                 }
             }
-            //end - fix-007
 
             return localTagStructure;
         }
@@ -2859,7 +2838,6 @@ namespace ClassList
                     localTagStructure._IsExpansionTag = Convert.ToByte(((Tag)_blockTags[i]).IsExpansionTag);
                     localTagStructure._IsRetentiveRegister = Convert.ToByte(((Tag)_blockTags[i]).IsRetentiveRegister);
 
-                    //fix - 029
                     localTagStructure._slotNo = ((Tag)_blockTags[i]).SlotNo;
                     localTagStructure._nativePrefix = ((Tag)_blockTags[i]).NativePrefix;
                     localTagStructure._nativeAddrVal = ((Tag)_blockTags[i]).NativeAddrVal;
@@ -2888,7 +2866,6 @@ namespace ClassList
             bool blUpdated = false;
             string strLocalTagAddress;
 
-            //fix - 007
             byte iBitNumber = 0;
 
             if (pstrPrevTagAdd.Contains("_"))
@@ -2920,13 +2897,12 @@ namespace ClassList
                     ((Tag)_blockTags[i]).HighLow = pTagStruct._LowHigh;
                     ((Tag)_blockTags[i]).TagValue2 = pTagStruct._TagValue2;
 
-                    //fix - 002     - for updating start addr for the block, in case if updated the first tag
+                    //for updating start addr for the block, in case if updated the first tag
                     if (BlockSize == 1 && pTagStruct._NoOfBytes == 0)
                         _blockStringAddress = pTagStruct._TagAddress;
                     else if (BlockSize == 2 && pTagStruct._NoOfBytes == 4 && _blockTags.Count == 1)
                         _blockStringAddress = pTagStruct._TagAddress;
 
-                    //fix -004
                     if (BlockSize > 2 && IsLastTaginBlock(pTagStruct._TagValue) && pTagStruct._NoOfBytes == 4)
                     {
                         BlockSize += Convert.ToByte(1);
@@ -2939,7 +2915,6 @@ namespace ClassList
                     break;
                 }
             }
-            //end - fix-007
 
             return blUpdated;
         }
@@ -2954,7 +2929,6 @@ namespace ClassList
 
         public bool IsOnlyTagNameChange(CommonConstants.Prizm3TagStructure pTagStruct)
         {
-            //fix - 007
             for (int i = 0; i < _blockTags.Count; i++)
             {
                 if (((Tag)_blockTags[i]).TagID == pTagStruct._TagTagID)
@@ -2968,7 +2942,6 @@ namespace ClassList
                         return false;
                 }
             }
-            //end - fix-007
 
             return false;
         }
@@ -3372,7 +3345,7 @@ namespace ClassList
         /// This reports only whether the ID exists. The index it finds is assigned to the parameter
         /// copy.
         /// </summary>
-        public Boolean SetBlockTagNumber(int piTagID, Int32 piTagNumber)    //fix-010
+        public Boolean SetBlockTagNumber(int piTagID, Int32 piTagNumber)
         {
             bool blSet = false;
             for (int i = 0; i < _blockTags.Count; i++)
@@ -3556,7 +3529,7 @@ namespace ClassList
             // A word at an S address containing "0125" on node 0 is matched as a 4-byte tag.
             if (pTagType == TagType.Word && pstrTagAddress.StartsWith("S") && pstrTagAddress.Contains("0125") && pNodeId == 0)
             {
-                bytes = 4;//fix - 009
+                bytes = 4;
             }
             else
                 bytes = GetTagByte(pTagType);
@@ -3844,7 +3817,6 @@ namespace ClassList
             {
                 if (((Tag)_blockTags[iCounter]).TagID == piTagID)
                 {
-                    //fix - 022
                     piTagAddress = GetActualTagAdderess(piTagID);
                     piOffsetAddress = piTagAddress - piFirstAddress;
                     break;
@@ -3932,7 +3904,6 @@ namespace ClassList
                 localTagObject._IsExpansionTag = Convert.ToByte(((Tag)_blockTags[iLoop]).IsExpansionTag);
                 localTagObject._IsRetentiveRegister = Convert.ToByte(((Tag)_blockTags[iLoop]).IsRetentiveRegister);
 
-                //fix - 029
                 localTagObject._slotNo = ((Tag)_blockTags[iLoop]).SlotNo;
                 localTagObject._nativePrefix = ((Tag)_blockTags[iLoop]).NativePrefix;
                 localTagObject._nativeAddrVal = ((Tag)_blockTags[iLoop]).NativeAddrVal;
@@ -4080,7 +4051,7 @@ namespace ClassList
 
             for (int iLoop = 0; iLoop < _blockTags.Count; iLoop++)
             {
-                //fix - 011 [implemented new  method for reading name]
+                //implemented new  method for reading name
                 string strTagName;
                 ASCIIEncoding objCom = new ASCIIEncoding();
                 byte len = System.Convert.ToByte(pFileStream.ReadByte());
@@ -4248,7 +4219,6 @@ namespace ClassList
             return piTagId;
         }
         
-        //fix-008
         public int GetFirstTagValue()
         {
             int iStartValue = 0;
@@ -4319,7 +4289,6 @@ namespace ClassList
                         objTag.StratonStringDataTypeLength = ((Tag)_blockTags[j]).StratonStringDataTypeLength;
                         objTag.IsExpansionTag = ((Tag)_blockTags[j]).IsExpansionTag;
                         objTag.IsRetentiveRegister = ((Tag)_blockTags[j]).IsRetentiveRegister;
-                        //fix - 029
                         objTag.SlotNo = ((Tag)_blockTags[j]).SlotNo;
                         objTag.NativePrefix = ((Tag)_blockTags[j]).NativePrefix;
                         objTag.NativeAddrVal = ((Tag)_blockTags[j]).NativeAddrVal;
@@ -4371,7 +4340,6 @@ namespace ClassList
                 objTag.StratonStringDataTypeLength = ((Tag)_blockSortedTags[i]).StratonStringDataTypeLength;
                 objTag.IsExpansionTag = ((Tag)_blockSortedTags[i]).IsExpansionTag;
                 objTag.IsRetentiveRegister = ((Tag)_blockSortedTags[i]).IsRetentiveRegister;
-                //fix - 029
                 objTag.SlotNo = ((Tag)_blockSortedTags[i]).SlotNo;
                 objTag.NativePrefix = ((Tag)_blockSortedTags[i]).NativePrefix;
                 objTag.NativeAddrVal = ((Tag)_blockSortedTags[i]).NativeAddrVal;
@@ -4519,7 +4487,6 @@ namespace ClassList
             objTag.StratonStringDataTypeLength = pObjTag.StratonStringDataTypeLength;
             objTag.IsExpansionTag = Convert.ToBoolean(pObjTag.IsExpansionTag);
             objTag.IsRetentiveRegister = Convert.ToBoolean(pObjTag.IsRetentiveRegister);
-            //fix - 029
             objTag.SlotNo = pObjTag.SlotNo;
             objTag.NativePrefix = pObjTag.NativePrefix;
             objTag.NativeAddrVal = pObjTag.NativeAddrVal;
@@ -4570,7 +4537,6 @@ namespace ClassList
                 pstrTagName = pstrTagName.Substring(startIndex, length);
                 pstrTagName = pstrTagName.Trim();
             }
-            //fix - 007
             for (int i = 0; i < _blockTags.Count; i++)
             {
                 if (pstrTagName == ((Tag)_blockTags[i]).TagName)
@@ -4579,7 +4545,6 @@ namespace ClassList
                     break;
                 }
             }
-            //fix - 007
             return tagId;
         }
 
