@@ -1770,9 +1770,9 @@ namespace ClassList
             // are written as zero placeholders.
             if (this.ev3ScreenObject._Thickness > 3)
                 CommonConstants.BitMapObjectAddressCoil.Add(pFileStream.Position);
-            CommonConstants.BREAKWORD(b, (ushort)this.WidthOfChar);
+            CommonConstants.BREAKWORD(b, this.WidthOfChar);
             pFileStream.Write(b, 0, b.Length);
-            CommonConstants.BREAKWORD(b, (ushort)this.HeightOfChar);
+            CommonConstants.BREAKWORD(b, this.HeightOfChar);
             pFileStream.Write(b, 0, b.Length);
             if (this.ev3ScreenObject._Thickness > 3)
                 CommonConstants.BitMapObjectAddressCoil.Add(pFileStream.Position);

@@ -431,12 +431,12 @@ namespace ClassList
             }
             else
             {
-                bkColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0],
-                          (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1],
-                          (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
-                textColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0],
-                                 (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1],
-                                 (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]);
+                bkColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0],
+                          CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1],
+                          CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
+                textColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0],
+                                 CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1],
+                                 CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]);
                 if (Transparency)
                     bkColorValue = Color.FromArgb(_Transparency_Key, bkColorValue.R, bkColorValue.G, bkColorValue.B);
             }
@@ -695,12 +695,12 @@ namespace ClassList
             }
             else
             {
-                bkColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0],
-                          (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1],
-                          (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
-                textColorValue = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0],
-                                 (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1],
-                                 (int)CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]);
+                bkColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0],
+                          CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1],
+                          CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]);
+                textColorValue = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0],
+                                 CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1],
+                                 CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]);
             }
 
             // The area is cleared to white, with 4 extra pixels of width and 1 of height, before
@@ -976,10 +976,10 @@ namespace ClassList
 
 
 
-            int MaxX = (int)charWidth;
+            int MaxX = charWidth;
             // Each font byte is a vertical strip of 8 pixels, so a column of charHeight pixels
             // takes charHeight / 8 bytes.
-            int MaxY = (int)charHeight / 8;
+            int MaxY = charHeight / 8;
             int arrindex = 0;
             for (X = 0; X < MaxX; X++)
             {
@@ -1000,7 +1000,7 @@ namespace ClassList
             }
 
 
-            Bitmap temp = new Bitmap((int)charWidth, (int)charHeight);
+            Bitmap temp = new Bitmap(charWidth, charHeight);
             for (X = 0; X < charWidth; X++)
             {
                 for (Y = 0; Y < charHeight; Y++)
@@ -1014,7 +1014,7 @@ namespace ClassList
                 }
             }
 
-            Rectangle rect = new Rectangle(startX, startY, (int)charWidth, (int)charHeight);
+            Rectangle rect = new Rectangle(startX, startY, charWidth, charHeight);
             g.DrawImage(temp, rect);
         }
 

@@ -720,7 +720,7 @@ namespace ClassList
 			// This measure is immediately replaced below. Only its height feeds the rectangle on
 			// the next line. With a null tag name, MeasureString still returns a line height.
 			szMeasure = pGraphics.MeasureString(_strTagNameRegC, drawFont);
-			rect = new Rectangle(this.Rectangle().Left + requiredWidth1 , iMiddleY + (int)_iLeft , 40, System.Convert.ToInt32(szMeasure.Height));
+			rect = new Rectangle(this.Rectangle().Left + requiredWidth1 , iMiddleY + _iLeft , 40, System.Convert.ToInt32(szMeasure.Height));
 
 			strTempName2 = "";
 			if (_strTagNameRegC != null)
@@ -760,7 +760,7 @@ namespace ClassList
 			
 				// The value of C is placed one text line above the middle, and its tag name one
 				// line below it.
-				rect = new Rectangle(this.Rectangle().Left + requiredWidth1, iMiddleY - (int)_iLeft, 40, System.Convert.ToInt32(txtSize.Height));
+				rect = new Rectangle(this.Rectangle().Left + requiredWidth1, iMiddleY - _iLeft, 40, System.Convert.ToInt32(txtSize.Height));
 				pGraphics.DrawString(strOpearndValue, drawFont, valueBrush, rect, strFormat);
 			}
 
@@ -785,7 +785,7 @@ namespace ClassList
 			_rectAddressOperand4.Width = (int)szMeasure.Width;
 		
 			szMeasure = pGraphics.MeasureString(_strTagNameRegD, drawFont);		
-			rect = new Rectangle(this.Rectangle().Right - requiredWidth2, iMiddleY + (int)_iLeft , requiredWidth2, System.Convert.ToInt32(szMeasure.Height));
+			rect = new Rectangle(this.Rectangle().Right - requiredWidth2, iMiddleY + _iLeft , requiredWidth2, System.Convert.ToInt32(szMeasure.Height));
 
 			strTempName2 = "";
 			if (_strTagNameRegD != null)
@@ -823,7 +823,7 @@ namespace ClassList
 				txtSize = pGraphics.MeasureString(strOpearndValue, drawFont);
 				// The value of D is placed from the horizontal centre + 25 to the right edge, one
 				// line above the middle.
-				rect = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 25, iMiddleY - (int)_iLeft, this.Rectangle().Width / 2, System.Convert.ToInt32(txtSize.Height));
+				rect = new Rectangle(this.Rectangle().Left + this.Rectangle().Width / 2 + 25, iMiddleY - _iLeft, this.Rectangle().Width / 2, System.Convert.ToInt32(txtSize.Height));
 				pGraphics.DrawString(strOpearndValue, drawFont, valueBrush, rect, strFormat);
 			}
 			drawFont.Dispose();

@@ -823,7 +823,7 @@ namespace ClassList
                 SizeValue.Width = 40;
             }
             _rectAddressOperand3 = objRectangle;
-            xx = (int)(objRectangle.X + objRectangle.Width / 2);
+            xx = objRectangle.X + objRectangle.Width / 2;
             _rectAddressOperand3.X = xx - (int)SizeValue.Width / 2;
             _rectAddressOperand3.Width = (int)SizeValue.Width;
             //Draw C1 Tag Name
@@ -843,7 +843,7 @@ namespace ClassList
                     SizeValue.Width = 40;
                 }
                 _rectTagNameOperand3 = objRectangle;
-                xx = (int)(objRectangle.X + objRectangle.Width / 2);
+                xx = objRectangle.X + objRectangle.Width / 2;
                 _rectTagNameOperand3.X = xx - (int)SizeValue.Width / 2;
                 _rectTagNameOperand3.Width = (int)SizeValue.Width;
                 pGraphics.DrawString(strText, drawFont, blackBrush, _rectTagNameOperand3, objStringFormat);

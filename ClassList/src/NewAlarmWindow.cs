@@ -194,12 +194,12 @@ namespace ClassList
 
             // The three-argument Color.FromArgb gives alpha 255, so every colour here is opaque:
             // white background, black text and alarm-state colours.
-            _shapeBgTrueCol = (uint)(Color.FromArgb((int)0xff, (int)0xff, (int)0xff, (int)0xff).ToArgb());
+            _shapeBgTrueCol = (uint)(Color.FromArgb(0xff, 0xff, 0xff, 0xff).ToArgb());
             _shapeFgTrueCol = (uint)(Color.FromArgb(0x00, 0x00, 0x00).ToArgb());
-            _awActiveAndUnAckTrueColor = (uint)(Color.FromArgb((int)0x00, (int)0x00, (int)0x00).ToArgb());
-            _aWActiveAndAckTrueColor = (uint)(Color.FromArgb((int)0x00, (int)0x00, (int)0x00).ToArgb());
-            _awInActiveAndUnAckTrueColor = (uint)(Color.FromArgb((int)0x00, (int)0x00, (int)0x00).ToArgb());
-            _AlarmFlashColour = (uint)(Color.FromArgb((int)0x00, (int)0x00, (int)0x00).ToArgb());
+            _awActiveAndUnAckTrueColor = (uint)(Color.FromArgb(0x00, 0x00, 0x00).ToArgb());
+            _aWActiveAndAckTrueColor = (uint)(Color.FromArgb(0x00, 0x00, 0x00).ToArgb());
+            _awInActiveAndUnAckTrueColor = (uint)(Color.FromArgb(0x00, 0x00, 0x00).ToArgb());
+            _AlarmFlashColour = (uint)(Color.FromArgb(0x00, 0x00, 0x00).ToArgb());
             objAlarmrFlag = 1;
             // Both defaults are 10, the value of ACKDATEID.
             _NoOfAlarmToScroll = ACKDATEID;

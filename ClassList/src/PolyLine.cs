@@ -54,11 +54,11 @@ namespace ClassList
                 // pattern use slot 0, each mapped through GetInitializationColorIndex against the
                 // palette length.
                 int a = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 26);
-                _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[a, 0], (int)CommonConstants.ProductDataInfo.ColorArray[a, 1], (int)CommonConstants.ProductDataInfo.ColorArray[a, 2]);
+                _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[a, 0], CommonConstants.ProductDataInfo.ColorArray[a, 1], CommonConstants.ProductDataInfo.ColorArray[a, 2]);
                 a = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 0);
-                _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[a, 0], (int)CommonConstants.ProductDataInfo.ColorArray[a, 1], (int)CommonConstants.ProductDataInfo.ColorArray[a, 2]);
+                _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[a, 0], CommonConstants.ProductDataInfo.ColorArray[a, 1], CommonConstants.ProductDataInfo.ColorArray[a, 2]);
                 a = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 0);
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[a, 0], (int)CommonConstants.ProductDataInfo.ColorArray[a, 1], (int)CommonConstants.ProductDataInfo.ColorArray[a, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[a, 0], CommonConstants.ProductDataInfo.ColorArray[a, 1], CommonConstants.ProductDataInfo.ColorArray[a, 2]);
             
           
             _polylineObjectCount = ++_polylineObjectID; 
@@ -282,8 +282,8 @@ namespace ClassList
 
             // Colour indices come from the fields filled by ReadAnimation, so that call must come
             // first.
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]); 
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]); 
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
 
             pfilestream.Read(btarr, 0, 2);
             // One less than the stored point count; a count of 4 gives 3 segments joining 4

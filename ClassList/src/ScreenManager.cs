@@ -117,7 +117,7 @@ namespace ClassList
                         IsTaskPresent = AssignDefaultTask(((BitWizard)ImportedShape).PressedTaskID[i]);
                         if (IsTaskPresent == true)
                         {
-                            objtask = (Task)TaskManager.TaskManagerTasks[((BitWizard)ImportedShape).PressedTaskID[i]];
+                            objtask = TaskManager.TaskManagerTasks[((BitWizard)ImportedShape).PressedTaskID[i]];
                             ((BitWizard)ImportedShape).ScreenNumber = objtask.ScreenNumber;
                             ((BitWizard)ImportedShape).ScreenName = GetScreenName(objtask.ScreenNumber);
                         }
@@ -153,7 +153,7 @@ namespace ClassList
                         IsTaskPresent = AssignDefaultTask(((BitWizard)ImportedShape).RealeasedTaskID[i]);
                         if (IsTaskPresent == true)
                         {
-                            objtask = (Task)TaskManager.TaskManagerTasks[((BitWizard)ImportedShape).RealeasedTaskID[i]];
+                            objtask = TaskManager.TaskManagerTasks[((BitWizard)ImportedShape).RealeasedTaskID[i]];
                             ((BitWizard)ImportedShape).ScreenNumber = objtask.ScreenNumber;
                             ((BitWizard)ImportedShape).ScreenName = GetScreenName(objtask.ScreenNumber);
                         }
@@ -182,7 +182,7 @@ namespace ClassList
                         IsTaskPresent = AssignDefaultTask(((BitWizard)ImportedShape).PressTaskID[i]);
                         if (IsTaskPresent == true)
                         {
-                            objtask = (Task)TaskManager.TaskManagerTasks[((BitWizard)ImportedShape).PressTaskID[i]];
+                            objtask = TaskManager.TaskManagerTasks[((BitWizard)ImportedShape).PressTaskID[i]];
                             ((BitWizard)ImportedShape).ScreenNumber = objtask.ScreenNumber;
                             ((BitWizard)ImportedShape).ScreenName = GetScreenName(objtask.ScreenNumber);
                         }
@@ -563,7 +563,7 @@ namespace ClassList
                         IsTaskPresent = AssignDefaultTask(((RegisterDataEntry)ImportedShape).PressTaskID[i]);
                         if (IsTaskPresent == true)
                         {
-                            objtask = (Task)TaskManager.TaskManagerTasks[((RegisterDataEntry)ImportedShape).PressTaskID[i]];
+                            objtask = TaskManager.TaskManagerTasks[((RegisterDataEntry)ImportedShape).PressTaskID[i]];
                             ((RegisterDataEntry)ImportedShape).PopUpScreenNumber = objtask.ScreenNumber;
 
                         }
@@ -594,7 +594,7 @@ namespace ClassList
                         IsTaskPresent = AssignDefaultTask(((CoilDataEntry)ImportedShape).PressTaskID[i]);
                         if (IsTaskPresent == true)
                         {
-                            objtask = (Task)TaskManager.TaskManagerTasks[((CoilDataEntry)ImportedShape).PressTaskID[i]];
+                            objtask = TaskManager.TaskManagerTasks[((CoilDataEntry)ImportedShape).PressTaskID[i]];
                             ((CoilDataEntry)ImportedShape).PopUpScreenNumber = objtask.ScreenNumber;
                         }
                         if (IsTaskPresent == false)
@@ -751,7 +751,7 @@ namespace ClassList
             String Name = "";
 
             int iIndex = TaskManager.GetTaskIDIndex(pTaskID);
-            Task objTask = (Task)TaskManager.TaskManagerTasks[iIndex];
+            Task objTask = TaskManager.TaskManagerTasks[iIndex];
             switch (((TaskCode)objTask.TaskCode))
             {
                 case TaskCode.CopyPLCBlockToRecipe:
