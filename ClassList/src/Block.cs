@@ -785,8 +785,7 @@ namespace ClassList
                                     byte TagLength = System.Convert.ToByte(pFileStream.ReadByte());
                                     byte[] TagName = new byte[TagLength];
                                     pFileStream.Read(TagName, 0, TagName.Length);
-                                    String temp = objUnicodeEncoding.GetString(TagName);
-                                    objTag.TagName = temp;
+                                    objTag.TagName = objUnicodeEncoding.GetString(TagName);
                                 }
                             }
                         }
@@ -797,8 +796,7 @@ namespace ClassList
                                 byte TagLength = System.Convert.ToByte(pFileStream.ReadByte());
                                 byte[] TagName = new byte[TagLength];
                                 pFileStream.Read(TagName, 0, TagName.Length);
-                                String temp = objUnicodeEncoding.GetString(TagName);
-                                objTag.TagName = temp;
+                                objTag.TagName = objUnicodeEncoding.GetString(TagName);
                             }
                         }
                     }
@@ -810,8 +808,7 @@ namespace ClassList
                             byte TagLength = System.Convert.ToByte(pFileStream.ReadByte());
                             byte[] TagName = new byte[TagLength];
                             pFileStream.Read(TagName, 0, TagName.Length);
-                            String temp = objUnicodeEncoding.GetString(TagName);
-                            objTag.TagName = temp;
+                            objTag.TagName = objUnicodeEncoding.GetString(TagName);
                         }
                     }
                     byte StatusByte = 0;
@@ -995,8 +992,7 @@ namespace ClassList
                         byte TagLength = System.Convert.ToByte(fsTagInfoBinData.ReadByte());
                         byte[] TagName = new byte[TagLength];
                         fsTagInfoBinData.Read(TagName, 0, TagName.Length);
-                        String temp = objUnicodeEncoding.GetString(TagName);
-                        objTag.TagName = temp;
+                        objTag.TagName = objUnicodeEncoding.GetString(TagName);
                     }
                     //read straton info
                     ReadStratonTagInfo(objTag, fsTagInfoBinData);
@@ -1458,8 +1454,7 @@ namespace ClassList
                         byte TagLength = System.Convert.ToByte(pFileStream.ReadByte());
                         byte[] TagName = new byte[TagLength];
                         pFileStream.Read(TagName, 0, TagName.Length);
-                        String temp = objUnicodeEncoding.GetString(TagName);
-                        objTag.TagName = temp;
+                        objTag.TagName = objUnicodeEncoding.GetString(TagName);
                     }
                     byte StatusByte = 0;
                     StatusByte = System.Convert.ToByte(pFileStream.ReadByte());

@@ -18,8 +18,7 @@ namespace ClassList
                 length++;
                 FileStream stream;
                 byte[] buffer;
-                string s = outputPathAndFile;
-                ZipOutputStream stream2 = new ZipOutputStream(File.Create(s));
+                ZipOutputStream stream2 = new ZipOutputStream(File.Create(outputPathAndFile));
                 if ((password != null) && (password != string.Empty))
                 {
                     stream2.Password = password;
@@ -56,8 +55,7 @@ namespace ClassList
                 length++;
                 FileStream stream;
                 byte[] buffer;
-                string s = outputPathAndFile;
-                ZipOutputStream stream2 = new ZipOutputStream(File.Create(s));
+                ZipOutputStream stream2 = new ZipOutputStream(File.Create(outputPathAndFile));
                 if ((password != null) && (password != string.Empty))
                 {
                     stream2.Password = password;
