@@ -2383,7 +2383,7 @@ namespace ClassList
             strLocalTagAddress = pstrTagAddress;
             byte iBitNumber = 0;
 
-            if (pTagStructure._TagType == 51)
+            if (pTagStructure._TagType == (int)CommonConstants.DataTypeFlag.BITADDRREGTYPE)
                 iBitNumber = pTagStructure._BitNumber;
             
 
@@ -2972,7 +2972,7 @@ namespace ClassList
                 // TagSize 1 and tag type 49 are always reported as outside the block.
                 if (pTagStruct._TagSize == 1)
                     return true;
-                else if (pTagStruct._TagType == 49)
+                else if (pTagStruct._TagType == (int)CommonConstants.DataTypeFlag.BITTYPE)
                     return true;
                 else
                 {
@@ -2999,7 +2999,7 @@ namespace ClassList
             {
                 if (pTagStruct._TagSize == 1)
                     return true;
-                else if (pTagStruct._TagType == 49)
+                else if (pTagStruct._TagType == (int)CommonConstants.DataTypeFlag.BITTYPE)
                     return true;
                 else
                 {
@@ -3455,7 +3455,7 @@ namespace ClassList
             {
                 for (int piTagIndex = 0; piTagIndex < _blockTags.Count; piTagIndex++)
                 {
-                    if (pstrTagAddress == ((Tag)_blockTags[piTagIndex]).TagAddress && ((Tag)_blockTags[piTagIndex])._TagStructure._TagType == 51)
+                    if (pstrTagAddress == ((Tag)_blockTags[piTagIndex]).TagAddress && ((Tag)_blockTags[piTagIndex])._TagStructure._TagType == (int)CommonConstants.DataTypeFlag.BITADDRREGTYPE)
                     {
                         if (((Tag)_blockTags[piTagIndex])._TagStructure._BitNumber == piBitNumber)
                         {

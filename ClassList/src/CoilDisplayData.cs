@@ -1903,9 +1903,9 @@ namespace ClassList
                 // animation table is added only once some object needs it.
                 if (xmlAnimTable == null)
                 {
-                    if (_shapeEV3Shape._Animation == 1
-                        || _shapeEV3Shape._Animation == 2
-                        || _shapeEV3Shape._Animation == 3
+                    if (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation
+                        || _shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation
+                        || _shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation
                         || _shapeEV3Shape._ColorAnimation == 1)
                     {
                         xmlWAnimDataSet.ReadXml(AnimTemplateXMLFilePath);
@@ -1940,9 +1940,9 @@ namespace ClassList
                 xmlWDataSet.Tables.Add(xmlAnimTable);
             }
 
-            if (_shapeEV3Shape._Animation == 1
-                        || _shapeEV3Shape._Animation == 2
-                        || _shapeEV3Shape._Animation == 3
+            if (_shapeEV3Shape._Animation == (byte)AnimationType.Visibility_Animation
+                        || _shapeEV3Shape._Animation == (byte)AnimationType.Flash_Animation
+                        || _shapeEV3Shape._Animation == (byte)AnimationType.Visibility_And_Flash_Animation
                         || _shapeEV3Shape._ColorAnimation == 1)
                 WriteAnimationXML(pFileStream, xmlAnimTable);
 

@@ -290,7 +290,7 @@ namespace ClassList
 
             // Raw types 64 and 65 carry a string constant, so Constant_String is taken for operand
             // A.
-            if (s_obj.InstrType == 64 || s_obj.InstrType == 65)
+            if (s_obj.InstrType == (int)InstructionType.ASCII_Conversion || s_obj.InstrType == (int)InstructionType.Binary_Conversion)
                 strConstantRegA = s_obj.Constant_String;
 
             _strAddressRegB = s_obj.strOprand2;
@@ -304,7 +304,7 @@ namespace ClassList
 
             // Raw type 64 always treats operand A as a constant, whatever address type was
             // uploaded.
-            if (s_obj.InstrType == 64)
+            if (s_obj.InstrType == (int)InstructionType.ASCII_Conversion)
             {
                 _intAddressTypeRegA = 1;
                 _intConstantA = 1;
@@ -312,7 +312,7 @@ namespace ClassList
 
             // Raw types 121 and 122 always get byte order 0, in the same way the other
             // constructors treat PACK and UNPACK.
-            if (s_obj.InstrType == 121 || s_obj.InstrType == 122)
+            if (s_obj.InstrType == (int)InstructionType.PACK || s_obj.InstrType == (int)InstructionType.UNPACK)
                 _byteordervalue = 0;
 
             _strTagNameRegA = "";
