@@ -137,9 +137,9 @@ namespace ClassList
                     // value. For example, "450010" becomes "50010".
                     tempOrigianl_1 = tempOrigianl.Substring(1);
                     uint.TryParse(tempOrigianl_1, out tempInt);
-                    string KK = Convert.ToString(tempOrigianl_1.Length);
-                    int DD = tempInt.ToString().Length;
-                    int TempLL = Convert.ToInt32(KK) - DD;
+                    string strFieldLength = Convert.ToString(tempOrigianl_1.Length);
+                    int iValueDigits = tempInt.ToString().Length;
+                    int iPadCount = Convert.ToInt32(strFieldLength) - iValueDigits;
                     // Only the three exact values 43001, 43002 and 43003 mark an I, J or K
                     // register. temp_String carries that mark into the XW and YW tests below so
                     // those ranges skip these three values. Convert.ToInt32 throws if the field is
@@ -171,9 +171,9 @@ namespace ClassList
                         // Here "443001" gives tt = 0, and padding to five digits yields "I00000".
                         // The writer adds 43001 back and puts a leading "4".
                         int tt = Convert.ToInt32(tempOrigianl_1) - 43001;//443 eg theme 90
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "I";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -182,9 +182,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("443002") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("443002"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 43002;
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "J";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -194,9 +194,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("443003") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("443003"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 43003;
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "K";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -208,9 +208,9 @@ namespace ClassList
                         // For example, "450010" gives 50010 - 50001 = 9, which pads to "D00009".
                         // The writer computes 9 + 50001 and prefixes "4", giving "450010" again.
                         int tt = Convert.ToInt32(tempOrigianl_1) - 50001;//445 eg theme 90
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "D";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -222,9 +222,9 @@ namespace ClassList
                         // The T registers are offset by one. "400001" becomes "T00000", and the
                         // writer adds 1 back to produce "400001".
                         int tt = Convert.ToInt32(tempOrigianl_1) - 1;//400
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "T";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -233,9 +233,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("410001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("410256"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 10001;//41 Reasonable eg theme 90W
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "C";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -244,9 +244,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("430001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("431400"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 30001;//431 eg theme 9
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "R";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -257,9 +257,9 @@ namespace ClassList
                         // Two-letter prefixes pad to four digits, so the result stays six
                         // characters long. For example, "420005" gives 4, which becomes "SW0004".
                         int tt = Convert.ToInt32(tempOrigianl_1) - 20001;//420 eg theme 90
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "SW";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -268,9 +268,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("440001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("443101") && temp_String != "I" && temp_String != "J" && temp_String != "K")
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 40001;//444 eg theme 90
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "XW";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -279,9 +279,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("441001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("444101") && temp_String != "I" && temp_String != "J" && temp_String != "K")
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 41001;//444 eg theme 90
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "YW";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -290,9 +290,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("442001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("442256"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 42001;//442 eg theme 90 W
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "BW";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -301,9 +301,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("460001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("461600"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 60001;//446 eg theme 90 W
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "MW";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -315,9 +315,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("022001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("022256"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 22001;//450 eg theme 90
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "C.";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -328,9 +328,9 @@ namespace ClassList
                         // For example, "030001" gives tt = 0, which becomes "B00000". The writer
                         // emits "0" + (0 + 30001), which is "030001".
                         int tt = Convert.ToInt32(tempOrigianl_1) - 30001;//030 eg theme 10000 to 10356
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "B";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -339,9 +339,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("035001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("066016"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 35001;
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "M";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -350,9 +350,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("020001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("020100"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 20001;//020  theme 10000 to 10356
-                        TempLL = 5 - tt.ToString().Length;
+                        iPadCount = 5 - tt.ToString().Length;
                         TempSetAddress = "S";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -361,9 +361,9 @@ namespace ClassList
                     if (Convert.ToInt32(tempOrigianl) >= Convert.ToInt32("021001") && Convert.ToInt32(tempOrigianl) <= Convert.ToInt32("021256"))
                     {
                         int tt = Convert.ToInt32(tempOrigianl_1) - 21001;//450 eg theme 90
-                        TempLL = 4 - tt.ToString().Length;
+                        iPadCount = 4 - tt.ToString().Length;
                         TempSetAddress = "T.";
-                        for (int i = 0; i < TempLL; i++)
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress = TempSetAddress + "0";
                         }
@@ -1095,9 +1095,9 @@ namespace ClassList
                     string strbuild = "";
                     // The address is padded to six characters in total. For example, "S12" becomes
                     // prefix "SW" with 12, giving 6 - 2 - 2 = 2 zeros and the result "SW0012".
-                    int llocvar = 6 - temp.ToString().Length - strAdd.Length;
+                    int iPadCount = 6 - temp.ToString().Length - strAdd.Length;
                     strbuild += strAdd;
-                    for (int j = 0; j < llocvar; j++)
+                    for (int j = 0; j < iPadCount; j++)
                     {
                         strbuild += "0";
                     }
@@ -1812,7 +1812,7 @@ namespace ClassList
             uint conv;
             string temp;
             string TempSetAddress = "";
-            string TempStrressAdd = "";
+            string strTagPrefix = "";
             string TempPre = "";
             int TempINt;
             byte[] TN = new byte[1];
@@ -1830,8 +1830,8 @@ namespace ClassList
                 {
                     tempOrigianl = ((Tag)_blockTags[iCounter]).TagAddress;
                     tempOrigianl_1 = tempOrigianl.Substring(1);
-                    TempStrressAdd = ((Tag)_blockTags[iCounter]).Prefix;
-                    if (TempStrressAdd == "BW" || TempStrressAdd == "SW" || TempStrressAdd == "YW" || TempStrressAdd == "XW" || TempStrressAdd == "MW" || TempStrressAdd == "C." || TempStrressAdd == "T.")
+                    strTagPrefix = ((Tag)_blockTags[iCounter]).Prefix;
+                    if (strTagPrefix == "BW" || strTagPrefix == "SW" || strTagPrefix == "YW" || strTagPrefix == "XW" || strTagPrefix == "MW" || strTagPrefix == "C." || strTagPrefix == "T.")
                     {
                         TempPre = "";
                         // Two-character prefixes leave only the digits. For example, "SW0004"
@@ -1843,9 +1843,9 @@ namespace ClassList
                         TempPre = tempOrigianl.Substring(0, 1);
                     }
                     uint.TryParse(tempOrigianl_1, out conv);
-                    string strgive = Convert.ToString(tempOrigianl_1.Length);
-                    int CCC = conv.ToString().Length;
-                    int ccd = Convert.ToInt32(strgive) - CCC;
+                    string strFieldLength = Convert.ToString(tempOrigianl_1.Length);
+                    int iValueDigits = conv.ToString().Length;
+                    int iPadCount = Convert.ToInt32(strFieldLength) - iValueDigits;
                     if (TempPre == "D")
                     {
                         // Here the digits are parsed directly rather than through conv. "D00009"
@@ -1861,8 +1861,8 @@ namespace ClassList
                         temp = Convert.ToString(conv + 1);
                         TempSetAddress = "";
                         TempSetAddress = "4";
-                        ccd = 5 - temp.Length;
-                        for (int i = 0; i < ccd; i++)
+                        iPadCount = 5 - temp.Length;
+                        for (int i = 0; i < iPadCount; i++)
                         {
                             TempSetAddress += "0";
                         }
@@ -1882,35 +1882,35 @@ namespace ClassList
                         TempSetAddress = "4";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "SW")
+                    if (strTagPrefix == "SW")
                     {
                         temp = Convert.ToString(conv + 20001);
                         TempSetAddress = "";
                         TempSetAddress = "4";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "XW")
+                    if (strTagPrefix == "XW")
                     {
                         temp = Convert.ToString(conv + 40001);
                         TempSetAddress = "";
                         TempSetAddress = "4";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "YW")
+                    if (strTagPrefix == "YW")
                     {
                         temp = Convert.ToString(conv + 41001);
                         TempSetAddress = "";
                         TempSetAddress = "4";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "BW")
+                    if (strTagPrefix == "BW")
                     {
                         temp = Convert.ToString(conv + 42001);
                         TempSetAddress = "";
                         TempSetAddress = "4";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "MW")
+                    if (strTagPrefix == "MW")
                     {
                         temp = Convert.ToString(conv + 60001);
                         TempSetAddress = "";
@@ -1947,7 +1947,7 @@ namespace ClassList
                         TempSetAddress = "0";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "C.")
+                    if (strTagPrefix == "C.")
                     {
                         temp = Convert.ToString(conv + 22001);
                         TempSetAddress = "";
@@ -1968,7 +1968,7 @@ namespace ClassList
                         TempSetAddress = "0";
                         TempSetAddress += temp.ToString();
                     }
-                    if (TempStrressAdd == "T.")
+                    if (strTagPrefix == "T.")
                     {
                         temp = Convert.ToString(conv + 21001);
                         TempSetAddress = "";
