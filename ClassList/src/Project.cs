@@ -82,7 +82,7 @@ namespace ClassList
             _projectAlarmManager._evtGetTagAddress += new AlarmManager.GetTagAddress(_projectAlarmManager__evtGetTagAddress);
             _projectAlarmManager._evtGetLanguageNames += new AlarmManager.GetLanguageNames(_projectAlarmManager__evtGetLanguageNames);
             _projectAlarmManager._evtGetNodeID += new AlarmManager.GetNodeID(_projectAlarmManager__evtGetNodeID);
-            //CR565: Alarm manager logic is written by tracing tag Id.
+            //Alarm manager logic is written by tracing tag Id.
             _projectAlarmManager._evtGetDirectAddressTagID += new AlarmManager.GetDirectAddressTagID(_projectAlarmManager__evtGetDirectAddressTagID);
             _projectAlarmManager._evtGetNodeIDFromTagID += new AlarmManager.GetNodeIDFromTagID(_projectAlarmManager__evtGetNodeIDFromTagID);
             _projectAlarmManager._evtGetTagIndirectAddressBytes += new AlarmManager.GetTagIndirectAddressBytes(_projectAlarmManager__evtGetTagIndirectAddressBytes);
@@ -1384,7 +1384,6 @@ namespace ClassList
         {
             return _projectLanguageInfoList;
         }
-        //For Bug Id 205504
         public void AddImportedLanguageData(List<CommonConstants.LanguageInformation> objLang)
         {
             // An incoming language is added only if no existing entry matches it on keyboard
@@ -1401,7 +1400,6 @@ namespace ClassList
             }
         }
 
-        //For Bug Id 205504
         public bool CheckIfLanguagePresentInExistingAppn(CommonConstants.LanguageInformation temp)
         {
             // Linear scan, so the cost is one comparison per stored language. All three fields
@@ -2193,7 +2191,7 @@ namespace ClassList
         protected TagManager _projectTagManager;
 		protected AccessLvlUserMGR _accessLvlUserMgr;
         protected AlarmManager _projectAlarmManager;
-        protected EmailManager _projectEmailManager; //US4323 - E-Mail varaible holder
+        protected EmailManager _projectEmailManager; //E-Mail varaible holder
         internal TarCreation _projectTar;
         protected DataLogger _projectDataLogger;
         protected DataLoggerExternal _projectDataLoggerExternal;
