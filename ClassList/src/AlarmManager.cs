@@ -1976,7 +1976,7 @@ namespace ClassList
         private int msgFlag = 0;
         #endregion
         #region Global Variables from csv file
-        private int FileUsedException = (int)32;
+        private int FileUsedException = 32;
         CommonConstants.ReadImportAlarmData ImportData = new CommonConstants.ReadImportAlarmData();
         public List<CommonConstants.ReadImportAlarmData> _alarmImportDataList = new List<CommonConstants.ReadImportAlarmData>();
         CommonConstants.ReadHeader ReadHeader = new CommonConstants.ReadHeader();

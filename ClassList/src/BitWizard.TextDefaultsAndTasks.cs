@@ -24,15 +24,15 @@ Parameters          : NONE
             // The colour indexes come from the product's colour table using the requested values
             // 70 and 255. Top corners share one colour and bottom corners the other.
             byte bColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 70));
-            _bwOffTextTopLeftColor = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 1]),
-                (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 2]));
-            _bwOffTextTopRightColor = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 0]),
-                (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 2]));
+            _bwOffTextTopLeftColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[bColor, 0], CommonConstants.ProductDataInfo.ColorArray[bColor, 1],
+                CommonConstants.ProductDataInfo.ColorArray[bColor, 2]);
+            _bwOffTextTopRightColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[bColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[bColor, 1], CommonConstants.ProductDataInfo.ColorArray[bColor, 2]);
             bColor = Convert.ToByte(CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 255));
-            _bwOffTextBottomRightColor = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 0]),
-                (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 2]));
-            _bwOffTextBottomLeftColor = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 0]),
-                (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[bColor, 2]));
+            _bwOffTextBottomRightColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[bColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[bColor, 1], CommonConstants.ProductDataInfo.ColorArray[bColor, 2]);
+            _bwOffTextBottomLeftColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[bColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[bColor, 1], CommonConstants.ProductDataInfo.ColorArray[bColor, 2]);
 
             // QT products take ARGB colour values for the off text: a grey background, black text
             // and pattern, a white gradient and a raised border. Other products take colour-table

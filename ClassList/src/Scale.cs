@@ -744,14 +744,14 @@ namespace ClassList
                     // The limit colours are stored as palette indexes into ColorArray, not as ARGB
                     // values. Write turns the colour back into an index with GetColorIndex.
                     Byte lowLimitColor = Convert.ToByte(pfilestream.ReadByte());
-                    ShapeLowLimitColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[lowLimitColor, 0],
-                                                                                        (int)CommonConstants.ProductDataInfo.ColorArray[lowLimitColor, 1],
-                                                                                        (int)CommonConstants.ProductDataInfo.ColorArray[lowLimitColor, 2]);
+                    ShapeLowLimitColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[lowLimitColor, 0],
+                                                                                        CommonConstants.ProductDataInfo.ColorArray[lowLimitColor, 1],
+                                                                                        CommonConstants.ProductDataInfo.ColorArray[lowLimitColor, 2]);
 
                     Byte highLimitColor = Convert.ToByte(pfilestream.ReadByte());
-                    ShapeHighLimitColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[highLimitColor, 0],
-                                                                                        (int)CommonConstants.ProductDataInfo.ColorArray[highLimitColor, 1],
-                                                                                        (int)CommonConstants.ProductDataInfo.ColorArray[highLimitColor, 2]);
+                    ShapeHighLimitColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[highLimitColor, 0],
+                                                                                        CommonConstants.ProductDataInfo.ColorArray[highLimitColor, 1],
+                                                                                        CommonConstants.ProductDataInfo.ColorArray[highLimitColor, 2]);
 
                 }
                 else
@@ -776,12 +776,12 @@ namespace ClassList
             }
             else
             {
-                _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
-                _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+                _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+                _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
             }
 
             // On colour-reversed products the pattern colour byte is stored reversed, so it is
@@ -790,14 +790,14 @@ namespace ClassList
             {
                 _rectanglePatternColor = CommonConstants.ReverseByte(_rectanglePatternColor);
                 if (CommonConstants.ProductDataInfo.ColorArray.Length < _rectanglePatternColor) _rectanglePatternColor = 0;
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
             }
             else
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1],
-                    (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0],
+                    CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1],
+                    CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
             // This maps the stored fill pattern code to a brush value. A code of 0 means solid
             // fill and anything above 0 means hatch.
             CommonConstants.GetPatternIndex(ref _shapeBrushValue, _rectangleFillPattern);
@@ -2033,9 +2033,9 @@ namespace ClassList
             {
                 // The value indexes ColorArray, which throws IndexOutOfRangeException if it is
                 // outside the palette.
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[value, 0],
-                                          (int)CommonConstants.ProductDataInfo.ColorArray[value, 1],
-                                          (int)CommonConstants.ProductDataInfo.ColorArray[value, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[value, 0],
+                                          CommonConstants.ProductDataInfo.ColorArray[value, 1],
+                                          CommonConstants.ProductDataInfo.ColorArray[value, 2]);
                 _rectanglePatternColor = value;
             }
         }
@@ -2333,9 +2333,9 @@ namespace ClassList
             }
             set
             {
-                _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[value, 0],
-                                             (int)CommonConstants.ProductDataInfo.ColorArray[value, 1],
-                                             (int)CommonConstants.ProductDataInfo.ColorArray[value, 2]);
+                _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[value, 0],
+                                             CommonConstants.ProductDataInfo.ColorArray[value, 1],
+                                             CommonConstants.ProductDataInfo.ColorArray[value, 2]);
             }
         }
 
@@ -2352,9 +2352,9 @@ namespace ClassList
             }
             set
             {
-                _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[value, 0],
-                                        (int)CommonConstants.ProductDataInfo.ColorArray[value, 1],
-                                        (int)CommonConstants.ProductDataInfo.ColorArray[value, 2]);
+                _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[value, 0],
+                                        CommonConstants.ProductDataInfo.ColorArray[value, 1],
+                                        CommonConstants.ProductDataInfo.ColorArray[value, 2]);
             }
         }
 
@@ -2809,9 +2809,9 @@ namespace ClassList
                     // Non-QT products rebuild the pattern colour from the palette index. QT
                     // products keep the true colour read above.
                     if (!CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
-                        _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0],
-                                                (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1],
-                                                (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+                        _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0],
+                                                CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1],
+                                                CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
 
                     if (CommonConstants.IsProductIsTextAndGraphicsBased(CommonConstants.ProductIdentifier) || CommonConstants.IsProductIsTextBased(CommonConstants.ProductIdentifier))
                     {
@@ -2840,12 +2840,12 @@ namespace ClassList
                         }
                         else
                         {
-                            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
-                                (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
-                                (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
-                            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
-                                (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
-                                (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+                            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
+                                CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
+                                CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+                            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
+                                CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
+                                CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
                         }
                     }
 

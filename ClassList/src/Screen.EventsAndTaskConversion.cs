@@ -452,8 +452,8 @@ namespace ClassList
 	                    // listed object.
 	                    _screenShapes.Add(rtArea);
 	                    ((Shape)_screenShapes[(_screenShapes.Count - 1)])._shapeID = DrawingObjects.RECTANGLE;
-					   	rtArea.SetBottomRight((int)PointBottomRt.X, (int)PointBottomRt.Y);
-						rtArea.SetTopLeft((int)pointTopLeft.X, (int)pointTopLeft.Y);
+					   	rtArea.SetBottomRight(PointBottomRt.X, PointBottomRt.Y);
+						rtArea.SetTopLeft(pointTopLeft.X, pointTopLeft.Y);
 						rtArea.SetColorValues(240, 0);
 	                    rtArea._shapeZLevel = _objZLevel;
 	                    rtArea.Draw(graphicsDraw);
@@ -465,8 +465,8 @@ namespace ClassList
 	                    TextWizard textWizard = new TextWizard();
 	                    _screenShapes.Add(textWizard);
 	                    textWizard.SetTextProperties(str, font, type, indexFill, indexLine);
-						textWizard.SetBottomRight((int)PointBottomRt.X, (int)PointBottomRt.Y);
-						textWizard.SetTopLeft((int)pointTopLeft.X, (int)pointTopLeft.Y);
+						textWizard.SetBottomRight(PointBottomRt.X, PointBottomRt.Y);
+						textWizard.SetTopLeft(pointTopLeft.X, pointTopLeft.Y);
 	                    textWizard._shapeZLevel = _objZLevel;	                    
 	                    textWizard.Draw(graphicsDraw);
 	                    textWizard.getDrawData();
@@ -484,8 +484,8 @@ namespace ClassList
 	                    // are already present when the button is drawn.
 	                    bitWizard.SetTaskForPWDScreen();
 						
-						bitWizard.SetBottomRight((int)PointBottomRt.X, (int)PointBottomRt.Y);
-						bitWizard.SetTopLeft((int)pointTopLeft.X, (int)pointTopLeft.Y);
+						bitWizard.SetBottomRight(PointBottomRt.X, PointBottomRt.Y);
+						bitWizard.SetTopLeft(pointTopLeft.X, pointTopLeft.Y);
 	                    bitWizard.ButtonStyle = 0;
                         bitWizard.SetMenuScreenBitButtonValues(str, 1254);
 	                    bitWizard.SetFillColor(Color.Gray);
@@ -501,8 +501,8 @@ namespace ClassList
 	                    _screenShapes.Add(registerText);
                         ((Shape)_screenShapes[(_screenShapes.Count - 1)])._shapeID = DrawingObjects.DISPLAYDATAREGISTERTEXT;
 	                    registerText.SetTotalSize();
-						registerText.SetBottomRight((int)PointBottomRt.X, (int)PointBottomRt.Y);
-						registerText.SetTopLeft((int)pointTopLeft.X, (int)pointTopLeft.Y);
+						registerText.SetBottomRight(PointBottomRt.X, PointBottomRt.Y);
+						registerText.SetTopLeft(pointTopLeft.X, pointTopLeft.Y);
 						registerText._shapeZLevel = _objZLevel;
 	                    registerText.ShapeFont = Convert.ToByte(font);
 	                    registerText.ShapeIdirectAddressTagID = iTagid;
@@ -531,8 +531,8 @@ namespace ClassList
 						dataEntry.ShapeDirectAddressTagID = iTagid;
 						dataEntry.ShapeIdirectAddressTagID = iTagid;
 						dataEntry.ShapeFont = Convert.ToByte(font);
-						dataEntry.SetBottomRight((int)PointBottomRt.X, (int)PointBottomRt.Y);
-						dataEntry.SetTopLeft((int)pointTopLeft.X, (int)pointTopLeft.Y);
+						dataEntry.SetBottomRight(PointBottomRt.X, PointBottomRt.Y);
+						dataEntry.SetTopLeft(pointTopLeft.X, pointTopLeft.Y);
 	                    // HideData must read "True" or "False" in any case. Any other text throws,
 	                    // and the rest of the rows are skipped through the catch below.
 	                    dataEntry.Hidedataflag = Convert.ToBoolean(hidedata);

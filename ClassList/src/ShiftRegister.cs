@@ -668,11 +668,11 @@ namespace ClassList
 
             if (ret == true)
             {
-                objLadderOperandInfo.intFieldType = (Int32)n;
-                objLadderOperandInfo.intOperandNumber = (Int32)op;
+                objLadderOperandInfo.intFieldType = n;
+                objLadderOperandInfo.intOperandNumber = op;
                 objLadderOperandInfo.intOperandType = intOperandType;
                 objLadderOperandInfo.strOperandText = operandStr;
-                objLadderOperandInfo.intTxtFontSize = (Int32)_intOperandFontSize;
+                objLadderOperandInfo.intTxtFontSize = _intOperandFontSize;
 
                 Point originaPoint = new Point(rect.X, rect.Y);
                 originaPoint = GetZoomFromActual(originaPoint);

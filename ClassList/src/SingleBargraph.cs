@@ -498,9 +498,9 @@ namespace ClassList
                     byte bLowLimitColorVal = Convert.ToByte(pfilestream.ReadByte());
                     // The colour bytes are indexes into the product palette. An index outside
                     // ColorArray throws here.
-                    ShapeLowLimitColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[bLowLimitColorVal, 0], (int)CommonConstants.ProductDataInfo.ColorArray[bLowLimitColorVal, 1], (int)CommonConstants.ProductDataInfo.ColorArray[bLowLimitColorVal, 2]);
+                    ShapeLowLimitColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[bLowLimitColorVal, 0], CommonConstants.ProductDataInfo.ColorArray[bLowLimitColorVal, 1], CommonConstants.ProductDataInfo.ColorArray[bLowLimitColorVal, 2]);
                     byte bHighLimitColorVal = Convert.ToByte(pfilestream.ReadByte());
-                    ShapeHighLimitColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[bHighLimitColorVal, 0], (int)CommonConstants.ProductDataInfo.ColorArray[bHighLimitColorVal, 1], (int)CommonConstants.ProductDataInfo.ColorArray[bHighLimitColorVal, 2]);
+                    ShapeHighLimitColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[bHighLimitColorVal, 0], CommonConstants.ProductDataInfo.ColorArray[bHighLimitColorVal, 1], CommonConstants.ProductDataInfo.ColorArray[bHighLimitColorVal, 2]);
                 }
                 else
                 {
@@ -527,9 +527,9 @@ namespace ClassList
             else
             {
                 // loading the default border line colors
-                _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+                _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
                 // loading the default border fill colors
-                _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+                _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
             }
 
             // On colour-reversed products the pattern colour index is stored bit-reversed, so it
@@ -539,10 +539,10 @@ namespace ClassList
                 _rectanglePatternColor = CommonConstants.ReverseByte(_rectanglePatternColor);
                 if (CommonConstants.ProductDataInfo.ColorArray.Length < _rectanglePatternColor) _rectanglePatternColor = 0;
 
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
             }
             else
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
 
             // This maps the stored pattern number back to a brush value. The hatch/solid choice
             // then follows from whether a pattern is set at all.
@@ -1755,7 +1755,7 @@ namespace ClassList
             set
             {
                 // Throws for an index that is outside the product palette.
-                _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[value, 0], (int)CommonConstants.ProductDataInfo.ColorArray[value, 1], (int)CommonConstants.ProductDataInfo.ColorArray[value, 2]);
+                _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[value, 0], CommonConstants.ProductDataInfo.ColorArray[value, 1], CommonConstants.ProductDataInfo.ColorArray[value, 2]);
                 _rectanglePatternColor = value;
             }
         }
@@ -1941,12 +1941,12 @@ namespace ClassList
         public byte LineColorIndex
         {
             get { return GetColorIndex(_shapeLineColor); }
-            set { _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[value, 0], (int)CommonConstants.ProductDataInfo.ColorArray[value, 1], (int)CommonConstants.ProductDataInfo.ColorArray[value, 2]); }
+            set { _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[value, 0], CommonConstants.ProductDataInfo.ColorArray[value, 1], CommonConstants.ProductDataInfo.ColorArray[value, 2]); }
         }
         public byte FillColorIndex
         {
             get { return GetColorIndex(_shapeFillColor); }
-            set { _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[value, 0], (int)CommonConstants.ProductDataInfo.ColorArray[value, 1], (int)CommonConstants.ProductDataInfo.ColorArray[value, 2]); }
+            set { _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[value, 0], CommonConstants.ProductDataInfo.ColorArray[value, 1], CommonConstants.ProductDataInfo.ColorArray[value, 2]); }
         }
         public byte Direction
         {
@@ -2262,7 +2262,7 @@ namespace ClassList
                     if (!CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
                     {
                         //Sets the Intensity level for the pattern fill color
-                        _shapePatternColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
+                        _shapePatternColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 0], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 1], CommonConstants.ProductDataInfo.ColorArray[_rectanglePatternColor, 2]);
                     }
 
                     if ((CommonConstants.IsProductIsTextAndGraphicsBased(CommonConstants.ProductIdentifier)) ||
@@ -2289,8 +2289,8 @@ namespace ClassList
                     {
                         if (!CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductIdentifier))
                         {
-                            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
-                            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+                            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+                            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
                         }
                     }
 
