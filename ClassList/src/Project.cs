@@ -1139,9 +1139,7 @@ namespace ClassList
 
         private byte[] IndirectAddressOfTag(int piTagID)
         {
-            byte[] bytes = new byte[6];
-
-            return bytes;
+            return new byte[6];
         }
         #endregion
 
@@ -1253,11 +1251,7 @@ namespace ClassList
 
         public Int32 noOfShapesInScreen(Int32 pScreenNumber)
         {
-            Int32 shapeCount;
-
-            shapeCount = _projectScreenManager.noOfShapesInScreen(pScreenNumber);
-
-            return shapeCount;
+            return _projectScreenManager.noOfShapesInScreen(pScreenNumber);
         }
 
         /// <summary>
@@ -1418,8 +1412,7 @@ namespace ClassList
 
         public AddNode EditNodeAddrOperatorPanelSettings(byte pCom1Address, byte pCom2Address, byte pCom3Address)
         {
-            AddNode adnoderesult = _projectNodeManager.EditNodeAddrOperatorPanelSettings(pCom1Address, pCom2Address, pCom3Address);
-            return adnoderesult;
+            return _projectNodeManager.EditNodeAddrOperatorPanelSettings(pCom1Address, pCom2Address, pCom3Address);
         }
 
         public AddNode UpdateProtocol(string pstrProtocolName, string pstrModelName, string pstrPrevModel, CommonConstants.NodeInfo pNodeInfo)

@@ -314,8 +314,7 @@ namespace ClassList
         /// </summary>
         public CommonConstants.Prizm3BlockStructure GetBlockInformation(int piTagID)
         {
-            CommonConstants.Prizm3BlockStructure objBlock = new CommonConstants.Prizm3BlockStructure();
-            return objBlock;
+            return new CommonConstants.Prizm3BlockStructure();
         }
         #endregion
 
