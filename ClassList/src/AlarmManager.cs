@@ -2986,8 +2986,8 @@ namespace ClassList
                 string strExpFileType = System.IO.Path.GetExtension(strFilePath);
                 if (strExpFileType.CompareTo(".csv") == 0 || strExpFileType.CompareTo(".CSV") == 0)
                 {
-                    System.Text.Encoding ltc1252 = System.Text.Encoding.GetEncoding(1250);
-                   Alarms = new System.IO.StreamReader(strFilePath, ltc1252);
+                    System.Text.Encoding cp1250Encoding = System.Text.Encoding.GetEncoding(1250);
+                   Alarms = new System.IO.StreamReader(strFilePath, cp1250Encoding);
                    bDone = Alarms.EndOfStream;
                 }
                 else

@@ -122,18 +122,18 @@ namespace ClassList
                 if (controlY1 > cnt.Y)
                 {
                     Angle1 = 0;
-                    double charlie = controlX1 - cnt.X;
-                    double yankee = controlY1 - cnt.Y;
-                    Angle1 += Math.Atan2(yankee, charlie) * 180 / Math.PI;
+                    double dx = controlX1 - cnt.X;
+                    double dy = controlY1 - cnt.Y;
+                    Angle1 += Math.Atan2(dy, dx) * 180 / Math.PI;
                 }
                 else
                 {
                     // For a point right of and above the centre, the result is 270 plus atan2(dx,
                     // dy up). For example, dx = 10 and dy = 10 give 315.
                     Angle1 = 270;
-                    double charlie = controlX1 - cnt.X;
-                    double yankee = cnt.Y - controlY1;
-                    Angle1 += Math.Atan2(charlie, yankee) * 180 / Math.PI;
+                    double dx = controlX1 - cnt.X;
+                    double dy = cnt.Y - controlY1;
+                    Angle1 += Math.Atan2(dx, dy) * 180 / Math.PI;
                 }
             }
             else
@@ -141,20 +141,20 @@ namespace ClassList
                 if (controlY1 > cnt.Y)
                 {
                     Angle1 = 90;
-                    double charlie = cnt.X - controlX1;
-                    double yankee = controlY1 - cnt.Y;
-                    Angle1 += Math.Atan2(charlie, yankee) * 180 / Math.PI;
+                    double dx = cnt.X - controlX1;
+                    double dy = controlY1 - cnt.Y;
+                    Angle1 += Math.Atan2(dx, dy) * 180 / Math.PI;
                 }
                 else
                 {
                     Angle1 = 180;
-                    double charlie = cnt.X - controlX1;
-                    double yankee = cnt.Y - controlY1;
-                    Angle1 += Math.Atan2(yankee, charlie) * 180 / Math.PI;
+                    double dx = cnt.X - controlX1;
+                    double dy = cnt.Y - controlY1;
+                    Angle1 += Math.Atan2(dy, dx) * 180 / Math.PI;
                     // These readouts of the offsets appear only when the first control point is up
                     // and to the left of the centre.
-                    e.DrawString("dx" + charlie.ToString(), new Font("Arial", 8), new SolidBrush(Color.Blue), 10, 150);
-                    e.DrawString("dy" + yankee.ToString(), new Font("Arial", 8), new SolidBrush(Color.Blue), 10, 170);
+                    e.DrawString("dx" + dx.ToString(), new Font("Arial", 8), new SolidBrush(Color.Blue), 10, 150);
+                    e.DrawString("dy" + dy.ToString(), new Font("Arial", 8), new SolidBrush(Color.Blue), 10, 170);
                 }
             }
 
@@ -166,16 +166,16 @@ namespace ClassList
                 if (controlY2 > cnt.Y)
                 {
                     total = 0;
-                    double charlie = cnt.X - controlX2;
-                    double yankee = cnt.Y - controlY2;
-                    total += Math.Atan2(-yankee, -charlie) * 180 / Math.PI;
+                    double dx = cnt.X - controlX2;
+                    double dy = cnt.Y - controlY2;
+                    total += Math.Atan2(-dy, -dx) * 180 / Math.PI;
                 }
                 else
                 {
                     total = 270;
-                    double charlie = cnt.X - controlX2;
-                    double yankee = cnt.Y - controlY2;
-                    total += Math.Atan2(-charlie, yankee) * 180 / Math.PI;
+                    double dx = cnt.X - controlX2;
+                    double dy = cnt.Y - controlY2;
+                    total += Math.Atan2(-dx, dy) * 180 / Math.PI;
                 }
             }
             else
@@ -183,16 +183,16 @@ namespace ClassList
                 if (controlY2 > cnt.Y)
                 {
                     total = 90;
-                    double charlie = cnt.X - controlX2;
-                    double yankee = cnt.Y - controlY2;
-                    total += Math.Atan2(charlie, -yankee) * 180 / Math.PI;
+                    double dx = cnt.X - controlX2;
+                    double dy = cnt.Y - controlY2;
+                    total += Math.Atan2(dx, -dy) * 180 / Math.PI;
                 }
                 else
                 {
                     total = 180;
-                    double charlie = cnt.X - controlX2;
-                    double yankee = cnt.Y - controlY2;
-                    total += Math.Atan2(yankee, charlie) * 180 / Math.PI;
+                    double dx = cnt.X - controlX2;
+                    double dy = cnt.Y - controlY2;
+                    total += Math.Atan2(dy, dx) * 180 / Math.PI;
                 }
             }
 

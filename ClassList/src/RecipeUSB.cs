@@ -128,9 +128,9 @@ namespace ClassList
                     return;
                 }
 
-                string hellFolder = CommonConstants.INSTALLED_FLEXISOFT_LOCATION;
+                string installFolder = CommonConstants.INSTALLED_FLEXISOFT_LOCATION;
 
-                 string downloadFolderpath = hellFolder + @"\QTRecipeFile";
+                 string downloadFolderpath = installFolder + @"\QTRecipeFile";
 
                 string matDB = downloadFolderpath + @"\recipememdb.db";
 
