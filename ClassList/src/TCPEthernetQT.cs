@@ -1118,7 +1118,7 @@ namespace ClassList
             byte[] _UploadAuthenticationbyteRet = new byte[4];
 
             int _uploadWriteRet = SendData(_UploadAuthenticationByte);
-            if (_uploadWriteRet == 0)
+            if (_uploadWriteRet == SUCCESS)
             {
                 Thread.Sleep(500);
                 _UploadAuthenticationbyteRet = ReadDataForUpload();
@@ -1202,7 +1202,7 @@ namespace ClassList
             byte[] _UploadAuthenticationbyteRet = new byte[4];
 
             int _uploadWriteRet = SendData(_UploadAuthenticationByte);
-            if (_uploadWriteRet == 0)
+            if (_uploadWriteRet == SUCCESS)
             {
                 Thread.Sleep(500);
                 netstream.ReadTimeout = 5000;
@@ -1390,7 +1390,7 @@ namespace ClassList
             try
             {
                 int iRet = connect(false);
-                if (iRet != 0)
+                if (iRet != SUCCESS)
                     _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationTimeout));
             }
             catch (Exception ex)
