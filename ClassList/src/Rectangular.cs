@@ -500,7 +500,7 @@ namespace ClassList
 					((Pie)this).ControlY2 = _shapeBR.Y;
 			}
 
-			//QTERM-391 - Trends have to have a minimum height of 200 pixels to show all functionality
+			//Trends have to have a minimum height of 200 pixels to show all functionality
 			if ((_shapeID == DrawingObjects.HISTORICALTRENDS || _shapeID == DrawingObjects.XYTREND || _shapeID == DrawingObjects.TREND) &&
 				CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID) == true)
 			{
@@ -671,7 +671,7 @@ namespace ClassList
 						// members in turn.
 						diffTLX = ((Rectangular)((Group)this).ShapesInGroup[i]).ShapeTL.X - newTLX;
 						diffTLY = ((Rectangular)((Group)this).ShapesInGroup[i]).ShapeTL.Y - newTLY;
-						// WI17968701 - Nested Group items not resizing right/bottom & distorting left/top areas.
+						// Nested Group items not resizing right/bottom & distorting left/top areas.
 						((Group)((Group)this).ShapesInGroup[i]).SetResizePoint(ref diffTLX, ref diffTLY, side, e);
           			}
 					if (((Shape)((Group)this).ShapesInGroup[i])._shapeID == DrawingObjects.LINE)
