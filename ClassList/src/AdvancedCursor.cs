@@ -825,7 +825,7 @@ namespace ClassList
           {                
             // Here the pixel value is used as a row index into the product colour table, not as
             // packed RGB.
-            Color currColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[uiPixelValue,0], (int)CommonConstants.ProductDataInfo.ColorArray[uiPixelValue, 1], (int)CommonConstants.ProductDataInfo.ColorArray[uiPixelValue, 2]);
+            Color currColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[uiPixelValue,0], CommonConstants.ProductDataInfo.ColorArray[uiPixelValue, 1], CommonConstants.ProductDataInfo.ColorArray[uiPixelValue, 2]);
             bmp.SetPixel(ii, jj, currColor == Color.FromArgb(240, 240, 240) ? currColor :currColor);
             ii++;
           }

@@ -31,8 +31,8 @@ namespace ClassList
             _shapeID = DrawingObjects.ARC; //92
             _shapeLineWidth = 1;
             var iClrIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 26);
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[iClrIndex, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[iClrIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[iClrIndex, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[iClrIndex, 0],
+                CommonConstants.ProductDataInfo.ColorArray[iClrIndex, 1], CommonConstants.ProductDataInfo.ColorArray[iClrIndex, 2]);
             // Sizes here leave out animation bytes; SetTotalSize adds them once animation is
             // known.
             _shapeEV3Shape._ScreenObjectSize =
@@ -341,10 +341,10 @@ namespace ClassList
             pfilestream.Read(ShapeIndirectAddressTag, 0, ShapeIndirectAddressTag.Length);
             // The stored colour indexes are used directly as rows of the product colour table, so
             // an index outside the table throws.
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
-                (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
+                CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
             _shapeLineWidth = _shapeEV3Shape._Thickness;
             pfilestream.Read(Buff, 0, Buff.Length);
             // Angles and control points are stored as six 16-bit words after the indirect address

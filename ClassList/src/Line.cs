@@ -223,13 +223,13 @@ namespace ClassList
             // The endpoints are clamped to the form size before drawing, and the clamped values
             // are written back into the shape. Drawing can therefore change the stored geometry.
             if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                _shapeBR.X = CommonConstants.MaximumFormSize;
             if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                _shapeBR.Y = CommonConstants.MaximumFormSize;
             if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                _shapeTL.X = CommonConstants.MaximumFormSize;
             if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                _shapeTL.Y = CommonConstants.MaximumFormSize;
             Pen pen = new Pen(_shapeLineColor, 1);
             if (_shapeLineWidth > 1)
             {
@@ -492,13 +492,13 @@ namespace ClassList
                         _shapeBR.X = _shapeTL.X + 65;
                         _shapeBR.Y = _shapeTL.Y;
                         if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                            _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                            _shapeBR.X = CommonConstants.MaximumFormSize;
                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                         if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                            _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                            _shapeTL.X = CommonConstants.MaximumFormSize;
                         if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                            _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                            _shapeTL.Y = CommonConstants.MaximumFormSize;
                     }
                     break;
             }
@@ -586,13 +586,13 @@ namespace ClassList
                                         _shapeBR.X += (pMouseEventArgs.X - x1);
                                         _shapeTL.X += (pMouseEventArgs.X - x1);
                                         if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                                            _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.X = CommonConstants.MaximumFormSize;
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                                            _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.X = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                                            _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.Y = CommonConstants.MaximumFormSize;
                                         x1 = pMouseEventArgs.X;
                                     }
                                 }
@@ -608,13 +608,13 @@ namespace ClassList
                                         _shapeBR.X += (pMouseEventArgs.X - x1);
                                         _shapeTL.X += (pMouseEventArgs.X - x1);
                                         if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                                            _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.X = CommonConstants.MaximumFormSize;
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                                            _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.X = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                                            _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.Y = CommonConstants.MaximumFormSize;
                                         x1 = pMouseEventArgs.X;
                                     }
                                 }
@@ -632,13 +632,13 @@ namespace ClassList
                                         _shapeBR.X += (pMouseEventArgs.X - x1);
                                         _shapeTL.X += (pMouseEventArgs.X - x1);
                                         if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                                            _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.X = CommonConstants.MaximumFormSize;
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                                            _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.X = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                                            _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.Y = CommonConstants.MaximumFormSize;
                                         x1 = pMouseEventArgs.X;
                                     }
                                 }
@@ -658,13 +658,13 @@ namespace ClassList
                                         _shapeBR.X += (pMouseEventArgs.X - x1);
                                         _shapeTL.X += (pMouseEventArgs.X - x1);
                                         if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                                            _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.X = CommonConstants.MaximumFormSize;
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                                            _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.X = CommonConstants.MaximumFormSize;
                                         if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                                            _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeTL.Y = CommonConstants.MaximumFormSize;
                                         x1 = pMouseEventArgs.X;
                                     }
                                 }
@@ -677,13 +677,13 @@ namespace ClassList
                                     _shapeBR.X += (pMouseEventArgs.X - x1);
                                     _shapeTL.X += (pMouseEventArgs.X - x1);
                                     if (_shapeBR.X > CommonConstants.MaximumFormSize)
-                                        _shapeBR.X = (int)CommonConstants.MaximumFormSize;
+                                        _shapeBR.X = CommonConstants.MaximumFormSize;
                                     if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                        _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                        _shapeBR.Y = CommonConstants.MaximumFormSize;
                                     if (_shapeTL.X > CommonConstants.MaximumFormSize)
-                                        _shapeTL.X = (int)CommonConstants.MaximumFormSize;
+                                        _shapeTL.X = CommonConstants.MaximumFormSize;
                                     if (_shapeTL.Y > CommonConstants.MaximumFormSize)
-                                        _shapeTL.Y = (int)CommonConstants.MaximumFormSize;
+                                        _shapeTL.Y = CommonConstants.MaximumFormSize;
                                     x1 = pMouseEventArgs.X;
                                 }
                             }
@@ -744,7 +744,7 @@ namespace ClassList
                                         // Vertical moves clamp only BR.Y to the form size. The Y
                                         // lower bound comes from the checks above.
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         y1 = pMouseEventArgs.Y;
                                     }
 
@@ -761,7 +761,7 @@ namespace ClassList
                                         _shapeBR.Y += (pMouseEventArgs.Y - y1);
                                         _shapeTL.Y += (pMouseEventArgs.Y - y1);
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         y1 = pMouseEventArgs.Y;
                                     }
 
@@ -780,7 +780,7 @@ namespace ClassList
                                         _shapeBR.Y += (pMouseEventArgs.Y - y1);
                                         _shapeTL.Y += (pMouseEventArgs.Y - y1);
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         y1 = pMouseEventArgs.Y;
                                     }
 
@@ -801,7 +801,7 @@ namespace ClassList
                                         _shapeBR.Y += (pMouseEventArgs.Y - y1);
                                         _shapeTL.Y += (pMouseEventArgs.Y - y1);
                                         if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                            _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                            _shapeBR.Y = CommonConstants.MaximumFormSize;
                                         y1 = pMouseEventArgs.Y;
                                     }
 
@@ -815,7 +815,7 @@ namespace ClassList
                                     _shapeBR.Y += (pMouseEventArgs.Y - y1);
                                     _shapeTL.Y += (pMouseEventArgs.Y - y1);
                                     if (_shapeBR.Y > CommonConstants.MaximumFormSize)
-                                        _shapeBR.Y = (int)CommonConstants.MaximumFormSize;
+                                        _shapeBR.Y = CommonConstants.MaximumFormSize;
                                     y1 = pMouseEventArgs.Y;
                                 }
                             }
@@ -1036,13 +1036,13 @@ namespace ClassList
             //read indirect address of tag
             pfilestream.Read(ShapeIndirectAddressTag, 0, ShapeIndirectAddressTag.Length);
 
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
 
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
 
             _shapeLineWidth = _shapeEV3Shape._Thickness;
 
@@ -1739,13 +1739,13 @@ namespace ClassList
 
             }
 
-            _shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
+            _shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 0],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 1],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._BGColor, 2]);
 
-            _shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
-                                                         (int)CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
+            _shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 0],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 1],
+                                                         CommonConstants.ProductDataInfo.ColorArray[_shapeEV3Shape._FGColor, 2]);
 
             _shapeLineWidth = _shapeEV3Shape._Thickness;
 

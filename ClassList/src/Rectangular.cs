@@ -422,13 +422,13 @@ namespace ClassList
 			// the top-left corner is not capped here.
 			if (_shapeBR.X > CommonConstants.MaximumFormSize)
 			{
-				tempBR = new Point((int)CommonConstants.MaximumFormSize, _shapeBR.Y);
+				tempBR = new Point(CommonConstants.MaximumFormSize, _shapeBR.Y);
 				_shapeBR = tempBR;
 			}
 
 			if (_shapeBR.Y > CommonConstants.MaximumFormSize)
 			{
-				tempBR = new Point(_shapeBR.X,(int)CommonConstants.MaximumFormSize);
+				tempBR = new Point(_shapeBR.X,CommonConstants.MaximumFormSize);
 				_shapeBR = tempBR;
 			}
 

@@ -430,9 +430,9 @@ namespace ClassList
                     // buttons and lamps store the index itself.
                     if ((_screenShapes[i] as Shape)._shapeID == DrawingObjects.BITLAMP)
                     {
-                        (_screenShapes[i] as BitWizard).ScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 0],
-                                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 1],
-                                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 2]);
+                        (_screenShapes[i] as BitWizard).ScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 0],
+                                                                                     CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 1],
+                                                                                     CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 2]);
                     }
                     else if((_screenShapes[i] as Shape)._shapeID == DrawingObjects.WORDBUTTON)
                         (_screenShapes[i] as WordWizard).ScreenBackGroundColor = _screenPrizm3._ScreenBgColorIndex;
@@ -452,9 +452,9 @@ namespace ClassList
                         (_screenShapes[i] as Shape)._shapeID != DrawingObjects.DISPLAYDATAREGISTERTEXT &&
                         (_screenShapes[i] as Shape)._shapeID != DrawingObjects.ALARM)
                     {
-                        (_screenShapes[i] as BitWizard).ScreenBGColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 0],
-                                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 1],
-                                                                                     (int)CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 2]);
+                        (_screenShapes[i] as BitWizard).ScreenBGColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 0],
+                                                                                     CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 1],
+                                                                                     CommonConstants.ProductDataInfo.ColorArray[_screenPrizm3._ScreenBgColorIndex, 2]);
                     }
                 }
 
