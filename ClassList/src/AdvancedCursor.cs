@@ -1576,8 +1576,7 @@ namespace ClassList
     private string GetOnlyFileName(string strFilePath)
     {
       // With no backslash, LastIndexOf returns -1 and the whole string is returned.
-      string strFilename = strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
-      return strFilename;
+      return strFilePath.Substring(strFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
     }
 
     private string GetOnlyFileNameWithoutExtension(string strFilePath)
