@@ -1684,7 +1684,7 @@ namespace ClassList
             int iBlkSzNodeCount = 0;
             for (int iCntLoop = 0; iCntLoop < _nodeMgrNodeList.Count; iCntLoop++)
             {
-                if (((Node)_nodeMgrNodeList[iCntLoop]).PLCCode == 9 &&
+                if (((Node)_nodeMgrNodeList[iCntLoop]).PLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER &&
                     ((Node)_nodeMgrNodeList[iCntLoop]).Prizm3NodeInfoProp._btPLCModel == 6)
                     iBlkSzNodeCount++;
             }
@@ -1695,7 +1695,7 @@ namespace ClassList
                 pFileStream.Write(btTempInt, 0, 4);
                 for (int iCntLoop = 0; iCntLoop < _nodeMgrNodeList.Count; iCntLoop++)
                 {
-                    if (((Node)_nodeMgrNodeList[iCntLoop]).PLCCode == 9 &&
+                    if (((Node)_nodeMgrNodeList[iCntLoop]).PLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER &&
                         ((Node)_nodeMgrNodeList[iCntLoop]).Prizm3NodeInfoProp._btPLCModel == 6)
                     {
                         byte btPort = ((Node)_nodeMgrNodeList[iCntLoop]).Prizm3NodeInfoProp._btNodePort;
@@ -1724,7 +1724,7 @@ namespace ClassList
             int iBlkSzNodeCount = 0;
             for (int iCntLoop = 0; iCntLoop < _nodeMgrNodeList.Count; iCntLoop++)
             {
-                if (((Node)_nodeMgrNodeList[iCntLoop]).PLCCode == 9 &&
+                if (((Node)_nodeMgrNodeList[iCntLoop]).PLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER &&
                     ((Node)_nodeMgrNodeList[iCntLoop]).Prizm3NodeInfoProp._btPLCModel == 6)
                 {
                     iBlkSzNodeCount++;
@@ -1762,7 +1762,7 @@ namespace ClassList
 
                 for (int i = 0; i < _nodeMgrNodeList.Count; i++)
                 {
-                    if (((Node)_nodeMgrNodeList[i]).PLCCode == 9 &&
+                    if (((Node)_nodeMgrNodeList[i]).PLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER &&
                     ((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btPLCModel == 6)
                     {
                         if (((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort == btPort
@@ -2707,7 +2707,7 @@ namespace ClassList
             btPLCCode = ((Node)_nodeMgrNodeList[piNodeCount]).Prizm3NodeInfoProp._btPLCCode;
             ((Node)_nodeMgrNodeList[piNodeCount]).FillNodeStructure();
 
-            if (btPLCCode != 9)
+            if (btPLCCode != (byte)PLCCode.MODBUS_UNIT_AS_MASTER)
             {
                 if (btPLCCode == 39
                      || btPLCCode == 2
@@ -2728,7 +2728,7 @@ namespace ClassList
                     ((Node)_nodeMgrNodeList[piNodeCount]).SpecialPLCData1 = GetAnimaticsPlcNodeCountOnPort1();
                     ((Node)_nodeMgrNodeList[piNodeCount]).SpecialPLCData2 = GetAnimaticsPlcNodeCountOnPort2();
                 }
-                else if (btPLCCode == 7)
+                else if (btPLCCode == (byte)PLCCode.ALLEN_BRADLEY_SLC)
                 {
                     Addr = CommonConstants.RawSerialize(((Node)_nodeMgrNodeList[piNodeCount]).Prizm3NodeInfoProp._usNodeAddress);
                     ((Node)_nodeMgrNodeList[piNodeCount]).SpecialPLCData1 = Addr[0];
@@ -3018,7 +3018,7 @@ namespace ClassList
 
                 if (((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort == port)
                 {
-                    if (((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btPLCCode == 9 &&
+                    if (((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btPLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER &&
                         ((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btPLCModel == 5)
                     {
                         listNodeID.Add(((Node)_nodeMgrNodeList[i]).NodeID);
@@ -4686,7 +4686,7 @@ namespace ClassList
                 objNode._usAddress = (ushort)nodeAddress;
             // For PLC code 9, special data 1 is 4, and the value 20 is split by RawSerialize into
             // special data 2 and 3.
-            if(objNode._btPLCCode == 9)
+            if(objNode._btPLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER)
             {
                 byte[] addrs = new byte[2];
                 addrs = CommonConstants.RawSerialize(20);
@@ -4725,7 +4725,7 @@ namespace ClassList
                 CommonConstants.NodeInfo objNodeInfo =
                     ((Node)_nodeMgrNodeList[intNode]).GetNodeInformation();
 
-                if (objNodeInfo._btPLCCode == 9 || objNodeInfo._btPLCCode == 90 || objNodeInfo._btPLCCode == 132)
+                if (objNodeInfo._btPLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER || objNodeInfo._btPLCCode == (byte)PLCCode.MODBUS_T1H || objNodeInfo._btPLCCode == (byte)PLCCode.MODBUS_TCP_CLIENT)
                 {
                     for (int intTag = 0; intTag < lstTags_1.Count; intTag++)
                     {
@@ -4737,7 +4737,7 @@ namespace ClassList
                         if (iNodeID >= 0)
                         {
                             CommonConstants.NodeInfo objNode = GetNodeInformation(iNodeID);
-                            if (objNode._btPLCCode == 9 || objNode._btPLCCode == 90 || objNode._btPLCCode == 132)
+                            if (objNode._btPLCCode == (byte)PLCCode.MODBUS_UNIT_AS_MASTER || objNode._btPLCCode == (byte)PLCCode.MODBUS_T1H || objNode._btPLCCode == (byte)PLCCode.MODBUS_TCP_CLIENT)
                             {
                                 if (objNode._btPort == objNodeInfo._btPort)
                                 {
