@@ -914,7 +914,7 @@ namespace ClassList
         private int GetRecordSize()
         {
             int iNameLength = (_nodeInfo._strName ?? "").Trim().Length;
-            if (_nodeInfo._btPort == 3)
+            if (_nodeInfo._btPort == (byte)IOPort.PortThree)
                 return Marshal.SizeOf(typeof(Prizm3NodeInfo)) + 11 + 2 * iNameLength + 1 + 1 + 1;
             return Marshal.SizeOf(typeof(Prizm3NodeInfo)) + 10 + 2 * iNameLength + 1 + 1;
         }
@@ -949,7 +949,7 @@ namespace ClassList
             byte[] btRecord = CommonConstants.RawSerialize(Prizm3NodeInfoProp);
             pFileStream.Write(btRecord, 0, btRecord.Length);
 
-            if (_nodeInfo._btPort == 3)
+            if (_nodeInfo._btPort == (byte)IOPort.PortThree)
             {
                 CommonConstants.BREAKINT(btTempInt, _nodeInfo._uiEthernetIpAddress);
                 pFileStream.Write(btTempInt, 0, 4);
@@ -981,7 +981,7 @@ namespace ClassList
             pFileStream.Write(btName, 0, btName.Length);
 
             pFileStream.WriteByte(GetDataFormatByte());
-            if (_nodeInfo._btPort == 3)
+            if (_nodeInfo._btPort == (byte)IOPort.PortThree)
                 pFileStream.WriteByte(_nodeInfo._btModbus_MRead);
         }
 
@@ -1009,7 +1009,7 @@ namespace ClassList
             _nodeInfo._btSpecialData2 = _nodePrizm3NodeInfo._btSpData2;
             _nodeInfo._btSpecialData3 = _nodePrizm3NodeInfo._btSpData3;
 
-            if (_nodeInfo._btPort == 3)
+            if (_nodeInfo._btPort == (byte)IOPort.PortThree)
             {
                 pFileStream.Read(btTempInt, 0, 4);
                 _nodeInfo._uiEthernetIpAddress = CommonConstants.MAKEUINT(btTempInt);
@@ -1041,7 +1041,7 @@ namespace ClassList
             _nodeInfo._strName = Encoding.Unicode.GetString(btName);
 
             SetDataFormatByte(Convert.ToByte(pFileStream.ReadByte()));
-            if (_nodeInfo._btPort == 3)
+            if (_nodeInfo._btPort == (byte)IOPort.PortThree)
                 _nodeInfo._btModbus_MRead = Convert.ToByte(pFileStream.ReadByte());
 
             _nodeInfo._strProtocol = GetProtocolNameFromPLCCode(_nodeInfo._btPLCCode);

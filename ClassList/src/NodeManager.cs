@@ -332,7 +332,7 @@ namespace ClassList
 
                     // Only G9SP nodes on port 3 (Ethernet) get a row in the G9SP table. The reader
                     // applies the same filter.
-                    if (((Node)_nodeMgrNodeList[iNodeCount]).Prizm3NodeInfoProp._btNodePort == 3
+                    if (((Node)_nodeMgrNodeList[iNodeCount]).Prizm3NodeInfoProp._btNodePort == (byte)IOPort.PortThree
                          && ((Node)_nodeMgrNodeList[iNodeCount]).PLCCode == Convert.ToByte((int)PLCCode.G9SP_SAFETY_CONTROLLER))
                     {
                         Node.EthernetG9SPNodeInfo objG9SPNodeInfo = ((Node)_nodeMgrNodeList[iNodeCount]).Prizm3G9SPNodeInfoProp;
@@ -519,7 +519,7 @@ namespace ClassList
 
                                 for (i2 = 0; i2 < _nodeMgrNodeList.Count; i2++)
                                 {
-                                    if (((Node)_nodeMgrNodeList[i2]).Prizm3NodeInfoProp._btNodePort == 3
+                                    if (((Node)_nodeMgrNodeList[i2]).Prizm3NodeInfoProp._btNodePort == (byte)IOPort.PortThree
                                         && ((Node)_nodeMgrNodeList[i2]).PLCCode == Convert.ToByte((int)PLCCode.G9SP_SAFETY_CONTROLLER))
                                     {
                                         foRows = objG9SPTbl.Select("NdID='" + ((Node)_nodeMgrNodeList[i2]).NodeID.ToString() + "'");
@@ -1626,11 +1626,11 @@ namespace ClassList
 
             ArrayList arrReconnectNodeList = new ArrayList();
             ushort uConnectNodeCount = 0;
-            if (pPort == 1)
+            if (pPort == (byte)IOPort.PortOne)
                 uConnectNodeCount = _ReconnectCom1NodesCount;
-            else if (pPort == 2)
+            else if (pPort == (byte)IOPort.PortTwo)
                 uConnectNodeCount = _ReconnectCom2NodesCount;
-            else if (pPort == 3)
+            else if (pPort == (byte)IOPort.PortThree)
                 uConnectNodeCount = _ReconnectEthernetNodesCount;
             else if (pPort == 5)
                 uConnectNodeCount = _ReconnectCom4NodesCount;
@@ -1789,11 +1789,11 @@ namespace ClassList
             pFileStream.Read(btTemp, 0, btTemp.Length);
             ushort uDataNodeCount = CommonConstants.MAKEUSHORT(btTemp[0], btTemp[1]);
 
-            if (pPort == 1)
+            if (pPort == (byte)IOPort.PortOne)
                 _ReconnectCom1NodesCount = uDataNodeCount;
-            else if (pPort == 2)
+            else if (pPort == (byte)IOPort.PortTwo)
                 _ReconnectCom2NodesCount = uDataNodeCount;
-            else if (pPort == 3)
+            else if (pPort == (byte)IOPort.PortThree)
                 _ReconnectEthernetNodesCount = uDataNodeCount;
             else if (pPort == 5)
                 _ReconnectCom4NodesCount = uDataNodeCount;
@@ -2742,7 +2742,7 @@ namespace ClassList
                 }
             }
 
-            if (((Node)_nodeMgrNodeList[piNodeCount]).Prizm3NodeInfoProp._btNodePort == 3)
+            if (((Node)_nodeMgrNodeList[piNodeCount]).Prizm3NodeInfoProp._btNodePort == (byte)IOPort.PortThree)
             {
                 return System.Runtime.InteropServices.Marshal.SizeOf(((Node)_nodeMgrNodeList[piNodeCount]).Prizm3NodeInfoProp) + 11 + 2
                     * ((Node)_nodeMgrNodeList[piNodeCount]).NodeName.Trim().Length + 1 + 1 + 1;
@@ -3967,12 +3967,12 @@ namespace ClassList
             {
                 _nodeMgrBroadcastSettingsList.Add(pobjBroadcastSettings);
                 _nodeMgrBroadCastPortList.Add(pbtPort);
-                if (pbtPort == 1)
+                if (pbtPort == (byte)IOPort.PortOne)
                 {
                     BroadcastCheckCom1 = plstFLags[0];
                     ForceCommandCheckCom1 = plstFLags[1];
                 }
-                else if (pbtPort == 2)
+                else if (pbtPort == (byte)IOPort.PortTwo)
                 {
                     BroadcastCheckCom2 = plstFLags[0];
                     ForceCommandCheckCom2 = plstFLags[1];
@@ -3982,12 +3982,12 @@ namespace ClassList
             else//if port exists
             {
                 _nodeMgrBroadcastSettingsList[_nodeMgrBroadCastPortList.IndexOf(pbtPort)] = pobjBroadcastSettings;//update 
-                if (pbtPort == 1)
+                if (pbtPort == (byte)IOPort.PortOne)
                 {
                     BroadcastCheckCom1 = plstFLags[0];
                     ForceCommandCheckCom1 = plstFLags[1];
                 }
-                else if (pbtPort == 2)
+                else if (pbtPort == (byte)IOPort.PortTwo)
                 {
                     BroadcastCheckCom2 = plstFLags[0];
                     ForceCommandCheckCom2 = plstFLags[1];
@@ -4973,7 +4973,7 @@ namespace ClassList
             for (int i = 0; i < _nodeMgrNodeList.Count; i++)
             {
                 if (((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btPLCCode == 86 &&
-                    ((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort == 1)
+                    ((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort == (byte)IOPort.PortOne)
                     btCount++;
             }
             return btCount;
@@ -4987,7 +4987,7 @@ namespace ClassList
             for (int i = 0; i < _nodeMgrNodeList.Count; i++)
             {
                 if (((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btPLCCode == 86 &&
-                    ((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort == 2)
+                    ((Node)_nodeMgrNodeList[i]).Prizm3NodeInfoProp._btNodePort == (byte)IOPort.PortTwo)
                     btCount++;
             }
             return btCount;
