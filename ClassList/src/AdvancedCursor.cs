@@ -833,7 +833,7 @@ namespace ClassList
 
         jj++;
       }
-      _advancedCursorOriganlSaveFilepathWithoutFileName =GetFilePathWithOutFileNmae (pfilestream.Name);
+      _advancedCursorOriganlSaveFilepathWithoutFileName =GetFilePathWithoutExtension (pfilestream.Name);
       _advancedCursorOriganlFilenameWithOutExtension = GetOnlyFileNameWithoutExtension(pfilestream.Name);
 
       string filepathWithName =_advancedCursorOriganlSaveFilepathWithoutFileName+ "\\" + filename + _advancedCursorObjectID.ToString();
@@ -960,7 +960,7 @@ namespace ClassList
         }
       }
       
-      _advancedCursorOriganlSaveFilepathWithoutFileName =GetFilePathWithOutFileNmae (pfilestream.Name);
+      _advancedCursorOriganlSaveFilepathWithoutFileName =GetFilePathWithoutExtension (pfilestream.Name);
       _advancedCursorOriganlFilenameWithOutExtension = GetOnlyFileNameWithoutExtension(pfilestream.Name);
 
       string filepathWithName =_advancedCursorOriganlSaveFilepathWithoutFileName+ "\\" + filename + _advancedCursorObjectID.ToString();
@@ -998,10 +998,10 @@ namespace ClassList
       // colour and a count of 0.
       string ImageFilename = GetOnlyFileName(WtPct.Name);
       _advancedCursorOriganlSaveFilenameWithPath = WtPct.Name;
-      _advancedCursorOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(_advancedCursorOriganlSaveFilenameWithPath);
+      _advancedCursorOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(_advancedCursorOriganlSaveFilenameWithPath);
       _advancedCursorOriganlFilename = GetOnlyFileNameWithoutExtension(_advancedCursorFileName);
 
-      _advancedCursorFileName = GetFilePathWithOutFileNmae(_advancedCursorFileName);
+      _advancedCursorFileName = GetFilePathWithoutExtension(_advancedCursorFileName);
       string sPzp = CommonConstants.OnlyDotPzp;
       if (_advancedCursorFileName == CommonConstants.NoImageDotBmp)
       {
@@ -1199,7 +1199,7 @@ namespace ClassList
 
       string ImageFilename = GetOnlyFileName(WtPct.Name);
       _advancedCursorOriganlSaveFilenameWithPath = WtPct.Name;
-      _advancedCursorOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(_advancedCursorOriganlSaveFilenameWithPath);
+      _advancedCursorOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(_advancedCursorOriganlSaveFilenameWithPath);
       _advancedCursorOriganlFilename = GetOnlyFileNameWithoutExtension(_advancedCursorFileName);
 
       // For regular project files the image is looked up in the Picture folder under the original
@@ -1211,7 +1211,7 @@ namespace ClassList
       }
       else
       {
-        _advancedCursorFileName = GetFilePathWithOutFileNmae(_advancedCursorFileName);
+        _advancedCursorFileName = GetFilePathWithoutExtension(_advancedCursorFileName);
       }
       string sPzp = CommonConstants.OnlyDotPzp;
       if (_advancedCursorFileName == CommonConstants.NoImageDotBmp)
@@ -1389,7 +1389,7 @@ namespace ClassList
 
       string ImageFilename = GetOnlyFileName(WtPct.Name);
       _advancedCursorOriganlSaveFilenameWithPath = WtPct.Name;
-      _advancedCursorOriganlSaveFilepathWithoutFileName = GetFilePathWithOutFileNmae(_advancedCursorOriganlSaveFilenameWithPath);
+      _advancedCursorOriganlSaveFilepathWithoutFileName = GetFilePathWithoutExtension(_advancedCursorOriganlSaveFilenameWithPath);
       _advancedCursorOriganlFilename = GetOnlyFileNameWithoutExtension(_advancedCursorFileName);
 
       if (ImageFilename != "Dwnl" + CommonConstants.ProjectExtension && ImageFilename != "___Sim___" + CommonConstants.ProjectExtension)
@@ -1398,7 +1398,7 @@ namespace ClassList
       }
       else
       {
-        _advancedCursorFileName = GetFilePathWithOutFileNmae(_advancedCursorFileName);
+        _advancedCursorFileName = GetFilePathWithoutExtension(_advancedCursorFileName);
       }
       string sPzp = CommonConstants.OnlyDotPzp;
       if (_advancedCursorFileName == CommonConstants.NoImageDotBmp)
@@ -1556,7 +1556,7 @@ namespace ClassList
     }
 
 
-     private string GetFilePathWithOutFileNmae(string strFilePath)
+     private string GetFilePathWithoutExtension(string strFilePath)
     {
       string strfile = "";
       System.IO.FileInfo file = new System.IO.FileInfo(strFilePath);
