@@ -577,7 +577,6 @@ namespace ClassList
             byte[] num = new byte[2];
             byte[] num4 = new byte[4];
 
-            //7286
             ReadAnimation(pFileStream);
 
             // The tag is read into the existing array, so its current length decides how many
@@ -631,7 +630,6 @@ namespace ClassList
             byte[] num = new byte[2];
             byte[] num4 = new byte[4];
 
-            //7286
             WriteAnimation(pFileStream);
 
             pFileStream.Write(ShapeIndirectAddressTag, 0, ShapeIndirectAddressTag.Length);
@@ -853,7 +851,7 @@ namespace ClassList
                 if ((len % 2) != 0)
                     num = num + 1;
             }
-            else//7608
+            else
                 num = num + 1;
             return num;
         }
@@ -1041,7 +1039,7 @@ namespace ClassList
         {
             getDrawData();
             int keysSize;
-            keysSize = 0; //7288 ;
+            keysSize = 0;
             keysSize++;// no of languages
             keysSize += 4; // edit field address
             keysSize += 4; // edit field address
