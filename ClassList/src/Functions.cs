@@ -1598,13 +1598,13 @@ namespace ClassList
                     if (InstType == InstructionType.FUNCTN_GENERATOR)
                     {
                         if (objMPort.DataType == (int)DataTypes.DOUBLE_DATA)
-                            objMPort.DataSize = (int)1;
+                            objMPort.DataSize = 1;
                         else
                             objMPort.DataSize = intDataSize;
                     }
                     else
                     {
-                        objMPort.DataSize = (int)0;
+                        objMPort.DataSize = 0;
                     }
                     if (!IsTagAddressExists_WriteTagList(objArrayList, objMPort.TagAddress))
                         objArrayList.Add(objMPort);
@@ -1628,14 +1628,14 @@ namespace ClassList
                         {
                             objMPort.DataType = intDataType;
                             if (objMPort.DataType == (int)DataTypes.DOUBLE_DATA)
-                                objMPort.DataSize = (int)1;
+                                objMPort.DataSize = 1;
                             else
                                 objMPort.DataSize = intDataSize;
                         }
                         else
                         {
                             objMPort.DataType = (int)DataTypes.VINT_DATA;
-                            objMPort.DataSize = (int)0;
+                            objMPort.DataSize = 0;
                         }
                         objMPort.InstType = _InstType;
                         if (!IsTagAddressExists_WriteTagList(objArrayList, objMPort.TagAddress))
@@ -1668,14 +1668,14 @@ namespace ClassList
                     {
                         objMPort.DataType = intDataType;
                         if (objMPort.DataType == (int)DataTypes.DOUBLE_DATA)
-                            objMPort.DataSize = (int)1;
+                            objMPort.DataSize = 1;
                         else
                             objMPort.DataSize = intDataSize;
                     }
                     else
                     {
                         objMPort.DataType = 0;
-                        objMPort.DataSize = (int)0;
+                        objMPort.DataSize = 0;
                     }
                     objMPort.InstType = _InstType;
                     if (!IsTagAddressExists_ReadTagList(objArrayList, objMPort.TagAddress))
@@ -1696,14 +1696,14 @@ namespace ClassList
                     {
                         objMPort.DataType = intDataType;
                         if (objMPort.DataType == (int)DataTypes.DOUBLE_DATA)
-                            objMPort.DataSize = (int)1;
+                            objMPort.DataSize = 1;
                         else
                             objMPort.DataSize = intDataSize;
                     }
                     else
                     {
                         objMPort.DataType = 0;
-                        objMPort.DataSize = (int)0;
+                        objMPort.DataSize = 0;
                     }
                     objMPort.InstType = _InstType;
                     if (!IsTagAddressExists_ReadTagList(objArrayList, objMPort.TagAddress))
@@ -1726,14 +1726,14 @@ namespace ClassList
                             {
                                 objMPort.DataType = intDataType;
                                 if (objMPort.DataType == (int)DataTypes.DOUBLE_DATA)
-                                    objMPort.DataSize = (int)1;
+                                    objMPort.DataSize = 1;
                                 else
                                     objMPort.DataSize = intDataSize;
                             }
                             else
                             {
                                 objMPort.DataType = 0;
-                                objMPort.DataSize = (int)0;
+                                objMPort.DataSize = 0;
                             }
                             objMPort.InstType = _InstType;
                             if (!IsTagAddressExists_ReadTagList(objArrayList, objMPort.TagAddress))

@@ -634,7 +634,7 @@ namespace ClassList
 							if (CommonConstants.bPlcCommunicationStatus == true)
 							{
 								strValue = "( ";
-								strValue += FormatTagValueString((int)0, (int)0, (Double)_doubleTagValueRegA);
+								strValue += FormatTagValueString(0, 0, (Double)_doubleTagValueRegA);
 								strValue += " )";
 							}
 							else
@@ -754,10 +754,10 @@ namespace ClassList
 			WriteWord(pFilestream, _intIndexTypeA);
 			// The constant is the only 32-bit field. Data size, subroutine number and extend time
 			// are written as words, so values outside the word range cannot round-trip.
-			WriteDWord(pFilestream, (Int32)_intConstantA);
-			WriteWord(pFilestream, (int)_intDataSize);
-			WriteWord(pFilestream, (int)_intSubroutineNo);
-			WriteWord(pFilestream, (int)_intExtendTime);
+			WriteDWord(pFilestream, _intConstantA);
+			WriteWord(pFilestream, _intDataSize);
+			WriteWord(pFilestream, _intSubroutineNo);
+			WriteWord(pFilestream, _intExtendTime);
 			WriteStringToFile(pFilestream, _strTagNameRegA);
 		}
 

@@ -504,8 +504,8 @@ namespace ClassList
 
                                 // Tag-to-tag add and subtract use a second operand, tag B, so one
                                 // more numbered tag is written for it from the same task.
-                                if (((Shape)currentShape)._shapeID == DrawingObjects.ADDTAGS ||
-                                    ((Shape)currentShape)._shapeID == DrawingObjects.SUBTRACTTAGS)
+                                if (currentShape._shapeID == DrawingObjects.ADDTAGS ||
+                                    currentShape._shapeID == DrawingObjects.SUBTRACTTAGS)
                                 {
                                     strOut = string.Empty;
 

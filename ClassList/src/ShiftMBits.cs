@@ -913,7 +913,7 @@ namespace ClassList {
 			// Both this instruction and each of its operands are counted as 2 bytes.
 			objInstInfo.intBytes = 2;
 			objInstInfo.InstType = _InstType;
-			objInstInfo.Instruction_Name = Convert.ToString((InstructionType)_InstType);
+			objInstInfo.Instruction_Name = Convert.ToString(_InstType);
 			if (!IsInstructionPresent(objList, objInstInfo)) objList.Add(objInstInfo);
 		}
 
@@ -933,11 +933,11 @@ namespace ClassList {
 				// equals InstructionName.
 				if (Add == 0) {
 					if (!IsOperandPresent(objList, objRegisterInfo)) {
-						if (Convert.ToString((InstructionType)objRegisterInfo.InstType) == InstructionName) objList.Add(objRegisterInfo);
+						if (Convert.ToString(objRegisterInfo.InstType) == InstructionName) objList.Add(objRegisterInfo);
 					}
 				}
 				else if (Add == 1) {
-					if (Convert.ToString((InstructionType)objRegisterInfo.InstType) == InstructionName) objFindList.Add(objRegisterInfo);
+					if (Convert.ToString(objRegisterInfo.InstType) == InstructionName) objFindList.Add(objRegisterInfo);
 				}
 			}
 			if (intAddressTypeRegB == (int)AddressType.ADDRESS_TYPE_TAG_ADDRESS) {
@@ -952,11 +952,11 @@ namespace ClassList {
 				objRegisterInfo.intBytes = 2;
 				if (Add == 0) {
 					if (!IsOperandPresent(objList, objRegisterInfo)) {
-						if (Convert.ToString((InstructionType)objRegisterInfo.InstType) == InstructionName) objList.Add(objRegisterInfo);
+						if (Convert.ToString(objRegisterInfo.InstType) == InstructionName) objList.Add(objRegisterInfo);
 					}
 				}
 				else if (Add == 1) {
-					if (Convert.ToString((InstructionType)objRegisterInfo.InstType) == InstructionName) objFindList.Add(objRegisterInfo);
+					if (Convert.ToString(objRegisterInfo.InstType) == InstructionName) objFindList.Add(objRegisterInfo);
 
 				}
 			}

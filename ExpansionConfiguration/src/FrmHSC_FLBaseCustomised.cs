@@ -1108,7 +1108,7 @@ namespace ExpansionConfiguration
                 this.Size = new System.Drawing.Size(newWidth, newHeight);
                 // Centred horizontally in the working area using integer division; the top is
                 // pinned at 5 so the scrolled content starts in view.
-                this.Location = new System.Drawing.Point((int)((resolution.Width - newWidth) / 2), 5);
+                this.Location = new System.Drawing.Point((resolution.Width - newWidth) / 2, 5);
                 // The scroll position is reset before AutoScroll is turned on, so the form opens
                 // at the top of its content.
                 this.VerticalScroll.Value = 0;
