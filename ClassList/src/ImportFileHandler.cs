@@ -897,8 +897,7 @@ namespace ClassList
         /// </summary>
         public DataRow[] GetProtocolNameFromPLCCode(PLCCode PLCCode, ref DataRow[] dr)
         {
-            DataRow[] drReturn = dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + Convert.ToByte(PLCCode) + "'");
-            return drReturn;
+            return dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + Convert.ToByte(PLCCode) + "'");
         }
 
         /// <summary>
@@ -907,17 +906,13 @@ namespace ClassList
         /// </summary>
         public DataRow[] GetProtocolNameFromPLCCodeModbus(PLCCode PLCCode, ref DataRow[] dr)
         {
-            DataRow[] drReturn;
             string _PlcCode = Convert.ToByte(PLCCode).ToString("00");
-            drReturn = dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + _PlcCode + "'");
-
-            return drReturn;
+            return dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + _PlcCode + "'");
         }
 
         public DataRow[] GetEthernetProtocolNameFromPLCCodeModbusSlave(int PLCCode, ref DataRow[] dr)
         {
-            DataRow[] drReturn = dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + PLCCode + "'");
-            return drReturn;
+            return dsReadModelInfoFile.Tables["LH7A400PLC"].Select("PLCCode='" + PLCCode + "'");
         }
 
 
