@@ -2957,11 +2957,11 @@ namespace ClassList
         private string GetTagType(byte pbtTagType)
         {
             string strTagType = "";
-            if (pbtTagType == 49)
+            if (pbtTagType == (byte)TagTypeList.Bit)
                 strTagType = "Coil";
-            else if (pbtTagType == 50)
+            else if (pbtTagType == (byte)TagTypeList.Word)
                 strTagType = "Register";
-            else if (pbtTagType == 51)
+            else if (pbtTagType == (byte)TagTypeList.Mapped)
                 strTagType = "bit-addressed register";
             else
                 strTagType = "Register";
@@ -3324,7 +3324,7 @@ namespace ClassList
                 // Bit-addressed register tags get the bit number appended with two digits: address
                 // "100" with bit 5 becomes "100_05", and with bit 12 "100_12". The native address
                 // below uses no padding: "100_5".
-                if (pobjTagStructure._TagType == 51)
+                if (pobjTagStructure._TagType == (byte)TagTypeList.Mapped)
                 {
                     strReturnAddress = strReturnAddress + "_";
                     if (pobjTagStructure._BitNumber.ToString().Length == 1)
@@ -3366,7 +3366,7 @@ namespace ClassList
                 return pobjTagStructure._nativePrefix;
             else if (_importFileHExportTagInfo._NativeAddressColumn == piColIndex)
             {
-                if (pobjTagStructure._TagType == 51)
+                if (pobjTagStructure._TagType == (byte)TagTypeList.Mapped)
                     return pobjTagStructure._nativeAddress + "_" + pobjTagStructure._BitNumber;
                 else
                     return pobjTagStructure._nativeAddress;

@@ -414,19 +414,19 @@ namespace ClassList
                     Rectangular objShape = null;
                     switch (Convert.ToInt32(drObject["ObjectId"].ToString()))
                     {
-                        case 14:
+                        case (int)DrawingObjects.RECTANGLE:
                             RectangleShape objRect = new RectangleShape();
                             objRect._shapeID = DrawingObjects.RECTANGLE;
                             objRect.ShapeBgColor = Convert.ToByte(iIndexFill);
                             objRect.ShapeFgColor = Convert.ToByte(iIndexLine);
                             objShape = objRect;
                             break;
-                        case 19:
+                        case (int)DrawingObjects.TEXTWIZARD:
                             TextWizard objText = new TextWizard();
                             objText.SetTextProperties(strText, iFont, Convert.ToInt32(drObject["Type"].ToString()), iIndexFill, iIndexLine);
                             objShape = objText;
                             break;
-                        case 24:
+                        case (int)DrawingObjects.BITBUTTON:
                             BitWizard objButton = new BitWizard();
                             objButton._shapeID = DrawingObjects.BITBUTTON;
                             objButton.SetDefaultProperties();
@@ -437,7 +437,7 @@ namespace ClassList
                                 objButton.SetBitButtonValues(strText, iProductID);
                             objShape = objButton;
                             break;
-                        case 3:
+                        case (int)DrawingObjects.DATAENTRYREGISTER:
                             RegisterDataEntry objEntry = new RegisterDataEntry();
                             _screenIsDataEntryObjectPresent = true;
                             objEntry._shapeID = DrawingObjects.DATAENTRYREGISTER;

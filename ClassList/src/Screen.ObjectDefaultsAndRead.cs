@@ -117,7 +117,7 @@ namespace ClassList
                             // Shape ID 25 also gets its own task containers. Each per-state task
                             // ID array is sized from the target's new TaskList4EachState counts,
                             // not the source's, so no task IDs are copied.
-                            if (pShapeID == 25)
+                            if (pShapeID == (byte)DrawingObjects.WORDBUTTON)
                             {
                                 ((WordWizard)_screenShapes[newlyAddedShapeIndex]).PressTaskID = new int[noOfStates][];
                                 ((WordWizard)_screenShapes[newlyAddedShapeIndex]).PressedTaskID = new int[noOfStates][];
@@ -213,7 +213,7 @@ namespace ClassList
                             ((Rectangular)_screenShapes[newlyAddedShapeIndex]).ShapeBrushType = ((Rectangular)_screenShapes[AddedShapeIndex]).ShapeBrushType;
                             // Shape ID 14 is cast to Rectangle for its frame colours and width.
                             // Other IDs get only the common Rectangular fields.
-                            if (pShapeID == 14)
+                            if (pShapeID == (byte)DrawingObjects.RECTANGLE)
                             {
                                 ((RectangleShape)_screenShapes[newlyAddedShapeIndex]).TopLeftColor = ((RectangleShape)_screenShapes[AddedShapeIndex]).TopLeftColor;
                                 ((RectangleShape)_screenShapes[newlyAddedShapeIndex]).BottomRightColor = ((RectangleShape)_screenShapes[AddedShapeIndex]).BottomRightColor;

@@ -61,7 +61,7 @@ namespace ClassList
                 {
                     // File ID 68 does not start the download thread here. SendFile runs
                     // InitiateCommunicationForEthernetSetting for that ID instead.
-                    if (_deviceFileID != 68)
+                    if (_deviceFileID != CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                         _USBThread.Start();
                     return 0;
                 }
@@ -73,7 +73,7 @@ namespace ClassList
 
                     if (InitiateCommunication() == 0)
                     {
-                        if (_deviceFileID != 68)
+                        if (_deviceFileID != CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                             _USBThread.Start();
                         return 0;
                     }
@@ -396,11 +396,11 @@ namespace ClassList
             // expects the 4-byte "REPL" answer before the upload can start. ID + 5 means no
             // application is present on the device.
             if (_serialReceivedByte == _deviceFileID || _serialReceivedByte == (_deviceFileID + 1) || _serialReceivedByte == (_deviceFileID + 2)
-                    || (_deviceFileID == 0xAA || _deviceFileID == 0x22))
+                    || (_deviceFileID == CommonConstants.SERIAL_LOGGED_UPLD_FILEID || _deviceFileID == CommonConstants.SERIAL_HISTALARM_UPLD_FILEID))
             {
                 _serialTimeOut = 0;
 
-                if (_serialReceivedByte == (_deviceFileID + 2) && _deviceFileID != 0xAA && _deviceFileID != 0xAA)
+                if (_serialReceivedByte == (_deviceFileID + 2) && _deviceFileID != CommonConstants.SERIAL_LOGGED_UPLD_FILEID && _deviceFileID != CommonConstants.SERIAL_LOGGED_UPLD_FILEID)
                 {
                     _serialSendBuff.SetValue((byte)'R', 0);
                     _serialSendBuff.SetValue((byte)'E', 1);
@@ -428,7 +428,7 @@ namespace ClassList
                 _deviceDownloadUSBStatus(Convert.ToInt32(DownloadingStatusMessages.strPrizmNotReady));
                 return -1;
             }
-            if (_deviceFileID == 0xAA || _deviceFileID == 0x22)
+            if (_deviceFileID == CommonConstants.SERIAL_LOGGED_UPLD_FILEID || _deviceFileID == CommonConstants.SERIAL_HISTALARM_UPLD_FILEID)
                 _serialSendBuff = new byte[((1024 * 8) + 8)];
 
             // The upload status code is 2 plus 256 times a factor: logged 16, historical alarm 32,
@@ -534,7 +534,7 @@ namespace ClassList
                     {
                         // File ID 68 goes through the Ethernet-setting exchange on its own thread
                         // instead of a file download.
-                        if (_deviceFileID == 68)
+                        if (_deviceFileID == CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                         {
                             _USBThread = new System.Threading.Thread(InitiateCommunicationForEthernetSetting);
                             _USBThread.Start();
@@ -543,7 +543,7 @@ namespace ClassList
 
                         if (InitiateCommunication() == 0)
                         {
-                            if (_deviceFileID != 68)
+                            if (_deviceFileID != CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                                 _USBThread.Start();
                             return 0;
                         }
@@ -894,7 +894,7 @@ namespace ClassList
                 if (_deviceFileID == CommonConstants.SERIAL_EXP_DNLD_FILEID)
                     multiplier *= 64;
 
-                if (_deviceFileID == 68)
+                if (_deviceFileID == CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                     multiplier *= 128;
 
                 _deviceDownloadUSBStatus(3 + multiplier);
@@ -1175,7 +1175,7 @@ namespace ClassList
                     multiplier *= 2;
                 if (_deviceFileID == CommonConstants.SERIAL_EXP_DNLD_FILEID)
                     multiplier *= 64;
-                if (_deviceFileID == 68)
+                if (_deviceFileID == CommonConstants.ETHER_ETHERNET_SETTINGS_DNLD_FILEID)
                     multiplier *= 128;
                 _deviceDownloadUSBStatus(3 + multiplier);
 
