@@ -783,7 +783,7 @@ namespace ClassList
                             {
                                 using (SolidBrush forceBrush = new SolidBrush(CommonConstants.ColorForceVar))
                                     pGraphics.FillRectangle(forceBrush,
-                                     (int)_rectAddress.X + 2,
+                                     _rectAddress.X + 2,
                                     _rectAddress.Y + 2, _rectAddress.Width - 6, _rectAddress.Height - 2);
 
                                 using (SolidBrush whiteBrush = new SolidBrush(Color.White))
@@ -828,7 +828,7 @@ namespace ClassList
                             {
                                 using (SolidBrush forceBrush = new SolidBrush(Color.Red))
                                     pGraphics.FillRectangle(forceBrush,
-                                    (int)_rectAddress.X + 1,
+                                    _rectAddress.X + 1,
                                    _rectAddress.Y + 1, _rectAddress.Width - 2, _rectAddress.Height - 2);
 
                                 using (SolidBrush whiteBrush = new SolidBrush(Color.White))
@@ -1287,7 +1287,7 @@ namespace ClassList
                 objLadderInstructionListInfo.InstType = _InstType;
                 strInst = System.Convert.ToString(_InstType);
 
-                objLadderInstructionListInfo.Instruction_Name = (string)strInst;
+                objLadderInstructionListInfo.Instruction_Name = strInst;
                 if (IsInstructionPresent(objList, objLadderInstructionListInfo) == false)
                     objList.Add(objLadderInstructionListInfo);
             }

@@ -53,13 +53,13 @@ namespace ClassList
 
 			int colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 0);
 
-			_shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+			_shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
 			_shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
 
 			colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 26);
 
-			_shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+			_shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
 			// The screen object size is 4 less than the struct plus tag length, and the object
 			// size below is 4 more, so the two always differ by 8 here.
@@ -110,13 +110,13 @@ namespace ClassList
 			// index; the fill colour is kept only as a Color.
 			int colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 0);
 
-			_shapeLineColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+			_shapeLineColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
 			_shapeEV3Shape._FGColor = GetColorIndex(_shapeLineColor);
 
 			colorIndex = CommonConstants.GetInitializationColorIndex(CommonConstants.ProductDataInfo.ColorArray.GetLength(0), 26);
 
-			_shapeFillColor = Color.FromArgb((int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], (int)CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
+			_shapeFillColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[colorIndex, 0], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 1], CommonConstants.ProductDataInfo.ColorArray[colorIndex, 2]);
 
 
 

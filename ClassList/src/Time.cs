@@ -345,18 +345,18 @@ namespace ClassList
                         // When Transparency is set, _Transparency_Key is used as the alpha of the
                         // background brush. It is 0 unless set elsewhere, so the fill has no
                         // visible effect.
-                        sb1 = new SolidBrush(Color.FromArgb(_Transparency_Key, (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2])));
+                        sb1 = new SolidBrush(Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]));
                     }
 
                     pG.FillRectangle(sb1, rect);
                 }
                 else
                 {
-                    SolidBrush sb1 = new SolidBrush(Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2])));
+                    SolidBrush sb1 = new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]));
 
                     if (Transparency)
                     {
-                        sb1 = new SolidBrush(Color.FromArgb(_Transparency_Key, (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2])));
+                        sb1 = new SolidBrush(Color.FromArgb(_Transparency_Key, CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._BGColor, 2]));
                     }
 
                     pG.FillRectangle(sb1, rect);
@@ -403,7 +403,7 @@ namespace ClassList
                 }
                 else
                 {
-                    SolidBrush sb2 = new SolidBrush(Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2])));
+                    SolidBrush sb2 = new SolidBrush(Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[ev3ScreenObject._FGColor, 2]));
                     pG.DrawString(time, new Font(_timeFont, _timeObjectFontSize * pG.PageScale), sb2, rect, drawFormat);
                 }
 
@@ -520,8 +520,8 @@ namespace ClassList
             }
             else
             {
-                gtextbg = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._BGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._BGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._BGColor, 2]));
-                gtextfg = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 2]));
+                gtextbg = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._BGColor, 0], CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._BGColor, 1], CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._BGColor, 2]);
+                gtextfg = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 2]);
             }
 
             Rectangle rect = new Rectangle(x1, y1, this._shapeSize.Width, this._shapeSize.Height);
@@ -539,7 +539,7 @@ namespace ClassList
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
                 _shapeTextColor = Color.FromArgb((int)this._shapeFgTrueCol);
             else
-                _shapeTextColor = Color.FromArgb((int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 0]), (int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 1]), (int)(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 2]));
+                _shapeTextColor = Color.FromArgb(CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 0], CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 1], CommonConstants.ProductDataInfo.ColorArray[this.ev3ScreenObject._FGColor, 2]);
 
             System.Drawing.Brush textbrush = new System.Drawing.SolidBrush(_shapeTextColor);
             drawFormat1.LineAlignment = System.Drawing.StringAlignment.Near;

@@ -1268,7 +1268,7 @@ namespace ClassList
             sendbuffer[2] = Convert.ToByte('Q');
             sendbuffer[3] = Convert.ToByte('T');
             int temp = SendData(sendbuffer);
-            if (temp == (int)SUCCESS)
+            if (temp == SUCCESS)
             {
                 // A 500 ms pause gives the panel time to answer before the four-byte read, which
                 // uses the port's read timeout.
