@@ -2959,8 +2959,7 @@ namespace ClassList
 
                     }
                 }
-                string str = "Column" + Convert.ToString(i);
-                return str;
+                return "Column" + Convert.ToString(i);
             }
             /// <summary>
             /// 

@@ -594,8 +594,7 @@ namespace ClassList
                         }
                     }
                 }
-                string setHeaderName = "Column" + Convert.ToString(i);
-                return setHeaderName;
+                return "Column" + Convert.ToString(i);
             }
             public byte GetListofPrintingTags(int Tagindex, int Count)
             {
