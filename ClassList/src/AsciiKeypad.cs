@@ -758,9 +758,9 @@ namespace ClassList
             // byte leaves KeypadStyle as it was. _asciiOldKeypadStyle is synced right after, so
             // Draw does not treat loading as a style change and reset the keys.
             if (intByte[0x0] == 0)
-                KeypadStyle = 1;
+                KeypadStyle = (byte)AsciiKeypadStyles.AsciiKeypad_Style;
             else if (intByte[0x0] == 1)
-                KeypadStyle = 2;
+                KeypadStyle = (byte)AsciiKeypadStyles.AsciiNumericKeyPad_Style;
             _asciiOldKeypadStyle = KeypadStyle;
             // Keys are read into the existing KeysInformation array. It must already hold at least
             // NumberOfKeys entries, as the constructors' default 56 do.
@@ -834,7 +834,7 @@ namespace ClassList
                     // as "Y", then "X" and reads back as "X\nY". Longer second blocks, and the
                     // copy of a one-character label without a newline ("A", then "A"), are read
                     // past and dropped.
-                    if (length > 0x1 || KeypadStyle == 0x2)
+                    if (length > 0x1 || KeypadStyle == (byte)AsciiKeypadStyles.AsciiNumericKeyPad_Style)
                         flag = true;
                     for (int k = 0; k < length; k++)
                     {
@@ -923,9 +923,9 @@ namespace ClassList
             // The same 2-byte buffer still holds the language count from above, so this repeats
             // that word. Read consumes it as one of the two skipped words.
             pFileStream.Write(intByte, 0x0, intByte.Length);
-            if (KeypadStyle == 0x1)
+            if (KeypadStyle == (byte)AsciiKeypadStyles.AsciiKeypad_Style)
                 intByte[0x0] = 0x0;
-            else if (KeypadStyle == 0x2)
+            else if (KeypadStyle == (byte)AsciiKeypadStyles.AsciiNumericKeyPad_Style)
                 intByte[0x0] = 0x1;
             intByte[0x1] = NumberOfKeys;
             pFileStream.Write(intByte, 0x0, intByte.Length);
@@ -1156,7 +1156,7 @@ namespace ClassList
             // There are 56 default keys, laid out as 7 rows by 8 columns, or 8 by 7 for the listed
             // product IDs. Both grids hold exactly 56, which the Draw loop needs to visit every
             // key.
-            NumberOfKeys = 56;
+            NumberOfKeys = (byte)NumberOfDefaultDisplayAsciiKeys.AsciiKeyPad_Keys;
             _asciiKeypadNoOfLang = Convert.ToInt16(CommonConstants.LanguageIdList.Count);
             PictureAddress = new int[1];
             KeysInformation = new KeypadKeys[NumberOfKeys];
@@ -1183,7 +1183,7 @@ namespace ClassList
                  NoOfRow = 8;
                  NoOfCol = 7;
              }
-            KeypadStyle = 1;
+            KeypadStyle = (byte)AsciiKeypadStyles.AsciiKeypad_Style;
             DisplayAreaFontSize = 0;
             DisplayAreaHeight = 0;
             // Colours are palette indices into the product colour array, so valid values depend on
@@ -1780,13 +1780,13 @@ namespace ClassList
         private void KeypadStyleChanged()
         {
             TotalKeysForAKeypadStyle = CommonConstants.GetNumberOfKeysForAsciiStyle((AsciiKeypadStyles)KeypadStyle);
-            if (KeypadStyle == 1)
+            if (KeypadStyle == (byte)AsciiKeypadStyles.AsciiKeypad_Style)
             {
                 NoOfRow = 7;
                 NoOfCol = 8;
                 NumberOfKeys = (byte)NumberOfDefaultDisplayAsciiKeys.AsciiKeyPad_Keys;
             }
-            else if (KeypadStyle == 2)
+            else if (KeypadStyle == (byte)AsciiKeypadStyles.AsciiNumericKeyPad_Style)
             {
                 NoOfRow = 2;
                 NoOfCol = 6;
@@ -1800,7 +1800,7 @@ namespace ClassList
                 for (int i = 0; i < NumberOfKeys; i++)
                 {
                     KeysInformation[i] = new KeypadKeys();
-                    if (KeypadStyle == 1)
+                    if (KeypadStyle == (byte)AsciiKeypadStyles.AsciiKeypad_Style)
                         KeysInformation[i].SetDefaultPropertiesOfKeys(Convert.ToByte(i), NoOfLanguage, (int)MinimumKeyWidth.Layout1);
                     else
                         KeysInformation[i].SetDefaultPropertiesOfKeys(Convert.ToByte(i), NoOfLanguage, (int)MinimumKeyWidth.Layout_2);

@@ -807,7 +807,7 @@ namespace ClassList
                         CommonConstants.objLadderOperandInfo.strOperandText = _TagAddress;
                         CommonConstants.objLadderOperandInfo.objOperandTextRect = _rectAddress;
                         CommonConstants.objLadderOperandInfo.intTxtFontSize = _AddressFontSize;
-                        CommonConstants.objLadderOperandInfo.intFieldType = 0;
+                        CommonConstants.objLadderOperandInfo.intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
                         CommonConstants.objLadderOperandInfo.intOperandType = 0;
 
                     }
@@ -854,7 +854,7 @@ namespace ClassList
                         CommonConstants.objLadderOperandInfo.strOperandText = _TagAddress;
                         CommonConstants.objLadderOperandInfo.objOperandTextRect = _rectAddress;
                         CommonConstants.objLadderOperandInfo.intTxtFontSize = _AddressFontSize;
-                        CommonConstants.objLadderOperandInfo.intFieldType = 0;
+                        CommonConstants.objLadderOperandInfo.intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
                         CommonConstants.objLadderOperandInfo.intOperandType = 0;
                        
                     }
@@ -1103,7 +1103,7 @@ namespace ClassList
                 strAddress = _TagAddress;
                 bFound = true;
 
-                intFieldType = 0;
+                intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
             }
             else if (_rectTagName.Contains(pt))
             {
@@ -1111,7 +1111,7 @@ namespace ClassList
                 strAddress = _TagName;
                 bFound = true;
 
-                intFieldType = 1;
+                intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME;
             }
 
             if (bFound == true)
@@ -1152,7 +1152,7 @@ namespace ClassList
             {
                 // Field type 0 edits the address and any other value edits the name, matching the
                 // field types set by hit testing.
-                if (objLadderOperandInfo.intFieldType == 0)
+                if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
                 {
                     _TagAddress = objLadderOperandInfo.strOperandText;
                 }
@@ -1224,12 +1224,12 @@ namespace ClassList
 
             // An unknown field type leaves an empty rectangle and text, yet the method still
             // returns true.
-            if (objLadderOperandInfo.intFieldType == 0)
+            if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
             {
                 rectOperand = _rectAddress;
                 strAddess = _TagAddress;
             }
-            else if (objLadderOperandInfo.intFieldType == 1)
+            else if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME)
             {
                 rectOperand = _rectTagName;
                 strAddess = _TagName;

@@ -716,7 +716,7 @@ namespace ClassList
 			if (_rectAddressOperand1.Contains(pt))
 			{
 				intOperandNumber = 0;
-				intFieldType = 0;
+				intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
 				// The operand type is taken only for operand A; the other fields leave it at 0,
 				// which marks a register operand.
 				intOperandType = _intAddressTypeRegA;
@@ -735,14 +735,14 @@ namespace ClassList
 			else if (_rectTagNameOperand1.Contains(pt))
 			{
 				intOperandNumber = 0;
-				intFieldType = 1;
+				intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME;
 				RectOperand = _rectTagNameOperand1;
 				strOperandText = _strTagNameRegA;
 				bRet = true;
 			}
 			else if (_rectAddressOperand2.Contains(pt))
 			{
-				intFieldType = 0;
+				intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
 				intOperandNumber = 1;
 				RectOperand = _rectAddressOperand2;
 				strOperandText = _strAddressRegB;
@@ -752,7 +752,7 @@ namespace ClassList
 			// contains the point it wins over any earlier match.
 			if (_rectTagNameOperand2.Contains(pt))
 			{
-				intFieldType = 1;
+				intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME;
 				intOperandNumber = 1;
 				RectOperand = _rectTagNameOperand2;
 				strOperandText = _strTagNameRegB;
@@ -789,7 +789,7 @@ namespace ClassList
 			{
 				if (objLadderOperandInfo.intOperandType == 0)
 				{
-					if (objLadderOperandInfo.intFieldType == 0)
+					if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
 						_strAddressRegA = objLadderOperandInfo.strOperandText;
 					else
 						_strTagNameRegA = objLadderOperandInfo.strOperandText;
@@ -801,7 +801,7 @@ namespace ClassList
 			}
 			else if (objLadderOperandInfo.intOperandNumber == 1)
 			{
-				if (objLadderOperandInfo.intFieldType == 0)
+				if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
 					_strAddressRegB = objLadderOperandInfo.strOperandText;
 				else
 					_strTagNameRegB = objLadderOperandInfo.strOperandText;
@@ -826,7 +826,7 @@ namespace ClassList
 		{
 			Rectangle objRect = new Rectangle();
 
-			if (objLadderOperandInfo.intFieldType == 0)
+			if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
 			{
 				if (objLadderOperandInfo.intOperandNumber == 0)
 				{
@@ -837,7 +837,7 @@ namespace ClassList
 					objRect = _rectAddressOperand2;
 				}
 			}
-			else if (objLadderOperandInfo.intFieldType == 1)
+			else if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME)
 			{
 				if (objLadderOperandInfo.intOperandNumber == 0)
 				{

@@ -272,7 +272,7 @@ namespace ClassList
             // the high byte carries data: the key code for 14 and, in one project read mode, the
             // RTC number for 9. Every other code keeps both bytes, so a change here alters what
             // CopyTask later switches on.
-            if ((pLowByte == 14) || (pLowByte == 9))
+            if ((pLowByte == (byte)TaskCodeHighByte.KeysSpecificTasks) || (pLowByte == (byte)TaskCodeHighByte.SetRTC))
                 pTaskCode = CommonConstants.MAKEWORD(0x00, pLowByte);
             else
                 pTaskCode = CommonConstants.MAKEWORD(pHiByte, pLowByte);
@@ -432,7 +432,7 @@ namespace ClassList
                 case 18:
                     TaskManager.ReadCopyRTCToPLC(pFileStream, task);
                     break;
-                case 9:
+                case (byte)TaskCodeHighByte.SetRTC:
                     TaskManager.ReadSetRTC(pFileStream, task, pHiByte);
 
                     // Only in this display mode and with project read version 11 does the high
@@ -449,7 +449,7 @@ namespace ClassList
                 case 20:
                     TaskManager.ReadGoToPopUpScreen(pFileStream, task);
                     break;
-                case 14:
+                case (byte)TaskCodeHighByte.KeysSpecificTasks:
                     task.NumericKeyCode = pHiByte;
                     // Only the group-number key tasks have a body. Every other key task is just
                     // the four-byte header, with the key code taken from the high byte.

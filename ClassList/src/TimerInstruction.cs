@@ -775,7 +775,7 @@ namespace ClassList
             if (_rectAddressOperand1.Contains(pt))
             {
                 intOperandNumber = 0;
-                intFieldType = 0;
+                intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
                 
                 intOperandType = _intAddressTypePresetReg;
                 rect = _rectAddressOperand1;
@@ -790,7 +790,7 @@ namespace ClassList
             else if (_rectTagNameOperand1.Contains(pt))
             {
                 intOperandNumber = 0;
-                intFieldType = 1;
+                intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME;
                 rect = _rectTagNameOperand1;
                 strText = _strTagNamePresetReg;
 
@@ -799,7 +799,7 @@ namespace ClassList
 
             else if (_rectAddressOperand2.Contains(pt))
             {
-                intFieldType = 0;
+                intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS;
                 intOperandNumber = 1;
                 rect = _rectAddressOperand2;
                 strText = _strTagAddressTimerReg;
@@ -807,7 +807,7 @@ namespace ClassList
             }
             else if (_rectTagNameOperand2.Contains(pt))
             {
-                intFieldType = 1;
+                intFieldType = (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME;
                 intOperandNumber = 1;
                 rect = _rectTagNameOperand2;
                 strText = _strTagNameTimerReg;
@@ -853,7 +853,7 @@ namespace ClassList
             {
                 if (objLadderOperandInfo.intOperandType == 0)
                 {
-                    if (objLadderOperandInfo.intFieldType == 0)
+                    if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
                         this._strTagAddressPresetReg = objLadderOperandInfo.strOperandText;
                     else
                         this._strTagNamePresetReg = objLadderOperandInfo.strOperandText;
@@ -865,7 +865,7 @@ namespace ClassList
             }
             else if (objLadderOperandInfo.intOperandNumber == 1)
             {
-                if (objLadderOperandInfo.intFieldType == 0)
+                if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
                     this._strTagAddressTimerReg = objLadderOperandInfo.strOperandText;
                 else
                     this._strTagNameTimerReg = objLadderOperandInfo.strOperandText;
@@ -896,7 +896,7 @@ namespace ClassList
         {
             Rectangle rect = new Rectangle();
 
-            if (objLadderOperandInfo.intFieldType == 0)
+            if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_ADDRESS)
             {
                 if (objLadderOperandInfo.intOperandNumber == 0)
                 {
@@ -908,7 +908,7 @@ namespace ClassList
                     rect = _rectAddressOperand2;
                 }
             }
-            else if (objLadderOperandInfo.intFieldType == 1)
+            else if (objLadderOperandInfo.intFieldType == (int)CommonConstants.LadderOperandFieldType.TYPE_OPERAND_NAME)
             {
                 if (objLadderOperandInfo.intOperandNumber == 0)
                 {
