@@ -871,10 +871,10 @@ namespace ClassList
             }
             pFileStream.Read(byteArrayLong, 0x0, 0x4);
             long filePointer = 0;
-            long id = pFileStream.Position;
+            long savedPosition = pFileStream.Position;
             short x, y;
             uint size = 0;
-            byte[] bbb = new byte[4];
+            byte[] byteSizeWord = new byte[4];
             // The pixel buffer holds one byte per pixel, corners included. For example, a 10 x 10
             // shape with TL (0,0) and BR (9,9) gives 100 bytes.
             _rectanglePixelArray = new byte[(this.ShapeBR.Y - this.ShapeTL.Y + 1) * (this.ShapeBR.X - this.ShapeTL.X + 1)];
@@ -888,11 +888,11 @@ namespace ClassList
             for (int i = 0; i < PictureAddress.Length; i++)
                 filePointer += PictureAddress[i] << i;
             pFileStream.Seek(filePointer, SeekOrigin.Begin);
-            pFileStream.Read(bbb, 0x0, bbb.Length);
-            pFileStream.Read(bbb, 0x0, bbb.Length);
-            int byteSize = CommonConstants.MAKEINT(bbb);
+            pFileStream.Read(byteSizeWord, 0x0, byteSizeWord.Length);
+            pFileStream.Read(byteSizeWord, 0x0, byteSizeWord.Length);
+            int byteSize = CommonConstants.MAKEINT(byteSizeWord);
 
-            pFileStream.Seek(id, SeekOrigin.Begin);
+            pFileStream.Seek(savedPosition, SeekOrigin.Begin);
         }
 
         public override void Write(FileStream pFileStream)

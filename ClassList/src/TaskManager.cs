@@ -722,35 +722,35 @@ namespace ClassList
         public static string GetTagName_FromSymbolTable(uint ui32,FileStream pfilestream)
         {
             uint value = 0;
-            string adi = "";
+            string line = "";
             string temp = "";
             value = ui32;
-            int lenpathg = CommonConstants.ProjectExtension.Length;
-            temp = CommonConstants.g_ProjectPath.Remove(CommonConstants.g_ProjectPath.Length - lenpathg, lenpathg);
+            int extensionLength = CommonConstants.ProjectExtension.Length;
+            temp = CommonConstants.g_ProjectPath.Remove(CommonConstants.g_ProjectPath.Length - extensionLength, extensionLength);
             temp = temp + "\\APPLI.SYB";
             string tagname = "";
             string tagwithaddress = "";
             bool found = false;
-            int lengthnalyserzero = 0;
+            int zeroPadCount = 0;
             // The address is padded to eight lowercase hex digits with a 0x prefix, so 0x1A
             // becomes "0x0000001a". Matching uses Contains on the whole line, so the first line
             // holding that text anywhere wins.
             string addstr = Conversion.Hex(value);
-            lengthnalyserzero = 8 - addstr.Length;
-            string addprecceder = "0x";
-            for (int i = 0; i < lengthnalyserzero; i++)
-                addprecceder += "0";
-            addprecceder += addstr;
+            zeroPadCount = 8 - addstr.Length;
+            string paddedAddress = "0x";
+            for (int i = 0; i < zeroPadCount; i++)
+                paddedAddress += "0";
+            paddedAddress += addstr;
 
-            addstr = addprecceder.ToLower();
+            addstr = paddedAddress.ToLower();
             if (File.Exists(temp))
             {
                 // The reader is closed only on the normal path, and an exception while reading
                 // leaves the file open.
                 StreamReader stream = new StreamReader(temp);
-                while ((adi = stream.ReadLine()) != null)
+                while ((line = stream.ReadLine()) != null)
                 {
-                    tagwithaddress = adi;
+                    tagwithaddress = line;
                     if (tagwithaddress.Contains(addstr))
                     {
                         found = true;

@@ -131,12 +131,12 @@ namespace ClassList
 
         public void StartDownloadUSBFirmWare()
         {
-            byte[] _binForChecksumPath = new byte[1];
+            byte[] panelReply = new byte[1];
             try
             {
                 string _binPath = "";
                 string _fileName = "";
-                byte[] CardType = new byte[8];
+                byte[] fileLengthBytes = new byte[8];
 
                 for (int i = 0; i < 2; i++)
                 {
@@ -182,10 +182,10 @@ namespace ClassList
                         }
 
                         FileInfo getfileInfo = new FileInfo(_binPath);
-                        CardType = CommonConstants.RawSerialize(getfileInfo.Length);
+                        fileLengthBytes = CommonConstants.RawSerialize(getfileInfo.Length);
                         // The first file's length goes out as an 8-byte serialized value with no
                         // handshake beforehand. Later files wait for the panel's 0xDD first.
-                        _serialPort.Write(CardType, 0, CardType.Length);
+                        _serialPort.Write(fileLengthBytes, 0, fileLengthBytes.Length);
                     }
                     if (i == 1)
                     {
@@ -217,19 +217,19 @@ namespace ClassList
                             }
                         }
                         FileInfo getfileInfo = new FileInfo(_binPath);
-                        CardType = CommonConstants.RawSerialize(getfileInfo.Length);
+                        fileLengthBytes = CommonConstants.RawSerialize(getfileInfo.Length);
 
-                        _binForChecksumPath[0] = 0;
+                        panelReply[0] = 0;
                         // Before the second file the panel must acknowledge with 0xDD (221) to
                         // continue. 0xDE (222) or any other byte aborts the transfer without
                         // sending anything more.
-                        _serialPort.Read(_binForChecksumPath, 0, _binForChecksumPath.Length);
-                        if (_binForChecksumPath[0] == 0xDD)
+                        _serialPort.Read(panelReply, 0, panelReply.Length);
+                        if (panelReply[0] == 0xDD)
                         {
                             new LogWriter("1st response 221");
-                            _serialPort.Write(CardType, 0, CardType.Length);
+                            _serialPort.Write(fileLengthBytes, 0, fileLengthBytes.Length);
                         }
-                        else if (_binForChecksumPath[0] == 0xDE)
+                        else if (panelReply[0] == 0xDE)
                         {
                             new LogWriter("1st response 222");
                             _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
@@ -322,14 +322,14 @@ namespace ClassList
                 return;
             }
             new LogWriter("Done both file..");
-            _binForChecksumPath[0] = 0;
+            panelReply[0] = 0;
             try
             {
                 // The final acknowledgement gets 15 s instead of the 3 s default, giving the panel
                 // time to process the runtime. A timeout leaves the byte at 0, and the else branch
                 // reports it as a timeout.
                 _serialPort.ReadTimeout = 15000;
-                _serialPort.Read(_binForChecksumPath, 0, _binForChecksumPath.Length);
+                _serialPort.Read(panelReply, 0, panelReply.Length);
             }
             catch (Exception ex)
             {
@@ -338,7 +338,7 @@ namespace ClassList
             }
             // 221 and 0xDD are the same value, so the final status uses the same success and
             // failure bytes as the per-file handshake.
-            if (_binForChecksumPath[0] == 221)
+            if (panelReply[0] == 221)
             {
                 new LogWriter("Runtime response 221 Completed :) ");
                 if (_deviceDownloadEthernetPercentage != null) _deviceDownloadEthernetPercentage(100);
@@ -346,7 +346,7 @@ namespace ClassList
                 ClearSerialBufferData();
                 Close();
             }
-            else if (_binForChecksumPath[0] == 222)
+            else if (panelReply[0] == 222)
             {
                 new LogWriter("Runtime response 222");
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
@@ -370,12 +370,12 @@ namespace ClassList
         public void StartDownloadUSBApplication()
         {
             LogWriter.WriteLogForUpload("Start 0%");
-            byte[] _binForChecksumPath = new byte[1];
+            byte[] panelReply = new byte[1];
             try
             {
                 string _binPath = "";
                 string _fileName = "";
-                byte[] CardType = new byte[8];
+                byte[] fileLengthBytes = new byte[8];
 
                 for (int i = 0; i < 3; i++)
                 {
@@ -410,8 +410,8 @@ namespace ClassList
                         }
 
                         FileInfo getfileInfo = new FileInfo(_binPath);
-                        CardType = CommonConstants.RawSerialize(getfileInfo.Length);
-                        _serialPort.Write(CardType, 0, CardType.Length);
+                        fileLengthBytes = CommonConstants.RawSerialize(getfileInfo.Length);
+                        _serialPort.Write(fileLengthBytes, 0, fileLengthBytes.Length);
                     }
                     if (i == 1)
                     {
@@ -450,16 +450,16 @@ namespace ClassList
                             }
                         }
                         FileInfo getfileInfo = new FileInfo(_binPath);
-                        CardType = CommonConstants.RawSerialize(getfileInfo.Length);
+                        fileLengthBytes = CommonConstants.RawSerialize(getfileInfo.Length);
 
-                        _binForChecksumPath[0] = 0;
-                        _serialPort.Read(_binForChecksumPath, 0, _binForChecksumPath.Length);
-                        if (_binForChecksumPath[0] == 0xDD)
+                        panelReply[0] = 0;
+                        _serialPort.Read(panelReply, 0, panelReply.Length);
+                        if (panelReply[0] == 0xDD)
                         {
                             new LogWriter("1st response 221");
-                            _serialPort.Write(CardType, 0, CardType.Length);
+                            _serialPort.Write(fileLengthBytes, 0, fileLengthBytes.Length);
                         }
-                        else if (_binForChecksumPath[0] == 0xDE)
+                        else if (panelReply[0] == 0xDE)
                         {
                             new LogWriter("1st response 222");
                             _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
@@ -503,19 +503,19 @@ namespace ClassList
                             }
                         }
                         FileInfo getfileInfo = new FileInfo(_binPath);
-                        CardType = CommonConstants.RawSerialize(getfileInfo.Length);
+                        fileLengthBytes = CommonConstants.RawSerialize(getfileInfo.Length);
                         // Stale input is discarded before waiting for the second handshake byte,
                         // so an earlier reply cannot be taken as this acknowledgement.
                         _serialPort.DiscardInBuffer();
                         Thread.Sleep(10);
-                        _binForChecksumPath[0] = 0;
-                        _serialPort.Read(_binForChecksumPath, 0, _binForChecksumPath.Length);
-                        if (_binForChecksumPath[0] == 0xDD)
+                        panelReply[0] = 0;
+                        _serialPort.Read(panelReply, 0, panelReply.Length);
+                        if (panelReply[0] == 0xDD)
                         {
                             new LogWriter("2nd response 221");
-                            _serialPort.Write(CardType, 0, CardType.Length);
+                            _serialPort.Write(fileLengthBytes, 0, fileLengthBytes.Length);
                         }
-                        else if (_binForChecksumPath[0] == 0xDE)
+                        else if (panelReply[0] == 0xDE)
                         {
                             new LogWriter("2nd response 222");
                             _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
@@ -614,20 +614,20 @@ namespace ClassList
             }
             // When the port was closed in the reset branch, _serialPort is null here. The read
             // then throws and is logged, and the zero byte is reported as a timeout.
-            _binForChecksumPath[0] = 0;
+            panelReply[0] = 0;
             try
             {
                 // The application's final acknowledgement gets 5 s, shorter than the 15 s allowed
                 // for runtime.
                 _serialPort.ReadTimeout = 5000;
-                _serialPort.Read(_binForChecksumPath, 0, _binForChecksumPath.Length);
+                _serialPort.Read(panelReply, 0, panelReply.Length);
             }
             catch (Exception ex)
             {
                 CommonConstants.communicationStatus = -1;
                 new LogWriter("USBSerialQT StartDownloadUSBFirmWare exception Read : " + ex.StackTrace + " Message : " + ex.ToString());
             }
-            if (_binForChecksumPath[0] == 221)
+            if (panelReply[0] == 221)
             {
                 new LogWriter("Project response 221 Completed :) ");
                 if (_deviceDownloadEthernetPercentage != null) _deviceDownloadEthernetPercentage(100);
@@ -638,7 +638,7 @@ namespace ClassList
                 CommonConstants.downloadSucess = true;
 
             }
-            else if (_binForChecksumPath[0] == 222)
+            else if (panelReply[0] == 222)
             {
                 new LogWriter("Project response 222");
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
