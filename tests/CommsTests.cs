@@ -221,6 +221,21 @@ namespace Tests
             }
         }
 
+        /// <summary>A panel that drops the connection before it confirms the last file: the download is not complete.</summary>
+        [Fact]
+        public void DownloadToPanel_Tcp_PanelDropsBeforeConfirming_TimesOut()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            using (Panel panel = new Panel { DropAfterFiles = 3 })
+            {
+                panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                app.OnUSBDownload(id, DownloadType.Ethernet, QtProduct, PanelIP);
+                Assert.Equal(DownloadingStatusMessagesForQT.strCommunicationTimeout, WaitEnd());
+            }
+        }
+
         [Fact]
         public void DownloadToPanel_UsbSerial()
         {

@@ -338,6 +338,7 @@ namespace ClassList
                 return;
             }
             new LogWriter("Done both file..");
+            iRetBuf[0] = 0x00;
             try
             {
                 netstream.Read(iRetBuf, 0, iRetBuf.Length);
@@ -610,6 +611,7 @@ namespace ClassList
                 Close();
                 return;
             }
+            iRetBuf[0] = 0x00;
             try
             {
                 netstream.Read(iRetBuf, 0, iRetBuf.Length);

@@ -151,6 +151,12 @@ namespace Stubs
         public int ReadTimeout { get; set; }
 
         /// <summary>
+        /// When above 0, the panel drops the connection on receiving that many files of a QT
+        /// download, without acknowledging the last one.
+        /// </summary>
+        public int DropAfterFiles { get; set; }
+
+        /// <summary>
         /// FTP login; FtpPassword null accepts any password for FtpUser.
         /// </summary>
         public string FtpUser { get; set; }
@@ -432,6 +438,11 @@ namespace Stubs
                     }
                     lDownloadIndex++;
                     Keep(new PanelFile(pTransport, "#" + lDownloadIndex, -1, lData));
+                    if (lDownloadIndex == DropAfterFiles)
+                    {
+                        Note(pTransport + " connection dropped");
+                        return;
+                    }
                     Acknowledge(pLink, ACK_DONE);
                 }
             }
