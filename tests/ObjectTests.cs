@@ -455,6 +455,19 @@ namespace Tests
             Assert.Equal(0xFF00FF00, back.LogEmailGridTrueCol);
         }
 
+        /// <summary>An alarm window in the 20x24 font (font code 2) draws its alarm text column on a product outside the 4020/4030 families.</summary>
+        [Fact]
+        public void AlarmWindowInFont2Draws()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            NewAlarmWindow alarm = new NewAlarmWindow { ShapeTL = new Point(10, 10), ShapeBR = new Point(300, 200), ShapeFont = Convert.ToByte(PrizmFont.TWENTYxTWENTYFOUR) };
+            using (Bitmap bmp = new Bitmap(1280, 720))
+            using (Graphics g = Graphics.FromImage(bmp))
+                alarm.Draw(g);
+            Assert.True(alarm.ShapeBR.X > alarm.ShapeTL.X);
+        }
+
         /// <summary>A copied scale keeps its own patches, also with fewer than five patches.</summary>
         [Fact]
         public void ScaleCopyKeepsItsPatches()

@@ -705,8 +705,7 @@ namespace ClassList
                     {
                         decimal avgWidth = 0;
 
-                        // Font 2 has no branch, so avgWidth stays 0 and decimal.Divide throws
-                        // DivideByZeroException for that font.
+                        // Font 2 (20x24) takes the 24 px width IsAlarmObjectsFits_WithinScreen gives it.
                         if (ShapeFont == 0)
                             avgWidth = 6;
 
@@ -715,6 +714,9 @@ namespace ClassList
 
                         else if (ShapeFont == 1)
                             avgWidth = 11.2m;
+
+                        else if (ShapeFont == 2)
+                            avgWidth = 24;
 
                         else if (ShapeFont == 4)
                             avgWidth = 18;
