@@ -550,5 +550,25 @@ namespace Tests
                 runs.Add(d[i] + "," + d[i + 1] + "x" + d[i + 2]);
             Assert.Equal(new[] { "1,2x3", "3,4x3" }, runs);
         }
+
+        /// <summary>A picture and a cursor wider than they are tall are captured for a monochrome download.</summary>
+        [Fact]
+        public void MonochromeDownloadOfWidePictureAndCursor()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            string img = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "P")).FullName, "wide.bmp");
+            using (Bitmap b = new Bitmap(40, 20))
+            {
+                using (Graphics g = Graphics.FromImage(b)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 0, 0, 10, 20); }
+                b.Save(img, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            foreach (Rectangular s in new Rectangular[] { new AdvancedPicture(0, 0, 40, 20, img), new AdvancedCursor(0, 0, 40, 20, img) })
+            {
+                byte[] rec = Bytes(Path.Combine(dir, "mono.bin"), fs => s.GetMonochromeDownloadable(fs, 0));
+                Assert.NotEmpty(rec);
+                Assert.Equal(new Point(40, 20), s.ShapeBR);
+            }
+        }
     }
 }

@@ -690,7 +690,7 @@ namespace ClassList
                             _rectanglePixelArray[iCount++] = Convert.ToByte(CommonConstants.GetPrizmPixels(targetColor) & 255);
                         else
                             //Just add the pixel data to the bitmap.
-                            dImage.SetPixel(j - iLeft, a - iTop, targetColor);
+                            dImage.SetPixel(a - iLeft, j - iTop, targetColor);
                     }
 
                 }
