@@ -570,5 +570,16 @@ namespace Tests
                 Assert.Equal(new Point(40, 20), s.ShapeBR);
             }
         }
+
+        /// <summary>A touch area dragged with the picture tool is a picture without an image.</summary>
+        [Fact]
+        public void PictureTouchAreaWithoutImage()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            AdvancedPicture area = new AdvancedPicture(10, 20, 110, 70);
+            Assert.Equal(new Point(110, 70), area.ShapeBR);
+            Assert.Equal(CommonConstants.NoImageDotBmp, area.ImageName);
+            using (Bitmap bmp = new Bitmap(200, 100)) using (Graphics g = Graphics.FromImage(bmp)) area.Draw(g);
+        }
     }
 }

@@ -115,6 +115,15 @@ namespace ClassList
             // The pixel array holds one byte per pixel, with width and height counted inclusively.
             // For example, a shape from (0,0) to (9,9) gives 10 * 10 = 100 bytes.
             _rectanglePixelArray = new Byte[(ShapeBR.Y - ShapeTL.Y + 1) * ((ShapeBR.X - ShapeTL.X + 1))];
+
+            if (fileName == "")
+            {
+                ImageName = CommonConstants.NoImageDotBmp;
+                OldImageName = ImageName;
+                ShapeBorder = 0;
+                return;
+            }
+
             _advancedPictureOriganlCopyFilePathWithOutfileName = fileName;
 
             _advancedPictureOriganlCopyFilePathWithOutfileName = GetFilePathOnlyFolderpath(_advancedPictureOriganlCopyFilePathWithOutfileName);
