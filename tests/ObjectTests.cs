@@ -409,6 +409,23 @@ namespace Tests
             Assert.Empty(Changed(saved.Where(x => !(x is Group)), o => read.First(x => x._shapeID == o._shapeID), file));
         }
 
+        /// <summary>A pasted trend has address buffers of its own: setting the copy's addresses leaves the original's as they were.</summary>
+        [Fact]
+        public void TrendCopyKeepsItsOwnAddresses()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            byte[] addr = { 1, 2, 3, 4, 5, 6 };
+            foreach (Trend t in new Trend[] { new Trend(), new HistoricalTrend() })
+            {
+                Trend copy = t is HistoricalTrend ? new HistoricalTrend((HistoricalTrend)t) : new Trend(t);
+                copy.SetIndirectAddressBytes(0, addr);
+                copy.SetLowLimitIndirectAddressBytes(addr);
+                Assert.Equal(addr, copy.GetIndirectAddBytes(0));
+                Assert.Equal(new byte[6], t.GetIndirectAddBytes(0));
+                Assert.Equal(new byte[6], t.GetLowLimitIndirectAddBytes());
+            }
+        }
+
         [Fact]
         public void MeterOnPopupScreenWritesTheSameNeedleEachTime()
         {

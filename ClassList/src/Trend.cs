@@ -387,8 +387,18 @@ namespace ClassList
             }
             else
                 pB._trendstTagAddr.CopyTo(_trendstTagAddr, 0); 
+            // The structs hold only references, so the copy gets address buffers of its own.
+            for (int i = 0; i < pB._trendstTagAddr.Length; i++)
+            {
+                _trendstTagAddr[i]._trendDirectTagAddr = (byte[])pB._trendstTagAddr[i]._trendDirectTagAddr.Clone();
+                _trendstTagAddr[i]._trendIndirectTagAddr = (byte[])pB._trendstTagAddr[i]._trendIndirectTagAddr.Clone();
+            }
 
             _trendstTagData = pB._trendstTagData;
+            _trendstTagData._trendLowLimitTagDirectAddr = (byte[])pB._trendstTagData._trendLowLimitTagDirectAddr.Clone();
+            _trendstTagData._trendLowLimitTagIndirectAddr = (byte[])pB._trendstTagData._trendLowLimitTagIndirectAddr.Clone();
+            _trendstTagData._trendLowHighTagDirectAddr = (byte[])pB._trendstTagData._trendLowHighTagDirectAddr.Clone();
+            _trendstTagData._trendLowHighTagIndirectAddr = (byte[])pB._trendstTagData._trendLowHighTagIndirectAddr.Clone();
             pB._trendTagColorIndex.CopyTo(_trendTagColorIndex, 0);
             pB._trendTagThicknessIndex.CopyTo(_trendTagThicknessIndex, 0);
             _trendTagHighLimit = pB._trendTagHighLimit;
