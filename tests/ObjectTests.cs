@@ -409,6 +409,22 @@ namespace Tests
             Assert.Empty(Changed(saved.Where(x => !(x is Group)), o => read.First(x => x._shapeID == o._shapeID), file));
         }
 
+        /// <summary>A single bar graph's hatch pattern comes back as the same pattern from its XML file (104.xml).</summary>
+        [Fact]
+        public void BargraphHatchPatternSavesAndLoads_Xml()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            SingleBargraph bar = (SingleBargraph)Template(DrawingObjects.SINGLEBARGRAPH, null);
+            bar.ObjectID = 8;
+            bar.FillPatternIndex = 2;
+            bar.WriteXML(null, dir);
+            Assert.Equal(2, bar.FillPatternIndex);
+            SingleBargraph back = new SingleBargraph();
+            back.ReadXML(null, dir, 8);
+            Assert.Equal(2, back.FillPatternIndex);
+        }
+
         /// <summary>A pasted trend has address buffers of its own: setting the copy's addresses leaves the original's as they were.</summary>
         [Fact]
         public void TrendCopyKeepsItsOwnAddresses()

@@ -2068,9 +2068,7 @@ namespace ClassList
                 CommonConstants.GetPatternIndexForQtProducts(ref _shapeBrushValue, _rectangleFillPattern);
             else
                 CommonConstants.GetPatternIndex(ref _shapeBrushValue, _rectangleFillPattern);
-            // From here on the field holds the brush value, not the pattern number. Binary Write
-            // converts it back.
-            _rectangleFillPattern = Convert.ToByte(_shapeBrushValue);
+            // The column keeps the pattern number, which ReadXML maps back to the brush.
             Newrow["RectFillPtrn"] = _rectangleFillPattern;
             if (CommonConstants.ProductDataInfo.IsColorReverse)
                 _rectanglePatternColor = CommonConstants.ReverseByte(_rectanglePatternColor);
