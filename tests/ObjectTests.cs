@@ -442,6 +442,24 @@ namespace Tests
             }
         }
 
+        /// <summary>The control tag of an XY plot's reference line goes to that line's slot, for a plot on its own as in a group.</summary>
+        [Fact]
+        public void XYPlotRefLineControlTagSetOnItsLine()
+        {
+            CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
+            XYTrend alone = new XYTrend { ObjectID = 9 }, grouped = new XYTrend { ObjectID = 10 };
+            ClassList.Screen scr = new ClassList.Screen();
+            Group g = new Group();
+            g.ShapesInGroup.Add(grouped);
+            scr.ScreenShapes.Add(alone);
+            scr.ScreenShapes.Add(g);
+            foreach (XYTrend x in new[] { alone, grouped })
+            {
+                scr.SetxyPlotShapeIndirectAddTagIDRefLinecontrolfeature(4716, (int)x.ObjectID, 2, 0);
+                Assert.Equal(4716, x._reference_line_control_feature_tagID[2][0]);
+            }
+        }
+
         [Fact]
         public void MeterOnPopupScreenWritesTheSameNeedleEachTime()
         {

@@ -330,8 +330,8 @@ namespace ClassList{
         }
 
         /// <summary>
-        /// Sets the control-feature tag of a reference line. The indexes used differ between the
-        /// grouped and ungrouped paths.
+        /// Sets the control-feature tag of a reference line, at the same indexes on the grouped
+        /// and ungrouped paths.
         /// </summary>
         public void SetxyPlotShapeIndirectAddTagIDRefLinecontrolfeature(int piTagID, int piShapeID, int piBarNo, int RefLinenumber)
         {
@@ -349,7 +349,7 @@ namespace ClassList{
                 {
                     if (((Shape)_screenShapes[a]).ObjectID == Convert.ToUInt32(piShapeID))
                     {
-                        ((XYTrend)(_screenShapes[a]))._reference_line_control_feature_tagID[RefLinenumber][0] = piTagID;
+                        ((XYTrend)(_screenShapes[a]))._reference_line_control_feature_tagID[piBarNo][RefLinenumber] = piTagID;
                         break;
                     }
                 }
