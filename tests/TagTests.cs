@@ -290,6 +290,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggerQTBinaryWriteRead_KeepsHeaderAndGroups()
+        {
+            DataLoggerQT log = new DataLoggerQT();
+            CC.LoggerGroupInfoQT g = new CC.LoggerGroupInfoQT();
+            g.LoggerMode = (byte)LoggingMode.START_STOP_TIME; g.LoggerStopTimeHour = 17; g.LoggingFileName = "";
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { g });
+            log.SetMemSizeInfo(3); log.SetMemoryFullInfo(1);
+            string file = Path.GetTempFileName();
+            using (FileStream fs = new FileStream(file, FileMode.Create)) log.Write(fs);
+            DataLoggerQT back = new DataLoggerQT();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) { back.Read(fs); Assert.Equal(fs.Length, fs.Position); }
+            Assert.Equal(new object[] { 3, 1 }, new object[] { (int)back.GetMemSizeInfo(), (int)back.GetMemFullInfo() });
+            Assert.Equal(17, Assert.Single(back.DataLoggerGroups).LoggerGroupInfo.LoggerStopTimeHour);
+        }
+
+        [Fact]
         public void EmailFtpMqttBluetoothSaveOpen()
         {
             int id; string dir;

@@ -828,10 +828,9 @@ namespace ClassList
             byte[] indtDddress = new byte[6];
             byte[] btTmp = new byte[1];
 
-            // Two bytes are consumed here. Only the second is kept as the group count.
-            _dataLoggerTotalGroups = Convert.ToByte(pFileStream.ReadByte());
             _dataLoggerTotalGroups = Convert.ToByte(pFileStream.ReadByte());
             _dataLoggerMemorySize = Convert.ToByte(pFileStream.ReadByte());
+            _dataLoggerMemoryFullAction = Convert.ToByte(pFileStream.ReadByte());
             _dataLoggingType = Convert.ToByte(pFileStream.ReadByte());
             pFileStream.ReadByte();//Reserved One
             //Logging Memory Used Register
