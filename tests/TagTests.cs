@@ -306,6 +306,29 @@ namespace Tests
         }
 
         [Fact]
+        public void ChannelInfoRead_KeepsEachChannelsTagRecord()
+        {
+            // Count byte, padding byte, then per channel a tag record, 16 value records and 50 filler bytes.
+            string file = Path.GetTempFileName();
+            using (FileStream fs = new FileStream(file, FileMode.Create))
+            {
+                fs.WriteByte(2); fs.WriteByte(0);
+                for (byte mode = 1; mode <= 2; mode++)
+                {
+                    ChannelData.stTagInfo tag = new ChannelData.stTagInfo();
+                    tag._Mode = mode; tag._TotalPoints = 4;
+                    byte[] b = CC.RawSerialize(tag);
+                    fs.Write(b, 0, b.Length);
+                    for (int i = 0; i < 16; i++) { b = CC.RawSerialize(new ChannelData.stValueInfo()); fs.Write(b, 0, b.Length); }
+                    fs.Write(new byte[50], 0, 50);
+                }
+            }
+            ChannelInfo info = new ChannelInfo();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) info.ReadChannelInfo(fs);
+            Assert.Equal(new[] { 1, 2, 4 }, new[] { info.GetMode(0), info.GetMode(1), info.GetNoOfPoints(1) });
+        }
+
+        [Fact]
         public void EmailFtpMqttBluetoothSaveOpen()
         {
             int id; string dir;

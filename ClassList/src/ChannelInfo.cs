@@ -34,8 +34,8 @@ namespace ClassList
         }
         /// <summary>
         /// File layout: a channel count byte, one padding byte, then for each channel a tag record,
-        /// 16 value records and 50 filler bytes. The parsed structs are discarded, and the same
-        /// empty ChannelData instance is added once per channel.
+        /// 16 value records and 50 filler bytes. Each channel's tag record goes into its own
+        /// ChannelData; the value records are read past.
         /// </summary>
         public int ReadChannelInfo(FileStream pFileStream)
         {
@@ -64,6 +64,14 @@ namespace ClassList
                     pFileStream.Read(ValueInfoBuffer, 0, ValueInfoBuffer.Length);
                     _channelInfoValue = (ChannelData.stValueInfo)CommonConstants.RawDeserialize(ValueInfoBuffer, _channelInfoValue.GetType());
                 }
+                _channelObj = new ChannelData();
+                _channelObj.Mode = _channelInfoTagInfo._Mode;
+                _channelObj.NoOfPoints = _channelInfoTagInfo._TotalPoints;
+                _channelObj.ITagType = _channelInfoTagInfo._InputTagType;
+                _channelObj.ITagValue = _channelInfoTagInfo._InputTagValue;
+                _channelObj.OTagType = _channelInfoTagInfo._OutputTagType;
+                _channelObj.OTagValue = _channelInfoTagInfo._OutputTagValue;
+                _channelObj.DataType = _channelInfoTagInfo._DataType;
                 this._channelInfoStructures.Add(_channelObj);
                 for (int Index1 = 0; Index1 < 50; Index1++)
                     pFileStream.ReadByte();
