@@ -409,7 +409,7 @@ namespace Tests
             Assert.Empty(Changed(saved.Where(x => !(x is Group)), o => read.First(x => x._shapeID == o._shapeID), file));
         }
 
-        /// <summary>A single bar graph's hatch pattern comes back as the same pattern from its XML file (104.xml).</summary>
+        /// <summary>A single bar graph's and a scale's hatch pattern come back as the same pattern from their XML files.</summary>
         [Fact]
         public void BargraphHatchPatternSavesAndLoads_Xml()
         {
@@ -423,6 +423,13 @@ namespace Tests
             SingleBargraph back = new SingleBargraph();
             back.ReadXML(null, dir, 8);
             Assert.Equal(2, back.FillPatternIndex);
+            Scale scale = (Scale)Template(DrawingObjects.SCALE, null);
+            scale.ObjectID = 9;
+            scale.FillPatternIndex = 2;
+            scale.WriteXML(null, dir);
+            Scale scaleBack = new Scale();
+            scaleBack.ReadXML(null, dir, 9);
+            Assert.Equal(2, scaleBack.FillPatternIndex);
         }
 
         /// <summary>A pasted trend has address buffers of its own: setting the copy's addresses leaves the original's as they were.</summary>

@@ -2483,12 +2483,11 @@ namespace ClassList
            
             ObjrInfoDataRow["DTgID"] = ShapeDirectAddressTagID;
             ObjrInfoDataRow["IDTgID"] = ShapeIdirectAddressTagID;
-            // This converts the brush value to the stored pattern code before writing, and keeps
-            // the field updated too.
+            // The brush follows the pattern number; the column keeps the pattern number, which
+            // ReadXML reads back.
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
                 CommonConstants.GetPatternIndexForQtProducts(ref _shapeBrushValue, (int)_rectangleFillPattern);
             else CommonConstants.GetPatternIndex(ref _shapeBrushValue, (int)_rectangleFillPattern);
-            _rectangleFillPattern = Convert.ToByte(_shapeBrushValue);
             ObjrInfoDataRow["RectFillPtrn"] = _rectangleFillPattern ;
             // The byte form is written reversed on colour-reversed products, then restored so
             // memory stays unreversed. QT products write the true colour instead.
