@@ -1290,9 +1290,10 @@ namespace ClassList
                             sOpnd = GetOperandForRegAddr_Upload(MemoryType);
                             s_wrt.Write(sOpnd);
                             s_wrt.Write(",");
-                            s_wrt.WriteLine(BitAdd);
+                            s_wrt.Write(BitAdd);
                             if (Iopr == CommonConstants.PACK || Iopr == CommonConstants.UNPACK)
-                                s_wrt.WriteLine(FPXBitsinEndOperation);
+                                s_wrt.Write("," + FPXBitsinEndOperation);
+                            s_wrt.WriteLine();
                             break;
                         
                         /*
