@@ -195,6 +195,39 @@ namespace Tests
         }
 
         /// <summary>
+        /// A PACK box (D10 packed into D11) comes back from the panel under its own mnemonic,
+        /// with its size and byte order on its line, and compiles to the same program again.
+        /// </summary>
+        [Fact]
+        public void LadderUpload_PackKeepsItsMnemonicAndFields()
+        {
+            byte[] bin = null, again = null;
+            string[] upload = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 8, 0);
+                l.Put(InstructionType.PACK, 9, 0);
+                l.Op(0, 0, "X00000"); l.Op(9, 0, "D00010"); l.Op(12, 0, "D00011");
+                ArrayList errs;
+                bin = l.Compile(out errs);
+                byte[] image = (byte[])bin.Clone();
+                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
+                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
+                File.WriteAllBytes(file, image);
+
+                Ladder u = new Ladder(f, true);
+                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
+                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                again = u.Compile(out errs);
+            });
+            Assert.Empty(Ui.Messages);
+            Assert.Contains("PACK D00010,0,D00011,1,0", upload);
+            Assert.Equal(bin, again);
+        }
+
+        /// <summary>
         /// The checks before the compile: an input past the configured input word (16 inputs), and
         /// a contact that no line joins to its coil. Either stops the compile: the error names
         /// the block and the rung, and no Ladder.bin is written.

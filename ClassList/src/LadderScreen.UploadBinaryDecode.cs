@@ -1253,8 +1253,7 @@ namespace ClassList
                             }
                             else if (Iopr == CommonConstants.PACK)
                             {
-                                // PACK writes strUNPACK as its mnemonic.
-                                s_wrt.Write(strUNPACK);
+                                s_wrt.Write(strPACK);
                             }
                             else if (Iopr == CommonConstants.UNPACK)
                             {
