@@ -255,6 +255,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// Of two contacts in one line, drawn left one first, only the right one is the last in
+        /// its line, also when the shapes are taken from a rectangle.
+        /// </summary>
+        [Fact]
+        public void LastInstructionInLine_LooksAtTheWholeLine()
+        {
+            bool[] last = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Put(InstructionType.NO, 3, 0);
+                LadderScreen s = (LadderScreen)l.App.GetScreenDataForHistorical(l.Pid, Ladder.Block);
+                last = s.ScreenShapes.Cast<Shape>().Select(x => s.IsLastInstructionInLine(x, new Rectangle(0, 0, 1200, 900))).ToArray();
+            });
+            Assert.Equal(new[] { false, true }, last);
+        }
+
+        /// <summary>
         /// The compile grid of a counter, an edge and a compare box: the counter writes its
         /// register, preset and edge number in one record; the rising edge takes the next edge
         /// number; the compare writes both registers, then their index types.

@@ -629,10 +629,7 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Same test, but only shapes fully inside objRect take part. It returns true at the first
-        /// such shape in list order at which the running maximum equals ObjShape's left X. Later
-        /// shapes further right are never reached, so the result depends on list order. It returns
-        /// false when no shape lies inside objRect.
+        /// Same test, but only shapes fully inside objRect take part.
         /// </summary>
         public bool IsLastInstructionInLine(Shape ObjShape, Rectangle objRect)
         {
@@ -660,10 +657,10 @@ namespace ClassList
                             left = ((ClassList.Shape)(_screenShapes[loopCnt])).ShapeTL.X;
                         }
                     }
-                    if (ObjShape.ShapeTL.X == left)//its last element in this line!!!
-                        return true;
                 }
             }
+            if (ObjShape.ShapeTL.X == left)//its last element in this line!!!
+                return true;
             return false;
         }
 
