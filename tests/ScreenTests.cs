@@ -243,6 +243,26 @@ namespace Tests
             Assert.Equal(objApp.GetTagID(iID, "SW0125"), objRegister.ShapeDirectAddressTagID);
         }
 
+        /// <summary>
+        /// The mode selection command tag SW0116 reaches only the mode selection menu; the system
+        /// setup screens (here the NQ5 ones, numbered below the menu) write SW0117, whichever of
+        /// the two rows the tag table holds first.
+        /// </summary>
+        [Fact]
+        public void SystemSetupScreenButtonsWriteTheirCommandTag()
+        {
+            int iID;
+            NewProject((int)CommonConstants.Product_Identifier.iNQ5, out iID);
+            ScreenManager objManager = new ScreenManager();
+            objManager.AddNewSystemFactoryScreensForNQ5(0xFD4F, (int)CommonConstants.Product_Identifier.iNQ5);
+            objManager.AddNewCommnFactoryScreens(64901, (int)CommonConstants.Product_Identifier.iNQ5);
+            objManager.SetFactoryScreenTaskList(new int[,] { { 117, 117 }, { 116, 116 } }, new string[,] { { "SW0117", "" }, { "SW0116", "" } }, (int)CommonConstants.Product_Identifier.iNQ5);
+            Func<int, int[]> Written = n => objManager.GetScreenDataForHistorical(n).ScreenShapes.OfType<BitWizard>().SelectMany(b => b.PressTaskID ?? new int[0])
+                .Select(t => TaskManager.GetTaskList().Single(k => k.TaskID == t)).Where(k => k.TaskCode == (int)TaskCode.WriteValueToTag).Select(k => k.Tag1).Distinct().ToArray();
+            Assert.Equal(new[] { 117 }, Written(0xFD4F));
+            Assert.Equal(new[] { 116 }, Written(64901));
+        }
+
         /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
         [Fact]
         public void FactoryMenuButtonTasksFromSystemTags()
