@@ -497,7 +497,7 @@ namespace ClassList
             FirmwareXYInfo.XAxisDataType = Convert.ToByte(_xyPlotstProperties._trendDataType);
 
             pfilestream.WriteByte(Convert.ToByte(_xyPlotstProperties._trendDataTypeY));
-            FirmwareXYInfo.XAxisDataType = Convert.ToByte(_xyPlotstProperties._trendDataTypeY);
+            FirmwareXYInfo.YAxisDataType = Convert.ToByte(_xyPlotstProperties._trendDataTypeY);
 
             pfilestream.WriteByte(Convert.ToByte(_xyPlotAdjustByte));
             int temp_i = 0;
