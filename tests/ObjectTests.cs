@@ -639,5 +639,29 @@ namespace Tests
             Assert.Equal(CommonConstants.NoImageDotBmp, area.ImageName);
             using (Bitmap bmp = new Bitmap(200, 100)) using (Graphics g = Graphics.FromImage(bmp)) area.Draw(g);
         }
+
+        /// <summary>On a colour-reversed product with a two-colour table a meter's colour comes back from its record as it was saved.</summary>
+        [Fact]
+        public void MeterColourSavesAndLoads_ColourReversedTwoColours()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            int[,] pal = CommonConstants.ProductDataInfo.ColorArray;
+            bool reverse = CommonConstants.ProductDataInfo.IsColorReverse;
+            CommonConstants.ProductDataInfo.ColorArray = new int[,] { { 0, 0, 0 }, { 255, 255, 255 } };
+            CommonConstants.ProductDataInfo.IsColorReverse = true;
+            try
+            {
+                string file = Path.Combine(dir, "meter.bin");
+                AnalogMeter meter = new AnalogMeter { MeterBKColorIndex = 1 }, meterBack = new AnalogMeter();
+                Bytes(file, meter.Write);
+                using (FileStream fs = new FileStream(file, FileMode.Open)) meterBack.Read(fs);
+                AdvancedAnalogMeter adv = new AdvancedAnalogMeter { MeterBKColorIndex = 1 }, advBack = new AdvancedAnalogMeter();
+                Bytes(file, adv.Write);
+                using (FileStream fs = new FileStream(file, FileMode.Open)) advBack.Read(fs);
+                Assert.Equal(new[] { 1, 1 }, new[] { (int)meterBack.MeterBKColorIndex, (int)advBack.MeterBKColorIndex });
+            }
+            finally { CommonConstants.ProductDataInfo.ColorArray = pal; CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
+        }
     }
 }

@@ -374,9 +374,9 @@ namespace ClassList
                 }
             }
 
-            // The meter colour is reversed only when the product colour table does not have
-            // exactly two entries.
-            if(CommonConstants.ProductDataInfo.ColorArray.GetLength(0) != 2 && CommonConstants.ProductDataInfo.IsColorReverse)
+            // The meter colour is reversed back on products that store colours reversed, as
+            // Write reverses it.
+            if(CommonConstants.ProductDataInfo.IsColorReverse)
             {
                 _amCommonInfo._btMeterColor = CommonConstants.ReverseByte(_amCommonInfo._btMeterColor);
             }
