@@ -663,5 +663,32 @@ namespace Tests
             }
             finally { CommonConstants.ProductDataInfo.ColorArray = pal; CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
         }
+
+        /// <summary>On a colour-reversed product an XY plot with an object label and reference line labels writes the same label colours on every save.</summary>
+        [Fact]
+        public void XYPlotLabelColoursSameOnEverySave_ColourReversed()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            XYTrend x = (XYTrend)Template(DrawingObjects.XYTREND, null);
+            x.SetBottomRight(300, 200);
+            x.ObjectLabelCheck = 1;
+            x.LabelColor = 1;
+            x.ReferenceLineCheck = 1;
+            x.NoofRefLine = 1;
+            x.NoofPointinRefLinetemp[0] = 1;
+            x.Reference_Line_Label_Check = 1;
+            x.RefLineColorIndexxxx[0] = 2;
+            using (Bitmap bmp = new Bitmap(640, 480)) using (Graphics g = Graphics.FromImage(bmp)) x.Draw(g);
+            bool reverse = CommonConstants.ProductDataInfo.IsColorReverse;
+            CommonConstants.ProductDataInfo.IsColorReverse = true;
+            try
+            {
+                string file = Path.Combine(dir, "xy.bin");
+                Assert.Equal(BitConverter.ToString(Bytes(file, x.Write)), BitConverter.ToString(Bytes(file, x.Write)));
+                Assert.Equal(new[] { 1, 2 }, new[] { (int)x.LabelColor, (int)x.RefLineColorIndexxxx[0] });
+            }
+            finally { CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
+        }
     }
 }

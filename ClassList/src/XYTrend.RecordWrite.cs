@@ -885,23 +885,24 @@ namespace ClassList
         protected void WriteObjectLabel(FileStream pfilestream)
         {
             byte[] temparray = new byte[2];
-            // The reversal changes the fields themselves, so the stored values are reversed again
-            // on each call.
+            // The reversal works on copies, so the fields keep their values for the next write.
+            byte lblColorIndex = _trendLblColorIndex;
+            byte lblBgColorIndex = _trendLblBgColorIndex;
             if (CommonConstants.ProductDataInfo.IsColorReverse)
             {
-                _trendLblColorIndex = CommonConstants.ReverseByte(_trendLblColorIndex);
-                _trendLblBgColorIndex = CommonConstants.ReverseByte(_trendLblBgColorIndex);
+                lblColorIndex = CommonConstants.ReverseByte(lblColorIndex);
+                lblBgColorIndex = CommonConstants.ReverseByte(lblBgColorIndex);
             }
             // With a two-entry colour table, index 1 is written as 100.
             if (CommonConstants.ProductDataInfo.ColorArray.GetLength(0) == 2)
             {
-                if (_trendLblColorIndex == 1)
-                    _trendLblColorIndex = 100;
-                if (_trendLblBgColorIndex == 1)
-                    _trendLblBgColorIndex = 100;
+                if (lblColorIndex == 1)
+                    lblColorIndex = 100;
+                if (lblBgColorIndex == 1)
+                    lblBgColorIndex = 100;
             }
-            pfilestream.WriteByte(Convert.ToByte(_trendLblColorIndex));
-            pfilestream.WriteByte(Convert.ToByte(_trendLblBgColorIndex));
+            pfilestream.WriteByte(Convert.ToByte(lblColorIndex));
+            pfilestream.WriteByte(Convert.ToByte(lblBgColorIndex));
 
             WriteFontInfo(pfilestream, _xyPlotLblFontInfo);
 
@@ -920,33 +921,35 @@ namespace ClassList
         protected void WriteReferenceLineLabel(FileStream pfilestream)
         {
             byte[] temparray = new byte[2];
+            // The reversal works on copies, so the colour array and the background colour keep
+            // their values for the next write.
+            byte[] refLineColorIndex = (byte[])RefLineColorIndexxxx.Clone();
+            byte lblBgColorIndex = _trendLblBgColorIndex;
 
             if (CommonConstants.ProductDataInfo.IsColorReverse)
             {
                 for (int i = 0; i < NoofRefLine; i++)
                 {
-                    // The reversal is stored back into the colour array and is applied again on
-                    // every call.
-                    RefLineColorIndexxxx[i] = CommonConstants.ReverseByte(RefLineColorIndexxxx[i]);
+                    refLineColorIndex[i] = CommonConstants.ReverseByte(refLineColorIndex[i]);
                 }
 
-                _trendLblBgColorIndex = CommonConstants.ReverseByte(_trendLblBgColorIndex);
+                lblBgColorIndex = CommonConstants.ReverseByte(lblBgColorIndex);
             }
 
             for (int i = 0; i < NoofRefLine; i++)
             {
                 if (CommonConstants.ProductDataInfo.ColorArray.GetLength(0) == 2)
                 {
-                    if (RefLineColorIndexxxx[i] == 1)
-                        RefLineColorIndexxxx[i] = 100;
-                    if (_trendLblBgColorIndex == 1)
-                        _trendLblBgColorIndex = 100;
+                    if (refLineColorIndex[i] == 1)
+                        refLineColorIndex[i] = 100;
+                    if (lblBgColorIndex == 1)
+                        lblBgColorIndex = 100;
                 }
 
-                pfilestream.WriteByte(Convert.ToByte(RefLineColorIndexxxx[i]));
+                pfilestream.WriteByte(Convert.ToByte(refLineColorIndex[i]));
             }
 
-            pfilestream.WriteByte(Convert.ToByte(_trendLblBgColorIndex));
+            pfilestream.WriteByte(Convert.ToByte(lblBgColorIndex));
 
             // The face-name array is rebuilt from the current font so that its length matches the
             // length counted in SetTotalSize.
