@@ -690,5 +690,30 @@ namespace Tests
             }
             finally { CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
         }
+
+        /// <summary>On a colour-reversed product a trend and a historical trend with an object label write the same label colours on every save.</summary>
+        [Fact]
+        public void TrendLabelColoursSameOnEverySave_ColourReversed()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            bool reverse = CommonConstants.ProductDataInfo.IsColorReverse;
+            CommonConstants.ProductDataInfo.IsColorReverse = true;
+            try
+            {
+                foreach (DrawingObjects k in new[] { DrawingObjects.TREND, DrawingObjects.HISTORICALTRENDS })
+                {
+                    Trend t = (Trend)Template(k, null);
+                    t.SetBottomRight(300, 200);
+                    t.ObjectLabelCheck = 1;
+                    t.LabelColor = 1;
+                    using (Bitmap bmp = new Bitmap(640, 480)) using (Graphics g = Graphics.FromImage(bmp)) t.Draw(g);
+                    string file = Path.Combine(dir, "trend.bin");
+                    Assert.Equal(BitConverter.ToString(Bytes(file, t.Write)), BitConverter.ToString(Bytes(file, t.Write)));
+                    Assert.Equal(1, (int)t.LabelColor);
+                }
+            }
+            finally { CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
+        }
     }
 }

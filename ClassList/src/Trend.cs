@@ -4050,28 +4050,29 @@ namespace ClassList
 
         #region Write Object Label 
         /// <summary>
-        /// With a reversed palette the colour fields themselves are reversed, and so are the 1
-        /// -&gt; 100 mappings. They are not restored after writing.
+        /// With a reversed palette the colours are reversed, and 1 -&gt; 100 mapped, in copies, so
+        /// the colour fields keep their values for the next write.
         /// </summary>
         protected void WriteObjectLabel(System.IO.FileStream pfilestream)
         {
             byte[] btArr = new byte[2];
-            
+            byte lblColorIndex = _trendLblColorIndex;
+            byte lblBgColorIndex = _trendLblBgColorIndex;
 
             if (CommonConstants.ProductDataInfo.IsColorReverse)
             {
-                _trendLblColorIndex = CommonConstants.ReverseByte(_trendLblColorIndex);
-                _trendLblBgColorIndex = CommonConstants.ReverseByte(_trendLblBgColorIndex);
+                lblColorIndex = CommonConstants.ReverseByte(lblColorIndex);
+                lblBgColorIndex = CommonConstants.ReverseByte(lblBgColorIndex);
             }
             if (CommonConstants.ProductDataInfo.ColorArray.GetLength(0) == 2)
             {
-                if (_trendLblColorIndex == 1)
-                    _trendLblColorIndex = 100;
-                if (_trendLblBgColorIndex == 1)
-                    _trendLblBgColorIndex = 100;
+                if (lblColorIndex == 1)
+                    lblColorIndex = 100;
+                if (lblBgColorIndex == 1)
+                    lblBgColorIndex = 100;
             }
-            pfilestream.WriteByte(Convert.ToByte(_trendLblColorIndex));
-            pfilestream.WriteByte(Convert.ToByte(_trendLblBgColorIndex));
+            pfilestream.WriteByte(Convert.ToByte(lblColorIndex));
+            pfilestream.WriteByte(Convert.ToByte(lblBgColorIndex));
 
             WriteFontInfo(pfilestream, _trendLblFontInfo);
             for (int i = 0; i < _trendLblFontInfo._fLenOfFaceName; i++)
