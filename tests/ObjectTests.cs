@@ -104,6 +104,20 @@ namespace Tests
 
         static string NewFolder() { return Path.Combine(Path.GetTempPath(), "obj_" + Guid.NewGuid().ToString("N")); }
 
+        /// <summary>A group holding a polygon, a hold-on and a hold-off button is copied whole when its screen is duplicated.</summary>
+        [Fact]
+        public void GroupWithPolygonAndHoldButtonsCopiesWhole()
+        {
+            int id; ClassList.Screen scr;
+            ClassList.Application app = Start(NewFolder(), out id, out scr);
+            Polygon poly = new Polygon(new ArrayList { new Line(10, 10, 60, 10), new Line(60, 10, 35, 50), new Line(35, 50, 10, 10) });
+            AddGroup(app, id, scr, poly, Template(DrawingObjects.HOLDON, null), Template(DrawingObjects.HOLDOFF, null));
+            app.DuplicateScreen(id, "Copy", 2, 0);
+            Group copy = (Group)app.GetScreenDataForHistorical(id, 2).ScreenShapes.Cast<Shape>().Single();
+            Assert.Equal(new[] { DrawingObjects.POLYGON, DrawingObjects.HOLDON, DrawingObjects.HOLDOFF }, copy.ShapesInGroup.Cast<Shape>().Select(x => x._shapeID).OrderBy(k => k).ToArray());
+            using (Bitmap bmp = new Bitmap(1280, 720)) using (Graphics g = Graphics.FromImage(bmp)) copy.Draw(g);
+        }
+
         [Fact]
         public void ObjectsPlaceDrawMoveResizeAlignGroupUndoRedo()
         {

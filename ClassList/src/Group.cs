@@ -109,6 +109,9 @@ namespace ClassList
 					case DrawingObjects.TOGGLE:
 						_tmpShape = new BitWizard( (BitWizard)pGroup._shapesInGroup[i] );
 						break;
+					case DrawingObjects.HIDEPOPUPSCREEN:
+					case DrawingObjects.HOLDON:
+					case DrawingObjects.HOLDOFF:
 					case DrawingObjects.WRITEVALUETOTAG:
 					case DrawingObjects.ADDVALUETOTAG:
 					case DrawingObjects.SUBTRACTVALUEFROMTAG:
@@ -176,6 +179,9 @@ namespace ClassList
 						break;
 					case DrawingObjects.POLYLINE:
 						_tmpShape = new PolyLine( (PolyLine)pGroup._shapesInGroup[i] );
+						break;
+					case DrawingObjects.POLYGON:
+						_tmpShape = new Polygon( (Polygon)pGroup._shapesInGroup[i] );
 						break;
 
 					case DrawingObjects.ANALOGMETER:
@@ -305,9 +311,12 @@ namespace ClassList
 					case DrawingObjects.NEXT:
 					case DrawingObjects.PREV:
 					case DrawingObjects.GOTOPOPUPSCREEN:
+					case DrawingObjects.HIDEPOPUPSCREEN:
 					case DrawingObjects.SET:
 					case DrawingObjects.RESET:
 					case DrawingObjects.TOGGLE:
+					case DrawingObjects.HOLDON:
+					case DrawingObjects.HOLDOFF:
 					case DrawingObjects.WRITEVALUETOTAG:
 					case DrawingObjects.ADDVALUETOTAG:
 					case DrawingObjects.SUBTRACTVALUEFROMTAG:
@@ -365,6 +374,9 @@ namespace ClassList
 						break;
 					case DrawingObjects.POLYLINE:
 						_tmpShape = new PolyLine( (PolyLine)pGroup._shapesInGroup[i] );
+						break;
+					case DrawingObjects.POLYGON:
+						_tmpShape = new Polygon( (Polygon)pGroup._shapesInGroup[i] );
 						break;
 					case DrawingObjects.ANALOGMETER:
 						_tmpShape = new AnalogMeter( (AnalogMeter)pGroup._shapesInGroup[i] );
