@@ -118,6 +118,26 @@ namespace Tests
             using (Bitmap bmp = new Bitmap(1280, 720)) using (Graphics g = Graphics.FromImage(bmp)) copy.Draw(g);
         }
 
+        /// <summary>On a true-colour product a text wizard takes the text and fill colours that the editor sets.</summary>
+        [Fact]
+        public void TextWizardTakesSetColours_TrueColour()
+        {
+            int id; ClassList.Screen scr;
+            ClassList.Application app = Start(NewFolder(), out id, out scr);
+            TextWizard t = (TextWizard)Template(DrawingObjects.TEXTWIZARD, null);
+            scr.ScreenShapes.Add(t);
+            Select(scr, 0);
+            int product = CommonConstants.ProductDataInfo.iProductID;
+            CommonConstants.ProductDataInfo.iProductID = 1556;
+            try
+            {
+                app.SetTextColor(id, Color.Red, 1);
+                app.SetFillColor(id, Color.Blue, 1);
+                Assert.Equal(new[] { Color.Red.ToArgb(), Color.Blue.ToArgb() }, new[] { (int)t.TxtWizardTextTrueCol, (int)t.TxtWizardTrueBgCol });
+            }
+            finally { CommonConstants.ProductDataInfo.iProductID = product; }
+        }
+
         [Fact]
         public void ObjectsPlaceDrawMoveResizeAlignGroupUndoRedo()
         {

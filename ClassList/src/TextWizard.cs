@@ -1575,7 +1575,7 @@ namespace ClassList
         public override void SetTextColor(System.Drawing.Color pColor)
         {
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
-                _twTextTrueCol = (uint) System.Drawing.Color.Black.ToArgb();
+                _twTextTrueCol = (uint) pColor.ToArgb();
 
             else
                 _twComProp._yTextCol = GetColorIndex(pColor);
@@ -1588,7 +1588,7 @@ namespace ClassList
         public override void SetFillColor(System.Drawing.Color pColor)
         {
             if (CommonConstants.IsProductSupportQTProduct(CommonConstants.ProductDataInfo.iProductID))
-                _twTrueBgCol = (uint)System.Drawing.Color.Black.ToArgb();
+                _twTrueBgCol = (uint)pColor.ToArgb();
             else
                 _twComProp._yBgCol = GetColorIndex(pColor);
         }
