@@ -306,6 +306,27 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggerFrequencyTagBytes_KeepGroupZerosOtherFields()
+        {
+            // A panel (not a PLC) keeps the frequency tag's address bytes in the time fields of a time group 0.
+            CC.ProductDataInfo.iProductID = 1232;
+            byte[] addr = { 1, 2, 3, 4, 5, 6 };
+            DataLogger log = new DataLogger();
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = (byte)LoggingMode.TIME_BASE, LoggerStopTimeHour = 17, LoggingFileName = "LOG1" } });
+            log.SetFrequencyTagsIndirectAddressBytes(addr);
+            DataLoggerQT qt = new DataLoggerQT();
+            qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.TIME_BASED, LoggerStopTimeHour = 17, LoggingFileName = "LOG1" } });
+            qt.SetFrequencyTagsIndirectAddressBytes(addr);
+            DataLoggerExternal ext = new DataLoggerExternal();
+            ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggerStopTimeHour = 17, LoggingFileName = "LOG1" } });
+            ext.SetFrequencyTagsIndirectAddressBytes(addr);
+            CC.LoggerGroupInfo g = log.DataLoggerGroups[0].LoggerGroupInfo;
+            CC.LoggerGroupInfoQT gq = qt.DataLoggerGroups[0].LoggerGroupInfo;
+            CC.LoggerGroupInfoExternal ge = ext.DataLoggerGroups[0].LoggerGroupInfo;
+            Assert.Equal(new object[] { 5, 17, 17, 17, "LOG1", "LOG1" }, new object[] { (int)g.LoggerStartTimeHour, (int)g.LoggerStopTimeHour, (int)gq.LoggerStopTimeHour, (int)ge.LoggerStopTimeHour, g.LoggingFileName, gq.LoggingFileName });
+        }
+
+        [Fact]
         public void ChannelInfoRead_KeepsEachChannelsTagRecord()
         {
             // Count byte, padding byte, then per channel a tag record, 16 value records and 50 filler bytes.

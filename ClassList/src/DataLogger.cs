@@ -1435,16 +1435,15 @@ namespace ClassList
         public void SetFrequencyTagsIndirectAddressBytes(byte[] pbtTagBytes)
         {
             _btFrequencyTag = pbtTagBytes;
-            // Non-PLC products keep the frequency bytes in group 0's time fields. The group is
-            // rebuilt from scratch, so its stop time, Reserved3 and file-send fields are reset to
-            // zero.
+            // Non-PLC products keep the frequency bytes in group 0's time fields; the group's
+            // other fields are kept.
             if (_dataLoggerGroups.Count > 0)
             {
                 if (_dataLoggerGroups[0].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASE)
                 {
                     if (!CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID))
                     {
-                        CommonConstants.LoggerGroupInfo loggerGroupInfo = new CommonConstants.LoggerGroupInfo();
+                        CommonConstants.LoggerGroupInfo loggerGroupInfo = _dataLoggerGroups[0].LoggerGroupInfo;
                         loggerGroupInfo.LoggerMode = _dataLoggerGroups[0].LoggerGroupInfo.LoggerMode;
                         loggerGroupInfo.LoggerFrequencyHour = _btFrequencyTag[0];
                         loggerGroupInfo.LoggerFrequencyMinute = _btFrequencyTag[1];

@@ -1615,9 +1615,8 @@ namespace ClassList
                 if (_dataLoggerGroups[0].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.DURATION && !CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID))
                 {
                     CommonConstants.LoggerGroupInfoExternal LoggerGrpInfo;
-                    // Because a new info value is built, start second and the stop-time fields go
-                    // back to their defaults and Reserved3 and LoggingMode are not carried over.
-                    LoggerGrpInfo = new CommonConstants.LoggerGroupInfoExternal();
+                    // Group 0's info is copied, so its other fields are kept.
+                    LoggerGrpInfo = _dataLoggerGroups[0].LoggerGroupInfo;
 
                     LoggerGrpInfo.LoggerMode = _dataLoggerGroups[0].LoggerGroupInfo.LoggerMode;
                     LoggerGrpInfo.LoggerFrequencyHour = _btFrequencyTag[0];

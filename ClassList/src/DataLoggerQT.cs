@@ -1996,11 +1996,11 @@ namespace ClassList
             _btFrequencyTag = pbtTagBytes;
             if (_dataLoggerGroups.Count > 0)
             {
-                // The group info is rebuilt from scratch. Stop time, start second, LoggingMode,
-                // Reserved3 and the file name of group 0 are reset to their defaults.
+                // The group info of group 0 is copied, so only the frequency and start-time fields
+                // take the address bytes.
                 if (_dataLoggerGroups[0].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASED && (!CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID)))
                 {
-                    CommonConstants.LoggerGroupInfoQT tempLoggerGroupInfo = new CommonConstants.LoggerGroupInfoQT();
+                    CommonConstants.LoggerGroupInfoQT tempLoggerGroupInfo = _dataLoggerGroups[0].LoggerGroupInfo;
                     tempLoggerGroupInfo.LoggerMode = _dataLoggerGroups[0].LoggerGroupInfo.LoggerMode;
                     tempLoggerGroupInfo.LoggerFrequencyHour = _btFrequencyTag[0];
                     tempLoggerGroupInfo.LoggerFrequencyMinute = _btFrequencyTag[1];
