@@ -306,6 +306,18 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggerQTTotalBytes_MatchesWrittenFile()
+        {
+            CC.ProductDataInfo.iProductID = 1232;
+            DataLoggerQT log = new DataLoggerQT();
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggingFileName = "" } });
+            int total = log.GetTotalBytes();
+            string file = Path.GetTempFileName();
+            using (FileStream fs = new FileStream(file, FileMode.Create)) log.Write(fs);
+            Assert.Equal(total, new FileInfo(file).Length);
+        }
+
+        [Fact]
         public void LoggerFrequencyTagBytes_KeepGroupZerosOtherFields()
         {
             // A panel (not a PLC) keeps the frequency tag's address bytes in the time fields of a time group 0.

@@ -1785,7 +1785,7 @@ namespace ClassList
 
             int total = 0;
             int i;
-            total += 42;
+            total += 44;
             for (i = 0; i < _dataLoggerTotalGroups; i++)
             {
                 // A key group, or a time group on PLC products, is counted as 20 bytes. A group
