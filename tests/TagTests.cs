@@ -318,6 +318,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggerTimeGroupTotalBytesOnPlc_MatchWrittenFile()
+        {
+            CC.ProductDataInfo.iProductID = 1311;
+            DataLoggerExternal ext = new DataLoggerExternal();
+            ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggingFileName = "" } });
+            DataLoggerQT qt = new DataLoggerQT();
+            qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.TIME_BASED, LoggingFileName = "" } });
+            int[] totals = { ext.GetTotalBytes(), qt.GetTotalBytes() };
+            string f1 = Path.GetTempFileName(), f2 = Path.GetTempFileName();
+            using (FileStream fs = new FileStream(f1, FileMode.Create)) ext.Write(fs);
+            using (FileStream fs = new FileStream(f2, FileMode.Create)) qt.Write(fs);
+            CC.ProductDataInfo.iProductID = 1232;
+            Assert.Equal(new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length }, new long[] { totals[0], totals[1] });
+        }
+
+        [Fact]
         public void LoggerFrequencyTagBytes_KeepGroupZerosOtherFields()
         {
             // A panel (not a PLC) keeps the frequency tag's address bytes in the time fields of a time group 0.

@@ -1289,7 +1289,7 @@ namespace ClassList
                 // + 6 + 6 address bytes + 7 trailing bytes = 20. BITTASK is 1 + 6 + 6 + 6 = 19.
                 // Any other mode is 1 mode byte + 13 bytes = 14. Array-index bytes are added on
                 // top.
-                if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK || (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.DURATION && CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID)))
+                if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
                     if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                         sizeofdataloggers += GetArrayBitTagSize(i);

@@ -1788,10 +1788,9 @@ namespace ClassList
             total += 44;
             for (i = 0; i < _dataLoggerTotalGroups; i++)
             {
-                // A key group, or a time group on PLC products, is counted as 20 bytes. A group
-                // control group is 19 and any other group is 14, as in the records Write produces.
-                if ((_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK) || 
-                    ((_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASED) && CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID)))
+                // A key group is counted as 20 bytes. A group control group is 19 and any other
+                // group is 14, as in the records Write produces.
+                if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
                     total += 8;
                     total += 6;
