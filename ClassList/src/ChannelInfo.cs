@@ -93,6 +93,14 @@ namespace ClassList
             for (int Index = 0; Index < _channelInfoTotalChannels; Index++)
             {
                 //Write Tag Info
+                _channelObj = (ChannelData)_channelInfoStructures[Index];
+                _channelInfoTagInfo._Mode = _channelObj.Mode;
+                _channelInfoTagInfo._TotalPoints = _channelObj.NoOfPoints;
+                _channelInfoTagInfo._InputTagType = _channelObj.ITagType;
+                _channelInfoTagInfo._InputTagValue = _channelObj.ITagValue;
+                _channelInfoTagInfo._OutputTagType = _channelObj.OTagType;
+                _channelInfoTagInfo._OutputTagValue = _channelObj.OTagValue;
+                _channelInfoTagInfo._DataType = _channelObj.DataType;
                 byte[] TagInfoBuffer1 = new byte[Marshal.SizeOf(_channelInfoTagInfo)];
                 TagInfoBuffer1 = CommonConstants.RawSerialize(_channelInfoTagInfo);
                 _input.Seek(0, SeekOrigin.Begin);
