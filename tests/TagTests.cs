@@ -354,27 +354,45 @@ namespace Tests
             Assert.Equal(new object[] { 5, 17, 17, 17, "LOG1", "LOG1" }, new object[] { (int)g.LoggerStartTimeHour, (int)g.LoggerStopTimeHour, (int)gq.LoggerStopTimeHour, (int)ge.LoggerStopTimeHour, g.LoggingFileName, gq.LoggingFileName });
         }
 
-        [Fact]
-        public void ChannelInfoRead_KeepsEachChannelsTagRecord()
+        /// <summary>Count byte, padding byte, then per channel a tag record, 16 value records and 50 filler bytes.</summary>
+        static string ChannelFile()
         {
-            // Count byte, padding byte, then per channel a tag record, 16 value records and 50 filler bytes.
             string file = Path.GetTempFileName();
             using (FileStream fs = new FileStream(file, FileMode.Create))
             {
                 fs.WriteByte(2); fs.WriteByte(0);
                 for (byte mode = 1; mode <= 2; mode++)
                 {
-                    ChannelData.stTagInfo tag = new ChannelData.stTagInfo();
-                    tag._Mode = mode; tag._TotalPoints = 4;
-                    byte[] b = CC.RawSerialize(tag);
+                    byte[] b = CC.RawSerialize(new ChannelData.stTagInfo { _Mode = mode, _TotalPoints = 4 });
                     fs.Write(b, 0, b.Length);
                     for (int i = 0; i < 16; i++) { b = CC.RawSerialize(new ChannelData.stValueInfo()); fs.Write(b, 0, b.Length); }
                     fs.Write(new byte[50], 0, 50);
                 }
             }
+            return file;
+        }
+
+        [Fact]
+        public void ChannelInfoRead_KeepsEachChannelsTagRecord()
+        {
+            string file = ChannelFile();
             ChannelInfo info = new ChannelInfo();
             using (FileStream fs = new FileStream(file, FileMode.Open)) info.ReadChannelInfo(fs);
             Assert.Equal(new[] { 1, 2, 4 }, new[] { info.GetMode(0), info.GetMode(1), info.GetNoOfPoints(1) });
+        }
+
+        [Fact]
+        public void ChannelInfoWrite_KeepsEachChannelInItsPlace()
+        {
+            // Two channels read, the second one's mode changed and the channels written back into the file.
+            string file = ChannelFile();
+            ChannelInfo info = new ChannelInfo();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) info.ReadChannelInfo(fs);
+            info.SetMode(1, 3);
+            info.WriteChannelInfo(file);
+            ChannelInfo back = new ChannelInfo();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadChannelInfo(fs);
+            Assert.Equal(new[] { 1, 3, 4 }, new[] { back.GetMode(0), back.GetMode(1), back.GetNoOfPoints(1) });
         }
 
         [Fact]

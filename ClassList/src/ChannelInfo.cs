@@ -80,8 +80,9 @@ namespace ClassList
             return 1;
         }
         /// <summary>
-        /// Each channel's tag record is written after seeking back to offset 0, so every channel
-        /// overwrites the start of the file. The trailing byte written has the value 50.
+        /// Each channel's tag record and 16 value records are written at that channel's place in
+        /// the layout ReadChannelInfo reads; the count byte, the padding byte and the filler bytes
+        /// are left as they are in the file. The trailing byte written has the value 50.
         /// </summary>
         public int WriteChannelInfo(string pFileName)
         {
@@ -103,7 +104,7 @@ namespace ClassList
                 _channelInfoTagInfo._DataType = _channelObj.DataType;
                 byte[] TagInfoBuffer1 = new byte[Marshal.SizeOf(_channelInfoTagInfo)];
                 TagInfoBuffer1 = CommonConstants.RawSerialize(_channelInfoTagInfo);
-                _input.Seek(0, SeekOrigin.Begin);
+                _input.Seek(2 + Index * (TagInfoBuffer1.Length + _Points * Marshal.SizeOf(_channelInfoValue) + 50), SeekOrigin.Begin);
                 _input.Write(TagInfoBuffer1, 0, TagInfoBuffer1.Length);
                 for (int PointIndex = 0; PointIndex < _Points; PointIndex++)
                 {
