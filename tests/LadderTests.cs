@@ -407,6 +407,44 @@ namespace Tests
         }
 
         /// <summary>
+        /// A click on the float constant A of a function generator shows it and leaves the block
+        /// a float block, so the block saved in the download file imports with that constant.
+        /// </summary>
+        [Fact]
+        public void FunctionGenerator_ClickOnFloatConstantKeepsItOnSave()
+        {
+            string shown = null;
+            Functions opened = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 6, 0);
+                l.Put(InstructionType.FUNCTN_GENERATOR, 7, 0);
+                Functions fg = ((LadderScreen)l.App.GetScreenDataForHistorical(l.Pid, Ladder.Block)).ScreenShapes.OfType<Functions>().Single();
+                fg.intDataType = (int)DataTypes.FLOAT_DATA;
+                fg.intAddressTypeRegA = 1;
+                fg.floatConstantA = 2.5f;
+                using (Bitmap bmp = new Bitmap(1200, 900))
+                using (Graphics g = Graphics.FromImage(bmp))
+                    l.App.DrawShapes(g, l.Pid, Ladder.Block, f);
+                ArrayList rects = new ArrayList();
+                l.App.GetOperandRectList(l.Pid, Ladder.Block, ref rects);
+                Rectangle a = rects.Cast<Rectangle>().First(r => r.X / l.Cw - 1 == 7);
+                CommonConstants.LadderOperandInfo info = new CommonConstants.LadderOperandInfo();
+                Assert.True(l.App.IsPtInOperandAddressArea(l.Pid, Ladder.Block, new Point(a.X + a.Width / 2, a.Y + a.Height / 2), ref info));
+                shown = info.strOperandText;
+                string file = Path.Combine(Path.GetTempPath(), "fg" + Guid.NewGuid().ToString("N") + ".bin");
+                l.App.OnProjectSave_Download(file, l.Pid, false);
+                Ladder u = new Ladder(f, true);
+                u.App.ImportListOfBlockSelected(file, u.Pid, new ArrayList { "Main" });
+                opened = ((LadderScreen)u.App.GetScreenDataForHistorical(u.Pid, Ladder.Block)).ScreenShapes.OfType<Functions>().Single();
+            });
+            Assert.Equal("2.5", shown);
+            Assert.Equal(new object[] { (int)DataTypes.FLOAT_DATA, 2.5f }, new object[] { opened.intDataType, opened.floatConstantA });
+        }
+
+        /// <summary>
         /// IEC path: the timer-interrupt lookup tables list the expansion slots whose XW / YW
         /// tags the timer interrupt uses, and BlockType.xml lists each block under its type. With
         /// the APPLI.XTI that the IEC workbench leaves in the IEC folder, Ladder.bin holds the logic

@@ -1800,8 +1800,7 @@ namespace ClassList
                 {
                     if (intDataType == (int)DataTypes.FLOAT_DATA)
                     {
-                        intDataType = (int)DataTypes.DOUBLE_DATA;
-                        tempstring = FormatTagValueString(intDataType, 1, _floatConstantA);
+                        tempstring = FormatTagValueString((int)DataTypes.DOUBLE_DATA, 1, _floatConstantA);
                     }
                     else
                         tempstring = _intConstantA.ToString();
