@@ -228,6 +228,37 @@ namespace Tests
         }
 
         /// <summary>
+        /// A binary conversion whose source the panel returns as a one-word constant (0x00AB)
+        /// comes back as that constant in hexadecimal text.
+        /// </summary>
+        [Fact]
+        public void LadderUpload_BinaryConversionHexConstant()
+        {
+            string[] upload = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 8, 0);
+                l.Put(InstructionType.Binary_Conversion, 9, 0);
+                l.Op(0, 0, "X00000"); l.Op(9, 0, "D00010"); l.Op(12, 0, "D00011");
+                ArrayList errs;
+                byte[] image = l.Compile(out errs);
+                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
+                Assert.Equal(84, image[30]);                                        // BINARYCONV: source, destination, memory type
+                image[32] = 0xAB; image[33] = 0;
+                image[36] = CommonConstants.UDT_SIGNEDINT_1_WORD & 0xFF; image[37] = CommonConstants.UDT_SIGNEDINT_1_WORD >> 8;
+                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
+                File.WriteAllBytes(file, image);
+
+                Ladder u = new Ladder(f, true);
+                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
+                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+            });
+            Assert.Contains("BINARYCONV H000AB,4,D00011", upload);
+        }
+
+        /// <summary>
         /// The checks before the compile: an input past the configured input word (16 inputs), and
         /// a contact that no line joins to its coil. Either stops the compile: the error names
         /// the block and the rung, and no Ladder.bin is written.

@@ -1562,14 +1562,11 @@ namespace ClassList
                                 ULImmidiateData = CommonConstants.MAKEWORD(mArr[0], mArr[1]);
                             if (MemoryType == CommonConstants.UDT_SIGNEDINT_1_WORD)
                             {
-                                // The word's hex digits are reparsed as a decimal number so that
-                                // they print unchanged. Example: 0x1234 becomes "1234", then 1234,
-                                // and is written as H…1234. Convert.ToUInt16 throws
-                                // FormatException when a hex digit A-F appears.
-                                uresult = Convert.ToUInt16(uresult.ToString("X"));
+                                // The word is written as its hex digits after "H", padded to
+                                // six characters. Example: 0x1234 is written as H01234 and
+                                // 0x00AB as H000AB.
                                 ULImmidiateData = uresult;
-                                sOpnd = GetNumberofZerosForOprand(ULImmidiateData, "H");
-                                sOpnd = "H" + sOpnd + ULImmidiateData;
+                                sOpnd = "H" + uresult.ToString("X5");
                                 s_wrt.Write(sOpnd);
                                 s_wrt.Write(",");
                                 // In the signed one-word form the width written is always 4. The
