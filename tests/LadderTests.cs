@@ -286,6 +286,33 @@ namespace Tests
         }
 
         /// <summary>
+        /// A compile in a folder without the address table (LdrAddress.xml) of the double-word
+        /// and table-size checks says that the table can't be opened; the checks go on to the end.
+        /// </summary>
+        [Fact]
+        public void Compile_MissingAddressTableIsReported()
+        {
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 8, 0);
+                l.Put(InstructionType.MoveDWord, 9, 0);
+                l.Put(InstructionType.NO, 0, 1);
+                l.Wire(1, 8, 1);
+                l.Put(InstructionType.PACK, 9, 1);
+                l.Op(0, 0, "X00000"); l.Op(9, 0, "D00010"); l.Op(12, 0, "D00020");
+                l.Op(0, 1, "X00001"); l.Op(9, 1, "D00030"); l.Op(12, 1, "D00031");
+                Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ldr" + Guid.NewGuid().ToString("N"))).FullName;
+                ArrayList errs;
+                try { l.Compile(out errs); }
+                finally { Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory; }
+            });
+            Assert.NotEmpty(Ui.Messages);
+            Assert.All(Ui.Messages, m => Assert.Contains("LdrAddress.xml", m));
+        }
+
+        /// <summary>
         /// Of two contacts in one line, drawn left one first, only the right one is the last in
         /// its line, also when the shapes are taken from a rectangle.
         /// </summary>

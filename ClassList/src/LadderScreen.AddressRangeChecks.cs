@@ -56,13 +56,14 @@ namespace ClassList
                 else
                     obj_Filestream = new FileStream(strTableName, FileMode.Open);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-
+                // An address file that can't be opened is reported and this operand is skipped.
+                MessageBox.Show(ex.Message);
+                return;
             }
 
-            // The stream is read even when the open above failed, so the XML file must be in the
-            // working directory.
+            // The XML file is read from the working directory.
             objDataSet.ReadXml(obj_Filestream);
             // The range check only runs for the operand the caller asks about. For other operands
             // the table is loaded and closed without any error being added.

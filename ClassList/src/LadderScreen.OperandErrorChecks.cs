@@ -643,12 +643,13 @@ namespace ClassList
                 else
                     _objFS_LdrAddress = new FileStream(strLdrAddressFileName, FileMode.Open);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // An address file that can't be opened is reported and this operand is skipped.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                return;
             }
-            // If no address file could be opened the stream is still null here, because the catch
-            // above swallows the failure, and ReadXml then throws. The file name depends on the
-            // product family and, within it, on specific product IDs.
+            // The file name depends on the product family and, within it, on specific product IDs.
             ds.ReadXml(_objFS_LdrAddress);
 
             strTableName = GetTableNameForDoubleWord(ShapeId, InstType, OperandNumber);
