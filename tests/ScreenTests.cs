@@ -263,6 +263,26 @@ namespace Tests
             Assert.Equal(new[] { 116 }, Written(64901));
         }
 
+        /// <summary>
+        /// The second system setup menu of a 5712 (240x320), made as a product conversion from an
+        /// Ethernet panel makes it: none of its nine buttons overlaps another.
+        /// </summary>
+        [Fact]
+        public void SmallSystemSetupMenu2ButtonsDoNotOverlap()
+        {
+            int iID;
+            NewProject(5712, out iID);
+            CommonConstants.ProductDataInfo.ScreenWidth = 240;
+            CommonConstants.ProductDataInfo.ScreenHeight = 320;
+            CommonConstants.ProductIdentifier = 5708;
+            ScreenManager objManager = new ScreenManager();
+            objManager.AddNewSystemFactoryScreensForNQ3(64912, 5712);
+            Rectangle[] arrButtons = objManager.GetScreenDataForHistorical(64912).ScreenShapes.OfType<BitWizard>()
+                .Select(b => Rectangle.FromLTRB(b.ShapeTL.X, b.ShapeTL.Y, b.ShapeBR.X, b.ShapeBR.Y)).ToArray();
+            Assert.Equal(9, arrButtons.Length);
+            Assert.Empty(from a in Enumerable.Range(0, 9) from b in Enumerable.Range(0, 9) where a < b && arrButtons[a].IntersectsWith(arrButtons[b]) select a + "/" + b);
+        }
+
         /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
         [Fact]
         public void FactoryMenuButtonTasksFromSystemTags()

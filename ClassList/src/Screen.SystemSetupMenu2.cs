@@ -416,10 +416,16 @@ namespace ClassList
                 button6.SetDefaultProperties();
                 button6.ShapeName = "Bit Button";
                 button6._shapeID = DrawingObjects.BITBUTTON;
-                // This button and the next two choose bounds from the 4070 and 4121 checks alone,
-                // with no product id test. Every product reaching the else branch therefore gets
-                // one of these three layouts.
-                if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
+                // This button and the next two take the smallest layout for ids 5712 and 5710, as
+                // the buttons above do, and otherwise choose bounds from the 4070 and 4121 checks
+                // alone, with no product id test. The last row of the smallest layout keeps the
+                // row pitch and ends above the back button.
+                if (piProductId == 5712 || piProductId == 5710)
+                {
+                    button6.SetBottomRight(235, 229);
+                    button6.SetTopLeft(123, 185);
+                }
+                else if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
                 {
                     button6.SetBottomRight(742, 309);
                     button6.SetTopLeft(454, 236);
@@ -453,7 +459,12 @@ namespace ClassList
                 button7.SetDefaultProperties();
                 button7.ShapeName = "Bit Button";
                 button7._shapeID = DrawingObjects.BITBUTTON;
-                if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
+                if (piProductId == 5712 || piProductId == 5710)
+                {
+                    button7.SetBottomRight(116, 289);
+                    button7.SetTopLeft(4, 245);
+                }
+                else if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
                 {
                     button7.SetBottomRight(349, 398);
                     button7.SetTopLeft(61, 325);
@@ -485,7 +496,12 @@ namespace ClassList
                 button8.SetDefaultProperties();
                 button8.ShapeName = "Bit Button";
                 button8._shapeID = DrawingObjects.BITBUTTON;
-                if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
+                if (piProductId == 5712 || piProductId == 5710)
+                {
+                    button8.SetBottomRight(235, 289);
+                    button8.SetTopLeft(123, 245);
+                }
+                else if (CommonConstants.IsProductCompatibleWith4070(CommonConstants.ProductIdentifier))
                 {
                     button8.SetBottomRight(742, 398);
                     button8.SetTopLeft(454, 325);
