@@ -283,6 +283,24 @@ namespace Tests
             Assert.Empty(from a in Enumerable.Range(0, 9) from b in Enumerable.Range(0, 9) where a < b && arrButtons[a].IntersectsWith(arrButtons[b]) select a + "/" + b);
         }
 
+        /// <summary>
+        /// The brightness screen 0xFD52 of an Ethernet panel of the 4057 size holds the brightness
+        /// page once, as the 64914 screen of the same panel does.
+        /// </summary>
+        [Fact]
+        public void BrightnessScreenOf4057PanelHoldsItsPageOnce()
+        {
+            int iID;
+            NewProject(1253, out iID);
+            CommonConstants.ProductIdentifier = 1253;
+            ScreenManager objManager = new ScreenManager();
+            objManager.AddNewSystemFactoryScreensForNQ5(0xFD52, 1253);
+            objManager.AddNewSystemFactoryScreensForNQ3(64914, 1253);
+            Screen objScreen = objManager.GetScreenDataForHistorical(0xFD52);
+            Assert.Equal("Brightness Control", objScreen.ScreenName);
+            Assert.Equal(objManager.GetScreenDataForHistorical(64914).ScreenShapes.Count, objScreen.ScreenShapes.Count);
+        }
+
         /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
         [Fact]
         public void FactoryMenuButtonTasksFromSystemTags()

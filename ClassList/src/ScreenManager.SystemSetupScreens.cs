@@ -85,14 +85,13 @@ namespace ClassList
                         else if (iProductID == (int)CommonConstants.Product_Identifier.iGT515 || iProductID == (int)CommonConstants.Product_Identifier.iGT510 || iProductID == (int)CommonConstants.Product_Identifier.iGT512 || iProductID == (int)CommonConstants.Product_Identifier.iGT175 || iProductID == (int)CommonConstants.Product_Identifier.iNQ5)
                             newScreenData.ScreenName = "Contrast Control";
 
-                        // The name set just above is replaced for products compatible with 4057.
-                        // For those products the brightness page is added a second time and the
-                        // screen is named "Brightness Control".
+                        // The name set just above is replaced for products compatible with 4057:
+                        // their screen, whose brightness page is added above, is named
+                        // "Brightness Control".
                         if (CommonConstants.IsProductSupportsEthernet(CommonConstants.ProductIdentifier))
                         {
                             if (CommonConstants.IsProductCompatibleWith4057(CommonConstants.ProductIdentifier))
                             {
-                                AddBrightnessControlOnScreen(iProductID, 0xFD52);
                                 newScreenData.ScreenName = "Brightness Control";
                             }
                         }
