@@ -301,6 +301,30 @@ namespace Tests
             Assert.Equal(objManager.GetScreenDataForHistorical(64914).ScreenShapes.Count, objScreen.ScreenShapes.Count);
         }
 
+        /// <summary>The row right after the 13 rows of the SW0028 (Ethernet) block still reaches its screen.</summary>
+        [Fact]
+        public void RowAfterEthernetTagBlockGetsItsTasks()
+        {
+            int iID;
+            int iNQ5 = (int)CommonConstants.Product_Identifier.iNQ5;
+            NewProject(iNQ5, out iID);
+            CommonConstants.ProductIdentifier = iNQ5;
+            ScreenManager objManager = new ScreenManager();
+            objManager.AddNewSystemFactoryScreensForNQ5(0xFD56, iNQ5);
+            int[,] arrIds = new int[14, 2];
+            string[,] arrAddresses = new string[14, 2];
+            for (int i = 0; i < 14; i++)
+            {
+                arrIds[i, 0] = arrIds[i, 1] = 500 + i;
+                arrAddresses[i, 0] = i == 0 ? "SW0028" : i == 13 ? "S00010" : "SW" + (28 + i).ToString("0000");
+                arrAddresses[i, 1] = "";
+            }
+            objManager.SetFactoryScreenTaskList(arrIds, arrAddresses, iNQ5);
+            Assert.Equal("Battery Status", objManager.GetScreenDataForHistorical(0xFD56).ScreenName);
+            Assert.Equal(new[] { 513 }, objManager.GetScreenDataForHistorical(0xFD56).ScreenShapes.OfType<BitWizard>()
+                .Where(b => b._shapeID == DrawingObjects.BITLAMP).Select(b => b.ShapeDirectAddressTagID).ToArray());
+        }
+
         /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
         [Fact]
         public void FactoryMenuButtonTasksFromSystemTags()

@@ -604,11 +604,12 @@ namespace ClassList
                             _chktagId[chkLoop] = pTagId[Loop, 1];
                         else
                             _chktagId[chkLoop] = pTagId[Loop, 0];
-                        if (chkLoop == _chktags.Length)
+                        if (chkLoop == _chktags.GetLength(0) - 1)
                         {
                             break;
                         }
-                        // After the block, Loop sits 13 rows past the SW0028 row.
+                        // After the block, Loop sits on its last row, 12 rows past the SW0028
+                        // row, so the outer loop goes on with the row that follows the block.
                         Loop += 1;
                     }
 
