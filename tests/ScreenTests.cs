@@ -325,6 +325,34 @@ namespace Tests
                 .Where(b => b._shapeID == DrawingObjects.BITLAMP).Select(b => b.ShapeDirectAddressTagID).ToArray());
         }
 
+        /// <summary>
+        /// The object texts of a 4 by 4 custom keypad, exported and then imported after the keypad
+        /// was made 2 by 4: the keys it still has take their texts, the others are passed over.
+        /// </summary>
+        [Fact]
+        public void ObjectTextImportIntoSmallerCustomKeypad()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.SaveLanguageList(new List<CommonConstants.LanguageInformation> { new CommonConstants.LanguageInformation { LanguageId = 0, LanguageName = "English" } }, iID);
+            CommonConstants.LanguageIdList = objApp.GetLanguageList(iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            CustomKeypad objPad = new CustomKeypad(10, 10, 210, 210);
+            objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(objPad);
+            string strFile = Path.Combine(NewFolder(), "obj.txt");
+            objApp._applicationExportObjectsProgressBar += (c, t, n) => { };
+            objApp.ExporObjects(iID, new CommonConstants.ExportObjectsInfo { _ScreenNo = new List<string> { "1" }, _IsAscii = true, _FileName = strFile, _ProjectName = "P" });
+            Assert.Contains("Key16", File.ReadAllText(strFile));
+            File.WriteAllText(strFile, File.ReadAllText(strFile).Replace("\"Label\", \"Custom Keypad\"", "\"Label\", \"Pad\""));
+            objPad.NoOfRow = 2;
+            using (Bitmap b = new Bitmap(320, 240))
+            using (Graphics g = Graphics.FromImage(b))
+                objPad.Draw(g);
+            Assert.Equal(8, objPad.KeysInformation.Length);
+            Assert.True(objApp.ImportObjects(iID, new CommonConstants.ImportObjectsInfo { _IsAscii = true, _FileName = strFile, _ProjectName = "P" }));
+            Assert.Equal("Pad", CommonConstants.UShortArrayToString(objPad.LabelTextChar[0]));
+        }
+
         /// <summary>The mode selection menu of the other panels: its buttons get the tasks of their caption.</summary>
         [Fact]
         public void FactoryMenuButtonTasksFromSystemTags()

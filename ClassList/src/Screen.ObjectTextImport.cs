@@ -761,11 +761,11 @@ namespace ClassList
                                         }
                                     }
 
-                                    // Key i comes from column i + 1. Unlike the fixed keypad,
-                                    // there is no check against KeysInformation.Length.
+                                    // Key i comes from column i + 1. As for the fixed keypad,
+                                    // the loop also stops at the keypad's KeysInformation length.
                                     for(int i = 0; i < 100; i++)
                                     {
-                                        if(i + 1 < pstrLanguageText.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
+                                        if(i + 1 < pstrLanguageText.Length && i < ((CustomKeypad)this._screenShapes[piShapeIndex]).KeysInformation.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
                                         {
                                             if (pstrLanguageText[i + 1][iTagIndex].Length > 3)
                                             {
@@ -821,11 +821,11 @@ namespace ClassList
                                         }
                                     }
 
-                                    // Key i comes from column i + 1, with no check against
-                                    // KeysInformation.Length.
+                                    // Key i comes from column i + 1, up to the keypad's
+                                    // KeysInformation length.
                                     for(int i = 0; i < 100; i++)
                                     {
-                                        if(i + 1 < pstrLanguageText.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
+                                        if(i + 1 < pstrLanguageText.Length && i < ((KeypadWithTag)this._screenShapes[piShapeIndex]).KeysInformation.Length && pstrLanguageText[i+1] != null && pstrLanguageText[i+1][iTagIndex] != "---" && pstrLanguageText[i+1][iTagIndex] != null)
                                         {
                                             if (pstrLanguageText[i + 1][iTagIndex].Length > 3)
                                             {
