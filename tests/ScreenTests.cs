@@ -148,6 +148,42 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// With the factory-screen flag set, a go-to-screen task of screen 5 keeps screen 5 (only
+        /// screen 2 becomes 64951), read from the task XML, the keys XML and the binary file.
+        /// </summary>
+        [Fact]
+        public void GoToScreenTaskKeepsItsScreenWithFactoryScreenFlag()
+        {
+            int iTask = TaskManager.AddTask(TaskCode.GoToScreen, (ushort)5, (ushort)0, (ushort)0);
+            string strFolder = NewFolder();
+            System.Data.DataSet dsTask = new System.Data.DataSet();
+            dsTask.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLTemplate", "Task.xml"));
+            dsTask.Tables["PowerOn"].Rows.Clear();
+            System.Data.DataSet dsKeys = new System.Data.DataSet();
+            dsKeys.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLTemplate", "Keys.xml"));
+            Func<int, ushort> ScreenOf = t => TaskManager.GetTaskList().Single(k => k.TaskID == t).ScreenNumber;
+            using (FileStream fs = new FileStream(Path.Combine(strFolder, "task.bin"), FileMode.Create))
+            {
+                TaskManager.WriteTaskXML(fs, dsTask, new List<int> { iTask }, "PowerOn", strFolder);
+                TaskManager.WriteKeyTaskXML(fs, dsKeys, new List<int> { iTask }, "Press", strFolder, 1, 2);
+                fs.Position = 0;
+                TaskManager.WriteTask(fs, iTask);
+                fs.Position = 0;
+                TaskManager.UpdateFactoryScreenFlag(1);
+                try
+                {
+                    Assert.Equal(5, ScreenOf(TaskManager.ReadTaskXML(fs, dsTask, "PowerOn").Single()));
+                    Assert.Equal(5, ScreenOf(TaskManager.ReadKeysTaskXML(fs, dsKeys, "Press", 1, 2).Single()));
+                    Assert.Equal(5, ScreenOf(TaskManager.ReadTask(fs)));
+                }
+                finally
+                {
+                    TaskManager.UpdateFactoryScreenFlag(0);
+                }
+            }
+        }
+
         /// <summary>A wait task whose constant is a FLOAT keeps its value through the binary screen file.</summary>
         [Fact]
         public void WaitTaskFloatConstantSavesAndLoads_Binary()

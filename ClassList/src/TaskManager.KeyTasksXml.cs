@@ -84,14 +84,10 @@ namespace ClassList
                                 ui16ScreenNo = Convert.ToUInt16(drRow[i]["ScrnNo"]);
 
                                 //Condition for Task Factory Screens Flag
-                                if(_taskFactoryScreensFlag == 1)
-                                {
-                                    // With the flag set, only source screen 2 is given a number,
-                                    // 65535 - 584 = 64951. Every other screen keeps the default
-                                    // ScreenNumber of a new Task.
-                                    if (ui16ScreenNo == 2)
-                                        task.ScreenNumber = 65535 - 584;
-                                }
+                                // With the flag set, source screen 2 is given the number
+                                // 65535 - 584 = 64951. Every other screen keeps its number.
+                                if (_taskFactoryScreensFlag == 1 && ui16ScreenNo == 2)
+                                    task.ScreenNumber = 65535 - 584;
                                 else
                                     task.ScreenNumber = ui16ScreenNo;
                                 break;

@@ -83,12 +83,9 @@ namespace ClassList
                             case 0:
                                 posScrnNo = Convert.ToUInt16(dTaskRow[i]["ScrnNo"]);
                                 // With the factory-screen flag set to 1, screen 2 is mapped to the
-                                // fixed screen number 64951. Without the flag, the number from the
-                                // file is used as it is.
-                                if (_taskFactoryScreensFlag == 1)
-                                {
-                                    if (posScrnNo == 2) tmpTask.ScreenNumber = 64951;
-                                }
+                                // fixed screen number 64951. Every other screen number, and every
+                                // number without the flag, is used as it is.
+                                if (_taskFactoryScreensFlag == 1 && posScrnNo == 2) tmpTask.ScreenNumber = 64951;
                                 else tmpTask.ScreenNumber = posScrnNo;
 
                                 break;

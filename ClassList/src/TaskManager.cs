@@ -286,13 +286,11 @@ namespace ClassList
                     {
                         case 0:
                             pScreenNumber = TaskManager.ReadGotoScreenTask(pFileStream);
-                            // With the factory-screen flag set, only screen 2 is stored, mapped to
-                            // 64951. Any other screen number is dropped and leaves ScreenNumber at
-                            // the 0 set above.
-                            if (_taskFactoryScreensFlag == 1)//for S0 to pop factory screens we are making it 64951
+                            // With the factory-screen flag set, screen 2 is mapped to 64951. Any
+                            // other screen number is stored as it is.
+                            if (_taskFactoryScreensFlag == 1 && pScreenNumber == 2)//for S0 to pop factory screens we are making it 64951
                             {
-                                if (pScreenNumber == 2)
-                                    task.ScreenNumber = 64951;
+                                task.ScreenNumber = 64951;
                             }
                             else
                             {
