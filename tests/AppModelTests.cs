@@ -254,5 +254,18 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(dir, "Unit_Upload", "Unit", "XProjectData", "Screens", "1", "ObjectHeader.xml")));
             Assert.Equal(DrawingObjects.PIE, ((Shape)Assert.Single(app.GetObjectList(app.GetProjectID(0), 1)))._shapeID);
         }
+
+        /// <summary>The ladder's IEC folder zipped for download and unzipped as an upload does: the files of its subfolders go in too.</summary>
+        [Fact]
+        public void FolderZippedWithItsSubfolders()
+        {
+            string dir = NewFolder(), iec = Path.Combine(dir, "IEC");
+            Directory.CreateDirectory(Path.Combine(iec, "M1"));
+            File.WriteAllText(Path.Combine(iec, "Appli.K5P"), "project");
+            File.WriteAllText(Path.Combine(iec, "M1", "Main.st"), "program");
+            ZipUtil.ZipFiles(iec, iec + ".zip", "REPL");
+            ZipUtil.UnZipFiles(iec + ".zip", Path.Combine(dir, "Out"), "REPL", false);
+            Assert.Equal("program", File.ReadAllText(Path.Combine(dir, "Out", "Main.st")));
+        }
     }
 }

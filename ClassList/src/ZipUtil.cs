@@ -88,11 +88,11 @@ namespace ClassList
             string productNameForUSBHost = CommonConstants.GetProductNameForUSBHost(CommonConstants.ProductDataInfo.iProductID);
             string str2 = "Picture";
             string str3 = "Default";
-            if (str3 == DirFoldername)
+            if ((productNameForUSBHost == DirFoldername) || (str2 == DirFoldername) || (str3 == DirFoldername))
             {
-                return false;
+                return true;
             }
-            return true;
+            return false;
         }
 
         private static bool HasParentSegment(string entryName)
