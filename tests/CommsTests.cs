@@ -191,6 +191,21 @@ namespace Tests
                 Assert.Equal(t[1], Query(db, "select distinct ObjectType from Object where ObjectID in (select ObjectID from " + t[0] + ") order by ObjectType"));
         }
 
+        /// <summary>A conversion without a web-screen login (no WSIN.fpx) leaves the panel's database free for the next writer.</summary>
+        [Fact]
+        public void ConvertedDatabaseIsLeftFreeForWriting()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            app.CreateSQLiteTables(id);
+            using (SQLiteConnection db = new SQLiteConnection("Data Source='" + ProductFolder() + "\\FPSQLDB.sqlite';Version=3;Default Timeout=1;"))
+            {
+                db.Open();
+                Assert.Equal(1, new SQLiteCommand("update Tag set TagName = 'Speed2' where TagName = 'Speed'", db).ExecuteNonQuery());
+            }
+        }
+
         /// <summary>An image name loses its characters above code 255, also two next to each other.</summary>
         [Fact]
         public void ImageNameDropsAdjacentWideCharacters()

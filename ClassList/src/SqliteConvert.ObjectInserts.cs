@@ -36,7 +36,10 @@ public partial class SqliteConvert
         // workdir.
         string[] files = Directory.GetFiles(workdir, "WSIN.fpx");
         if (files.Length == 0)
+        {
+            trans.Rollback();
             return;
+        }
 
         foreach (DataTable table in ds.Tables)
         {
