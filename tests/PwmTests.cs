@@ -65,5 +65,23 @@ namespace Tests
             Assert.Equal(new[] { "Please select the Configuration Mode." }, Ui.Messages);
             Assert.Equal(0, s.iFLBasePWM_CCW_FreqY0);
         }
+
+        [Fact]
+        public void Rules_OutputWithoutModeNotConfirmed()
+        {
+            FrmPWM_FLBase plain = Ui.Run(() => { var f = new FrmPWM_FLBase(); f.GetProductID(996); return f; }, f =>
+            {
+                f.Press("btn_Configure");
+                f.Press("btn_Close");
+            });
+            FrmPWM_FLBaseCustomised custom = Ui.Run(() => { var f = new FrmPWM_FLBaseCustomised(); f.GetProductID(996); return f; }, f =>
+            {
+                f.Press("btn_Configure");
+                f.Press("btn_Close");
+            });
+            Assert.Equal(new[] { "Please select the Configuration Mode." }, Ui.Messages);
+            Assert.Equal(new bool[6], new[] { plain.ConfigureFlag, plain.IOWiz_PWMFLBase.ConfirmFlag, plain.IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY0,
+                custom.ConfigureFlag, custom.IOWiz_PWMFLBase.ConfirmFlag, custom.IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY0 });
+        }
     }
 }

@@ -144,27 +144,32 @@ namespace ExpansionConfiguration
             }
         } // End TBC_PWM_SelectedIndexChanged
         /// <summary>
-        /// Confirms the active tab's channel. These flags are set before validation runs, so even
-        /// when no mode is chosen the channel counts as confirmed and the dialog counts as changed.
+        /// Confirms the active tab's channel. The value check runs first, and these flags are set
+        /// only when it passes, so a channel without a chosen mode neither counts as confirmed
+        /// nor makes the dialog count as changed.
         /// </summary>
         private void btn_Configure_Click(object sender, EventArgs e)
         {
-            blConfirmFlag = true;
-            DirtyFlag = true;
-            // The shared confirm flag goes to the configuration tool straight away, not only on
-            // close.
-            IOWiz_PWMFLBase.ConfirmFlag = blConfirmFlag;
+            // Copies values only when a mode other than index 0 is picked. Otherwise a message is
+            // shown and the stored fields and flags keep their earlier contents.
+            bool blAllValuesSet = IsAnyValueRemaintoSet() == false;
+            if (blAllValuesSet)
+            {
+                blConfirmFlag = true;
+                DirtyFlag = true;
+                // The shared confirm flag goes to the configuration tool straight away, not only
+                // on close.
+                IOWiz_PWMFLBase.ConfirmFlag = blConfirmFlag;
+            }
             
             // Start with the active tab.
             switch (TBC_PWM.SelectedIndex)
             {
                 case 0: // Tab-Y0
-                    btnConfigFlagY0 = true;
-                    IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY0 = btnConfigFlagY0;
-                    // Copies values only when a mode other than index 0 is picked. Otherwise a
-                    // message is shown and the stored fields keep their earlier contents.
-                    if (IsAnyValueRemaintoSet() == false)
+                    if (blAllValuesSet)
                     {
+                        btnConfigFlagY0 = true;
+                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY0 = btnConfigFlagY0;
                         // Copy first, then refresh the flags. The flag method reads the stored
                         // mode, so reversing these two calls would mark the previous mode instead.
                         AddConfigureValueForTabY0();
@@ -172,19 +177,19 @@ namespace ExpansionConfiguration
                     }
                     break;
                 case 1: // Tab-Y2
-                    btnConfigFlagY2 = true;
-                    IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY2 = btnConfigFlagY2;
-                    if (IsAnyValueRemaintoSet() == false)
+                    if (blAllValuesSet)
                     {
+                        btnConfigFlagY2 = true;
+                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY2 = btnConfigFlagY2;
                         AddConfigureValueForTabY2();
                         SetConfigurationModeIndexFlagY2();
                     }
                     break;
                 case 2: // Tab-Y4
-                    btnConfigFlagY4 = true;
-                    IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY4 = btnConfigFlagY4;
-                    if (IsAnyValueRemaintoSet() == false)
+                    if (blAllValuesSet)
                     {
+                        btnConfigFlagY4 = true;
+                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY4 = btnConfigFlagY4;
                         AddConfigureValueForTabY4();
                         SetConfigurationModeIndexFlagY4();
                     }

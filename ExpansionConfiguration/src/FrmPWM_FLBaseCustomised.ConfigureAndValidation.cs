@@ -173,30 +173,32 @@ namespace ExpansionConfiguration
 
         #region "btn_Configure_Click-ButtonClick"
         /// <summary>
-        /// Confirm marks the current tab as confirmed both in this form and in the shared
-        /// IOWiz_PWMFLBase flags. That is what makes the tab handler restore the stored values
-        /// instead of zeroing them.
+        /// Confirm runs the value check first. Only when it passes is the current tab marked
+        /// confirmed both in this form and in the shared IOWiz_PWMFLBase flags, which is what
+        /// makes the tab handler restore the stored values instead of zeroing them. When a value
+        /// is unset, the flags keep what the last confirm or reset left.
         /// </summary>
         private void btn_Configure_Click(object sender, EventArgs e)
         {
-            // The general confirm flag is set for any tab and is never cleared in this file, not
-            // even by reset.
-            blConfirmFlag = true;
-            DirtyFlag = true;
-            IOWiz_PWMFLBase.ConfirmFlag = blConfirmFlag;
+            bool blAllValuesSet = !IsAnyValueRemaintoSet();
+            // The general confirm flag is set for any tab whose check passes and is never cleared
+            // in this file, not even by reset.
+            if (blAllValuesSet)
+            {
+                blConfirmFlag = true;
+                DirtyFlag = true;
+                IOWiz_PWMFLBase.ConfirmFlag = blConfirmFlag;
+            }
             switch (this.TBC_PWM.SelectedIndex)
             {
                 case 0://For 0th TABY index parameters
                     {
-                        // The confirm flags are set before the check below, so they stay set
-                        // whichever way IsAnyValueRemaintoSet returns.
-                        btnConfigFlagY0 = true;
-                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY0 = btnConfigFlagY0;
-                        // Values are stored only when this returns false. Otherwise the stored
-                        // fields keep their previous contents.
-                        bool blRetVal = IsAnyValueRemaintoSet();
-                        if (!blRetVal)
+                        // Values are stored and the confirm flags set only when every value is
+                        // set. Otherwise the stored fields keep their previous contents.
+                        if (blAllValuesSet)
                         {
+                            btnConfigFlagY0 = true;
+                            IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY0 = btnConfigFlagY0;
                             AddConfigureValueForTabY0();
                             // The flags are refreshed after storing, so they reflect the mode that
                             // was just stored.
@@ -206,13 +208,10 @@ namespace ExpansionConfiguration
                     }
                 case 1://For 1st TABY index parameters
                     {
-                        // The confirm flags for Y2 are set before the check, so they stay set
-                        // whatever it returns.
-                        btnConfigFlagY2 = true;
-                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY2 = btnConfigFlagY2;
-                        bool blRetVal = IsAnyValueRemaintoSet();
-                        if (!blRetVal)
+                        if (blAllValuesSet)
                         {
+                            btnConfigFlagY2 = true;
+                            IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY2 = btnConfigFlagY2;
                             AddConfigureValueForTabY2();
                             SetConfigurationModeIndexFlagY2();
                         }
@@ -220,13 +219,10 @@ namespace ExpansionConfiguration
                     }
                 case 2://For 2nd TABY index parameters
                     {
-                        // The confirm flags for Y4 are set before the check, so they stay set
-                        // whatever it returns.
-                        btnConfigFlagY4 = true;
-                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY4 = btnConfigFlagY4;
-                        bool blRetVal = IsAnyValueRemaintoSet();
-                        if (!blRetVal)
+                        if (blAllValuesSet)
                         {
+                            btnConfigFlagY4 = true;
+                            IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY4 = btnConfigFlagY4;
                             AddConfigureValueForTabY4();
                             SetConfigurationModeIndexFlagY4();
                         }
@@ -234,12 +230,10 @@ namespace ExpansionConfiguration
                     }
                 case 3://For 3rd TABY index parameters
                     {
-                        // The confirm flags for Y6 are set before the check, so they stay set
-                        // whatever it returns.
-                        btnConfigFlagY6 = true;
-                        IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY6 = btnConfigFlagY6;
-                        if (!IsAnyValueRemaintoSet())
+                        if (blAllValuesSet)
                         {
+                            btnConfigFlagY6 = true;
+                            IOWiz_PWMFLBase.ConfirmFlagPWMFLBaseY6 = btnConfigFlagY6;
                             AddConfigureValueForTabY6();
                             SetConfigurationModeIndexFlagY6();
                         }
