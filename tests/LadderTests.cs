@@ -285,6 +285,21 @@ namespace Tests
             Assert.Null(bin);
         }
 
+        /// <summary>A return placed in the main block is refused with the ladder's own message, and nothing is placed.</summary>
+        [Fact]
+        public void ReturnOutsideSubroutineIsRefusedWithItsMessage()
+        {
+            int count = -1;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.Return, 0, 0);
+                count = l.App.GetScreenDataForHistorical(l.Pid, Ladder.Block).ScreenShapes.Count;
+            });
+            Assert.Equal(new[] { "The return instruction is allowed only in a subroutine." }, Ui.Messages);
+            Assert.Equal(0, count);
+        }
+
         /// <summary>
         /// A compile in a folder without the address table (LdrAddress.xml) of the double-word
         /// and table-size checks says that the table can't be opened; the checks go on to the end.
