@@ -1444,7 +1444,6 @@ namespace ClassList
                     if (!CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID))
                     {
                         CommonConstants.LoggerGroupInfo loggerGroupInfo = _dataLoggerGroups[0].LoggerGroupInfo;
-                        loggerGroupInfo.LoggerMode = _dataLoggerGroups[0].LoggerGroupInfo.LoggerMode;
                         loggerGroupInfo.LoggerFrequencyHour = _btFrequencyTag[0];
                         loggerGroupInfo.LoggerFrequencyMinute = _btFrequencyTag[1];
                         loggerGroupInfo.LoggerFrequencySecond = _btFrequencyTag[2];

@@ -1291,8 +1291,7 @@ namespace ClassList
                 // top.
                 if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
                 {
-                    if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
-                        sizeofdataloggers += GetArrayBitTagSize(i);
+                    sizeofdataloggers += GetArrayBitTagSize(i);
                     sizeofdataloggers += 8;
                     sizeofdataloggers += 6;
                     sizeofdataloggers += 6;
@@ -1618,7 +1617,6 @@ namespace ClassList
                     // Group 0's info is copied, so its other fields are kept.
                     LoggerGrpInfo = _dataLoggerGroups[0].LoggerGroupInfo;
 
-                    LoggerGrpInfo.LoggerMode = _dataLoggerGroups[0].LoggerGroupInfo.LoggerMode;
                     LoggerGrpInfo.LoggerFrequencyHour = _btFrequencyTag[0];
                     LoggerGrpInfo.LoggerFrequencyMinute = _btFrequencyTag[1];
                     LoggerGrpInfo.LoggerFrequencySecond = _btFrequencyTag[2];

@@ -2000,7 +2000,6 @@ namespace ClassList
                 if (_dataLoggerGroups[0].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASED && (!CommonConstants.IsProductPLC(CommonConstants.ProductDataInfo.iProductID)))
                 {
                     CommonConstants.LoggerGroupInfoQT tempLoggerGroupInfo = _dataLoggerGroups[0].LoggerGroupInfo;
-                    tempLoggerGroupInfo.LoggerMode = _dataLoggerGroups[0].LoggerGroupInfo.LoggerMode;
                     tempLoggerGroupInfo.LoggerFrequencyHour = _btFrequencyTag[0];
                     tempLoggerGroupInfo.LoggerFrequencyMinute = _btFrequencyTag[1];
                     tempLoggerGroupInfo.LoggerFrequencySecond = _btFrequencyTag[2];
