@@ -25,9 +25,9 @@ namespace ClassList
             myStringFormat.LineAlignment = StringAlignment.Center;
             Font tempFnt;
             bool IsMappedFonttempFnt = false;
-            // A size under 100 is taken as not yet scaled. The scaled font is stored back into the
-            // field, so later calls and the size and write steps see the scaled size. Once the
-            // size reaches 100 or more, it is no longer multiplied.
+            Font unscaledFont = _Reference_Line_Label_MappedFont;
+            // A size under 100 is scaled by the page scale for this draw only. The scaled font is
+            // stored in the field while drawing, and the unscaled one is put back at the end.
             if (_Reference_Line_Label_MappedFont.Size < 100f)
             {
                 tempFnt = new Font(_Reference_Line_Label_MappedFont.FontFamily, _Reference_Line_Label_MappedFont.Size * pG.PageScale, _Reference_Line_Label_MappedFont.Style);
@@ -76,6 +76,10 @@ namespace ClassList
                                new SolidBrush(_shapeTextColor),
                                mRectTemp,
                                myStringFormat);
+            }
+            if (IsMappedFonttempFnt)
+            {
+                _Reference_Line_Label_MappedFont = unscaledFont;
             }
         }
 
