@@ -771,5 +771,26 @@ namespace Tests
                 Assert.Equal(size, x.Reference_Line_Label_MappedFont.Size);
             }
         }
+
+        /// <summary>On a QT product a historical trend loaded from the binary screen file can be copied.</summary>
+        [Fact]
+        public void QtHistoricalTrendFromBinaryFileCopies()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            int prod = CommonConstants.ProductIdentifier, info = CommonConstants.ProductDataInfo.iProductID;
+            CommonConstants.ProductIdentifier = CommonConstants.ProductDataInfo.iProductID = 1556;
+            try
+            {
+                HistoricalTrend h = new HistoricalTrend();
+                h.SetBottomRight(300, 200);
+                string file = Path.Combine(dir, "hist.bin");
+                Bytes(file, h.Write);
+                HistoricalTrend back = new HistoricalTrend(0, 0, 300, 200);
+                using (FileStream fs = new FileStream(file, FileMode.Open)) back.Read(fs);
+                Assert.Equal(30, new HistoricalTrend(back).PenSizeQT.Length);
+            }
+            finally { CommonConstants.ProductIdentifier = prod; CommonConstants.ProductDataInfo.iProductID = info; }
+        }
     }
 }

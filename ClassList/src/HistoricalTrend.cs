@@ -236,6 +236,7 @@ namespace ClassList
             }
             this._historicalTrendGroupNumber = new byte[num];
             this._historicalTrendTagIndex = new byte[num];
+            this._trendTagPenSizeQTIndex = new byte[num];
             this._historicalTrendTagID = new int[12];
             this._shapeTL.X = startX;
             this._shapeTL.Y = startY;
