@@ -104,6 +104,31 @@ namespace Tests
 
         static string NewFolder() { return Path.Combine(Path.GetTempPath(), "obj_" + Guid.NewGuid().ToString("N")); }
 
+        /// <summary>A copied polygon or polyline has segments of its own: moving the copy and drawing it aligned leaves the original where it was.</summary>
+        [Fact]
+        public void CopiedPolygonAndPolyLineMoveAlone()
+        {
+            int id; ClassList.Screen scr;
+            Start(NewFolder(), out id, out scr);
+            PolyLine[] originals = { new Polygon(new ArrayList { new Line(10, 10, 60, 10), new Line(60, 10, 35, 50), new Line(35, 50, 10, 10) }),
+                new PolyLine(new ArrayList { new Line(10, 10, 60, 10), new Line(60, 10, 35, 50) }) };
+            foreach (PolyLine p in originals)
+            {
+                int[] before = p.ManyLines.Cast<Line>().Select(l => l.ShapeTL.X).ToArray();
+                PolyLine c = p is Polygon ? new Polygon((Polygon)p) : new PolyLine(p);
+                c.ShapeTL = new Point(10, 10); c.ShapeBR = new Point(60, 50);
+                using (Bitmap bmp = new Bitmap(100, 100)) using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    c.Draw(g);
+                    c.AlignShape = true;
+                    c.ShapeTL = new Point(30, 10); c.ShapeBR = new Point(80, 50);
+                    c.Draw(g);
+                }
+                Assert.Equal(before.Select(x => x + 20), c.ManyLines.Cast<Line>().Select(l => l.ShapeTL.X));
+                Assert.Equal(before, p.ManyLines.Cast<Line>().Select(l => l.ShapeTL.X));
+            }
+        }
+
         /// <summary>A group holding a polygon, a hold-on and a hold-off button is copied whole when its screen is duplicated.</summary>
         [Fact]
         public void GroupWithPolygonAndHoldButtonsCopiesWhole()

@@ -69,9 +69,8 @@ namespace ClassList
         {
             _shapeID=DrawingObjects.POLYLINE;
             _polylineManyLines = new ArrayList();
-            // Only the Line references are copied, so both polylines share the same segment
-            // objects and moving one moves the other.
-            for (int i = 0; i < arrlist._polylineManyLines.Count; i++) _polylineManyLines.Add((Line)arrlist._polylineManyLines[i]); 
+            // Each segment is copied, so moving one polyline leaves the other in place.
+            for (int i = 0; i < arrlist._polylineManyLines.Count; i++) _polylineManyLines.Add(new Line((Line)arrlist._polylineManyLines[i])); 
             _polylineMin = new Point(500, 500);
             _polylineMax = new Point(0, 0);
             _shapeEV3Shape._ObjectType = Convert.ToByte((int)DrawingObjects.POLYLINE);

@@ -48,8 +48,9 @@ namespace ClassList
 
             _shapeID = DrawingObjects.POLYGON;
             _polylineManyLines = new ArrayList();
-            // Shares the Line objects of pArrList and copies its cached bounds as they are.
-            for (int i = 0; i < pArrList._polylineManyLines.Count; i++) _polylineManyLines.Add((Line)pArrList._polylineManyLines[i]); 
+            // Copies each Line of pArrList, so moving one polygon leaves the other in place, and
+            // copies its cached bounds as they are.
+            for (int i = 0; i < pArrList._polylineManyLines.Count; i++) _polylineManyLines.Add(new Line((Line)pArrList._polylineManyLines[i])); 
             _polylineMin = pArrList._polylineMin;
             _polylineMax = pArrList._polylineMax;
             
