@@ -104,6 +104,28 @@ namespace Tests
 
         static string NewFolder() { return Path.Combine(Path.GetTempPath(), "obj_" + Guid.NewGuid().ToString("N")); }
 
+        /// <summary>A password keypad whose keys 5, 6 and 9 form a three-in-one key writes a task record for every key, so each key reads back its own touch area.</summary>
+        [Fact]
+        public void PasswordKeypadWithThreeInOneKeyTasksReadBack_Binary()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            Type t = typeof(Shape).Assembly.GetType("ClassList.KeypadPassword");
+            Shape k = (Shape)Activator.CreateInstance(t, 0, 0, 300, 240), back = (Shape)Activator.CreateInstance(t, 0, 0, 300, 240);
+            KeypadKeys[] keys = (KeypadKeys[])t.GetProperty("KeysInformation").GetValue(k), keysBack = (KeypadKeys[])t.GetProperty("KeysInformation").GetValue(back);
+            foreach (int j in new[] { 4, 5, 8 })
+                keys[j].KeyStyleForEachKey = (byte)KeyStyle.THREE_IN_ONE;
+            keys[4].StyleFirstKey = 4;
+            using (Bitmap bmp = new Bitmap(1280, 720)) using (Graphics g = Graphics.FromImage(bmp)) k.Draw(g);
+            foreach (KeypadKeys key in keys)
+                key.SetTouchKeyByteSize();
+            string file = Path.Combine(dir, "kp.bin");
+            Bytes(file, k.WriteTaskInfo);
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadTaskInfo(fs);
+            Assert.Equal(keys.Select(x => x.KeyAreaTopLeftX + "," + (CommonConstants.ProductDataInfo.ScreenHeight - x.KeyAreaBottomRightY)),
+                keysBack.Select(x => x.PtTopLeftX + "," + x.PtTopLeftY));
+        }
+
         /// <summary>A copied polygon or polyline has segments of its own: moving the copy and drawing it aligned leaves the original where it was.</summary>
         [Fact]
         public void CopiedPolygonAndPolyLineMoveAlone()

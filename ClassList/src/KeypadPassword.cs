@@ -702,42 +702,14 @@ namespace ClassList
         }
 
         /// <summary>
-        /// The number of task records written depends on key styles. Single keys write one each.
-        /// FOUR_IN_ONE and TWO_IN_ONE groups write one, from the key named as first in the group. A
-        /// THREE_IN_ONE group writes the same key's record twice. Keys of any other style write
-        /// nothing.
+        /// Writes one task-list record per key, whatever its style, as ReadTaskInfo reads one per
+        /// key and the screen counts one per key in its key total and touch bytes.
         /// </summary>
         public override void WriteTaskInfo(FileStream pFileStream)
         {
             for (int j = 0; j < NumberOfKeys; j++)
             {
-                switch ((KeyStyle)KeysInformation[j].KeyStyleForEachKey)
-                {
-                    case KeyStyle.ONE:
-                        {
-                            KeysInformation[j].WriteTaskListInfo(pFileStream);
-                        } break;
-
-                    case KeyStyle.FOUR_IN_ONE:
-                    case KeyStyle.TWO_IN_ONE:
-                        {
-                            if (j == KeysInformation[j].StyleFirstKey)
-                                KeysInformation[j].WriteTaskListInfo(pFileStream);
-                        } break;
-
-                    case KeyStyle.THREE_IN_ONE:
-                        {
-                            if (j == KeysInformation[j].StyleFirstKey)
-                            {
-                                KeysInformation[j].WriteTaskListInfo(pFileStream);
-                                KeysInformation[j].WriteTaskListInfo(pFileStream);
-                            }
-                        } break;
-
-                    default:
-                        {
-                        } break;
-                }
+                KeysInformation[j].WriteTaskListInfo(pFileStream);
             }
         }
 
