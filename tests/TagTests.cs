@@ -184,6 +184,28 @@ namespace Tests
             finally { CC.g_Support_IEC_Ladder = iec; }
         }
 
+        /// <summary>With IEC text drivers on ports 2 and 3 only, ASCIIComm.c declares Val once.</summary>
+        [Fact]
+        public void IecASCIICommPorts2And3DeclareValOnce()
+        {
+            int id; string dir;
+            NewProject(out id, out dir, 1215);
+            bool iec = CC.g_Support_IEC_Ladder;
+            CC.g_Support_IEC_Ladder = true;
+            try
+            {
+                UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
+                usd.SetSerialDriverListIEC(new CC.UniversalSerialDriverIEC(), 2);
+                usd.SetSerialDriverListIEC(new CC.UniversalSerialDriverIEC(), 3);
+                string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1215) ? CC.GetFolderName(1215) : CC.GetProductName(1215));
+                Directory.CreateDirectory(obj);
+                usd.CreateASCIICommunicationFile_NewIEC(1215);
+                string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(c, @"unsigned short Val;"));
+            }
+            finally { CC.g_Support_IEC_Ladder = iec; }
+        }
+
         [Fact]
         public void AlarmsAddEditDeleteImportExport()
         {

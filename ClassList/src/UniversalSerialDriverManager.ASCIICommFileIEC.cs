@@ -255,9 +255,9 @@ namespace ClassList
             // Presence is queried again here and at the port 2 and port 3 sections. The flags
             // reflect the driver list as it stands when the port's settings are written.
             portAASCIIDriverPresent = IsASCIIDriverPresentOnPort(System.Convert.ToByte(1));
-            // This records whether Val was already declared for port 1. The port 2 and port 3
-            // checks test it, so Val is declared at most once from those three places and the C
-            // function never declares the same local twice.
+            // This records whether Val was already declared for port 1, or later for port 2. The
+            // port 2 and port 3 checks test it, so Val is declared at most once from those three
+            // places and the C function never declares the same local twice.
             bool refVarValVar = false;
             if (portAASCIIDriverPresent && (CommonConstants.ProductDataInfo.iProductID == 1215 || CommonConstants.ProductDataInfo.iProductID == 1216 || CommonConstants.ProductDataInfo.iProductID == 1218 || CommonConstants.ProductDataInfo.iProductID == 1236 || CommonConstants.ProductDataInfo.iProductID == 1219 || CommonConstants.ProductDataInfo.iProductID == 1220 || CommonConstants.ProductDataInfo.iProductID == 1217 || CommonConstants.ProductDataInfo.iProductID == 1909 || CommonConstants.ProductDataInfo.iProductID == 1910 || CommonConstants.ProductDataInfo.iProductID == 1221 || CommonConstants.ProductDataInfo.iProductID == 1222 || CommonConstants.ProductDataInfo.iProductID == 1223 || CommonConstants.ProductDataInfo.iProductID == 1224 || CommonConstants.ProductDataInfo.iProductID == 1225 || CommonConstants.ProductDataInfo.iProductID == 1226 || CommonConstants.ProductDataInfo.iProductID == 1227 || CommonConstants.ProductDataInfo.iProductID == 1301 || CommonConstants.ProductDataInfo.iProductID == 1302 || CommonConstants.ProductDataInfo.iProductID == 1303 || CommonConstants.ProductDataInfo.iProductID == 1623 || 
                 CommonConstants.ProductDataInfo.iProductID == 1624 ||
@@ -685,6 +685,7 @@ namespace ClassList
                 ))
             {
                 sw.WriteLine("\tunsigned short Val;");
+                refVarValVar = true;
             }
             if (portBASCIIDriverPresent)
             {
