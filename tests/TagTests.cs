@@ -206,6 +206,41 @@ namespace Tests
             finally { CC.g_Support_IEC_Ladder = iec; }
         }
 
+        /// <summary>A port 2 (or COM4 generator port 5) text driver with its retry count enabled sets its Retry_Count flag, IEC or not.</summary>
+        [Fact]
+        public void ASCIICommCom2WritesRetryCountEnable()
+        {
+            int id; string dir;
+            NewProject(out id, out dir, 1311);
+            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1311) ? CC.GetFolderName(1311) : CC.GetProductName(1311));
+            Directory.CreateDirectory(obj);
+            UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
+            CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
+            drv._btSettRetryCountEnable = 1;
+            usd.SetSerialDriverList(new CC.UniversalSerialDriver(), 1);
+            usd.SetSerialDriverList(drv, 2);
+            usd.CreateASCIICommunicationFile_New(1311);
+            Assert.Contains("Retry_Count2=1;", File.ReadAllText(Path.Combine(obj, "ASCIIComm.c")));
+            bool iec = CC.g_Support_IEC_Ladder;
+            CC.g_Support_IEC_Ladder = true;
+            try
+            {
+                CC.UniversalSerialDriverIEC drvIec = new CC.UniversalSerialDriverIEC();
+                drvIec._btSettRetryCountEnable = 1;
+                usd = new UniversalSerialDriverManager();
+                usd.SetSerialDriverListIEC(new CC.UniversalSerialDriverIEC(), 1);
+                usd.SetSerialDriverListIEC(drvIec, 2);
+                usd.CreateASCIICommunicationFile_NewIEC(1311);
+                Assert.Contains("Retry_Count2=1;", File.ReadAllText(Path.Combine(obj, "ASCIIComm.c")));
+                usd.SetSerialDriverListIEC(drvIec, 5);
+                usd.CreateASCIICommunicationFile_NewIEC_COM4SerialPort(1311);
+                string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+                Assert.Contains("Retry_Count2=1;", c);
+                Assert.Contains("Retry_Count5=1;", c);
+            }
+            finally { CC.g_Support_IEC_Ladder = iec; }
+        }
+
         [Fact]
         public void AlarmsAddEditDeleteImportExport()
         {

@@ -820,10 +820,8 @@ namespace ClassList
                 fp.WriteLine("	ByteFormat2=" + Serial_COM2._btRxEnableBit + ";");
                 fp.WriteLine("	Response_Time2=" + _btSettRespToutMSecEnable + ";");
                 fp.WriteLine("	Response_Bit2=" + _btSettRespToutBitEnable + ";");
-                // Unlike ports 1 and 3, port 2 does not write Retry_Count2, so the firmware's
-                // retry enable for COM2 keeps its default. Value_Retry_Count2 is still set when
-                // enabled.
                 fp.WriteLine("	Interframe_Delay2=" + _btSettIRDelayEnable + ";");
+                fp.WriteLine("	Retry_Count2=" + _btSettRetryCountEnable + ";\r\n");
 
                 if (_btSettRespToutMSecEnable == 1)
                 {
@@ -1663,8 +1661,8 @@ namespace ClassList
                 fp.WriteLine("	ByteFormat5=" + Serial_COM5._btRxEnableBit + ";");
                 fp.WriteLine("	Response_Time5=" + _btSettRespToutMSecEnable + ";");
                 fp.WriteLine("	Response_Bit5=" + _btSettRespToutBitEnable + ";");
-                // As with port 2, Retry_Count5 is not written for port 5.
                 fp.WriteLine("	Interframe_Delay5=" + _btSettIRDelayEnable + ";");
+                fp.WriteLine("	Retry_Count5=" + _btSettRetryCountEnable + ";\r\n");
 
                 if (_btSettRespToutMSecEnable == 1)
                 {

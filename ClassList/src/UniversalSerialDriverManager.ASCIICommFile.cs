@@ -826,8 +826,7 @@ namespace ClassList
                         strmWriter.WriteLine("\tResponse_Time2=" + nRec1 + ";");
                         strmWriter.WriteLine("\tResponse_Bit2=" + v1 + ";");
                         strmWriter.WriteLine("\tInterframe_Delay2=" + y + ";");
-                        // Retry_Count2 itself is never written here, unlike ports 1 and 3, though
-                        // Value_Retry_Count2 is still filled when enabled.
+                        strmWriter.WriteLine("\tRetry_Count2=" + ac + ";\r\n");
                         if (nRec1 == 1)
                         {
                             if (universalSerialDriverCommPort2._btSettRespToutMSecNoOfBytesType == (Byte)DataRegisterGroup.DATA_REGISTER_BYTE_16_BIT_UNSIGNED)

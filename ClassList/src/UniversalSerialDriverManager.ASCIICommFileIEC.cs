@@ -714,6 +714,7 @@ namespace ClassList
                 sw.WriteLine("\tResponse_Time2=" + portBENRESPLCHK + ";");
                 sw.WriteLine("\tResponse_Bit2=" + portBENRESPMAJORTYPELCHK + ";");
                 sw.WriteLine("\tInterframe_Delay2=" + portBENINTERDELAYLCHK + ";");
+                sw.WriteLine("\tRetry_Count2=" + portBENRETYCOUNTLCHK + ";\r\n");
 
                 //Response timeout in msec
                 if (portBENRESPLCHK == 1)
