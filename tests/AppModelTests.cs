@@ -267,5 +267,20 @@ namespace Tests
             ZipUtil.UnZipFiles(iec + ".zip", Path.Combine(dir, "Out"), "REPL", false);
             Assert.Equal("program", File.ReadAllText(Path.Combine(dir, "Out", "Main.st")));
         }
+
+        /// <summary>A file at the top of an uploaded archive, with no folder, is unzipped into the output folder.</summary>
+        [Fact]
+        public void ZipEntryWithoutFolderUnzipped()
+        {
+            string dir = NewFolder(), zip = Path.Combine(dir, "IEC.zip");
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream stream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(zip)))
+            {
+                stream.Password = "REPL";
+                stream.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("Appli.K5P"));
+                stream.Write(new byte[] { (byte)'K', (byte)'5' }, 0, 2);
+            }
+            ZipUtil.UnZipFiles(zip, Path.Combine(dir, "Out"), "REPL", false);
+            Assert.Equal("K5", File.ReadAllText(Path.Combine(dir, "Out", "Appli.K5P")));
+        }
     }
 }

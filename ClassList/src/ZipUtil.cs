@@ -218,7 +218,8 @@ namespace ClassList
                                 continue;
                             }
                             string str7 = Path.GetDirectoryName(name);
-                            path = name.Replace(str7, "");
+                            // An entry at the top of the archive has no folder (Replace can't take ""); it goes into the output folder.
+                            path = str7.Length == 0 ? Path.DirectorySeparatorChar + name : name.Replace(str7, "");
                             name = outputFolder + path;
                             if (!Directory.Exists(outputFolder))
                             {
