@@ -155,6 +155,8 @@ namespace ClassList
         {
             try
             {
+                // The tables of an earlier run on this instance go, so only this run's data is inserted.
+                objDs.Tables.Clear();
                 int rno = 0;
                 int elementno = 0;
                 // the recipe downloads compare the panel's layout with this file in the upload folder
