@@ -496,5 +496,34 @@ namespace Tests
                     Assert.Equal(pPassword, CommonConstants.PasswordFromUnit);
             }
         }
+
+        /// <summary>
+        /// An application that fails after its transfer (here the panel's archive is damaged) ends the
+        /// upload as aborted: the logic (request 7) is not asked for after it.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        public void UploadStopsWhenTheApplicationFailsAfterItsTransfer(bool pEthernet)
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            using (Panel panel = new Panel())
+            {
+                panel.SetUpload(1, Encoding.ASCII.GetBytes("not an archive"));
+                USBSerialQT._uploadFileName = CommonConstants._deviceNameUploadEthernet = "Damaged.pzm";
+                if (pEthernet)
+                {
+                    panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                    app.OnEthernetUpload(id, DownloadData.Application, PanelIP, file, QtProduct, 3000, 0, 8, 1);
+                }
+                else
+                    app.OnUSBUploadQT(id, DownloadData.Application, "", panel.OpenSerialPort().PortName);
+                Assert.Equal(DownloadingStatusMessagesForQT.strCommunicationAborted, WaitEnd());
+                System.Threading.Thread.Sleep(1500);
+                Assert.DoesNotContain(panel.Log, l => l.Contains("upload request 7"));
+                Assert.Equal(DownloadingStatusMessagesForQT.strCommunicationAborted, WaitEnd());
+            }
+        }
     }
 }

@@ -1250,6 +1250,7 @@ namespace ClassList
                 ClearSerialBufferData();
                 Close();
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
+                return false;
             }
             LogWriter.WriteLog("Upload completd after ctach block");
             return true;
