@@ -503,6 +503,7 @@ namespace Tests
         /// </summary>
         [Theory]
         [InlineData(false)]
+        [InlineData(true)]
         public void UploadStopsWhenTheApplicationFailsAfterItsTransfer(bool pEthernet)
         {
             int id;

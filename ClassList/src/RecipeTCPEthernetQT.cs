@@ -741,6 +741,7 @@ namespace ClassList
                 new LogWriter("USBSerialQT Uploading exception  : " + ex.StackTrace + " Message : " + ex.ToString());
                 Close();
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strCommunicationAborted));
+                return false;
             }
             LogWriter.WriteLog("Upload completd after ctach block");
             return true;
