@@ -555,5 +555,31 @@ namespace Tests
             app.ExporObjects(id, new CC.ExportObjectsInfo { _ScreenNo = new List<string> { "1" }, _IsAscii = true, _FileName = file, _ProjectName = "P" });
             Assert.Contains("Hello", File.ReadAllText(file));
         }
+
+        [Fact]
+        public void LoggersProductConversionDroppingEveryTag_WriteEmptyLoggers()
+        {
+            // Product conversion deletes the only logged tag: the three loggers drop their group and still count and write.
+            int id; string dir;
+            NewProject(out id, out dir);
+            DataLogger log = new DataLogger();
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 1, LoggingFileName = "" } });
+            log.SetTagList(new int[,] { { 5 } });
+            DataLoggerQT qt = new DataLoggerQT();
+            qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 1, LoggingFileName = "" } });
+            qt.SetTagList(new int[,] { { 5 } });
+            DataLoggerExternal ext = new DataLoggerExternal();
+            ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggedTags = 1, LoggingFileName = "" } });
+            ext.SetTagList(new int[,] { { 5 } });
+            log.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            qt.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            ext.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            int[] totals = { log.GetTotalBytes(), qt.GetTotalBytes(), ext.GetTotalBytes() };
+            string f1 = Path.Combine(dir, "l.bin"), f2 = Path.Combine(dir, "q.bin"), f3 = Path.Combine(dir, "e.bin");
+            using (FileStream fs = new FileStream(f1, FileMode.Create)) log.Write(fs);
+            using (FileStream fs = new FileStream(f2, FileMode.Create)) qt.Write(fs);
+            using (FileStream fs = new FileStream(f3, FileMode.Create)) ext.Write(fs);
+            Assert.Equal(new long[] { totals[0], totals[1], totals[2] }, new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length, new FileInfo(f3).Length });
+        }
     }
 }

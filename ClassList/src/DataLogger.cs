@@ -3194,6 +3194,7 @@ namespace ClassList
                 if (cnt == 0)
                 {
                     _dataLoggerGroups = new List<LoggerGroup>();
+                    _dataLoggerTotalGroups = 0;
                 }
             }
 

@@ -3242,6 +3242,7 @@ namespace ClassList
                 {
                     // Tag array info in _tagListArrayInfoDictionary is not cleared here.
                     _dataLoggerGroups = new List<LoggerGroup>();
+                    _dataLoggerTotalGroups = 0;
                 }
             }
         }

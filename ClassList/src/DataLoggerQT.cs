@@ -2919,6 +2919,7 @@ namespace ClassList
             if ((_dataLoggerGroups.Count > 0) && count == 0)
             {
                 _dataLoggerGroups = new List<DataLoggerQT.LoggerGroup>();
+                _dataLoggerTotalGroups = 0;
             }
         }
     }
