@@ -581,5 +581,31 @@ namespace Tests
             using (FileStream fs = new FileStream(f3, FileMode.Create)) ext.Write(fs);
             Assert.Equal(new long[] { totals[0], totals[1], totals[2] }, new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length, new FileInfo(f3).Length });
         }
+
+        [Fact]
+        public void LoggerExternalReadOfVersion127BitTaskGroup_KeepsItsFields()
+        {
+            // A project of read version 127 holds no array-index bytes in the external logger: header, three
+            // control blocks of 6 + 6 + 1 bytes, then a BITTASK group (mode 4, 6 + 6 addresses, hour, minute,
+            // second, data type, no tags, spare).
+            int version = CC.ProjectReadVersion, product = CC.ProductIdentifier;
+            bool iec = CC.g_Support_IEC_Ladder;
+            CC.ProjectReadVersion = 127; CC.ProductIdentifier = 1556; CC.g_Support_IEC_Ladder = true;
+            try
+            {
+                List<byte> bytes = new List<byte> { 1, 0, 0 };
+                for (int i = 0; i < 39; i++) bytes.Add(0);
+                bytes.Add(4);
+                for (int i = 0; i < 12; i++) bytes.Add(0x11);
+                bytes.AddRange(new byte[] { 9, 30, 15, 2, 0, 0 });
+                string file = Path.GetTempFileName();
+                File.WriteAllBytes(file, bytes.ToArray());
+                DataLoggerExternal ext = new DataLoggerExternal();
+                using (FileStream fs = new FileStream(file, FileMode.Open)) { ext.Read(fs); Assert.Equal(fs.Length, fs.Position); }
+                CC.LoggerGroupInfoExternal g = Assert.Single(ext.DataLoggerGroups).LoggerGroupInfo;
+                Assert.Equal(new[] { 9, 30, 15, 2 }, new[] { (int)g.LoggerFrequencyHour, (int)g.LoggerFrequencyMinute, (int)g.LoggerFrequencySecond, (int)g.DataType });
+            }
+            finally { CC.ProjectReadVersion = version; CC.ProductIdentifier = product; CC.g_Support_IEC_Ladder = iec; }
+        }
     }
 }

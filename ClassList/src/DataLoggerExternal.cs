@@ -303,9 +303,9 @@ namespace ClassList
                     if (_taskArrayIndexBitTaskTag[i] == null)
                         _taskArrayIndexBitTaskTag[i] = new TaskArrayIndex();
 
-                    // This read goes through TaskArrayIndex.Read directly, so unlike
-                    // ReadArrayIndexData it is not gated on read version 128.
-                    _taskArrayIndexBitTaskTag[i].Read(pFileStream, ref _taskArrayIndexBitTaskTag[i]);
+                    // As in the key-task branch, ReadArrayIndexData consumes nothing before read
+                    // version 128.
+                    ReadArrayIndexData(pFileStream, ref _taskArrayIndexBitTaskTag[i]);
                     LoggerGrpInfo.LoggerMode = btOneByte[0];
 
                     btOneByte = null;
