@@ -607,5 +607,18 @@ namespace Tests
             }
             finally { CC.ProjectReadVersion = version; CC.ProductIdentifier = product; CC.g_Support_IEC_Ladder = iec; }
         }
+
+        [Fact]
+        public void ChannelInfoWriteIntoNewFile_ReadsBackItsChannels()
+        {
+            // Two channels read and written into a new, empty file: the file holds the channel count the reader reads.
+            ChannelInfo info = new ChannelInfo();
+            using (FileStream fs = new FileStream(ChannelFile(), FileMode.Open)) info.ReadChannelInfo(fs);
+            string file = Path.GetTempFileName();
+            info.WriteChannelInfo(file);
+            ChannelInfo back = new ChannelInfo();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadChannelInfo(fs);
+            Assert.Equal(new[] { 1, 2, 4 }, new[] { back.GetMode(0), back.GetMode(1), back.GetNoOfPoints(1) });
+        }
     }
 }

@@ -81,8 +81,8 @@ namespace ClassList
         }
         /// <summary>
         /// Each channel's tag record and 16 value records are written at that channel's place in
-        /// the layout ReadChannelInfo reads; the count byte, the padding byte and the filler bytes
-        /// are left as they are in the file. The trailing byte written has the value 50.
+        /// the layout ReadChannelInfo reads, then the count byte and the padding byte (value 50)
+        /// at the start; the filler bytes are left as they are in the file.
         /// </summary>
         public int WriteChannelInfo(string pFileName)
         {
@@ -115,6 +115,8 @@ namespace ClassList
                 }
 
             }
+            _input.Seek(0, SeekOrigin.Begin);
+            _input.WriteByte(Convert.ToByte(_channelInfoTotalChannels)); // Write No. of Channels
             _input.WriteByte(50); // Wite the Adjusting byte
             _input.Close();
             return 1;
