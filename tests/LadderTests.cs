@@ -566,5 +566,27 @@ namespace Tests
                 Assert.Equal(logic, new BinaryReader(zip.GetInputStream(zip.GetEntry("IEC/APPLI.XTI"))).ReadBytes(10));
             }
         }
+
+        /// <summary>
+        /// A decimal typed into constant A of a float function generator becomes its float
+        /// constant.
+        /// </summary>
+        [Fact]
+        public void FunctionGenerator_TypedDecimalConstantIsKept()
+        {
+            Functions fg = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 6, 0);
+                l.Put(InstructionType.FUNCTN_GENERATOR, 7, 0);
+                fg = ((LadderScreen)l.App.GetScreenDataForHistorical(l.Pid, Ladder.Block)).ScreenShapes.OfType<Functions>().Single();
+                fg.intDataType = (int)DataTypes.FLOAT_DATA;
+                fg.intAddressTypeRegA = 1;
+                l.Op(7, 0, "3.75");
+            });
+            Assert.Equal(3.75f, fg.floatConstantA);
+        }
     }
 }

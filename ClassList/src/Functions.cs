@@ -1892,8 +1892,9 @@ namespace ClassList
 
         /// <summary>
         /// Writes edited text back to the operand chosen by number and field. Operand type 0 edits
-        /// an address or tag name. Any other type parses the text as an int constant, and
-        /// Convert.ToInt32 throws FormatException on non-numeric text.
+        /// an address or tag name. Any other type parses the text as a constant: constant A of a
+        /// FLOAT_DATA block as a float, every other constant as an int. The conversions throw
+        /// FormatException on non-numeric text.
         /// </summary>
         public override void UpdateOperandAddress(CommonConstants.LadderOperandInfo objLadderOperandInfo)
         {
@@ -1906,6 +1907,8 @@ namespace ClassList
                     else
                         _strTagNameRegA = objLadderOperandInfo.strOperandText;
                 }
+                else if (intDataType == (int)DataTypes.FLOAT_DATA)
+                    _floatConstantA = System.Convert.ToSingle(objLadderOperandInfo.strOperandText);
                 else _intConstantA = System.Convert.ToInt32(objLadderOperandInfo.strOperandText);
             }
             else if (objLadderOperandInfo.intOperandNumber == 1)
