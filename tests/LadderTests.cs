@@ -588,5 +588,41 @@ namespace Tests
             });
             Assert.Equal(3.75f, fg.floatConstantA);
         }
+
+        /// <summary>
+        /// A PACK box after a watchdog reset comes back from the panel with its source as a plain
+        /// register, and compiles to the same program again.
+        /// </summary>
+        [Fact]
+        public void LadderUpload_PackAfterWatchdogKeepsItsSource()
+        {
+            byte[] bin = null, again = null;
+            string[] upload = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 10, 0);
+                l.Put(InstructionType.WatchDogTimerReset, 11, 0);
+                l.Put(InstructionType.NO, 0, 1);
+                l.Wire(1, 8, 1);
+                l.Put(InstructionType.PACK, 9, 1);
+                l.Op(0, 0, "X00000"); l.Op(0, 1, "X00001"); l.Op(9, 1, "D00010"); l.Op(12, 1, "D00011");
+                ArrayList errs;
+                bin = l.Compile(out errs);
+                byte[] image = (byte[])bin.Clone();
+                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
+                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
+                File.WriteAllBytes(file, image);
+
+                Ladder u = new Ladder(f, true);
+                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
+                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                again = u.Compile(out errs);
+            });
+            Assert.Empty(Ui.Messages);
+            Assert.Contains("PACK D00010,0,D00011,1,0", upload);
+            Assert.Equal(bin, again);
+        }
     }
 }

@@ -1270,6 +1270,7 @@ namespace ClassList
                             // stream.
                             if (Iopr == CommonConstants.PACK || Iopr == CommonConstants.UNPACK)
                             {
+                                ReferenceNumber = 0;
                             }
                             else
                                 ReferenceNumber = ReadTwoBytes(f_Obj);
@@ -1279,8 +1280,8 @@ namespace ClassList
                             if (Iopr == CommonConstants.PACK || Iopr == CommonConstants.UNPACK)
                                 FPXBitsinEndOperation = ReadTwoBytes(f_Obj);
 
-                            // For PACK and UNPACK, ReferenceNumber is not read by this
-                            // instruction. It holds the value left by an earlier instruction.
+                            // For PACK and UNPACK, whose source is always a register,
+                            // ReferenceNumber is 0 (a plain register).
                             IsRegorConstant(s_wrt, ReferenceNumber, ULImmidiateData);
                             s_wrt.Write(",");
 
