@@ -624,5 +624,39 @@ namespace Tests
             Assert.Contains("PACK D00010,0,D00011,1,0", upload);
             Assert.Equal(bin, again);
         }
+
+        /// <summary>
+        /// A paste from the keyboard or menu, after an earlier right-click on the filled first
+        /// rung, puts the shapes into the empty rung below the content and leaves the first rung
+        /// where it was.
+        /// </summary>
+        [Fact]
+        public void LadderPaste_WithoutRightClickGoesBelowTheContent()
+        {
+            int rungsBefore = 0, rungsAfter = 0;
+            int[] rows = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Wire(1, 12, 0);
+                l.Put(InstructionType.OUTPUT, 13, 0);
+                l.Op(0, 0, "X00000"); l.Op(13, 0, "Y00000");
+                LadderScreen s = (LadderScreen)l.App.GetScreenDataForHistorical(l.Pid, Ladder.Block);
+                l.App.OnMouseDown(f, new MouseEventArgs(MouseButtons.Right, 1, l.Cw * 2, l.Ch + 2, 0), Ladder.Block, l.Pid, f);
+                ArrayList copied = new ArrayList { Ladder.Block, 1311, 0, 0, 1 };
+                foreach (Shape sh in s.ScreenShapes) copied.Add(s.createObject(sh, false));
+                Clipboard.SetDataObject(new DataObject(copied));
+                CommonConstants.bLadderEditing = true;
+                rungsBefore = s.objRungManager.TotalRungs;
+                s.paste();
+                CommonConstants.bLadderEditing = false;
+                rungsAfter = s.objRungManager.TotalRungs;
+                rows = s.ScreenShapes.Cast<Shape>().Select(sh => sh.ShapeTL.Y / l.Ch - 1).ToArray();
+            });
+            Assert.Equal(rungsBefore, rungsAfter);
+            Assert.Equal(new[] { 0, 1 }, rows.Distinct().OrderBy(r => r));
+            Assert.Equal(14, rows.Count(r => r == 1));
+        }
     }
 }

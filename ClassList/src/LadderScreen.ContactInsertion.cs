@@ -723,6 +723,7 @@ namespace ClassList
                     shapeTemp.Add(pasteData[i]);
                 }
                 int xMove = 0, yMove = 0;
+                Point ptRightClick = m_pt_RightClick;
                 if (CommonConstants.bLadderScreenRightClick)
                 {
                     Point pointTemp = m_pt_RightClick;
@@ -757,10 +758,14 @@ namespace ClassList
                     // An empty ladder starts the paste at the top margin.
                     if (iMinY == 0)
                         yMove = yMove + objRungManager.TopMargin;
+                    // The rung and lines are made ready where the shapes go, not at an earlier
+                    // right-click; the right-click point is put back after CheckForPaste.
+                    m_pt_RightClick = new Point(objRungManager.LeftMargin, yMove + GetSmallestLeftY(shapeTemp));
                 }
                 int iInitialValue = Convert.ToInt32(pasteData[4]);
                 if (iInitialValue > 0)
                     CheckForPaste(iInitialValue);
+                m_pt_RightClick = ptRightClick;
 
                 int iX = 0, iCount = 0;
                 if (shapeTemp.Count > 0)
@@ -855,7 +860,8 @@ namespace ClassList
         }
 
         /// <summary>
-        /// Prepares the rung under the right-click point for a paste needing NoOfLines lines.
+        /// Prepares the rung under the right-click point (on a paste without one, the point the
+        /// shapes go to) for a paste needing NoOfLines lines.
         /// Points left of one cell are clamped to a single cell width. If the rung already has
         /// instructions, a new rung is inserted first.
         /// </summary>
