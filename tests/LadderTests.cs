@@ -658,5 +658,45 @@ namespace Tests
             Assert.Equal(new[] { 0, 1 }, rows.Distinct().OrderBy(r => r));
             Assert.Equal(14, rows.Count(r => r == 1));
         }
+
+        /// <summary>
+        /// A SIN box after a compare with a constant comes back from the panel with its
+        /// destination register, not with the compare's constant type on its address.
+        /// </summary>
+        [Fact]
+        public void LadderUpload_SinAfterConstantCompareKeepsItsDestination()
+        {
+            string[] upload = null;
+            string destination = null;
+            Run(f =>
+            {
+                Ladder l = new Ladder(f);
+                l.Put(InstructionType.NO, 0, 0);
+                l.Put(InstructionType.Equal, 1, 0);
+                l.Wire(6, 12, 0);
+                l.Put(InstructionType.OUTPUT, 13, 0);
+                l.Put(InstructionType.NO, 0, 1);
+                l.Wire(1, 8, 1);
+                l.Put(InstructionType.SIN, 9, 1);
+                LadderScreen s = (LadderScreen)l.App.GetScreenDataForHistorical(l.Pid, Ladder.Block);
+                Compare c = s.ScreenShapes.OfType<Compare>().Single();
+                c.strAddressRegA = "D00000"; c.intAddressTypeRegB = 1; c.intConstantB = 5;
+                LogAntiLog sin = s.ScreenShapes.OfType<LogAntiLog>().Single();
+                sin.strAddressRegA = "D00010"; sin.strAddressRegB = "D00012";
+                l.Op(0, 0, "X00000"); l.Op(13, 0, "Y00000"); l.Op(0, 1, "X00001");
+                ArrayList errs;
+                byte[] image = l.Compile(out errs);
+                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
+                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
+                File.WriteAllBytes(file, image);
+
+                Ladder u = new Ladder(f, true);
+                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
+                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                destination = ((LadderScreen)u.App.GetScreenDataForHistorical(u.Pid, 50000)).ScreenShapes.OfType<LogAntiLog>().Single().strAddressRegB;
+            });
+            Assert.Contains("TRIGSIN D00010,0,D00012,0", upload);
+            Assert.Equal("D00012", destination);
+        }
     }
 }

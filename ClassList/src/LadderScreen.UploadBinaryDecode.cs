@@ -1379,11 +1379,13 @@ namespace ClassList
 
                             MemoryType = ReadTwoBytes(f_Obj);
                             // MemoryType_Second is read only for the non-trig opcodes. For SIN,
-                            // COS and TAN it keeps the value left by an earlier instruction.
+                            // COS and TAN, whose destination is always a plain register, it is 0.
                             if (Iopr != CommonConstants.TRIGONOMETRICSIN &&
                                 Iopr != CommonConstants.TRIGONOMETRICCOS &&
                                 Iopr != CommonConstants.TRIGONOMETRICTAN)
                                 MemoryType_Second = ReadTwoBytes(f_Obj);
+                            else
+                                MemoryType_Second = 0;
                             if (Iopr == CommonConstants.TRIGONOMETRICSIN ||
                                 Iopr == CommonConstants.TRIGONOMETRICCOS ||
                                 Iopr == CommonConstants.TRIGONOMETRICTAN)
