@@ -524,5 +524,23 @@ namespace Tests
             objApp.GenerateHTMLPages(strDir, iID, 64000);
             Assert.EndsWith("</html>", File.ReadAllText(Path.Combine(strHtml, "h11.html")).TrimEnd());
         }
+
+        /// <summary>
+        /// A tag table that ends with the five rows of the SW0118 (serial) block: the serial
+        /// screen still gets its baud-rate tag, though no row follows the block.
+        /// </summary>
+        [Fact]
+        public void SerialTagBlockAtEndOfTable()
+        {
+            int iID;
+            NewProject(1253, out iID);
+            CommonConstants.ProductIdentifier = 1253;
+            ScreenManager objManager = new ScreenManager();
+            objManager.AddNewSystemFactoryScreensForNQ3(64915, 1253);
+            objManager.SetFactoryScreenTaskList(new int[,] { { 118, 118 }, { 119, 119 }, { 120, 120 }, { 123, 123 }, { 124, 124 } },
+                new string[,] { { "SW0118", "" }, { "SW0119", "" }, { "SW0120", "" }, { "SW0123", "" }, { "SW0124", "" } }, 1253);
+            Assert.Equal("Serial Port 1", objManager.GetScreenDataForHistorical(64915).ScreenName);
+            Assert.Contains(118, objManager.GetScreenDataForHistorical(64915).ScreenShapes.OfType<RegisterTextDisplayData>().Select(d => d.ShapeDirectAddressTagID));
+        }
     }
 }

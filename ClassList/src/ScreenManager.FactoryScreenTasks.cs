@@ -352,7 +352,8 @@ namespace ClassList
                             break;
                         }
                         // After this loop, Loop sits five rows past the SW0118 row. The code below
-                        // that reads pTagAddress[Loop, 0] sees that following row, not SW0118.
+                        // that reads pTagAddress[Loop, 0] sees that following row, not SW0118, and
+                        // reads it only when the table has one.
                         Loop += 1;
                     }
                     #endregion
@@ -454,10 +455,11 @@ namespace ClassList
                             if (_scrManagerScreens[screenLoop].ScreenName == "Beeper Settings")
                             {
                                 // Beeper Settings, Ethernet Settings and Configure EthSetting get
-                                // the row that follows the block. Because Loop was advanced, that
-                                // row is not the SW0118 row. They also get the block's SW0124
-                                // confirm tag.
-                                _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
+                                // the row that follows the block, if any. Because Loop was
+                                // advanced, that row is not the SW0118 row. They also get the
+                                // block's SW0124 confirm tag.
+                                if (Loop < pTagAddress.Length / 2)
+                                    _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
                                 for (int chkLoop = 0; chkLoop < _chktags.Length; chkLoop++)
                                 {
                                     if (_chktags[chkLoop] == "SW0124")
@@ -471,7 +473,8 @@ namespace ClassList
                             #region Ethernet Settings
                             if (_scrManagerScreens[screenLoop].ScreenName == "Ethernet Settings")
                             {
-                                _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
+                                if (Loop < pTagAddress.Length / 2)
+                                    _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
                                 for (int chkLoop = 0; chkLoop < _chktags.Length; chkLoop++)
                                 {
                                     if (_chktags[chkLoop] == "SW0124")
@@ -485,7 +488,8 @@ namespace ClassList
                             #region Configure EthSetting
                             if (_scrManagerScreens[screenLoop].ScreenName == "Configure EthSetting")
                             {
-                                _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
+                                if (Loop < pTagAddress.Length / 2)
+                                    _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
                                 for (int chkLoop = 0; chkLoop < _chktags.Length; chkLoop++)
                                 {
                                     if (_chktags[chkLoop] == "SW0124")
@@ -502,10 +506,11 @@ namespace ClassList
 
                             if (_scrManagerScreens[screenLoop].ScreenName == "System Information" || _scrManagerScreens[screenLoop].ScreenName == "System Information 2")
                             {
-                                // System Information receives the row after the block as a factory
-                                // task, so the values it shows are filled in when the factory
+                                // System Information receives the row after the block (if any) as a
+                                // factory task, so the values it shows are filled in when the factory
                                 // screen is opened.
-                                _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
+                                if (Loop < pTagAddress.Length / 2)
+                                    _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
 
 
                             }
@@ -514,10 +519,10 @@ namespace ClassList
                     }
 
                     #region Beeper Address
-                    // Only acts when the row right after the five-row block is S00009. That row
-                    // then goes to Beeper Settings through the beeper setter, and to
-                    // SystemSetupMenu-2 as a display-result task.
-                    if (pTagAddress[Loop, 0] == "S00009")
+                    // Only acts when there is a row right after the five-row block and it is
+                    // S00009. That row then goes to Beeper Settings through the beeper setter, and
+                    // to SystemSetupMenu-2 as a display-result task.
+                    if (Loop < pTagAddress.Length / 2 && pTagAddress[Loop, 0] == "S00009")
                     {
                         for (int screenLoop = 0; screenLoop < _scrManagerScreens.Count; screenLoop++)
                         {
