@@ -542,5 +542,38 @@ namespace Tests
             Assert.Equal("Serial Port 1", objManager.GetScreenDataForHistorical(64915).ScreenName);
             Assert.Contains(118, objManager.GetScreenDataForHistorical(64915).ScreenShapes.OfType<RegisterTextDisplayData>().Select(d => d.ShapeDirectAddressTagID));
         }
+        /// <summary>
+        /// Object texts imported from a file with a stray two-field line inside the first keypad's
+        /// rows, then from one whose second keypad has a non-numeric object id: the first keypad
+        /// takes its own texts, and the rows with the bad id are passed over.
+        /// </summary>
+        [Fact]
+        public void ObjectTextImportPassesOverMalformedRows()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            objApp.SaveLanguageList(new List<CommonConstants.LanguageInformation> { new CommonConstants.LanguageInformation { LanguageId = 0, LanguageName = "English" } }, iID);
+            CommonConstants.LanguageIdList = objApp.GetLanguageList(iID);
+            objApp.AddNewScreen(iID, Info(1, "Main"));
+            CustomKeypad objPad = new CustomKeypad(10, 10, 210, 210);
+            CustomKeypad objPad2 = new CustomKeypad(10, 10, 210, 210);
+            objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(objPad);
+            objApp.GetScreenDataForHistorical(iID, 1).ScreenShapes.Add(objPad2);
+            string strFile = Path.Combine(NewFolder(), "obj.txt");
+            objApp._applicationExportObjectsProgressBar += (c, t, n) => { };
+            objApp.ExporObjects(iID, new CommonConstants.ExportObjectsInfo { _ScreenNo = new List<string> { "1" }, _IsAscii = true, _FileName = strFile, _ProjectName = "P" });
+            string strText = File.ReadAllText(strFile);
+            CommonConstants.ImportObjectsInfo objInfo = new CommonConstants.ImportObjectsInfo { _IsAscii = true, _FileName = strFile, _ProjectName = "P" };
+            string strKey4 = "\"Key4\", \"CLR\"" + Environment.NewLine;
+            File.WriteAllText(strFile, strText.Replace("\"Label\", \"Custom Keypad\"", "\"Label\", \"Pad\"").Replace(strKey4, strKey4 + "\"\", \"Main\"" + Environment.NewLine));
+            Assert.True(objApp.ImportObjects(iID, objInfo));
+            Assert.Equal("Pad", CommonConstants.UShortArrayToString(objPad.LabelTextChar[0]));
+            File.WriteAllText(strFile, strText.Replace("\"Label\", \"Custom Keypad\"", "\"Label\", \"Keys\"")
+                .Replace("\"Custom Keypad\", \"" + objPad2.ObjectID + "\"", "\"Custom Keypad\", \"x\""));
+            System.Threading.Tasks.Task<bool> objImport = System.Threading.Tasks.Task.Run(() => objApp.ImportObjects(iID, objInfo));
+            Assert.True(objImport.Wait(20000) && objImport.Result);
+            Assert.Equal("Keys", CommonConstants.UShortArrayToString(objPad.LabelTextChar[0]));
+            Assert.Equal("Pad", CommonConstants.UShortArrayToString(objPad2.LabelTextChar[0]));
+        }
     }
 }

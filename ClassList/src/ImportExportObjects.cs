@@ -900,15 +900,16 @@ namespace ClassList
                         _intDummy = Convert.ToInt32(_strStringTokens[0][0]);
                     }
                     // Only a line with at least five fields (screen, shape type, object id,
-                    // property, then language texts) starts an object; a lone leading character of
-                    // 65533 or more is skipped. Blank or short lines are passed over until end of
-                    // file, where ReadSuccess is set to false.
-                    if (_strStringTokens[0] != "Empty" && _strStringTokens.Length >= 5 && _intDummy < 65533)
+                    // property, then language texts) and a numeric object id starts an object; a
+                    // lone leading character of 65533 or more is skipped. Blank, short or
+                    // id-less lines are passed over until end of file, where ReadSuccess is set
+                    // to false.
+                    if (_strStringTokens[0] != "Empty" && _strStringTokens.Length >= 5 && _intDummy < 65533 && UInt32.TryParse(_strStringTokens[2], out _objId))
                     {
                         _importFileReadSuccess = true;
                         _importObj._ScreenName = _strStringTokens[0];
                         _importObj.ShapeType = _strStringTokens[1];
-                        _importObj._ObjId = Convert.ToUInt32(_strStringTokens[2]);
+                        _importObj._ObjId = _objId;
                         _objId = _importObj._ObjId;
                         _strScreenName = _importObj._ScreenName;
                         _importExportShapeId = this.GetShapeIdFromName(_importObj.ShapeType);
@@ -989,7 +990,9 @@ namespace ClassList
                                 // object.
                                 if (_intDummy > 65532)
                                     continue;
-                                if (_strStringTokens[0] != "Empty" && _strStringTokens[0] != null)
+                                // Blank lines and lines of fewer than five fields are passed
+                                // over, as before the first line of an object.
+                                if (_strStringTokens[0] != "Empty" && _strStringTokens[0] != null && _strStringTokens.Length >= 5)
                                     break;
                                 else
                                 {
@@ -1004,9 +1007,9 @@ namespace ClassList
                             }
                             if (_blEndOfFile)
                                 break;
-                            // This assumes a non-blank line following a property has at least
-                            // three fields; with exactly two, index 2 throws and the catch below
-                            // returns the object read so far.
+                            // Shorter lines were passed over above, so index 2 is present; a
+                            // non-numeric id throws, and the catch below returns the object read
+                            // so far, the next call passing over that line.
                             if (_strStringTokens.Length > 1 && (_strStringTokens[2] != null))
                             {
                                 _objId = Convert.ToUInt32(_strStringTokens[2]);
