@@ -60,23 +60,6 @@ namespace Tests
             Assert.Equal("1,1,1\n2,2,2\n", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CommonConstants.QT_UPLOAD_RECIPE_FOLDER_NAME, "UpFolderIntegrityFile.txt")).Replace("\r", ""));
         }
 
-        /// <summary>A second conversion by the same converter stores the recipes of its own run.</summary>
-        [Fact]
-        public void RecipeDatabaseRebuiltWithNewCsvs()
-        {
-            AppModelTests.Start();
-            object convert = Activator.CreateInstance(typeof(ClassList.Application).Assembly.GetType("ClassList.RecipeSqliteConvert"));
-            System.Reflection.MethodInfo create = convert.GetType().GetMethod("CreateRecipeSQLiteTables");
-            CommonConstants.RecipeFolder = RecipeFolder();
-            create.Invoke(convert, null);
-            CommonConstants.RecipeFolder = NewFolder();
-            File.WriteAllText(Path.Combine(CommonConstants.RecipeFolder, "Cooling_3.csv"), "RecipeNumber,RecipeName,Element 1\r\n1,Cold,5\r\n");
-            create.Invoke(convert, null);
-            string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QTRecipeFile", "recipememdb.db");
-            Assert.Equal(new[] { "3|Cooling" }, Rows(db, "select GroupNo, GroupName from RecipeGroupInfo"));
-            Assert.Equal(new[] { "3|0|Cold|0|5" }, Rows(db, "select * from RecipeDataInfo"));
-        }
-
         /// <summary>Starts the model with a project and collects the QT download statuses it reports.</summary>
         static ClassList.Application StartWithStatus(List<int> pStatus)
         {

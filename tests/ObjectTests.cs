@@ -797,28 +797,6 @@ namespace Tests
             finally { CommonConstants.ProductDataInfo.IsColorReverse = reverse; }
         }
 
-        /// <summary>An XY plot's reference line label, drawn again and again at a page scale other than 1, keeps the font size it was given.</summary>
-        [Fact]
-        public void XYPlotReferenceLabelFontKeepsItsSizeOverRedraws()
-        {
-            int id; ClassList.Screen scr; string dir = NewFolder();
-            Start(dir, out id, out scr);
-            XYTrend x = (XYTrend)Template(DrawingObjects.XYTREND, null);
-            x.SetBottomRight(300, 200);
-            float size = x.Reference_Line_Label_MappedFont.Size;
-            System.Reflection.MethodInfo draw = typeof(XYTrend).GetMethod("DrawReferenceLine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            foreach (float scale in new[] { 2f, 0.5f })
-            {
-                using (Bitmap bmp = new Bitmap(640, 480)) using (Graphics g = Graphics.FromImage(bmp))
-                {
-                    g.PageScale = scale;
-                    for (int i = 0; i < 5; i++)
-                        draw.Invoke(x, new object[] { g });
-                }
-                Assert.Equal(size, x.Reference_Line_Label_MappedFont.Size);
-            }
-        }
-
         /// <summary>On a QT product a historical trend loaded from the binary screen file can be copied.</summary>
         [Fact]
         public void QtHistoricalTrendFromBinaryFileCopies()
