@@ -357,6 +357,7 @@ namespace ClassList
                         Loop += 1;
                     }
                     #endregion
+                    bool rowAfterBlock = Loop < pTagAddress.Length / 2;
 
                     for (int screenLoop = 0; screenLoop < _scrManagerScreens.Count; screenLoop++)
                     {
@@ -458,7 +459,7 @@ namespace ClassList
                                 // the row that follows the block, if any. Because Loop was
                                 // advanced, that row is not the SW0118 row. They also get the
                                 // block's SW0124 confirm tag.
-                                if (Loop < pTagAddress.Length / 2)
+                                if (rowAfterBlock)
                                     _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
                                 for (int chkLoop = 0; chkLoop < _chktags.Length; chkLoop++)
                                 {
@@ -473,7 +474,7 @@ namespace ClassList
                             #region Ethernet Settings
                             if (_scrManagerScreens[screenLoop].ScreenName == "Ethernet Settings")
                             {
-                                if (Loop < pTagAddress.Length / 2)
+                                if (rowAfterBlock)
                                     _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
                                 for (int chkLoop = 0; chkLoop < _chktags.Length; chkLoop++)
                                 {
@@ -488,7 +489,7 @@ namespace ClassList
                             #region Configure EthSetting
                             if (_scrManagerScreens[screenLoop].ScreenName == "Configure EthSetting")
                             {
-                                if (Loop < pTagAddress.Length / 2)
+                                if (rowAfterBlock)
                                     _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
                                 for (int chkLoop = 0; chkLoop < _chktags.Length; chkLoop++)
                                 {
@@ -509,7 +510,7 @@ namespace ClassList
                                 // System Information receives the row after the block (if any) as a
                                 // factory task, so the values it shows are filled in when the factory
                                 // screen is opened.
-                                if (Loop < pTagAddress.Length / 2)
+                                if (rowAfterBlock)
                                     _scrManagerScreens[screenLoop].SetFactoryScreenTasks(pTagId[Loop, 0], pTagAddress[Loop, 0], _scrManagerScreens[screenLoop].ScreenName, pProductId);
 
 
@@ -522,7 +523,7 @@ namespace ClassList
                     // Only acts when there is a row right after the five-row block and it is
                     // S00009. That row then goes to Beeper Settings through the beeper setter, and
                     // to SystemSetupMenu-2 as a display-result task.
-                    if (Loop < pTagAddress.Length / 2 && pTagAddress[Loop, 0] == "S00009")
+                    if (rowAfterBlock && pTagAddress[Loop, 0] == "S00009")
                     {
                         for (int screenLoop = 0; screenLoop < _scrManagerScreens.Count; screenLoop++)
                         {
