@@ -94,6 +94,23 @@ namespace Tests
                 Assert.True(App.Compile_Ladder(Pid, ref pErrors, ref hdr, ref io));
                 return File.Exists("Ladder.bin") ? File.ReadAllBytes("Ladder.bin") : null;
             }
+
+            /// <summary>
+            /// The panel returns pImage (UpldLadder.bin, the section typed as main program); the upload
+            /// rebuilds it as the logic of a fresh project, whose ladder this returns with the upload's
+            /// mnemonic lines.
+            /// </summary>
+            public static Ladder Upload(Form pForm, byte[] pImage, out string[] pMnemonics)
+            {
+                byte[] image = (byte[])pImage.Clone();
+                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
+                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
+                File.WriteAllBytes(file, image);
+                Ladder u = new Ladder(pForm, true);
+                u.App.CreateLadderFromUploadedData(u.Pid, Header, new ArrayList(), file);
+                pMnemonics = File.ReadAllLines("Upload_Mnemonics.txt");
+                return u;
+            }
         }
 
         /// <summary>Runs pDrive on the dialog thread with a form to draw on (message boxes are answered).</summary>
@@ -176,14 +193,7 @@ namespace Tests
                 DrawContactsCoilTimer(l);
                 ArrayList errs;
                 bin = l.Compile(out errs);
-                byte[] image = (byte[])bin.Clone();
-                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
-                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
-                File.WriteAllBytes(file, image);
-
-                Ladder u = new Ladder(f, true);
-                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
-                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                Ladder u = Ladder.Upload(f, bin, out upload);
                 exists = u.App.IsLadderscreenExists(u.Pid, 50000);
                 again = u.Compile(out errs);
                 Assert.Empty(errs);
@@ -195,8 +205,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// A PACK box (D10 packed into D11) comes back from the panel under its own mnemonic,
-        /// with its size and byte order on its line, and compiles to the same program again.
+        /// A PACK box (D10 packed into D11), after a watchdog reset, comes back from the panel under
+        /// its own mnemonic, with its source as a plain register and its size and byte order on its
+        /// line, and compiles to the same program again.
         /// </summary>
         [Fact]
         public void LadderUpload_PackKeepsItsMnemonicAndFields()
@@ -207,19 +218,15 @@ namespace Tests
             {
                 Ladder l = new Ladder(f);
                 l.Put(InstructionType.NO, 0, 0);
-                l.Wire(1, 8, 0);
-                l.Put(InstructionType.PACK, 9, 0);
-                l.Op(0, 0, "X00000"); l.Op(9, 0, "D00010"); l.Op(12, 0, "D00011");
+                l.Wire(1, 10, 0);
+                l.Put(InstructionType.WatchDogTimerReset, 11, 0);
+                l.Put(InstructionType.NO, 0, 1);
+                l.Wire(1, 8, 1);
+                l.Put(InstructionType.PACK, 9, 1);
+                l.Op(0, 0, "X00000"); l.Op(0, 1, "X00001"); l.Op(9, 1, "D00010"); l.Op(12, 1, "D00011");
                 ArrayList errs;
                 bin = l.Compile(out errs);
-                byte[] image = (byte[])bin.Clone();
-                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
-                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
-                File.WriteAllBytes(file, image);
-
-                Ladder u = new Ladder(f, true);
-                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
-                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                Ladder u = Ladder.Upload(f, bin, out upload);
                 again = u.Compile(out errs);
             });
             Assert.Empty(Ui.Messages);
@@ -244,16 +251,10 @@ namespace Tests
                 l.Op(0, 0, "X00000"); l.Op(9, 0, "D00010"); l.Op(12, 0, "D00011");
                 ArrayList errs;
                 byte[] image = l.Compile(out errs);
-                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
                 Assert.Equal(84, image[30]);                                        // BINARYCONV: source, destination, memory type
                 image[32] = 0xAB; image[33] = 0;
                 image[36] = CommonConstants.UDT_SIGNEDINT_1_WORD & 0xFF; image[37] = CommonConstants.UDT_SIGNEDINT_1_WORD >> 8;
-                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
-                File.WriteAllBytes(file, image);
-
-                Ladder u = new Ladder(f, true);
-                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
-                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                Ladder.Upload(f, image, out upload);
             });
             Assert.Contains("BINARYCONV H000AB,4,D00011", upload);
         }
@@ -590,42 +591,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// A PACK box after a watchdog reset comes back from the panel with its source as a plain
-        /// register, and compiles to the same program again.
-        /// </summary>
-        [Fact]
-        public void LadderUpload_PackAfterWatchdogKeepsItsSource()
-        {
-            byte[] bin = null, again = null;
-            string[] upload = null;
-            Run(f =>
-            {
-                Ladder l = new Ladder(f);
-                l.Put(InstructionType.NO, 0, 0);
-                l.Wire(1, 10, 0);
-                l.Put(InstructionType.WatchDogTimerReset, 11, 0);
-                l.Put(InstructionType.NO, 0, 1);
-                l.Wire(1, 8, 1);
-                l.Put(InstructionType.PACK, 9, 1);
-                l.Op(0, 0, "X00000"); l.Op(0, 1, "X00001"); l.Op(9, 1, "D00010"); l.Op(12, 1, "D00011");
-                ArrayList errs;
-                bin = l.Compile(out errs);
-                byte[] image = (byte[])bin.Clone();
-                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
-                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
-                File.WriteAllBytes(file, image);
-
-                Ladder u = new Ladder(f, true);
-                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
-                upload = File.ReadAllLines("Upload_Mnemonics.txt");
-                again = u.Compile(out errs);
-            });
-            Assert.Empty(Ui.Messages);
-            Assert.Contains("PACK D00010,0,D00011,1,0", upload);
-            Assert.Equal(bin, again);
-        }
-
-        /// <summary>
         /// A paste from the keyboard or menu, after an earlier right-click on the filled first
         /// rung, puts the shapes into the empty rung below the content and leaves the first rung
         /// where it was.
@@ -685,14 +650,7 @@ namespace Tests
                 sin.strAddressRegA = "D00010"; sin.strAddressRegB = "D00012";
                 l.Op(0, 0, "X00000"); l.Op(13, 0, "Y00000"); l.Op(0, 1, "X00001");
                 ArrayList errs;
-                byte[] image = l.Compile(out errs);
-                image[2] = (byte)CommonConstants.ProgramBlockType.MainProg;
-                string file = Path.Combine(Path.GetTempPath(), "UpldLadder" + Guid.NewGuid().ToString("N") + ".bin");
-                File.WriteAllBytes(file, image);
-
-                Ladder u = new Ladder(f, true);
-                u.App.CreateLadderFromUploadedData(u.Pid, Ladder.Header, new ArrayList(), file);
-                upload = File.ReadAllLines("Upload_Mnemonics.txt");
+                Ladder u = Ladder.Upload(f, l.Compile(out errs), out upload);
                 destination = ((LadderScreen)u.App.GetScreenDataForHistorical(u.Pid, 50000)).ScreenShapes.OfType<LogAntiLog>().Single().strAddressRegB;
             });
             Assert.Contains("TRIGSIN D00010,0,D00012,0", upload);
