@@ -439,11 +439,10 @@ namespace ClassList
                     strAddress = tag;
                     foreach (DictionaryEntry de in _tagUsedInTimerInterrupt)
                     {
-                        // Matching is a substring test of the tag name on the whole symbol line,
-                        // so one tag name that is contained in another can match the wrong line.
-                        // Only the first matching tag per line is written, because of the break
-                        // below.
-                        if (((CommonConstants.Prizm3TagStructure)de.Value)._TagAddress.Length > 0 && strAddress.Contains(((CommonConstants.Prizm3TagStructure)de.Value)._TagName))
+                        // A symbol line reads address=name, and it matches the tag whose name is
+                        // the whole text after the '='. Only the first matching tag per line is
+                        // written, because of the break below.
+                        if (((CommonConstants.Prizm3TagStructure)de.Value)._TagAddress.Length > 0 && strAddress.Substring(strAddress.IndexOf('=') + 1) == ((CommonConstants.Prizm3TagStructure)de.Value)._TagName)
                         {
                             // As written, this condition holds for every expansion tag, so
                             // expansion tags are always skipped and only non-expansion tags reach
@@ -556,8 +555,8 @@ namespace ClassList
             }
         }
         /// <summary>
-        /// This returns the 8 characters after the 2-character slot prefix of the first line that
-        /// contains the tag name. It returns "" when the file or the tag is missing.
+        /// This returns the 8 characters after the 2-character slot prefix of the first line whose
+        /// name after the '=' is the tag name. It returns "" when the file or the tag is missing.
         /// </summary>
         public string GetSymbolTableTagAddress(string tagName, string fileName)
         {
@@ -571,7 +570,7 @@ namespace ClassList
                 {
                     strAddress = "";
                     strAddress = tag;
-                    if (strAddress.Contains(tagName))
+                    if (strAddress.Substring(strAddress.IndexOf('=') + 1) == tagName)
                     {
                         //Get the address from the string,Since the first 2 characters are slotno which we need not take,start the search from the third character
                         //For the foll. string, '1:XW0001 Elapsed Timer Status Word'
