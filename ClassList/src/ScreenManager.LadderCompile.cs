@@ -579,6 +579,7 @@ namespace ClassList
                         break;
 
                     }
+                    strAddress = "";
                 }
                 fileReader.Close();
 
