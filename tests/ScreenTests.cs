@@ -575,5 +575,19 @@ namespace Tests
             Assert.Equal("Keys", CommonConstants.UShortArrayToString(objPad.LabelTextChar[0]));
             Assert.Equal("Pad", CommonConstants.UShortArrayToString(objPad2.LabelTextChar[0]));
         }
+        /// <summary>
+        /// Object texts imported from a file whose first line is the start marker alone: the
+        /// import reports the wrong header in its log and imports nothing.
+        /// </summary>
+        [Fact]
+        public void ObjectTextImportOfOneFieldHeaderLine()
+        {
+            int iID;
+            Application objApp = NewProject(1243, out iID);
+            string strFile = Path.Combine(NewFolder(), "obj.txt");
+            File.WriteAllText(strFile, "#" + Environment.NewLine);
+            Assert.False(objApp.ImportObjects(iID, new CommonConstants.ImportObjectsInfo { _IsAscii = true, _FileName = strFile, _ProjectName = "P" }));
+            Assert.Contains("Wrong File Header", File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ImportObjectsErrors.txt")));
+        }
     }
 }

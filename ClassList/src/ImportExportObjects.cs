@@ -554,7 +554,7 @@ namespace ClassList
                 }
                 // The file is taken as valid only if the first line is the start marker followed
                 // by the header string; otherwise ReadHeader returns false.
-                if (_strStringTokens[0] == CommonConstants.strImportTagsFileStartCharacter && _strStringTokens[1] == _importExportHeaderString)
+                if (_strStringTokens[0] == CommonConstants.strImportTagsFileStartCharacter && _strStringTokens.Length > 1 && _strStringTokens[1] == _importExportHeaderString)
                 {
                     while (true)
                     {
