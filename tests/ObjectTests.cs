@@ -817,5 +817,30 @@ namespace Tests
             }
             finally { CommonConstants.ProductIdentifier = prod; CommonConstants.ProductDataInfo.iProductID = info; }
         }
+        /// <summary>A trend whose font is changed from 5x7 to 20x24 and which is then made wider draws as one of that width in 5x7: its time grid lines stay upright instead of slanting back to where they were.</summary>
+        [Fact]
+        public void TrendWith20x24FontGridLinesFollowResize()
+        {
+            int id; ClassList.Screen scr; string dir = NewFolder();
+            Start(dir, out id, out scr);
+            Func<Trend, int[]> Image = t =>
+            {
+                using (Bitmap bmp = new Bitmap(640, 480))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp)) t.Draw(g);
+                    return Enumerable.Range(0, 640 * 480).Select(p => bmp.GetPixel(p % 640, p / 640).ToArgb()).ToArray();
+                }
+            };
+            Trend objWide = (Trend)Template(DrawingObjects.TREND, null);
+            objWide.SetBottomRight(400, 200);
+            Image(objWide);
+            Trend objTrend = (Trend)Template(DrawingObjects.TREND, null);
+            objTrend.SetBottomRight(300, 200);
+            Image(objTrend);
+            Image(objTrend);
+            objTrend.ShapeFont = (byte)PrizmFont.TWENTYxTWENTYFOUR;
+            objTrend.SetBottomRight(400, 200);
+            Assert.Equal(Image(objWide), Image(objTrend));
+        }
     }
 }

@@ -3150,7 +3150,8 @@ namespace ClassList
                     if(Format==(byte)TimeFormats.eHHMM)
                         _trendstMajorXLabel[i]._trendTopleftXofMajorXGridLbltext = Convert.ToInt16(_trendTopLeftXofMajorXGrid[i] - 15);
                     else
-                        _trendBottomRightXofMajorXGrid[i] = _trendTopLeftXofMajorXGrid[i];
+                        _trendstMajorXLabel[i]._trendTopleftXofMajorXGridLbltext = Convert.ToInt16(_trendTopLeftXofMajorXGrid[i] - 20);
+                    _trendBottomRightXofMajorXGrid[i] = _trendTopLeftXofMajorXGrid[i];
                 }
             }
             _trendTopLeftXofStartLblTxtX = _trendstMajorXLabel[0]._trendTopleftXofMajorXGridLbltext;
