@@ -35,11 +35,10 @@ namespace ClassList
                 _Reference_Line_Label_MappedFont = tempFnt;
             }
             SizeF sizeInbytes = pG.MeasureString(_Reference_Line_label_Text, _Reference_Line_Label_MappedFont);
-            int i = 0;
+            int i = -1;
             int nNoOfLine = 1;
-            // This counts lines by '\r'. The search starts at index 1, so a '\r' in the first
-            // position is not counted. For example, "A\rB\rC" gives 3, and text without '\r' gives
-            // 1.
+            // This counts lines by '\r', searching from index 0. For example, "A\rB\rC" gives 3,
+            // and text without '\r' (empty text included) gives 1.
             while (true)
             {
                 i = textChar.IndexOf('\r', i + 1);
