@@ -654,8 +654,8 @@ namespace ClassList
                 sizeTouch4ES += 2;
                 sizeTouch4ES += 2;
                 sizeTouch4ES += 2;
-                // iLangTouchKeyByte keeps growing by 20 for each state. For a lamp, it is re-added
-                // in full on every pass.
+                // iLangTouchKeyByte keeps growing by 20 for each state, so it holds the header
+                // plus the states so far.
                 iLangTouchKeyByte += sizeTouch4ES;
 
                 TaskList4EachState[state].sTotalPressTasks = 0;
@@ -708,9 +708,9 @@ namespace ClassList
                         }
                     case DrawingObjects.WORDLAMP:
                         {
-                            // For a lamp, each state adds the running iLangTouchKeyByte. For
-                            // example, one state gives 40 + (40 + 20) = 100.
-                            _wwTL4AS.iTouchKeyByte += iLangTouchKeyByte;
+                            // For a lamp, the total is the header plus 20 per state so far. For
+                            // example, one state gives 40 + 20 = 60.
+                            _wwTL4AS.iTouchKeyByte = iLangTouchKeyByte;
                             break;
                         }
                 }
