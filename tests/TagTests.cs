@@ -620,5 +620,33 @@ namespace Tests
             using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadChannelInfo(fs);
             Assert.Equal(new[] { 1, 2, 4 }, new[] { back.GetMode(0), back.GetMode(1), back.GetNoOfPoints(1) });
         }
+
+        /// <summary>An FP panel of the 1221 line with an IEC text driver on port 3 alone declares the Val its port 3 code uses (IEC and COM4 generators).</summary>
+        [Fact]
+        public void IecASCIICommPort3OnlyDeclaresVal()
+        {
+            int id; string dir;
+            NewProject(out id, out dir, 1221);
+            bool iec = CC.g_Support_IEC_Ladder;
+            CC.g_Support_IEC_Ladder = true;
+            try
+            {
+                CC.UniversalSerialDriverIEC drv = new CC.UniversalSerialDriverIEC();
+                drv._btSettRespToutMSecEnable = 1; drv._btSettRespToutMSecNoOfBytesType = 75; drv._usSettRespToutMSecAddress = 30;
+                UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
+                usd.SetSerialDriverListIEC(drv, 3);
+                string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1221) ? CC.GetFolderName(1221) : CC.GetProductName(1221));
+                Directory.CreateDirectory(obj);
+                usd.CreateASCIICommunicationFile_NewIEC(1221);
+                string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+                Assert.Contains("TimeOut3=Val;", c);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(c, @"unsigned short Val;"));
+                usd.CreateASCIICommunicationFile_NewIEC_COM4SerialPort(1221);
+                c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+                Assert.Contains("Val=", c);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(c, @"unsigned short Val;"));
+            }
+            finally { CC.g_Support_IEC_Ladder = iec; }
+        }
     }
 }

@@ -1194,14 +1194,17 @@ namespace ClassList
 
             Port3_avil = IsASCIIDriverPresentOnPort(Convert.ToByte(3));
          
-            // This list omits several IDs that appear in the port 1 and port 2 lists (1221 to
-            // 1225, 1227 and 1624). For those products, a port 3 without ports 1 or 2 gets no Val
-            // declaration from here.
+            // This list holds the same IDs as the port 1 and port 2 lists, so a port 3 without
+            // ports 1 or 2 gets its Val declaration here.
             if ((need == false ) && 
                 (CommonConstants.ProductDataInfo.iProductID == 1215 || CommonConstants.ProductDataInfo.iProductID == 1216
                         || CommonConstants.ProductDataInfo.iProductID == 1218 ||
                         CommonConstants.ProductDataInfo.iProductID == 1236 || CommonConstants.ProductDataInfo.iProductID == 1219
                         || CommonConstants.ProductDataInfo.iProductID == 1220 || CommonConstants.ProductDataInfo.iProductID == 1217
+                        || CommonConstants.ProductDataInfo.iProductID == 1221 || CommonConstants.ProductDataInfo.iProductID == 1222
+                        || CommonConstants.ProductDataInfo.iProductID == 1223 || CommonConstants.ProductDataInfo.iProductID == 1224
+                        || CommonConstants.ProductDataInfo.iProductID == 1225 || CommonConstants.ProductDataInfo.iProductID == 1227
+                        || CommonConstants.ProductDataInfo.iProductID == 1624
                         || CommonConstants.ProductDataInfo.iProductID == 1623 ||
                         CommonConstants.ProductDataInfo.iProductID == 1226 || CommonConstants.ProductDataInfo.iProductID == 1909 ||
                         CommonConstants.ProductDataInfo.iProductID == 1910 || CommonConstants.ProductDataInfo.iProductID == 1301 ||
