@@ -648,5 +648,37 @@ namespace Tests
             }
             finally { CC.g_Support_IEC_Ladder = iec; }
         }
+
+        /// <summary>An FL005 base or a 1303 panel whose port 1 IEC text driver takes its receive-after-break time from a word tag declares the Temp that code uses (IEC and COM4 generators).</summary>
+        [Fact]
+        public void IecASCIICommReceiveAfterBreakFromWordTagDeclaresTemp()
+        {
+            bool iec = CC.g_Support_IEC_Ladder;
+            try
+            {
+                foreach (int product in new[] { 1311, 1303 })
+                {
+                    int id; string dir;
+                    NewProject(out id, out dir, product);
+                    CC.g_Support_IEC_Ladder = true;
+                    CC.UniversalSerialDriverIEC drv = new CC.UniversalSerialDriverIEC();
+                    drv._btRecAfterBreakOfEnable = 1; drv._btRecAfterBreakOfType = 103; drv._usRecAfterBreakOfAddress = 4;
+                    UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
+                    usd.SetSerialDriverListIEC(drv, 1);
+                    string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(product) ? CC.GetFolderName(product) : CC.GetProductName(product));
+                    Directory.CreateDirectory(obj);
+                    usd.CreateASCIICommunicationFile_NewIEC(product);
+                    string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+                    Assert.Contains("Temp  = (Data_Reg_Arry[((4)*2)+1]);", c);
+                    Assert.Contains("unsigned int Temp;", c);
+                    usd.CreateASCIICommunicationFile_NewIEC_COM4SerialPort(product);
+                    c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
+                    Assert.Contains("Temp  = (Data_Reg_Arry[((4)*2)+1]);", c);
+                    Assert.Contains("unsigned int Temp;", c);
+                    CC.g_Support_IEC_Ladder = iec;
+                }
+            }
+            finally { CC.g_Support_IEC_Ladder = iec; }
+        }
     }
 }

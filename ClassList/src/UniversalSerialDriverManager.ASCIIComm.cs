@@ -199,8 +199,8 @@ namespace ClassList
             fp.WriteLine("{");
 
             // These product IDs get a local Temp, which the emitted Data_Reg_Arry sequences need.
-            // Product 1303 gets nothing here, and in the else branch the listed IDs also skip
-            // Temp.
+            // Product 1303 gets only Temp here, FL005 bases get theirs below with Val, and in the
+            // else branch the listed IDs skip Temp.
             if (CommonConstants.ProductDataInfo.iProductID == 1215 || CommonConstants.ProductDataInfo.iProductID == 1216 ||
                 CommonConstants.ProductDataInfo.iProductID == 1218 || CommonConstants.ProductDataInfo.iProductID == 1236 ||
                 CommonConstants.ProductDataInfo.iProductID == 1219 || CommonConstants.ProductDataInfo.iProductID == 1220 ||
@@ -220,6 +220,7 @@ namespace ClassList
             }
             else if (CommonConstants.ProductDataInfo.iProductID == 1303)
             {
+                fp.WriteLine("	unsigned int Temp;");
             }
             else
             {
@@ -254,9 +255,9 @@ namespace ClassList
                         fp.WriteLine("	unsigned int Temp;");
                 }
 
-                // For FL005 bases, Val, temp_PrizmTagAddress and Tag_Addr are declared only when
-                // at least one ASCII port exists. Otherwise the function body would hold unused
-                // locals.
+                // For FL005 bases, Temp, Val, temp_PrizmTagAddress and Tag_Addr are declared only
+                // when at least one ASCII port exists. Otherwise the function body would hold
+                // unused locals.
                 if (CommonConstants.IsProductFL005MicroPLCBase(CommonConstants.ProductDataInfo.iProductID) == true)
                 {
                     Port1_avil = IsASCIIDriverPresentOnPort(Convert.ToByte(1));
@@ -265,6 +266,7 @@ namespace ClassList
                     Port5_avil = IsASCIIDriverPresentOnPort(Convert.ToByte(5));
                     if ((Port1_avil == true) || (Port2_avil == true) || (Port3_avil == true) || (Port5_avil == true))
                     {
+                        fp.WriteLine("	unsigned int Temp;");
                         fp.WriteLine("	unsigned short Val;");
                         fp.WriteLine("	unsigned long temp_PrizmTagAddress=0;");
                         fp.WriteLine("	unsigned short  Tag_Addr;");

@@ -210,6 +210,7 @@ namespace ClassList
             }
             else if (CommonConstants.ProductDataInfo.iProductID == 1303)
             {
+                sw.WriteLine("\tunsigned int Temp;");
             }
             else if (CommonConstants.ProductDataInfo.iProductID == 997 || CommonConstants.ProductDataInfo.iProductID == 995 || CommonConstants.ProductDataInfo.iProductID == 999 || CommonConstants.ProductDataInfo.iProductID == 1887 || CommonConstants.ProductDataInfo.iProductID == 1886 || CommonConstants.ProductDataInfo.iProductID == 994)
             {
@@ -220,13 +221,14 @@ namespace ClassList
             }
             else if (CommonConstants.IsProductFL005MicroPLCBase(CommonConstants.ProductDataInfo.iProductID))
             {
-                // The FL005 base declares Val and the tag helpers only when at least one port has
-                // an ASCII driver. With no driver, the function body stays empty.
+                // The FL005 base declares Temp, Val and the tag helpers only when at least one port
+                // has an ASCII driver. With no driver, the function body stays empty.
                 portAASCIIDriverPresent = IsASCIIDriverPresentOnPort(System.Convert.ToByte(1));
                 portBASCIIDriverPresent = IsASCIIDriverPresentOnPort(System.Convert.ToByte(2));
                 portCASCIIDriverPresent = IsASCIIDriverPresentOnPort(System.Convert.ToByte(3));
                 if (portAASCIIDriverPresent == true || portBASCIIDriverPresent == true || portCASCIIDriverPresent == true)
                 {
+                    sw.WriteLine("\tunsigned int Temp;");
                     sw.WriteLine("\tunsigned short Val;");
                     sw.WriteLine("\tunsigned long temp_PrizmTagAddress=0;");
                     sw.WriteLine("\tunsigned short  Tag_Addr;");
