@@ -251,6 +251,34 @@ namespace Tests
             }
         }
 
+        /// <summary>A runtime download (update.ini, App.tar.bz2) the panel does not confirm: it is never reported complete.</summary>
+        [Fact]
+        public void RuntimeDownloadToPanel_Tcp_PanelDropsBeforeConfirming_NeverComplete()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            CommonConstants._FirmwareApplicationFlag = false;
+            Directory.CreateDirectory(ProductFolder());
+            File.WriteAllBytes(ProductFolder() + "\\App.tar.bz2", new byte[3000]);
+            try
+            {
+                using (Panel panel = new Panel { DropAfterFiles = 2 })
+                {
+                    panel.ListenTcp(PanelIP, CommonConstants.ETHERNET_PORT_NUMBER);
+                    app.OnUSBDownload(id, DownloadType.Ethernet, QtProduct, PanelIP);
+                    Assert.Equal(DownloadingStatusMessagesForQT.strCommunicationTimeout, WaitEnd());
+                    Assert.Equal(2, panel.Files.Count);
+                    Assert.DoesNotContain((int)DownloadingStatusMessagesForQT.strDownloadComplete, States);
+                }
+            }
+            finally
+            {
+                // the product folder is packed whole into the application downloads of later tests
+                File.Delete(ProductFolder() + "\\App.tar.bz2");
+            }
+        }
+
         [Fact]
         public void DownloadToPanel_UsbSerial()
         {

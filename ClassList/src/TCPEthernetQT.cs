@@ -323,11 +323,6 @@ namespace ClassList
                     }
                     new LogWriter("Done File No :" + uiFileSelected);
                 }
-
-                CommonConstants.downloadSucess = true;
-                CommonConstants.communicationStatus = CommonConstants.COMM_SUCCESS;
-                _deviceDownloadEthernetPercentage((float)100);
-                _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strDownloadComplete));
             }
             catch (Exception ex)
             {
@@ -352,6 +347,8 @@ namespace ClassList
             if (iRetBuf[0] == 0xDD)
             {
                 new LogWriter("Runtime response 221 Completed.");
+                CommonConstants.downloadSucess = true;
+                CommonConstants.communicationStatus = CommonConstants.COMM_SUCCESS;
                 if (_deviceDownloadEthernetPercentage != null)
                     _deviceDownloadEthernetPercentage((float)100);
 

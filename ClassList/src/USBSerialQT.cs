@@ -305,12 +305,6 @@ namespace ClassList
                     }
                     new LogWriter("Done File No :" + i);
                 }
-                CommonConstants.downloadSucess = true;
-                CommonConstants.communicationStatus = 0;
-                // This completion event is raised before the panel's final acknowledgement is read
-                // below. The final reply can still report aborted or timeout afterwards.
-                _deviceDownloadEthernetPercentage(100);
-                _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strDownloadComplete));
             }
             catch (Exception ex)
             {
@@ -341,6 +335,8 @@ namespace ClassList
             if (panelReply[0] == 221)
             {
                 new LogWriter("Runtime response 221 Completed :) ");
+                CommonConstants.downloadSucess = true;
+                CommonConstants.communicationStatus = 0;
                 if (_deviceDownloadEthernetPercentage != null) _deviceDownloadEthernetPercentage(100);
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strDownloadComplete));
                 ClearSerialBufferData();
@@ -658,8 +654,8 @@ namespace ClassList
             byte[] Dwnldstatus = new byte[1];
             try
             {
-                // A missing firmware file skips the send, but the code below still reports success
-                // and waits for the panel's byte.
+                // A missing firmware file skips the send, but the code below still waits for the
+                // panel's byte.
                 if (File.Exists(m_str_File_ExpansionFirmware))
                 {
                     FileInfo getfileInfo = new FileInfo(m_str_File_ExpansionFirmware);
@@ -711,10 +707,6 @@ namespace ClassList
                         }
                     }
                 }
-                CommonConstants.downloadSucess = true;
-                CommonConstants.communicationStatus = 0;
-                _deviceDownloadEthernetPercentage(100);
-                _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessages.strDownloadComplete));
             }
             catch (Exception ex)
             {
@@ -738,6 +730,8 @@ namespace ClassList
             if (Dwnldstatus[0] == 221)
             {
                 new LogWriter("Runtime response 221 Completed :) ");
+                CommonConstants.downloadSucess = true;
+                CommonConstants.communicationStatus = 0;
                 if (_deviceDownloadEthernetPercentage != null) _deviceDownloadEthernetPercentage(100);
                 _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessages.strDownloadComplete));
 
