@@ -292,6 +292,43 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A unit reset (the reset project's three files, resetdevice\project\&lt;product&gt;): after
+        /// them the port is closed and, 30 s later, the program is told to connect to the restarted
+        /// panel; the download ends there, not in a time-out.
+        /// </summary>
+        [Fact]
+        public void ResetUnitDownload_UsbSerial_EndsConnectingToThePanel()
+        {
+            int id;
+            string file;
+            ClassList.Application app = NewProject(out id, out file);
+            string reset = CommonConstants.INSTALLED_FLEXISOFT_LOCATION + "\\resetdevice\\project\\" + CommonConstants.GetProductNameForUSBHostFileName(QtProduct);
+            Directory.CreateDirectory(reset);
+            File.WriteAllLines(reset + "\\update.ini", new[] { "RECIPE_INIT = 0", "KEEP_MEMORY_o = 1", "KEEP_MEMORY_INIT = 0" });
+            File.WriteAllBytes(reset + "\\test.zip", new byte[2000]);
+            File.WriteAllBytes(reset + "\\Project.tar.bz2", new byte[3000]);
+            CommonConstants.productID = QtProduct;
+            CommonConstants.resetUnitQTEthDwnl = 0;
+            CommonConstants.resetUnit = true;
+            try
+            {
+                using (Panel panel = new Panel())
+                {
+                    app.OnUSBDownload(id, DownloadType.Usb, QtProduct, panel.OpenSerialPort().PortName);
+                    for (int i = 0; i < 400 && CommonConstants.resetUnitQTEthDwnl == 0; i++)
+                        System.Threading.Thread.Sleep(100);
+                    System.Threading.Thread.Sleep(1500);
+                    Assert.Equal(3, panel.Files.Count);
+                    Assert.Equal(DownloadingStatusMessagesForQT.strConnectingtoPrizm, (DownloadingStatusMessagesForQT)States.Last());
+                }
+            }
+            finally
+            {
+                CommonConstants.resetUnit = false;
+            }
+        }
+
         [Fact]
         public void DownloadToPanel_Ftp()
         {

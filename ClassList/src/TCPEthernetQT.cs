@@ -596,6 +596,7 @@ namespace ClassList
                     Thread.Sleep(30000);
                     CommonConstants.resetUnitQTEthDwnl = 1;
                     _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strConnectingtoPrizm));
+                    return;
                 }
                 else
                     CommonConstants.communicationStatus = CommonConstants.COMM_SUCCESS;

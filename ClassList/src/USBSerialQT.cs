@@ -595,6 +595,7 @@ namespace ClassList
                     Thread.Sleep(30000);
                     CommonConstants.resetUnitQTEthDwnl = 1;
                     _deviceDownloadEthernetStatus(Convert.ToInt32(DownloadingStatusMessagesForQT.strConnectingtoPrizm));
+                    return;
                 }
                 else
                     CommonConstants.communicationStatus = 0;
@@ -608,8 +609,6 @@ namespace ClassList
                 Close();
                 return;
             }
-            // When the port was closed in the reset branch, _serialPort is null here. The read
-            // then throws and is logged, and the zero byte is reported as a timeout.
             panelReply[0] = 0;
             try
             {
