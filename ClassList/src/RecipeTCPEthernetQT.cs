@@ -1307,6 +1307,9 @@ namespace ClassList
                         }
 
 
+                        // Only a 0xDD or 0xDE reply to the XTI file replaces this "no response" code.
+                        iRet = 1;
+
                         // final ack
                         System.Threading.Thread.Sleep(100);
 

@@ -1245,8 +1245,9 @@ namespace ClassList
         }
         /// <summary>
         /// Return codes: 5 means the file is missing. 4 means the file is empty. 1 means no "OK"
-        /// reply. 3 means the device answered 0xDE. 2 means the device answered 0xDD even after the
-        /// key was sent. 0 covers every other outcome. The port is closed whenever the file exists.
+        /// reply, or no 0xDD or 0xDE reply to the file. 3 means the device answered 0xDE. 2 means
+        /// the device answered 0xDD even after the key was sent. 0 covers every other outcome. The
+        /// port is closed whenever the file exists.
         /// </summary>
         public int Download_XTI_File(string strFileName)
         {
@@ -1326,6 +1327,8 @@ namespace ClassList
                                 bAllDataSend = true;
                             }
                         }
+                        // Only a 0xDD or 0xDE reply to the XTI file replaces this "no response" code.
+                        iRetVal = 1;
                         Thread.Sleep(100);
                         btData = new byte[1];
                         _serialPort.ReadTimeout = 3000;

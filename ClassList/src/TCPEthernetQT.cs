@@ -1601,6 +1601,8 @@ namespace ClassList
                                 bDownloading = true;
                             }
                         }
+                        // Only a 0xDD or 0xDE reply to the XTI file replaces this "no response" code.
+                        pStatus = 1;
                         Thread.Sleep(100);
                         iCmdBuffer = new byte[1];
                         netstream.ReadTimeout = 3000;

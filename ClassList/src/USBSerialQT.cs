@@ -1620,8 +1620,9 @@ namespace ClassList
 
         /// <summary>
         /// Return codes: 0 means the XTI file and IEC.zip were both accepted, 1 means no "OK"
-        /// reply, 3 means the panel rejected a file, 4 means the file is empty, and 5 means the
-        /// file was not found. The port is closed in every path where the file exists.
+        /// reply or no reply to the XTI file, 3 means the panel rejected a file, 4 means the file
+        /// is empty, and 5 means the file was not found. The port is closed in every path where
+        /// the file exists.
         /// </summary>
         public int Download_XTI_File(string strFileName)
         {
@@ -1690,6 +1691,8 @@ namespace ClassList
                                 done = true;
                             }
                         }
+                        // Only a 0xDD or 0xDE reply to the XTI file replaces this "no response" code.
+                        nErrorFlag = 1;
                         Thread.Sleep(100);
                         temp = new byte[1];
                         _serialPort.ReadTimeout = 3000;
