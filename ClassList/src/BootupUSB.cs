@@ -459,8 +459,10 @@ namespace ClassList
                     dTable.EndLoadData();
 
                 }
+                command.Dispose();
                 listOfTables.Add(dTable);
             }
+            m_dbConnection.Close();
         }
         /// <summary>
         /// Returns the DeviceID, such as "COM3", of the first WMI serial port whose PnP ID matches

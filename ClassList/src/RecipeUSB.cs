@@ -583,8 +583,7 @@ namespace ClassList
                 try
                 {
                     // Running pending finalizers lets unreachable objects still holding the
-                    // database file release their handles before FileMode.Create truncates it. An
-                    // earlier connection from DatabaseConnection is one such object.
+                    // database file release their handles before FileMode.Create truncates it.
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
                     using (var outputStream = File.Open(matBinFile, FileMode.Create))
@@ -976,11 +975,13 @@ namespace ClassList
                     dTable.EndLoadData();
 
                 }
+                command.Dispose();
                 // listOfTables is not cleared here. Loading a second database appends its tables
                 // after the first, and indexes 0 and 1 still point at the first database's tables.
                 listOfTables.Add(dTable);
 
             }
+            m_dbConnection.Close();
         }
 
         public static string GetQTProductPort()
