@@ -282,5 +282,19 @@ namespace Tests
             ZipUtil.UnZipFiles(zip, Path.Combine(dir, "Out"), "REPL", false);
             Assert.Equal("K5", File.ReadAllText(Path.Combine(dir, "Out", "Appli.K5P")));
         }
+
+        /// <summary>A project folder backed up into a zip while one of its pictures is held open by another program: the error reaches the caller.</summary>
+        [Fact]
+        public void ProjectBackupWithLockedPicture_Fails()
+        {
+            string dir = NewFolder(), project = Path.Combine(dir, "Unit");
+            Directory.CreateDirectory(project);
+            File.WriteAllBytes(Path.Combine(project, "Logo.png"), new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' });
+            File.WriteAllText(project + CommonConstants.ProjectExtension, "project");
+            using (new FileStream(Path.Combine(project, "Logo.png"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Throws<IOException>(() => ZipUtil.ZipBackupFolder(project, Path.Combine(dir, "Project.zip"), ""));
+            }
+        }
     }
 }

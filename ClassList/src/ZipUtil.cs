@@ -80,6 +80,7 @@ namespace ClassList
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
