@@ -296,5 +296,22 @@ namespace Tests
                 Assert.Throws<IOException>(() => ZipUtil.ZipBackupFolder(project, Path.Combine(dir, "Project.zip"), ""));
             }
         }
+
+        /// <summary>A project archive cut short, unzipped as a project upload does: the error reaches the caller.</summary>
+        [Fact]
+        public void UnzipOfCutShortProjectArchive_Fails()
+        {
+            string dir = NewFolder(), project = Path.Combine(dir, "Unit");
+            Directory.CreateDirectory(project);
+            byte[] data = new byte[20000];
+            new Random(1).NextBytes(data);
+            File.WriteAllBytes(Path.Combine(project, "Logo.png"), data);
+            File.WriteAllText(project + CommonConstants.ProjectExtension, "project");
+            string zip = Path.Combine(dir, "Project.zip");
+            ZipUtil.ZipBackupFolder(project, zip, "");
+            byte[] bytes = File.ReadAllBytes(zip);
+            File.WriteAllBytes(zip, bytes.Take(bytes.Length / 2).ToArray());
+            Assert.ThrowsAny<ICSharpCode.SharpZipLib.SharpZipBaseException>(() => ZipUtil.UnZipProjectFiles(zip, Path.Combine(dir, "Out") + Path.DirectorySeparatorChar, "", true));
+        }
     }
 }

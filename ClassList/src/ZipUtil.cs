@@ -317,6 +317,7 @@ namespace ClassList
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
