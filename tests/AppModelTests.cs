@@ -313,5 +313,18 @@ namespace Tests
             File.WriteAllBytes(zip, bytes.Take(bytes.Length / 2).ToArray());
             Assert.ThrowsAny<ICSharpCode.SharpZipLib.SharpZipBaseException>(() => ZipUtil.UnZipProjectFiles(zip, Path.Combine(dir, "Out") + Path.DirectorySeparatorChar, "", true));
         }
+
+        /// <summary>The ladder's IEC folder zipped while one of its files is held open by another program: the error reaches the caller.</summary>
+        [Fact]
+        public void FolderZippedWithLockedFile_Fails()
+        {
+            string dir = NewFolder(), iec = Path.Combine(dir, "IEC");
+            Directory.CreateDirectory(iec);
+            File.WriteAllText(Path.Combine(iec, "Appli.K5P"), "project");
+            using (new FileStream(Path.Combine(iec, "Appli.K5P"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Throws<IOException>(() => ZipUtil.ZipFiles(iec, iec + ".zip", "REPL"));
+            }
+        }
     }
 }

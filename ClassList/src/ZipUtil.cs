@@ -42,6 +42,7 @@ namespace ClassList
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
