@@ -326,5 +326,20 @@ namespace Tests
                 Assert.Throws<IOException>(() => ZipUtil.ZipFiles(iec, iec + ".zip", "REPL"));
             }
         }
+
+        /// <summary>An archive cut short (a transfer broken off), unzipped as an upload does: the error reaches the caller.</summary>
+        [Fact]
+        public void UnzipOfCutShortArchive_Fails()
+        {
+            string dir = NewFolder(), iec = Path.Combine(dir, "IEC");
+            Directory.CreateDirectory(iec);
+            byte[] data = new byte[20000];
+            new Random(1).NextBytes(data);
+            File.WriteAllBytes(Path.Combine(iec, "Appli.K5P"), data);
+            ZipUtil.ZipFiles(iec, iec + ".zip", "REPL");
+            byte[] zip = File.ReadAllBytes(iec + ".zip");
+            File.WriteAllBytes(iec + ".zip", zip.Take(zip.Length / 2).ToArray());
+            Assert.ThrowsAny<ICSharpCode.SharpZipLib.SharpZipBaseException>(() => ZipUtil.UnZipFiles(iec + ".zip", Path.Combine(dir, "Out"), "REPL", false));
+        }
     }
 }

@@ -254,6 +254,7 @@ namespace ClassList
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
