@@ -283,51 +283,24 @@ namespace Tests
             Assert.Equal("K5", File.ReadAllText(Path.Combine(dir, "Out", "Appli.K5P")));
         }
 
-        /// <summary>A project folder backed up into a zip while one of its pictures is held open by another program: the error reaches the caller.</summary>
+        /// <summary>A folder zipped, as a project backup and as the ladder's IEC folder, while one of its files is held open by another program: the error reaches the caller.</summary>
         [Fact]
-        public void ProjectBackupWithLockedPicture_Fails()
+        public void ZipOfFolderWithLockedFile_Fails()
         {
             string dir = NewFolder(), project = Path.Combine(dir, "Unit");
             Directory.CreateDirectory(project);
-            File.WriteAllBytes(Path.Combine(project, "Logo.png"), new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' });
+            File.WriteAllText(Path.Combine(project, "Logo.png"), "picture");
+            File.WriteAllText(Path.Combine(project, "Appli.K5P"), "program");
             File.WriteAllText(project + CommonConstants.ProjectExtension, "project");
             using (new FileStream(Path.Combine(project, "Logo.png"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            using (new FileStream(Path.Combine(project, "Appli.K5P"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
                 Assert.Throws<IOException>(() => ZipUtil.ZipBackupFolder(project, Path.Combine(dir, "Project.zip"), ""));
+                Assert.Throws<IOException>(() => ZipUtil.ZipFiles(project, project + ".zip", "REPL"));
             }
         }
 
-        /// <summary>A project archive cut short, unzipped as a project upload does: the error reaches the caller.</summary>
-        [Fact]
-        public void UnzipOfCutShortProjectArchive_Fails()
-        {
-            string dir = NewFolder(), project = Path.Combine(dir, "Unit");
-            Directory.CreateDirectory(project);
-            byte[] data = new byte[20000];
-            new Random(1).NextBytes(data);
-            File.WriteAllBytes(Path.Combine(project, "Logo.png"), data);
-            File.WriteAllText(project + CommonConstants.ProjectExtension, "project");
-            string zip = Path.Combine(dir, "Project.zip");
-            ZipUtil.ZipBackupFolder(project, zip, "");
-            byte[] bytes = File.ReadAllBytes(zip);
-            File.WriteAllBytes(zip, bytes.Take(bytes.Length / 2).ToArray());
-            Assert.ThrowsAny<ICSharpCode.SharpZipLib.SharpZipBaseException>(() => ZipUtil.UnZipProjectFiles(zip, Path.Combine(dir, "Out") + Path.DirectorySeparatorChar, "", true));
-        }
-
-        /// <summary>The ladder's IEC folder zipped while one of its files is held open by another program: the error reaches the caller.</summary>
-        [Fact]
-        public void FolderZippedWithLockedFile_Fails()
-        {
-            string dir = NewFolder(), iec = Path.Combine(dir, "IEC");
-            Directory.CreateDirectory(iec);
-            File.WriteAllText(Path.Combine(iec, "Appli.K5P"), "project");
-            using (new FileStream(Path.Combine(iec, "Appli.K5P"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-            {
-                Assert.Throws<IOException>(() => ZipUtil.ZipFiles(iec, iec + ".zip", "REPL"));
-            }
-        }
-
-        /// <summary>An archive cut short (a transfer broken off), unzipped as an upload does: the error reaches the caller.</summary>
+        /// <summary>An archive cut short (a transfer broken off), unzipped as a project upload and as a logic upload do: the error reaches the caller.</summary>
         [Fact]
         public void UnzipOfCutShortArchive_Fails()
         {
@@ -339,6 +312,7 @@ namespace Tests
             ZipUtil.ZipFiles(iec, iec + ".zip", "REPL");
             byte[] zip = File.ReadAllBytes(iec + ".zip");
             File.WriteAllBytes(iec + ".zip", zip.Take(zip.Length / 2).ToArray());
+            Assert.ThrowsAny<ICSharpCode.SharpZipLib.SharpZipBaseException>(() => ZipUtil.UnZipProjectFiles(iec + ".zip", Path.Combine(dir, "Project") + Path.DirectorySeparatorChar, "", true));
             Assert.ThrowsAny<ICSharpCode.SharpZipLib.SharpZipBaseException>(() => ZipUtil.UnZipFiles(iec + ".zip", Path.Combine(dir, "Out"), "REPL", false));
         }
     }

@@ -29,7 +29,7 @@ namespace Tests
                 CommonConstants.ProductDataInfo.ColorArray = new int[256, 3];
                 string dir = Path.Combine(Path.GetTempPath(), "ldr" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
-                Assert.Equal(0, App.OnProjectNew(ProjectType.Prizm3, 1311, Path.Combine(dir, "P.fpj"), false));
+                Assert.Equal(0, App.OnProjectNew(ProjectType.Prizm3, 1311, Path.Combine(dir, "P.pzm"), false));
                 Pid = App.GetProjectID(0);
                 if (!pNoBlock) App.AddNewLadderScreen(Pid, new CommonConstants.ScreenInfo { strScrName = "Main", btScrType = 0x80, usScrNumber = Block, sWidth = 800, sHeight = 600 }, 1, 0, "Main");
                 RungManager rm = new RungManager(new ArrayList());

@@ -746,7 +746,7 @@ namespace ClassList
         /// <summary>
         /// Opens a download file, as uploaded from a unit: the zipped XML project at its end is
         /// unpacked into the folder "&lt;file&gt;_Upload" beside it and opened from there.
-        /// Returns 0, or -1 when the file carries no project.
+        /// Returns 0, or -1 when the file carries no project or its archive can't be unpacked.
         /// </summary>
         public int UploadFileOpen(string pstrFileName)
         {
@@ -780,7 +780,14 @@ namespace ClassList
             Directory.CreateDirectory(strTarget);
             string strZip = strTarget + "\\Project.zip";
             File.WriteAllBytes(strZip, arrZip);
-            ZipUtil.UnZipProjectFiles(strZip, strTarget + "\\", "", true);
+            try
+            {
+                ZipUtil.UnZipProjectFiles(strZip, strTarget + "\\", "", true);
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
 
             string[] arrProjects = Directory.GetFiles(strTarget, "*" + CommonConstants.ProjectExtension);
             if (arrProjects.Length == 0)
