@@ -76,6 +76,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AlarmYesNoStringsOfEveryLanguage_KeptBySaveOpen()
+        {
+            // Two languages, each with its own Yes/No strings for the alarms.
+            int id; string dir;
+            App app = NewProject(out id, out dir);
+            AddTag(app, id, "HMI", "D0010", "A1");
+            List<CC.LanguageInformation> langs = new List<CC.LanguageInformation> { new CC.LanguageInformation { LanguageId = 0, LanguageName = "English" }, new CC.LanguageInformation { LanguageId = 1, LanguageName = "German" } };
+            app.SaveLanguageList(langs, id);
+            app.FillAlarmLanguageList(id, langs);
+            CC.LanguageIdList = app.GetLanguageList(id);
+            app.SetAlarmParameters(id, new[] { "Y", "J" }, new[] { "N", "N" }, new[] { "YES", "JA" }, new[] { "NO", "NEIN" });
+            int id2 = SaveOpen(app, id, dir);
+            List<CC.AlarmParameters> prm = app.GetAlarmParameters(id2);
+            Assert.Equal(new[] { "J", "JA", "NEIN" }, new[] { prm[1]._strY, prm[1]._strYes, prm[1]._strNo });
+        }
+
+        [Fact]
         public void TagsAddEditDeleteFindUsage()
         {
             int id; string dir;

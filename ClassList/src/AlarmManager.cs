@@ -2424,7 +2424,7 @@ namespace ClassList
             CommonConstants.AlarmParameters objAlarmParam;
             byte[] buff = new byte[4];
             iNoOfLanguages = System.Convert.ToByte(CommonConstants.LanguageIdList.Count);
-            iNoOfLanguages = 1;
+            iNoOfLanguages = dt_AlrmParams.Rows.Count;
             _almMngrlstAlarmParameters.Clear();
 
             for (z = 0; z < iNoOfLanguages; z++)
@@ -2515,7 +2515,7 @@ namespace ClassList
             DataRow objConfigRow = xmlDataSet.Tables["ConfigInfo"].NewRow();
             objConfigRow["bitAlrmCnt"] = _alarmManagerAlarmList.Count;
             xmlDataSet.Tables["ConfigInfo"].Rows.Add(objConfigRow);
-            // to write alarm parameters for language; the reader always reads the first one.
+            // to write alarm parameters for language; the reader reads one row per language.
             for (int i = 0; i < Math.Max(1, CommonConstants.LanguageIdList.Count); i++)
             {
                 objrow2 = dt_AlrmParams.NewRow();
