@@ -76,6 +76,24 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggersProductConversionDroppingATag_KeepTheOtherTagsDataType()
+        {
+            // Tags 5 (type 1) and 6 (type 3) logged in one group; the conversion deletes tag 5.
+            DataLoggerQT qt = new DataLoggerQT();
+            qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggedTagsDataType = 2, LoggingFileName = "" } });
+            qt.SetTagList(new int[,] { { 5, 6 } });
+            qt.SetTagListDataType(new int[,] { { 1, 3 } });
+            DataLoggerExternal ext = new DataLoggerExternal();
+            ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggedTags = 2, LoggedTagsDataType = 2, LoggingFileName = "" } });
+            ext.SetTagList(new int[,] { { 5, 6 } });
+            ext.SetTagListDataType(new int[,] { { 1, 3 } });
+            qt.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            ext.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            Assert.Equal(new[] { 3 }, qt.GetLoggerGroupTagsDataType(0));
+            Assert.Equal(new[] { 3 }, ext.GetLoggerGroupTagsDataType(0));
+        }
+
+        [Fact]
         public void AlarmYesNoStringsOfEveryLanguage_KeptBySaveOpen()
         {
             // Two languages, each with its own Yes/No strings for the alarms.

@@ -3204,7 +3204,7 @@ namespace ClassList
                 string TagName = "";
                 LoggerGrpInfo = _dataLoggerGroups[i].LoggerGroupInfo;
                 // This walks backwards so RemoveAt leaves the unvisited lower indexes in place.
-                // LoggedTags becomes the number of tags kept.
+                // LoggedTags and LoggedTagsDataType become the number of tags kept.
                 for (int j = _dataLoggerGroups[i].LoggerGroupInfo.LoggedTags - 1; j >= 0; j--)
                 {
                     if (!lstConvertAppTagIdList.Contains(_dataLoggerGroups[i].LoggerGroupTags[j]))
@@ -3217,9 +3217,13 @@ namespace ClassList
                         TagName = CommonConstants.Conversion_GetTagNameFromTagID(_dataLoggerGroups[i].LoggerGroupTags[j]);
                         CommonConstants.ConversionLog("'" + TagName + "' tag is deleted from data logger logged tag list of group no. " + (i + 1));
                         _dataLoggerGroups[i].LoggerGroupTags.RemoveAt(j);
+                        // The tag's data type goes with it (the types are set apart from the tags).
+                        if (j < _dataLoggerGroups[i].LoggerGroupTagsDataType.Count)
+                            _dataLoggerGroups[i].LoggerGroupTagsDataType.RemoveAt(j);
                     }
                 }
                 LoggerGrpInfo.LoggedTags = Convert.ToByte(LoggedTags);
+                LoggerGrpInfo.LoggedTagsDataType = Convert.ToByte(LoggedTags);
 
                 //if product isn't V430/F430/f430+/f530+ and doesn't be MX-like family
                 if (!CommonConstants.IsProductMX257_Based(ModelID) && !CommonConstants.IsProductMXSpecialCase_OldModel(ModelID))

@@ -2897,11 +2897,15 @@ namespace ClassList
                         tagname = CommonConstants.Conversion_GetTagNameFromTagID(_dataLoggerGroups[groupNo].LoggerGroupTags[tagNo]);
                         CommonConstants.ConversionLog("'" + tagname + "' tag is deleted from data logger logged tag list of group no. " + (groupNo + 1));
                         _dataLoggerGroups[groupNo].LoggerGroupTags.RemoveAt(tagNo);
+                        // The tag's data type goes with it (the types are set apart from the tags).
+                        if (tagNo < _dataLoggerGroups[groupNo].LoggerGroupTagsDataType.Count)
+                            _dataLoggerGroups[groupNo].LoggerGroupTagsDataType.RemoveAt(tagNo);
                     }
                 }
-                // LoggedTags becomes the number of kept tags. The address arrays are not resized
-                // here.
+                // LoggedTags and LoggedTagsDataType become the number of kept tags. The address
+                // arrays are not resized here.
                 tmpLogGrpInfo.LoggedTags = Convert.ToByte(finalcount);
+                tmpLogGrpInfo.LoggedTagsDataType = Convert.ToByte(finalcount);
                 //if fast logging mode (1) is not supported by the product, set normal mode
                 if (!CommonConstants.IsProductMX257_Based(ModelID) && (!CommonConstants.IsProductMXSpecialCase_OldModel(ModelID)))
                 {
