@@ -76,6 +76,20 @@ namespace Tests
         }
 
         [Fact]
+        public void QTLoggerProductConversionDroppingATag_KeepsTheOtherTagsName()
+        {
+            // Group 1 logs tags 4 and 5, group 2 logs tags 5 and 6; the conversion deletes tag 5.
+            DataLoggerQT qt = new DataLoggerQT();
+            CC.LoggerGroupInfoQT g = new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggingFileName = "" };
+            qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { g, g });
+            qt.SetTagList(new int[,] { { 4, 5 }, { 5, 6 } });
+            qt.setLoggedTagInformationQT(new List<CC.DLoggerGroupInfoQT> { new CC.DLoggerGroupInfoQT { _selectedTagName = "T4" }, new CC.DLoggerGroupInfoQT { _selectedTagName = "T5" },
+                new CC.DLoggerGroupInfoQT { _selectedTagName = "T5", GrpIndex = 1 }, new CC.DLoggerGroupInfoQT { _selectedTagName = "T6", GrpIndex = 1 } }, 0);
+            qt.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            Assert.Equal(new[] { "T4", "T6" }, qt.getLoggedTagInformationQT().ConvertAll(t => t._selectedTagName));
+        }
+
+        [Fact]
         public void LoggersProductConversionDroppingATag_KeepTheOtherTagsDataType()
         {
             // Tags 5 (type 1) and 6 (type 3) logged in one group; the conversion deletes tag 5.

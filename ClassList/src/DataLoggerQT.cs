@@ -2900,6 +2900,10 @@ namespace ClassList
                         // The tag's data type goes with it (the types are set apart from the tags).
                         if (tagNo < _dataLoggerGroups[groupNo].LoggerGroupTagsDataType.Count)
                             _dataLoggerGroups[groupNo].LoggerGroupTagsDataType.RemoveAt(tagNo);
+                        // So does its entry in the flat tag info list, which starts with the
+                        // (count - finalcount) tags kept in the earlier groups.
+                        if (count - finalcount + tagNo < _dloggerGroupInfo.Count)
+                            _dloggerGroupInfo.RemoveAt(count - finalcount + tagNo);
                     }
                 }
                 // LoggedTags and LoggedTagsDataType become the number of kept tags. The address
