@@ -76,6 +76,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ChannelInputTagValueAbove255_WrittenAndReadBack()
+        {
+            // The input tag value is a 16-bit field of the channel record.
+            string file = ChannelFile();
+            ChannelInfo info = new ChannelInfo();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) info.ReadChannelInfo(fs);
+            info.SetITagValue(1, 1000);
+            info.WriteChannelInfo(file);
+            ChannelInfo back = new ChannelInfo();
+            using (FileStream fs = new FileStream(file, FileMode.Open)) back.ReadChannelInfo(fs);
+            Assert.Equal(1000, back.GetITagValue(1));
+        }
+
+        [Fact]
         public void QTLoggerProductConversionDroppingATag_KeepsTheOtherTagsName()
         {
             // Group 1 logs tags 4 and 5, group 2 logs tags 5 and 6; the conversion deletes tag 5.

@@ -212,7 +212,7 @@ namespace ClassList
         /// </summary>
         public void SetOTagType(int pChannelIndex, int pOTagType)
         {
-            ((ChannelData)_channelInfoStructures[pChannelIndex]).OTagType = Convert.ToByte(pOTagType.ToString());
+            ((ChannelData)_channelInfoStructures[pChannelIndex]).OTagType = Convert.ToUInt16(pOTagType.ToString());
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace ClassList
         /// </summary>
         public void SetITagValue(int pChannelIndex, int pITagValue)
         {
-            ((ChannelData)_channelInfoStructures[pChannelIndex]).ITagValue = Convert.ToByte(pITagValue.ToString());
+            ((ChannelData)_channelInfoStructures[pChannelIndex]).ITagValue = Convert.ToUInt16(pITagValue.ToString());
         }
 
         /// <summary>
