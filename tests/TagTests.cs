@@ -76,6 +76,27 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggersOfFL100ProductWithKeyTaskGroup_CountWhatTheyWrite()
+        {
+            // On product 970 a group's mode is an index into the FL100 mode list: 1 is "Key Task".
+            int product = CC.ProductIdentifier;
+            CC.ProductIdentifier = 970;
+            try
+            {
+                DataLogger log = new DataLogger();
+                log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = 1, LoggingFileName = "" } });
+                DataLoggerQT qt = new DataLoggerQT();
+                qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = 1, LoggingFileName = "" } });
+                int[] totals = { log.GetTotalBytes(), qt.GetTotalBytes() };
+                string f1 = Path.GetTempFileName(), f2 = Path.GetTempFileName();
+                using (FileStream fs = new FileStream(f1, FileMode.Create)) log.Write(fs);
+                using (FileStream fs = new FileStream(f2, FileMode.Create)) qt.Write(fs);
+                Assert.Equal(new long[] { totals[0], totals[1] }, new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length });
+            }
+            finally { CC.ProductIdentifier = product; }
+        }
+
+        [Fact]
         public void ChannelInputTagValueAbove255_WrittenAndReadBack()
         {
             // The input tag value is a 16-bit field of the channel record.

@@ -1163,9 +1163,14 @@ namespace ClassList
 
             for (ii = 0; ii < _dataLoggerTotalGroups; ii++)
             {
-                // The same two layouts as Write: 20 bytes plus array info for a key-task group,
+                // The same two layouts as Write, chosen by the mode Write stores (remapped from the
+                // FL100 list on those products): 20 bytes plus array info for a key-task group,
                 // 14 bytes (plus the frequency array info when time-based) for any other.
-                if (_dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
+                byte btMode = _dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode;
+                if (CommonConstants.IsProductMXSpecialCase_OldModel(CommonConstants.ProductDataInfo.iProductID) || 970 == CommonConstants.ProductIdentifier
+                        || 920 == CommonConstants.ProductIdentifier || 1016 == CommonConstants.ProductIdentifier)
+                    btMode = Convert.ToByte(WriteFL100Index(btMode));
+                if (btMode == (byte)LoggingMode.KEY_TASK)
                 {
                     iTotalCount += GetArrayBitTagSize(ii);
                     iTotalCount += 8;//not suppored array index, into the original group info structure count
@@ -1175,7 +1180,7 @@ namespace ClassList
                 else
                 {
                     btWriteBytes = CommonConstants.RawSerialize(_dataLoggerGroups[ii].LoggerGroupInfo);
-                    if (_dataLoggerGroups[ii].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.TIME_BASE)
+                    if (btMode == (byte)LoggingMode.TIME_BASE)
                         iTotalCount += GetArrayFrequencyTagSize();
                     iTotalCount += 14;
                 }

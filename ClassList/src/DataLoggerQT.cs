@@ -1789,14 +1789,21 @@ namespace ClassList
             for (i = 0; i < _dataLoggerTotalGroups; i++)
             {
                 // A key group is counted as 20 bytes. A group control group is 19 and any other
-                // group is 14, as in the records Write produces.
-                if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.KEY_TASK)
+                // group is 14, as in the records Write produces from the mode it stores (remapped
+                // from the FL100 list on those products).
+                byte btMode = _dataLoggerGroups[i].LoggerGroupInfo.LoggerMode;
+                if (CommonConstants.IsProductMXSpecialCase_OldModel(CommonConstants.ProductDataInfo.iProductID)
+                    || (CommonConstants.ProductIdentifier == 970)
+                    || (CommonConstants.ProductIdentifier == 920)
+                    || (CommonConstants.ProductIdentifier == 1016))
+                    btMode = Convert.ToByte(WriteFL100Index(btMode));
+                if (btMode == (byte)LoggingMode.KEY_TASK)
                 {
                     total += 8;
                     total += 6;
                     total += 6;//key group logging group
                 }
-                else if (_dataLoggerGroups[i].LoggerGroupInfo.LoggerMode == (byte)LoggingMode.GROUP_CONTROL)
+                else if (btMode == (byte)LoggingMode.GROUP_CONTROL)
                 {
                     total += 7;
                     total += 6;
