@@ -76,6 +76,23 @@ namespace Tests
         }
 
         [Fact]
+        public void LoggersProductConversionDroppingATag_KeepTheOtherTagsArrayInfo()
+        {
+            // Tag 6, an array tag, is logged after tag 5; the conversion deletes tag 5.
+            TaskArrayIndex info = new TaskArrayIndex { IsTagArray = true };
+            DataLogger log = new DataLogger();
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggingFileName = "" } });
+            log.SetTagList(new int[,] { { 5, 6 } }, new Dictionary<string, TaskArrayIndex> { { "0_1", info } });
+            DataLoggerExternal ext = new DataLoggerExternal();
+            ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggedTags = 2, LoggingFileName = "" } });
+            ext.SetTagList(new int[,] { { 5, 6 } }, new Dictionary<string, TaskArrayIndex> { { "0_1", info } });
+            log.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            ext.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
+            Assert.Same(info, log.GetArrayIndexData("0_0"));
+            Assert.Same(info, ext.GetArrayIndexData("0_0"));
+        }
+
+        [Fact]
         public void LoggersOfFL100ProductWithKeyTaskGroup_CountWhatTheyWrite()
         {
             // On product 970 a group's mode is an index into the FL100 mode list: 1 is "Key Task".

@@ -3177,6 +3177,15 @@ namespace ClassList
                         tagName = CommonConstants.Conversion_GetTagNameFromTagID(_dataLoggerGroups[i].LoggerGroupTags[j]);
                         CommonConstants.ConversionLog("\'" + tagName + "\' tag is deleted from data logger logged tag list of group no. " + (i + 1));
                         _dataLoggerGroups[i].LoggerGroupTags.RemoveAt(j);
+                        // The array info of the tags after it moves down one place with them.
+                        for (int k = j; k < _dataLoggerGroups[i].LoggerGroupTags.Count; k++)
+                        {
+                            TaskArrayIndex taskArrayIndex;
+                            TagListArrayInfoDictionary.Remove(i.ToString() + "_" + k.ToString());
+                            if (TagListArrayInfoDictionary.TryGetValue(i.ToString() + "_" + (k + 1).ToString(), out taskArrayIndex))
+                                TagListArrayInfoDictionary.Add(i.ToString() + "_" + k.ToString(), taskArrayIndex);
+                        }
+                        TagListArrayInfoDictionary.Remove(i.ToString() + "_" + _dataLoggerGroups[i].LoggerGroupTags.Count.ToString());
                     }
 
                 }

@@ -3220,6 +3220,15 @@ namespace ClassList
                         // The tag's data type goes with it (the types are set apart from the tags).
                         if (j < _dataLoggerGroups[i].LoggerGroupTagsDataType.Count)
                             _dataLoggerGroups[i].LoggerGroupTagsDataType.RemoveAt(j);
+                        // The array info of the tags after it moves down one place with them.
+                        for (int k = j; k < _dataLoggerGroups[i].LoggerGroupTags.Count; k++)
+                        {
+                            TaskArrayIndex taskArrayIndex;
+                            _tagListArrayInfoDictionary.Remove(i.ToString() + "_" + k.ToString());
+                            if (_tagListArrayInfoDictionary.TryGetValue(i.ToString() + "_" + (k + 1).ToString(), out taskArrayIndex))
+                                _tagListArrayInfoDictionary.Add(i.ToString() + "_" + k.ToString(), taskArrayIndex);
+                        }
+                        _tagListArrayInfoDictionary.Remove(i.ToString() + "_" + _dataLoggerGroups[i].LoggerGroupTags.Count.ToString());
                     }
                 }
                 LoggerGrpInfo.LoggedTags = Convert.ToByte(LoggedTags);
@@ -3244,7 +3253,7 @@ namespace ClassList
                 // If no group keeps any tag, the whole group list is replaced with an empty one.
                 if (TotalLoggedGrpCount == 0)
                 {
-                    // Tag array info in _tagListArrayInfoDictionary is not cleared here.
+                    // The deleted tags' array info has already left _tagListArrayInfoDictionary above.
                     _dataLoggerGroups = new List<LoggerGroup>();
                     _dataLoggerTotalGroups = 0;
                 }
