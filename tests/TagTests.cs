@@ -76,23 +76,6 @@ namespace Tests
         }
 
         [Fact]
-        public void LoggersProductConversionDroppingATag_KeepTheOtherTagsArrayInfo()
-        {
-            // Tag 6, an array tag, is logged after tag 5; the conversion deletes tag 5.
-            TaskArrayIndex info = new TaskArrayIndex { IsTagArray = true };
-            DataLogger log = new DataLogger();
-            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggingFileName = "" } });
-            log.SetTagList(new int[,] { { 5, 6 } }, new Dictionary<string, TaskArrayIndex> { { "0_1", info } });
-            DataLoggerExternal ext = new DataLoggerExternal();
-            ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggedTags = 2, LoggingFileName = "" } });
-            ext.SetTagList(new int[,] { { 5, 6 } }, new Dictionary<string, TaskArrayIndex> { { "0_1", info } });
-            log.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
-            ext.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
-            Assert.Same(info, log.GetArrayIndexData("0_0"));
-            Assert.Same(info, ext.GetArrayIndexData("0_0"));
-        }
-
-        [Fact]
         public void LoggersOfFL100ProductWithKeyTaskGroup_CountWhatTheyWrite()
         {
             // On product 970 a group's mode is an index into the FL100 mode list: 1 is "Key Task".
@@ -128,35 +111,33 @@ namespace Tests
         }
 
         [Fact]
-        public void QTLoggerProductConversionDroppingATag_KeepsTheOtherTagsName()
+        public void LoggersProductConversionDroppingATag_KeepTheOtherTagsTypeNameAndArrayInfo()
         {
-            // Group 1 logs tags 4 and 5, group 2 logs tags 5 and 6; the conversion deletes tag 5.
+            // Tag 6, an array tag of type 3, is logged after tag 5 (type 1); the conversion deletes
+            // tag 5. The QT logger's first group logs tags 4 and 5.
+            TaskArrayIndex info = new TaskArrayIndex { IsTagArray = true };
+            DataLogger log = new DataLogger();
+            log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggingFileName = "" } });
+            log.SetTagList(new int[,] { { 5, 6 } }, new Dictionary<string, TaskArrayIndex> { { "0_1", info } });
             DataLoggerQT qt = new DataLoggerQT();
-            CC.LoggerGroupInfoQT g = new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggingFileName = "" };
+            CC.LoggerGroupInfoQT g = new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggedTagsDataType = 2, LoggingFileName = "" };
             qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { g, g });
             qt.SetTagList(new int[,] { { 4, 5 }, { 5, 6 } });
+            qt.SetTagListDataType(new int[,] { { 2, 1 }, { 1, 3 } });
             qt.setLoggedTagInformationQT(new List<CC.DLoggerGroupInfoQT> { new CC.DLoggerGroupInfoQT { _selectedTagName = "T4" }, new CC.DLoggerGroupInfoQT { _selectedTagName = "T5" },
                 new CC.DLoggerGroupInfoQT { _selectedTagName = "T5", GrpIndex = 1 }, new CC.DLoggerGroupInfoQT { _selectedTagName = "T6", GrpIndex = 1 } }, 0);
-            qt.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
-            Assert.Equal(new[] { "T4", "T6" }, qt.getLoggedTagInformationQT().ConvertAll(t => t._selectedTagName));
-        }
-
-        [Fact]
-        public void LoggersProductConversionDroppingATag_KeepTheOtherTagsDataType()
-        {
-            // Tags 5 (type 1) and 6 (type 3) logged in one group; the conversion deletes tag 5.
-            DataLoggerQT qt = new DataLoggerQT();
-            qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggedTags = 2, LoggedTagsDataType = 2, LoggingFileName = "" } });
-            qt.SetTagList(new int[,] { { 5, 6 } });
-            qt.SetTagListDataType(new int[,] { { 1, 3 } });
             DataLoggerExternal ext = new DataLoggerExternal();
             ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggedTags = 2, LoggedTagsDataType = 2, LoggingFileName = "" } });
-            ext.SetTagList(new int[,] { { 5, 6 } });
+            ext.SetTagList(new int[,] { { 5, 6 } }, new Dictionary<string, TaskArrayIndex> { { "0_1", info } });
             ext.SetTagListDataType(new int[,] { { 1, 3 } });
+            log.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
             qt.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
             ext.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
-            Assert.Equal(new[] { 3 }, qt.GetLoggerGroupTagsDataType(0));
+            Assert.Same(info, log.GetArrayIndexData("0_0"));
+            Assert.Same(info, ext.GetArrayIndexData("0_0"));
+            Assert.Equal(new[] { 3 }, qt.GetLoggerGroupTagsDataType(1));
             Assert.Equal(new[] { 3 }, ext.GetLoggerGroupTagsDataType(0));
+            Assert.Equal(new[] { "T4", "T6" }, qt.getLoggedTagInformationQT().ConvertAll(t => t._selectedTagName));
         }
 
         [Fact]
