@@ -287,10 +287,10 @@ public partial class SqliteConvert
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ObjectID"    ,objid));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@TagID"       ,tgid));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@BackColor"   ,BackColor));
-                // StartIDText is the next id, and the TxtInfo loop below then increments iTextID
-                // again for each row it writes; with iTextID at 20 the combo box records 21 and
-                // its first text row gets whatever id ComboText_Entry assigns next.
-                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@StartIDText"    ,iTextID += 1));
+                // StartIDText is the next id without advancing it, and the TxtInfo loop below
+                // increments iTextID for each row it writes; with iTextID at 20 the combo box
+                // records 21 and its first text row also gets 21.
+                _parameters.Add(new System.Data.SQLite.SQLiteParameter("@StartIDText"    ,iTextID + 1));
                 _parameters.Add(new System.Data.SQLite.SQLiteParameter("@ItemCount"     ,itemCount));
                 
                 System.Data.DataTable txtinfo = ds.Tables["TxtInfo"];
