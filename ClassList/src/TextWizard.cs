@@ -40,6 +40,8 @@ namespace ClassList
 
         [DllImport("GalrovikTextWizard.dll", EntryPoint = "DisplayTextWizardObject", CallingConvention = CallingConvention.StdCall)]
         private static extern void DisplayTextWizardObject(IntPtr ptr, IntPtr hdc, IntPtr hFont, Int32 TLx, Int32 TLy, Int32 width, Int32 height, uint textColor, uint TextBckColor, uint BorderColor, byte border, byte s_i_TextAlign);
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         private static uint _twObjectID = 0;
         private uint _twObjectCount = 0;
@@ -2013,7 +2015,10 @@ namespace ClassList
                 DisplayTextWizardObject(bitmapStr, bitmapHdc, bitmapFont, 0, 0, rect.Width, rect.Height, (uint)System.Drawing.ColorTranslator.ToWin32(_shapeTextColor), (uint)System.Drawing.ColorTranslator.ToWin32(_shapeFillColor), (uint)System.Drawing.ColorTranslator.ToWin32(_shapeLineColor), CommonProperty._bBorder, TextAlignment);
                 bitmapG.ReleaseHdc(bitmapHdc);
                 Marshal.FreeHGlobal(bitmapStr);
+                DeleteObject(bitmapFont);
+                bitmapG.Dispose();
                 pG.DrawImage(bitmap, rect);
+                bitmap.Dispose();
             }
         }
 
