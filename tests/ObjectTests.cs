@@ -185,6 +185,17 @@ namespace Tests
             finally { CommonConstants.ProductDataInfo.iProductID = product; }
         }
 
+        /// <summary>A text wizard whose text is cleared still draws.</summary>
+        [Fact]
+        public void TextWizardWithEmptyTextDraws()
+        {
+            int id; ClassList.Screen scr;
+            Start(NewFolder(), out id, out scr);
+            TextWizard t = (TextWizard)Template(DrawingObjects.TEXTWIZARD, null);
+            t.SetTextProperties("", 1, 0, 1, 1);
+            using (Bitmap bmp = new Bitmap(1280, 720)) using (Graphics g = Graphics.FromImage(bmp)) t.Draw(g);
+        }
+
         [Fact]
         public void ObjectsPlaceDrawMoveResizeAlignGroupUndoRedo()
         {

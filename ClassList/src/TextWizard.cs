@@ -1845,7 +1845,7 @@ namespace ClassList
                 MappedFont = m_LogFont;
             }
             SizeF size = pG.MeasureString(pStrText, MappedFont);
-            int index = 0;
+            int index = -1;
             int lineCount = 1;
             while (true)
             {
@@ -1917,7 +1917,7 @@ namespace ClassList
                     MappedFont = m_LogFont;
                 }
                 SizeF size = pG.MeasureString(pStrText, MappedFont);
-                int index = 0;
+                int index = -1;
                 int lineCount = 1;
                 while (true)
                 {
