@@ -66,6 +66,22 @@ namespace Tests
             return langs;
         }
 
+        /// <summary>The firmware sources of the product live in HIO\Object\&lt;product&gt; below the program: makes that folder and returns it.</summary>
+        static string ObjectFolder(int pProduct)
+        {
+            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(pProduct) ? CC.GetFolderName(pProduct) : CC.GetProductName(pProduct));
+            Directory.CreateDirectory(obj);
+            return obj;
+        }
+
+        /// <summary>The number of bytes pWrite writes into a new file.</summary>
+        static long WrittenLength(Action<FileStream> pWrite)
+        {
+            string file = Path.GetTempFileName();
+            using (FileStream fs = new FileStream(file, FileMode.Create)) pWrite(fs);
+            return new FileInfo(file).Length;
+        }
+
         /// <summary>Saves the project (XML), opens it again and returns the opened project's ID.</summary>
         static int SaveOpen(App app, int id, string dir)
         {
@@ -87,11 +103,7 @@ namespace Tests
                 log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfo> { new CC.LoggerGroupInfo { LoggerMode = 1, LoggingFileName = "" } });
                 DataLoggerQT qt = new DataLoggerQT();
                 qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = 1, LoggingFileName = "" } });
-                int[] totals = { log.GetTotalBytes(), qt.GetTotalBytes() };
-                string f1 = Path.GetTempFileName(), f2 = Path.GetTempFileName();
-                using (FileStream fs = new FileStream(f1, FileMode.Create)) log.Write(fs);
-                using (FileStream fs = new FileStream(f2, FileMode.Create)) qt.Write(fs);
-                Assert.Equal(new long[] { totals[0], totals[1] }, new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length });
+                Assert.Equal(new long[] { log.GetTotalBytes(), qt.GetTotalBytes() }, new[] { WrittenLength(log.Write), WrittenLength(qt.Write) });
             }
             finally { CC.ProductIdentifier = product; }
         }
@@ -216,9 +228,7 @@ namespace Tests
             CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
             drv._btStartAddrType = (byte)DataRegisterGroup.DATA_REGISTER_BYTE_16_BIT_UNSIGNED; drv._usStartAddress = 100;
             usd.SetSerialDriverList(drv, 1);
-            // The firmware sources of the product live in HIO\Object\<product> below the program.
-            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1311) ? CC.GetFolderName(1311) : CC.GetProductName(1311));
-            Directory.CreateDirectory(obj);
+            string obj = ObjectFolder(1311);
             usd.CreateASCIICommunicationFile_New(1311);
             string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
             Assert.Contains("void ASCIICommunication_Call(void)", c);
@@ -236,8 +246,7 @@ namespace Tests
             drv._btRecNoOfByteEnable = 1; drv._btRecNoOfByteType = (byte)DataRegisterGroup.INDEX_REGISTER; drv._usRecNoOfByteAddress = 5;
             usd.SetSerialDriverList(new CC.UniversalSerialDriver(), 1);
             usd.SetSerialDriverList(drv, 2);
-            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1311) ? CC.GetFolderName(1311) : CC.GetProductName(1311));
-            Directory.CreateDirectory(obj);
+            string obj = ObjectFolder(1311);
             usd.CreateASCIICommunicationFile_New(1311);
             string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
             Assert.Contains("TempPtr1=(unsigned short *)(Data_Reg_Arry+10);", c);
@@ -279,8 +288,7 @@ namespace Tests
                 UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
                 usd.SetSerialDriverListIEC(new CC.UniversalSerialDriverIEC(), 2);
                 usd.SetSerialDriverListIEC(new CC.UniversalSerialDriverIEC(), 3);
-                string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1215) ? CC.GetFolderName(1215) : CC.GetProductName(1215));
-                Directory.CreateDirectory(obj);
+                string obj = ObjectFolder(1215);
                 usd.CreateASCIICommunicationFile_NewIEC(1215);
                 string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
                 Assert.Single(System.Text.RegularExpressions.Regex.Matches(c, @"unsigned short Val;"));
@@ -294,8 +302,7 @@ namespace Tests
         {
             int id; string dir;
             NewProject(out id, out dir, 1311);
-            string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1311) ? CC.GetFolderName(1311) : CC.GetProductName(1311));
-            Directory.CreateDirectory(obj);
+            string obj = ObjectFolder(1311);
             UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
             CC.UniversalSerialDriver drv = new CC.UniversalSerialDriver();
             drv._btSettRetryCountEnable = 1;
@@ -450,10 +457,7 @@ namespace Tests
             CC.ProductDataInfo.iProductID = 1232;
             DataLoggerQT log = new DataLoggerQT();
             log.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.START_STOP_TIME, LoggingFileName = "" } });
-            int total = log.GetTotalBytes();
-            string file = Path.GetTempFileName();
-            using (FileStream fs = new FileStream(file, FileMode.Create)) log.Write(fs);
-            Assert.Equal(total, new FileInfo(file).Length);
+            Assert.Equal(log.GetTotalBytes(), WrittenLength(log.Write));
         }
 
         [Fact]
@@ -464,12 +468,10 @@ namespace Tests
             ext.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoExternal> { new CC.LoggerGroupInfoExternal { LoggerMode = (byte)LoggingMode.DURATION, LoggingFileName = "" } });
             DataLoggerQT qt = new DataLoggerQT();
             qt.SetLoggerGrpsInfo(new List<CC.LoggerGroupInfoQT> { new CC.LoggerGroupInfoQT { LoggerMode = (byte)LoggingMode.TIME_BASED, LoggingFileName = "" } });
-            int[] totals = { ext.GetTotalBytes(), qt.GetTotalBytes() };
-            string f1 = Path.GetTempFileName(), f2 = Path.GetTempFileName();
-            using (FileStream fs = new FileStream(f1, FileMode.Create)) ext.Write(fs);
-            using (FileStream fs = new FileStream(f2, FileMode.Create)) qt.Write(fs);
+            long[] totals = { ext.GetTotalBytes(), qt.GetTotalBytes() };
+            long[] written = { WrittenLength(ext.Write), WrittenLength(qt.Write) };
             CC.ProductDataInfo.iProductID = 1232;
-            Assert.Equal(new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length }, new long[] { totals[0], totals[1] });
+            Assert.Equal(written, totals);
         }
 
         [Fact]
@@ -656,12 +658,7 @@ namespace Tests
             log.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
             qt.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
             ext.SetDataLoggerInfoForProductConversion(new List<int> { 5 }, 1232);
-            int[] totals = { log.GetTotalBytes(), qt.GetTotalBytes(), ext.GetTotalBytes() };
-            string f1 = Path.Combine(dir, "l.bin"), f2 = Path.Combine(dir, "q.bin"), f3 = Path.Combine(dir, "e.bin");
-            using (FileStream fs = new FileStream(f1, FileMode.Create)) log.Write(fs);
-            using (FileStream fs = new FileStream(f2, FileMode.Create)) qt.Write(fs);
-            using (FileStream fs = new FileStream(f3, FileMode.Create)) ext.Write(fs);
-            Assert.Equal(new long[] { totals[0], totals[1], totals[2] }, new long[] { new FileInfo(f1).Length, new FileInfo(f2).Length, new FileInfo(f3).Length });
+            Assert.Equal(new long[] { log.GetTotalBytes(), qt.GetTotalBytes(), ext.GetTotalBytes() }, new[] { WrittenLength(log.Write), WrittenLength(qt.Write), WrittenLength(ext.Write) });
         }
 
         [Fact]
@@ -717,8 +714,7 @@ namespace Tests
                 drv._btSettRespToutMSecEnable = 1; drv._btSettRespToutMSecNoOfBytesType = 75; drv._usSettRespToutMSecAddress = 30;
                 UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
                 usd.SetSerialDriverListIEC(drv, 3);
-                string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(1221) ? CC.GetFolderName(1221) : CC.GetProductName(1221));
-                Directory.CreateDirectory(obj);
+                string obj = ObjectFolder(1221);
                 usd.CreateASCIICommunicationFile_NewIEC(1221);
                 string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
                 Assert.Contains("TimeOut3=Val;", c);
@@ -747,8 +743,7 @@ namespace Tests
                     drv._btRecAfterBreakOfEnable = 1; drv._btRecAfterBreakOfType = 103; drv._usRecAfterBreakOfAddress = 4;
                     UniversalSerialDriverManager usd = new UniversalSerialDriverManager();
                     usd.SetSerialDriverListIEC(drv, 1);
-                    string obj = Path.Combine("HIO", "Object", CC.IsProductFlexiPanels(product) ? CC.GetFolderName(product) : CC.GetProductName(product));
-                    Directory.CreateDirectory(obj);
+                    string obj = ObjectFolder(product);
                     usd.CreateASCIICommunicationFile_NewIEC(product);
                     string c = File.ReadAllText(Path.Combine(obj, "ASCIIComm.c"));
                     Assert.Contains("Temp  = (Data_Reg_Arry[((4)*2)+1]);", c);
